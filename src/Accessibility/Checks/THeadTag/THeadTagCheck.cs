@@ -1,0 +1,16 @@
+using FENREZA.Matterhorn.Properties;
+using TagCheckGroup;
+
+namespace Accessibility.Checks.THeadTag
+{
+    /// <summary>
+    /// All parent-structure rules come from TagConstraintRule; this class only supplies Id, Caption
+    /// and weight.
+    /// </summary>
+    internal class THeadTagCheck : TagConstraintRule
+    {
+        public override string Id { get => ResourceKeyProvider.StringLookup.GetMessage(~1372938299 ^ -1372994164); }
+        public override string Caption { get => Resources.CheckCaptionTHeadTag; }
+        public override uint UAWeight { get => 2; }
+    }
+}

@@ -1,0 +1,16 @@
+using FENREZA.Matterhorn.Properties;
+using TagCheckGroup;
+
+namespace Accessibility.Checks.TRTag
+{
+    /// <summary>
+    /// Parent rules are inherited from TagConstraintRule; only identity and weight are set here.
+    /// </summary>
+    internal class TRTagCheck : TagConstraintRule
+    {
+        public override string Id { get => ResourceKeyProvider.StringLookup.GetMessage(-1114473912 ^ -1114562320); }
+        public override string Caption { get => Resources.CheckCaptionTRTag; }
+        public override uint UAWeight { get => 2; }
+
+    }
+}

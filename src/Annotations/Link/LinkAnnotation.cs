@@ -1,0 +1,101 @@
+using k2M1Ko12D4o68IvTgdY;
+using System;
+
+namespace Annotations.Link
+{
+    /// <summary>
+    /// Class for link annotation.
+    /// </summary>
+    class LinkAnnotation : Annotations.Core.AnnotationBase
+    {
+        public static LinkAnnotation GetOrCreate( LinkAnnotations.LinkAnnotation annotation )
+        {
+            if( annotation.GetTag() == null )
+            {
+                annotation.SetTag( new LinkAnnotation( annotation ) );
+            }
+            return (LinkAnnotation)annotation.GetTag();
+        }
+        /// <summary>
+        /// Creates a new native link covering the given rectangle; rect must not be null.
+        /// </summary>
+        public static LinkAnnotation FromRect( App.Geometry.Rectangle2 rect )
+        {
+            return GetOrCreate( LinkAnnotations.LinkAnnotation.CreateLink( rect.GetInner() ) );
+        }
+
+        private LinkAnnotation( LinkAnnotations.LinkAnnotation annotation ) : base( annotation )
+        {
+            Type = AnnotationKinds.AnnotationSubtype.Link;
+        }
+
+        public LinkAnnotations.LinkAnnotation GetNativeLink()
+        {
+            return (LinkAnnotations.LinkAnnotation)nativeAnnotation;
+        }
+
+        /// <summary>
+        /// The action (if any) performed when the user activates the annotation (e.g. by clicking it with the mouse). 
+        /// </summary>
+        public ElementWrapper Action
+        {
+            get
+            {
+                // The native action is wrapped through the factory, which picks a wrapper by
+                // action type; an absent action gives null.
+                if( GetNativeLink().Action != null )
+                    return ElementWrapper.CreateFrom( GetNativeLink().Action );
+                else
+                    return null;
+            }
+            set
+            {
+                GetNativeLink().Action = ( value == null ? null : value.GetSource() );
+            }
+        }
+
+        public Forms.Widths.WidthEntry BorderStyle
+        {
+            get
+            {
+                if( GetNativeLink().BorderStyle != null )
+                    return Forms.Widths.WidthEntry.GetWidthEntry( GetNativeLink().BorderStyle );
+                else
+                    return null;
+            }
+            set
+            {
+                GetNativeLink().BorderStyle = ( value == null ? null : value.WidthSource() );
+            }
+        }
+
+        /// <summary>
+        /// A link without a Dest entry resolves to null, unlike GoTo actions, which throw. Arrays,
+        /// names and strings are handled as in the action wrappers.
+        /// </summary>
+        public Asn1Core.Asn1Element ResolveDestination()
+        {
+            Elements.Base.ElementBase destination = GetNativeLink().Dest;
+            if( destination == null )
+            {
+                return null;
+            }
+            if( destination.HasChildren() )
+            {
+                Elements.Parameters.ParameterElement parameters = (Elements.Parameters.ParameterElement)destination;
+                return Spatial.Geometry7.Read( parameters );
+            }
+            if( destination.IsDetached() )
+            {
+                NameObjects.NameObject name = (NameObjects.NameObject)destination;
+                return Handle.ProxyGeometry.FromHandle( name );
+            }
+            if( destination.IsHidden() )
+            {
+                StringObjects.StringObject text = (StringObjects.StringObject)destination;
+                return Binary.BinaryGeometry.FromBinary( text );
+            }
+            return null;
+        }
+    }
+}

@@ -1,0 +1,64 @@
+using k2M1Ko12D4o68IvTgdY;
+using System;
+
+namespace Annotations.Markup
+{
+    /// <summary>
+    /// Wraps a named action the same way as the GoTo wrapper, caching one instance in the action's
+    /// tag.
+    /// </summary>
+    class MarkupAnnotation : ElementWrapper
+    {
+        public static MarkupAnnotation GetOrCreate( NamedActions.NamedAction action )
+        {
+            if( action.GetTag() == null )
+            {
+                action.SetTag( new MarkupAnnotation( action ) );
+            }
+            return (MarkupAnnotation)action.GetTag();
+        }
+
+        public static MarkupAnnotation FromAnnotation( Asn1Core.Asn1Element element )
+        {
+            return GetOrCreate( NamedActions.NamedAction.SO4ZtB5XIlQ( element.GetSource() ) );
+        }
+
+        private MarkupAnnotation( NamedActions.NamedAction action ) : base( action )
+        {
+        }
+
+        public override MmOr3t1bG3BbHumm9Ac.ObjectKind Type
+        {
+            get
+            {
+                return MmOr3t1bG3BbHumm9Ac.ObjectKind.GoToR;
+            }
+        }
+
+        /// <summary>
+        /// Resolves D as an explicit or named destination. D is not checked for null here, so a
+        /// missing D throws.
+        /// </summary>
+        public Asn1Core.Asn1Element ResolveDestination()
+        {
+            NamedActions.NamedAction action = (NamedActions.NamedAction)GetSource();
+            if( action.D.HasChildren() )
+            {
+                Elements.Parameters.ParameterElement parameters = (Elements.Parameters.ParameterElement)action.D;
+                return Spatial.Geometry7.Read( parameters );
+            }
+            // A detached D is cast to a name object and resolved as a named destination.
+            if( action.D.IsDetached() )
+            {
+                NameObjects.NameObject name = (NameObjects.NameObject)action.D;
+                return Handle.ProxyGeometry.FromHandle( name );
+            }
+            if( action.D.IsHidden() )
+            {
+                StringObjects.StringObject text = (StringObjects.StringObject)action.D;
+                return Binary.BinaryGeometry.FromBinary( text );
+            }
+            return null;
+        }
+    }
+}

@@ -1,0 +1,75 @@
+using k2M1Ko12D4o68IvTgdY;
+using System;
+
+namespace Annotations.Text
+{
+    /// <summary>
+    /// Wraps a GoTo action so it can be handled as an element; the wrapper is cached in the
+    /// action's tag, giving one wrapper per action.
+    /// </summary>
+    class TextAnnotation : ElementWrapper
+    {
+        public static TextAnnotation GetOrCreate( LocalActions.GotoAction action )
+        {
+            // A missing tag means no wrapper exists yet; later calls get the same instance back
+            // from the tag.
+            if( action.GetTag() == null )
+            {
+                action.SetTag( new TextAnnotation( action ) );
+            }
+            return (TextAnnotation)action.GetTag();
+        }
+
+        public static TextAnnotation FromAnnotation( Asn1Core.Asn1Element element )
+        {
+            return GetOrCreate( LocalActions.GotoAction.W7GZtW3VRNE( element.GetSource() ) );
+        }
+
+        private TextAnnotation( LocalActions.GotoAction action ) : base( action )
+        {
+        }
+
+        public override MmOr3t1bG3BbHumm9Ac.ObjectKind Type
+        {
+            get
+            {
+                return MmOr3t1bG3BbHumm9Ac.ObjectKind.GoTo;
+            }
+        }
+
+        /// <summary>
+        /// Turns the D entry into a destination. An array becomes an explicit destination, a name
+        /// or a string becomes a named destination, and any other kind gives null.
+        /// </summary>
+        public Asn1Core.Asn1Element ResolveDestination()
+        {
+            LocalActions.GotoAction action = (LocalActions.GotoAction)GetSource();
+            // Only this action type checks for a missing destination, and it throws instead of
+            // returning null.
+            if( action.D == null )
+            {
+                throw new kSffxPA0bseUhkSPVTb.I8GT6FBzTrPimuL2FAQ(
+                    ResourceKeyProvider.StringLookup.GetMessage( -1364795475 ^ -1364827227 ),
+                    ResourceKeyProvider.StringLookup.GetMessage( 1197844854 ^ 1197828892 ) );
+            }
+            // The checks go from most to least specific, and each cast relies on the check before
+            // it, so the order must stay as it is.
+            if( action.D.HasChildren() )
+            {
+                Elements.Parameters.ParameterElement parameters = (Elements.Parameters.ParameterElement)action.D;
+                return Spatial.Geometry7.Read( parameters );
+            }
+            if( action.D.IsDetached() )
+            {
+                NameObjects.NameObject name = (NameObjects.NameObject)action.D;
+                return Handle.ProxyGeometry.FromHandle( name );
+            }
+            if( action.D.IsHidden() )
+            {
+                StringObjects.StringObject text = (StringObjects.StringObject)action.D;
+                return Binary.BinaryGeometry.FromBinary( text );
+            }
+            return null;
+        }
+    }
+}

@@ -1,0 +1,79 @@
+using k2M1Ko12D4o68IvTgdY;
+using System;
+
+namespace Annotations.Widget
+{
+    /// <summary>
+    /// Wraps a remote GoTo action, one instance per action through the tag, although Type reports
+    /// Launch.
+    /// </summary>
+    class WidgetAnnotation : ElementWrapper
+    {
+        public static WidgetAnnotation GetOrCreate( RemoteActions.RemoteGotoAction action )
+        {
+            if( action.GetTag() == null )
+            {
+                action.SetTag( new WidgetAnnotation( action ) );
+            }
+            return (WidgetAnnotation)action.GetTag();
+        }
+
+        public static WidgetAnnotation FromAnnotation( Asn1Core.Asn1Element element )
+        {
+            // The "as" cast yields null if the element is not a remote GoTo action, and
+            // GetOrCreate then fails on that null.
+            return GetOrCreate( RemoteActions.RemoteGotoAction.srtZtdmSowt( element.GetSource() ) as RemoteActions.RemoteGotoAction );
+        }
+
+        private WidgetAnnotation( RemoteActions.RemoteGotoAction action ) : base( action )
+        {
+        }
+
+        public override MmOr3t1bG3BbHumm9Ac.ObjectKind Type
+        {
+            get
+            {
+                return MmOr3t1bG3BbHumm9Ac.ObjectKind.Launch;
+            }
+        }
+
+        /// <summary>
+        /// Resolves D the same way as the other action wrappers and returns null for unrecognised
+        /// kinds. D itself is not checked for null.
+        /// </summary>
+        public Asn1Core.Asn1Element ResolveDestination()
+        {
+            RemoteActions.RemoteGotoAction action = (RemoteActions.RemoteGotoAction)GetSource();
+            if( action.D.HasChildren() )
+            {
+                Elements.Parameters.ParameterElement parameters = (Elements.Parameters.ParameterElement)action.D;
+                return Spatial.Geometry7.Read( parameters );
+            }
+            if( action.D.IsDetached() )
+            {
+                NameObjects.NameObject name = (NameObjects.NameObject)action.D;
+                return Handle.ProxyGeometry.FromHandle( name );
+            }
+            if( action.D.IsHidden() )
+            {
+                StringObjects.StringObject text = (StringObjects.StringObject)action.D;
+                return Binary.BinaryGeometry.FromBinary( text );
+            }
+            return null;
+        }
+
+        /// <summary>
+        /// Despite its name, this returns the action's file specification (F), wrapped, or null
+        /// when F is absent.
+        /// </summary>
+        public ObjectWrappers.ObjectWrapper GetBorderStyle()
+        {
+            PdfFileSpecs.PdfFileSpecification fileSpecification = ( (RemoteActions.RemoteGotoAction)GetSource() ).F;
+            if( fileSpecification == null )
+            {
+                return null;
+            }
+            return ObjectWrappers.ObjectWrapper.ForHost( fileSpecification );
+        }
+    }
+}

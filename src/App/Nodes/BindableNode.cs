@@ -1,0 +1,38 @@
+using ElementModel;
+using Runtime;
+using PdfStreams2;
+
+
+// BindableNode
+namespace App.Nodes
+{
+    internal abstract class BindableNode : ElementNode
+    {
+        protected BindableNode(PdfEncodedStream a)
+        {
+            StartupController.Initialize();
+            // The stream must be attached before Stream or GetStore is called, since both read it
+            // back through GetDictionary.
+            SetStream(a);
+        }
+
+        public PdfEncodedStream Stream()
+        {
+            return this.GetDictionary().AsKeyed();
+        }
+
+        private void SetStream(PdfEncodedStream a)
+        {
+            this.SetDictionary(a);
+        }
+
+        /// <summary>
+        /// The backing store is the stream's dictionary rather than the stream itself, so keyed
+        /// lookups read the stream's entries.
+        /// </summary>
+        public override ObjectTree.TreeNode GetStore()
+        {
+            return this.Stream().GetStreamDictionary();
+        }
+    }
+}

@@ -1,0 +1,677 @@
+using System;
+using App.Caching2;
+using App.GraphicStates;
+using App.Settings2;
+using Expressions;
+using FunctionDictionaries;
+using FunctionHolders;
+using LinkWrappers;
+using Naming;
+using Numbers;
+using Objects.Arrays;
+using Objects.Wrappers;
+using PdfBooleans;
+using PdfFunctions;
+using PdfIntegers2;
+using PdfObjectWrappers;
+using Q9M25NTzS77JGJYLfpF;
+using ResourceWrappers;
+using Values;
+
+namespace App.Pdf.Graphics
+{
+	/// <summary>
+	/// Wraps one graphics-state dictionary. A getter returns null when its entry is absent, and
+	/// passing null to a setter removes the entry. Object-valued entries are wrapped lazily and the
+	/// wrapper is cached in a field.
+	/// </summary>
+	internal class GraphicsState2
+	{
+		private FunctionHolder dashPattern;
+
+		private FontResource font;
+
+		private FunctionObjectWrapper halftone;
+
+		private SymbolReference softMask;
+
+		private ObjectWrapper blackGeneration;
+
+		private LinkWrapper undercolorRemoval;
+
+		private PdfArray blendMode;
+
+		private ResourceWrapper transferFunction;
+
+		private global::Pdf.GraphicsState.GraphicsState2 dictionary;
+
+		/// <summary>
+		/// Wraps an existing dictionary without copying it, so every setter writes straight into
+		/// that dictionary.
+		/// </summary>
+		internal GraphicsState2(global::Pdf.GraphicsState.GraphicsState2 dictionary)
+		{
+			this.dictionary = dictionary;
+		}
+
+		public GraphicsState2()
+		{
+			// Starts from an empty dictionary, so every getter returns null until its value is
+			// set.
+			dictionary = global::Pdf.GraphicsState.GraphicsState2.CreateEmpty();
+		}
+
+		public global::Pdf.GraphicsState.GraphicsState2 GetDictionary()
+		{
+			return dictionary;
+		}
+
+		private void SetDictionary(global::Pdf.GraphicsState.GraphicsState2 value)
+		{
+			dictionary = value;
+		}
+
+		public double? GetLineWidth()
+		{
+			if (GetDictionary().LineWidth != null)
+			{
+				return GetDictionary().LineWidth.Number.GetValue();
+			}
+			return null;
+		}
+
+		public void SetLineWidth(double? value)
+		{
+			if (!value.HasValue)
+			{
+				// Null clears the entry and returns early, so the range check below only sees real
+				// numbers.
+				GetDictionary().LineWidth = null;
+				return;
+			}
+			double? width = value;
+			double minimum = 0.0;
+			// Zero is allowed because only negative widths are rejected, so width 0 passes while
+			// -0.5 throws.
+			if (width.GetValueOrDefault() < minimum && width.HasValue)
+			{
+				throw new Exception(ResourceKeyProvider.StringLookup.GetMessage(51378));
+			}
+			if (GetDictionary().LineWidth == null)
+			{
+				// A missing entry gets a new number node, while an existing one is updated in
+				// place so other holders of that node see the change.
+				GetDictionary().LineWidth = NumberNode.FromDouble(value.Value);
+			}
+			else
+			{
+				GetDictionary().LineWidth.Number.SetValue(value.Value);
+			}
+		}
+
+		public Grids.GridKind? GetLineCap()
+		{
+			if (GetDictionary().LineCap != null)
+			{
+				// The stored integer is cast to the enum without a range check, so a number
+				// outside the enum's members comes back as an unnamed value.
+				return (Grids.GridKind?)GetDictionary().LineCap.GetInteger().GetValue();
+			}
+			return null;
+		}
+
+		public void SetLineCap(Grids.GridKind? value)
+		{
+			if (!value.HasValue)
+			{
+				GetDictionary().LineCap = null;
+			}
+			else if (GetDictionary().LineCap == null)
+			{
+				// The enum is written as its underlying integer, so the enum's numeric values must
+				// match the codes stored in the dictionary.
+				GetDictionary().LineCap = PdfIntegerNumber.FromInt((int)value.Value);
+			}
+			else
+			{
+				GetDictionary().LineCap.GetInteger().SetValue((int)value.Value);
+			}
+		}
+
+		public Levels.BoundaryMode? GetLineJoin()
+		{
+			if (GetDictionary().LineJoin != null)
+			{
+				// The integer is cast unchecked, exactly as for the line cap.
+				return (Levels.BoundaryMode?)GetDictionary().LineJoin.GetInteger().GetValue();
+			}
+			return null;
+		}
+
+		public void SetLineJoin(Levels.BoundaryMode? value)
+		{
+			if (!value.HasValue)
+			{
+				GetDictionary().LineJoin = null;
+			}
+			else if (GetDictionary().LineJoin == null)
+			{
+				GetDictionary().LineJoin = PdfIntegerNumber.FromInt((int)value.Value);
+			}
+			else
+			{
+				GetDictionary().LineJoin.GetInteger().SetValue((int)value.Value);
+			}
+		}
+
+		public double? GetMiterLimit()
+		{
+			if (GetDictionary().MiterLimit != null)
+			{
+				return GetDictionary().MiterLimit.Number.GetValue();
+			}
+			return null;
+		}
+
+		public void SetMiterLimit(double? value)
+		{
+			if (!value.HasValue)
+			{
+				GetDictionary().MiterLimit = null;
+				return;
+			}
+			double? limit = value;
+			double minimum = 0.0;
+			// The limit must be strictly positive: 0 throws, while 0.001 and 10 are both accepted.
+			if (limit.GetValueOrDefault() <= minimum && limit.HasValue)
+			{
+				throw new Exception(ResourceKeyProvider.StringLookup.GetMessage(51460));
+			}
+			if (GetDictionary().MiterLimit == null)
+			{
+				GetDictionary().MiterLimit = NumberNode.FromDouble(value.Value);
+			}
+			else
+			{
+				GetDictionary().MiterLimit.Number.SetValue(value.Value);
+			}
+		}
+
+		public FunctionHolder GetDashPattern()
+		{
+			if (GetDictionary().DashPattern == null)
+			{
+				return null;
+			}
+			// The wrapper is built once and reused, so later calls return the same instance and
+			// edits made through it land in the same dictionary entry.
+			dashPattern ??= new FunctionHolder(GetDictionary().DashPattern);
+			return dashPattern;
+		}
+
+		public void SetDashPattern(FunctionHolder value)
+		{
+			// The cache takes the caller's object as is, so the next getter call returns this very
+			// instance rather than a fresh wrapper.
+			dashPattern = value;
+			GetDictionary().DashPattern = value?.GetFunction();
+		}
+
+		public Modes.ModeKind? GetRenderingIntent()
+		{
+			if (GetDictionary().RenderingIntent == null)
+			{
+				return null;
+			}
+			// Only the four standard intent names are recognised; any other name in the file makes
+			// this getter throw instead of returning null.
+			if (GetDictionary().RenderingIntent.Value.Symbol == CacheKey.RelativeColorimetric)
+			{
+				return Modes.ModeKind.Relative;
+			}
+			if (GetDictionary().RenderingIntent.Value.Symbol == CacheKey.AbsoluteColorimetric)
+			{
+				return Modes.ModeKind.Absolute;
+			}
+			if (GetDictionary().RenderingIntent.Value.Symbol == CacheKey.Saturation)
+			{
+				return Modes.ModeKind.Saturation;
+			}
+			if (GetDictionary().RenderingIntent.Value.Symbol == CacheKey.Perceptual)
+			{
+				return Modes.ModeKind.Perceptual;
+			}
+			// Reached when the entry exists but holds an unrecognised name, which is different
+			// from an absent entry.
+			throw new Exception(ResourceKeyProvider.StringLookup.GetMessage(51534));
+		}
+
+		public void SetRenderingIntent(Modes.ModeKind? value)
+		{
+			if (!value.HasValue)
+			{
+				GetDictionary().RenderingIntent = null;
+			}
+			else if (value == Modes.ModeKind.Relative)
+			{
+				GetDictionary().RenderingIntent = NameWrapper.FromKey(CacheKey.RelativeColorimetric);
+			}
+			else if (value == Modes.ModeKind.Absolute)
+			{
+				GetDictionary().RenderingIntent = NameWrapper.FromKey(CacheKey.AbsoluteColorimetric);
+			}
+			else if (value == Modes.ModeKind.Saturation)
+			{
+				GetDictionary().RenderingIntent = NameWrapper.FromKey(CacheKey.Saturation);
+			}
+			else if (value == Modes.ModeKind.Perceptual)
+			{
+				GetDictionary().RenderingIntent = NameWrapper.FromKey(CacheKey.Perceptual);
+			}
+		}
+
+		public bool? GetStrokeOverprint()
+		{
+			if (GetDictionary().OverprintStroke != null)
+			{
+				return GetDictionary().OverprintStroke.GetBoolean().GetValue();
+			}
+			return null;
+		}
+
+		public void SetStrokeOverprint(bool? value)
+		{
+			if (!value.HasValue)
+			{
+				// For the boolean entries, null removes the entry; otherwise an existing node is
+				// updated in place and a missing one is created.
+				GetDictionary().OverprintStroke = null;
+			}
+			else if (GetDictionary().OverprintStroke == null)
+			{
+				GetDictionary().OverprintStroke = PdfBooleanObject.FromBool(value.Value);
+			}
+			else
+			{
+				GetDictionary().OverprintStroke.GetBoolean().SetValue(value.Value);
+			}
+		}
+
+		public bool? GetFillOverprint()
+		{
+			if (GetDictionary().OverprintFill != null)
+			{
+				return GetDictionary().OverprintFill.GetBoolean().GetValue();
+			}
+			return null;
+		}
+
+		public void SetFillOverprint(bool? value)
+		{
+			if (!value.HasValue)
+			{
+				GetDictionary().OverprintFill = null;
+			}
+			else if (GetDictionary().OverprintFill == null)
+			{
+				GetDictionary().OverprintFill = PdfBooleanObject.FromBool(value.Value);
+			}
+			else
+			{
+				GetDictionary().OverprintFill.GetBoolean().SetValue(value.Value);
+			}
+		}
+
+		public Spans.OverprintMode? GetOverprintMode()
+		{
+			if (GetDictionary().OverprintMode != null)
+			{
+				// The stored integer is cast to the enum unchecked, so any number in the file is
+				// passed through.
+				return (Spans.OverprintMode?)GetDictionary().OverprintMode.GetInteger().GetValue();
+			}
+			return null;
+		}
+
+		public void SetOverprintMode(Spans.OverprintMode? value)
+		{
+			if (!value.HasValue)
+			{
+				GetDictionary().OverprintMode = null;
+			}
+			else if (GetDictionary().OverprintMode == null)
+			{
+				GetDictionary().OverprintMode = PdfIntegerNumber.FromInt((int)value.Value);
+			}
+			else
+			{
+				GetDictionary().OverprintMode.GetInteger().SetValue((int)value.Value);
+			}
+		}
+
+		public FontResource Font
+		{
+			get
+			{
+				// A font entry whose inner font is null counts as no font, so no wrapper is
+				// created for it.
+				if (GetDictionary().Font == null || GetDictionary().Font.Font == null)
+				{
+					return null;
+				}
+				font ??= new FontResource(GetDictionary().Font);
+				return font;
+			}
+			set
+			{
+				font = value;
+				// Assigning null removes the entry and clears the cached wrapper in the same step.
+				GetDictionary().Font = value?.Source;
+			}
+		}
+
+		public ObjectWrapper GetBlackGeneration()
+		{
+			if (GetDictionary().BlackGeneration == null)
+			{
+				return null;
+			}
+			// The entry holds either a function or a name; anything that is not a function is cast
+			// to a name, so some other object type here throws an invalid cast.
+			return blackGeneration ?? (blackGeneration = ((!((object)GetDictionary().BlackGeneration is PdfFunction)) ? new ObjectWrapper((NameWrapper)(object)GetDictionary().BlackGeneration) : new ObjectWrapper((PdfFunction)(object)GetDictionary().BlackGeneration)));
+		}
+
+		public void SetBlackGeneration(ObjectWrapper value)
+		{
+			blackGeneration = value;
+			GetDictionary().BlackGeneration = value?.WrappedObject();
+		}
+
+		public LinkWrapper GetUndercolorRemoval()
+		{
+			if (GetDictionary().UndercolorRemoval == null)
+			{
+				return null;
+			}
+			// Same two-way split as black generation: a function is wrapped as one, and everything
+			// else is treated as a name.
+			return undercolorRemoval ?? (undercolorRemoval = ((!((object)GetDictionary().UndercolorRemoval is PdfFunction)) ? new LinkWrapper((NameWrapper)(object)GetDictionary().UndercolorRemoval) : new LinkWrapper((PdfFunction)(object)GetDictionary().UndercolorRemoval)));
+		}
+
+		public void SetUndercolorRemoval(LinkWrapper value)
+		{
+			undercolorRemoval = value;
+			GetDictionary().UndercolorRemoval = value?.Target();
+		}
+
+		public ResourceWrapper TransferFunction
+		{
+			get
+			{
+				if (GetDictionary().TransferFunction == null)
+				{
+					return null;
+				}
+				// Here the split is on a function dictionary, not on a function; anything else is
+				// cast to a name.
+				return transferFunction ?? (transferFunction = ((!((object)GetDictionary().TransferFunction is FunctionDictionary)) ? new ResourceWrapper((NameWrapper)(object)GetDictionary().TransferFunction) : new ResourceWrapper((FunctionDictionary)(object)GetDictionary().TransferFunction)));
+			}
+			set
+			{
+				transferFunction = value;
+				GetDictionary().TransferFunction = value?.GetResource();
+			}
+		}
+
+		public FunctionObjectWrapper GetHalftone()
+		{
+			if (GetDictionary().Halftone == null)
+			{
+				return null;
+			}
+			// A graphics-state-based object is wrapped directly, and any other entry is taken as a
+			// name.
+			return halftone ?? (halftone = ((!((object)GetDictionary().Halftone is GraphicStateBase)) ? new FunctionObjectWrapper((NameWrapper)(object)GetDictionary().Halftone) : new FunctionObjectWrapper((GraphicStateBase)(object)GetDictionary().Halftone)));
+		}
+
+		public void SetHalftone(FunctionObjectWrapper value)
+		{
+			halftone = value;
+			GetDictionary().Halftone = value?.GetWrappedObject();
+		}
+
+		public double? GetFlatness()
+		{
+			if (GetDictionary().FlatnessTolerance != null)
+			{
+				return GetDictionary().FlatnessTolerance.Number.GetValue();
+			}
+			return null;
+		}
+
+		public void SetFlatness(double? value)
+		{
+			if (!value.HasValue)
+			{
+				GetDictionary().FlatnessTolerance = null;
+				return;
+			}
+			// Flatness must be strictly positive, so 0 throws while 0.2 is stored.
+			if (value.GetValueOrDefault() <= 0.0 && value.HasValue)
+			{
+				throw new Exception(ResourceKeyProvider.StringLookup.GetMessage(51588));
+			}
+			if (GetDictionary().FlatnessTolerance == null)
+			{
+				GetDictionary().FlatnessTolerance = NumberNode.FromDouble(value.Value);
+			}
+			else
+			{
+				GetDictionary().FlatnessTolerance.Number.SetValue(value.Value);
+			}
+		}
+
+		public double? GetSmoothness()
+		{
+			if (GetDictionary().SmoothnessTolerance != null)
+			{
+				return GetDictionary().SmoothnessTolerance.Number.GetValue();
+			}
+			return null;
+		}
+
+		public void SetSmoothness(double? value)
+		{
+			if (!value.HasValue)
+			{
+				GetDictionary().SmoothnessTolerance = null;
+				return;
+			}
+			// Both ends of the range are inclusive, so 0 and 1 are accepted and 1.01 throws.
+			if (value.Value < 0.0 || value.Value > 1.0)
+			{
+				throw new Exception(ResourceKeyProvider.StringLookup.GetMessage(51672));
+			}
+			if (GetDictionary().SmoothnessTolerance == null)
+			{
+				GetDictionary().SmoothnessTolerance = NumberNode.FromDouble(value.Value);
+			}
+			else
+			{
+				GetDictionary().SmoothnessTolerance.Number.SetValue(value.Value);
+			}
+		}
+
+		public bool? GetStrokeAdjustment()
+		{
+			if (GetDictionary().StrokeAdjustment != null)
+			{
+				return GetDictionary().StrokeAdjustment.GetBoolean().GetValue();
+			}
+			return null;
+		}
+
+		public void SetStrokeAdjustment(bool? value)
+		{
+			if (!value.HasValue)
+			{
+				GetDictionary().StrokeAdjustment = null;
+			}
+			else if (GetDictionary().StrokeAdjustment == null)
+			{
+				GetDictionary().StrokeAdjustment = PdfBooleanObject.FromBool(value.Value);
+			}
+			else
+			{
+				GetDictionary().StrokeAdjustment.GetBoolean().SetValue(value.Value);
+			}
+		}
+
+		public PdfArray GetBlendMode()
+		{
+			if (GetDictionary().BlendMode == null)
+			{
+				return null;
+			}
+			blendMode ??= new PdfArray(GetDictionary().BlendMode);
+			return blendMode;
+		}
+
+		public void SetBlendMode(PdfArray value)
+		{
+			// The cached array is replaced before the entry is written, keeping the cache and the
+			// dictionary in step.
+			blendMode = value;
+			GetDictionary().BlendMode = value?.ArrayValue();
+		}
+
+		public SymbolReference GetSoftMask()
+		{
+			if (GetDictionary().SMask == null)
+			{
+				return null;
+			}
+			// A settings dictionary is wrapped as a mask object, and any other entry is treated as
+			// a name.
+			return softMask ?? (softMask = ((!((object)GetDictionary().SMask is SettingsDictionary)) ? new SymbolReference((NameWrapper)(object)GetDictionary().SMask) : new SymbolReference((SettingsDictionary)(object)GetDictionary().SMask)));
+		}
+
+		public void SetSoftMask(SymbolReference value)
+		{
+			softMask = value;
+			GetDictionary().SMask = value?.GetTarget();
+		}
+
+		public double? GetStrokeAlpha()
+		{
+			if (GetDictionary().StrokeAlpha != null)
+			{
+				return GetDictionary().StrokeAlpha.Number.GetValue();
+			}
+			return null;
+		}
+
+		public void SetStrokeAlpha(double? value)
+		{
+			if (!value.HasValue)
+			{
+				GetDictionary().StrokeAlpha = null;
+				return;
+			}
+			// The alpha must lie in the inclusive range 0 to 1, so 0.5 is stored and -0.1 throws.
+			if (value.Value < 0.0 || value.Value > 1.0)
+			{
+				throw new Exception(ResourceKeyProvider.StringLookup.GetMessage(51766));
+			}
+			if (GetDictionary().StrokeAlpha == null)
+			{
+				GetDictionary().StrokeAlpha = NumberNode.FromDouble(value.Value);
+			}
+			else
+			{
+				GetDictionary().StrokeAlpha.Number.SetValue(value.Value);
+			}
+		}
+
+		public double? GetFillAlpha()
+		{
+			if (GetDictionary().FillAlpha != null)
+			{
+				return GetDictionary().FillAlpha.Number.GetValue();
+			}
+			return null;
+		}
+
+		public void SetFillAlpha(double? value)
+		{
+			if (!value.HasValue)
+			{
+				GetDictionary().FillAlpha = null;
+				return;
+			}
+			// Same inclusive 0 to 1 range as the stroke alpha.
+			if (value.Value < 0.0 || value.Value > 1.0)
+			{
+				throw new Exception(ResourceKeyProvider.StringLookup.GetMessage(51866));
+			}
+			if (GetDictionary().FillAlpha == null)
+			{
+				GetDictionary().FillAlpha = NumberValue.FromDouble2(value.Value);
+			}
+			else
+			{
+				GetDictionary().FillAlpha.Number.SetValue(value.Value);
+			}
+		}
+
+		public bool? GetAlphaIsShape()
+		{
+			if (GetDictionary().AlphaIsShape != null)
+			{
+				return GetDictionary().AlphaIsShape.GetBoolean().GetValue();
+			}
+			return null;
+		}
+
+		public void SetAlphaIsShape(bool? value)
+		{
+			if (!value.HasValue)
+			{
+				GetDictionary().AlphaIsShape = null;
+			}
+			else if (GetDictionary().AlphaIsShape == null)
+			{
+				GetDictionary().AlphaIsShape = PdfBooleanObject.FromBool(value.Value);
+			}
+			else
+			{
+				GetDictionary().AlphaIsShape.GetBoolean().SetValue(value.Value);
+			}
+		}
+
+		public bool? GetTextKnockout()
+		{
+			if (GetDictionary().TextKnockout != null)
+			{
+				return GetDictionary().TextKnockout.GetBoolean().GetValue();
+			}
+			return null;
+		}
+
+		public void SetTextKnockout(bool? value)
+		{
+			if (!value.HasValue)
+			{
+				GetDictionary().TextKnockout = null;
+			}
+			else if (GetDictionary().TextKnockout == null)
+			{
+				GetDictionary().TextKnockout = PdfBooleanObject.FromBool(value.Value);
+			}
+			else
+			{
+				GetDictionary().TextKnockout.GetBoolean().SetValue(value.Value);
+			}
+		}
+	}
+}

@@ -1,0 +1,88 @@
+using DictionaryBases;
+using PdfNames;
+using App.Caching2;
+using Runtime;
+using Naming;
+using Model3;
+using Tree.Core;
+using PdfFunctions;
+
+namespace App.Settings2
+{
+    /// <summary>
+    /// An optional content membership dictionary (PDF 1.6).
+    /// </summary>
+    internal class SettingsDictionary : DictionaryBase
+    {
+        /// <summary>
+        /// Creates a <see cref="SettingsDictionary"/> instance from the specified dictionary node.
+        /// </summary>
+        /// <param name="dict">The dictionary from which the instance is to be created.</param>
+        /// <returns>An instance of the <see cref="SettingsDictionary"/> class.</returns>
+
+        public static SettingsDictionary CreateFromPOS(ObjectTree.TreeNode dict)
+        {
+            // Wrappers are cached in the node's annotation; a node that already carries a wrapper
+            // of another type makes the cast below throw.
+            if (dict.GetAnnotation() == null)
+            {
+                dict.SetAnnotation(new SettingsDictionary(dict));
+            }
+            return (SettingsDictionary)dict.GetAnnotation();
+        }
+
+        private SettingsDictionary(ObjectTree.TreeNode a)
+        {
+            StartupController.Initialize();
+            SetDictionary(a);
+        }
+
+        /// <summary>
+        /// Gets or sets the visibility policy for content belonging to this
+        /// optional content membership dictionary.
+        /// </summary>
+        public NameWrapper Settings
+        {
+            get
+            {
+                // An absent entry yields null rather than a wrapper, and assigning null removes
+                // the entry.
+                PdfName a = this.GetRootRecord().GetDictionary(CacheKey.Tertiary);
+                if (a != null)
+                {
+                    return NameWrapper.CreateFromPOS(a);
+                }
+                return null;
+            }
+            set
+            {
+                this.GetRootRecord().SetChild(CacheKey.Tertiary, (value == null) ? null : value.GetDictionary());
+            }
+        }
+
+        public PdfObject Target
+        {
+            get
+            {
+                TreeNode value = this.GetRootRecord().GetChild(CacheKey.TargetKey);
+                if (value == null) return null;
+                // Only an indexed node whose symbol matches the wrapper symbol becomes a
+                // NameWrapper; any other value, indexed or not, is treated as a function.
+                if (value.IsIndexed())
+                {
+                    if (value.AsIndexed().Symbol == CacheKey.WrapperSymbol)
+                    {
+                        return NameWrapper.CreateFromPOS(value.AsIndexed());
+                    }
+                }
+                return PdfFunction.CreateFromPOS(value);
+            }
+            set
+            {
+                // Null clears the entry; otherwise the wrapped object's underlying node is stored,
+                // not the wrapper.
+                this.GetRootRecord().SetChild(CacheKey.TargetKey, (value == null) ? null : value.GetDictionary());
+            }
+        }
+    }
+}

@@ -1,0 +1,40 @@
+using IX6B0ZZwgi90dMl04W36;
+using Spatial;
+
+namespace Asn1Holders
+{
+    /// <summary>
+    /// Cached wrapper stored in a node's tag, so each node maps to one holder.
+    /// </summary>
+    internal class Asn1ObjectHolder
+    {
+        private readonly TaggedNode inner;
+
+        public static Asn1ObjectHolder GetInstance(TaggedNode value)
+        {
+            if(value.GetTag()==null)
+            {
+                value.SetTag(new Asn1ObjectHolder(value));
+            }
+            return (Asn1ObjectHolder)value.GetTag();
+        }
+
+        public static Asn1ObjectHolder FromEncoding(Geometry7 value)
+        {
+            // The new node is tagged with its own holder, and that same holder is returned.
+            TaggedNode ms = TaggedNode.CreateForElement(value.Context());
+            ms.SetTag(GetInstance(ms));
+            return (Asn1ObjectHolder)ms.GetTag();
+        }
+
+        private Asn1ObjectHolder(TaggedNode value)
+        {
+            inner = value;
+        }
+
+        /// <summary>
+        /// Returns the node this holder was created for.
+        /// </summary>
+        public TaggedNode GetInner(){return inner;}
+    }
+}

@@ -1,0 +1,45 @@
+namespace Collection
+{
+    using System;
+    using System.Runtime.CompilerServices;
+    using rT9ReXrjR4HVjehrQ8m;
+    using Spatial;
+
+    internal class CollectionGeometry : Geometry7
+    {
+        /// <summary>
+        /// Caches the wrapper on the element's tag, so later lookups of the same element return the
+        /// same instance.
+        /// </summary>
+        public static CollectionGeometry GetOrCreate(Elements.Range.RangeElement a)
+        {
+            if (a.GetTag() == null)
+            {
+                a.SetTag(new CollectionGeometry(a));
+            }
+            return (CollectionGeometry) a.GetTag();
+        }
+
+        /// <summary>
+        /// b is nullable and is handed to CreateWithRange as given. The result is the wrapper
+        /// cached on the new element's tag.
+        /// </summary>
+        public static CollectionGeometry FromFeature(PdfPageTree.PdfPage a, double? b)
+        {
+            Elements.Range.RangeElement item = Elements.Range.RangeElement.CreateWithRange(a.GetPageContent(), b);
+            item.SetTag(GetOrCreate(item));
+            return (CollectionGeometry) item.GetTag();
+        }
+
+        private CollectionGeometry(Elements.Range.RangeElement a)
+            : base(a)
+        {
+        }
+
+        [SpecialName]
+        public override GeometryKind Kind()
+        {
+            return GeometryKind.Collection;
+        }
+    }
+}

@@ -1,0 +1,55 @@
+using CalGrayModel;
+using Colors.Models;
+using GrayscaleSpaces;
+
+namespace Colors.Gray
+{
+	internal class GrayColor : ColorModel
+	{
+		internal GrayColor(double a, GrayscaleSpace b) : base(b)
+		{
+			components = new double[1];
+			Gray = a;
+		}
+
+		/// <summary>
+		/// Values are clamped to the range 0 to 1, so setting 1.5 stores 1 and setting -0.2 stores
+		/// 0.
+		/// </summary>
+		public override double this[int a]
+		{
+			set => base[a] = value > 1 ? 1 : value < 0 ? 0 : value;
+			get => base[a];
+		}
+
+		public override double[] GetValues()
+		{
+			// The cast assumes the source is a CalGraySpace; any other source throws.
+			var calGray = (CalGraySpace) colorSpaceValue.GetSource();
+			var whitePoint = calGray.WhitePoint;
+			var gamma = calGray.Gamma;
+
+			var whiteX = whitePoint.GetArray().GetChildAsSix(0).ToDouble();
+			var whiteY = whitePoint.GetArray().GetChildAsSix(1).ToDouble();
+			var whiteZ = whitePoint.GetArray().GetChildAsSix(2).ToDouble();
+
+			// A missing Gamma is treated as 1, so the level is the gray value itself.
+			var exponent = gamma != null ? gamma.get_Number().ToDouble() : 1;
+
+			var level = FolderHolder.Invoke(Gray, exponent, FolderHolder.Slot4);
+			// Each white point component is scaled by one shared level; for example, a level of
+			// 0.5 with white Y 1.0 gives y 0.5.
+			var x = whiteX * level;
+			var y = whiteY * level;
+			var z = whiteZ * level;
+
+			return new double[] { x, y, z };
+		}
+
+		public double Gray
+		{
+			set => this[0] = value;
+			get => this[0];
+		}
+	}
+}

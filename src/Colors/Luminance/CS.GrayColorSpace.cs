@@ -1,0 +1,24 @@
+using Colors.Models;
+
+namespace Colors.Luminance
+{
+	internal partial class LuminanceColor : ColorModel
+	{
+		public override double this[int a]
+		{
+			set => base[a] = value > 1 ? 1 : value < 0 ? 0 : value;
+			get => base[a];
+		}
+
+		/// <summary>
+		/// The single luminance value is repeated for all three components.
+		/// </summary>
+		public override double[] GetValues() => new double[] { Luminance, Luminance, Luminance };
+
+		public double Luminance
+		{
+			set => this[0] = value;
+			get => this[0];
+		}
+	}
+}

@@ -1,0 +1,66 @@
+using CalRgbModel;
+using Colors.Models;
+using ThreeChannelSpaces;
+
+namespace Colors.Rgb
+{
+	internal class RgbColor : ColorModel
+	{
+		internal RgbColor(double a, double b, double c, ThreeChannelSpace d) : base(d)
+		{
+			components = new double[3];
+			Red = a;
+			Green = b;
+			Blue = c;
+		}
+
+		public override double this[int a]
+		{
+			set => base[a] = value > 1 ? 1 : value < 0 ? 0 : value;
+			get => base[a];
+		}
+
+		/// <summary>
+		/// Every channel uses its own gamma and white point entry, then a nine-entry matrix read
+		/// row by row turns them into x, y and z.
+		/// </summary>
+		public override double[] GetValues()
+		{
+			// Gamma and Matrix are dereferenced without a null check, so both must be present.
+			var calRgb = (CalRgbSpace) colorSpaceValue.GetSource();
+
+			var whitePoint = calRgb.WhitePoint;
+			var gamma = calRgb.Gamma;
+			var matrix = calRgb.Matrix;
+
+			// Index 0 of both gamma and white point applies to red, 1 to green and 2 to blue.
+			var red = FolderHolder.Invoke(Red, gamma.GetArray().GetChildAsSix(0).ToDouble(), FolderHolder.Slot4) * whitePoint.GetArray().GetChildAsSix(0).ToDouble();
+			var green = FolderHolder.Invoke(Green, gamma.GetArray().GetChildAsSix(1).ToDouble(), FolderHolder.Slot4) * whitePoint.GetArray().GetChildAsSix(1).ToDouble();
+			var blue = FolderHolder.Invoke(Blue, gamma.GetArray().GetChildAsSix(2).ToDouble(), FolderHolder.Slot4) * whitePoint.GetArray().GetChildAsSix(2).ToDouble();
+
+			var x = red * matrix.GetArray().GetChildAsSix(0).ToDouble() + green * matrix.GetArray().GetChildAsSix(1).ToDouble() + blue * matrix.GetArray().GetChildAsSix(2).ToDouble();
+			var y = red * matrix.GetArray().GetChildAsSix(3).ToDouble() + green * matrix.GetArray().GetChildAsSix(4).ToDouble() + blue * matrix.GetArray().GetChildAsSix(5).ToDouble();
+			var z = red * matrix.GetArray().GetChildAsSix(6).ToDouble() + green * matrix.GetArray().GetChildAsSix(7).ToDouble() + blue * matrix.GetArray().GetChildAsSix(8).ToDouble();
+
+			return new double[] { x, y, z };
+		}
+
+		public double Red
+		{
+			set => this[0] = value;
+			get => this[0];
+		}
+
+		public double Green
+		{
+			set => this[1] = value;
+			get => this[1];
+		}
+
+		public double Blue
+		{
+			set => this[2] = value;
+			get => this[2];
+		}
+	}
+}

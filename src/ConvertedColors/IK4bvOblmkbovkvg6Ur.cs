@@ -1,0 +1,769 @@
+namespace ConvertedColors
+{
+    internal class ConvertedColor : Colors.Models.ColorModel
+    {
+        internal ConvertedColor(double[] values, Functions.Variable.VariableSetFunction space)
+        : base(space)
+        {
+            components = values;
+        }
+        public override double this[int index]
+        {
+            get
+            {
+                return base[index];
+            }
+            set
+            {
+                // Values are clamped to 0..1, so out-of-range input is kept at the nearest limit
+                // instead of being rejected.
+                base[index] = value > 1d ? 1d : value < 0d ? 0d : value;
+            }
+        }
+        public override double[] GetOutputValues()
+        {
+            ColorSpaces.ColorSpaceBase alternate = colorSpaceValue.AsConvertedSpace().Inner();
+            PdfFunctionCore.FunctionBase function = colorSpaceValue.AsConvertedSpace().Domain();
+            // The function output feeds straight into the alternate space's constructor, so its
+            // length must equal the alternate's component count.
+            Colors.Models.ColorModel converted = alternate.CreateFromComponents(function.Evaluate(components));
+            return converted.GetOutputValues();
+        }
+    }
+}
+namespace RgbColors
+{
+    internal class RgbColor : Colors.Models.ColorModel
+    {
+        public override double this[int index]
+        {
+            get
+            {
+                return base[index];
+            }
+            set
+            {
+                base[index] = value > 1d ? 1d : value < 0d ? 0d : value;
+            }
+        }
+        public override double[] GetOutputValues()
+        {
+            return new double[] { Red, Green, Blue };
+        }
+        public double Red
+        {
+            get
+            {
+                return this[0];
+            }
+            set
+            {
+                this[0] = value;
+            }
+        }
+        public double Green
+        {
+            get
+            {
+                return this[1];
+            }
+            set
+            {
+                this[1] = value;
+            }
+        }
+        public double Blue
+        {
+            get
+            {
+                return this[2];
+            }
+            set
+            {
+                this[2] = value;
+            }
+        }
+    }
+}
+namespace TransformedColors
+{
+    internal class TransformedColor : Colors.Models.ColorModel
+    {
+        internal TransformedColor(double[] values, Functions.Bounded.BoundedFunction space)
+        : base(space)
+        {
+            components = values;
+            return;
+        }
+        public override double this[int index]
+        {
+            get
+            {
+                return base[index];
+            }
+            set
+            {
+                // Each component is clamped to its own bound pair from the space, so components
+                // can have different valid ranges.
+                base[index] = ColorSpace.AsTransformSpace().Clamp(index, value);
+            }
+        }
+        public override double[] GetOutputValues()
+        {
+            ColorSpaces.ColorSpaceBase alternate = colorSpaceValue.AsTransformSpace().Inner();
+            // When the space names no alternate, one is chosen by component count: 1 gives gray, 3
+            // gives RGB, 4 gives CMYK. Any other count leaves it null, and the Normalize call
+            // below then fails.
+            if (alternate == null)
+            {
+                switch (colorSpaceValue.AsTransformSpace().GetComponentCount())
+                {
+                    case 1:
+                        alternate = Functions.Scalar.ScalarFunction.Instance();
+                        break;
+                    case 3:
+                        alternate = Functions.Vector.Vector3Function.Instance();
+                        break;
+                    case 4:
+                        alternate = FourChannelSpaces.FourChannelSpace.Instance();
+                        break;
+                    default:
+                        break;
+                }
+            }
+            double[] lower = new double[colorSpaceValue.AsTransformSpace().GetComponentCount()];
+            double[] upper = new double[colorSpaceValue.AsTransformSpace().GetComponentCount()];
+            for (int i = 0; i < colorSpaceValue.AsTransformSpace().GetComponentCount(); i++)
+            {
+                lower[i] = colorSpaceValue.AsTransformSpace().LowerBound(i);
+                upper[i] = colorSpaceValue.AsTransformSpace().UpperBound(i);
+            }
+            // Rescales each component from [lower, upper] to a 0..1 fraction before building the
+            // alternate colour. Example: 50 in [0, 100] becomes 0.5.
+            double[] normalized = alternate.Normalize(lower, upper, components);
+            return alternate.CreateFromComponents(normalized).GetOutputValues();
+        }
+    }
+}
+namespace ChannelColors
+{
+    internal class ChannelColor : Colors.Models.ColorModel
+    {
+        private readonly int sampleIndex;
+        internal ChannelColor(int index, Functions.Image.ImageFunction space)
+        : base(space)
+        {
+            components = new double[1];
+            // The stored component is the palette index. Output always comes from the space's
+            // sample for that index, not from the component value.
+            components[0] = index;
+            sampleIndex = index;
+        }
+        public override double[] GetOutputValues()
+        {
+            return colorSpaceValue.AsChannelSpace().GetSample(sampleIndex).GetOutputValues();
+        }
+    }
+}
+namespace LabColors
+{
+    internal class LabColor : Colors.Models.ColorModel
+    {
+        internal LabColor(double lightness, double chromaA, double chromaB, Functions.Range.RangeFunction space)
+        : base(space)
+        {
+            // The array must exist before the property setters run, because each setter writes
+            // through the clamping indexer.
+            components = new double[3];
+            Lightness = lightness;
+            ChromaA = chromaA;
+            ChromaB = chromaB;
+        }
+        public override double this[int index]
+        {
+            get
+            {
+                return base[index];
+            }
+            set
+            {
+                if (index == 0)
+                {
+                    // L* is clamped to 0..100. The a* and b* components are clamped to the ranges
+                    // held by the Lab space rather than to fixed limits.
+                    components[index] = value > 100d ? 100d : value < 0d ? 0d : value;
+                }
+                else
+                if (index == 1)
+                {
+                    components[index] = ColorSpace.AsLabSpace().ClampFirstRange(value);
+                }
+                else
+                if (index == 2)
+                {
+                    components[index] = ColorSpace.AsLabSpace().ClampSecondRange(value);
+                }
+                else
+                {
+                    // Lab has exactly three components, so any other index throws instead of
+                    // writing outside the array.
+                    throw new System.Exception(ResourceKeyProvider.StringLookup.GetMessage(959750396 ^ 959734364));
+                }
+            }
+        }
+        public override double[] GetOutputValues()
+        {
+            Pdf.Calibrated.CalibratedColorSpace calibrated = (Pdf.Calibrated.CalibratedColorSpace)colorSpaceValue.GetSource();
+            PdfArrays3.PdfArrayBase whitePoint = calibrated.WhitePoint;
+            Pdf.RangeValues.RangeValues2 range = calibrated.Range;
+            double[] values = new double[3];
+            values[0] = Lightness * 100d;
+            values[1] = ChromaA * 200d - 100d;
+            values[2] = ChromaB * 200d - 100d;
+            double lightness = values[0];
+            // a* is folded through both Range entries, with item 1 applied first and then item 0,
+            // so the result ends up within the document's Range array [amin amax bmin bmax].
+            double chromaA = FolderHolder.Invoke(FolderHolder.Invoke(values[1], range.GetArray().GetItem(1).ToDouble(), FolderHolder.Slot5), range.GetArray().GetItem(0).ToDouble(), FolderHolder.Slot6);
+            // b* uses Range items 3 and 2 in the same way as a* uses items 1 and 0.
+            double chromaB = FolderHolder.Invoke(FolderHolder.Invoke(values[2], range.GetArray().GetItem(3).ToDouble(), FolderHolder.Slot5), range.GetArray().GetItem(2).ToDouble(), FolderHolder.Slot6);
+            // Standard CIE L*a*b* to XYZ step: fy comes from L* alone, a* shifts fx and b* shifts
+            // fz. Example: L*=50, a*=0, b*=0 gives fx=fy=fz=66/116≈0.569.
+            double fx = (lightness + 16d) / 116d + chromaA / 500d;
+            double fy = (lightness + 16d) / 116d;
+            double fz = (lightness + 16d) / 116d - chromaB / 200d;
+            // Each f value is run through the inverse curve and scaled by the matching white-point
+            // entry (X, Y, Z). The result is XYZ, not RGB.
+            double xValue = InverseLabCurve(fx) * whitePoint.GetArray().GetItem(0).ToDouble();
+            double yValue = InverseLabCurve(fy) * whitePoint.GetArray().GetItem(1).ToDouble();
+            double zValue = InverseLabCurve(fz) * whitePoint.GetArray().GetItem(2).ToDouble();
+            return new double[] { xValue, yValue, zValue };
+        }
+        private static double InverseLabCurve(double value)
+        {
+            // The threshold is 6/29. At or above it the inverse curve is a plain cube, so 0.569
+            // gives about 0.184.
+            if (value >= 0.20689655172413793)
+            {
+                return value * value * value;
+            }
+            // Below 6/29 the linear segment is used: 3·(6/29)² times (value − 4/29). The two
+            // pieces meet at 6/29, where both give (6/29)³ ≈ 0.00886, so the output stays
+            // continuous.
+            return 0.12841854934601665 * (value - 0.13793103448275862);
+        }
+        public double Lightness
+        {
+            get
+            {
+                return this[0];
+            }
+            set
+            {
+                this[0] = value;
+            }
+        }
+        public double ChromaA
+        {
+            get
+            {
+                return this[1];
+            }
+            set
+            {
+                this[1] = value;
+            }
+        }
+        public double ChromaB
+        {
+            get
+            {
+                return this[2];
+            }
+            set
+            {
+                this[2] = value;
+            }
+        }
+    }
+}
+namespace PatternColors
+{
+    internal class PatternColor : Colors.Models.ColorModel
+    {
+        private readonly Wrappers.ParentScope pattern;
+        public PatternColor(double[] values, Wrappers.ParentScope patternScope, Functions.Empty.EmptyFunction space)
+        : base(space)
+        {
+            components = values;
+            pattern = patternScope;
+        }
+        public Wrappers.ParentScope Pattern
+        {
+            get
+            {
+                return pattern;
+            }
+        }
+        /// <summary>
+        /// Patterns compare by reference only. Two pattern colours with equal components and the
+        /// same pattern are still unequal unless they are the same object.
+        /// </summary>
+        public override bool Equals(Colors.Models.ColorModel other)
+        {
+            return (object)this == (object)other;
+        }
+        public override double[] GetOutputValues()
+        {
+            // Pattern colours give no paint of their own and always return three zeros.
+            return new double[3];
+        }
+    }
+}
+namespace RgbAccessors
+{
+    internal class RgbAccessor
+    {
+        private readonly RgbObjects.RgbColor target;
+        public static RgbAccessor Attach(RgbObjects.RgbColor color)
+        {
+            // The accessor is created once and then kept in the colour's tag, so repeated Attach
+            // calls return the same instance. A tag that is already set to a different type makes
+            // the cast throw.
+            if (color.GetTag() == null)
+            {
+                color.SetTag(new RgbAccessor(color));
+            }
+            return (RgbAccessor)color.GetTag();
+        }
+        private RgbAccessor(RgbObjects.RgbColor color)
+        {
+            target = color;
+        }
+        [System.Runtime.CompilerServices.SpecialName]
+        public RgbObjects.RgbColor GetTarget()
+        {
+            return target;
+        }
+        public double Red
+        {
+            get
+            {
+                return GetTarget().Red.AsNumber().ToDouble();
+            }
+            set
+            {
+                GetTarget().Red.AsNumber().SetDouble(value);
+            }
+        }
+        public double Green
+        {
+            get
+            {
+                return GetTarget().Green.AsNumber().ToDouble();
+            }
+            set
+            {
+                GetTarget().Green.AsNumber().SetDouble(value);
+            }
+        }
+        public double Blue
+        {
+            get
+            {
+                return GetTarget().Blue.AsNumber().ToDouble();
+            }
+            set
+            {
+                GetTarget().Blue.AsNumber().SetDouble(value);
+            }
+        }
+    }
+}
+namespace GrayscaleColors
+{
+    internal class GrayscaleColor : Colors.Models.ColorModel
+    {
+        internal GrayscaleColor(double gray, FunctionExpressions.UnaryFunction space)
+        : base(space)
+        {
+            components = new double[1];
+            SetValue(gray);
+        }
+        [System.Runtime.CompilerServices.SpecialName]
+        public double GetValue()
+        {
+            return this[0];
+        }
+        [System.Runtime.CompilerServices.SpecialName]
+        public void SetValue(double value)
+        {
+            this[0] = value;
+        }
+        public override double this[int index]
+        {
+            get
+            {
+                return base[index];
+            }
+            set
+            {
+                base[index] = value > 1d ? 1d : value < 0d ? 0d : value;
+            }
+        }
+        public override double[] GetOutputValues()
+        {
+            ColorSpaces.ColorSpaceBase alternate = colorSpaceValue.AsGrayscaleSpace().GetAlternate();
+            if (alternate == null)
+            {
+                // The count is read through AsTransformSpace, which casts this space to
+                // BoundedFunction. Only a space of that type gets past the cast.
+                switch (colorSpaceValue.AsTransformSpace().GetComponentCount())
+                {
+                    case 1:
+                        alternate = Functions.Scalar.ScalarFunction.Instance();
+                        break;
+                    case 3:
+                        alternate = Functions.Vector.Vector3Function.Instance();
+                        break;
+                    case 4:
+                        alternate = FourChannelSpaces.FourChannelSpace.Instance();
+                        break;
+                    default:
+                        break;
+                }
+            }
+            PdfFunctionCore.FunctionBase tintFunction = colorSpaceValue.AsGrayscaleSpace().GetUnit();
+            // The tint function maps the single gray value to the alternate space's components.
+            // That output length must match what CreateFromComponents expects, or it throws.
+            double[] converted = tintFunction.Evaluate(new double[] { GetValue() });
+            Colors.Models.ColorModel color = alternate.CreateFromComponents(converted);
+            return color.GetOutputValues();
+        }
+    }
+}
+namespace ColorSpaces
+{
+    internal abstract class ColorSpaceBase
+    {
+        protected ColorSpaces2.PdfDirectObject source;
+        public abstract Colors.Models.ColorModel CreateBlank();
+        public abstract Colors.Models.ColorModel CreateFromComponents(double[] values);
+        [System.Runtime.CompilerServices.SpecialName]
+        public abstract int GetComponentCount();
+        internal static ColorSpaceBase FromSource(ColorSpaces2.PdfDirectObject colorSpaceObject)
+        {
+            // Device names map to shared singleton spaces. Any other name throws, with the name
+            // included in the message.
+            if (colorSpaceObject.IsNamed())
+            {
+                App.Caching2.CacheKey name = colorSpaceObject.AsNamedColorSpace().GetName().Symbol;
+                if (name == App.Caching2.CacheKey.DeviceRgb)
+                {
+                    return Functions.Vector.Vector3Function.Instance();
+                }
+                if (name == App.Caching2.CacheKey.DeviceGray)
+                {
+                    return Functions.Scalar.ScalarFunction.Instance();
+                }
+                if (name == App.Caching2.CacheKey.DeviceCmyk)
+                {
+                    return FourChannelSpaces.FourChannelSpace.Instance();
+                }
+                throw new System.Exception(SingletonHolder101.CreateBandTemplate(ResourceKeyProvider.StringLookup.GetMessage(1983680229 ^ 1983663141), name.Name, SingletonHolder101.Instance4));
+            }
+            // The family name picks the space class. Unknown families throw with the family text,
+            // or null when there is no family.
+            if (colorSpaceObject.IsColorSpace())
+            {
+                App.Caching2.CacheKey family = colorSpaceObject.AsColorSpace().Name.AsName().Symbol;
+                if (family == App.Caching2.CacheKey.CalGray)
+                {
+                    return new GrayscaleSpaces.GrayscaleSpace(colorSpaceObject.AsColorSpace());
+                }
+                if (family == App.Caching2.CacheKey.CalRgb)
+                {
+                    return new ThreeChannelSpaces.ThreeChannelSpace(colorSpaceObject.AsColorSpace());
+                }
+                if (family == App.Caching2.CacheKey.Lab)
+                {
+                    return new Functions.Range.RangeFunction(colorSpaceObject.AsDeviceN());
+                }
+                if (family == App.Caching2.CacheKey.IccBased)
+                {
+                    return new Functions.Bounded.BoundedFunction(colorSpaceObject.AsCalRgb());
+                }
+                string message = ResourceKeyProvider.StringLookup.GetMessage(-768082205 ^ -768132065);
+                App.Caching2.CacheKey key = family;
+                string familyText;
+                if (family is null)
+                {
+                    familyText = null;
+                }
+                else
+                {
+                    familyText = BuilderText.Invoke(key, BuilderText.Instance);
+                }
+                throw new System.Exception(SingletonHolder101.CreateBandTemplate(message, familyText, SingletonHolder101.Instance4));
+            }
+            if (colorSpaceObject.IsSeparation())
+            {
+                return new Functions.Variable.VariableSetFunction(colorSpaceObject.AsSeparation());
+            }
+            if (colorSpaceObject.IsIndexedColorSpace())
+            {
+                return new Functions.Image.ImageFunction(colorSpaceObject.AsIndexed());
+            }
+            if (colorSpaceObject.IsIndexed())
+            {
+                return new Functions.Empty.EmptyFunction(colorSpaceObject.AsLab());
+            }
+            if (colorSpaceObject.IsLab())
+            {
+                return new FunctionExpressions.UnaryFunction(colorSpaceObject.AsIccBased());
+            }
+            // Objects that match no known kind end here and throw.
+            string unknownMessage = ResourceKeyProvider.StringLookup.GetMessage(1495409660 ^ 1495457998);
+            ColorSpaces2.PdfDirectObject unknown = colorSpaceObject;
+            string sourceText;
+            if (colorSpaceObject == null)
+            {
+                sourceText = null;
+            }
+            else
+            {
+                sourceText = BuilderText.Invoke(unknown, BuilderText.Instance);
+            }
+            throw new System.Exception(SingletonHolder101.CreateBandTemplate(unknownMessage, sourceText, SingletonHolder101.Instance4));
+        }
+        protected ColorSpaceBase(ColorSpaces2.PdfDirectObject sourceObject)
+        {
+            source = sourceObject;
+        }
+        [System.Runtime.CompilerServices.SpecialName]
+        public ColorSpaces2.PdfDirectObject GetSource()
+        {
+            return source;
+        }
+        public virtual double[] Normalize(double[] lower, double[] upper, double[] values)
+        {
+            double[] result = new double[values.Length];
+            for (int i = 0; i < values.Length; i++)
+            {
+                // A zero span (upper equal to lower) divides by zero, and the result is infinity
+                // or NaN rather than an exception.
+                double span = upper[i] - lower[i];
+                // Components outside [lower, upper] map outside 0..1. No clamping is done here.
+                result[i] = (values[i] - lower[i]) / span;
+            }
+            return result;
+        }
+        [System.Runtime.CompilerServices.SpecialName]
+        public virtual bool IsSingleChannel()
+        {
+            return false;
+        }
+        [System.Runtime.CompilerServices.SpecialName]
+        public virtual bool IsThreeChannel()
+        {
+            return false;
+        }
+        [System.Runtime.CompilerServices.SpecialName]
+        public virtual bool IsFourChannel()
+        {
+            return false;
+        }
+        [System.Runtime.CompilerServices.SpecialName]
+        public virtual bool IsTwoChannel()
+        {
+            return false;
+        }
+        [System.Runtime.CompilerServices.SpecialName]
+        public virtual bool IsRgbSpace()
+        {
+            return false;
+        }
+        [System.Runtime.CompilerServices.SpecialName]
+        public virtual bool IsHslSpace()
+        {
+            return false;
+        }
+        [System.Runtime.CompilerServices.SpecialName]
+        public virtual bool IsHsvSpace()
+        {
+            return false;
+        }
+        [System.Runtime.CompilerServices.SpecialName]
+        public virtual bool IsIndexedSpace()
+        {
+            return false;
+        }
+        [System.Runtime.CompilerServices.SpecialName]
+        public virtual bool IsLinearSpace()
+        {
+            return false;
+        }
+        [System.Runtime.CompilerServices.SpecialName]
+        public virtual bool IsLabSpace()
+        {
+            return false;
+        }
+        [System.Runtime.CompilerServices.SpecialName]
+        public virtual bool IsGrayscaleSpace()
+        {
+            return false;
+        }
+        [System.Runtime.CompilerServices.SpecialName]
+        public GrayscaleSpaces.GrayscaleSpace AsSingleChannelSpace()
+        {
+            return (GrayscaleSpaces.GrayscaleSpace)this;
+        }
+        [System.Runtime.CompilerServices.SpecialName]
+        public ThreeChannelSpaces.ThreeChannelSpace AsThreeChannelSpace()
+        {
+            return (ThreeChannelSpaces.ThreeChannelSpace)this;
+        }
+        [System.Runtime.CompilerServices.SpecialName]
+        public Functions.Variable.VariableSetFunction AsConvertedSpace()
+        {
+            return (Functions.Variable.VariableSetFunction)this;
+        }
+        [System.Runtime.CompilerServices.SpecialName]
+        public Functions.Bounded.BoundedFunction AsTransformSpace()
+        {
+            return (Functions.Bounded.BoundedFunction)this;
+        }
+        [System.Runtime.CompilerServices.SpecialName]
+        public Functions.Image.ImageFunction AsChannelSpace()
+        {
+            return (Functions.Image.ImageFunction)this;
+        }
+        [System.Runtime.CompilerServices.SpecialName]
+        public Functions.Range.RangeFunction AsLabSpace()
+        {
+            return (Functions.Range.RangeFunction)this;
+        }
+        [System.Runtime.CompilerServices.SpecialName]
+        public Functions.Empty.EmptyFunction AsRgbaSpace()
+        {
+            return (Functions.Empty.EmptyFunction)this;
+        }
+        [System.Runtime.CompilerServices.SpecialName]
+        public FunctionExpressions.UnaryFunction AsGrayscaleSpace()
+        {
+            return (FunctionExpressions.UnaryFunction)this;
+        }
+    }
+}
+namespace GrayscaleSpaces
+{
+    internal class GrayscaleSpace : ColorSpaces.ColorSpaceBase
+    {
+        internal GrayscaleSpace(ColorSpaceModels.ColorSpace2 colorSpace)
+        : base(colorSpace)
+        {
+        }
+        public override Colors.Models.ColorModel CreateBlank()
+        {
+            return new Colors.Gray.GrayColor(0d, this);
+        }
+        public override Colors.Models.ColorModel CreateFromComponents(double[] values)
+        {
+            // Gray accepts exactly one component. The exception message carries the actual count.
+            if (values.Length != 1)
+            {
+                string message = ResourceKeyProvider.StringLookup.GetMessage(2084335713 ^ 2084352769);
+                int length = values.Length;
+                throw new System.Exception(SingletonHolder101.CreateBandTemplate(message, SingletonHolder095.Invoke(ref length, SingletonHolder095.Instance2), SingletonHolder101.Instance4));
+            }
+            return new Colors.Gray.GrayColor(values[0], this);
+        }
+        [System.Runtime.CompilerServices.SpecialName]
+        public override int GetComponentCount()
+        {
+            return 1;
+        }
+        [System.Runtime.CompilerServices.SpecialName]
+        public override bool IsSingleChannel()
+        {
+            return true;
+        }
+    }
+}
+namespace ThreeChannelSpaces
+{
+    internal class ThreeChannelSpace : ColorSpaces.ColorSpaceBase
+    {
+        public ThreeChannelSpace(ColorSpaceModels.ColorSpace2 colorSpace)
+        : base(colorSpace)
+        {
+        }
+        public override Colors.Models.ColorModel CreateBlank()
+        {
+            return new Colors.Rgb.RgbColor(0d, 0d, 0d, this);
+        }
+        public override Colors.Models.ColorModel CreateFromComponents(double[] values)
+        {
+            // Exactly three components are required. A wrong count throws with the length.
+            if (values.Length != 3)
+            {
+                string message = ResourceKeyProvider.StringLookup.GetMessage(unchecked(-(1469626433)) ^ -1469610981);
+                int length = values.Length;
+                throw new System.Exception(SingletonHolder101.CreateBandTemplate(message, SingletonHolder095.Invoke(ref length, SingletonHolder095.Instance2), SingletonHolder101.Instance4));
+            }
+            return new Colors.Rgb.RgbColor(values[0], values[1], values[2], this);
+        }
+        [System.Runtime.CompilerServices.SpecialName]
+        public override int GetComponentCount()
+        {
+            return 3;
+        }
+        [System.Runtime.CompilerServices.SpecialName]
+        public override bool IsThreeChannel()
+        {
+            return true;
+        }
+    }
+}
+namespace FourChannelSpaces
+{
+    internal partial class FourChannelSpace : ColorSpaces.ColorSpaceBase
+    {
+        private static FourChannelSpace instance;
+        [System.Runtime.CompilerServices.SpecialName]
+        public static FourChannelSpace Instance()
+        {
+            // Lazy singleton with no locking. Concurrent first calls may each build an instance.
+            if (instance == null)
+            {
+                instance = new FourChannelSpace();
+            }
+            return instance;
+        }
+        public override Colors.Models.ColorModel CreateBlank()
+        {
+            // The blank CMYK colour uses K = 1 with C, M and Y at 0.
+            return new Colors.Cmyk.CmykColor(0d, 0d, 0d, 1d);
+        }
+        public override Colors.Models.ColorModel CreateFromComponents(double[] values)
+        {
+            // Exactly four components are required. A wrong count throws with the length.
+            if (values.Length != 4)
+            {
+                string message = ResourceKeyProvider.StringLookup.GetMessage(-121138903 ^ -121154879);
+                int length = values.Length;
+                throw new System.Exception(SingletonHolder101.CreateBandTemplate(message, SingletonHolder095.Invoke(ref length, SingletonHolder095.Instance2), SingletonHolder101.Instance4));
+            }
+            return new Colors.Cmyk.CmykColor(values[0], values[1], values[2], values[3]);
+        }
+        [System.Runtime.CompilerServices.SpecialName]
+        public override int GetComponentCount()
+        {
+            return 4;
+        }
+        [System.Runtime.CompilerServices.SpecialName]
+        public override bool IsFourChannel()
+        {
+            return true;
+        }
+    }
+}

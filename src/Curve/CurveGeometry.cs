@@ -1,0 +1,44 @@
+namespace Curve
+{
+    using System.Runtime.CompilerServices;
+    using rT9ReXrjR4HVjehrQ8m;
+    using Spatial;
+
+    internal class CurveGeometry : Geometry7
+    {
+        /// <summary>
+        /// Reuses the wrapper stored in the element's tag and creates one only when the tag is
+        /// null.
+        /// </summary>
+        public static CurveGeometry GetOrCreate(Elements.Numeric.NumericElement a)
+        {
+            if (a.GetTag() == null)
+            {
+                a.SetTag(new CurveGeometry(a));
+            }
+            return (CurveGeometry) a.GetTag();
+        }
+
+        /// <summary>
+        /// b may be null and is passed to the element unchanged. The returned wrapper is the one
+        /// cached on the new element.
+        /// </summary>
+        public static CurveGeometry FromFeature(PdfPageTree.PdfPage a, double? b)
+        {
+            Elements.Numeric.NumericElement item = Elements.Numeric.NumericElement.CreateWithValue(a.GetPageContent(), b);
+            item.SetTag(GetOrCreate(item));
+            return (CurveGeometry) item.GetTag();
+        }
+
+        private CurveGeometry(Elements.Numeric.NumericElement a)
+            : base(a)
+        {
+        }
+
+        [SpecialName]
+        public override GeometryKind Kind()
+        {
+            return GeometryKind.Curve;
+        }
+    }
+}

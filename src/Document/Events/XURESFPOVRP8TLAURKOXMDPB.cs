@@ -1,0 +1,9 @@
+using JHMUuYajNviw64Rxqqb;
+
+namespace Document.Events
+{
+    /// <summary>
+    /// Raised with the kid list after its contents change.
+    /// </summary>
+    internal delegate void KidsChangedHandler(KidList kids);
+}

@@ -1,0 +1,116 @@
+using System;
+using App.Caching2;
+using Editor.ListNumbering;
+using Naming;
+using Pdf.ObjectWrappers;
+using ListNumbering2 = ListNumberingTypes.ListNumbering2;
+
+namespace Document.Lists {
+    /// <summary>
+    /// Typed view over a list's numbering setting. The wrapped settings object is the only store,
+    /// so every property reads and writes it directly.
+    /// </summary>
+    internal class ListFormat : ObjectWrapper {
+        /// <summary>
+        /// One wrapper per settings object: the first call stores it in the tag and later calls
+        /// return that same instance, so wrapping twice never yields two views. A tag already
+        /// holding some other type makes the cast throw.
+        /// </summary>
+        internal static ListFormat Wrap(ListSettings settings) {
+            if (settings.GetTag() == null) {
+                settings.SetTag(new ListFormat(settings));
+            }
+            return (ListFormat)settings.GetTag();
+        }
+        public static ListFormat Create() {
+            return Wrap(ListSettings.CreateDefault());
+        }
+        private ListFormat(ListSettings settings) : base(settings) {
+        }
+        public ListNumbering2? ListNumbering {
+            get {
+                // An absent numbering entry reads as null, which is distinct from
+                // ListNumbering2.None; the setter keeps the same split.
+                if (GetSettings().ListNumbering == null) {
+                    return null;
+                }
+                CacheKey symbol = GetSettings().ListNumbering.Value.Symbol;
+                if (symbol == CacheKey.J8RZ20PibSm) {
+                    return ListNumbering2.None;
+                }
+                if (symbol == CacheKey.OGXZhz4BRW1) {
+                    return ListNumbering2.Disc;
+                }
+                if (symbol == CacheKey.pGyZhqoC0UT) {
+                    return ListNumbering2.Circle;
+                }
+                if (symbol == CacheKey.lLZZNf8afAd) {
+                    return ListNumbering2.Square;
+                }
+                if (symbol == CacheKey.qIHZhnIa3F8) {
+                    return ListNumbering2.Decimal;
+                }
+                if (symbol == CacheKey.v5SZQKrrBm9) {
+                    return ListNumbering2.UpperRoman;
+                }
+                if (symbol == CacheKey.kSSZl1baBsc) {
+                    return ListNumbering2.LowerRoman;
+                }
+                if (symbol == CacheKey.PTrZQ6m9mhO) {
+                    return ListNumbering2.UpperAlpha;
+                }
+                if (symbol == CacheKey.BtGZlaKEmoX) {
+                    return ListNumbering2.LowerAlpha;
+                }
+                // A stored name matching none of the nine known keys is treated as an error rather
+                // than mapped to a default, so reading an unexpected value throws here.
+                string message = ResourceKeyProvider.StringLookup.GetMessage(58924);
+                string symbolText = symbol is null ? null : BuilderText.IqHOmc6U8O5(symbol, BuilderText.nNuhSOO76RE);
+                throw new Exception(SingletonHolder101.CreateBandTemplate(message, symbolText, SingletonHolder101.Instance4));
+            }
+            set {
+                // Null removes the entry instead of writing None, so a round trip preserves the
+                // difference between absent and None.
+                if (!value.HasValue) {
+                    GetSettings().ListNumbering = null;
+                    return;
+                }
+                // Each case must use the same key the getter tests for, or a written value would
+                // not read back. A value outside the nine listed cases leaves the setting
+                // unchanged.
+                switch (value.Value) {
+                case ListNumbering2.None:
+                    GetSettings().ListNumbering = NameWrapper.FromKey(CacheKey.J8RZ20PibSm);
+                    break;
+                case ListNumbering2.Disc:
+                    GetSettings().ListNumbering = NameWrapper.FromKey(CacheKey.OGXZhz4BRW1);
+                    break;
+                case ListNumbering2.Circle:
+                    GetSettings().ListNumbering = NameWrapper.FromKey(CacheKey.pGyZhqoC0UT);
+                    break;
+                case ListNumbering2.Square:
+                    GetSettings().ListNumbering = NameWrapper.FromKey(CacheKey.lLZZNf8afAd);
+                    break;
+                case ListNumbering2.Decimal:
+                    GetSettings().ListNumbering = NameWrapper.FromKey(CacheKey.qIHZhnIa3F8);
+                    break;
+                case ListNumbering2.UpperRoman:
+                    GetSettings().ListNumbering = NameWrapper.FromKey(CacheKey.v5SZQKrrBm9);
+                    break;
+                case ListNumbering2.LowerRoman:
+                    GetSettings().ListNumbering = NameWrapper.FromKey(CacheKey.kSSZl1baBsc);
+                    break;
+                case ListNumbering2.UpperAlpha:
+                    GetSettings().ListNumbering = NameWrapper.FromKey(CacheKey.PTrZQ6m9mhO);
+                    break;
+                case ListNumbering2.LowerAlpha:
+                    GetSettings().ListNumbering = NameWrapper.FromKey(CacheKey.BtGZlaKEmoX);
+                    break;
+                }
+            }
+        }
+        private ListSettings GetSettings() {
+            return wrappedObject as ListSettings;
+        }
+    }
+}

@@ -1,0 +1,18 @@
+using p7W48lOHGQZXv0jENEme;
+using FontModels;
+
+namespace Document.Lookup
+{
+    internal interface IValueLookup
+    {
+        /// <summary>
+        /// Returns null when no value exists for the key.
+        /// </summary>
+        CheckKey? FindValue(string key);
+
+        /// <summary>
+        /// Tests the font against this lookup rather than looking up a key.
+        /// </summary>
+        bool Matches(FontBase font);
+    }
+}

@@ -1,0 +1,195 @@
+using System.Collections.Generic;
+using Document.Model;
+using Geometry6;
+using JwQkRLBly8sgGK2onKu;
+using LEsHKo9mCCE9LmIInUJ;
+using Pdf.StructureTree;
+using PlacementTypes;
+using SymbolNames;
+using TableScopeTypes;
+using TaggedStructure;
+using Tagging;
+using UveJU8aXjOVvMZwjVtj;
+using YwM3BDvj1rkiBmEhBMN;
+using lI0hlmOosQqQNxhKK6hA;
+namespace DocumentServiceBridge {
+    /// <summary>
+    /// Implements IDocumentService by forwarding each member to one StructureTreeHelper query; the
+    /// member names do not describe the query, so the call inside each body is the only guide to
+    /// what it does.
+    /// </summary>
+    internal class DocumentServiceAdapter : IDocumentService {
+        public string Format(IDocument document, SymbolFilter filter) {
+            return StructureTreeHelper.GetValidRole(document, filter);
+        }
+        public string FormatText(IDocument document, SymbolFilter filter) {
+            return StructureTreeHelper.ResolveRoleChain(document, filter);
+        }
+        public bool Matches(TaggedElement element, SymbolFilter filter) {
+            return StructureTreeHelper.IsContainerElement(element, filter);
+        }
+        public string Concat(TaggedElement element, SymbolFilter filter) {
+            return StructureTreeHelper.ResolveStandardRole(element, filter);
+        }
+        /// <summary>
+        /// Falls back on the container test: elements that fail IsContainerElement get the standard
+        /// role, containers get GetValidRole, so the two branches can return different strings for
+        /// the same filter.
+        /// </summary>
+        public string Join(TaggedElement element, SymbolFilter filter) {
+            if (!StructureTreeHelper.IsContainerElement(element, filter))
+                return StructureTreeHelper.ResolveStandardRole(element, filter);
+            else
+                return StructureTreeHelper.GetValidRole(element, filter);
+        }
+        public string Length(TaggedElement element) {
+            return StructureTreeHelper.ExtractTextContent(element);
+        }
+        /// <summary>
+        /// Despite its name this returns whether role is a valid tag name, not whether it is empty.
+        /// </summary>
+        public bool IsBlank(string role) {
+            return StructureTreeHelper.IsValidTagName(role);
+        }
+        public bool Less(TaggedElement element, SymbolFilter filter) {
+            return StructureTreeHelper.IsTableElement(element, filter);
+        }
+        public bool Greater(TaggedElement element, SymbolFilter filter) {
+            return StructureTreeHelper.IsListElement(element, filter);
+        }
+        public bool LessOrEqual(TaggedElement element, SymbolFilter filter) {
+            return StructureTreeHelper.IsStructuralElement(element, filter);
+        }
+        public bool GreaterOrEqual(TaggedElement element, SymbolFilter filter) {
+            return StructureTreeHelper.IsBlockElement(element, filter);
+        }
+        public bool NotEqual(TaggedElement element, SymbolFilter filter) {
+            return StructureTreeHelper.IsSpanElement(element, filter);
+        }
+        /// <summary>
+        /// The Is* members from here down test a role string rather than an element, so they need
+        /// no filter.
+        /// </summary>
+        public bool IsNumeric(string role) {
+            return StructureTreeHelper.IsTableRole(role);
+        }
+        public bool IsName(string role) {
+            return StructureTreeHelper.IsBlockRole(role);
+        }
+        public bool IsHex(string role) {
+            return StructureTreeHelper.IsListRole(role);
+        }
+        public bool IsDate(string role) {
+            return StructureTreeHelper.IsSpanRole(role);
+        }
+        public bool IsBoolean(string role) {
+            return StructureTreeHelper.IsPlaceholderRole(role);
+        }
+        public bool IsNull(string role) {
+            return StructureTreeHelper.IsFigureRole(role);
+        }
+        public bool IsDefined(string role) {
+            return StructureTreeHelper.IsSectionRole(role);
+        }
+        public TaggedElement Negate(TaggedElement element, SymbolFilter filter) {
+            return StructureTreeHelper.FindParentSection(element, filter);
+        }
+        public TaggedElement Subtract(TaggedElement element, SymbolFilter filter) {
+            return StructureTreeHelper.FindFirstDescendantOfRole(element, filter);
+        }
+        public TaggedElement Multiply(TaggedElement element, SymbolFilter filter) {
+            return StructureTreeHelper.FindNextSiblingOfRole(element, filter);
+        }
+        /// <summary>
+        /// Unlike the three-argument overload, this one starts the sibling search at startIndex and
+        /// reports through index where the match was found, so callers can resume the scan from
+        /// there.
+        /// </summary>
+        public TaggedElement Multiply(int startIndex, TaggedElement element, SymbolFilter filter, out int index) {
+            return StructureTreeHelper.FindNextSiblingWithIndex(startIndex, element, filter, out index);
+        }
+        public TaggedElement Divide(TaggedElement element, SymbolFilter filter) {
+            return StructureTreeHelper.FindPreviousSiblingOfRole(element, filter);
+        }
+        public TaggedElement Modulo(TaggedElement element, SymbolFilter filter) {
+            return StructureTreeHelper.FindLastDescendantOfRole(element, filter);
+        }
+        /// <summary>
+        /// Returns every page index the element touches, while ToInt returns only the first and
+        /// ToBool whether there is just one.
+        /// </summary>
+        public int[] ToIntArray(TaggedElement element) {
+            return StructureTreeHelper.CollectPageIndexes(element);
+        }
+        public int ToInt(TaggedElement element) {
+            return StructureTreeHelper.FindFirstPageIndex(element);
+        }
+        public bool ToBool(TaggedElement element) {
+            return StructureTreeHelper.IsSinglePage(element);
+        }
+        /// <summary>
+        /// pageIndex selects which page's box is measured, since an element spanning pages has a
+        /// box on each.
+        /// </summary>
+        public Rectangle2 ItemAt(TaggedElement element, int pageIndex, PdfFile file) {
+            return StructureTreeHelper.GetBoundingBox(element, pageIndex, file);
+        }
+        public MarkedContent2 GetBox(MarkedContentRef reference, PdfFile file) {
+            return StructureTreeHelper.GetElementBox(reference, file);
+        }
+        public bool IsTrue(TaggedElement element) {
+            return StructureTreeHelper.IsBlockPlacement(element);
+        }
+        public bool IsFalse(TaggedElement element) {
+            return StructureTreeHelper.IsInlinePlacement(element);
+        }
+        public bool IsZero(TaggedElement element) {
+            return StructureTreeHelper.HasDocumentAncestor(element);
+        }
+        public HashSet<string> ToSet(DocumentInfo info) {
+            return StructureTreeHelper.CollectRoleNames(info);
+        }
+        public TaggedElement[] Split(TaggedElement element, SymbolFilter filter) {
+            return StructureTreeHelper.GetMatchingChildren(element, filter);
+        }
+        public TaggedElement[] SplitAll(TaggedElement element, SymbolFilter filter) {
+            return StructureTreeHelper.GetAdjacentCells(element, filter);
+        }
+        /// <summary>
+        /// Builds a two-dimensional grid of cells; Count and Size give the column and row span a
+        /// cell occupies in it.
+        /// </summary>
+        public TaggedElement[,] ToGrid(TaggedElement element, SymbolFilter filter) {
+            return StructureTreeHelper.BuildCellGrid(element, filter);
+        }
+        public int Count(TaggedElement element) {
+            return StructureTreeHelper.GetColumnSpan(element);
+        }
+        public int Size(TaggedElement element) {
+            return StructureTreeHelper.GetRowSpan(element);
+        }
+        /// <summary>
+        /// Nullable results let callers tell an element with no placement or table scope from one
+        /// with a set value.
+        /// </summary>
+        public PlacementKind? GetIntValue(TaggedElement element) {
+            return StructureTreeHelper.GetPlacement(element);
+        }
+        public TableScope? GetFloatValue(TaggedElement element) {
+            return StructureTreeHelper.GetTableScope(element);
+        }
+        /// <summary>
+        /// Two overloads search by id bytes: one from the structure root, one recursively below a
+        /// given element.
+        /// </summary>
+        public TaggedElement Decode(StructureElement root, byte[] id) {
+            return StructureTreeHelper.FindElementById(root, id);
+        }
+        public TaggedElement Decode(TaggedElement element, byte[] id) {
+            return StructureTreeHelper.FindElementByIdRecursive(element, id);
+        }
+        public TaggedElement Pad(TaggedElement element, string role, SymbolFilter filter) {
+            return StructureTreeHelper.FindAncestorByRole(element, role, filter);
+        }
+    }
+}

@@ -1,0 +1,80 @@
+using Editor.ListNumbering;
+using Accessibility;
+using Html.Table;
+using Storage.Stream;
+using Dom.Reference;
+using Viewer.Window;
+using Dom.Nodes;
+
+namespace Dom.Nodes
+{
+	internal abstract class DomNode : App.Streams.StreamNode
+	{
+		/// <summary>
+		/// Picks the concrete wrapper from the stream dictionary's Subtype. Only the three known
+		/// subtypes are accepted; any other value ends in an exception naming that subtype.
+		/// </summary>
+		internal static DomNode CreateFromPOS(PdfStreams2.PdfEncodedStream stream)
+		{
+			PdfNames.PdfName a = stream.GetStreamDictionary().GetDictionary(App.Caching2.CacheKey.Subtype);
+			if (a.Symbol == App.Caching2.CacheKey.ImageType)
+			{
+				return Pdf.DirectObjects.DirectObject.CreateFromPOS(stream);
+			}
+
+			if (a.Symbol == App.Caching2.CacheKey.FormType)
+			{
+				return Pdf.FormXObjects.FormXObject.CreateFromPOS(stream);
+			}
+
+			if (a.Symbol == App.Caching2.CacheKey.PostScriptType)
+			{
+				return Pdf.Annotations.Annotation.CreateFromPOS(stream);
+			}
+
+			string a1 = ResourceKeyProvider.StringLookup.GetMessage(424695170 ^ 424768194);
+			// A null symbol still reaches the error message, formatted as null.
+			App.Caching2.CacheKey c = a.Symbol;
+			string a2;
+			if (c == null)
+			{
+				a2 = null;
+			}
+			else
+			{
+				a2 = BuilderText.Convert(c, BuilderText.Default);
+			}
+
+			throw new System.Exception(SingletonHolder101.CreateBandTemplate(a1, a2, SingletonHolder101.Instance4));
+		}
+
+		/// <summary>
+		/// Defaults are false; subclasses opt in by overriding.
+		/// </summary>
+		public virtual bool CanRender()
+			=> false;
+
+		public virtual bool CanEdit()
+			=> false;
+
+		public virtual bool IsEmpty()
+			=> false;
+
+		/// <summary>
+		/// These casts throw InvalidCastException when the node was built for a different subtype,
+		/// so check the subtype first.
+		/// </summary>
+		public Pdf.FormXObjects.FormXObject AsFormXObject()
+			=> (Pdf.FormXObjects.FormXObject)this;
+
+		public Pdf.DirectObjects.DirectObject AsTextNode()
+			=> (Pdf.DirectObjects.DirectObject)this;
+
+		public Pdf.Annotations.Annotation AsTableNode()
+			=> (Pdf.Annotations.Annotation)this;
+
+		protected DomNode()
+		{
+		}
+	}
+}

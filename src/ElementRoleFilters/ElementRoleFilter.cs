@@ -1,0 +1,22 @@
+namespace ElementRoleFilters
+{
+    /// <summary>
+    /// Matches displayable nodes with resources that report a colour.
+    /// </summary>
+    internal class ElementRoleFilter : Filtering.IFilterMatcher
+    {
+        public bool Matches(Model.ContentNode a)
+        {
+            return a.HasResources() && a.AsDisplayable().HasColor();
+        }
+
+        public Filtering.IFilterMatcher Reset()
+        {
+            return new ElementRoleFilter();
+        }
+
+        public ElementRoleFilter()
+        {
+        }
+    }
+}

@@ -1,0 +1,31 @@
+using System.Runtime.CompilerServices;
+using Model3;
+using Tree.Core;
+
+namespace Elements.Base {
+	/// <summary>
+	/// Base for element wrappers; constructing one also registers it as its node's annotation.
+	/// </summary>
+	internal class ElementBase : PdfObject {
+		protected ElementBase(TreeNode a) {
+			SetDictionary(a);
+			// Storing the wrapper here lets later lookups reuse it instead of building another.
+			GetDictionary().SetAnnotation(this);
+		}
+
+		[SpecialName]
+		public virtual bool HasChildren() {
+			return false;
+		}
+
+		[SpecialName]
+		public virtual bool IsDetached() {
+			return false;
+		}
+
+		[SpecialName]
+		public virtual bool IsHidden() {
+			return false;
+		}
+	}
+}

@@ -1,0 +1,140 @@
+using System;
+using System.Runtime.CompilerServices;
+using App.Caching2;
+using BoxedPageElements;
+using Elements.Base;
+using Elements.Item;
+using Elements.Numeric;
+using Elements.Page;
+using Elements.Range;
+using Elements.Threshold;
+using IndentedPageElements;
+using Naming;
+using NodeModel;
+using PaddedPageElements;
+using PdfNames;
+using PdfPages;
+
+namespace Elements.Parameters {
+	/// <summary>
+	/// Entry is a list: index 0 page, index 1 type name, index 2 optional value for numeric, range
+	/// and threshold kinds.
+	/// </summary>
+	internal class ParameterElement : ElementBase {
+		/// <summary>
+		/// Picks the subclass from the type name at index 1 and caches it on the node.
+		/// </summary>
+		public static ParameterElement CreateFromPOS(SequenceNode pos) {
+			if (pos.GetAnnotation() == null) {
+				PdfName a = pos.GetChild(1).AsIndexed();
+				// Without a type name nothing is annotated and the result is null.
+				if (a != null) {
+					if (a.Symbol == CacheKey.PaddedKey) {
+						pos.SetAnnotation(PaddedElement.CreateFromPOS(pos));
+					} else if (a.Symbol == CacheKey.PageKey) {
+						pos.SetAnnotation(PageElement.CreateFromPOS(pos));
+					} else if (a.Symbol == CacheKey.ThresholdKey) {
+						pos.SetAnnotation(ThresholdElement.CreateFromPOS(pos));
+					} else if (a.Symbol == CacheKey.IndentKey) {
+						pos.SetAnnotation(IndentElement.CreateFromPOS(pos));
+					} else if (a.Symbol == CacheKey.BoxKey) {
+						pos.SetAnnotation(BoxElement.CreateFromPOS(pos));
+					} else if (a.Symbol == CacheKey.ItemKey) {
+						pos.SetAnnotation(ItemElement.CreateFromPOS(pos));
+					} else if (a.Symbol == CacheKey.NumericKey) {
+						pos.SetAnnotation(NumericElement.CreateFromPOS(pos));
+					} else if (a.Symbol == CacheKey.RangeKey) {
+						pos.SetAnnotation(RangeElement.CreateFromPOS(pos));
+					} else {
+						throw new Exception(ResourceKeyProvider.StringLookup.GetMessage(-(233158382) ^ -233089216));
+					}
+				}
+			}
+			// Subclass factories annotate the node themselves; the outer annotation write stores
+			// that same wrapper again.
+			return (ParameterElement)(object)pos.GetAnnotation();
+		}
+
+		protected ParameterElement(SequenceNode a) : base(a) {
+		}
+
+		[SpecialName]
+		public override bool HasChildren() {
+			return true;
+		}
+
+		[SpecialName]
+		public SequenceNode AsChildList() {
+			// The dictionary held by this wrapper is always a sequence for parameter elements.
+			return (SequenceNode)(object)GetDictionary();
+		}
+
+		public PageObject Page {
+			get {
+				// A missing or non-group child at index 0 reads as null.
+				ObjectTree.TreeNode a = AsChildList().GetChild(0).AsGroup();
+				if (a != null) {
+					return PageObject.CreateFromPOS(a);
+				}
+				return null;
+			}
+			set {
+				AsChildList().SetChild(0, value?.GetDictionary());
+			}
+		}
+
+		public NameWrapper Type {
+			get {
+				// A missing or non-name child at index 1 reads as null.
+				PdfName a = AsChildList().GetChild(1).AsIndexed();
+				if (a != null) {
+					return NameWrapper.CreateFromPOS(a);
+				}
+				return null;
+			}
+			set {
+				AsChildList().SetChild(1, value?.GetDictionary());
+			}
+		}
+
+		[SpecialName]
+		public virtual bool IsStart() {
+			return false;
+		}
+
+		[SpecialName]
+		public virtual bool IsPage() {
+			return false;
+		}
+
+		[SpecialName]
+		public virtual bool IsThreshold() {
+			return false;
+		}
+
+		[SpecialName]
+		public virtual bool IsOptional() {
+			return false;
+		}
+
+		[SpecialName]
+		public virtual bool IsFixed() {
+			return false;
+		}
+
+		[SpecialName]
+		public virtual bool IsItem() {
+			return false;
+		}
+
+		[SpecialName]
+		public virtual bool IsNumeric() {
+			return false;
+		}
+
+		[SpecialName]
+		public virtual bool IsRange() {
+			return false;
+		}
+	}
+}

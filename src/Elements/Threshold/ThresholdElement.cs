@@ -1,0 +1,56 @@
+using System.Runtime.CompilerServices;
+using App.Caching2;
+using Elements.Parameters;
+using Naming;
+using NodeModel;
+using Numbers;
+using PdfPages;
+using Tree.Numerics;
+
+namespace Elements.Threshold {
+	/// <summary>
+	/// Threshold-kind entry with three slots; index 2 holds the optional number.
+	/// </summary>
+	internal class ThresholdElement : ParameterElement {
+		internal static ParameterElement CreateFromPOS(SequenceNode pos) {
+			if (pos.GetAnnotation() == null) {
+				pos.SetAnnotation(new ThresholdElement(pos));
+			}
+			return (ThresholdElement)(object)pos.GetAnnotation();
+		}
+
+		protected ThresholdElement(SequenceNode a) : base(a) {
+		}
+
+		/// <summary>
+		/// A null value leaves index 2 empty; otherwise, for example, 0.5 is stored as a number
+		/// node.
+		/// </summary>
+		public static ThresholdElement CreateWithThreshold(PageObject a, double? b) {
+			ThresholdElement d = new ThresholdElement(new SequenceNode(3)){Page = a, Type = NameWrapper.FromKey(CacheKey.ThresholdKey)};
+			d.SetThresholdValue(!b.HasValue ? null : NumberNode.FromDouble((double)b.Value));
+			ThresholdElement c = d;
+			return c;
+		}
+
+		[SpecialName]
+		public override bool IsThreshold() {
+			return true;
+		}
+
+		[SpecialName]
+		public NumberNode ReadThresholdValue() {
+			// Missing or non-numeric index 2 reads as null.
+			NumericNode a = AsChildList().GetChildAsSix(2);
+			if (!(a == null)) {
+				return NumberNode.CreateFromPOS(a);
+			}
+			return null;
+		}
+
+		[SpecialName]
+		public void SetThresholdValue(NumberNode a) {
+			AsChildList().SetChild(2, a?.GetDictionary());
+		}
+	}
+}

@@ -1,0 +1,83 @@
+using FENREZA.Matterhorn;
+using CheckVisitors;
+using ContentVisiting;
+using MarkedContents;
+using Tagging;
+using Properties = FENREZA.Matterhorn.Properties;
+namespace FENREZA.CheckerLib.Tests.Complex
+{
+    /// <summary>
+    /// This class contains the implementation of the check checking: Expansion Text (E) has language.
+    /// </summary>
+    internal class ExpansionTextLanguageCheck : PdfCheckBase
+    {
+        /// <summary>
+        /// Both flags are needed: structure tracking supplies the structure flags, and link
+        /// annotation tracking feeds the IsLinkAnnotation tests below.
+        /// </summary>
+        public ExpansionTextLanguageCheck()
+        {
+            // Track structure elements and link annotations
+            InsideManager.SetParentTag(IContentVisitor.CheckCategoryFlags.StructureElements | IContentVisitor.CheckCategoryFlags.LinkAnnotations);
+        }
+
+        /// <summary>
+        /// Method handler for the start of a marked content
+        /// </summary>
+        /// <param name="args">The marked content arguments</param>
+        public override void OnMarkedContentStart(MarkedContent2 args)
+        {
+            // The base call runs first so InsideManager already reflects this marked content when
+            // IsLinkAnnotation is queried.
+            base.OnMarkedContentStart(args);
+
+            // Only marked content with an expansion text is checked
+            if (args.GetStructureElement().E == null)
+                return;
+
+            // If it is a PDF 1.0 document or an link annotation is being processed...
+            if (UtilFunctions.IsPDF10Standard(CurrentDocument) || InsideManager.MarkedContent.IsLinkAnnotation())
+                IncrementPassed();
+            else
+                // Report the error
+                FailOnMarkedContent(args, Properties.Resources.CheckFailExpansionTexHasLanguage);
+        }
+
+        /// <summary>
+        /// Method handler for the start of a structure element processing
+        /// </summary>
+        /// <param name="structureElement">The structure element</param>
+        public override void OnStructureElementStart(TaggedElement structureElement)
+        {
+            // The base call runs first so the structure flags include this element before they are
+            // read.
+            base.OnStructureElementStart(structureElement);
+
+            // Only structure elements with an actual text are checked
+            if (structureElement.ActualText == null)
+                return;
+
+            // If it is a PDF 1.0 document or an link annotation is being processed...
+            if (UtilFunctions.IsPDF10Standard(CurrentDocument) || InsideManager.GetStructureFlags().IsLinkAnnotation())
+                IncrementPassed();
+            else
+                // Report the error
+                FailOnStructureElement(structureElement, Properties.Resources.CheckFailExpansionTexHasLanguage);
+        }
+
+        /// <summary>
+        /// Identifier for the check
+        /// </summary>
+        public override string Id => @"IDENTIFY_EXPANSION_TEX-_HAS_LANGUAGE";
+
+        /// <summary>
+        /// Check caption
+        /// </summary>
+        public override string Caption => Properties.Resources.CheckCaptionExpansionTexHasLanguage;
+
+        /// <summary>
+        /// Gets a value indicating the UA weight of the check
+        /// </summary>
+        public override uint UAWeight => 1;
+    }
+}

@@ -1,0 +1,35 @@
+using Accessibility.Checks.TableCells;
+
+namespace FigureTagChecks
+{
+    /// <summary>
+    /// Check for the figure tag, scoped to table cells through its base class; it adds only an
+    /// identifier, a caption and a weight of 2.
+    /// </summary>
+    internal class FigureTagCheck : TableCellScopeCheck
+    {
+        public override string Id
+        {
+            get
+            {
+                return ResourceKeyProvider.StringLookup.GetMessage(2028619774 ^ 2028538470);
+            }
+        }
+
+        public override string Caption
+        {
+            get
+            {
+                return FENREZA.Matterhorn.Properties.Resources.CheckCaptionFigureTag;
+            }
+        }
+
+        public override uint UAWeight
+        {
+            get
+            {
+                return 2;
+            }
+        }
+    }
+}

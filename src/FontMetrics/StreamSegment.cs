@@ -1,0 +1,467 @@
+using System;
+using System.Text;
+using IndexedFormat;
+using Fonts.Dict;
+using xomkmBO2lXFyUwZSDAeL;
+
+namespace FontMetrics
+{
+	/// <summary>
+	/// Reads font dictionary entries from the operator-to-operands map. Each getter returns a fixed
+	/// default when its key is absent.
+	/// </summary>
+	internal class StreamSegment : DictReader
+	{
+		/// <summary>
+		/// Resolves string operands, which are stored as indices into this table rather than as
+		/// text.
+		/// </summary>
+		private readonly IndexedFileReader strings;
+		public string Version
+		{
+			get 
+			{
+				object[] array;
+				// The first operand is a string index. Null means the entry is absent.
+				if (base.operandsByOperator.TryGetValue(MetadataKey.Version, out array))
+				{
+					return this.strings.GetString((int)(array[0]));
+				}
+				return null;
+			}
+		}
+		[System.Runtime.CompilerServices.SpecialName]
+		public string Notice()
+		{
+			object[] array;
+			if (base.operandsByOperator.TryGetValue(MetadataKey.Notice, out array))
+			{
+				return this.strings.GetString((int)(array[0]));
+			}
+			return null;
+		}
+		[System.Runtime.CompilerServices.SpecialName]
+		public string FullName()
+		{
+			object[] array;
+			if (base.operandsByOperator.TryGetValue(MetadataKey.FullName, out array))
+			{
+				return this.strings.GetString((int)(array[0]));
+			}
+			return null;
+		}
+		[System.Runtime.CompilerServices.SpecialName]
+		public string FamilyName()
+		{
+			object[] array;
+			if (base.operandsByOperator.TryGetValue(MetadataKey.FamilyName, out array))
+			{
+				return this.strings.GetString((int)(array[0]));
+			}
+			return null;
+		}
+		[System.Runtime.CompilerServices.SpecialName]
+		public string Weight()
+		{
+			object[] array;
+			if (base.operandsByOperator.TryGetValue(MetadataKey.Weight, out array))
+			{
+				return this.strings.GetString((int)(array[0]));
+			}
+			return null;
+		}
+		[System.Runtime.CompilerServices.SpecialName]
+		public string Trademark()
+		{
+			object[] array;
+			if (base.operandsByOperator.TryGetValue(MetadataKey.Trademark, out array))
+			{
+				return this.strings.GetString((int)(array[0]));
+			}
+			return null;
+		}
+		[System.Runtime.CompilerServices.SpecialName]
+		public bool IsFixedPitch()
+		{
+			object[] array;
+			// An absent entry reads as false. Any nonzero first operand counts as true.
+			return base.operandsByOperator.TryGetValue(MetadataKey.IsFixedPitch, out array) && (int)(array[0]) != 0;
+		}
+		public double ItalicAngle
+		{
+			get 
+			{
+				object[] array;
+				if (base.operandsByOperator.TryGetValue(MetadataKey.ItalicAngle, out array))
+				{
+					return (double)(array[0]);
+				}
+				return 0.0;
+			}
+		}
+		[System.Runtime.CompilerServices.SpecialName]
+		public double UnderlinePosition()
+		{
+			object[] array;
+			if (base.operandsByOperator.TryGetValue(MetadataKey.UnderlinePosition, out array))
+			{
+				return (double)(array[0]);
+			}
+			// Default used when no UnderlinePosition entry exists.
+			return -100.0;
+		}
+		[System.Runtime.CompilerServices.SpecialName]
+		public double UnderlineThickness()
+		{
+			object[] array;
+			if (base.operandsByOperator.TryGetValue(MetadataKey.UnderlineThickness, out array))
+			{
+				return (double)(array[0]);
+			}
+			return 50.0;
+		}
+		public int PaintType
+		{
+			get 
+			{
+				object[] array;
+				if (base.operandsByOperator.TryGetValue(MetadataKey.PaintType, out array))
+				{
+					return (int)(array[0]);
+				}
+				return 0;
+			}
+		}
+		[System.Runtime.CompilerServices.SpecialName]
+		public int LanguageGroup()
+		{
+			object[] array;
+			if (base.operandsByOperator.TryGetValue(MetadataKey.LanguageGroup, out array))
+			{
+				return (int)(array[0]);
+			}
+			// Default language group when the entry is absent.
+			return 2;
+		}
+		public double[] FontMatrix
+		{
+			get 
+			{
+				object[] array;
+				// Six operands are unboxed as int and widened to double.
+				if (base.operandsByOperator.TryGetValue(MetadataKey.FontMatrix, out array))
+				{
+					return new double[]
+					{
+						(int)(array[0]),
+						(int)(array[1]),
+						(int)(array[2]),
+						(int)(array[3]),
+						(int)(array[4]),
+						(int)(array[5])
+					};
+				}
+				// With the default 0.001 scale on both axes, 1000 units map to 1.0. For example, a
+				// width of 500 becomes 0.5.
+				return new double[]
+				{
+					0.001,
+					0.0,
+					0.0,
+					0.001,
+					0.0,
+					0.0
+				};
+			}
+		}
+		[System.Runtime.CompilerServices.SpecialName]
+		public int UniqueId()
+		{
+			object[] array;
+			if (base.operandsByOperator.TryGetValue(MetadataKey.UniqueId, out array))
+			{
+				return (int)(array[0]);
+			}
+			return 0;
+		}
+		public double[] FontBBox
+		{
+			get 
+			{
+				object[] array;
+				if (base.operandsByOperator.TryGetValue(MetadataKey.FontBBox, out array))
+				{
+					return new double[]
+					{
+						(int)(array[0]),
+						(int)(array[1]),
+						(int)(array[2]),
+						(int)(array[3])
+					};
+				}
+				// Without a FontBBox entry an all-zero box is returned, never null.
+				return new double[]
+				{
+					0.0,
+					0.0,
+					0.0,
+					0.0
+				};
+			}
+		}
+		[System.Runtime.CompilerServices.SpecialName]
+		public double ZoneOffset()
+		{
+			object[] array;
+			if (base.operandsByOperator.TryGetValue(MetadataKey.ZoneOffset, out array))
+			{
+				return (double)(array[0]);
+			}
+			return -100.0;
+		}
+		[System.Runtime.CompilerServices.SpecialName]
+		public int[] BlueValues()
+		{
+			object[] array;
+			if (base.operandsByOperator.TryGetValue(MetadataKey.BlueValues, out array))
+			{
+				// Copies every operand. Returns null rather than an empty array when the entry is
+				// absent.
+				int[] array2 = new int[array.Length];
+				for (int i = 0; i < array.Length; i++)
+				{
+					array2[i] = (int)(array[i]);
+				}
+				return array2;
+			}
+			return null;
+		}
+		[System.Runtime.CompilerServices.SpecialName]
+		public int StdHorizontalWidth()
+		{
+			object[] array;
+			if (base.operandsByOperator.TryGetValue(MetadataKey.StdHorizontalWidth, out array))
+			{
+				return (int)(array[0]);
+			}
+			return 0;
+		}
+		public int Encoding
+		{
+			get 
+			{
+				object[] array;
+				if (base.operandsByOperator.TryGetValue(MetadataKey.Encoding, out array))
+				{
+					return (int)(array[0]);
+				}
+				return 0;
+			}
+		}
+		[System.Runtime.CompilerServices.SpecialName]
+		public int StdVerticalWidth()
+		{
+			object[] array;
+			if (base.operandsByOperator.TryGetValue(MetadataKey.StdVerticalWidth, out array))
+			{
+				return (int)(array[0]);
+			}
+			return 0;
+		}
+		[System.Runtime.CompilerServices.SpecialName]
+		public int FontIndex()
+		{
+			object[] array;
+			if (base.operandsByOperator.TryGetValue(MetadataKey.FontIndex, out array))
+			{
+				return (int)(array[0]);
+			}
+			return 0;
+		}
+		[System.Runtime.CompilerServices.SpecialName]
+		public int FontSubIndex()
+		{
+			object[] array;
+			// Shares the FontIndex entry and reads its second operand, so that entry needs at
+			// least two operands.
+			if (base.operandsByOperator.TryGetValue(MetadataKey.FontIndex, out array))
+			{
+				return (int)(array[1]);
+			}
+			return 0;
+		}
+		[System.Runtime.CompilerServices.SpecialName]
+		public int EncodingOffset()
+		{
+			object[] array;
+			if (base.operandsByOperator.TryGetValue(MetadataKey.EncodingOffset, out array))
+			{
+				return (int)(array[0]);
+			}
+			// -1 marks an absent offset, distinct from an offset of zero.
+			return -1;
+		}
+		[System.Runtime.CompilerServices.SpecialName]
+		public string Comment()
+		{
+			object[] array;
+			if (base.operandsByOperator.TryGetValue(MetadataKey.Comment, out array))
+			{
+				return this.strings.GetString((int)(array[0]));
+			}
+			return null;
+		}
+		[System.Runtime.CompilerServices.SpecialName]
+		public string Description()
+		{
+			object[] array;
+			if (base.operandsByOperator.TryGetValue(MetadataKey.Description, out array))
+			{
+				return this.strings.GetString((int)(array[0]));
+			}
+			return null;
+		}
+		[System.Runtime.CompilerServices.SpecialName]
+		public int[] CumulativeWidths()
+		{
+			object[] array;
+			if (base.operandsByOperator.TryGetValue(MetadataKey.CumulativeWidths, out array))
+			{
+				// Operands are deltas and each output is the running total. For example, 10, 5, 3
+				// becomes 10, 15, 18. An empty operand list fails at index 0.
+				int[] array2 = new int[array.Length];
+				array2[0] = (int)(array[0]);
+				for (int i = 1; i < array.Length; i++)
+				{
+					array2[i] = (int)(array[i]) + array2[i - 1];
+				}
+				return array2;
+			}
+			return null;
+		}
+		public string Registry
+		{
+			get 
+			{
+				object[] array;
+				// Registry, Ordering and Supplement all read the Ros entry. Operands 0 and 1 are
+				// string indices, and operand 2 is an integer.
+				if (base.operandsByOperator.TryGetValue(MetadataKey.Ros, out array))
+				{
+					return this.strings.GetString((int)(array[0]));
+				}
+				return null;
+			}
+		}
+		public string Ordering
+		{
+			get 
+			{
+				object[] array;
+				if (base.operandsByOperator.TryGetValue(MetadataKey.Ros, out array))
+				{
+					return this.strings.GetString((int)(array[1]));
+				}
+				return null;
+			}
+		}
+		public int Supplement
+		{
+			get 
+			{
+				object[] array;
+				if (base.operandsByOperator.TryGetValue(MetadataKey.Ros, out array))
+				{
+					return (int)(array[2]);
+				}
+				// -1 signals no Ros entry, distinct from a supplement of zero.
+				return -1;
+			}
+		}
+		[System.Runtime.CompilerServices.SpecialName]
+		public int Ascent()
+		{
+			object[] array;
+			if (base.operandsByOperator.TryGetValue(MetadataKey.Ascent, out array))
+			{
+				return (int)(array[0]);
+			}
+			return 0;
+		}
+		[System.Runtime.CompilerServices.SpecialName]
+		public int Descent()
+		{
+			object[] array;
+			if (base.operandsByOperator.TryGetValue(MetadataKey.Descent, out array))
+			{
+				return (int)(array[0]);
+			}
+			return 0;
+		}
+		[System.Runtime.CompilerServices.SpecialName]
+		public int Leading()
+		{
+			object[] array;
+			if (base.operandsByOperator.TryGetValue(MetadataKey.Leading, out array))
+			{
+				return (int)(array[0]);
+			}
+			return 0;
+		}
+		[System.Runtime.CompilerServices.SpecialName]
+		public int MissingWidth()
+		{
+			object[] array;
+			if (base.operandsByOperator.TryGetValue(MetadataKey.MissingWidth, out array))
+			{
+				return (int)(array[0]);
+			}
+			// Fallback width when the entry is absent.
+			return 8720;
+		}
+		[System.Runtime.CompilerServices.SpecialName]
+		public int XHeight()
+		{
+			object[] array;
+			if (base.operandsByOperator.TryGetValue(MetadataKey.XHeight, out array))
+			{
+				return (int)(array[0]);
+			}
+			// -1 marks the value as absent, unlike Ascent, Descent and Leading, which fall back to
+			// 0.
+			return -1;
+		}
+		[System.Runtime.CompilerServices.SpecialName]
+		public int StemV()
+		{
+			object[] array;
+			if (base.operandsByOperator.TryGetValue(MetadataKey.StemV, out array))
+			{
+				return (int)(array[0]);
+			}
+			return -1;
+		}
+		[System.Runtime.CompilerServices.SpecialName]
+		public int StemH()
+		{
+			object[] array;
+			if (base.operandsByOperator.TryGetValue(MetadataKey.StemH, out array))
+			{
+				return (int)(array[0]);
+			}
+			return -1;
+		}
+		public string FontName
+		{
+			get 
+			{
+				object[] array;
+				if (base.operandsByOperator.TryGetValue(MetadataKey.FontName, out array))
+				{
+					return this.strings.GetString((int)(array[0]));
+				}
+				return null;
+			}
+		}
+	}
+}

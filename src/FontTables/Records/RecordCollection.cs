@@ -1,0 +1,52 @@
+using System.Collections.Generic;
+
+using LookupTables;
+
+namespace FontTables.Records
+{
+    /// <summary>
+    /// Reads a count followed by 16-bit offsets, each relative to the position where the count
+    /// starts, and parses one lookup table at each offset.
+    /// </summary>
+    internal class RecordCollection : System.Collections.Generic.IEnumerable<LookupTable>, System.Collections.IEnumerable
+    {
+        public RecordCollection(FontFile.FontReader reader)
+        {
+            long position = reader.GetPosition();
+            ushort count = reader.ReadUInt16();
+            // A count of zero gives an empty array, and Count then returns 0.
+            items = new LookupTable[(int)count];
+            for (int i = 0; i < (int)count; i++)
+            {
+                ushort offset = reader.ReadUInt16();
+                // The position is saved and restored around each lookup so the next offset is read
+                // from the array, not from inside the lookup just parsed.
+                reader.PushPosition();
+                reader.Seek(position + offset);
+                LookupTable lookupTable = new LookupTable(reader);
+                items[i] = lookupTable;
+                reader.PopPosition();
+            }
+        }
+
+        public int Count
+        {
+            get
+            {
+                return items.Length;
+            }
+        }
+
+        public System.Collections.Generic.IEnumerator<LookupTable> GetEnumerator()
+        {
+            return ((System.Collections.Generic.IEnumerable<LookupTable>)items).GetEnumerator();
+        }
+
+        System.Collections.IEnumerator System.Collections.IEnumerable.GetEnumerator()
+        {
+            return GetEnumerator();
+        }
+
+        private readonly LookupTable[] items;
+    }
+}

@@ -1,0 +1,50 @@
+namespace Fonts.Raw
+{
+    internal class RawTable : GlyphModel.GlyphBase
+	{
+		private byte[] data;
+
+		/// <summary>
+		/// Copies exactly Length bytes from the entry's offset, so the table is kept as raw bytes
+		/// and written back unchanged.
+		/// </summary>
+		public RawTable(Records2.ArchiveEntry entry, OpenTypeFonts.OpenTypeFont font) : base(font)
+		{
+			FontFile.FontReader endianReader = entry.get_Reader();
+			endianReader.Seek((long)((ulong)entry.get_Info().Offset));
+			this.SetData(endianReader.ReadBytes((int)entry.get_Info().Length));
+		}
+
+		/// <summary>
+		/// Starts with an empty array, so Length is 0 and Write emits nothing until SetData is
+		/// called.
+		/// </summary>
+		public RawTable(OpenTypeFonts.OpenTypeFont font) : base(font)
+		{
+			this.SetData(new byte[0]);
+		}
+
+		public byte[] GetData()
+		{
+			return this.data;
+		}
+
+		public void SetData(byte[] value)
+		{
+			this.data = value;
+		}
+
+		public override uint Length
+		{
+			get
+			{
+				return (uint)this.GetData().Length;
+			}
+		}
+
+		public override void Write(Writing.FontWriter writer)
+		{
+			writer.WriteBytes(this.GetData());
+		}
+	}
+}

@@ -1,0 +1,7 @@
+namespace FormActions
+{
+    /// <summary>
+    /// Callback for a form XObject.
+    /// </summary>
+    internal delegate void FormActionHandler(Pdf.FormXObjects2.FormXObject form);
+}

@@ -1,0 +1,115 @@
+using System;
+using App.Caching2;
+using App.Text;
+using DictionaryBases;
+using KidCollections;
+using ObjectTree;
+using Payloads;
+using PdfBooleans;
+using PdfIntegers;
+using PdfIntegers2;
+using PdfText;
+using PropertyCaching;
+using Tree.Numerics;
+
+namespace Forms
+{
+  internal class FormSettings : DictionaryBase
+  {
+    /// <summary>
+    /// Wraps a dictionary node at most once: the wrapper is cached as the node's annotation, so
+    /// repeated calls return the same instance.
+    /// </summary>
+    internal static FormSettings CreateFromPOS(TreeNode dict)
+    {
+      if (dict.GetAnnotation() == null)
+        dict.SetAnnotation(new FormSettings(dict));
+      return (FormSettings) dict.GetAnnotation();
+    }
+
+    public static FormSettings Create()
+    {
+      // Builds the wrapper on a fresh, empty node, so the new dictionary is not attached to any
+      // document yet.
+      FormSettings fromPos = FormSettings.CreateFromPOS(new TreeNode());
+      fromPos.GetDictionary().GetOrCreateContext();
+      // A new form-settings dictionary always starts with an empty Fields collection rather than
+      // none.
+      fromPos.Fields = KidCollection.CreateEmpty();
+      return fromPos;
+    }
+
+    private FormSettings(TreeNode dict)
+    {
+      this.SetDictionary(dict);
+    }
+
+    internal override bool Accept(PdfStringCollector collector, bool flag) => throw new NotImplementedException();
+
+    public KidCollection Fields
+    {
+      get
+      {
+        // Returns null when the key is absent; callers must handle a missing Fields entry.
+        NodeModel.SequenceNode node = this.GetRootRecord().GetName(CacheKey.Fields);
+        return node == null ? (KidCollection) null : KidCollection.CreateFromPOS(node);
+      }
+      // Assigning null passes null to SetChild, which is how the entry is cleared.
+      set => this.GetRootRecord().SetChild(CacheKey.Fields, value?.GetDictionary());
+    }
+
+    public PdfBooleanObject NeedAppearances
+    {
+      get
+      {
+        BooleanNodes.BooleanNode node = this.GetRootRecord().GetStream(CacheKey.NeedAppearances);
+        return node == null ? (PdfBooleanObject) null : PdfBooleanObject.CreateFromPOS(node);
+      }
+      set => this.GetRootRecord().SetChild(CacheKey.NeedAppearances, value?.GetDictionary());
+    }
+
+    public PdfIntegerNumber SigFlags
+    {
+      get
+      {
+        PdfInteger node = this.GetRootRecord().GetBoolean(CacheKey.SigFlags);
+        // The cast to NumericNode makes this a null check on the node; an absent entry gives null,
+        // not zero.
+        return !((NumericNode) node == (NumericNode) null) ? PdfIntegerNumber.CreateFromPOS(node) : (PdfIntegerNumber) null;
+      }
+      set => this.GetRootRecord().SetChild(CacheKey.SigFlags, value?.GetInteger());
+    }
+
+    public PropertyCache DR
+    {
+      get
+      {
+        TreeNode node = this.GetRootRecord().GetNode(CacheKey.DR);
+        return node == null ? (PropertyCache) null : PropertyCache.CreateFromPOS(node);
+      }
+      set => this.GetRootRecord().SetChild(CacheKey.DR, value?.GetDictionary());
+    }
+
+    public TextBinding DA
+    {
+      get
+      {
+        BlobNode node = this.GetRootRecord().GetString(CacheKey.DA);
+        return node == null ? (TextBinding) null : TextBinding.CreateFromPOS(node);
+      }
+      set => this.GetRootRecord().SetChild(CacheKey.DA, value?.GetDictionary());
+    }
+
+    public PdfIntegerNumber Q
+    {
+      get
+      {
+        // Q is read the same way as SigFlags: an absent entry gives null instead of a default
+        // number.
+        PdfInteger node = this.GetRootRecord().GetBoolean(CacheKey.Q);
+        return !((NumericNode) node == (NumericNode) null) ? PdfIntegerNumber.CreateFromPOS(node) : (PdfIntegerNumber) null;
+      }
+      set => this.GetRootRecord().SetChild(CacheKey.Q, value?.GetInteger());
+    }
+  }
+}

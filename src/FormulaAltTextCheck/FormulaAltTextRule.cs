@@ -1,0 +1,35 @@
+using FENREZA.Matterhorn.Properties;
+using PdfTagging2;
+using Tagging;
+
+namespace FormulaAltTextCheck
+{
+    class FormulaAltTextRule : TagRoleCheck
+    {
+
+        protected override void ReportElement(TaggedElement node)
+        {
+            // Passes if either ActualText is present, even empty, or Title is non-empty.
+            if (node.ActualText == null && string.IsNullOrEmpty(node.Title))
+            {
+                FailOnStructureElement(node, Resources.CheckFailFormulaWithNoAltText);
+            }
+            else
+            {
+                IncrementPassed();
+            }
+        }
+
+
+        /// <summary>
+        /// Numbered under the figure alt-text check's id, not this class's own base.
+        /// </summary>
+        public override string Id => CheckFigureWithAltText.BaseId +"-2";
+
+
+        public override string Caption => Resources.CheckCaptionFormulaHasAltText;
+
+
+        public override uint UAWeight => 2;
+    }
+}

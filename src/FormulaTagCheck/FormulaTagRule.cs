@@ -1,0 +1,17 @@
+using FENREZA.Matterhorn.Properties;
+using Accessibility.Checks.TableCells;
+
+namespace FormulaTagCheck
+{
+    /// <summary>
+    /// Same scope rule as FormTagRule, for formula tags, with suffix "-2".
+    /// </summary>
+    class FormulaTagRule : TableCellScopeCheck
+    {
+        public override string Id => TagBaseId + "-2";
+
+        public override string Caption => Resources.CheckCaptionFormulaTag;
+
+        public override uint UAWeight => 2;
+    }
+}

@@ -1,0 +1,76 @@
+using System;
+using ColorSpaces;
+using Colors.Models;
+using GrayscaleColors;
+using Pdf.Named;
+using PdfFunctionCore;
+
+namespace FunctionExpressions
+{
+    /// <summary>
+    /// Single-component colour space that keeps the alternate space and tint function of the named
+    /// colour space it wraps.
+    /// </summary>
+    internal class UnaryFunction:ColorSpaceBase
+    {
+        private ColorSpaceBase alternate;
+        private FunctionBase unit;
+        /// <summary>
+        /// The alternate space and function are both built from the same source as the base, so
+        /// they are set before the object is used.
+        /// </summary>
+        public UnaryFunction(NamedColorSpace a):base(a)
+        {
+            SetAlternate((ColorSpaceBase.FromSource(a.Alternate)));
+            SetUnit((FunctionBase.Create(a.GetPrimaryColorSpace())));
+        }
+
+        /// <summary>
+        /// A blank colour here is the single component at full value 1.
+        /// </summary>
+        public override ColorModel CreateBlank()
+        {
+            return new GrayscaleColor(1d,this);
+        }
+
+        /// <summary>
+        /// Only a one-element array is accepted; any other length throws, with the length added to
+        /// the message.
+        /// </summary>
+        public override ColorModel CreateFromComponents(double[] x)
+        {
+            if (x.Length != 1)
+            {
+                throw new Exception
+                    ("2499FoOiR5AvdAS6Mn5*)die&%".Replace("6", "N").Replace("*", "y").Replace("&", "x").
+                        Replace("%", "m").Replace(")", "i").Replace("S", "I").Replace("8", "s").Replace("F", "Y").
+                        Replace("5", "w").Replace("9", "p").Replace("2", "0").Replace("R", "L").Replace("&", "s")+ x.Length.ToString());
+            }
+            return new GrayscaleColor(x[0],this);
+        }
+
+        public override int GetComponentCount()
+        {
+            return 1;
+        }
+
+        public override bool IsGrayscaleSpace()
+        {
+            return true;
+        }
+
+        public ColorSpaceBase GetAlternate()
+        {
+            return alternate;
+        }
+
+        private void SetAlternate(ColorSpaceBase a){alternate = a;}
+
+        public FunctionBase GetUnit()
+        {
+            return unit;
+        }
+
+        private void SetUnit(FunctionBase a){unit = a;}
+    }
+}

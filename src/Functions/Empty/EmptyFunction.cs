@@ -1,0 +1,79 @@
+using System;
+using ColorSpaces;
+using Colors.Models;
+using Pdf.Icc;
+using PatternColors;
+using PdfStructureDict;
+using PdfStructureStream;
+using Runtime;
+using Wrappers;
+
+namespace Functions.Empty;
+
+/// <summary>
+/// Pattern colour space: it takes no components itself and builds pattern colours tied to a parent
+/// scope.
+/// </summary>
+internal class EmptyFunction : ColorSpaceBase
+{
+	internal EmptyFunction(IccColorSpace colorSpace)
+		: base(colorSpace)
+	{
+		StartupController.Initialize();
+	}
+
+	public static EmptyFunction Instance()
+	{
+		// A fresh default source is created on each call, so this returns a new object every time.
+		IccColorSpace colorSpace = IccColorSpace.CreateDefault();
+		return new EmptyFunction(colorSpace);
+	}
+
+	public override ColorModel CreateBlank()
+	{
+		return new PatternColor(Array.Empty<double>(), null, this);
+	}
+
+	public override ColorModel CreateFromComponents(double[] components)
+	{
+		// Plain component creation always throws; pattern colours need a scope via
+		// CreateWithParameters.
+		throw new Exception(ResourceKeyProvider.StringLookup.GetMessage(2057200209 ^ 2057217051));
+	}
+
+	public override int GetComponentCount()
+	{
+		// -1 marks that this space has no fixed component count.
+		return -1;
+	}
+
+	public ColorModel CreateWithParameters(double[] components, ParentScope scope)
+	{
+		// A dictionary parent, or a stream parent whose paint type is 1, must not be given
+		// components.
+		if ((object)scope.Parent() is StructDictItem && components.Length != 0)
+		{
+			throw new Exception(ResourceKeyProvider.StringLookup.GetMessage(1092951121 >> 4 ^ 68327295));
+		}
+		if ((object)scope.Parent() is StructStreamItem && ((object)scope.Parent() as StructStreamItem).PaintType.GetInteger().ToInt32() == 1 && components.Length != 0)
+		{
+			throw new Exception(ResourceKeyProvider.StringLookup.GetMessage(1547788197 ^ 1547802801));
+		}
+		return new PatternColor(components, scope, this);
+	}
+
+	public ColorSpaceBase Inner()
+	{
+		// Returns null when the source names no further space.
+		if (source.AsLab().GetNextSpace() != null)
+		{
+			return ColorSpaceBase.FromSource(source.AsLab().GetNextSpace());
+		}
+		return null;
+	}
+
+	public override bool IsLabSpace()
+	{
+		return true;
+	}
+}

@@ -1,0 +1,106 @@
+using System;
+using ChannelColors;
+using ColorSpaces;
+using Colors.Models;
+using Crypto.Core;
+using Model3;
+using Pdf.Indexed;
+using Runtime;
+
+namespace Functions.Image;
+
+/// <summary>
+/// Indexed colour space: each colour is a table index, resolved through a byte lookup table into
+/// the inner space.
+/// </summary>
+internal class ImageFunction : ColorSpaceBase
+{
+	private readonly byte[] lookup;
+
+	private ColorSpaceBase inner;
+
+	public ImageFunction(IndexedColorSpace indexed)
+		: base(indexed)
+	{
+		StartupController.Initialize();
+		SetInner(ColorSpaceBase.FromSource(indexed.GetBaseSpace()));
+		PdfObject lookupData = indexed.GetLookupData();
+		// Lookup data comes either directly as a byte string or copied out of keyed stream data;
+		// any other form throws.
+		if (lookupData.GetDictionary().IsSlot())
+		{
+			lookup = lookupData.GetDictionary().AsSlot().GetBytes();
+			return;
+		}
+		if (!lookupData.GetDictionary().IsKeyed())
+		{
+			throw new Exception(ResourceKeyProvider.StringLookup.GetMessage(~-1058987069 ^ 1058937292));
+		}
+		ChunkedByteArray data = lookupData.GetDictionary().AsKeyed().GetData();
+		// The stream length is cast to int, so tables are limited to int-sized arrays.
+		lookup = new byte[(int)data.Length];
+		ChunkedByteArray.CopyTo(data, 0L, lookup, 0, (int)data.Length);
+	}
+
+	public override ColorModel CreateBlank()
+	{
+		return new ChannelColor(0, this);
+	}
+
+	public override ColorModel CreateFromComponents(double[] components)
+	{
+		// Only the first component is used, truncated toward zero as the index.
+		return new ChannelColor((int)components[0], this);
+	}
+
+	public override int GetComponentCount()
+	{
+		return Inner().GetComponentCount();
+	}
+
+	public ColorSpaceBase Inner()
+	{
+		return inner;
+	}
+
+	private void SetInner(ColorSpaceBase value)
+	{
+		inner = value;
+	}
+
+	public override bool IsIndexedSpace()
+	{
+		return true;
+	}
+
+	public ColorModel GetSample(int index)
+	{
+		return Inner().CreateFromComponents(GetSampleComponents(index));
+	}
+
+	private double[] GetSampleComponents(int index)
+	{
+		double[] values = new double[GetComponentCount()];
+		double[] minimums = new double[GetComponentCount()];
+		double[] maximums = new double[GetComponentCount()];
+		// Entries hold one byte per inner component; with 3 components index 5 starts at byte 15.
+		// The long product avoids int overflow.
+		long offset = (long)index * values.Length;
+		for (int i = 0; i < values.Length; i++)
+		{
+			long position = offset + i;
+			// Positions outside the table read as 0 instead of throwing.
+			int sample = (position >= 0 && position < lookup.Length) ? (lookup[position] & 0xFF) : 0;
+			values[i] = sample;
+			minimums[i] = 0.0;
+			maximums[i] = 255.0;
+		}
+		// Raw bytes 0..255 are rescaled into the inner space's own component ranges.
+		return Inner().Normalize(minimums, maximums, values);
+	}
+
+	public override double[] Normalize(double[] sourceMin, double[] sourceMax, double[] values)
+	{
+		return Inner().Normalize(sourceMin, sourceMax, values);
+	}
+}

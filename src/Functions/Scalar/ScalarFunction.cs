@@ -1,0 +1,54 @@
+using System;
+using ColorSpaces;
+using Colors.Luminance;
+using Colors.Models;
+
+namespace Functions.Scalar;
+
+/// <summary>
+/// Single-component colour space whose colours are LuminanceColor values; one shared instance
+/// serves every caller.
+/// </summary>
+internal class ScalarFunction : ColorSpaceBase
+{
+	private static ScalarFunction instance;
+
+	public static ScalarFunction Instance()
+	{
+		// Lazy creation has no lock, so two threads on first use may each build an instance; both
+		// behave the same.
+		if (instance == null)
+		{
+			instance = new ScalarFunction();
+		}
+		return instance;
+	}
+
+	public override ColorModel CreateBlank()
+	{
+		return new LuminanceColor(0.0);
+	}
+
+	public override ColorModel CreateFromComponents(double[] components)
+	{
+		// Exactly one component is accepted; any other count throws with the received count in the
+		// message.
+		if (components.Length != 1)
+		{
+			string message = ResourceKeyProvider.StringLookup.GetMessage(-2103121832 ^ -2103170248);
+			int length = components.Length;
+			throw new Exception(SingletonHolder101.CreateBandTemplate(message, SingletonHolder095.Invoke(ref length, SingletonHolder095.Instance2), SingletonHolder101.Instance4));
+		}
+		return new LuminanceColor(components[0]);
+	}
+
+	public override int GetComponentCount()
+	{
+		return 1;
+	}
+
+	public override bool IsTwoChannel()
+	{
+		return true;
+	}
+}

@@ -1,0 +1,86 @@
+using System;
+using ColorSpaces;
+using Colors.Models;
+using ConvertedColors;
+using PdfFunctionCore;
+using Runtime;
+using SeparationModels;
+
+namespace Functions.Variable;
+
+/// <summary>
+/// Colour space over a separation source; the component count follows the number of entries in the
+/// source's Names sequence.
+/// </summary>
+internal class VariableSetFunction : ColorSpaceBase
+{
+	private ColorSpaceBase inner;
+
+	private FunctionBase domain;
+
+	public VariableSetFunction(SeparationSpace separation)
+		: base(separation)
+	{
+		// Runs before the alternate space and tint function are built from the source.
+		StartupController.Initialize();
+		inner = ColorSpaceBase.FromSource(separation.Alternate);
+		SetDomain(FunctionBase.Create(separation.TintTransform()));
+	}
+
+	public override ColorModel CreateBlank()
+	{
+		// A blank colour has every component at 1.0, one per name; with no names it is an empty
+		// array.
+		int count = source.AsSeparation().Names.AsSequence().Count;
+		double[] values = new double[count];
+		for (int i = 0; i < values.Length; i++)
+		{
+			values[i] = 1.0;
+		}
+		return new ConvertedColor(values, this);
+	}
+
+	public override ColorModel CreateFromComponents(double[] components)
+	{
+		int count = source.AsSeparation().Names.AsSequence().Count;
+		// The message carries both the expected name count and the received length.
+		if (components.Length != count)
+		{
+			string expected = SingletonHolder095.Invoke(ref count, SingletonHolder095.Instance2);
+			string text = ResourceKeyProvider.StringLookup.GetMessage(1252954643 ^ 1252939325);
+			int length = components.Length;
+			throw new Exception(SingletonHolder126.Invoke(expected, text, SingletonHolder095.Invoke(ref length, SingletonHolder095.Instance2), SingletonHolder126.Instance2));
+		}
+		return new ConvertedColor(components, this);
+	}
+
+	public override int GetComponentCount()
+	{
+		return source.AsSeparation().Names.AsSequence().Count;
+	}
+
+	public override bool IsRgbSpace()
+	{
+		return true;
+	}
+
+	public ColorSpaceBase Inner()
+	{
+		return inner;
+	}
+
+	private void SetInner(ColorSpaceBase value)
+	{
+		inner = value;
+	}
+
+	public FunctionBase Domain()
+	{
+		return domain;
+	}
+
+	private void SetDomain(FunctionBase value)
+	{
+		domain = value;
+	}
+}

@@ -1,0 +1,50 @@
+using System;
+using ColorSpaces;
+using Colors.Models;
+using RgbColors;
+
+namespace Functions.Vector;
+
+/// <summary>
+/// Three-component colour space producing RgbColor values; one shared, lazily built instance.
+/// </summary>
+internal class Vector3Function : ColorSpaceBase
+{
+	private static Vector3Function instance;
+
+	public static Vector3Function Instance()
+	{
+		if (instance == null)
+		{
+			instance = new Vector3Function();
+		}
+		return instance;
+	}
+
+	public override ColorModel CreateBlank()
+	{
+		// The blank colour is all three components at zero.
+		return new RgbColor(0.0, 0.0, 0.0);
+	}
+
+	public override ColorModel CreateFromComponents(double[] components)
+	{
+		if (components.Length != 3)
+		{
+			string message = ResourceKeyProvider.StringLookup.GetMessage(-682392722 ^ -682408164);
+			int length = components.Length;
+			throw new Exception(SingletonHolder101.CreateBandTemplate(message, SingletonHolder095.Invoke(ref length, SingletonHolder095.Instance2), SingletonHolder101.Instance4));
+		}
+		return new RgbColor(components[0], components[1], components[2]);
+	}
+
+	public override int GetComponentCount()
+	{
+		return 3;
+	}
+
+	public override bool IsHslSpace()
+	{
+		return true;
+	}
+}

@@ -1,0 +1,32 @@
+namespace GlyphNames
+{
+    using System;
+    using System.Text;
+    using dQkdEvZjtBMURcP7vAcH;
+
+    internal class GlyphNameConverter
+    {
+        public static string ToUnicode(CharacterName characterName)
+        {
+            // A null name gives an empty string.
+            if (characterName == null)
+                return "";
+            return new String(characterName.GetCharCodes());
+        }
+
+        public static string ToUnicode(CharacterName[] characterNames)
+        {
+            StringBuilder b = new StringBuilder();
+
+            // Null entries are skipped, so the result concatenates the non-null names in order. An
+            // empty array gives an empty string.
+            foreach (CharacterName name in characterNames)
+            {
+                if (name != null)
+                    BufferHolder.Append(b, name.GetCharCodes(), BufferHolder.Instance);
+            }
+
+            return BuilderText.GetText(b, BuilderText.Instance);
+        }
+    }
+}

@@ -1,0 +1,43 @@
+namespace Handle
+{
+    using NameObjects;
+    using System;
+    using System.Runtime.CompilerServices;
+
+    /// <summary>
+    /// A target named by a name object instead of a page position. Unlike the page targets, it is
+    /// not cached on its source.
+    /// </summary>
+    internal class ProxyGeometry : Asn1Core.Asn1Element
+    {
+        /// <summary>
+        /// Each call wraps the given name in a new instance.
+        /// </summary>
+        public static ProxyGeometry FromHandle(NameObject a)
+        {
+            return new ProxyGeometry(a);
+        }
+
+        /// <summary>
+        /// Converts the text to a name object first, then wraps that name.
+        /// </summary>
+        public static ProxyGeometry FromText(string a)
+        {
+            return new ProxyGeometry(NameObject.FromString(a));
+        }
+
+        protected ProxyGeometry(NameObject a)
+            : base(a)
+        {
+        }
+
+        [SpecialName]
+        public NameObject Handle()
+            => (NameObject) this.GetSource();
+
+        public override DdpbydM6KsK3QJikwRF.ShapeType Type
+        {
+            get => DdpbydM6KsK3QJikwRF.ShapeType.Proxy;
+        }
+    }
+}

@@ -1,0 +1,72 @@
+using System;
+
+namespace IndentedPageElements
+{
+    internal class IndentElement : 
+        Elements.Parameters.ParameterElement
+    {
+
+        /// <summary>
+        /// Caches the wrapper on the node on first call; later calls return that same instance and
+        /// expect it to be an IndentElement.
+        /// </summary>
+        internal static Elements.Parameters.ParameterElement CreateFromPOS(
+            NodeModel.SequenceNode pos)
+        {
+            if (pos.GetAnnotation() == null)
+            {
+                pos.SetAnnotation(new IndentElement(pos));
+            }
+
+            return ((IndentElement)pos.GetAnnotation());
+        }
+
+        protected IndentElement(NodeModel.SequenceNode a) : base(a)
+        {
+        }
+
+        public static IndentElement Create(PdfPages.PageObject a, double? b)
+        {
+
+            // Three slots, with the indent at index 2.
+            IndentElement fdf = new IndentElement(new NodeModel.SequenceNode(3))
+            {
+                Page = a,
+                Type = Naming.NameWrapper.FromKey(App.Caching2.CacheKey.IndentType)
+            };
+            // A null indent leaves slot 2 empty, so GetIndent returns null.
+            fdf.SetIndent(b == null ? null : Numbers.NumberNode.FromDouble(b.Value));
+
+            return fdf;
+        }
+
+        public override bool IsOptional()
+        {
+            return true;
+        }
+
+
+
+        /// <summary>
+        /// Returns null when slot 2 is empty; SetIndent with null clears it.
+        /// </summary>
+        public Numbers.NumberNode GetIndent()
+        {
+            Tree.Numerics.NumericNode item = 
+                AsChildList().GetChildAsSix(2);
+            if (item != null)
+            {
+                return Numbers.NumberNode.CreateFromPOS(item);
+            }
+
+            return null;
+        }
+        
+        public void SetIndent(Numbers.NumberNode a)
+        {
+            AsChildList()
+                    .SetChild(2, a == null ? null : a.GetDictionary());
+        }
+
+    }
+}

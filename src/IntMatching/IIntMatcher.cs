@@ -1,0 +1,15 @@
+using TextLayout2;
+
+namespace IntMatching
+{
+	/// <summary>
+	/// Matches a structure element against a StructParents value; Reset returns a matcher ready for
+	/// a new pass.
+	/// </summary>
+	internal interface IIntMatcher
+	{
+		bool Matches(FormattedText structElem, int structParentsValue);
+
+		IIntMatcher Reset();
+	}
+}

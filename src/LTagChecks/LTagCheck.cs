@@ -1,0 +1,35 @@
+using FENREZA.Matterhorn.Properties;
+
+namespace LTagChecks
+{
+	/// <summary>
+	/// Supplies only identity, caption and weight 2; role checking is inherited from
+	/// AllowedRoleCheck.
+	/// </summary>
+	internal class LTagCheck : Accessibility.Checks.AllowedRoles.AllowedRoleCheck
+	{
+		public override string Id
+		{
+			get
+			{
+				return ResourceKeyProvider.StringLookup.GetMessage(630144462 ^ 629959956);
+			}
+		}
+
+		public override string Caption
+		{
+			get
+			{
+				return Resources.CheckCaptionLTag;
+			}
+		}
+
+		public override uint UAWeight
+		{
+			get
+			{
+				return 2u;
+			}
+		}
+	}
+}

@@ -1,0 +1,44 @@
+namespace Line
+{
+    using System.Runtime.CompilerServices;
+    using rT9ReXrjR4HVjehrQ8m;
+    using Spatial;
+
+    internal class LineGeometry : Geometry7
+    {
+        /// <summary>
+        /// At most one wrapper exists per threshold element, held in its tag. A tag of another type
+        /// makes the cast throw.
+        /// </summary>
+        public static LineGeometry GetOrCreate(Elements.Threshold.ThresholdElement a)
+        {
+            if (a.GetTag() == null)
+            {
+                a.SetTag(new LineGeometry(a));
+            }
+            return (LineGeometry) a.GetTag();
+        }
+
+        /// <summary>
+        /// The optional value b goes to the new element unchanged. The returned wrapper is taken
+        /// from the element's tag.
+        /// </summary>
+        public static LineGeometry FromFeature(PdfPageTree.PdfPage a, double? b)
+        {
+            Elements.Threshold.ThresholdElement item = Elements.Threshold.ThresholdElement.CreateWithThreshold(a.GetPageContent(), b);
+            item.SetTag(GetOrCreate(item));
+            return (LineGeometry) item.GetTag();
+        }
+
+        private LineGeometry(Elements.Threshold.ThresholdElement a)
+            : base(a)
+        {
+        }
+
+        [SpecialName]
+        public override GeometryKind Kind()
+        {
+            return GeometryKind.Line;
+        }
+    }
+}

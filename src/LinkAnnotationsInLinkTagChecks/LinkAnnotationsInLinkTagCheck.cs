@@ -1,0 +1,35 @@
+using FENREZA.Matterhorn.Properties;
+
+namespace LinkAnnotationsInLinkTagChecks
+{
+	/// <summary>
+	/// Adds identity, caption and weight 3 only; all annotation checking is inherited from
+	/// AnnotationTypeCheckBase.
+	/// </summary>
+	internal class LinkAnnotationsInLinkTagCheck : AnnotationTypeChecks.AnnotationTypeCheckBase
+	{
+		public override string Id
+		{
+			get
+			{
+				return ResourceKeyProvider.StringLookup.GetMessage(1675660870 >> 3 ^ 209666382);
+			}
+		}
+
+		public override string Caption
+		{
+			get
+			{
+				return Resources.CheckCaptionLinkAnnotationsInLinkTag;
+			}
+		}
+
+		public override uint UAWeight
+		{
+			get
+			{
+				return 3u;
+			}
+		}
+	}
+}

@@ -1,0 +1,35 @@
+using FENREZA.Matterhorn.Properties;
+
+namespace LinkTagChecks
+{
+	/// <summary>
+	/// Supplies identity, caption and weight 2 only; the checking behavior is inherited from
+	/// TableCellScopeCheck.
+	/// </summary>
+	internal class LinkTagCheck : Accessibility.Checks.TableCells.TableCellScopeCheck
+	{
+		public override string Id
+		{
+			get
+			{
+				return ResourceKeyProvider.StringLookup.GetMessage(-751518312 ^ -371811986 ^ 987853900);
+			}
+		}
+
+		public override string Caption
+		{
+			get
+			{
+				return Resources.CheckCaptionLinkTag;
+			}
+		}
+
+		public override uint UAWeight
+		{
+			get
+			{
+				return 2u;
+			}
+		}
+	}
+}

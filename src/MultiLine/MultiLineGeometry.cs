@@ -1,0 +1,44 @@
+namespace MultiLine
+{
+    using System.Runtime.CompilerServices;
+    using rT9ReXrjR4HVjehrQ8m;
+    using Spatial;
+
+    internal class MultiLineGeometry : Geometry7
+    {
+        /// <summary>
+        /// Stores the wrapper on the element's tag the first time, then keeps returning that same
+        /// instance.
+        /// </summary>
+        public static MultiLineGeometry GetOrCreate(IndentedPageElements.IndentElement a)
+        {
+            if (a.GetTag() == null)
+            {
+                a.SetTag(new MultiLineGeometry(a));
+            }
+            return (MultiLineGeometry) a.GetTag();
+        }
+
+        /// <summary>
+        /// b may be null and is forwarded unchanged. The wrapper returned is the one left in the
+        /// new element's tag.
+        /// </summary>
+        public static MultiLineGeometry FromFeature(PdfPageTree.PdfPage a, double? b)
+        {
+            IndentedPageElements.IndentElement item = IndentedPageElements.IndentElement.Create(a.GetPageContent(), b);
+            item.SetTag(GetOrCreate(item));
+            return (MultiLineGeometry) item.GetTag();
+        }
+
+        private MultiLineGeometry(IndentedPageElements.IndentElement a)
+            : base(a)
+        {
+        }
+
+        [SpecialName]
+        public override GeometryKind Kind()
+        {
+            return GeometryKind.MultiLine;
+        }
+    }
+}

@@ -1,0 +1,111 @@
+using System;
+
+namespace PaddedPageElements
+{
+    internal class PaddedElement : 
+        Elements.Parameters.ParameterElement
+    {
+        /// <summary>
+        /// Caches the wrapper on the node on first call; an annotation of another type on the node
+        /// makes the cast throw.
+        /// </summary>
+        internal static Elements.Parameters.ParameterElement CreateFromPOS(
+            NodeModel.SequenceNode pos)
+        {
+            if (pos.GetAnnotation() == null)
+            {
+                pos.SetAnnotation(new PaddedElement(pos));
+            }
+
+            return ((PaddedElement)pos.GetAnnotation());
+        }
+
+        protected PaddedElement(NodeModel.SequenceNode a) : base(a)
+        {
+        }
+
+        public static PaddedElement Create(PdfPages.PageObject a, double? b, double? c, double? d)
+        {
+
+            // Five slots: top at index 2, right at 3 and bottom at 4. There is no left padding
+            // slot.
+            PaddedElement iff =
+                new PaddedElement(new NodeModel.SequenceNode(5))
+                {
+                    Page = a,
+                    Type = Naming.NameWrapper.FromKey(App.Caching2.CacheKey.PaddedType)
+                };
+            // Each null argument leaves its slot empty, so the matching getter returns null.
+            iff.SetPaddingTop(b == null ? null : Numbers.NumberNode.FromDouble(b.Value));
+            iff.SetPaddingRight(c == null ? null : Numbers.NumberNode.FromDouble(c.Value));
+            iff.SetPaddingBottom(d == null ? null : Numbers.NumberNode.FromDouble(d.Value));
+
+            
+            return iff;
+        }
+
+        public override bool IsStart()
+        {
+            return true;
+        }
+
+
+        /// <summary>
+        /// Getters return null for an empty slot, and setters given null clear the slot.
+        /// </summary>
+        public Numbers.NumberNode GetPaddingTop()
+        {
+            Tree.Numerics.NumericNode item = 
+                AsChildList().GetChildAsSix(2);
+            if (item != null)
+            {
+                return Numbers.NumberNode.CreateFromPOS(item);
+            }
+
+            return null;
+        }
+        
+        public void SetPaddingTop(Numbers.NumberNode a)
+        {
+            AsChildList()
+                    .SetChild(2, a == null ? null : a.GetDictionary());
+        }
+
+        public Numbers.NumberNode GetPaddingRight()
+        {
+            Tree.Numerics.NumericNode item = 
+                AsChildList().GetChildAsSix(3);
+            if (item != null)
+            {
+                return Numbers.NumberNode.CreateFromPOS(item);
+            }
+
+            return null;
+        }
+        
+        public void SetPaddingRight(Numbers.NumberNode a)
+        {
+            AsChildList()
+                    .SetChild(3, a == null ? null : a.GetDictionary());
+        }
+
+        public Numbers.NumberNode GetPaddingBottom()
+        {
+            Tree.Numerics.NumericNode item = 
+                AsChildList().GetChildAsSix(4);
+            if (item != null)
+            {
+                return Numbers.NumberNode.CreateFromPOS(item);
+            }
+
+            return null;
+        }
+        
+        public void SetPaddingBottom(Numbers.NumberNode a)
+        {
+            AsChildList()
+                    .SetChild(4, a == null ? null : a.GetDictionary());
+        }
+
+    }
+}

@@ -1,0 +1,28 @@
+using PageEvents;
+using ripSPKBNWdR8aQGt3Vf;
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using PageWrappers;
+
+namespace PageCollections
+{
+	/// <summary>
+	/// Page collection that raises PageChanged when pages are added or removed.
+	/// </summary>
+	internal interface IPageCollection : IEnumerable<PageItem>, IEnumerable, IDisposable
+	{
+		event PageEventHandler PageChanged;
+
+		int Count { get; }
+
+		void Add(PageWrapper page);
+
+		void Remove(PageWrapper page);
+
+		/// <summary>
+		/// Looked up by page number, not by list position.
+		/// </summary>
+		PageItem this[int pageNumber] { get; }
+	}
+}

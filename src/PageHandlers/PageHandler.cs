@@ -1,0 +1,9 @@
+using PageWrappers;
+
+namespace PageHandlers
+{
+	/// <summary>
+	/// Called for each page.
+	/// </summary>
+	internal delegate void PageHandler(PageWrapper page);
+}

@@ -1,0 +1,10 @@
+namespace PageResources
+{
+    /// <summary>
+    /// Anything that owns a resource cache, such as a page.
+    /// </summary>
+    internal interface IResourceHolder
+    {
+        App.Document.ObjectCache Resources { get; set; }
+    }
+}

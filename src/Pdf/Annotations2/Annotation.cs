@@ -1,0 +1,52 @@
+namespace Pdf.Annotations2
+{
+    using System;
+    /// <summary>
+    /// Annotation shape tied to a dictionary wrapper; it offers no handle and reports empty
+    /// structure and form geometry.
+    /// </summary>
+    internal class Annotation : Elements2.ShapeBase, IAnnotationHolder, ContentState.IContentStateSource
+    {
+        private Pdf.Dictionaries.DictionaryWrapper dictionary;
+        public Annotation(ConstraintHost host, Geometry.Matrices.Matrix matrix, NodeSets.NodeSet nodes, Model2.ModelState state,
+            Pdf.Dictionaries.DictionaryWrapper dictionary)
+            : base(host, matrix, nodes, state)
+        {
+            this.dictionary = dictionary;
+        }
+        public Pdf.Dictionaries.DictionaryWrapper GetDictionary()
+        {
+            return this.dictionary;
+        }
+        /// <summary>
+        /// A null dictionary is rejected, so GetDictionary returns null only when the constructor
+        /// was given null.
+        /// </summary>
+        public void SetDictionary(Pdf.Dictionaries.DictionaryWrapper value)
+        {
+            this.dictionary = value ?? throw new NullReferenceException(ResourceKeyProvider.StringLookup.GetMessage(unchecked(-(478528086)) ^ -478489018));
+        }
+        /// <summary>
+        /// Null here means this shape gives no handle.
+        /// </summary>
+        internal override ObjectWrapper CreateHandleAt(ConvexGeometry.Shape shape, PdfContentSet.ContentNodeCollection nodes, IntMatching.IIntMatcher matcher, RenderContext context)
+        {
+            return null;
+        }
+        /// <summary>
+        /// Empty shape, so any bounds-based index treats this annotation as having no area.
+        /// </summary>
+        public override ConvexGeometry.Shape GetStructure()
+        {
+            return ConvexGeometry.Shape.Empty();
+        }
+        public override ConvexGeometry.Shape GetFormState()
+        {
+            return ConvexGeometry.Shape.Empty();
+        }
+        public override System.Boolean HasForm()
+        {
+            return true;
+        }
+    }
+}

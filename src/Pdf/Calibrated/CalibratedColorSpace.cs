@@ -1,0 +1,71 @@
+using ColorSpaceModels;
+using Pdf.Calibrated;
+using Pdf.RangeValues;
+using PdfArrays3;
+using App.Caching2;
+using ObjectTree;
+using NodeModel;
+using System;
+
+namespace Pdf.Calibrated
+{
+    internal class CalibratedColorSpace : ColorSpace2
+    {
+        /// <summary>
+        /// Cached per node, so callers holding the wrapper share state for that array.
+        /// </summary>
+        internal static CalibratedColorSpace CreateFromPOS(SequenceNode array)
+        {
+            if (array.GetAnnotation() == null)
+                array.SetAnnotation(new CalibratedColorSpace(array));
+            return (CalibratedColorSpace)(object)array.GetAnnotation();
+        }
+
+        private CalibratedColorSpace(SequenceNode array) : base()
+        {
+            this.SetDictionary(array);
+        }
+
+        [System.Runtime.CompilerServices.SpecialName]
+        public override bool IsDeviceRgb()
+        {
+            return true;
+        }
+
+        /// <summary>
+        /// Unlike WhitePoint, the getter does not check element 1 for null before reading from it.
+        /// </summary>
+        public RangeValues2 Range
+        {
+            get
+            {
+                TreeNode dict = this.BackingArray().GetChildAsOne(1);
+                SequenceNode array = dict.GetName(CacheKey.Range);
+
+                if (array != null)
+                    return RangeValues2.CreateFromPOS(array);
+                return null;
+            }
+            set
+            {
+                this.BackingArray().GetChildAsOne(1).SetChild(CacheKey.Range, value?.GetDictionary());
+            }
+        }
+        /// <summary>
+        /// Read-only; null when element 1 or its WhitePoint entry is missing.
+        /// </summary>
+        public PdfArrayBase WhitePoint
+        {
+            get
+            {
+                TreeNode dict = this.BackingArray().GetChildAsOne(1);
+                if (dict == null)
+                    return null;
+                SequenceNode array = dict.GetName(CacheKey.WhitePoint);
+                if (array == null)
+                    return null;
+                return PdfArrayBase.CreateFromPOS(array);
+            }
+        }
+    }
+}

@@ -1,0 +1,44 @@
+namespace Pdf.Dictionaries
+{
+    using System;
+    internal class DictionaryWrapper : PdfObjects2.PdfObjectBase
+    {
+        private Crypto.Core.ChunkedByteArray dictionary;
+        /// <summary>
+        /// Caches the wrapper in the annotation's tag, so every call for one annotation returns the
+        /// same instance.
+        /// </summary>
+        public static DictionaryWrapper Wrap(Pdf.Annotations.Annotation annotation)
+        {
+            if (annotation.GetTag() == default)
+            {
+                annotation.SetTag(new DictionaryWrapper(annotation));
+            }
+            return (DictionaryWrapper)annotation.GetTag();
+        }
+        private DictionaryWrapper(Pdf.Annotations.Annotation annotation)
+            : base(annotation)
+        {
+        }
+        public Pdf.Annotations.Annotation GetUnderlying2()
+        {
+            return (Pdf.Annotations.Annotation)this.wrappedDictionary;
+        }
+        /// <summary>
+        /// Read once and cached; SetDictionary does not update the cache, so after a set this still
+        /// returns the first value read.
+        /// </summary>
+        public Crypto.Core.ChunkedByteArray GetDictionary5()
+        {
+            if (this.dictionary is null)
+            {
+                this.dictionary = this.GetUnderlying2().GetRect();
+            }
+            return this.dictionary;
+        }
+        public void SetDictionary(Crypto.Core.ChunkedByteArray value)
+        {
+            this.GetUnderlying2().SetRect(value ?? throw new NullReferenceException());
+        }
+    }
+}

@@ -1,0 +1,103 @@
+using System;
+
+namespace Pdf.Fonts.Standard
+{
+    internal class Type3FontFactory : PdfFontEncodings.PdfTextEncoding
+    {
+        private readonly double missingWidth;
+
+        internal static Type3FontFactory GetOrCreate(qPqfuLZvfZHiOW0xh4F8.Type3Font font)
+        {
+            if (font.sTuZuiQTWmT() == null)
+            {
+                font.DoeZuji9Ba2(new Type3FontFactory(font));
+            }
+            return (Type3FontFactory)font.sTuZuiQTWmT();
+        }
+
+        public override bool IsEmbedded()
+        {
+            return false;
+        }
+
+        protected override void SetEmbedded(bool value)
+        {
+        }
+
+        public override string BaseFont => ResourceKeyProvider.StringLookup.GetMessage(-2069951267 << 6 ^ 667154618);
+
+        public override fD4jMfxuSPyXiUCBjIT.FontKind Type => fD4jMfxuSPyXiUCBjIT.FontKind.Type3;
+
+        public override double GetMissingWidth() => missingWidth;
+
+        private Type3FontFactory(qPqfuLZvfZHiOW0xh4F8.Type3Font font)
+        {
+            H4BxZLvht8 = font;
+
+            PdfIntegers.PdfInteger firstChar = font.FirstChar.PfgZah8blfh();
+            if ((Tree.Numerics.NumericNode)firstChar == (Tree.Numerics.NumericNode)null)
+            {
+                throw new Exception(ResourceKeyProvider.StringLookup.GetMessage(~-1701551257 ^ 1701531608));
+            }
+
+            PdfIntegers.PdfInteger lastChar = font.LastChar.PfgZah8blfh();
+            if ((Tree.Numerics.NumericNode)lastChar == (Tree.Numerics.NumericNode)null)
+            {
+                throw new Exception(ResourceKeyProvider.StringLookup.GetMessage(unchecked(-706963785 - 10735150) ^ -717743333));
+            }
+
+            NodeModel.SequenceNode widths = font.Widths.m1wZcirEOpv();
+            if (widths == null)
+            {
+                throw new Exception(ResourceKeyProvider.StringLookup.GetMessage(1703085545 ^ 1703138827));
+            }
+
+            FontDescriptors.FontDescriptor descriptor = font.FontDescriptor;
+            missingWidth = 0d;
+            if (descriptor != null && descriptor.MissingWidth != null)
+            {
+                missingWidth = descriptor.MissingWidth.KqQZuk8AtTi().GetDoubleValue() / 1000d;
+            }
+
+            zlLxO6aiNj = new double[256];
+            for (int code = 0; code < firstChar.GetIntValue(); code++)
+            {
+                zlLxO6aiNj[code] = missingWidth;
+            }
+
+            for (int code = firstChar.GetIntValue(); code <= (int)lastChar; code++)
+            {
+                zlLxO6aiNj[code] = widths.GetChildAsSix(code - firstChar.GetIntValue()).GetDoubleValue() / 1000d;
+            }
+
+            for (int code = lastChar.GetIntValue() + 1; code < 256; code++)
+            {
+                zlLxO6aiNj[code] = missingWidth;
+            }
+
+            PdfGeometry.TransformMatrix bbox = font.FontBBox;
+            if (bbox == null)
+            {
+                throw new Exception(ResourceKeyProvider.StringLookup.GetMessage(-66053687 ^ -66007577));
+            }
+
+            NcnxhuuaWx = new Geometry6.Rectangle2(bbox.GetA().KqQZuk8AtTi().GetDoubleValue() / 1000d, bbox.GetB().KqQZuk8AtTi().GetDoubleValue() / 1000d, bbox.GetC().KqQZuk8AtTi().GetDoubleValue() / 1000d, bbox.GetD().KqQZuk8AtTi().GetDoubleValue() / 1000d);
+        }
+
+        protected override FontEncodings.FontEncoding GetFallbackEncoding()
+        {
+            PdfNames.PdfName name = ((WflpetZvdU3iIw6RUnkG.StandardFont)(object)H4BxZLvht8).BaseFont.DVeZ1T8X9K7();
+            if (name.Symbol == App.Caching2.CacheKey.Y5yZpWkkhX8)
+            {
+                return FontEncodings.FontEncoding.GetZapfDingbatsEncoding();
+            }
+
+            if (name.Symbol == App.Caching2.CacheKey.klVZNziEB13)
+            {
+                return FontEncodings.FontEncoding.GetStandardEncoding();
+            }
+
+            return FontEncodings.FontEncoding.GetBuiltInEncoding();
+        }
+    }
+}

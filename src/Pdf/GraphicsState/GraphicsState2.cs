@@ -1,0 +1,610 @@
+using ObjectTree;
+using Naming;
+using Numbers;
+using PdfIntegers2;
+using BooleanNodes;
+using Model3;
+using PdfDictionaries2;
+using PdfArrays2;
+using PdfBooleans;
+using Values;
+using NodeModel;
+using Pdf.FontSettings;
+using PdfNames;
+using PdfIntegers;
+using Tree.Numerics;
+using FunctionDictionaries;
+using App.GraphicStates;
+using App.Caching2;
+
+namespace Pdf.GraphicsState
+{
+    /// <summary>
+    /// Typed view over one extended graphics state dictionary node. Every getter returns null when
+    /// its entry is absent, and every setter passing null clears the entry by handing null to
+    /// SetChild.
+    /// </summary>
+    internal class GraphicsState2 : DictionaryBases.DictionaryBase
+    {
+        /// <summary>
+        /// The wrapper is cached as the node's annotation, so repeated calls on the same node
+        /// return the same instance. Any state kept on the wrapper is therefore shared by all
+        /// callers, and the cast assumes no other wrapper type was annotated on this node first.
+        /// </summary>
+        internal static GraphicsState2 CreateFromPOS(TreeNode dict)
+        {
+            if (dict.GetAnnotation() == null)
+            {
+                dict.SetAnnotation(new GraphicsState2(dict));
+            }
+
+            return (GraphicsState2)dict.GetAnnotation();
+        }
+
+        /// <summary>
+        /// Builds a fresh, unattached node and wraps it through the cached path, so the empty state
+        /// is registered as that node's annotation like any other.
+        /// </summary>
+        public static GraphicsState2 CreateEmpty()
+        {
+            TreeNode dict = new TreeNode();
+            return CreateFromPOS(dict);
+        }
+
+        /// <summary>
+        /// Private so that wrappers are only made through CreateFromPOS, which keeps one wrapper
+        /// per node.
+        /// </summary>
+        GraphicsState2(TreeNode a)
+        {
+            SetDictionary(a);
+        }
+
+        public NameWrapper Type
+        {
+            get
+            {
+                // The typed lookups are paired with return types rather than with their method
+                // names. GetDictionary yields a name, GetNumber a number, GetBoolean an integer,
+                // GetName an array and GetStream a boolean. Keep these pairings when adding
+                // entries.
+                PdfName name = GetRootRecord().GetDictionary(CacheKey.Type);
+                if (name != null)
+                {
+                    return NameWrapper.CreateFromPOS(name);
+                }
+                else
+                {
+                    return null;
+                }
+            }
+
+            set
+            {
+                GetRootRecord().SetChild(CacheKey.Type, value?.GetDictionary());
+            }
+        }
+
+        public NumberNode LineWidth
+        {
+            get
+            {
+                NumericNode number = GetRootRecord().GetNumber(CacheKey.LineWidth);
+                if (number != null)
+                {
+                    return NumberNode.CreateFromPOS(number);
+                }
+                else
+                {
+                    return null;
+                }
+            }
+
+            set
+            {
+                GetRootRecord().SetChild(CacheKey.LineWidth, value?.GetDictionary());
+            }
+        }
+
+        public PdfIntegerNumber LineCap
+        {
+            get
+            {
+                // LineCap, LineJoin and OverprintMode are integers, so they are read through
+                // GetBoolean, which returns PdfInteger.
+                PdfInteger integer = GetRootRecord().GetBoolean(CacheKey.LineCap);
+                if (integer != null)
+                {
+                    return PdfIntegerNumber.CreateFromPOS(integer);
+                }
+                else
+                {
+                    return null;
+                }
+            }
+
+            set
+            {
+                GetRootRecord().SetChild(CacheKey.LineCap, value?.GetDictionary());
+            }
+        }
+
+        public PdfIntegerNumber LineJoin
+        {
+            get
+            {
+                PdfInteger integer = GetRootRecord().GetBoolean(CacheKey.LineJoin);
+                if (integer != null)
+                {
+                    return PdfIntegerNumber.CreateFromPOS(integer);
+                }
+                else
+                    return null;
+            }
+
+            set
+            {
+                GetRootRecord().SetChild(CacheKey.LineJoin, value?.GetDictionary());
+            }
+        }
+
+        public NumberNode MiterLimit
+        {
+            get
+            {
+                NumericNode number = GetRootRecord().GetNumber(CacheKey.MiterLimit);
+                if (number != null)
+                {
+                    return NumberNode.CreateFromPOS(number);
+                }
+                else
+                {
+                    return null;
+                }
+            }
+
+            set
+            {
+                GetRootRecord().SetChild(CacheKey.MiterLimit, value?.GetDictionary());
+            }
+        }
+
+        public PdfPairArray DashPattern
+        {
+            get
+            {
+                // The dash pattern is an array, read through GetName, which returns SequenceNode.
+                SequenceNode array = GetRootRecord().GetName(CacheKey.DashPattern);
+                if (array != null)
+                {
+                    return PdfPairArray.CreateFromPOS(array);
+                }
+                else
+                {
+                    return null;
+                }
+            }
+
+            set
+            {
+                GetRootRecord().SetChild(CacheKey.DashPattern, value?.GetDictionary());
+            }
+        }
+
+        public NameWrapper RenderingIntent
+        {
+            get
+            {
+                PdfName name = GetRootRecord().GetDictionary(CacheKey.RenderingIntent);
+                if (name != null)
+                {
+                    return NameWrapper.CreateFromPOS(name);
+                }
+                else
+                {
+                    return null;
+                }
+            }
+
+            set
+            {
+                GetRootRecord().SetChild(CacheKey.RenderingIntent, value?.GetDictionary());
+            }
+        }
+
+        public PdfBooleanObject OverprintStroke
+        {
+            get
+            {
+                // Boolean entries are read through GetStream, which returns BooleanNode.
+                BooleanNode flag = GetRootRecord().GetStream(CacheKey.OverprintStroke);
+                if (flag != null)
+                {
+                    return PdfBooleanObject.CreateFromPOS(flag);
+                }
+                else
+                {
+                    return null;
+                }
+            }
+
+            set
+            {
+                GetRootRecord().SetChild(CacheKey.OverprintStroke, value?.GetDictionary());
+            }
+        }
+
+        public PdfBooleanObject OverprintFill
+        {
+            get
+            {
+                BooleanNode flag = GetRootRecord().GetStream(CacheKey.OverprintFill);
+                if (flag != null)
+                {
+                    return PdfBooleanObject.CreateFromPOS(flag);
+                }
+                else
+                {
+                    return null;
+                }
+            }
+
+            set
+            {
+                GetRootRecord().SetChild(CacheKey.OverprintFill, value?.GetDictionary());
+            }
+        }
+
+        public PdfIntegerNumber OverprintMode
+        {
+            get
+            {
+                PdfInteger integer = GetRootRecord().GetBoolean(CacheKey.OverprintMode);
+                if (integer != null)
+                {
+                    return PdfIntegerNumber.CreateFromPOS(integer);
+                }
+                else
+                {
+                    return null;
+                }
+            }
+
+            set
+            {
+                GetRootRecord().SetChild(CacheKey.OverprintMode, value?.GetDictionary());
+            }
+        }
+
+        public FontSetting Font
+        {
+            get
+            {
+                // The font entry is an array holding a font and a size, wrapped by FontSetting.
+                SequenceNode array = GetRootRecord().GetName(CacheKey.Font);
+                if (array != null)
+                {
+                    return FontSetting.CreateFromPOS(array);
+                }
+                else
+                {
+                    return null;
+                }
+            }
+
+            set
+            {
+                GetRootRecord().SetChild(CacheKey.Font, value?.GetDictionary());
+            }
+        }
+
+		/// <summary>
+		/// The value is either the Default name or a function. Reading falls back from
+		/// BlackGeneration to BlackGeneration2 when the first key is absent, so the first key wins
+		/// if both exist. Writing only sets BlackGeneration, so a value stored under
+		/// BlackGeneration2 stays visible through the getter until BlackGeneration is set.
+		/// </summary>
+		public PdfObject BlackGeneration
+		{
+            get
+            {
+                Tree.Core.TreeNode node = GetRootRecord().GetChild(CacheKey.BlackGeneration) ?? GetRootRecord().GetChild(CacheKey.BlackGeneration2);
+                if (node == null)
+                    return null;
+                // Only a name equal to Default is returned as a name. Any other node, including
+                // other names, goes to the function wrapper.
+                if (node.IsIndexed() && node.AsIndexed().Symbol == CacheKey.Default)
+                {
+                    return NameWrapper.CreateFromPOS(node.AsIndexed());
+                }
+                else
+                {
+                    return PdfFunctions.PdfFunction.CreateFromPOS(node);
+                }
+			}
+
+            set
+            {
+                GetRootRecord().SetChild(CacheKey.BlackGeneration, value?.GetDictionary());
+            }
+        }
+
+        public PdfObject UndercolorRemoval
+        {
+            get
+            {
+                // Same precedence as BlackGeneration: UndercolorRemoval is preferred and
+                // UndercolorRemoval2 is the fallback. The setter writes only the first key.
+                Tree.Core.TreeNode node = GetRootRecord().GetChild(CacheKey.UndercolorRemoval) ?? GetRootRecord().GetChild(CacheKey.UndercolorRemoval2);
+                if (node == null)
+                    return null;
+				if (node.IsIndexed() && node.AsIndexed().Symbol == CacheKey.Default)
+				{
+					return NameWrapper.CreateFromPOS(node.AsIndexed());
+				}
+				else
+				{
+					return PdfFunctions.PdfFunction.CreateFromPOS(node);
+				}
+			}
+
+            set
+            {
+                GetRootRecord().SetChild(CacheKey.UndercolorRemoval, value?.GetDictionary());
+            }
+        }
+
+        /// <summary>
+        /// Same precedence rule, with TransferFunction preferred over TransferFunction2.
+        /// Non-Default values are wrapped as FunctionDictionary rather than PdfFunction, unlike the
+        /// two entries above.
+        /// </summary>
+        public PdfObject TransferFunction
+        {
+            get
+            {
+                Tree.Core.TreeNode node = GetRootRecord().GetChild(CacheKey.TransferFunction) ?? GetRootRecord().GetChild(CacheKey.TransferFunction2);
+                if (node == null)
+                    return null;
+                if (node.IsIndexed() && node.AsIndexed().Symbol == CacheKey.Default)
+                {
+                    return NameWrapper.CreateFromPOS(node.AsIndexed());
+                }
+                else
+                {
+                    return FunctionDictionary.CreateFromPOS(node);
+                }
+            }
+
+            set
+            {
+                GetRootRecord().SetChild(CacheKey.TransferFunction, value?.GetDictionary());
+            }
+        }
+
+        public PdfObject Halftone
+        {
+            get
+            {
+                // Halftone has a single key with no fallback. A Default name is returned as a
+                // name, and anything else is wrapped as GraphicStateBase.
+                Tree.Core.TreeNode node = GetRootRecord().GetChild(CacheKey.Halftone);
+                if (node == null)
+                    return null;
+                if (node.IsIndexed() && node.AsIndexed().Symbol == CacheKey.Default)
+                {
+                    return NameWrapper.CreateFromPOS(node.AsIndexed());
+                }
+                else
+                {
+                    return GraphicStateBase.CreateFromPOS(node);
+                }
+			}
+
+            set
+            {
+                GetRootRecord().SetChild(CacheKey.Halftone, value?.GetDictionary());
+            }
+        }
+
+        public NumberNode FlatnessTolerance
+        {
+            get
+            {
+                NumericNode number = GetRootRecord().GetNumber(CacheKey.FlatnessTolerance);
+                if (number != null)
+                {
+                    return NumberNode.CreateFromPOS(number);
+                }
+                else
+                {
+                    return null;
+                }
+            }
+
+            set
+            {
+                GetRootRecord().SetChild(CacheKey.FlatnessTolerance, value?.GetDictionary());
+            }
+        }
+
+        public NumberNode SmoothnessTolerance
+        {
+            get
+            {
+                NumericNode number = GetRootRecord().GetNumber(CacheKey.SmoothnessTolerance);
+                if (number != null)
+                {
+                    return NumberNode.CreateFromPOS(number);
+                }
+                else
+                {
+                    return null;
+                }
+            }
+
+            set
+            {
+                GetRootRecord().SetChild(CacheKey.SmoothnessTolerance, value?.GetDictionary());
+            }
+        }
+
+        public PdfBooleanObject StrokeAdjustment
+        {
+            get
+            {
+                BooleanNode flag = GetRootRecord().GetStream(CacheKey.StrokeAdjustment);
+                if (flag != null)
+                {
+                    return PdfBooleanObject.CreateFromPOS(flag);
+                }
+                else
+                {
+                    return null;
+                }
+            }
+
+            set
+            {
+                GetRootRecord().SetChild(CacheKey.StrokeAdjustment, value?.GetDictionary());
+            }
+        }
+
+		public PdfDictionaryObject BlendMode
+		{
+            get
+            {
+                // The node is wrapped whatever its kind, so a blend mode given as a name or an
+                // array still comes back as PdfDictionaryObject.
+                Tree.Core.TreeNode node = GetRootRecord().GetChild(CacheKey.BlendMode);
+                if (node != null)
+                {
+                    return PdfDictionaryObject.CreateFromPOS(node);
+                }
+                else
+                {
+                    return null;
+                }
+            }
+
+            set
+            {
+                GetRootRecord().SetChild(CacheKey.BlendMode, value?.GetDictionary());
+            }
+        }
+
+        public PdfObject SMask
+        {
+            get
+            {
+                // Here the special name is None, not Default.
+                Tree.Core.TreeNode node = GetRootRecord().GetChild(CacheKey.SoftMask);
+                if (node == null)
+                    return null;
+                if (node.IsIndexed() && node.AsIndexed().Symbol == CacheKey.None)
+                {
+                    return NameWrapper.CreateFromPOS(node.AsIndexed());
+                }
+                else
+                {
+                    // Any node that is not the None name is passed through AsGroup, so a name
+                    // other than None reaches AsGroup as well.
+                    return App.Settings2.SettingsDictionary.CreateFromPOS(node.AsGroup());
+                }
+            }
+
+            set
+            {
+                GetRootRecord().SetChild(CacheKey.SoftMask, value?.GetDictionary());
+            }
+        }
+
+        public NumberNode StrokeAlpha
+        {
+            get
+            {
+                NumericNode number = GetRootRecord().GetNumber(CacheKey.StrokeAlpha);
+                if (number != null)
+                {
+                    return NumberNode.CreateFromPOS(number);
+                }
+                else
+                {
+                    return null;
+                }
+            }
+
+            set
+            {
+                GetRootRecord().SetChild(CacheKey.StrokeAlpha, value?.GetDictionary());
+            }
+        }
+
+        /// <summary>
+        /// FillAlpha returns NumberValue while StrokeAlpha returns NumberNode. Both are built from
+        /// the same NumericNode lookup.
+        /// </summary>
+        public NumberValue FillAlpha
+        {
+            get
+            {
+                NumericNode number = GetRootRecord().GetNumber(CacheKey.FillAlpha);
+                if (number != null)
+                {
+                    return NumberValue.CreateFromPOS(number);
+                }
+                else
+                {
+                    return null;
+                }
+            }
+
+            set
+            {
+                GetRootRecord().SetChild(CacheKey.FillAlpha, value?.GetDictionary());
+            }
+        }
+
+        public PdfBooleanObject AlphaIsShape
+        {
+            get
+            {
+                BooleanNode flag = GetRootRecord().GetStream(CacheKey.AlphaIsShape);
+                if (flag != null)
+                {
+                    return PdfBooleanObject.CreateFromPOS(flag);
+                }
+                else
+                {
+                    return null;
+                }
+            }
+
+            set
+            {
+                GetRootRecord().SetChild(CacheKey.AlphaIsShape, value?.GetDictionary());
+            }
+        }
+
+        public PdfBooleanObject TextKnockout
+        {
+            get
+            {
+                BooleanNode flag = GetRootRecord().GetStream(CacheKey.TextKnockout);
+                if (flag != null)
+                {
+                    return PdfBooleanObject.CreateFromPOS(flag);
+                }
+                else
+                {
+                    return null;
+                }
+            }
+
+            set
+            {
+                GetRootRecord().SetChild(CacheKey.TextKnockout, value?.GetDictionary());
+            }
+        }
+    }
+}

@@ -1,0 +1,67 @@
+using Pdf.Icc;
+using PdfIntegers2;
+using Model3;
+using ColorSpaces2;
+using ObjectTree;
+using Tree.Core;
+using PdfIntegers;
+using PdfNames;
+using App.Caching2;
+using Tree.Leaves;
+using NodeModel;
+using System;
+
+namespace Pdf.Icc
+{
+    internal class IccColorSpace : PdfDirectObject
+    {
+        /// <summary>
+        /// Accepts any tree node; the constructor rejects nodes that are neither indexed nor
+        /// list-shaped.
+        /// </summary>
+        internal static IccColorSpace CreateFromPOS(Tree.Core.TreeNode o)
+        {
+            if (o.GetAnnotation() == null)
+                o.SetAnnotation(new IccColorSpace(o));
+            return (IccColorSpace)(object)o.GetAnnotation();
+        }
+        /// <summary>
+        /// Builds an array holding only the IccBased name and does not cache the wrapper on it.
+        /// </summary>
+        public static IccColorSpace CreateDefault()
+        {
+            SequenceNode array = new SequenceNode();
+            array.Add(new PdfName(CacheKey.IccBased));
+            return new IccColorSpace(array);
+        }
+        private IccColorSpace(Tree.Core.TreeNode node) : base()
+        {
+            // Only indexed or list nodes are accepted; anything else throws with a looked-up
+            // message.
+            if (!node.IsIndexed() && !node.IsList())
+                throw new Exception((ResourceKeyProvider.StringLookup.GetMessage(52086)));
+            this.SetDictionary(node);
+        }
+
+        [System.Runtime.CompilerServices.SpecialName]
+        public PdfDirectObject GetNextSpace()
+        {
+            // An indexed node has no second element, so this returns null.
+            if (this.GetDictionary().IsIndexed())
+                return null;
+            // A one-element array, such as the one from CreateDefault, yields null here.
+            if (this.GetDictionary().AsList().Count < 2)
+                return null;
+            Tree.Core.TreeNode node = this.GetDictionary().AsList().GetChild(1);
+            if (node == null)
+                return null;
+            return PdfDirectObject.CreateFromPOS(node);
+        }
+
+        [System.Runtime.CompilerServices.SpecialName]
+        public override bool IsIndexed()
+        {
+            return true;
+        }
+    }
+}

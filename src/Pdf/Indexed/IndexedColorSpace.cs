@@ -1,0 +1,66 @@
+using Pdf.Indexed;
+using PdfIntegers2;
+using Model3;
+using ColorSpaces2;
+using Tree.Core;
+using PdfIntegers;
+using App.Text;
+using App.Streams;
+using NodeModel;
+
+namespace Pdf.Indexed
+{
+    internal class IndexedColorSpace : PdfDirectObject
+    {
+        /// <summary>
+        /// One wrapper per array node, cached in its annotation slot.
+        /// </summary>
+        internal static IndexedColorSpace CreateFromPOS(SequenceNode array)
+        {
+            if (array.GetAnnotation() == null)
+                array.SetAnnotation(new IndexedColorSpace(array));
+            return (IndexedColorSpace)(object)array.GetAnnotation();
+        }
+
+        private IndexedColorSpace(SequenceNode array) : base()
+        {
+            this.SetDictionary(array);
+        }
+
+        [System.Runtime.CompilerServices.SpecialName]
+        public override bool IsIndexedSpace()
+        {
+            return true;
+        }
+        [System.Runtime.CompilerServices.SpecialName]
+        public PdfDirectObject GetBaseSpace()
+        {
+            TreeNode baseNode = this.GetDictionary().AsList().GetChild(1);
+            if (baseNode == null)
+                return null;
+            PdfDirectObject baseSpace = PdfDirectObject.CreateFromPOS(baseNode);
+            return baseSpace;
+        }
+        [System.Runtime.CompilerServices.SpecialName]
+        public PdfIntegerNumber GetLookupTable()
+        {
+            PdfInteger table = this.GetDictionary().AsList().GetChildAsThree(2);
+            if (table == null)
+                return null;
+            PdfIntegerNumber lookupTable = PdfIntegerNumber.CreateFromPOS(table);
+            return lookupTable;
+        }
+        [System.Runtime.CompilerServices.SpecialName]
+        public PdfObject GetLookupData()
+        {
+            TreeNode lookupNode = this.GetDictionary().AsList().GetChild(3);
+            if (lookupNode == null)
+                return null;
+            if (lookupNode.IsSlot())
+                return TextBinding.CreateFromPOS(lookupNode.AsSlot());
+            else if (lookupNode.IsKeyed())
+                return StreamNode.CreateFromPOS(lookupNode.AsKeyed());
+            return null;
+        }
+    }
+}

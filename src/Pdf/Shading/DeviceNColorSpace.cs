@@ -1,0 +1,92 @@
+using Pdf.Shading;
+using ColorSpaceModels;
+using Pdf.Ranges;
+using PdfArrays3;
+using App.Caching2;
+using Tree.Numerics;
+using NodeModel;
+using PdfIntegers2;
+using PdfIntegers;
+using ObjectTree;
+using Tree.Core;
+using ColorSpaces2;
+using System;
+using PdfText;
+
+namespace Pdf.Shading
+{
+    internal class DeviceNColorSpace : ColorSpace2
+    {
+        internal static ColorSpace2 CreateFromPOS(SequenceNode array)
+        {
+            if (array.GetAnnotation() == null)
+                array.SetAnnotation(new DeviceNColorSpace(array));
+            return (DeviceNColorSpace)(object)array.GetAnnotation();
+        }
+
+        private DeviceNColorSpace(SequenceNode array) : base()
+        {
+            this.SetDictionary(array);
+        }
+
+        [System.Runtime.CompilerServices.SpecialName]
+        public override bool IsDeviceN()
+        {
+            return true;
+        }
+
+        /// <summary>
+        /// Reads and writes the Range entry of the dictionary held in element 1 of the backing
+        /// array; a null value is passed through to SetChild.
+        /// </summary>
+        public RangeArray Range
+        {
+            get
+            {
+                // Element 1 must exist and carry a stream dictionary; no null check guards this
+                // chain.
+                SequenceNode rangeArray = this.BackingArray().GetChildAsEight(1).GetStreamDictionary().GetName(CacheKey.Range);
+                if (rangeArray == null)
+                    return null;
+                return RangeArray.CreateFromPOS(rangeArray);
+            }
+            set
+            {
+                this.BackingArray().GetChildAsEight(1).GetStreamDictionary().SetChild(CacheKey.Range, value?.GetDictionary());
+            }
+        }
+
+        /// <summary>
+        /// Number of components, read from the N entry of the same dictionary at element 1; null
+        /// when the entry is absent.
+        /// </summary>
+        public PdfIntegerNumber ComponentCount
+        {
+            get
+            {
+                PdfInteger count = this.BackingArray().GetChildAsEight(1).GetStreamDictionary().GetBoolean(CacheKey.N);
+                if (count == null)
+                    return null;
+                return PdfIntegerNumber.CreateFromPOS(count);
+            }
+            set
+            {
+                this.BackingArray().GetChildAsEight(1).GetStreamDictionary().SetChild(CacheKey.N, value?.GetDictionary());
+            }
+        }
+
+        /// <summary>
+        /// Read-only; the alternate space is wrapped generically whatever its kind.
+        /// </summary>
+        public PdfDirectObject Alternate
+        {
+            get
+            {
+                Tree.Core.TreeNode alternate = this.BackingArray().GetChildAsEight(1).GetStreamDictionary().GetChild(CacheKey.Alternate);
+                if (alternate == null)
+                    return null;
+                return PdfDirectObject.CreateFromPOS(alternate);
+            }
+        }
+    }
+}

@@ -1,0 +1,62 @@
+using FENREZA.Matterhorn.Properties;
+using CheckVisitors;
+using ContentMarking;
+using ContentVisiting;
+
+namespace PdfAccessibility.ArtifactContent
+{
+  internal class ArtifactTaggedContentCheck : PdfCheckBase
+  {
+    public override string Id
+    {
+      get
+      {
+        return ResourceKeyProvider.StringLookup.GetMessage(2008830229 ^ 2009007095);
+      }
+    }
+
+    public override string Caption
+    {
+      get
+      {
+        return Resources.CheckCaptionNoTaggedContentInArtifacts;
+      }
+    }
+
+    public override uint UAWeight
+    {
+      get
+      {
+        return 1u;
+      }
+    }
+
+    public ArtifactTaggedContentCheck()
+    {
+      // Tells the shared marked-content tracker to record when content sits inside an artifact,
+      // which HasParentTag reads below.
+      InsideManager.SetParentTag(IContentVisitor.CheckCategoryFlags.Artifact);
+    }
+
+    public override void OnMarkedContentStart(MarkedContent2 a)
+    {
+      base.OnMarkedContentStart(a);
+      // Untagged marked content is ignored; only tagged content inside an artifact counts as a
+      // failure.
+      if (!a.IsTagged(CurrentDocument.GetDocument().Root))
+      {
+        return;
+      }
+
+      if (InsideManager.MarkedContent.HasParentTag())
+      {
+        FailOnMarkedContent(a, Resources.CheckFailNoTaggedContentInArtifacts);
+      }
+      else
+      {
+        IncrementPassed();
+      }
+    }
+  }
+
+}

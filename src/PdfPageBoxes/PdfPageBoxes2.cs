@@ -1,0 +1,115 @@
+#pragma warning disable CSE0003, CSE0001
+#pragma warning disable CS0023, CS8632
+using AnnotationFields;
+using App.Caching2;
+using DictionaryBases;
+
+namespace PdfPageBoxes {
+   /// <summary>
+   /// 'Page Info' - a dictionary object containing visual characteristics of the associated page
+   /// </summary>
+   internal class PdfPageBoxes2 : DictionaryBase {
+
+      /// <summary>
+      /// Each wrapper owns its own boxes node, created in the constructor, and all four box
+      /// properties read and write that node.
+      /// </summary>
+      private readonly ObjectTree.TreeNode boxes;
+
+      /// <summary>
+      /// Get or create the wrapper of the given dictionary
+      /// </summary>
+      /// <param name="dict"></param>
+      /// <returns></returns>
+      internal static PdfPageBoxes2 CreateFromPOS(ObjectTree.TreeNode dict) {
+         // The wrapper is cached on dict, so its boxes node lasts as long as that cached wrapper.
+         if (dict.GetAnnotation() == null) {
+            dict.SetAnnotation(new PdfPageBoxes2(dict));
+         }
+         return (PdfPageBoxes2)dict.GetAnnotation();
+      }
+
+
+      private PdfPageBoxes2(ObjectTree.TreeNode dict) {
+         // boxes is created before SetDictionary and starts empty, so every box reads as null
+         // until it is assigned.
+         boxes = new ObjectTree.TreeNode();
+         SetDictionary(dict);
+      }
+
+
+      /// <summary>
+      /// Get or set the 'CropBox' entry
+      /// </summary>
+      public AnnotationDictionary CropBox {
+         get {
+            // The CropBox getter returns null until the entry has been set through this same
+            // wrapper.
+            ObjectTree.TreeNode dict = boxes.GetNode(CacheKey.CropBox);
+            if (dict is not null) {
+               return AnnotationDictionary.CreateFromPOS(dict);
+            }
+            return null;
+         }
+         set {
+            // Assigning null passes null to SetChild for CropBox.
+            boxes.SetChild(CacheKey.CropBox, value?.GetDictionary());
+         }
+      }
+
+
+      /// <summary>
+      /// Get or set the 'BleedBox' entry
+      /// </summary>
+      public AnnotationDictionary BleedBox {
+         get {
+            // Reads BleedBox from the boxes node; null when the entry is absent.
+            ObjectTree.TreeNode dict = boxes.GetNode(CacheKey.BleedBox);
+            if (dict is not null) {
+               return AnnotationDictionary.CreateFromPOS(dict);
+            }
+            return null;
+         }
+         set {
+            boxes.SetChild(CacheKey.BleedBox, value?.GetDictionary());
+         }
+      }
+
+
+      /// <summary>
+      /// Get or set the 'TrimBox' entry
+      /// </summary>
+      public AnnotationDictionary TrimBox {
+         get {
+            // Reads TrimBox from the boxes node; null when the entry is absent.
+            ObjectTree.TreeNode dict = boxes.GetNode(CacheKey.TrimBox);
+            if (dict is not null) {
+               return AnnotationDictionary.CreateFromPOS(dict);
+            }
+            return null;
+         }
+         set {
+            boxes.SetChild(CacheKey.TrimBox, value?.GetDictionary());
+         }
+      }
+
+
+      /// <summary>
+      /// Get or set the 'ArtBox' entry
+      /// </summary>
+      public AnnotationDictionary ArtBox {
+         get {
+            // Reads ArtBox from the boxes node; null when the entry is absent.
+            ObjectTree.TreeNode dict = boxes.GetNode(CacheKey.ArtBox);
+            if (dict is not null) {
+               return AnnotationDictionary.CreateFromPOS(dict);
+            }
+            return null;
+         }
+         set {
+            boxes.SetChild(CacheKey.ArtBox, value?.GetDictionary());
+         }
+      }
+
+   }
+}

@@ -1,0 +1,44 @@
+namespace Point4D
+{
+    using System.Runtime.CompilerServices;
+    using rT9ReXrjR4HVjehrQ8m;
+    using Spatial;
+
+    internal class Point4DGeometry : Geometry7
+    {
+        /// <summary>
+        /// The wrapper is cached in the box element's tag, so every read of one element yields the
+        /// same wrapper.
+        /// </summary>
+        public static Point4DGeometry GetOrCreate(BoxedPageElements.BoxElement a)
+        {
+            if (a.GetTag() == null)
+            {
+                a.SetTag(new Point4DGeometry(a));
+            }
+            return (Point4DGeometry) a.GetTag();
+        }
+
+        /// <summary>
+        /// The four nullable values are passed in order to the box element, and a null is kept as
+        /// null.
+        /// </summary>
+        public static Point4DGeometry FromFeature(PdfPageTree.PdfPage a, double? b, double? c, double? d, double? e)
+        {
+            BoxedPageElements.BoxElement item = BoxedPageElements.BoxElement.Create(a.GetPageContent(), b, c, d, e);
+            item.SetTag(GetOrCreate(item));
+            return (Point4DGeometry) item.GetTag();
+        }
+
+        private Point4DGeometry(BoxedPageElements.BoxElement a)
+            : base(a)
+        {
+        }
+
+        [SpecialName]
+        public override GeometryKind Kind()
+        {
+            return GeometryKind.Point4D;
+        }
+    }
+}

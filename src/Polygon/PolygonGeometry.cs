@@ -1,0 +1,43 @@
+namespace Polygon
+{
+    using System.Runtime.CompilerServices;
+    using rT9ReXrjR4HVjehrQ8m;
+    using Spatial;
+
+    internal class PolygonGeometry : Geometry7
+    {
+        /// <summary>
+        /// The element's tag holds the cached wrapper, so each element gets only one instance.
+        /// </summary>
+        public static PolygonGeometry GetOrCreate(Elements.Item.ItemElement a)
+        {
+            if (a.GetTag() == null)
+            {
+                a.SetTag(new PolygonGeometry(a));
+            }
+            return (PolygonGeometry) a.GetTag();
+        }
+
+        /// <summary>
+        /// A fresh item element is created for the page. Its tag ends up holding the wrapper that
+        /// GetOrCreate made.
+        /// </summary>
+        public static PolygonGeometry FromFeature(PdfPageTree.PdfPage a)
+        {
+            Elements.Item.ItemElement item = Elements.Item.ItemElement.CreateItem(a.GetPageContent());
+            item.SetTag(GetOrCreate(item));
+            return (PolygonGeometry) item.GetTag();
+        }
+
+        private PolygonGeometry(Elements.Item.ItemElement a)
+            : base(a)
+        {
+        }
+
+        [SpecialName]
+        public override GeometryKind Kind()
+        {
+            return GeometryKind.Polygon;
+        }
+    }
+}

@@ -1,0 +1,37 @@
+using System;
+using PdfTagging2;
+using Tagging;
+using PdfLib.Matterhorn.Properties;
+
+namespace PrivateTagChecks
+{
+	internal class PrivateTagCheck : TagRoleCheck
+	{
+		/// <summary>
+		/// Only the syntax of the role name is judged here. An element with no role element passes.
+		/// </summary>
+		protected override void ReportElement(TaggedElement a)
+		{
+			TaggedElement role = TagUtilsWrapper.GetTaggedElement(a, PdfRoleMap);
+			if (role == null) { IncrementPassed(); return; }
+
+			String roleName = TagUtilsWrapper.GetRoleName(role, PdfRoleMap);
+			// A null role name is counted as neither passed nor failed.
+			if (roleName == null)
+            {
+				return;
+            }
+			if ( TagUtilsWrapper.HasInvalidSyntax(roleName) )
+			{
+				FailOnStructureElement(a, Resources.CheckFailPrivateTagInvalidSyntax);
+				return;
+			}
+			IncrementPassed();
+		}
+
+
+		public override string Id => ResourceKeyProvider.StringLookup.GetMessage(-483633689 ^ -483458495);
+		public override string Caption => PdfLib.Matterhorn.Properties.Resources.CheckCaptionPrivateTag;
+		public override uint UAWeight => 2;
+    }
+}

@@ -1,0 +1,361 @@
+namespace PropertyCaching
+{
+	/// <summary>
+	/// Typed view over one dictionary whose named sub-dictionaries and name list are read, written
+	/// and cleared through paired Get, Set and Clear methods.
+	/// </summary>
+	internal class PropertyCache : DictionaryBases.DictionaryBase
+	{
+		/// <summary>
+		/// The wrapper is cached as the node's annotation, so repeated calls on the same node
+		/// always return the same instance and never build a second one.
+		/// </summary>
+		internal static PropertyCache CreateFromPOS(ObjectTree.TreeNode dict)
+		{
+			if (dict.GetAnnotation() == null)
+			{
+				dict.SetAnnotation(new PropertyCache(dict));
+			}
+			return (PropertyCache)(object)dict.GetAnnotation();
+		}
+
+		/// <summary>
+		/// Builds a fresh empty node and wraps it through the caching factory so the new node
+		/// carries its annotation too.
+		/// </summary>
+		public static PropertyCache CreateEmpty()
+		{
+			ObjectTree.TreeNode internalDict = new ObjectTree.TreeNode();
+			return CreateFromPOS(internalDict);
+		}
+
+		private PropertyCache(ObjectTree.TreeNode dict)
+		{
+			Runtime.StartupController.Initialize();
+			SetDictionary(dict);
+		}
+
+		/// <summary>
+		/// Returns null both when the section dictionary is absent and when the key is missing; it
+		/// never creates anything.
+		/// </summary>
+		public Pdf.GraphicsState.GraphicsState2 GetSection(App.Caching2.CacheKey key)
+		{
+			ObjectTree.TreeNode dict = GetRootRecord().GetNode(App.Caching2.CacheKey.Sections);
+			if (dict == null)
+			{
+				return null;
+			}
+			ObjectTree.TreeNode o = dict.GetNode(key);
+			if (o != null)
+			{
+				return Pdf.GraphicsState.GraphicsState2.CreateFromPOS(o);
+			}
+			return null;
+		}
+
+		/// <summary>
+		/// Creates the section dictionary on first use, so a Set on an empty cache works without a
+		/// prior setup step.
+		/// </summary>
+		public void SetSection(App.Caching2.CacheKey key, Pdf.GraphicsState.GraphicsState2 value)
+		{
+			ObjectTree.TreeNode dict = GetRootRecord().GetNode(App.Caching2.CacheKey.Sections);
+			if (dict == null)
+			{
+				dict = new ObjectTree.TreeNode();
+				GetRootRecord().SetChild(App.Caching2.CacheKey.Sections, dict);
+			}
+			// A null value throws here, because its dictionary is read before storing.
+			dict.SetChild(key, value.GetDictionary());
+		}
+
+		/// <summary>
+		/// Empties the section dictionary but leaves it in place; does nothing when it was never
+		/// created.
+		/// </summary>
+		public void ClearSection()
+		{
+			ObjectTree.TreeNode dict = GetRootRecord().GetNode(App.Caching2.CacheKey.Sections);
+			if (dict != null)
+			{
+				dict.ClearChildren();
+			}
+		}
+
+		public ColorSpaces2.PdfDirectObject GetStyle(App.Caching2.CacheKey key)
+		{
+			ObjectTree.TreeNode dict = GetRootRecord().GetNode(App.Caching2.CacheKey.Styles);
+			if (dict == null)
+			{
+				return null;
+			}
+			Tree.Core.TreeNode o = dict.GetChild(key);
+			if (o != null)
+			{
+				return ColorSpaces2.PdfDirectObject.CreateFromPOS(o);
+			}
+			return null;
+		}
+
+		public void SetStyle(App.Caching2.CacheKey key, ColorSpaces2.PdfDirectObject value)
+		{
+			ObjectTree.TreeNode dict = GetRootRecord().GetNode(App.Caching2.CacheKey.Styles);
+			if (dict == null)
+			{
+				dict = new ObjectTree.TreeNode();
+				GetRootRecord().SetChild(App.Caching2.CacheKey.Styles, dict);
+			}
+			dict.SetChild(key, value.GetDictionary());
+		}
+
+		public void ClearStyle()
+		{
+			ObjectTree.TreeNode dict = GetRootRecord().GetNode(App.Caching2.CacheKey.Styles);
+			if (dict != null)
+			{
+				dict.ClearChildren();
+			}
+		}
+
+		public PdfStructureBase.StructItemBase GetBrush(App.Caching2.CacheKey key)
+		{
+			ObjectTree.TreeNode dict = GetRootRecord().GetNode(App.Caching2.CacheKey.Brushes);
+			if (dict == null)
+			{
+				return null;
+			}
+			Tree.Core.TreeNode o = dict.GetChild(key);
+			if (o != null)
+			{
+				return PdfStructureBase.StructItemBase.CreateFromPOS(o);
+			}
+			return null;
+		}
+
+
+		/// <summary>
+		/// Unlike SetSection, the stored child is the result of GetOrCreateContext on the value's
+		/// dictionary, not the dictionary itself.
+		/// </summary>
+		public void SetBrush(App.Caching2.CacheKey key, PdfStructureBase.StructItemBase value)
+		{
+			ObjectTree.TreeNode dict = GetRootRecord().GetNode(App.Caching2.CacheKey.Brushes);
+			if (dict == null)
+			{
+				dict = new ObjectTree.TreeNode();
+				GetRootRecord().SetChild(App.Caching2.CacheKey.Brushes, dict);
+			}
+			dict.SetChild(key, value.GetDictionary().GetOrCreateContext());
+		}
+
+		public void ClearBrush()
+		{
+			ObjectTree.TreeNode dict = GetRootRecord().GetNode(App.Caching2.CacheKey.Brushes);
+			if (dict != null)
+			{
+				dict.ClearChildren();
+			}
+		}
+
+		public ElementModel.ElementNode GetFont(App.Caching2.CacheKey key)
+		{
+			ObjectTree.TreeNode dict = GetRootRecord().GetNode(App.Caching2.CacheKey.Fonts);
+			if (dict == null)
+			{
+				return null;
+			}
+			Tree.Core.TreeNode o = dict.GetChild(key);
+			if (o != null)
+			{
+				return ElementModel.ElementNode.CreateFromPOS(o);
+			}
+			return null;
+		}
+
+		public void SetFont(App.Caching2.CacheKey key, ElementModel.ElementNode value)
+		{
+			ObjectTree.TreeNode dict = GetRootRecord().GetNode(App.Caching2.CacheKey.Fonts);
+			if (dict == null)
+			{
+				dict = new ObjectTree.TreeNode();
+				GetRootRecord().SetChild(App.Caching2.CacheKey.Fonts, dict);
+			}
+			// GetOrCreateContext is called for its effect before storing; the dictionary itself is
+			// what gets stored.
+			value.GetDictionary().GetOrCreateContext();
+			dict.SetChild(key, value.GetDictionary());
+		}
+
+		public void ClearFont()
+		{
+			ObjectTree.TreeNode dict = GetRootRecord().GetNode(App.Caching2.CacheKey.Fonts);
+			if (dict != null)
+			{
+				dict.ClearChildren();
+			}
+		}
+
+		public Dom.Nodes.DomNode GetBorder(App.Caching2.CacheKey key)
+		{
+			ObjectTree.TreeNode dict = GetRootRecord().GetNode(App.Caching2.CacheKey.Borders);
+			if (dict == null)
+			{
+				return null;
+			}
+			// Border entries are read as encoded streams, unlike most other sections, which are
+			// read as dictionaries.
+			PdfStreams2.PdfEncodedStream o = dict.GetNull(key);
+			if (o != null)
+			{
+				return Dom.Nodes.DomNode.CreateFromPOS(o);
+			}
+			return null;
+		}
+
+		public void SetBorder(App.Caching2.CacheKey key, Dom.Nodes.DomNode value)
+		{
+			ObjectTree.TreeNode dict = GetRootRecord().GetNode(App.Caching2.CacheKey.Borders);
+			if (dict == null)
+			{
+				dict = new ObjectTree.TreeNode();
+				GetRootRecord().SetChild(App.Caching2.CacheKey.Borders, dict);
+			}
+			dict.SetChild(key, value.GetDictionary());
+		}
+
+		public void ClearBorder()
+		{
+			ObjectTree.TreeNode dict = GetRootRecord().GetNode(App.Caching2.CacheKey.Borders);
+			if (dict != null)
+			{
+				dict.ClearChildren();
+			}
+		}
+
+		public PdfFontBases.PdfFontBase GetMargin(App.Caching2.CacheKey key)
+		{
+			ObjectTree.TreeNode dict = GetRootRecord().GetNode(App.Caching2.CacheKey.Margins);
+			if (dict == null)
+			{
+				return null;
+			}
+			ObjectTree.TreeNode o = dict.GetNode(key);
+			if (o != null)
+			{
+				return PdfFontBases.PdfFontBase.CreateFromPOS(o);
+			}
+			return null;
+		}
+
+		public void SetMargin(App.Caching2.CacheKey key, PdfFontBases.PdfFontBase value)
+		{
+			ObjectTree.TreeNode dict = GetRootRecord().GetNode(App.Caching2.CacheKey.Margins);
+			if (dict == null)
+			{
+				dict = new ObjectTree.TreeNode();
+				GetRootRecord().SetChild(App.Caching2.CacheKey.Margins, dict);
+			}
+			dict.SetChild(key, value.GetDictionary().GetOrCreateContext());
+		}
+
+		public void ClearMargin()
+		{
+			ObjectTree.TreeNode dict = GetRootRecord().GetNode(App.Caching2.CacheKey.Margins);
+			if (dict != null)
+			{
+				dict.ClearChildren();
+			}
+		}
+
+		/// <summary>
+		/// Returns null, if the array is not defined.
+		/// </summary>
+		public Naming.NameWrapper GetItem(int index)
+		{
+			// The item list is an array, so lookup is by position rather than by key.
+			NodeModel.SequenceNode o = GetRootRecord().GetName(App.Caching2.CacheKey.Items);
+			if (o == null)
+			{
+				return null;
+			}
+			PdfNames.PdfName o2 = o.GetChildAsFive(index);
+			if (o2 != null)
+			{
+				return Naming.NameWrapper.CreateFromPOS(o2);
+			}
+			return null;
+		}
+
+		/// <summary>
+		/// Appends to the end and creates the array on first use; duplicates are kept.
+		/// </summary>
+		public void AddItem(Naming.NameWrapper value)
+		{
+			NodeModel.SequenceNode a = GetRootRecord().GetName(App.Caching2.CacheKey.Items);
+			if (a == null)
+			{
+				a = new NodeModel.SequenceNode();
+				GetRootRecord().SetChild(App.Caching2.CacheKey.Items, a);
+			}
+			a.Add(value.GetDictionary());
+		}
+
+		public void ClearItems()
+		{
+			NodeModel.SequenceNode a = GetRootRecord().GetName(App.Caching2.CacheKey.Items);
+			if (a != null)
+			{
+				a.Clear();
+			}
+		}
+
+		/// <summary>
+		/// Returns 0, if no array is defined.
+		/// </summary>
+		public int GetItemCount()
+		{
+			NodeModel.SequenceNode array = GetRootRecord().GetName(App.Caching2.CacheKey.Items);
+			if (array == null)
+			{
+				return 0;
+			}
+			return array.Count;
+		}
+
+		public PdfStructureAttributes.StructAttributes GetTag(App.Caching2.CacheKey key)
+		{
+			ObjectTree.TreeNode dict = GetRootRecord().GetNode(App.Caching2.CacheKey.Tags);
+			if (dict == null)
+			{
+				return null;
+			}
+			ObjectTree.TreeNode o = dict.GetNode(key);
+			if (o != null)
+			{
+				return PdfStructureAttributes.StructAttributes.CreateFromPOS(o);
+			}
+			return null;
+		}
+
+		public void SetTag(App.Caching2.CacheKey key, PdfStructureAttributes.StructAttributes value)
+		{
+			ObjectTree.TreeNode dict = GetRootRecord().GetNode(App.Caching2.CacheKey.Tags);
+			if (dict == null)
+			{
+				dict = new ObjectTree.TreeNode();
+				GetRootRecord().SetChild(App.Caching2.CacheKey.Tags, dict);
+			}
+			dict.SetChild(key, value.GetDictionary());
+		}
+
+		public void ClearTag()
+		{
+			ObjectTree.TreeNode dict = GetRootRecord().GetNode(App.Caching2.CacheKey.Tags);
+			if (dict != null)
+			{
+				dict.ClearChildren();
+			}
+		}
+	}
+}

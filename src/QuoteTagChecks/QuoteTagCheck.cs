@@ -1,0 +1,16 @@
+using Accessibility.Checks.TableCells;
+using PdfLib.Matterhorn.Properties;
+
+namespace QuoteTagChecks
+{
+	/// <summary>
+	/// Behaviour is inherited from TableCellScopeCheck. Only the identity, caption and weight 2 are
+	/// set here.
+	/// </summary>
+	internal class QuoteTagCheck : TableCellScopeCheck
+	{
+        public override string Id => ResourceKeyProvider.StringLookup.GetMessage(-1743864113 ^ -1743918843);
+        public override string Caption => PdfLib.Matterhorn.Properties.Resources.CheckCaptionQuoteTag;
+		public override uint UAWeight => 2;
+    }
+}

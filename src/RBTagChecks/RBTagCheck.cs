@@ -1,0 +1,16 @@
+using TagCheckGroup;
+using PdfLib.Matterhorn.Properties;
+
+namespace RBTagChecks
+{
+	/// <summary>
+	/// Behaviour comes from TagConstraintRule. This class only supplies the Id, caption and weight
+	/// 2.
+	/// </summary>
+	internal class RBTagCheck : TagConstraintRule
+	{
+        public override string Id => ResourceKeyProvider.StringLookup.GetMessage(460237974 << 1 ^ 920522482);
+        public override string Caption => PdfLib.Matterhorn.Properties.Resources.CheckCaptionRBTag;
+		public override uint UAWeight => 2;
+    }
+}

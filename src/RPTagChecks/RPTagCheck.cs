@@ -1,0 +1,16 @@
+using TagCheckGroup;
+using PdfLib.Matterhorn.Properties;
+
+namespace RPTagChecks
+{
+	/// <summary>
+	/// Behaviour comes from TagConstraintRule. This class only supplies the Id, caption and weight
+	/// 2.
+	/// </summary>
+	internal class RPTagCheck : TagConstraintRule
+	{
+        public override string Id => ResourceKeyProvider.StringLookup.GetMessage(unchecked(-985358134 + 179921555) ^ -805479595);
+        public override string Caption => PdfLib.Matterhorn.Properties.Resources.CheckCaptionRPTag;
+		public override uint UAWeight => 2;
+    }
+}

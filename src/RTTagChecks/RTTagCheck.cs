@@ -1,0 +1,15 @@
+using TagCheckGroup;
+using PdfLib.Matterhorn.Properties;
+
+namespace RTTagChecks
+{
+	/// <summary>
+	/// Behaviour comes from TagConstraintRule. This class only sets the identity and weight 2.
+	/// </summary>
+	internal class RTTagCheck : TagConstraintRule
+	{
+        public override string Id => ResourceKeyProvider.StringLookup.GetMessage(-802159812 ^ -801940694);
+        public override string Caption => PdfLib.Matterhorn.Properties.Resources.CheckCaptionRTTag;
+		public override uint UAWeight => 2;
+    }
+}

@@ -1,0 +1,58 @@
+using System;
+
+namespace Ranges
+{
+    /// <summary>
+    /// Two-element array holding the lower and upper key of a name tree node, at index 0 and index
+    /// 1.
+    /// </summary>
+    class Range2 : PdfArrays3.PdfArrayBase
+    {
+        internal static Range2 CreateFromPOS(NodeModel.SequenceNode array)
+        {
+            // Attach once, so the same array always maps back to this wrapper.
+            if (array.GetAnnotation() == null) array.SetAnnotation(new Range2(array));
+            return (Range2)array.GetAnnotation();
+        }
+
+        public static Range2 Create
+            (App.Text.TextBinding lower, App.Text.TextBinding upper)
+        {
+            var array = new NodeModel.SequenceNode();
+            // A null bound adds a null entry, so the array keeps two slots and the upper bound
+            // stays at index 1.
+            array.Add(lower?.Buffer());
+            array.Add(upper?.Buffer());
+            return CreateFromPOS(array);
+        }
+
+        private Range2(NodeModel.SequenceNode array)
+            : base()
+        {
+            InitializeFrom(array);
+        }
+        public App.Text.TextBinding get_Lower()
+        {
+            // get index 0
+            var token = GetArray().GetChildAsNine(0);
+            // A missing entry at index 0 gives null rather than a wrapper.
+            return token != null ? App.Text.TextBinding.CreateFromPOS(token) : null;
+        }
+        public void set_Lower(App.Text.TextBinding value)
+        {
+            // set index 0
+            GetArray().SetChild(0, value?.GetDictionary().Clone());
+        }
+        public App.Text.TextBinding get_Upper()
+        {
+            // get index 1
+            var token = GetArray().GetChildAsNine(1);
+            return token != null ? App.Text.TextBinding.CreateFromPOS(token) : null;
+        }
+        public void set_Upper(App.Text.TextBinding value)
+        {
+            // set index 1
+            GetArray().SetChild(1, value?.GetDictionary().Clone());
+        }
+    }
+}

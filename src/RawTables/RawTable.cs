@@ -1,0 +1,40 @@
+using System;
+
+namespace RawTables
+{
+    internal class RawTable : GlyphModel.GlyphBase
+    {
+        private byte[] data;
+
+        public RawTable(Records2.ArchiveEntry entry, OpenTypeFonts.OpenTypeFont font) : base(font)
+        {
+            FontFile.FontReader reader = entry.Reader;
+            reader.Seek(entry.Info.Offset);
+            SetData(reader.ReadBytes((int)entry.Info.Length));
+        }
+
+        public RawTable(OpenTypeFonts.OpenTypeFont font) : base(font)
+        {
+            SetData(Array.Empty<byte>());
+        }
+
+        [System.Runtime.CompilerServices.SpecialName]
+        public byte[] GetData()
+        {
+            return data;
+        }
+
+        [System.Runtime.CompilerServices.SpecialName]
+        public void SetData(byte[] value)
+        {
+            data = value;
+        }
+
+        public override uint Length => (uint)GetData().Length;
+
+        public override void Write(Writing.FontWriter writer)
+        {
+            writer.WriteBytes(GetData());
+        }
+    }
+}

@@ -1,0 +1,62 @@
+using System;
+
+namespace RawTables2
+{
+    /// <summary>
+    /// Holds the data of a font table as raw bytes.
+    /// </summary>
+    internal class RawTable : GlyphModel.GlyphBase
+    {
+        private byte[] data;
+
+        /// <summary>
+        /// Constructs a new raw table, reading its data from the supplied table entry.
+        /// </summary>
+        /// <param name="entry">The table entry to read the data from.</param>
+        /// <param name="font">The font the table belongs to.</param>
+        public RawTable(Records2.ArchiveEntry entry, OpenTypeFonts.OpenTypeFont font)
+            : base(font)
+        {
+            FontFile.FontReader bytes = entry.Reader;
+            bytes.Seek(entry.Info.Offset);
+            Data(bytes.ReadBytes((int)(entry.Info.Length)));
+        }
+
+        /// <summary>
+        /// Constructs a new raw table with no data.
+        /// </summary>
+        /// <param name="font">The font the table belongs to.</param>
+        public RawTable(OpenTypeFonts.OpenTypeFont font)
+            : base(font)
+        {
+            Data(Array.Empty<byte>());
+        }
+
+        /// <summary>
+        /// Returns the raw data backing the table.
+        /// </summary>
+        public byte[] Data() => data;
+
+        /// <summary>
+        /// Sets the raw data backing the table.
+        /// </summary>
+        /// <param name="value">The new data.</param>
+        public void Data(byte[] value) {
+            data = value;
+        }
+
+        /// <summary>
+        /// The number of bytes in the raw data backing the table.
+        /// </summary>
+        public override uint Length => (uint)Data().Length;
+
+        /// <summary>
+        /// Writes the raw table.
+        /// </summary>
+        /// <param name="writer">The writer to write the table to.</param>
+        public override void Write(Writing.FontWriter writer)
+        {
+            writer.WriteBytes(Data());
+        }
+    }
+}

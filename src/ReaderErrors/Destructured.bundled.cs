@@ -1,0 +1,667 @@
+using System;
+using System.IO;
+using KjU9Q0OQQOXdZqgxou4M;
+using IndexTables;
+using SH1DFBON5hMKjqQRUQwN;
+using ValueDecoding;
+using Fonts.Cff;
+using Fonts.Dict;
+using StringResources;
+using xomkmBO2lXFyUwZSDAeL;
+
+
+namespace ReaderErrors
+{
+    class ReaderException : Exceptions.ExtractionException
+    {
+        public ReaderException() { }
+        public ReaderException(string message) : base(message) { }
+        public ReaderException(string message, Exception inner) : base(message, inner) { }
+    }
+}
+namespace IndexedFormat
+{
+    class IndexedFileReader : IDisposable
+    {
+        private readonly FileStream fileStream;
+        private readonly FontFile.FontReader fontReader;
+        private byte headerSize;
+        private OffsetTable primaryOffsets;
+        private OffsetTable secondaryOffsets;
+        private StringResolver stringTable;
+        private OffsetTable trailingOffsets;
+        private KjU9Q0OQQOXdZqgxou4M.StreamSegment[] segments;
+        private SH1DFBON5hMKjqQRUQwN.PrivateDict[] privateDicts;
+        private OffsetTable[] offsetTables;
+        private OffsetTable[] nestedOffsetTables;
+        private Fonts.Cff.Charset[] charsets;
+        private ValueDecoder decoder;
+        private byte flagA;
+        private byte flagB;
+        private byte flagC;
+
+        public IndexedFileReader(string a)
+        {
+            fileStream = new FileStream(a, FileMode.Open, FileAccess.Read);
+            fontReader = new FontFile.FontReader(fileStream);
+            SetDecoder(new ValueDecoder(fontReader));
+            Load();
+        }
+
+        public IndexedFileReader(FontFile.FontReader a)
+        {
+            SetDecoder(new ValueDecoder(a));
+            Load();
+        }
+
+        internal ValueDecoder GetDecoder()
+        {
+            return decoder;
+        }
+
+        private void SetDecoder(ValueDecoder a)
+        {
+            decoder = a;
+        }
+
+        public KjU9Q0OQQOXdZqgxou4M.StreamSegment GetStreamSegment(int a)
+        {
+            if (segments[a] == null)
+            {
+                GetDecoder().SetPosition(secondaryOffsets.GetOffset(a));
+                long b = secondaryOffsets.GetLength(a);
+                segments[a] = new KjU9Q0OQQOXdZqgxou4M.StreamSegment(this, b);
+            }
+            return segments[a];
+        }
+
+        public OffsetTable GetOffsetTable(int a)
+        {
+            if (offsetTables[a] == null)
+            {
+                KjU9Q0OQQOXdZqgxou4M.StreamSegment b = GetStreamSegment(a);
+                GetDecoder().SetPosition(b.GpmOQRCUp5n());
+                offsetTables[a] = new OffsetTable(GetDecoder());
+            }
+            return offsetTables[a];
+        }
+
+        public OffsetTable GetSecondaryOffsets()
+        {
+            return secondaryOffsets;
+        }
+
+        public SH1DFBON5hMKjqQRUQwN.PrivateDict GetMetadataProperties(int a)
+        {
+            if (privateDicts[a] == null)
+            {
+                KjU9Q0OQQOXdZqgxou4M.StreamSegment b = GetStreamSegment(a);
+                GetDecoder().SetPosition(b.KZEOQyokU9L());
+                privateDicts[a] = new SH1DFBON5hMKjqQRUQwN.PrivateDict(this, b.rBnOQgE8wwZ());
+            }
+            return privateDicts[a];
+        }
+
+        public Fonts.Cff.Charset GetCharset(int a)
+        {
+            GetStreamSegment(a);
+            if (charsets[a] == null)
+            {
+                charsets[a] = new Fonts.Cff.Charset(this, a);
+            }
+            return charsets[a];
+        }
+
+        public OffsetTable GetTrailingOffsets()
+        {
+            return trailingOffsets;
+        }
+
+        public StringResolver GetStringTable()
+        {
+            return stringTable;
+        }
+
+        public OffsetTable GetNestedOffsetTable(int a)
+        {
+            if (nestedOffsetTables[a] == null)
+            {
+                SH1DFBON5hMKjqQRUQwN.PrivateDict b = GetMetadataProperties(a);
+                if (b.GetNullableIntA().HasValue == false)
+                {
+                    nestedOffsetTables[a] = null;
+                }
+                else
+                {
+
+                    long c = b.GetOffset() + b.GetNullableIntA().Value;
+                    GetDecoder().SetPosition(c);
+                    nestedOffsetTables[a] = new OffsetTable(GetDecoder());
+                }
+            }
+            return nestedOffsetTables[a];
+        }
+
+        private void Load()
+        {
+            ReadHeader();
+            ReadPrimaryOffsets();
+            ReadSecondaryOffsets();
+            ReadStringTable();
+            ReadTrailingOffsets();
+            segments = new KjU9Q0OQQOXdZqgxou4M.StreamSegment[GetEntryCount()];
+            offsetTables = new OffsetTable[GetEntryCount()];
+            privateDicts = new SH1DFBON5hMKjqQRUQwN.PrivateDict[GetEntryCount()];
+            nestedOffsetTables = new OffsetTable[GetEntryCount()];
+            charsets = new Fonts.Cff.Charset[GetEntryCount()];
+        }
+
+        private void ReadTrailingOffsets()
+        {
+            GetDecoder().SetPosition(stringTable.GetBaseOffset() + stringTable.Size);
+            trailingOffsets = new OffsetTable(GetDecoder());
+        }
+
+        public OffsetTable GetPrimaryOffsets()
+        {
+            return primaryOffsets;
+        }
+
+        private void ReadStringTable()
+        {
+            GetDecoder().SetPosition(secondaryOffsets.GetBaseOffset() + secondaryOffsets.Size);
+            stringTable = new StringResolver(GetDecoder());
+        }
+
+        private void ReadSecondaryOffsets()
+        {
+            GetDecoder().SetPosition(primaryOffsets.GetBaseOffset() + primaryOffsets.Size);
+            secondaryOffsets = new OffsetTable(GetDecoder());
+        }
+
+        private void ReadPrimaryOffsets()
+        {
+            GetDecoder().SetPosition(headerSize);
+            primaryOffsets = new OffsetTable(GetDecoder());
+        }
+
+        private void ReadHeader()
+        {
+            SetFlagA(GetDecoder().ReadByte());
+            SetFlagB(GetDecoder().ReadByte());
+            headerSize = GetDecoder().ReadByte();
+            SetFlagC(GetDecoder().ReadByte());
+        }
+
+        public string GetString(int a)
+        {
+            return stringTable.GetString(a);
+        }
+
+        public int GetEntryCount()
+        {
+            return primaryOffsets.Count;
+        }
+
+        public byte GetFlagA()
+        {
+            return flagA;
+        }
+
+        private void SetFlagA(byte a)
+        {
+            flagA = a;
+        }
+
+        public byte GetFlagB()
+        {
+            return flagB;
+        }
+
+        private void SetFlagB(byte a)
+        {
+            flagB = a;
+        }
+
+        public byte GetFlagC()
+        {
+            return flagC;
+        }
+
+        private void SetFlagC(byte a)
+        {
+            flagC = a;
+        }
+
+        public void Dispose()
+        {
+            fileStream?.Dispose();
+            fontReader?.Dispose();
+            GC.SuppressFinalize(this);
+        }
+    }
+}
+
+namespace IndexTables
+{
+    class OffsetTable
+    {
+        protected ValueDecoder source;
+        protected readonly long[] offsets;
+        private long baseOffset;
+        private byte entryWidth;
+        private long size;
+        private int count;
+
+        public OffsetTable(ValueDecoder a)
+        {
+            source = a;
+            SetBaseOffset(a.GetPosition());
+            Count = a.ReadUInt16();
+            if (Count > 0)
+            {
+                SetEntryWidth(a.ReadByte());
+                offsets = new long[Count + 1];
+                long b = source.GetPosition();
+                uint e = 1;
+                for (int c = 0; c < Count + 1; c++)
+                {
+                    uint d = source.ReadOffset(GetEntryWidth());
+                    if (d < e)
+                    {
+                        throw new ReaderErrors.ReaderException();
+                    }
+                    e = d;
+                    offsets[c] = b + (Count + 1) * GetEntryWidth() + d - 1;
+                }
+                Size = offsets[Count] - GetBaseOffset();
+            }
+            else
+            {
+                Size = 2;
+            }
+        }
+
+        public long GetBaseOffset()
+        {
+            return baseOffset;
+        }
+
+        private void SetBaseOffset(long a)
+        {
+            baseOffset = a;
+        }
+
+        public byte GetEntryWidth()
+        {
+            return entryWidth;
+        }
+
+        private void SetEntryWidth(byte a)
+        {
+            entryWidth = a;
+        }
+
+        public long Size
+        {
+            get { return size; }
+            private set { size = value; }
+        }
+
+        public int Count
+        {
+            get { return count; }
+            private set { count = value; }
+        }
+
+        public long GetOffset(int a)
+        {
+            if (a < 0)
+            {
+                throw new ArgumentException();
+            }
+            if (a > Count - 1)
+            {
+                throw new ArgumentException();
+            }
+            return offsets[a];
+        }
+
+        public long GetLength(int a)
+        {
+            if (a < 0)
+            {
+                throw new ArgumentException();
+            }
+            if (a > Count - 1)
+            {
+                throw new ArgumentException();
+            }
+            return offsets[a + 1] - offsets[a];
+        }
+
+        public byte[] GetBytes(int a)
+        {
+            if (a < 0)
+            {
+                throw new ArgumentException();
+            }
+            if (a > Count - 1)
+            {
+                throw new ArgumentException();
+            }
+            long b = GetLength(a);
+            if (b > int.MaxValue)
+            {
+                throw new ReaderErrors.ReaderException();
+            }
+            source.SetPosition(GetOffset(a));
+            return source.ReadBytes((int)b);
+        }
+    }
+}
+
+namespace SH1DFBON5hMKjqQRUQwN
+{
+    partial class PrivateDict : DictReader
+    {
+        public int[] GetIntSumsA()
+        {
+            object[] a;
+            if (operandsByOperator.TryGetValue(MetadataKey.BlueValues, out a))
+            {
+                int[] b = new int[a.Length];
+                b[0] = (int)a[0];
+                for (int c = 1; c < a.Length; c++)
+                {
+                    b[c] = (int)a[c] + b[c - 1];
+                }
+                return b;
+            }
+            return null;
+        }
+
+        public int[] GetIntSumsB()
+        {
+            object[] a;
+            if (operandsByOperator.TryGetValue(MetadataKey.OtherBlues, out a))
+            {
+                int[] b = new int[a.Length];
+                b[0] = (int)a[0];
+                for (int c = 1; c < a.Length; c++)
+                {
+                    b[c] = (int)a[c] + b[c - 1];
+                }
+                return b;
+
+            }
+            return null;
+        }
+
+        public int[] GetIntSumsC()
+        {
+            object[] a;
+            if (operandsByOperator.TryGetValue(MetadataKey.FamilyBlues, out a))
+            {
+                int[] b = new int[a.Length];
+                b[0] = (int)a[0];
+                for (int c = 1; c < a.Length; c++)
+                {
+                    b[c] = (int)a[c] + b[c - 1];
+                }
+                return b;
+
+            }
+            return null;
+        }
+
+        public int[] GetIntSumsD()
+        {
+            object[] a;
+            if (operandsByOperator.TryGetValue(MetadataKey.FamilyOtherBlues, out a))
+            {
+                int[] b = new int[a.Length];
+                b[0] = (int)a[0];
+                for (int c = 1; c < a.Length; c++)
+                {
+                    b[c] = (int)a[c] + b[c - 1];
+                }
+                return b;
+
+            }
+            return null;
+        }
+
+        public double GetDoubleValueA()
+        {
+            object[] a;
+            if (operandsByOperator.TryGetValue(MetadataKey.BlueScale, out a))
+            {
+                return (double)a[0];
+            }
+            return 0.039625;
+        }
+
+        public int GetIntValueA()
+        {
+            object[] a;
+            if (operandsByOperator.TryGetValue(MetadataKey.BlueShift, out a))
+            {
+                return (int)a[0];
+
+            }
+            return 7;
+        }
+
+        public int GetIntValueB()
+        {
+            object[] a;
+            if (operandsByOperator.TryGetValue(MetadataKey.BlueFuzz, out a))
+            {
+                return (int)a[0];
+            }
+            return 1;
+        }
+        public double? GetNullableDoubleA()
+        {
+            object[] a;
+            if (operandsByOperator.TryGetValue(MetadataKey.StdHW, out a))
+            {
+                return (double)a[0];
+            }
+            return null;
+        }
+        public double? GetNullableDoubleB()
+        {
+            object[] a;
+            if (operandsByOperator.TryGetValue(MetadataKey.StdVW, out a))
+            {
+                return (double)a[0];
+            }
+            return null;
+        }
+        public double[] GetDoubleArrayA()
+        {
+            object[] a;
+            if (operandsByOperator.TryGetValue(MetadataKey.StemSnapH, out a))
+            {
+                double[] b = new double[a.Length];
+                b[0] = (int)a[0];
+                for (int c = 1; c < a.Length; c++)
+                {
+                    b[c] = (int)a[c] + b[c - 1];
+                }
+                return b;
+
+            }
+            return null;
+        }
+
+        public double[] GetDoubleArrayB()
+        {
+            object[] a;
+            if (operandsByOperator.TryGetValue(MetadataKey.StemSnapV, out a))
+            {
+                double[] b = new double[a.Length];
+                b[0] = (int)a[0];
+                for (int c = 1; c < a.Length; c++)
+                {
+                    b[c] = (int)a[c] + b[c - 1];
+                }
+                return b;
+
+            }
+            return null;
+        }
+
+        public bool HasEnabledFlag()
+        {
+            object[] a;
+            if (operandsByOperator.TryGetValue(MetadataKey.ForceBold, out a))
+            {
+                return (int)a[0] != 0;
+            }
+            return false;
+        }
+
+        public int GetIntValueC()
+        {
+            object[] a;
+            if (operandsByOperator.TryGetValue(MetadataKey.LanguageGroup, out a))
+            {
+                return (int)a[0];
+            }
+            return 0;
+        }
+        public double GetDoubleValueB()
+        {
+            object[] a;
+            if (operandsByOperator.TryGetValue(MetadataKey.ExpansionFactor, out a))
+            {
+                return (double)a[0];
+            }
+            return 0.06;
+        }
+
+        public int GetIntValueD()
+        {
+            object[] a;
+            if (operandsByOperator.TryGetValue(MetadataKey.InitialRandomSeed, out a))
+            {
+                return (int)a[0];
+            }
+            return 0;
+        }
+
+        public int? GetNullableIntA()
+        {
+            object[] a;
+            if (operandsByOperator.TryGetValue(MetadataKey.Subrs, out a))
+            {
+                return (int)a[0];
+            }
+            return null;
+        }
+        public double GetDoubleValueC()
+        {
+            object[] a;
+            if (operandsByOperator.TryGetValue(MetadataKey.DefaultWidthX, out a))
+            {
+                return (double)a[0];
+            }
+            return 0;
+        }
+
+        public double GetDoubleValueD()
+        {
+            object[] a;
+            if (operandsByOperator.TryGetValue(MetadataKey.NominalWidthX, out a))
+            {
+                return (double)a[0];
+            }
+            return 0;
+        }
+    }
+}
+
+namespace ValueDecoding
+{
+    class ValueDecoder
+    {
+        private readonly FontFile.FontReader reader;
+
+        public ValueDecoder(FontFile.FontReader a)
+        {
+            reader = a;
+        }
+
+        public byte ReadByte()
+        {
+            return reader.YCoZYULGpbe();
+        }
+
+        public byte[] ReadBytes(int a)
+        {
+            return reader.QjtZYPUM9aT(a);
+        }
+
+        public ushort ReadUInt16()
+        {
+            return reader.Cw6ZYjg2t3L();
+        }
+
+        public long GetPosition()
+        {
+            return reader.nR5ZeZVhoTt();
+        }
+
+        public void SetPosition(long a)
+        {
+            reader.iO2ZeOwofOq(a);
+        }
+
+        public uint ReadOffset(byte a)
+        {
+            switch (a)
+            {
+                case 1:
+                    {
+                        return ReadByte();
+                    }
+                case 2:
+                    {
+                        return ReadUInt16();
+                    }
+                case 3:
+                    {
+                        return ReadUInt24();
+                    }
+                case 4:
+                    {
+                        return reader.DvaZYe5DyTE();
+                    }
+            }
+            throw new ArgumentException(ResourceKeyProvider.StringLookup.GetMessage(-634090683 ^ -633996615));
+        }
+
+        private uint ReadUInt24()
+        {
+            byte a = ReadByte();
+            byte b = ReadByte();
+            byte c = ReadByte();
+            return c + ((uint)b << 8) + ((uint)a << 16);
+        }
+
+        public uint[] ReadOffsetArray()
+        {
+            ushort a = ReadUInt16();
+            byte b = ReadByte();
+            uint[] c = new uint[a + 1];
+            for (int d = 0; d < a + 1; d++)
+            {
+                c[d] = ReadOffset(b);
+            }
+            return c;
+        }
+    }
+}

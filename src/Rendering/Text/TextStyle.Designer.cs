@@ -1,0 +1,195 @@
+namespace Rendering.Text {
+    internal class TextStyle : Model2.ModelState {
+        private FontModels.FontBase font;
+        private HKG7ctPKIBR5slbJH72.Alignment alignment;
+        private double spaceBefore;
+        private double spaceAfter;
+        private bool underlined;
+        private double scale;
+        private double offset2;
+        private double magnification;
+
+        public TextStyle() : this(false) {
+        }
+
+        public TextStyle(bool empty) : base(empty) {
+            if (empty) {
+                return;
+            }
+            SetSpaceAfter(0d);
+            SetSpaceBefore(0d);
+            SetMagnification(100d);
+            SetAlignment(default(HKG7ctPKIBR5slbJH72.Alignment));
+            SetOffset2(0d);
+            SetScale(1d);
+            SetUnderlined(false);
+            Font = wM9UafxRXhksEAnSDjp.Type1FontFactory.zBlxgLeAqC(App.Caching2.CacheKey.KZKZqwIiJs1, App.Caching2.CacheKey.i3iZpN0NH2H);
+        }
+
+        public TextStyle(FontModels.FontBase font) : base(false) {
+            SetSpaceAfter(0d);
+            SetSpaceBefore(0d);
+            SetMagnification(100d);
+            SetAlignment(default(HKG7ctPKIBR5slbJH72.Alignment));
+            SetOffset2(0d);
+            SetScale(1d);
+            SetUnderlined(false);
+            Font = font;
+        }
+
+        public TextStyle(TextStyle other) {
+            Font = other.Font;
+            SetAlignment(other.GetAlignment());
+            SetSpaceBefore(other.GetSpaceBefore());
+            SetSpaceAfter(other.GetSpaceAfter());
+            SetUnderlined(other.IsUnderlined());
+            SetScale(other.GetScale());
+            SetOffset2(other.GetOffset2());
+            SetMagnification(other.GetMagnification());
+            BLFj94vcse(other.GetCurve());
+            SetSecondaryCurve(other.GetSecondaryCurve());
+            SetRate(other.V9wjy3GANY());
+            SetWeights((double[])other.GetWeights().Clone());
+            SetSpread(other.GetSpread());
+            SetGrid(other.GetGrid());
+            SetLevel(other.GetLevel());
+            SetEnabled(other.GetEnabled());
+            SetActive(other.GetActive());
+            SetSpan(other.GetSpan());
+            SetMinimum(other.GetMinimum());
+            SetMaximum(other.GetMaximum());
+            SetStep(other.GetStep());
+            AXHDCckeiN(other.GetLocked());
+            SetThreshold(other.GetThreshold());
+            CuiD3BLSU6(other.GetVisible());
+            SetOffset(other.GetOffset());
+            SetMode(other.GetMode());
+            SetTag(other.GetTag());
+            SetOwner(other.GetOwner());
+            SetExtent(other.GetExtent());
+            SetBuffer(other.GetBuffer());
+            SetLabel(other.GetLabel());
+            SetHandle(other.GetHandle());
+        }
+
+        public FontModels.FontBase Font {
+            get {
+                return font;
+            }
+            set {
+                font = value;
+            }
+        }
+
+        public HKG7ctPKIBR5slbJH72.Alignment GetAlignment() {
+            return alignment;
+        }
+
+        public void SetAlignment(HKG7ctPKIBR5slbJH72.Alignment value) {
+            alignment = value;
+        }
+
+        public double GetSpaceBefore() {
+            return spaceBefore;
+        }
+
+        public void SetSpaceBefore(double value) {
+            spaceBefore = value;
+        }
+
+        public double GetSpaceAfter() {
+            return spaceAfter;
+        }
+
+        public void SetSpaceAfter(double value) {
+            spaceAfter = value;
+        }
+
+        public bool IsUnderlined() {
+            return underlined;
+        }
+
+        public void SetUnderlined(bool value) {
+            underlined = value;
+        }
+
+        public double GetScale() {
+            return scale;
+        }
+
+        public void SetScale(double value) {
+            scale = value;
+        }
+
+        public double GetOffset2() {
+            return offset2;
+        }
+
+        public void SetOffset2(double value) {
+            offset2 = value;
+        }
+
+        public double GetMagnification() {
+            return magnification;
+        }
+
+        public void SetMagnification(double value) {
+            magnification = value;
+        }
+
+        public bool IsEqualTo(TextStyle other) {
+            if ((object)other == null) {
+                return false;
+            }
+            if ((object)this == (object)other) {
+                return true;
+            }
+            return base.IsEqualTo(other)
+                && object.Equals(other.Font, Font)
+                && object.Equals(other.GetAlignment(), GetAlignment())
+                && other.GetSpaceBefore() == GetSpaceBefore()
+                && other.GetSpaceAfter() == GetSpaceAfter()
+                && other.IsUnderlined() == IsUnderlined()
+                && other.GetScale() == GetScale()
+                && other.GetOffset2() == GetOffset2()
+                && other.GetMagnification() == GetMagnification();
+        }
+
+        public override bool Equals(object obj) {
+            if (obj == null) {
+                return false;
+            }
+            if ((object)this == obj) {
+                return true;
+            }
+            return IsEqualTo(obj as TextStyle);
+        }
+
+        public override int GetHashCode() {
+            int hash = base.GetHashCode();
+            hash = hash * 397 ^ (Font != null ? Font.GetHashCode() : 0);
+            hash = hash * 397 ^ GetAlignment().GetHashCode();
+            hash = hash * 397 ^ GetSpaceBefore().GetHashCode();
+            hash = hash * 397 ^ GetSpaceAfter().GetHashCode();
+            hash = hash * 397 ^ IsUnderlined().GetHashCode();
+            hash = hash * 397 ^ GetScale().GetHashCode();
+            hash = hash * 397 ^ GetOffset2().GetHashCode();
+            hash = hash * 397 ^ GetMagnification().GetHashCode();
+            return hash;
+        }
+
+        public static bool operator ==(TextStyle left, TextStyle right) {
+            return object.Equals(left, right);
+        }
+
+        public static bool operator !=(TextStyle left, TextStyle right) {
+            return !object.Equals(left, right);
+        }
+
+        public override Model2.ModelState Clone() {
+            TextStyle copy = (TextStyle)MemberwiseClone();
+            copy.SetWeights((double[])GetWeights().Clone());
+            return copy;
+        }
+    }
+}

@@ -1,0 +1,10 @@
+namespace Resolvers
+{
+	internal interface IValueProvider
+	{
+		/// <summary>
+		/// Returns object, so callers must type-test or cast the result.
+		/// </summary>
+		object ResolveObject(Model.ContentNode node);
+	}
+}

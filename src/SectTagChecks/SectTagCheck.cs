@@ -1,0 +1,15 @@
+using Accessibility.Checks.FigureRoles;
+using PdfLib.Matterhorn.Properties;
+
+namespace SectTagChecks
+{
+	/// <summary>
+	/// Behaviour comes from RoleMappedCheck. This class only supplies the Id, caption and weight 2.
+	/// </summary>
+	internal class SectTagCheck : RoleMappedCheck
+	{
+        public override string Id => ResourceKeyProvider.StringLookup.GetMessage(1534115374 << 3 ^ -611931834);
+        public override string Caption => PdfLib.Matterhorn.Properties.Resources.CheckCaptionSectTag;
+		public override uint UAWeight => 2;
+    }
+}

@@ -1,0 +1,353 @@
+using System;
+using System.Linq;
+using System.Collections.Generic;
+using TallComponents.PDF.Rasterizer;
+using Annotations.Core;
+using Asn1Core;
+using Asn1Holders;
+using Binary;
+using ContentState;
+using Crypto.Cipher;
+using Document.Holders;
+using Elements.Parameters;
+using FormFields;
+using Handle;
+using LEsHKo9mCCE9LmIInUJ;
+using M0Y8nmO3k1S4VlZApcQ3;
+using MarkedContentElements;
+using Model;
+using PdfStructure;
+using Roles;
+using ripSPKBNWdR8aQGt3Vf;
+using Spatial;
+using Store;
+using SymbolNames;
+using Tagging;
+using TaggedStructure;
+using YEyn0OOHTV3SVfSKSxdN;
+using YwM3BDvj1rkiBmEhBMN;
+using AppRectangle = App.Geometry.Rectangle2;
+using BoundsRectangle = Geometry6.Rectangle2;
+
+namespace TaggedPdf.Accessibility;
+
+internal class TaggedTreeWalker : IStructTreeVisitor
+{
+
+    public IEnumerable<string> EnumerateTextExcludingRole(TaggedElement root, SymbolFilter roleMap, string roleToSkip = null)
+    {
+        foreach (var kid in root.Kids)
+        {
+            var child = kid as TaggedElement;
+
+            if (child is not null)
+            {
+                var currentRole = StructureTreeHelper.GetValidRole(child, roleMap);
+                // A child whose role is null or equals roleToSkip is dropped along with its whole
+                // subtree; its descendants are never visited. Ordinal comparison makes the skip
+                // case-sensitive.
+                if (currentRole is not null && !currentRole.Equals(roleToSkip, StringComparison.Ordinal))
+                {
+                    yield return currentRole;
+                    // Depth-first pre-order: a role is yielded before the roles below it.
+                    foreach (var item in EnumerateTextExcludingRole(child, roleMap, roleToSkip))
+                    {
+                        yield return item;
+                    }
+                }
+            }
+        }
+    }
+
+    public PlacementTypes.PlacementKind? GetPlacement(TaggedElement element)
+    {
+        return element.Placement;
+    }
+    public IDocumentHolder FindNearestNamedAncestor(PdfTagContext context, TaggedElement element)
+    {
+        var parent = element.Parent;
+        // Climbs past ancestors whose resolved role matches RoleName.Viewer and stops at the first
+        // one that does not. If the chain leaves TaggedElement, the non-tagged parent, possibly
+        // null, is returned.
+        while (parent is TaggedElement pdfElement)
+        {
+            string role = context.TagUtilsWrapper.ResolveStructureType(pdfElement, context.PdfRoleMap);
+            if (!RoleName.Viewer.Matches(role))
+            {
+                break;
+            }
+
+            parent = pdfElement.Parent;
+        }
+        return parent;
+    }
+    public CipherTransform GetGraphicsStateSnapshot(FyNMaQviedjegEx9fyk document)
+    {
+        return document.GetCatalog().zXDO9625CAW().XckZGkK9CuZ();
+    }
+    public TaggedElement GetFirstTextLine(AnnotationBase annotation, FyNMaQviedjegEx9fyk document)
+    {
+        try
+        {
+            var structTreeRoot = document.GetCatalog().Root.ParentTree;
+            if (structTreeRoot is null || annotation.StructParent is null)
+            {
+                return null;
+            }
+            // The StructParent number is the key into the parent tree; a missing or non-node entry
+            // yields null.
+            var parentElement = structTreeRoot.GC2VkrLot9((int)annotation.StructParent) as ObjectTree.TreeNode;
+            if (parentElement is null)
+            {
+                return null;
+            }
+
+            var po = StructureElement.CreateFromPOS(parentElement);
+            try
+            {
+                return TaggedElement.GetOrCreate(po, document.GetCatalog());
+            }
+            finally
+            {
+                // The intermediate structure object is disposed even when GetOrCreate throws; the
+                // element is built from the catalog.
+                po?.Dispose();
+            }
+        }
+        catch
+        {
+            return null;
+        }
+    }
+    public bool HasLanguage(FyNMaQviedjegEx9fyk document)
+    {
+        return document.GetCatalog().Lang != null;
+    }
+
+    public bool HaveMcidInCurrentOrParent(MarkedContentElement textLine)
+    {
+        if (textLine.GetMarkedInfo().ActualText != null)
+        {
+            return InstanceHolder38.IqHOmc6U8O5(textLine.GetMarkedInfo().ActualText, InstanceHolder38.Slot5);
+        }
+        else
+        {
+            // With no ActualText, every child must pass; anything that is neither a marked-content
+            // element nor a content-state source counts as passing, so an empty element returns
+            // true.
+            return textLine.All(element =>
+            {
+                if (element is MarkedContentElement kidTextLine)
+                {
+                    return HaveMcidInCurrentOrParent(kidTextLine);
+                }
+                else if (element is IContentStateSource chunk)
+                {
+                    return chunk.HasPath() && InstanceHolder38.IqHOmc6U8O5(chunk.GetColorState().UnicodeText, InstanceHolder38.Slot5);
+                }
+                return true;
+            });
+        }
+    }
+
+    public TaggedElement FindFirstTextLine(FormField container, FyNMaQviedjegEx9fyk document)
+    {
+        // Widgets are tried in index order and the first that resolves to a structure element
+        // wins; null widgets are skipped.
+        for (var i = 0; i < container.WidgetCount; i++)
+        {
+            var widget = container.GetKid(i);
+            if (widget != null)
+            {
+                var firstTextLine = GetFirstTextLine(widget, document);
+                if (firstTextLine != null)
+                {
+                    return firstTextLine;
+                }
+            }
+        }
+        return null;
+    }
+
+    public bool PdfStructElemBelongsToRendering(AppRectangle rect, BoundsRectangle bounds)
+    {
+        return bounds.IntersectsWith(new BoundsRectangle(rect));
+    }
+
+    public int CommonSubstringLength(string first, string second)
+    {
+        if (InstanceHolder38.IqHOmc6U8O5(first, InstanceHolder38.Slot4) || InstanceHolder38.IqHOmc6U8O5(second, InstanceHolder38.Slot4))
+        {
+            return 0;
+        }
+        // Both strings go through the same transform before comparing, so the lengths count
+        // positions after that transform, not in the inputs as given.
+        first = BuilderText.IqHOmc6U8O5(first, BuilderText.nECh8JMK31S);
+        second = BuilderText.IqHOmc6U8O5(second, BuilderText.nECh8JMK31S);
+        // Cell [i,j] holds the length of the common run ending at first[i] and second[j]. Example:
+        // "abcd" and "xbcd" give a longest run of 3 ("bcd").
+        int[,] lengths = new int[first.Length, second.Length];
+        int longest = 0;
+        for (int i = 0; i < first.Length; i++)
+        {
+            for (int j = 0; j < second.Length; j++)
+            {
+                if (first[i] != second[j])
+                {
+                    lengths[i, j] = 0;
+                }
+                else
+                {
+                    if (i == 0 || j == 0)
+                    {
+                        lengths[i, j] = 1;
+                    }
+                    else
+                    {
+                        // Extends the run that ended one character earlier in both strings, so a
+                        // run keeps growing only while both sides keep matching.
+                        lengths[i, j] = 1 + lengths[i - 1, j - 1];
+                    }
+                    if (lengths[i, j] > longest)
+                    {
+                        longest = lengths[i, j];
+                    }
+                }
+            }
+        }
+        return longest;
+    }
+
+    public bool HaveMcidInCurrentOrParent(TaggedElement textLine, xChrSEB23mr49cxemor context)
+    {
+        // ActualText on the element decides alone; its kids are not examined.
+        if (textLine.ActualText != null)
+        {
+            return InstanceHolder38.IqHOmc6U8O5(textLine.ActualText, InstanceHolder38.Slot5);
+        }
+        if (textLine.Kids.Count == 0)
+        {
+            return true;
+        }
+
+        return textLine.Kids.All(kid =>
+        {
+            if (kid is TaggedElement pdfElement)
+            {
+                return HaveMcidInCurrentOrParent(pdfElement, context);
+            }
+            // A marked-content reference that cannot be resolved to an element counts as passing,
+            // while a kid of any other kind fails the whole element.
+            if (kid is MarkedContentRef leaf)
+            {
+                var leafElement = context.GetOwner().qGFOTmOwHUc(leaf) as MarkedContentElement;
+                if (leafElement is not null)
+                {
+                    return HaveMcidInCurrentOrParent(leafElement);
+                }
+                else
+                {
+                    return true;
+                }
+            }
+            return false;
+        });
+    }
+
+    /// <summary>
+    /// Walks upward through TaggedElement parents only; returns true at the first node with
+    /// ActualText, including the node itself.
+    /// </summary>
+    public bool HasActualTextAncestor(TaggedElement node)
+    {
+        if (node.ActualText != null)
+        {
+            return true;
+        }
+        if (node.Parent is TaggedElement pdfElement)
+        {
+            return HasActualTextAncestor(pdfElement);
+        }
+        return false;
+    }
+
+    /// <summary>
+    /// Same upward walk, testing Title rather than ActualText.
+    /// </summary>
+    public bool HasGeometryAncestor(TaggedElement node)
+    {
+        if (node.Title != null)
+        {
+            return true;
+        }
+        if (node.Parent is TaggedElement pdfElement)
+        {
+            return HasGeometryAncestor(pdfElement);
+        }
+        return false;
+    }
+
+    /// <summary>
+    /// Same upward walk, testing Lang; the document-level language is checked separately by
+    /// HasLanguage.
+    /// </summary>
+    public bool HasLanguageAncestor(TaggedElement node)
+    {
+        if (node.Lang != null)
+        {
+            return true;
+        }
+        if (node.Parent is TaggedElement pdfElement)
+        {
+            return HasLanguageAncestor(pdfElement);
+        }
+        return false;
+    }
+
+    public bool PdfStructElemBelongsToRendering(Rectangle rect, BoundsRectangle second)
+    {
+        // Returns false for a null second rectangle. Comparisons use <=, so rectangles that only
+        // touch on an edge still count as overlapping.
+        return second != null
+            && SkdUVyOiha9XqtITy5Sj.IqHOmc6U8O5(rect, SkdUVyOiha9XqtITy5Sj.T6uOD0k4luL) <= second.EPfir0aYIh()
+            && second.GetLeft() <= SkdUVyOiha9XqtITy5Sj.IqHOmc6U8O5(rect, SkdUVyOiha9XqtITy5Sj.eFbh7ZujgOf)
+            && SkdUVyOiha9XqtITy5Sj.IqHOmc6U8O5(rect, SkdUVyOiha9XqtITy5Sj.xpoODZ0FZqH) <= second.GetBottom()
+            && second.imPiacOgVd() <= SkdUVyOiha9XqtITy5Sj.IqHOmc6U8O5(rect, SkdUVyOiha9XqtITy5Sj.kJXh7OUgVg8);
+    }
+    public bool IsLCTag(FormField field)
+    {
+        return field.IsPrintable();
+    }
+    public bool IsTextBlank(FormField field)
+    {
+        return field.IsTerminalNode();
+    }
+    public (Geometry7, bool) ResolveDestination(Asn1Element action, GeometryStore destinations)
+    {
+        // The bool is true only for a ProxyGeometry action; every other path returns false.
+        if (action is ProxyGeometry)
+            return (null, true);
+        if (action is Geometry7 gtAction)
+            return (gtAction, false);
+        if (action is BinaryGeometry launchAction && destinations != null)
+        {
+            var destName = launchAction.Value()?.uk6ZHJilu0J()?.pEeZ7yGO3Dh();
+            if (destName == null)
+                return (null, false);
+            // A named destination is looked up in destinations; a direct Geometry7 entry is used
+            // as is, otherwise a child list is read into a new Geometry7.
+            var destObj = destinations.XdrMMaYGL8(destName);
+            if (destObj is Geometry7 destTagAction)
+                return (destTagAction, false);
+            if (destObj is Asn1ObjectHolder destObjActions)
+            {
+                var childList = destObjActions.GetInner()?.Element?.AsChildList();
+                if (childList != null)
+                {
+                    return (Geometry7.Read(ParameterElement.CreateFromPOS(childList)), false);
+                }
+            }
+        }
+        return (null, false);
+    }
+}

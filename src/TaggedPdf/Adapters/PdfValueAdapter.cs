@@ -1,0 +1,22 @@
+using Document.Lookup;
+using FontModels;
+using p7W48lOHGQZXv0jENEme;
+using TypeAnalysis;
+
+namespace TaggedPdf.Adapters;
+
+internal class PdfValueAdapter : IValueLookup
+{
+    /// <summary>
+    /// Returns null when the registry knows no type for the value.
+    /// </summary>
+    public CheckKey? FindValue(string value)
+    {
+        return KnownTypeRegistry.FindKnownType(value);
+    }
+
+    public bool Matches(FontBase font)
+    {
+        return KnownTypeRegistry.IsAwaitedCall(font);
+    }
+}

@@ -1,0 +1,263 @@
+using ContentVisiting;
+using Tagging;
+using Roles;
+using JwQkRLBly8sgGK2onKu;
+using UveJU8aXjOVvMZwjVtj;
+
+namespace TaggingHandlers
+{
+	/// <summary>
+	/// Tracks the outermost enclosing structure element or marked content that supplies actual
+	/// text, language, alternate text, or marks an artifact or expansion, so nested content under
+	/// it can be skipped by the checks.
+	/// </summary>
+	internal class StructureTagger : IContentVisitor
+	{
+		private readonly IContentVisitor.IStructureFlags structureFlags;
+		private readonly IContentVisitor.IMarkedContentFlags markedContentFlags;
+		private IContentVisitor.CheckCategoryFlags checkCategories;
+		private TaggedElement actualTextElement;
+		private TaggedElement langElement;
+		private TaggedElement altElement;
+		private MarkedContent2 actualTextContent;
+		private MarkedContent2 artifactContent;
+		private MarkedContent2 expansionContent;
+		private MarkedContent2 langContent;
+		private MarkedContent2 altContent;
+
+		public IContentVisitor.IStructureFlags GetStructureFlags()
+		{
+			return structureFlags;
+		}
+
+		public IContentVisitor.IMarkedContentFlags MarkedContent
+		{
+			get
+			{
+				return markedContentFlags;
+			}
+		}
+
+		public IContentVisitor.CheckCategoryFlags GetParentTag()
+		{
+			return checkCategories;
+		}
+
+		public void SetParentTag(IContentVisitor.CheckCategoryFlags categories)
+		{
+			checkCategories = categories;
+		}
+
+		public StructureTagger()
+		{
+			// The filters read this tagger's fields on every call, so they always reflect the
+			// current nesting state rather than a snapshot.
+			structureFlags = new StructureSkipFilter(this);
+			markedContentFlags = new MarkedContentSkipFilter(this);
+		}
+
+		public void OnStructureElementStart(TaggedElement element)
+		{
+			// Only the outermost element is recorded: once one is set, the flag reports true and
+			// inner elements with the same attribute are ignored until it ends.
+			if (GetParentTag().HasFlag(IContentVisitor.CheckCategoryFlags.ActualText) && !GetStructureFlags().IsSpanned() && element.ActualText != null)
+			{
+				actualTextElement = element;
+			}
+			if (GetParentTag().HasFlag(IContentVisitor.CheckCategoryFlags.Lang) && !GetStructureFlags().IsFlagged() && element.Lang != null)
+			{
+				langElement = element;
+			}
+			if (GetParentTag().HasFlag(IContentVisitor.CheckCategoryFlags.Alt) && !GetStructureFlags().IsHidden() && element.Title != null)
+			{
+				altElement = element;
+			}
+		}
+
+		public void OnStructureElementEnd(TaggedElement element)
+		{
+			// Clearing only on the recorded element itself keeps the marker alive through all
+			// nested elements, so the skip flag covers the whole subtree.
+			if (element == actualTextElement)
+			{
+				actualTextElement = null;
+			}
+			if (element == langElement)
+			{
+				langElement = null;
+			}
+			if (element == altElement)
+			{
+				altElement = null;
+			}
+		}
+
+		public void OnMarkedContentStart(MarkedContent2 content, DocumentInfo documentInfo)
+		{
+			if (GetParentTag().HasFlag(IContentVisitor.CheckCategoryFlags.MarkedActualText) && !MarkedContent.IsSpanned())
+			{
+				CheckActualText(content, documentInfo);
+			}
+			if (GetParentTag().HasFlag(IContentVisitor.CheckCategoryFlags.Artifact) && !MarkedContent.IsArtifact() && RoleName.Grade36.Matches(content.Tag))
+			{
+				artifactContent = content;
+			}
+			if (GetParentTag().HasFlag(IContentVisitor.CheckCategoryFlags.ExpansionText) && !MarkedContent.IsLocked() && content.HasExpansionText(documentInfo))
+			{
+				expansionContent = content;
+			}
+			if (GetParentTag().HasFlag(IContentVisitor.CheckCategoryFlags.Language) && !MarkedContent.IsFlagged())
+			{
+				CheckLang(content, documentInfo);
+			}
+			if (GetParentTag().HasFlag(IContentVisitor.CheckCategoryFlags.AlternativeText) && !MarkedContent.IsHidden())
+			{
+				CheckAlt(content, documentInfo);
+			}
+		}
+
+		public void OnMarkedContentEnd(MarkedContent2 content)
+		{
+			// Each slot is compared separately because one content item may hold several slots at
+			// once, and each must be released when it ends.
+			if (content == actualTextContent)
+			{
+				actualTextContent = null;
+			}
+			if (content == artifactContent)
+			{
+				artifactContent = null;
+			}
+			if (content == expansionContent)
+			{
+				expansionContent = null;
+			}
+			if (content == langContent)
+			{
+				langContent = null;
+			}
+			if (content == altContent)
+			{
+				altContent = null;
+			}
+		}
+
+		private void CheckActualText(MarkedContent2 content, DocumentInfo documentInfo)
+		{
+			// A direct property counts only when the tag also matches RoleName.Tester; otherwise
+			// the ancestor walk still decides.
+			if (content.GetProperties().ActualText != null && RoleName.Tester.Matches(content.Tag))
+			{
+				actualTextContent = content;
+				return;
+			}
+			// Walks up through parents until one is not a TaggedElement or is null; an ancestor
+			// carrying the attribute makes this content count as covered too.
+			for (TaggedElement c = content.GetStructureElement(documentInfo); c != null; c = (c.Parent as TaggedElement))
+			{
+				if (c.ActualText != null)
+				{
+					actualTextContent = content;
+					break;
+				}
+			}
+		}
+
+		private void CheckLang(MarkedContent2 content, DocumentInfo documentInfo)
+		{
+			// Content with expansion text does not claim language through its own property, though
+			// an ancestor with Lang can still claim it below.
+			if (content.GetProperties().Lang != null && !content.HasExpansionText(documentInfo) && RoleName.Tester.Matches(content.Tag))
+			{
+				langContent = content;
+				return;
+			}
+			for (TaggedElement c = content.GetStructureElement(documentInfo); c != null; c = (c.Parent as TaggedElement))
+			{
+				if (c.Lang != null)
+				{
+					langContent = content;
+					break;
+				}
+			}
+		}
+
+		private void CheckAlt(MarkedContent2 content, DocumentInfo documentInfo)
+		{
+			// Unlike the other checks, any Alt property is enough here, with no tag condition.
+			if (content.GetProperties().Alt != null)
+			{
+				altContent = content;
+				return;
+			}
+			for (TaggedElement c = content.GetStructureElement(documentInfo); c != null; c = (c.Parent as TaggedElement))
+			{
+				if (c.Title != null)
+				{
+					altContent = content;
+					break;
+				}
+			}
+		}
+
+		private class StructureSkipFilter : IContentVisitor.IStructureFlags
+		{
+			private readonly StructureTagger owner;
+
+			public StructureSkipFilter(StructureTagger owner)
+			{
+				this.owner = owner;
+			}
+
+			public bool IsSpanned()
+			{
+				return owner.actualTextElement != null;
+			}
+
+			public bool IsFlagged()
+			{
+				return owner.langElement != null;
+			}
+
+			public bool IsHidden()
+			{
+				return owner.altElement != null;
+			}
+		}
+
+		private class MarkedContentSkipFilter : IContentVisitor.IMarkedContentFlags
+		{
+			private readonly StructureTagger owner;
+
+			public MarkedContentSkipFilter(StructureTagger owner)
+			{
+				this.owner = owner;
+			}
+
+			public bool IsSpanned()
+			{
+				return owner.actualTextContent != null;
+			}
+
+			public bool IsArtifact()
+			{
+				return owner.artifactContent != null;
+			}
+
+			public bool IsLocked()
+			{
+				return owner.expansionContent != null;
+			}
+
+			public bool IsFlagged()
+			{
+				return owner.langContent != null;
+			}
+
+			public bool IsHidden()
+			{
+				return owner.altContent != null;
+			}
+		}
+	}
+}
