@@ -789,7 +789,7 @@ internal class OperatorInterpreter : IContentProcessor
 		CheckOperandType(operation, 1, typeof(NumericNode));
 		CheckOperandType(operation, 2, typeof(NumericNode));
 		CheckOperandType(operation, 3, typeof(NumericNode));
-		device.tKAOIroiFuY(operation.GetOperands()[0].AsNumeric(), operation.GetOperands()[1].AsNumeric(), operation.GetOperands()[2].AsNumeric(), operation.GetOperands()[3].AsNumeric());
+		device.SetCmykFillColor(operation.GetOperands()[0].AsNumeric(), operation.GetOperands()[1].AsNumeric(), operation.GetOperands()[2].AsNumeric(), operation.GetOperands()[3].AsNumeric());
 		state = 8;
 	}
 
@@ -932,7 +932,7 @@ internal class OperatorInterpreter : IContentProcessor
 		CheckState(operation, state, 3);
 		CheckOperandCount(operation, 1);
 		CheckOperandType(operation, 0, typeof(PdfName));
-		device.FkSOIT8fQoS(ToRenderingIntent(operation.GetOperands()[0].AsIndexed()));
+		device.ApplyRenderingIntent(ToRenderingIntent(operation.GetOperands()[0].AsIndexed()));
 	}
 
 	private static void HandleShowTextWithPositioning(ContentOperation operation, IContentOperators device, ref int state)
@@ -965,7 +965,7 @@ internal class OperatorInterpreter : IContentProcessor
 		CheckState(operation, state, 3);
 		CheckOperandCount(operation, 1);
 		CheckOperandType(operation, 0, typeof(PdfInteger));
-		device.R00OIvOfagB(operation.GetOperands()[0].AsInteger());
+		device.ShowTextValues(operation.GetOperands()[0].AsInteger());
 	}
 
 	/// <summary>

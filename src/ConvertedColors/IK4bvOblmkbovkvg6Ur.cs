@@ -35,6 +35,14 @@ namespace RgbColors
 {
     internal class RgbColor : Colors.Models.ColorModel
     {
+        public RgbColor(double red, double green, double blue)
+        : base(Functions.Vector.Vector3Function.Instance())
+        {
+            components = new double[3];
+            Red = red;
+            Green = green;
+            Blue = blue;
+        }
         public override double this[int index]
         {
             get
@@ -534,6 +542,9 @@ namespace ColorSpaces
                 sourceText = BuilderText.Invoke(unknown, BuilderText.Instance);
             }
             throw new System.Exception(SingletonHolder101.CreateBandTemplate(unknownMessage, sourceText, SingletonHolder101.Instance4));
+        }
+        protected ColorSpaceBase()
+        {
         }
         protected ColorSpaceBase(ColorSpaces2.PdfDirectObject sourceObject)
         {

@@ -161,7 +161,7 @@ namespace ImageEncoding
 			W1X7TWabkTIyIhQ0Kri.ShapeMode mode = new W1X7TWabkTIyIhQ0Kri.ShapeMode();
 			// The outline is a single path shape holding the four-corner feature, with an identity
 			// transform because the corners are already in page coordinates.
-			NodeEntries.NodeEntry entry = new NodeEntries.NodeEntry((Elements2.ShapeBase)new w61OrTavqOHJqSpUuGG.PathShape(host, new Geometry.Matrices.Matrix(), new NodeSets.NodeSet(), mode, bounds), default(SiFsItCgDFUgaOtaSPK.NodeTag));
+			NodeEntries.NodeEntry entry = new NodeEntries.NodeEntry((Elements2.ShapeBase)new w61OrTavqOHJqSpUuGG.PathShape(host, new Geometry.Matrices.Matrix(), new NodeSets.NodeSet(), mode, bounds), default(NodeTags.NodeTag));
 			NodeSets.NodeSet result = new NodeSets.NodeSet();
 			result.Entries().Add(entry);
 			return result;

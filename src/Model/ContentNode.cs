@@ -3,7 +3,7 @@ using ContentStructure;
 using Filtering;
 using PdfTextLayout;
 using IntMatching;
-using Building;
+using Selection;
 using Geometry6;
 using ContentItems;
 using Constraints;
@@ -37,7 +37,7 @@ namespace Model
 
 		internal abstract void BuildInto(ContentNodeCollection collection, IFilterMatcher filterMatcher, IIntMatcher intMatcher, bool flag);
 
-		internal abstract void BuildChildren(StructureFilter structure, ContentNodeCollection collection, BuildState state, IFilterMatcher filterMatcher, IIntMatcher intMatcher, bool firstFlag, bool secondFlag);
+		internal abstract void BuildChildren(StructureFilter structure, ContentNodeCollection collection, SelectionMode state, IFilterMatcher filterMatcher, IIntMatcher intMatcher, bool firstFlag, bool secondFlag);
 
 		protected ContentNode(ConstraintHost host)
 		{

@@ -7,7 +7,7 @@ using Pdf.Utilities;
 using PdfContentOperations;
 using Serialization.Decoding;
 using Tree.Core;
-using vI29jeZFXiYbesl0NCwD;
+using ContentInterpretation;
 
 namespace PdfContentParsing
 {

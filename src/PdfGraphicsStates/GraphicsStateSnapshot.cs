@@ -1,6 +1,6 @@
 using App.Elements;
 using NodeEntries;
-using SiFsItCgDFUgaOtaSPK;
+using NodeTags;
 using TreeModel;
 
 #pragma warning disable 1591

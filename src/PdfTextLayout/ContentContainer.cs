@@ -5,7 +5,7 @@ using System.Text;
 
 using ContainerMerging;
 using Filtering;
-using GeBmipiV4T0pYmLW9BW;
+using Selection;
 using Geometry6;
 using IntMatching;
 using Markup;
@@ -350,24 +350,24 @@ namespace PdfTextLayout
             return rootInfoCache = (flag ? new Rectangle2(left, top, maxValue, num) : null);
         }
 
-        public ContentNodeCollection GetSelectionByFrame(ConvexGeometry.Polygon frame, FrameSelectionMode mode, IFilterMatcher filter)
+        public ContentNodeCollection GetSelectionByFrame(ConvexGeometry.Polygon frame, SelectionMode mode, IFilterMatcher filter)
         {
             return GetSelectionByFrame(frame, mode, filter, false);
         }
 
-        public ContentNodeCollection GetSelectionByFrame(ConvexGeometry.Polygon frame, FrameSelectionMode mode, IFilterMatcher filter, bool recursive)
+        public ContentNodeCollection GetSelectionByFrame(ConvexGeometry.Polygon frame, SelectionMode mode, IFilterMatcher filter, bool recursive)
         {
             ContentNodeCollection selection = new ContentNodeCollection(GetContext());
             BuildChildren(frame, selection, mode, filter, null, true, recursive);
             return selection;
         }
 
-        public ContentNodeCollection GetSelectionByFrame(ConvexGeometry.Polygon frame, FrameSelectionMode mode, IFilterMatcher filter, IIntMatcher intMatcher)
+        public ContentNodeCollection GetSelectionByFrame(ConvexGeometry.Polygon frame, SelectionMode mode, IFilterMatcher filter, IIntMatcher intMatcher)
         {
             return GetSelectionByFrame(frame, mode, filter, intMatcher, false);
         }
 
-        public ContentNodeCollection GetSelectionByFrame(ConvexGeometry.Polygon frame, FrameSelectionMode mode, IFilterMatcher filter, IIntMatcher intMatcher, bool recursive)
+        public ContentNodeCollection GetSelectionByFrame(ConvexGeometry.Polygon frame, SelectionMode mode, IFilterMatcher filter, IIntMatcher intMatcher, bool recursive)
         {
             ContentNodeCollection selection = new ContentNodeCollection(GetContext());
             BuildChildren(frame, selection, mode, filter, intMatcher, true, recursive);
@@ -427,7 +427,7 @@ namespace PdfTextLayout
             }
         }
 
-        internal override void BuildChildren(ConvexGeometry.Polygon frame, ContentNodeCollection selection, FrameSelectionMode mode, IFilterMatcher filter, IIntMatcher intMatcher, bool inOrder, bool recursive)
+        internal override void BuildChildren(ConvexGeometry.Polygon frame, ContentNodeCollection selection, SelectionMode mode, IFilterMatcher filter, IIntMatcher intMatcher, bool inOrder, bool recursive)
         {
             // The top-level call passes inOrder as true, so the container being queried is never
             // added itself and only its children are examined. Children are always visited with
@@ -437,12 +437,12 @@ namespace PdfTextLayout
                 // Overlapping mode tests for significant overlap, Contained mode needs every
                 // vertex of the outline inside the frame, and any other mode only needs an
                 // intersection.
-                bool flag = ((mode != FrameSelectionMode.Overlapping) ? ((mode != FrameSelectionMode.Contained) ? frame.Intersects(GetStructure()) : frame.ContainsAllVertices(GetStructure())) : frame.OverlapsSignificantly(GetStructure()));
+                bool flag = ((mode != SelectionMode.Overlapping) ? ((mode != SelectionMode.Contained) ? frame.Intersects(GetStructure()) : frame.ContainsAllVertices(GetStructure())) : frame.OverlapsSignificantly(GetStructure()));
                 bool flag2 = ((filter != null) ? filter.Matches(this) : true);
                 // Outside Contained mode, a hit on the container's rectangular outline is not
                 // enough: at least one child must also meet the frame. This keeps a container from
                 // being selected when the frame only touches empty space inside its bounds.
-                if (flag && flag2 && (mode == FrameSelectionMode.Contained || AnyChildIntersects(frame)))
+                if (flag && flag2 && (mode == SelectionMode.Contained || AnyChildIntersects(frame)))
                 {
                     selection.AddItem(new TextNode(this));
                 }

@@ -310,7 +310,7 @@ namespace Serialization {
             stream.Write(ShowTextItemsOperator, 0, ShowTextItemsOperator.Length);
         }
         static readonly byte[] ShowTextItemsOperator;
-        public void ShowTextString(PdfIntegers.PdfInteger a) {
+        public void ShowTextValues(PdfIntegers.PdfInteger a) {
             stream.WriteByte(0xa);
             a.Write(this);
             stream.WriteByte(32);
@@ -430,7 +430,7 @@ namespace Serialization {
         /// the mapping returns null, and the Write call on it throws a NullReferenceException after
         /// the line feed has already been written.
         /// </summary>
-        public void SetRenderingIntent(ColorRendering.RenderingIntent a) {
+        public void ApplyRenderingIntent(ColorRendering.RenderingIntent a) {
             stream.WriteByte(0xa);
             ToRenderingIntentName(a).Write(this);
             stream.WriteByte(32);

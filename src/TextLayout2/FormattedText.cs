@@ -548,7 +548,7 @@ namespace TextLayout2
 			}
 		}
 
-		internal override ObjectWrapper CreateHandleAt(BBox area, ContentNodeCollection collection, IIntMatcher glyphFilter, GeBmipiV4T0pYmLW9BW.SelectionMode mode)
+		internal override ObjectWrapper CreateHandleAt(BBox area, ContentNodeCollection collection, IIntMatcher glyphFilter, Selection.SelectionMode mode)
 		{
 			List<BBox> glyphs = new List<BBox>();
 			int start = -1;
@@ -564,10 +564,10 @@ namespace TextLayout2
 					bool flag;
 					switch(mode)
 					{
-						case GeBmipiV4T0pYmLW9BW.SelectionMode.Overlap:
+						case Selection.SelectionMode.Overlap:
 							flag=area.OverlapsSignificantly(glyph);
 							break;
-						case GeBmipiV4T0pYmLW9BW.SelectionMode.Contain:
+						case Selection.SelectionMode.Contain:
 							flag=area.ContainsAllVertices(glyph);
 							break;
 						default:

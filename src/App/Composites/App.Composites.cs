@@ -6,23 +6,23 @@ namespace App.Composites
     /// Matches a node when any of its inner matchers does, checking them in order and stopping at
     /// the first match; with no matchers it never matches.
     /// </summary>
-    internal class PageComposite : Filtering.IFilterMatcher
+    internal class PageComposite : global::Filtering.IFilterMatcher
     {
-        private readonly ICollection<Filtering.IFilterMatcher> matchers;
+        private readonly ICollection<global::Filtering.IFilterMatcher> matchers;
 
-        public PageComposite(params Filtering.IFilterMatcher[] operations)
+        public PageComposite(params global::Filtering.IFilterMatcher[] operations)
         {
-            matchers = new List<Filtering.IFilterMatcher>(operations);
+            matchers = new List<global::Filtering.IFilterMatcher>(operations);
         }
 
-        public PageComposite(Filtering.IFilterMatcher first, Filtering.IFilterMatcher second)
+        public PageComposite(global::Filtering.IFilterMatcher first, global::Filtering.IFilterMatcher second)
         {
-            matchers = new LinkedList<Filtering.IFilterMatcher>();
+            matchers = new LinkedList<global::Filtering.IFilterMatcher>();
             matchers.Add(first);
             matchers.Add(second);
         }
 
-        public bool Matches(Model.ContentNode node)
+        public bool Matches(global::Model.ContentNode node)
         {
             foreach (var c in matchers)
             {
@@ -39,9 +39,9 @@ namespace App.Composites
         /// overwrites the reset results with the current matchers, so the new composite holds the
         /// same instances.
         /// </summary>
-        public Filtering.IFilterMatcher Reset()
+        public global::Filtering.IFilterMatcher Reset()
         {
-            var operations = new Filtering.IFilterMatcher[matchers.Count];
+            var operations = new global::Filtering.IFilterMatcher[matchers.Count];
             int i = 0;
             foreach (var c in matchers)
             {

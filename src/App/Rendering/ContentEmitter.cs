@@ -60,17 +60,17 @@ namespace App.Rendering
         public void SetFont(string name, ObjectTree.TreeNode value) 
         {
             // The font name becomes a name operand and is placed before the second value.
-            Output().Add(new ContentOperation(ResourceKeyProvider.StringLookup.GetMessage(641389980 ^ 641435950), new Tree.Core.TreeNode[]{new PdfName(name), value}));
+            Output().Add(new ContentOperation(ResourceKeyProvider.StringLookup.GetMessage(641389980 ^ 641435950), new global::Tree.Core.TreeNode[]{new PdfName(name), value}));
         }
 
         public void SetNamedObject(string name, PdfName value) 
         {
-            Output().Add(new ContentOperation(ResourceKeyProvider.StringLookup.GetMessage(2118806545 >> 6 ^ 33060098), new Tree.Core.TreeNode[]{new PdfName(name), value}));
+            Output().Add(new ContentOperation(ResourceKeyProvider.StringLookup.GetMessage(2118806545 >> 6 ^ 33060098), new global::Tree.Core.TreeNode[]{new PdfName(name), value}));
         }
 
         public void SetTag(string name) 
         {
-            Output().Add(new ContentOperation(ResourceKeyProvider.StringLookup.GetMessage(-1110583321 ^ -1611940225 ^ 572994908), new Tree.Core.TreeNode[]{new PdfName(name)}));
+            Output().Add(new ContentOperation(ResourceKeyProvider.StringLookup.GetMessage(-1110583321 ^ -1611940225 ^ 572994908), new global::Tree.Core.TreeNode[]{new PdfName(name)}));
         }
 
         public void ClosePath() 
@@ -86,24 +86,24 @@ namespace App.Rendering
         public void CurveTo(Point2 first, Point2 second, Point2 end) 
         {
             // Both control points come before the end point, each written as x then y.
-            Output().Add(new ContentOperation(ResourceKeyProvider.StringLookup.GetMessage(907449419 ^ 907530733), new Tree.Core.TreeNode[]{new PdfReal(first.X), new PdfReal(first.Y), new PdfReal(second.X), new PdfReal(second.Y), new PdfReal(end.X), new PdfReal(end.Y)}));
+            Output().Add(new ContentOperation(ResourceKeyProvider.StringLookup.GetMessage(907449419 ^ 907530733), new global::Tree.Core.TreeNode[]{new PdfReal(first.X), new PdfReal(first.Y), new PdfReal(second.X), new PdfReal(second.Y), new PdfReal(end.X), new PdfReal(end.Y)}));
         }
 
         public void SetCmykColor(Matrix matrix) 
         {
             // The six matrix entries are written in the order M11, M12, M21, M22, OffsetX,
             // OffsetY, and this order must be kept for the operation to read them back correctly.
-            Output().Add(new ContentOperation(ResourceKeyProvider.StringLookup.GetMessage(-168483380 ^ 1515056024 ^ -1346792822), new Tree.Core.TreeNode[]{new PdfReal(matrix.M11), new PdfReal(matrix.M12), new PdfReal(matrix.M21), new PdfReal(matrix.M22), new PdfReal(matrix.OffsetX), new PdfReal(matrix.OffsetY)}));
+            Output().Add(new ContentOperation(ResourceKeyProvider.StringLookup.GetMessage(-168483380 ^ 1515056024 ^ -1346792822), new global::Tree.Core.TreeNode[]{new PdfReal(matrix.M11), new PdfReal(matrix.M12), new PdfReal(matrix.M21), new PdfReal(matrix.M22), new PdfReal(matrix.OffsetX), new PdfReal(matrix.OffsetY)}));
         }
 
         public void PaintResource(PdfName resource) 
         {
-            Output().Add(new ContentOperation(ResourceKeyProvider.StringLookup.GetMessage(unchecked(1427722943 + -15620966) ^ 1412042729), new Tree.Core.TreeNode[]{resource}));
+            Output().Add(new ContentOperation(ResourceKeyProvider.StringLookup.GetMessage(unchecked(1427722943 + -15620966) ^ 1412042729), new global::Tree.Core.TreeNode[]{resource}));
         }
 
         public void SetFillObject(PdfName resource) 
         {
-            Output().Add(new ContentOperation(ResourceKeyProvider.StringLookup.GetMessage(1410695589 ^ 1410653507), new Tree.Core.TreeNode[]{resource}));
+            Output().Add(new ContentOperation(ResourceKeyProvider.StringLookup.GetMessage(1410695589 ^ 1410653507), new global::Tree.Core.TreeNode[]{resource}));
         }
 
         /// <summary>
@@ -118,12 +118,12 @@ namespace App.Rendering
                 arrayBuilder.Add(new PdfReal(value));
             }
 
-            Output().Add(new ContentOperation(ResourceKeyProvider.StringLookup.GetMessage(732137051 ^ 732087287), new Tree.Core.TreeNode[]{arrayBuilder, new PdfReal(phaseValue)}));
+            Output().Add(new ContentOperation(ResourceKeyProvider.StringLookup.GetMessage(732137051 ^ 732087287), new global::Tree.Core.TreeNode[]{arrayBuilder, new PdfReal(phaseValue)}));
         }
 
         public void SetGraphicsState(PdfName resource) 
         {
-            Output().Add(new ContentOperation(ResourceKeyProvider.StringLookup.GetMessage(1070714489 ^ -1165978372 ^ -2058353045), new Tree.Core.TreeNode[]{resource}));
+            Output().Add(new ContentOperation(ResourceKeyProvider.StringLookup.GetMessage(1070714489 ^ -1165978372 ^ -2058353045), new global::Tree.Core.TreeNode[]{resource}));
         }
 
         public void EndPath() 
@@ -155,17 +155,17 @@ namespace App.Rendering
         {
             // The luminance is written through the integer-or-real conversion, so values of
             // exactly 0 or 1 are written as integers.
-            Output().Add(new ContentOperation(ResourceKeyProvider.StringLookup.GetMessage(-276810977 ^ 1803341614 ^ -2063729491), new Tree.Core.TreeNode[]{ToNumericNode(color.Luminance)}));
+            Output().Add(new ContentOperation(ResourceKeyProvider.StringLookup.GetMessage(-276810977 ^ 1803341614 ^ -2063729491), new global::Tree.Core.TreeNode[]{ToNumericNode(color.Luminance)}));
         }
 
         public void SetStrokeRect(LuminanceColor color) 
         {
-            Output().Add(new ContentOperation(ResourceKeyProvider.StringLookup.GetMessage(2057200209 ^ 2057250793), new Tree.Core.TreeNode[]{ToNumericNode(color.Luminance)}));
+            Output().Add(new ContentOperation(ResourceKeyProvider.StringLookup.GetMessage(2057200209 ^ 2057250793), new global::Tree.Core.TreeNode[]{ToNumericNode(color.Luminance)}));
         }
 
         public void SetRenderingIntent(PdfName name) 
         {
-            Output().Add(new ContentOperation(ResourceKeyProvider.StringLookup.GetMessage(706479875 << 3 ^ 1356948792), new Tree.Core.TreeNode[]{name}));
+            Output().Add(new ContentOperation(ResourceKeyProvider.StringLookup.GetMessage(706479875 << 3 ^ 1356948792), new global::Tree.Core.TreeNode[]{name}));
         }
 
         public void Concat() 
@@ -175,52 +175,52 @@ namespace App.Rendering
 
         public void SetLineWidth(double width) 
         {
-            Output().Add(new ContentOperation(ResourceKeyProvider.StringLookup.GetMessage(-2069951267 << 6 ^ 667054724), new Tree.Core.TreeNode[]{new PdfReal(width)}));
+            Output().Add(new ContentOperation(ResourceKeyProvider.StringLookup.GetMessage(-2069951267 << 6 ^ 667054724), new global::Tree.Core.TreeNode[]{new PdfReal(width)}));
         }
 
         public void SetLineCap(Levels.BoundaryMode mode) 
         {
             // The enum's numeric value is written directly as the operand, so its members must
             // keep their current numbers.
-            Output().Add(new ContentOperation(ResourceKeyProvider.StringLookup.GetMessage(856053595 ^ 856101521), new Tree.Core.TreeNode[]{new PdfInteger((int)mode)}));
+            Output().Add(new ContentOperation(ResourceKeyProvider.StringLookup.GetMessage(856053595 ^ 856101521), new global::Tree.Core.TreeNode[]{new PdfInteger((int)mode)}));
         }
 
         public void SetLineJoin(Grids.GridKind kind) 
         {
             // As with the line cap, the enum member's integer value is written as the operand.
-            Output().Add(new ContentOperation(ResourceKeyProvider.StringLookup.GetMessage(-942206744 ^ -942254624), new Tree.Core.TreeNode[]{new PdfInteger((int)kind)}));
+            Output().Add(new ContentOperation(ResourceKeyProvider.StringLookup.GetMessage(-942206744 ^ -942254624), new global::Tree.Core.TreeNode[]{new PdfInteger((int)kind)}));
         }
 
         public void SetCmykFillColor(CmykColor color) 
         {
             // Components are written in cyan, magenta, yellow, black order through the
             // integer-or-real conversion.
-            Output().Add(new ContentOperation(ResourceKeyProvider.StringLookup.GetMessage(unchecked(2059030064 - -1138841798) ^ -1097161674), new Tree.Core.TreeNode[]{ToNumericNode(color.Cyan), ToNumericNode(color.Magenta), ToNumericNode(color.Yellow), ToNumericNode(color.Black)}));
+            Output().Add(new ContentOperation(ResourceKeyProvider.StringLookup.GetMessage(unchecked(2059030064 - -1138841798) ^ -1097161674), new global::Tree.Core.TreeNode[]{ToNumericNode(color.Cyan), ToNumericNode(color.Magenta), ToNumericNode(color.Yellow), ToNumericNode(color.Black)}));
         }
 
         public void SetCmykStrokeColor(CmykColor color) 
         {
-            Output().Add(new ContentOperation(ResourceKeyProvider.StringLookup.GetMessage(744561591 ^ 744513127), new Tree.Core.TreeNode[]{ToNumericNode(color.Cyan), ToNumericNode(color.Magenta), ToNumericNode(color.Yellow), ToNumericNode(color.Black)}));
+            Output().Add(new ContentOperation(ResourceKeyProvider.StringLookup.GetMessage(744561591 ^ 744513127), new global::Tree.Core.TreeNode[]{ToNumericNode(color.Cyan), ToNumericNode(color.Magenta), ToNumericNode(color.Yellow), ToNumericNode(color.Black)}));
         }
 
         public void MoveTo(Point2 point) 
         {
-            Output().Add(new ContentOperation(ResourceKeyProvider.StringLookup.GetMessage(1610995668 ^ 1610912258), new Tree.Core.TreeNode[]{new PdfReal(point.X), new PdfReal(point.Y)}));
+            Output().Add(new ContentOperation(ResourceKeyProvider.StringLookup.GetMessage(1610995668 ^ 1610912258), new global::Tree.Core.TreeNode[]{new PdfReal(point.X), new PdfReal(point.Y)}));
         }
 
         public void LineTo(Point2 point) 
         {
-            Output().Add(new ContentOperation(ResourceKeyProvider.StringLookup.GetMessage(unchecked(-1217201936 + -1246024488) ^ 1831821332), new Tree.Core.TreeNode[]{new PdfReal(point.X), new PdfReal(point.Y)}));
+            Output().Add(new ContentOperation(ResourceKeyProvider.StringLookup.GetMessage(unchecked(-1217201936 + -1246024488) ^ 1831821332), new global::Tree.Core.TreeNode[]{new PdfReal(point.X), new PdfReal(point.Y)}));
         }
 
         public void SetMiterLimit(double limit) 
         {
-            Output().Add(new ContentOperation(ResourceKeyProvider.StringLookup.GetMessage(unchecked(-985358134 + 179921555) ^ -805382909), new Tree.Core.TreeNode[]{new PdfReal(limit)}));
+            Output().Add(new ContentOperation(ResourceKeyProvider.StringLookup.GetMessage(unchecked(-985358134 + 179921555) ^ -805382909), new global::Tree.Core.TreeNode[]{new PdfReal(limit)}));
         }
 
         public void SetLayerName(string name) 
         {
-            Output().Add(new ContentOperation(ResourceKeyProvider.StringLookup.GetMessage(253858594 ^ -2024833641 ^ -2006051755), new Tree.Core.TreeNode[]{new PdfName(name)}));
+            Output().Add(new ContentOperation(ResourceKeyProvider.StringLookup.GetMessage(253858594 ^ -2024833641 ^ -2006051755), new global::Tree.Core.TreeNode[]{new PdfName(name)}));
         }
 
         public void BeginShading() 
@@ -242,19 +242,19 @@ namespace App.Rendering
         {
             // Operands follow the rectangle as left, bottom, width, height, not as two corner
             // points.
-            Output().Add(new ContentOperation(ResourceKeyProvider.StringLookup.GetMessage(-1383189143 ^ -1383110567), new Tree.Core.TreeNode[]{new PdfReal(rect.GetLeft()), new PdfReal(rect.GetBottom()), new PdfReal(rect.Width), new PdfReal(rect.Height)}));
+            Output().Add(new ContentOperation(ResourceKeyProvider.StringLookup.GetMessage(-1383189143 ^ -1383110567), new global::Tree.Core.TreeNode[]{new PdfReal(rect.GetLeft()), new PdfReal(rect.GetBottom()), new PdfReal(rect.Width), new PdfReal(rect.Height)}));
         }
 
         public void SetStrokeRgb(RgbColor color) 
         {
             // Components are written in red, green, blue order through the integer-or-real
             // conversion.
-            Output().Add(new ContentOperation(ResourceKeyProvider.StringLookup.GetMessage(unchecked(-882225382 + -308846967) ^ -1191120669), new Tree.Core.TreeNode[]{ToNumericNode(color.Red), ToNumericNode(color.Green), ToNumericNode(color.Blue)}));
+            Output().Add(new ContentOperation(ResourceKeyProvider.StringLookup.GetMessage(unchecked(-882225382 + -308846967) ^ -1191120669), new global::Tree.Core.TreeNode[]{ToNumericNode(color.Red), ToNumericNode(color.Green), ToNumericNode(color.Blue)}));
         }
 
         public void SetFillRgb(RgbColor color) 
         {
-            Output().Add(new ContentOperation(ResourceKeyProvider.StringLookup.GetMessage(-1743864113 ^ -1743789065), new Tree.Core.TreeNode[]{ToNumericNode(color.Red), ToNumericNode(color.Green), ToNumericNode(color.Blue)}));
+            Output().Add(new ContentOperation(ResourceKeyProvider.StringLookup.GetMessage(-1743864113 ^ -1743789065), new global::Tree.Core.TreeNode[]{ToNumericNode(color.Red), ToNumericNode(color.Green), ToNumericNode(color.Blue)}));
         }
 
         /// <summary>
@@ -263,7 +263,7 @@ namespace App.Rendering
         /// </summary>
         public void SetRenderIntent(RenderingIntent intent) 
         {
-            Output().Add(new ContentOperation(ResourceKeyProvider.StringLookup.GetMessage(unchecked(-468464247 + -1631632026) ^ -2100146265), new Tree.Core.TreeNode[]{GetRenderingIntentName(intent)}));
+            Output().Add(new ContentOperation(ResourceKeyProvider.StringLookup.GetMessage(unchecked(-468464247 + -1631632026) ^ -2100146265), new global::Tree.Core.TreeNode[]{GetRenderingIntentName(intent)}));
         }
 
         private static PdfName GetRenderingIntentName(RenderingIntent intent) 
@@ -309,13 +309,13 @@ namespace App.Rendering
             // used than when components are present.
             if (numbers.Length == 0) 
             {
-                Output().Add(new ContentOperation(ResourceKeyProvider.StringLookup.GetMessage(1799185226 ^ 1799110176), new Tree.Core.TreeNode[]{value}));
+                Output().Add(new ContentOperation(ResourceKeyProvider.StringLookup.GetMessage(1799185226 ^ 1799110176), new global::Tree.Core.TreeNode[]{value}));
             } 
             else 
             {
                 // The name is always placed after all the component values, one slot past the last
                 // number, so the operand count is the component count plus one.
-                Tree.Core.TreeNode[] content = new Tree.Core.TreeNode[numbers.Length + 1];
+                global::Tree.Core.TreeNode[] content = new global::Tree.Core.TreeNode[numbers.Length + 1];
                 Array.Copy(numbers, content, numbers.Length);
                 content[numbers.Length] = value;
                 Output().Add(new ContentOperation(ResourceKeyProvider.StringLookup.GetMessage(1495409660 ^ 1495498390), content));
@@ -341,11 +341,11 @@ namespace App.Rendering
             NumericNode[] numbers = GetIdentifier(model);
             if (numbers.Length == 0) 
             {
-                Output().Add(new ContentOperation(ResourceKeyProvider.StringLookup.GetMessage(~1372938299 ^ -1372863836), new Tree.Core.TreeNode[]{value}));
+                Output().Add(new ContentOperation(ResourceKeyProvider.StringLookup.GetMessage(~1372938299 ^ -1372863836), new global::Tree.Core.TreeNode[]{value}));
             } 
             else 
             {
-                Tree.Core.TreeNode[] content = new Tree.Core.TreeNode[numbers.Length + 1];
+                global::Tree.Core.TreeNode[] content = new global::Tree.Core.TreeNode[numbers.Length + 1];
                 Array.Copy(numbers, content, numbers.Length);
                 content[numbers.Length] = value;
                 Output().Add(new ContentOperation(ResourceKeyProvider.StringLookup.GetMessage(641389980 ^ 641435900), content));
@@ -369,7 +369,7 @@ namespace App.Rendering
 
         public void SetDecode(PdfName name) 
         {
-            Output().Add(new ContentOperation(ResourceKeyProvider.StringLookup.GetMessage(1703085545 ^ 1703041181), new Tree.Core.TreeNode[]{name}));
+            Output().Add(new ContentOperation(ResourceKeyProvider.StringLookup.GetMessage(1703085545 ^ 1703041181), new global::Tree.Core.TreeNode[]{name}));
         }
 
         public void BeginInlineImage() 
@@ -379,29 +379,29 @@ namespace App.Rendering
 
         public void SetFlatness(double value) 
         {
-            Output().Add(new ContentOperation(ResourceKeyProvider.StringLookup.GetMessage(unchecked(1038401977 - -1656262996) ^ -1600385399), new Tree.Core.TreeNode[]{new PdfReal(value)}));
+            Output().Add(new ContentOperation(ResourceKeyProvider.StringLookup.GetMessage(unchecked(1038401977 - -1656262996) ^ -1600385399), new global::Tree.Core.TreeNode[]{new PdfReal(value)}));
         }
 
         public void MoveToRelative(double x, double y) 
         {
-            Output().Add(new ContentOperation(ResourceKeyProvider.StringLookup.GetMessage(1878257406 ^ 1878176626), new Tree.Core.TreeNode[]{new PdfReal(x), new PdfReal(y)}));
+            Output().Add(new ContentOperation(ResourceKeyProvider.StringLookup.GetMessage(1878257406 ^ 1878176626), new global::Tree.Core.TreeNode[]{new PdfReal(x), new PdfReal(y)}));
         }
 
         public void AppendRectangle(double x, double y) 
         {
-            Output().Add(new ContentOperation(ResourceKeyProvider.StringLookup.GetMessage(unchecked(-750021935 + 925023051) ^ 175002822), new Tree.Core.TreeNode[]{new PdfReal(x), new PdfReal(y)}));
+            Output().Add(new ContentOperation(ResourceKeyProvider.StringLookup.GetMessage(unchecked(-750021935 + 925023051) ^ 175002822), new global::Tree.Core.TreeNode[]{new PdfReal(x), new PdfReal(y)}));
         }
 
         public void SetTextMatrixRow(PdfName name, double value) 
         {
             // The name operand comes first and the number second.
-            Output().Add(new ContentOperation(ResourceKeyProvider.StringLookup.GetMessage(-121138903 ^ -121189187), new Tree.Core.TreeNode[]{name, new PdfReal(value)}));
+            Output().Add(new ContentOperation(ResourceKeyProvider.StringLookup.GetMessage(-121138903 ^ -121189187), new global::Tree.Core.TreeNode[]{name, new PdfReal(value)}));
         }
 
         public void WriteRawBytes(byte[] data) 
         {
             // The bytes go into a string operand unchanged.
-            Output().Add(new ContentOperation(ResourceKeyProvider.StringLookup.GetMessage(unchecked(-1878127470 - -1397295290) ^ -480884528), new Tree.Core.TreeNode[]{new PdfString(data)}));
+            Output().Add(new ContentOperation(ResourceKeyProvider.StringLookup.GetMessage(unchecked(-1878127470 - -1397295290) ^ -480884528), new global::Tree.Core.TreeNode[]{new PdfString(data)}));
         }
 
         public void SetPointArray(ICollection<PdfRenderer.ContentStreamRenderer.DashPattern> patterns) 
@@ -436,49 +436,49 @@ namespace App.Rendering
 
             // An empty collection still emits the operation, with an empty array as its only
             // operand.
-            Output().Add(new ContentOperation(ResourceKeyProvider.StringLookup.GetMessage(unchecked(-945776409 - 1373226185) ^ 1976011194), new Tree.Core.TreeNode[]{builder}));
+            Output().Add(new ContentOperation(ResourceKeyProvider.StringLookup.GetMessage(unchecked(-945776409 - 1373226185) ^ 1976011194), new global::Tree.Core.TreeNode[]{builder}));
         }
 
         public void SetTextRise(double value) 
         {
-            Output().Add(new ContentOperation(ResourceKeyProvider.StringLookup.GetMessage(-2126818246 >> 2 ^ -531658590), new Tree.Core.TreeNode[]{new PdfReal(value)}));    
+            Output().Add(new ContentOperation(ResourceKeyProvider.StringLookup.GetMessage(-2126818246 >> 2 ^ -531658590), new global::Tree.Core.TreeNode[]{new PdfReal(value)}));    
         }
 
         public void SetCmykFillMatrix(Matrix matrix) 
         {
             // Uses the same six-entry matrix order as the other matrix operation.
-            Output().Add(new ContentOperation(ResourceKeyProvider.StringLookup.GetMessage(418494475 ^ -1738726127 ^ -2136096594), new Tree.Core.TreeNode[]{new PdfReal(matrix.M11), new PdfReal(matrix.M12), new PdfReal(matrix.M21), new PdfReal(matrix.M22), new PdfReal(matrix.OffsetX), new PdfReal(matrix.OffsetY)}));    
+            Output().Add(new ContentOperation(ResourceKeyProvider.StringLookup.GetMessage(418494475 ^ -1738726127 ^ -2136096594), new global::Tree.Core.TreeNode[]{new PdfReal(matrix.M11), new PdfReal(matrix.M12), new PdfReal(matrix.M21), new PdfReal(matrix.M22), new PdfReal(matrix.OffsetX), new PdfReal(matrix.OffsetY)}));    
         }
 
         public void SetRenderMode(int mode) 
         {
-            Output().Add(new ContentOperation(ResourceKeyProvider.StringLookup.GetMessage(-1102317166 ^ -1102404562), new Tree.Core.TreeNode[]{new PdfInteger(mode)}));
+            Output().Add(new ContentOperation(ResourceKeyProvider.StringLookup.GetMessage(-1102317166 ^ -1102404562), new global::Tree.Core.TreeNode[]{new PdfInteger(mode)}));
         }
 
         public void SetCharSpacing(double value) 
         {
-            Output().Add(new ContentOperation(ResourceKeyProvider.StringLookup.GetMessage(-2014402540 ^ -2014317104), new Tree.Core.TreeNode[]{new PdfReal(value)}));
+            Output().Add(new ContentOperation(ResourceKeyProvider.StringLookup.GetMessage(-2014402540 ^ -2014317104), new global::Tree.Core.TreeNode[]{new PdfReal(value)}));
         }
 
         public void SetWordSpacing(double value) 
         {
-            Output().Add(new ContentOperation(ResourceKeyProvider.StringLookup.GetMessage(unchecked(2049894217 - 1188222874) ^ 861753955), new Tree.Core.TreeNode[]{new PdfReal(value)}));
+            Output().Add(new ContentOperation(ResourceKeyProvider.StringLookup.GetMessage(unchecked(2049894217 - 1188222874) ^ 861753955), new global::Tree.Core.TreeNode[]{new PdfReal(value)}));
         }
 
         public void SetHorizontalScale(double value) 
         {
-            Output().Add(new ContentOperation(ResourceKeyProvider.StringLookup.GetMessage(171768292 ^ 171811888), new Tree.Core.TreeNode[]{new PdfReal(value)}));
+            Output().Add(new ContentOperation(ResourceKeyProvider.StringLookup.GetMessage(171768292 ^ 171811888), new global::Tree.Core.TreeNode[]{new PdfReal(value)}));
         }
 
         public void MoveTextPosition(Point2 first, Point2 second) 
         {
             // Operands are the first point's coordinates followed by the second point's.
-            Output().Add(new ContentOperation(ResourceKeyProvider.StringLookup.GetMessage(-1699491323 ^ -358834610 ^ 1882065483), new Tree.Core.TreeNode[]{new PdfReal(first.X), new PdfReal(first.Y), new PdfReal(second.X), new PdfReal(second.Y)}));
+            Output().Add(new ContentOperation(ResourceKeyProvider.StringLookup.GetMessage(-1699491323 ^ -358834610 ^ 1882065483), new global::Tree.Core.TreeNode[]{new PdfReal(first.X), new PdfReal(first.Y), new PdfReal(second.X), new PdfReal(second.Y)}));
         }
 
         public void SetLeading(double value) 
         {
-            Output().Add(new ContentOperation(ResourceKeyProvider.StringLookup.GetMessage(732137051 ^ 732086365), new Tree.Core.TreeNode[]{new PdfReal(value)}));
+            Output().Add(new ContentOperation(ResourceKeyProvider.StringLookup.GetMessage(732137051 ^ 732086365), new global::Tree.Core.TreeNode[]{new PdfReal(value)}));
         }
 
         public void NextLine() 
@@ -494,18 +494,18 @@ namespace App.Rendering
         public void SetTextOffset(Point2 first, Point2 last) 
         {
             // Writes four reals in the order first.X, first.Y, last.X, last.Y.
-            Output().Add(new ContentOperation(ResourceKeyProvider.StringLookup.GetMessage(-7660030 >> 1 ^ -3880691), new Tree.Core.TreeNode[]{new PdfReal(first.X), new PdfReal(first.Y), new PdfReal(last.X), new PdfReal(last.Y)}));
+            Output().Add(new ContentOperation(ResourceKeyProvider.StringLookup.GetMessage(-7660030 >> 1 ^ -3880691), new global::Tree.Core.TreeNode[]{new PdfReal(first.X), new PdfReal(first.Y), new PdfReal(last.X), new PdfReal(last.Y)}));
         }
 
         public void SetInlineData(byte[] data) 
         {
-            Output().Add(new ContentOperation(ResourceKeyProvider.StringLookup.GetMessage(-1169230428 ^ -1169269656), new Tree.Core.TreeNode[]{new PdfString(data)}));
+            Output().Add(new ContentOperation(ResourceKeyProvider.StringLookup.GetMessage(-1169230428 ^ -1169269656), new global::Tree.Core.TreeNode[]{new PdfString(data)}));
         }
 
         public void DrawImageBytes(double x, double y, byte[] data) 
         {
             // The two coordinates come before the data string.
-            Output().Add(new ContentOperation(ResourceKeyProvider.StringLookup.GetMessage(1193642720 >> 1 ^ 596879308), new Tree.Core.TreeNode[]{new PdfReal(x), new PdfReal(y), new PdfString(data)}));
+            Output().Add(new ContentOperation(ResourceKeyProvider.StringLookup.GetMessage(1193642720 >> 1 ^ 596879308), new global::Tree.Core.TreeNode[]{new PdfReal(x), new PdfReal(y), new PdfString(data)}));
         }
 
         /// <summary>

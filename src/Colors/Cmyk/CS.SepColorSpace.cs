@@ -4,6 +4,15 @@ namespace Colors.Cmyk
 {
 	internal partial class CmykColor : ColorModel
 	{
+		public CmykColor(double a, double b, double c, double d) : base(FourChannelSpaces.FourChannelSpace.Instance())
+		{
+			components = new double[4];
+			Cyan = a;
+			Magenta = b;
+			Yellow = c;
+			Black = d;
+		}
+
 		/// <summary>
 		/// Each component is clamped to the range 0 to 1 when set.
 		/// </summary>
@@ -13,7 +22,7 @@ namespace Colors.Cmyk
 			get => base[a];
 		}
 
-		public override double[] GetValues()
+		public override double[] GetOutputValues()
 		{
 			var cyan = Cyan;
 			var magenta = Magenta;

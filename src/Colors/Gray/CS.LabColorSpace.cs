@@ -22,7 +22,7 @@ namespace Colors.Gray
 			get => base[a];
 		}
 
-		public override double[] GetValues()
+		public override double[] GetOutputValues()
 		{
 			// The cast assumes the source is a CalGraySpace; any other source throws.
 			var calGray = (CalGraySpace) colorSpaceValue.GetSource();

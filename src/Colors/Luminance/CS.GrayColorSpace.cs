@@ -4,6 +4,12 @@ namespace Colors.Luminance
 {
 	internal partial class LuminanceColor : ColorModel
 	{
+		public LuminanceColor(double a) : base(Functions.Scalar.ScalarFunction.Instance())
+		{
+			components = new double[1];
+			Luminance = a;
+		}
+
 		public override double this[int a]
 		{
 			set => base[a] = value > 1 ? 1 : value < 0 ? 0 : value;
@@ -13,7 +19,7 @@ namespace Colors.Luminance
 		/// <summary>
 		/// The single luminance value is repeated for all three components.
 		/// </summary>
-		public override double[] GetValues() => new double[] { Luminance, Luminance, Luminance };
+		public override double[] GetOutputValues() => new double[] { Luminance, Luminance, Luminance };
 
 		public double Luminance
 		{

@@ -12,7 +12,9 @@ namespace Colors.Models
 		protected ColorSpaceBase colorSpaceValue;
 		protected double[] components;
 
-		public abstract double[] GetValues();
+		public abstract double[] GetOutputValues();
+
+		public double[] ToRgb() => GetOutputValues();
 
 		protected ColorModel(ColorSpaceBase a)
 		{

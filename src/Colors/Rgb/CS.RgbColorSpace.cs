@@ -24,7 +24,7 @@ namespace Colors.Rgb
 		/// Every channel uses its own gamma and white point entry, then a nine-entry matrix read
 		/// row by row turns them into x, y and z.
 		/// </summary>
-		public override double[] GetValues()
+		public override double[] GetOutputValues()
 		{
 			// Gamma and Matrix are dereferenced without a null check, so both must be present.
 			var calRgb = (CalRgbSpace) colorSpaceValue.GetSource();

@@ -411,7 +411,7 @@ namespace Pdf.Rendering
         {
             Renderer.SetRenderingIntentValue((BoundaryMode)value.GetIntValue());
         }
-        public virtual void SetStrokeColorValue(PdfInteger value)
+        public virtual void ShowTextValues(PdfInteger value)
         {
             Renderer.SetStrokeColor((GridKind)value.GetIntValue());
         }
@@ -447,7 +447,7 @@ namespace Pdf.Rendering
         {
             Renderer.RestoreState();
         }
-        public virtual void AppendRectanglePath(NumericNode x, NumericNode y, NumericNode width, NumericNode height)
+        public virtual void SetCmykFillColor(NumericNode x, NumericNode y, NumericNode width, NumericNode height)
         {
             Path.AddRectangle(x.GetDoubleValue(), y.GetDoubleValue(), width.GetDoubleValue(), height.GetDoubleValue());
         }
@@ -459,7 +459,7 @@ namespace Pdf.Rendering
         {
             Renderer.SetFillColorSpace(new RgbColor(red.GetDoubleValue(), green.GetDoubleValue(), blue.GetDoubleValue()));
         }
-        public virtual void SetRenderingIntentMode(RenderingIntent intent)
+        public virtual void ApplyRenderingIntent(RenderingIntent intent)
         {
             Renderer.SetRenderingMode((ModeKind)intent);
         }

@@ -1,7 +1,7 @@
 namespace Rendering.Text {
     internal class TextStyle : Model2.ModelState {
         private FontModels.FontBase font;
-        private HKG7ctPKIBR5slbJH72.Alignment alignment;
+        private TextRendering.Alignment alignment;
         private double spaceBefore;
         private double spaceAfter;
         private bool underlined;
@@ -19,7 +19,7 @@ namespace Rendering.Text {
             SetSpaceAfter(0d);
             SetSpaceBefore(0d);
             SetMagnification(100d);
-            SetAlignment(default(HKG7ctPKIBR5slbJH72.Alignment));
+            SetAlignment(default(TextRendering.Alignment));
             SetOffset2(0d);
             SetScale(1d);
             SetUnderlined(false);
@@ -30,7 +30,7 @@ namespace Rendering.Text {
             SetSpaceAfter(0d);
             SetSpaceBefore(0d);
             SetMagnification(100d);
-            SetAlignment(default(HKG7ctPKIBR5slbJH72.Alignment));
+            SetAlignment(default(TextRendering.Alignment));
             SetOffset2(0d);
             SetScale(1d);
             SetUnderlined(false);
@@ -81,11 +81,11 @@ namespace Rendering.Text {
             }
         }
 
-        public HKG7ctPKIBR5slbJH72.Alignment GetAlignment() {
+        public TextRendering.Alignment GetAlignment() {
             return alignment;
         }
 
-        public void SetAlignment(HKG7ctPKIBR5slbJH72.Alignment value) {
+        public void SetAlignment(TextRendering.Alignment value) {
             alignment = value;
         }
 
