@@ -19,7 +19,7 @@ using DiagnosticMessages;
 using TreeListExtensions;
 using Geometry5;
 using Geometry6;
-using CheckSeverities;
+using PAC.Validation;
 using IdentifiedNodes;
 
 namespace AccessibilityChecker

@@ -23,6 +23,7 @@ using M0Y8nmO3k1S4VlZApcQ3;
 using MVRj9WOHMPLZf4LmUbLS;
 using OutlineGroups;
 using OutlineModel;
+using PAC.Validation;
 using Pdf.Annotations2;
 using RBrv9NRYU0hwHNPuAHq;
 using ripSPKBNWdR8aQGt3Vf;

@@ -11,7 +11,7 @@ namespace DiagnosticMessages
         string Caption { get; }
         Exception GetException();
 
-        Validation.CheckSeverity Severity { get; }
+        PAC.Validation.CheckSeverity Severity { get; }
 
         int GetCode();
 

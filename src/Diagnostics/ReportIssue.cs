@@ -1,8 +1,7 @@
 using System;
 using DiagnosticMessages;
 using Geometry6;
-using CheckLevels;
-using static InsideManager;
+using PAC.Validation;
 
 namespace Diagnostics
 {

@@ -6,7 +6,8 @@ using KTJEXaOGb1u6LYkwpYXm;
 using PdfCheckRegistry;
 using PdfUa.Root;
 using QualityAssuranceChecks;
-using xqCfDvOwjXq9v2xQBlf3;
+using Wcag;
+using AggregateChecks;
 
 namespace IssueFactoryNs
 {

@@ -4,6 +4,7 @@ using System.Linq;
 using System.Threading;
 using System.Threading.Tasks;
 using Accessibility.Checks;
+using PAC.Validation;
 using ValidationReport;
 using yANY4cOHL0XeEPWSKQ1E;
 using YwM3BDvj1rkiBmEhBMN;

@@ -1,4 +1,4 @@
-using CheckGroups;
+using AggregateChecks;
 using FormFieldChecks;
 using LinkChecks;
 using System.Net.Http;

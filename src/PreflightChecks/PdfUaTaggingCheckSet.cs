@@ -6,7 +6,7 @@ namespace PreflightChecks
 	/// Groups the per-tag checks into one set shown under a single caption. Each added check keeps
 	/// its own Id, caption and weight.
 	/// </summary>
-	internal class PdfUaTaggingCheckSet : CheckAggregation.AggregateCheck
+	internal class PdfUaTaggingCheckSet : AggregateChecks.AggregateCheck
 	{
 		/// <summary>
 		/// A tag check that is not added in this list is not part of the set. Adding a new tag rule
@@ -14,18 +14,18 @@ namespace PreflightChecks
 		/// </summary>
 		public PdfUaTaggingCheckSet()
 		{
-			AddCheck(new DocumentTagChecks.DocumentTagRootCheck());
-			AddCheck(new PartTagChecks.PartTagCheck());
+			AddCheck(new FENREZA.CheckerLib.Tests.Complex.DocumentTagRootCheck());
+			AddCheck(new PdfAccessibility.PartTags.PartTagCheck());
 			AddCheck(new ArtTagChecks.ArtTagCheck());
 			AddCheck(new SectTagChecks.SectTagCheck());
-			AddCheck(new DivTagChecks.DivTagCheck());
+			AddCheck(new FENREZA.CheckerLib.Tests.Complex.DivTagCheck());
 			AddCheck(new BlockQuoteTagChecks.BlockQuoteTagCheck());
 			AddCheck(new CaptionTagChecks.CaptionTagCheck());
 			AddCheck(new Accessibility.Checks.TocTag.TocTagCheck());
 			AddCheck(new Accessibility.Checks.TocItem.TocItemTagCheck());
 			AddCheck(new IndexTagCheck.IndexTagRule());
 			AddCheck(new PrivateTagChecks.PrivateTagCheck());
-			AddCheck(new HTagCheck.HTagRule());
+			AddCheck(new GmvRiJO1xOEn3K9hT33s.CheckHTag());
 			AddCheck(new H1TagCheck.H1TagRule());
 			AddCheck(new H2TagCheck.H2TagRule());
 			AddCheck(new H3TagCheck.H3TagRule());
@@ -46,7 +46,7 @@ namespace PreflightChecks
 			AddCheck(new Accessibility.Checks.TFootTag.TFootTagCheck());
 			AddCheck(new SpanTagChecks.SpanTagCheck());
 			AddCheck(new QuoteTagChecks.QuoteTagCheck());
-			AddCheck(new NoteTagChecks.NoteTagCheck());
+			AddCheck(new PdfAccessibility.NoteTags.NoteTagCheck());
 			AddCheck(new ReferenceTagChecks.ReferenceTagCheck());
 			AddCheck(new BibEntryTagChecks.BibEntryTagCheck());
 			AddCheck(new CodeTagChecks.CodeTagCheck());

@@ -1,4 +1,4 @@
-using xqCfDvOwjXq9v2xQBlf3;
+using AggregateChecks;
 namespace QualityAssuranceChecks {
     /// <summary>
     /// Runs these checks as one set; the constructor fixes the order in which they are added, from
@@ -9,10 +9,10 @@ namespace QualityAssuranceChecks {
         public PacQualityAssuranceCheckSet() {
             Add2(new DocumentTitle.DocumentTitleCheck());
             Add2(new ArtifactedParagraphs.ArtifactedBodyParagraphsCheck());
-            Add2(new bjNCPBOvfaZcnas7L8D5.WhitespaceTextTagCheck());
-            Add2(new tbgymbOvdB1I7M1UH7DD.TaggedContentOutsidePageCheck());
+            Add2(new FENREZA.Matterhorn.Checks.WhitespaceTextTagCheck());
+            Add2(new FENREZA.Matterhorn.Checks.TaggedContentOutsidePageCheck());
             Add2(new DocumentHeadings.DocumentHeadingsCheck());
-            Add2(new ebf37gOvvrbHoLTcRDJP.OutlinePresenceCheck());
+            Add2(new FENREZA.Matterhorn.Checks.OutlinePresenceCheck());
             Add2(new TocChecks.TocItemLinkCheck());
             Add2(new TocLinkChecks.TocLinkDestinationCheck());
             // Placed before the figure alt text check, keeping the alt text checks together in the
@@ -22,8 +22,8 @@ namespace QualityAssuranceChecks {
             Add2(new MissingLinkTags.MissingLinkTagsCheck());
             Add2(new ListItemBody.ListItemBodyCheck());
             Add2(new CompleteTables.CompleteTablesCheck());
-            Add2(new MYck2oOvcTJOncER4AAN.NoteReferringLinkCheck());
-            Add2(new bIusEiOvkdopvMiSa99L.NoteLabelCheck());
+            Add2(new FENREZA.Matterhorn.Checks.NoteReferringLinkCheck());
+            Add2(new FENREZA.Matterhorn.Checks.NoteLabelCheck());
         }
         public override string Id {
             get {

@@ -1,5 +1,5 @@
 using System;
-using Severities;
+using PAC.Validation;
 using System.IO;
 using System.Collections;
 using System.Collections.Generic;

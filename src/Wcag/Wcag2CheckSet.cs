@@ -1,6 +1,9 @@
+using AggregateChecks;
 using Properties = FENREZA.Matterhorn.Properties;
 using Wcag.Robust;
 using Wcag.Understandable;
+using Wcag.Operable;
+using Wcag.Perceivable;
 
 namespace Wcag
 {

@@ -22,6 +22,7 @@ using ImageEncoding;
 using LEsHKo9mCCE9LmIInUJ;
 using Microsoft.Web.WebView2.Core;
 using OpenTypeFonts;
+using PAC.Validation;
 using PdfStatistics;
 using PdfStructure;
 using PZPcgsvee18UQNIvZpq;

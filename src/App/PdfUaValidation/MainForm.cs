@@ -16,6 +16,7 @@ using DevExpress.XtraWaitForm;
 using ErrorDialog;
 using IndexedSequences;
 using IssueTrees;
+using PAC.Validation;
 using PdfPageCache;
 using StartupApp;
 using TallComponents.PDF.Rasterizer;

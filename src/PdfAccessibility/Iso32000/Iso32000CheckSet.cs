@@ -1,5 +1,5 @@
 using FENREZA.Matterhorn.Properties;
-using Aggregation;
+using AggregateChecks;
 using App.Caching;
 using ContentStreamChecks;
 using FileStructureChecks;

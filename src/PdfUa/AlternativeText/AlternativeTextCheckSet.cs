@@ -8,7 +8,7 @@ namespace PdfUa.AlternativeText
     {
         public AlternativeTextCheckSet()
         {
-            Add(new FigureAltTextChecks.FigureAltTextCheck());
+            Add(new FENREZA.CheckerLib.Tests.Complex.FigureAltTextCheck());
             Add(new FormulaAltTextCheck.FormulaAltTextRule());
             Add(new FormFieldTuKeyCheck.FormFieldTuKeyRule());
             Add(new AnnotationAltTextChecks.AnnotationAltTextCheck());

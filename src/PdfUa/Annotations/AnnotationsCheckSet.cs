@@ -8,11 +8,11 @@ namespace PdfUa.Annotations
     {
         public AnnotationsCheckSet()
         {
-            Add(new TrapNetAnnotsChecks.TrapNetAnnotsCheck());
+            Add(new FENREZA.CheckerLib.Tests.Complex.TrapNetAnnotsCheck());
             Add(new WidgetAnnotationChecks.WidgetAnnotationsInFormTagCheck());
             Add(new LinkAnnotationsInLinkTagChecks.LinkAnnotationsInLinkTagCheck());
             Add(new AnnotationsInAnnotTagChecks.AnnotationsInAnnotTagCheck());
-            Add(new AnnotationChecks.AnnotationCheck());
+            Add(new PrinterMarkChecks.PrinterMarkAnnotationCheck());
         }
         public override string Id
         {

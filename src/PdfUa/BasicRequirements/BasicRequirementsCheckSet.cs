@@ -8,7 +8,7 @@ namespace PdfUa.BasicRequirements
     {
         public BasicRequirementsCheckSet()
         {
-            Add(new Iso32000Checks.Iso32000CheckSet());
+            Add(new PdfAccessibility.Iso32000.Iso32000CheckSet());
             // The font, content and language sets are also reachable by their own keys; adding one
             // here makes it part of this branch.
             Add(new PdfUa.Font.FontCheckSet());

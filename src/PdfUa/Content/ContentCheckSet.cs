@@ -8,11 +8,11 @@ namespace PdfUa.Content
     {
         public ContentCheckSet()
         {
-            Add(new ContentTaggedOrArtifactedChecks.ContentTaggedOrArtifactedCheck());
+            Add(new FENREZA.CheckerLib.Tests.Complex.ContentTaggedOrArtifactedCheck());
             Add(new NoArtifactInTaggedContentChecks.NoArtifactInTaggedContentCheck());
-            Add(new ArtifactTaggedContentChecks.ArtifactTaggedContentCheck());
+            Add(new PdfAccessibility.ArtifactContent.ArtifactTaggedContentCheck());
             Add(new CharactersUnicodeChecks.CharactersUnicodeMappableCheck());
-            Add(new NoReferenceXObjectsChecks.NoReferenceXObjectsCheck());
+            Add(new FENREZA.CheckerLib.Tests.Complex.NoReferenceXObjectsCheck());
             // Optional content is nested here rather than at the top level, so it runs as part of
             // basic requirements.
             Add(new PdfUa.OptionalContent.OptionalContentCheckSet());

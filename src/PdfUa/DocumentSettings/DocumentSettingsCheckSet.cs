@@ -8,14 +8,14 @@ namespace PdfUa.DocumentSettings
     {
         public DocumentSettingsCheckSet()
         {
-            Add(new DisplayDocTitleChecks.DisplayDocTitleCheck());
+            Add(new FENREZA.CheckerLib.Tests.Complex.DisplayDocTitleCheck());
             // This check comes from a different namespace than its siblings but is grouped here
             // all the same.
             Add(new App.Checks.Suspects.SuspectsIsFalseCheck());
             Add(new MarkedIsTrueChecks.MarkedIsTrueCheck());
             Add(new XfaChecks.XfaNotDynamicCheck());
             Add(new AccessibleEncryptionChecks.AccessibleEncryptionCheck());
-            Add(new PagesWithAnnotsTabOrderChecks.PagesWithAnnotsTabOrderCheck());
+            Add(new PdfAccessibility.PageTabOrder.PagesWithAnnotsTabOrderCheck());
         }
         public override string Id
         {

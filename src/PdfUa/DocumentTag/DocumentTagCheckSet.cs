@@ -8,7 +8,7 @@ namespace PdfUa.DocumentTag
     {
         public DocumentTagCheckSet()
         {
-            Add(new DocumentTagRootChecks.DocumentTagRootCheck());
+            Add(new FENREZA.CheckerLib.Tests.Complex.DocumentTagRootCheck());
         }
         public override string Id
         {

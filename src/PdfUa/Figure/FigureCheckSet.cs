@@ -7,7 +7,7 @@ namespace PdfUa.Figure
     {
         public FigureCheckSet()
         {
-            Add(new FigureBBoxChecks.FigureBBoxCheck());
+            Add(new FENREZA.CheckerLib.Tests.Complex.FigureBBoxCheck());
         }
         public override string Id
         {

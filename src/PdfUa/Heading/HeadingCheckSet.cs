@@ -11,7 +11,7 @@ namespace PdfUa.Heading
             Add(new HeadingStructureMixCheck.HeadingStructureMixRule());
             Add(new HeadingChecks.FirstHeadingH1Check());
             Add(new NoHeadingsSkippedChecks.NoHeadingsSkippedCheck());
-            Add(new SingleHeadingPerNodeChecks.SingleHeadingPerNodeCheck());
+            Add(new PdfAccessibility.Headings.SingleHeadingPerNodeCheck());
         }
         public override string Id
         {

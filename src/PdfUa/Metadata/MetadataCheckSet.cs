@@ -8,8 +8,8 @@ namespace PdfUa.Metadata
         public MetadataCheckSet()
         {
             Add(new MetadataInCatalogChecks.MetadataInCatalogCheck());
-            Add(new PdfUaIdentificationChecks.PdfUaIdentificationCheck());
-            Add(new DocumentTitleChecks.DocumentTitleCheck());
+            Add(new FENREZA.CheckerLib.Tests.Complex.PdfUaIdentificationCheck());
+            Add(new FENREZA.CheckerLib.Tests.Complex.DocumentTitleCheck());
         }
         public override string Id
         {

@@ -12,9 +12,9 @@ namespace PdfUa.NaturalLanguage
             Add(new Accessibility.Checks.TextLanguage.TextLanguageCheck());
             Add(new AltTextChecks.AltTextHasLanguageCheck());
             Add(new ActualTextChecks.ActualTextHasLanguageCheck());
-            Add(new ExpansionTextLanguageChecks.ExpansionTextLanguageCheck());
-            Add(new OutlineItemLanguageChecks.OutlineItemLanguageCheck());
-            Add(new ContentsEntryLanguageChecks.ContentsEntryLanguageCheck());
+            Add(new FENREZA.CheckerLib.Tests.Complex.ExpansionTextLanguageCheck());
+            Add(new PdfAccessibility.OutlineLanguage.OutlineItemLanguageCheck());
+            Add(new FENREZA.CheckerLib.Tests.Complex.ContentsEntryLanguageCheck());
             Add(new Accessibility.Checks.TableEntryLanguage.TableEntryLanguageCheck());
         }
         public override string Id

@@ -7,8 +7,8 @@ namespace PdfUa.Notes
     {
         public NotesCheckSet()
         {
-            Add(new NoteTagHasIdChecks.NoteTagHasIdCheck());
-            Add(new NoteTagUniqueIdChecks.NoteTagUniqueIdCheck());
+            Add(new PdfAccessibility.NoteTagIds.NoteTagHasIdCheck());
+            Add(new PdfAccessibility.NoteTagUniqueIds.NoteTagUniqueIdCheck());
         }
         public override string Id
         {

@@ -8,8 +8,8 @@ namespace PdfUa.OptionalContent
     {
         public OptionalContentCheckSet()
         {
-            Add(new OCConfigDictHasNameChecks.OCConfigDictHasNameCheck());
-            Add(new OCConfigDictHasNoAutoStateChecks.OCConfigDictHasNoAutoStateCheck());
+            Add(new PdfAccessibility.OptionalContentNames.OCConfigDictHasNameCheck());
+            Add(new PdfAccessibility.OptionalContentAutoState.OCConfigDictHasNoAutoStateCheck());
         }
         public override string Id
         {

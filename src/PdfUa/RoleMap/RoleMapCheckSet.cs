@@ -8,7 +8,7 @@ namespace PdfUa.RoleMap
     {
         public RoleMapCheckSet()
         {
-            Add(new RoleMapChecks.RoleMapCheck());
+            Add(new StandardStructureChecks.StandardStructureTypeRemapCheck());
             Add(new NonStandardStructureTypeChecks.NonStandardStructureTypeIsRemappedCheck());
             Add(new NoCircularMappingsChecks.NoCircularMappingsCheck());
         }

@@ -9,7 +9,7 @@ namespace PdfUa.Structure
         public StructureCheckSet()
         {
             Add(new PdfUa.StructureElements.StructureElementsCheckSet());
-            Add(new StructureChecks.StructureCheck());
+            Add(new PreflightChecks.PdfUaTaggingCheckSet());
             Add(new PdfUa.RoleMap.RoleMapCheckSet());
             Add(new PdfUa.AlternativeText.AlternativeTextCheckSet());
         }

@@ -1,7 +1,10 @@
+using AggregateChecks;
 using Properties = FENREZA.Matterhorn.Properties;
 using Wcag.IdentifyInputPurpose;
 using Wcag.InfoAndRelationships;
 using Wcag.SensoryCharacteristics;
+using Wcag.MeaningfulSequence;
+using Wcag.Orientation;
 
 namespace Wcag.Adaptable
 {

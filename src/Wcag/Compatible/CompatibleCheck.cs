@@ -1,5 +1,8 @@
+using AggregateChecks;
 using Properties = FENREZA.Matterhorn.Properties;
 using Wcag.StatusMessages;
+using Wcag.NameRoleValue;
+using Wcag.Parsing;
 
 namespace Wcag.Compatible
 {

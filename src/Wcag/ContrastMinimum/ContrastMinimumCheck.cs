@@ -1,3 +1,4 @@
+using AggregateChecks;
 using ContrastRules;
 using Properties = FENREZA.Matterhorn.Properties;
 

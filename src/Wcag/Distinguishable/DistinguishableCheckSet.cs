@@ -1,3 +1,4 @@
+using AggregateChecks;
 using Properties = FENREZA.Matterhorn.Properties;
 using Wcag.AudioControl;
 using Wcag.ContentOnHoverOrFocus;
@@ -7,6 +8,7 @@ using Wcag.Reflow;
 using Wcag.ResizeText;
 using Wcag.TextSpacing;
 using Wcag.UseOfColor;
+using Wcag.NonTextContrast;
 
 namespace Wcag.Distinguishable
 {

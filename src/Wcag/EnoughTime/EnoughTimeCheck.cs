@@ -1,5 +1,7 @@
+using AggregateChecks;
 using Properties = FENREZA.Matterhorn.Properties;
 using Wcag.TimingAdjustable;
+using Wcag.PauseStopHide;
 
 namespace Wcag.EnoughTime
 {

@@ -1,4 +1,6 @@
+using AggregateChecks;
 using Properties = FENREZA.Matterhorn.Properties;
+using PdfAccessibility.PageTabOrder;
 
 namespace Wcag.FocusOrder
 {

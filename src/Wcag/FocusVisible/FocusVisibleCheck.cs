@@ -1,3 +1,4 @@
+using AggregateChecks;
 using Properties = FENREZA.Matterhorn.Properties;
 
 namespace Wcag.FocusVisible

@@ -1,3 +1,4 @@
+using AggregateChecks;
 using Accessibility.Checks.TableHeaderAssociation;
 using AccessibleEncryptionChecks;
 using App.Checks.Fonts;
@@ -19,6 +20,11 @@ using PdfAccessibility.FontGlyphNames;
 using Properties = FENREZA.Matterhorn.Properties;
 using Type2FontCidToGidCheck;
 using WritingModeChecks;
+using FENREZA.CheckerLib.Tests.Complex;
+using PdfAccessibility.ArtifactContent;
+using PdfAccessibility.OptionalContentAutoState;
+using PdfAccessibility.OptionalContentNames;
+using StandardStructureChecks;
 
 namespace Wcag.InfoAndRelationships
 {
@@ -42,14 +48,14 @@ namespace Wcag.InfoAndRelationships
 			Add2(new SuspectsIsFalseCheck());
 			Add2(new NonStandardStructureTypeIsRemappedCheck());
 			Add2(new NoCircularMappingsCheck());
-			Add2(new StandardTypesNotRemappedCheck());
+			Add2(new StandardStructureTypeRemapCheck());
 			Add2(new TablesAreRegularCheck());
 			Add2(new FigureBBoxCheck());
 			Add2(new CharactersUnicodeMappableCheck());
 			Add2(new TableHeaderAssociationCheck());
 			Add2(new AccessibleEncryptionCheck());
 			Add2(new OCConfigDictHasNameCheck());
-			Add2(new OCConfigNoASKeyCheck());
+			Add2(new OCConfigDictHasNoAutoStateCheck());
 			Add2(new NoReferenceXObjectsCheck());
 			// From here on, every child is a font or CMap check.
 			Add2(new FontRegistryIdentityCheck());

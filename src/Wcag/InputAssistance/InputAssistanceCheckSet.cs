@@ -1,7 +1,9 @@
+using AggregateChecks;
 using Properties = FENREZA.Matterhorn.Properties;
 using Wcag.ErrorIdentification;
 using Wcag.ErrorPrevention;
 using Wcag.ErrorSuggestion;
+using Wcag.LabelsOrInstructions;
 
 namespace Wcag.InputAssistance
 {

@@ -1,4 +1,9 @@
+using AggregateChecks;
 using Properties = FENREZA.Matterhorn.Properties;
+using Wcag.LabelInName;
+using Wcag.MotionActuation;
+using Wcag.PointerCancellation;
+using Wcag.PointerGestures;
 
 namespace Wcag.InputModalities
 {

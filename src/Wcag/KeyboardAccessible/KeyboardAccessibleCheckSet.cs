@@ -1,5 +1,8 @@
+using AggregateChecks;
 using Properties = FENREZA.Matterhorn.Properties;
 using Wcag.CharacterKeyShortcuts;
+using Wcag.Keyboard;
+using Wcag.NoKeyboardTrap;
 
 namespace Wcag.KeyboardAccessible
 {

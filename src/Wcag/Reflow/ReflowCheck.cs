@@ -1,3 +1,5 @@
+using AggregateChecks;
+
 namespace Wcag.Reflow
 {
     internal class ReflowCheck : AggregateCheck

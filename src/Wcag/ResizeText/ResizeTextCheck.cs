@@ -1,3 +1,5 @@
+using AggregateChecks;
+
 namespace Wcag.ResizeText
 {
     internal class ResizeTextCheck : AggregateCheck

@@ -1,3 +1,6 @@
+using AggregateChecks;
+using Wcag.Compatible;
+
 namespace Wcag.Robust
 {
     internal class RobustCheck : AggregateCheck

@@ -1,3 +1,4 @@
+using AggregateChecks;
 using Wcag.ThreeFlashes;
 
 namespace Wcag.SeizuresAndPhysicalReactions

@@ -1,3 +1,5 @@
+using AggregateChecks;
+
 namespace Wcag.SensoryCharacteristics
 {
     internal class SensoryCharacteristicsCheck : AggregateCheck

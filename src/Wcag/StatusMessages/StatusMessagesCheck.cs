@@ -1,3 +1,5 @@
+using AggregateChecks;
+
 namespace Wcag.StatusMessages
 {
     internal class StatusMessagesCheck : AggregateCheck

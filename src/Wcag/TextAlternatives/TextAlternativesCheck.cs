@@ -1,3 +1,5 @@
+using AggregateChecks;
+
 namespace Wcag.TextAlternatives
 {
     internal class TextAlternativesCheck : AggregateCheck

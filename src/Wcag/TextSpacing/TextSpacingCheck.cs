@@ -1,3 +1,5 @@
+using AggregateChecks;
+
 namespace Wcag.TextSpacing
 {
     internal class TextSpacingCheck : AggregateCheck

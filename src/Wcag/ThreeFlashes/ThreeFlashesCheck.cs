@@ -1,3 +1,5 @@
+using AggregateChecks;
+
 namespace Wcag.ThreeFlashes
 {
     internal class ThreeFlashesCheck : AggregateCheck

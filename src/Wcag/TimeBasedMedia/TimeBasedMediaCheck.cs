@@ -1,3 +1,10 @@
+using AggregateChecks;
+using Wcag.AudioDescriptionOrMediaAlternative;
+using Wcag.AudioDescriptionPrerecorded;
+using Wcag.AudioOnlyAndVideoOnly;
+using Wcag.CaptionsLive;
+using Wcag.CaptionsPrerecorded;
+
 namespace Wcag.TimeBasedMedia
 {
     internal class TimeBasedMediaCheck : AggregateCheck

@@ -1,4 +1,6 @@
+using AggregateChecks;
 using Wcag.Readable;
+using Wcag.InputAssistance;
 
 namespace Wcag.Understandable
 {

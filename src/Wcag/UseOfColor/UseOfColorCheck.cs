@@ -1,3 +1,5 @@
+using AggregateChecks;
+
 namespace Wcag.UseOfColor
 {
     internal class UseOfColorCheck : AggregateCheck

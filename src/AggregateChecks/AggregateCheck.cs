@@ -6,7 +6,7 @@ using ItgW0aOH4oArJi4yBONj;
 using Scoring;
 using ValidationReport;
 
-namespace xqCfDvOwjXq9v2xQBlf3
+namespace AggregateChecks
 {
     /// <summary>
     /// Check group that sums up the results of its nodes.
@@ -21,6 +21,13 @@ namespace xqCfDvOwjXq9v2xQBlf3
             // is added.
             terminations = Enumerable.Empty<Exception>();
         }
+
+        /// <summary>
+        /// The names the sets use to add a child; both add it as Add2 does.
+        /// </summary>
+        internal void Add(CheckResult check) => Add2(check);
+
+        internal void AddCheck(CheckResult check) => Add2(check);
 
         public override int PassedCount
         {
