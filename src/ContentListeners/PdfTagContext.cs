@@ -6,7 +6,7 @@ namespace ContentListeners
 	/// </summary>
 	internal interface PdfTagContext : IssueSets.IdentifiedNode, ValidationReport.CheckResult, System.Collections.Generic.IEnumerable<ValidationReport.CheckResult>, System.Collections.IEnumerable, System.IDisposable
 	{
-		PdfFileNs.PdfFile CurrentDocument { get; set; }
+		YwM3BDvj1rkiBmEhBMN.IPdfFile CurrentDocument { get; set; }
 
 		PageModels.PageContext CurrentPage { get; set; }
 

@@ -131,10 +131,10 @@ namespace DocumentServiceBridge {
         /// pageIndex selects which page's box is measured, since an element spanning pages has a
         /// box on each.
         /// </summary>
-        public Rectangle2 ItemAt(TaggedElement element, int pageIndex, PdfFile file) {
+        public Rectangle2 ItemAt(TaggedElement element, int pageIndex, IPdfFile file) {
             return StructureTreeHelper.GetBoundingBox(element, pageIndex, file);
         }
-        public MarkedContent2 GetBox(MarkedContentRef reference, PdfFile file) {
+        public MarkedContent2 GetBox(MarkedContentRef reference, IPdfFile file) {
             return StructureTreeHelper.GetElementBox(reference, file);
         }
         public bool IsTrue(TaggedElement element) {

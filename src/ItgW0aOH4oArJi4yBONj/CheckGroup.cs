@@ -77,7 +77,7 @@ namespace ItgW0aOH4oArJi4yBONj
             await new CheckRunner().CheckStreamAsync(stream, this, cancellationToken).ConfigureAwait(false);
         }
 
-        public async Task ExecuteChecksAsync(FyNMaQviedjegEx9fyk document, CancellationToken cancellationToken)
+        public async Task ExecuteChecksAsync(IPdfFile document, CancellationToken cancellationToken)
         {
             await new CheckRunner().CheckDocumentAsync(document, this, cancellationToken).ConfigureAwait(false);
         }

@@ -43,7 +43,7 @@ namespace PageTextExport
 				{
 					// A fresh page document is opened for each call and disposed before returning,
 					// so nothing read from it is used after this block.
-					using (AZIn8kWgVarE72gB8K5.PageDocument documentSnapshot = new AZIn8kWgVarE72gB8K5.PageDocument(GetSource().Document))
+					using (PdfReport.PageDocument documentSnapshot = new PdfReport.PageDocument(GetSource().Document))
 					{
 						PZPcgsvee18UQNIvZpq.ConstraintHost pageSnapshot = documentSnapshot.Pages[num.Value].GetConstraintHost();
 						JwQkRLBly8sgGK2onKu.MarkedContent2 tagSnapshot;

@@ -23,7 +23,7 @@ using PageWrappers;
 using ParentTrees;
 using Pdf.FormXObjects2;
 using PdfDocuments2;
-using PdfFileNs;
+using YwM3BDvj1rkiBmEhBMN;
 using PdfMetadata;
 using PdfNames;
 using PdfStreams2;

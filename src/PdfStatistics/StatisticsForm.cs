@@ -13,7 +13,7 @@ using Tagging;
 using TagTreeLayout;
 using YHrvAQaeS69vT5XShqo;
 using YNGgd6IX81nZ486YR0J;
-using FyNMaQviedjegEx9fyk = YwM3BDvj1rkiBmEhBMN.FyNMaQviedjegEx9fyk;
+using FyNMaQviedjegEx9fyk = YwM3BDvj1rkiBmEhBMN.IPdfFile;
 
 
 namespace PdfStatistics

@@ -38,14 +38,14 @@ namespace PdfToHtml
      {
         private readonly string pdfPath;
         private string outputFolder;
-        private readonly PdfFile pdfFile;
+        private readonly IPdfFile pdfFile;
         private readonly SymbolFilter roleMap;
         private TallComponents.PDF.Rasterizer.Document document;
         private HtmlWriter htmlFile;
         private readonly StringBuilder atts;
         private readonly StringBuilder textBuffer;
 
-        public PdfHtmlExporter(string p, PdfFile pdf)
+        public PdfHtmlExporter(string p, IPdfFile pdf)
         {
             pdfPath = p;
             pdfFile = pdf;

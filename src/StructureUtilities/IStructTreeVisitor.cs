@@ -14,15 +14,15 @@ namespace StructureUtilities
 
 		Document.Holders.IDocumentHolder GetStructureInfo(ContentListeners.PdfTagContext context, Tagging.TaggedElement element);
 
-		Crypto.Cipher.CipherTransform GetNodeInfo(PdfFileNs.PdfFile document);
+		Crypto.Cipher.CipherTransform GetNodeInfo(YwM3BDvj1rkiBmEhBMN.IPdfFile document);
 
-		Tagging.TaggedElement FindAnnotationElement(Annotations.Core.AnnotationBase annotation, PdfFileNs.PdfFile document);
+		Tagging.TaggedElement FindAnnotationElement(Annotations.Core.AnnotationBase annotation, YwM3BDvj1rkiBmEhBMN.IPdfFile document);
 
-		bool IsDocumentValid(PdfFileNs.PdfFile document);
+		bool IsDocumentValid(YwM3BDvj1rkiBmEhBMN.IPdfFile document);
 
 		bool IsTextStateEqual(MarkedContentElements.MarkedContentElement element);
 
-		Tagging.TaggedElement FindFieldElement(FormFields.FormField field, PdfFileNs.PdfFile document);
+		Tagging.TaggedElement FindFieldElement(FormFields.FormField field, YwM3BDvj1rkiBmEhBMN.IPdfFile document);
 
 		bool ContainsResourceKey(App.Geometry.Rectangle2 outer, Geometry6.Rectangle2 inner);
 

@@ -4,7 +4,7 @@ using System.Linq;
 using System.Text.RegularExpressions;
 using Annotations.Core;
 using App.Errors;
-using AZIn8kWgVarE72gB8K5;
+using PdfReport;
 using Document.Holders;
 using Document.Model;
 using DocumentHost;
@@ -938,7 +938,7 @@ namespace TaggedStructure
 		/// coordinates. Null means nothing on that page has a box. Content on other pages is
 		/// ignored.
 		/// </summary>
-		public static Rectangle2 GetBoundingBox(TaggedElement element, int pageIndex, YwM3BDvj1rkiBmEhBMN.FyNMaQviedjegEx9fyk document)
+		public static Rectangle2 GetBoundingBox(TaggedElement element, int pageIndex, YwM3BDvj1rkiBmEhBMN.IPdfFile document)
 		{
 			if (element == null)
 			{
@@ -1017,7 +1017,7 @@ namespace TaggedStructure
 		/// form XObject is searched within that form. Any other kind of content stream throws
 		/// NotSupportedException.
 		/// </summary>
-		public static MarkedContent2 GetElementBox(MarkedContentRef contentRef, YwM3BDvj1rkiBmEhBMN.FyNMaQviedjegEx9fyk document)
+		public static MarkedContent2 GetElementBox(MarkedContentRef contentRef, YwM3BDvj1rkiBmEhBMN.IPdfFile document)
 		{
 			if (contentRef == null)
 			{

@@ -2,7 +2,7 @@ using System.Text;
 using StructureKid = YHrvAQaeS69vT5XShqo.StructureKid;
 using MarkedContentRef = LEsHKo9mCCE9LmIInUJ.MarkedContentRef;
 using TaggedElement = Tagging.TaggedElement;
-using PageDocument = AZIn8kWgVarE72gB8K5.PageDocument;
+using PageDocument = PdfReport.PageDocument;
 
 namespace TextExtraction
 {

@@ -46,6 +46,6 @@ namespace ValidationReport
 
 		Task ExecuteChecksAsync(Stream stream, CancellationToken cancellationToken);
 
-		Task ExecuteChecksAsync(PdfFile inputDocument, CancellationToken cancellationToken);
+		Task ExecuteChecksAsync(IPdfFile inputDocument, CancellationToken cancellationToken);
 	}
 }

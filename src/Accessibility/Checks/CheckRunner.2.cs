@@ -32,13 +32,13 @@ partial class CheckRunner
         await stream.CopyToAsync(tallComponentsStream).ConfigureAwait(false);
         stream.Seek(position, SeekOrigin.Begin);
         tallComponentsStream.Seek(0, SeekOrigin.Begin);
-        using var fileDocument = PageDocument.OpenMatchingVersion(stream);
+        using var fileDocument = PdfReport.PageDocument.OpenStream(stream);
 
         await CheckDocumentAsync(fileDocument, tallComponentsStream, checkTreeNode, cancellationToken)
             .ConfigureAwait(false);
     }
 
-    public async Task CheckDocumentAsync(MatterhornDocument document, CheckResult checkTreeNode,
+    public async Task CheckDocumentAsync(IPdfFile document, CheckResult checkTreeNode,
         CancellationToken cancellationToken)
     {
         using var tallComponentsStream = new MemoryStream();
@@ -53,7 +53,7 @@ partial class CheckRunner
     /// The whole run executes on a thread-pool thread. A token cancelled before start skips the run
     /// entirely, and neither OnCanceled nor OnCompleted fires.
     /// </summary>
-    public async Task CheckDocumentAsync(MatterhornDocument document, Stream tallComponentsStream,
+    public async Task CheckDocumentAsync(IPdfFile document, Stream tallComponentsStream,
         CheckResult checkTreeNode, CancellationToken cancellationToken)
     {
         await Task.Run(() =>

@@ -145,7 +145,7 @@ partial class CheckRunner
     /// <summary>
     /// OnStart and OnEnd always run, even when parsing fails or is cancelled.
     /// </summary>
-    private void ReadCorpus(MatterhornDocument document, CancellationToken cancellationToken)
+    private void ReadCorpus(IPdfFile document, CancellationToken cancellationToken)
     {
         ForAllLeavesCatchingCheckExceptions(check => check.OnStart());
 
@@ -168,7 +168,7 @@ partial class CheckRunner
     /// Every section runs in a fixed order. A cancellation check after each section returns early,
     /// which skips OnDocumentEnd and leaves CurrentDocument and PdfRoleMap set on the checks.
     /// </summary>
-    private void ParseDocument(MatterhornDocument document, CancellationToken cancellationToken)
+    private void ParseDocument(IPdfFile document, CancellationToken cancellationToken)
     {
         ForAllLeavesCatchingCheckExceptions(check => check.CurrentDocument = document);
         ForAllLeavesCatchingCheckExceptions(check =>

@@ -5,7 +5,7 @@ using System.Runtime;
 using System.Threading;
 using System.Threading.Tasks;
 using System.Windows.Forms;
-using AZIn8kWgVarE72gB8K5;
+using PdfReport;
 using App.Errors;
 using DevExpress.XtraEditors;
 using Eakefmp5Xcypr6hnRaF;
@@ -92,7 +92,7 @@ namespace App.PdfUaValidation
 							pageTree = null;
 							UpdateControlStates(true);
 							TryDeleteTempFolder(tempDirectory);
-							PdfFile loadedDocument = PageDocument.Open(filePath);
+							IPdfFile loadedDocument = PageDocument.OpenFile(filePath);
 							if (document2 == null)
 							{
 								document2 = loadedDocument;

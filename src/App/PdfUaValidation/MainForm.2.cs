@@ -224,7 +224,7 @@ namespace App.PdfUaValidation
                 {
                     // The parsed document is kept in document2 and reused, so it is parsed only on
                     // the first click.
-                    document2 = AZIn8kWgVarE72gB8K5.PageDocument.w7cWF5Hq8r(filePath);
+                    document2 = PdfReport.PageDocument.OpenFile(filePath);
                 }
             }
             catch (App.Errors.PageException)

@@ -7,7 +7,7 @@ using System.Net.Http;
 using System.Text;
 using System.Windows.Forms;
 using App.Errors;
-using AZIn8kWgVarE72gB8K5;
+using PdfReport;
 using AboutDialog;
 using ChoiceDialogs;
 using DevExpress.Utils;
@@ -44,7 +44,7 @@ namespace App.PdfUaValidation
             try
             {
                 if (document2 == null)
-                    document2 = PageDocument.Load(filePath);
+                    document2 = PageDocument.OpenFile(filePath);
             }
             catch (PageException)
             {
@@ -112,7 +112,7 @@ namespace App.PdfUaValidation
             try
             {
                 if (document2 == null)
-                    document2 = PageDocument.Load(filePath);
+                    document2 = PageDocument.OpenFile(filePath);
             }
             catch (PageException)
             {
@@ -182,7 +182,7 @@ namespace App.PdfUaValidation
             }
         }
 
-        private void AddAnnotationToNode(string name, PdfFile file, ConstraintHost host, ShapeBase shape, string title)
+        private void AddAnnotationToNode(string name, IPdfFile file, ConstraintHost host, ShapeBase shape, string title)
         {
             TaggedElement element = FindTreeNodeByName(file.GetCatalog().Root, name);
             if (element == null)

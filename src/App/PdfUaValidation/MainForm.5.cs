@@ -6,7 +6,7 @@ using System.Diagnostics;
 using System.IO;
 using System.Linq;
 using System.Windows.Forms;
-using AZIn8kWgVarE72gB8K5;
+using PdfReport;
 using Crypto.Core;
 using DevExpress.XtraEditors;
 using FontFile;
@@ -41,7 +41,7 @@ namespace App.PdfUaValidation
             // from the resource length.
             var buffer = new ChunkedByteArray(r.LongLength);
             ChunkedByteArray.CopyFrom(r, 0, buffer, 0L, r.Length);
-            var document = PageDocument.Open(new ByteBuffer(buffer));
+            var document = PageDocument.OpenStream(new ByteBuffer(buffer));
             var page = document.Pages[0].GetContext();
             var o = document.GetCatalog().GetDocumentInfo();
             document.GetCatalog().Lang = Resources.Template_Language;

@@ -29,7 +29,7 @@ namespace App.PdfUaValidation
     {
         private PageCache document;
 
-        private PdfFile document2;
+        private IPdfFile document2;
 
         private Document rasterDocument;
 

@@ -81,11 +81,11 @@ internal class TaggedTreeWalker : IStructTreeVisitor
         }
         return parent;
     }
-    public CipherTransform GetGraphicsStateSnapshot(FyNMaQviedjegEx9fyk document)
+    public CipherTransform GetGraphicsStateSnapshot(IPdfFile document)
     {
         return document.GetCatalog().zXDO9625CAW().XckZGkK9CuZ();
     }
-    public TaggedElement GetFirstTextLine(AnnotationBase annotation, FyNMaQviedjegEx9fyk document)
+    public TaggedElement GetFirstTextLine(AnnotationBase annotation, IPdfFile document)
     {
         try
         {
@@ -119,7 +119,7 @@ internal class TaggedTreeWalker : IStructTreeVisitor
             return null;
         }
     }
-    public bool HasLanguage(FyNMaQviedjegEx9fyk document)
+    public bool HasLanguage(IPdfFile document)
     {
         return document.GetCatalog().Lang != null;
     }
@@ -150,7 +150,7 @@ internal class TaggedTreeWalker : IStructTreeVisitor
         }
     }
 
-    public TaggedElement FindFirstTextLine(FormField container, FyNMaQviedjegEx9fyk document)
+    public TaggedElement FindFirstTextLine(FormField container, IPdfFile document)
     {
         // Widgets are tried in index order and the first that resolves to a structure element
         // wins; null widgets are skipped.
