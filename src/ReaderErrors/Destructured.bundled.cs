@@ -597,27 +597,27 @@ namespace ValueDecoding
 
         public byte ReadByte()
         {
-            return reader.YCoZYULGpbe();
+            return reader.ReadByte();
         }
 
         public byte[] ReadBytes(int a)
         {
-            return reader.QjtZYPUM9aT(a);
+            return reader.ReadBytes(a);
         }
 
         public ushort ReadUInt16()
         {
-            return reader.Cw6ZYjg2t3L();
+            return reader.ReadUInt16();
         }
 
         public long GetPosition()
         {
-            return reader.nR5ZeZVhoTt();
+            return reader.GetPosition();
         }
 
         public void SetPosition(long a)
         {
-            reader.iO2ZeOwofOq(a);
+            reader.Seek(a);
         }
 
         public uint ReadOffset(byte a)
@@ -638,7 +638,7 @@ namespace ValueDecoding
                     }
                 case 4:
                     {
-                        return reader.DvaZYe5DyTE();
+                        return reader.ReadUInt32();
                     }
             }
             throw new ArgumentException(ResourceKeyProvider.StringLookup.GetMessage(-634090683 ^ -633996615));
