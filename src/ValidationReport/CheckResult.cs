@@ -1,5 +1,5 @@
 using System;
-using Severities;
+using PAC.Validation;
 using System.IO;
 using System.Collections;
 using System.Collections.Generic;
@@ -46,6 +46,6 @@ namespace ValidationReport
 
 		Task ExecuteChecksAsync(Stream stream, CancellationToken cancellationToken);
 
-		Task ExecuteChecksAsync(PdfFile inputDocument, CancellationToken cancellationToken);
+		Task ExecuteChecksAsync(IPdfFile inputDocument, CancellationToken cancellationToken);
 	}
 }
