@@ -2,7 +2,7 @@ using System.Collections.Generic;
 using System.Linq;
 using Roles;
 using Tagging;
-using UveJU8aXjOVvMZwjVtj;
+using StructureTrees;
 using YHrvAQaeS69vT5XShqo;
 
 namespace AltTextChecks2

@@ -18,7 +18,7 @@ namespace Constraints
     	/// This overload casts the element to ConstraintHost, so it throws if the element is not
     	/// one.
     	/// </summary>
-    	public NamedConstraint(PdfStructureTree.StructureElement element, string name) : base((PZPcgsvee18UQNIvZpq.ConstraintHost)element, name)
+    	public NamedConstraint(PdfStructureTree.StructureElement element, string name) : base((ParentTrees.ConstraintHost)element, name)
     	{
     	}
     }

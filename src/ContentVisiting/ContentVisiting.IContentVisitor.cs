@@ -1,4 +1,4 @@
-using MarkedContents;
+using MarkedContentModel;
 using Tagging;
 using DocumentInfos;
 namespace ContentVisiting

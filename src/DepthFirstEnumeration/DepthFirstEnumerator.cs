@@ -73,7 +73,7 @@ namespace DepthFirstEnumeration
             }
         }
 
-        private void Collect(IChildrenList children)
+        private void Collect(IKidCollection children)
         {
             foreach (StructureKid item in children)
             {

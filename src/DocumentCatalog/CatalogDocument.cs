@@ -151,11 +151,11 @@ namespace DocumentCatalog {
 		}
 
 		/// <summary>The structure tree root, which is the root of the document’s structure hierarchy.</summary>
-		public q1gbsbZMFJN3eMSM3SpR.DocumentTree StructTreeRoot {
+		public DocumentTree StructTreeRoot {
 			get
 			{
 				ObjectTree.TreeNode r = this.GetRootRecord().GetNode(App.Caching2.CacheKey.StructTreeRoot);
-				if (r != null) { return q1gbsbZMFJN3eMSM3SpR.DocumentTree.CreateFromPOS(r); } return null;
+				if (r != null) { return DocumentTree.CreateFromPOS(r); } return null;
 			}
 			// Assigning this property changes the StructTreeRoot key, which in turn notifies the
 			// registered Modified handlers through the dictionary's Changed event.

@@ -1,7 +1,7 @@
 using System.Collections.Generic;
 using Document.Model;
 using Geometry6;
-using JwQkRLBly8sgGK2onKu;
+using MarkedContentModel;
 using LEsHKo9mCCE9LmIInUJ;
 using Pdf.StructureTree;
 using PlacementTypes;
@@ -9,7 +9,7 @@ using SymbolNames;
 using TableScopeTypes;
 using TaggedStructure;
 using Tagging;
-using UveJU8aXjOVvMZwjVtj;
+using StructureTrees;
 using YwM3BDvj1rkiBmEhBMN;
 using lI0hlmOosQqQNxhKK6hA;
 namespace DocumentServiceBridge {

@@ -6,7 +6,7 @@ using Paths;
 using Shapes3;
 using Geometry6;
 using Model2;
-using Contexts;
+using ParentTrees;
 using Shapes;
 using System;
 

@@ -1,7 +1,7 @@
 using FENREZA.Matterhorn.Properties;
 using Roles;
 using Tagging;
-using UveJU8aXjOVvMZwjVtj;
+using StructureTrees;
 
 namespace HeadingStructureMixCheck
 {

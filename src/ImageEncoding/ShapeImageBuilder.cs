@@ -2,7 +2,7 @@ namespace ImageEncoding
 {
 	internal class ShapeImageBuilder
 	{
-		public Elements2.ShapeBase CreateImageShape(PZPcgsvee18UQNIvZpq.ConstraintHost host, System.Drawing.Bitmap bitmap, Geometry4.Point2 origin, Geometry4.Point2 horizontalCorner, Geometry4.Point2 verticalCorner)
+		public Elements2.ShapeBase CreateImageShape(ParentTrees.ConstraintHost host, System.Drawing.Bitmap bitmap, Geometry4.Point2 origin, Geometry4.Point2 horizontalCorner, Geometry4.Point2 verticalCorner)
 		{
 			// Maps the unit image square onto the placed rectangle: width is horizontal minus
 			// origin X, height is origin Y minus vertical Y, so the vertical corner must lie below
@@ -145,7 +145,7 @@ namespace ImageEncoding
 			return System.Drawing.Image.IsAlphaPixelFormat(bitmap.PixelFormat);
 		}
 
-		private NodeSets.NodeSet CreateOutline(PZPcgsvee18UQNIvZpq.ConstraintHost host, Geometry4.Point2 origin, Geometry4.Point2 horizontalCorner, Geometry4.Point2 verticalCorner)
+		private NodeSets.NodeSet CreateOutline(ParentTrees.ConstraintHost host, Geometry4.Point2 origin, Geometry4.Point2 horizontalCorner, Geometry4.Point2 verticalCorner)
 		{
 			// The fourth corner completes a parallelogram: horizontalCorner shifted by the
 			// vertical edge, e.g. origin (0,100), horizontal (200,100), vertical (0,0) gives

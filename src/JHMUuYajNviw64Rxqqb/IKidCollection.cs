@@ -1,10 +1,10 @@
 using Document.Events;
-using StructureKids;
+using YHrvAQaeS69vT5XShqo;
 using Document.Holders;
 using System;
 using System.Collections;
 using System.Collections.Generic;
-using MarkedContent;
+using LEsHKo9mCCE9LmIInUJ;
 using DepthFirstEnumeration;
 using PdfPageTree;
 

@@ -1,6 +1,6 @@
 using Tagging;
 using PdfTextLayout;
-using MarkedContents;
+using MarkedContentModel;
 using QytNFrH0i9aKO24WgD8;
 using System.Diagnostics;
 using System.Collections.Generic;
@@ -22,7 +22,7 @@ namespace MarkedContentElements
         /// Starts with an empty attribute set, so the MCID and the alternate and actual text are
         /// unset.
         /// </summary>
-        public MarkedContentElement(ConstraintHosts.ConstraintHost a, string b)
+        public MarkedContentElement(ParentTrees.ConstraintHost a, string b)
             : base(a)
         {
             this.Tag = b;

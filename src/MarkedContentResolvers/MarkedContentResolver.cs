@@ -1,9 +1,9 @@
 using System;
-using MarkedContentRefs;
+using LEsHKo9mCCE9LmIInUJ;
 using Pdf.FormXObjects2;
 using PdfStructureTree;
 using DocumentHost;
-using MarkedContents;
+using MarkedContentModel;
 using PageWrappers;
 
 namespace MarkedContentResolvers

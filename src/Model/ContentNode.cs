@@ -7,6 +7,7 @@ using Selection;
 using Geometry6;
 using ContentItems;
 using Constraints;
+using ParentTrees;
 using QytNFrH0i9aKO24WgD8;
 using TextRuns;
 using Elements2;

@@ -1,6 +1,6 @@
 using FENREZA.Matterhorn.Properties;
 using ContentVisiting;
-using JwQkRLBly8sgGK2onKu;
+using MarkedContentModel;
 using Roles;
 
 namespace NoArtifactInTaggedContentChecks

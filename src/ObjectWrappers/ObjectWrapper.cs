@@ -4,6 +4,7 @@ using Geometry6;
 using ContentItems;
 using Model;
 using Constraints;
+using ParentTrees;
 using QytNFrH0i9aKO24WgD8;
 using TextRuns;
 using Elements2;

@@ -45,18 +45,18 @@ namespace PageTextExport
 					// so nothing read from it is used after this block.
 					using (PdfReport.PageDocument documentSnapshot = new PdfReport.PageDocument(GetSource().Document))
 					{
-						PZPcgsvee18UQNIvZpq.ConstraintHost pageSnapshot = documentSnapshot.Pages[num.Value].GetConstraintHost();
-						JwQkRLBly8sgGK2onKu.MarkedContent2 tagSnapshot;
+						ParentTrees.ConstraintHost pageSnapshot = documentSnapshot.Pages[num.Value].GetConstraintHost();
+						MarkedContentModel.MarkedContent2 tagSnapshot;
 						if (pageSnapshot == null)
 						{
 							tagSnapshot = null;
 						}
 						else
 						{
-							JwQkRLBly8sgGK2onKu.MarkedContent2 elementWithId = pageSnapshot.FindMarkedContent(GetSource().ID);
+							MarkedContentModel.MarkedContent2 elementWithId = pageSnapshot.FindMarkedContent(GetSource().ID);
 							tagSnapshot = elementWithId;
 						}
-						JwQkRLBly8sgGK2onKu.MarkedContent2 tag = tagSnapshot;
+						MarkedContentModel.MarkedContent2 tag = tagSnapshot;
 						result = ((tag != null) ? tag.UnicodeText : null);
 					}
 				}

@@ -18,6 +18,7 @@ using PdfContentSet;
 using IntMatching;
 using Filtering;
 using Constraints;
+using ParentTrees;
 using Geometry.Matrices;
 using NodeSets;
 using FilterCollections;

@@ -6,7 +6,7 @@ using FilterCollections;
 using Model;
 using paig89HH5hd1ogBORSZ;
 using PdfTextLayout;
-using PZPcgsvee18UQNIvZpq;
+using ParentTrees;
 using QytNFrH0i9aKO24WgD8;
 using TextRuns;
 

@@ -234,7 +234,7 @@ namespace PdfDocuments2
 		/// <returns>
 		/// The structure tree root of this <see cref="PdfDocument"/>.
 		/// </returns>
-		public UveJU8aXjOVvMZwjVtj.DocumentInfo? GetStructureTree()
+		public StructureTrees.DocumentInfo? GetStructureTree()
 		{
 			// A missing structure tree root gives null rather than a wrapper around nothing.
 			if (GetPageRoot().Catalog.StructTreeRoot == null)
@@ -247,7 +247,7 @@ namespace PdfDocuments2
 		/// Sets the structure tree root of this <see cref="PdfDocument"/>.
 		/// </summary>
 		/// <param name="structureTree">The new structure tree root.</param>
-		public void SetStructureTree(UveJU8aXjOVvMZwjVtj.DocumentInfo? structureTree)
+		public void SetStructureTree(StructureTrees.DocumentInfo? structureTree)
 		{
 			// Detach the current root's wrapper first so it no longer points at this document once
 			// it is replaced.

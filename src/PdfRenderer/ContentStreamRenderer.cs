@@ -46,7 +46,7 @@ using PdfObjectWrappers;
 using PdfStructureAttributes;
 using PdfTextLayout;
 using Primitives;
-using PZPcgsvee18UQNIvZpq;
+using ParentTrees;
 using Rendering.Text;
 using ResourceWrappers;
 using RgbColors;

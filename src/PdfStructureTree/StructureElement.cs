@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 using LEsHKo9mCCE9LmIInUJ;
 using Model;
-using PZPcgsvee18UQNIvZpq;
+using ParentTrees;
 
 namespace PdfStructureTree
 {
@@ -75,7 +75,7 @@ namespace PdfStructureTree
             }
         }
 
-        public JwQkRLBly8sgGK2onKu.MarkedContent2 FindByMcid(int mcid)
+        public MarkedContentModel.MarkedContent2 FindByMcid(int mcid)
         {
             return FindByMcid(mcid, GetOwnerTree());
         }
@@ -83,7 +83,7 @@ namespace PdfStructureTree
         /// <summary>
         /// Depth-first search; the first match in tree order wins, and null means none found.
         /// </summary>
-        private JwQkRLBly8sgGK2onKu.MarkedContent2 FindByMcid(int mcid, PdfTextLayout.ContentContainer tree)
+        private MarkedContentModel.MarkedContent2 FindByMcid(int mcid, PdfTextLayout.ContentContainer tree)
         {
             foreach (ContentNode child in tree)
             {
@@ -102,7 +102,7 @@ namespace PdfStructureTree
                         }
                     }
 
-                    JwQkRLBly8sgGK2onKu.MarkedContent2 tree_mcr = FindByMcid(mcid, child.AsContainer());
+                    MarkedContentModel.MarkedContent2 tree_mcr = FindByMcid(mcid, child.AsContainer());
                     if (tree_mcr != null)
                     {
                         return tree_mcr;
@@ -112,7 +112,7 @@ namespace PdfStructureTree
             return null;
         }
 
-        public JwQkRLBly8sgGK2onKu.MarkedContent2 FindByStructParent(MarkedContentRef struct_page)
+        public MarkedContentModel.MarkedContent2 FindByStructParent(MarkedContentRef struct_page)
         {
             // When the StructParents match, only this element's own tree is searched, not its
             // kids.
@@ -124,7 +124,7 @@ namespace PdfStructureTree
             {
                 foreach (StructureElement kid_pt in m_kids)
                 {
-                    JwQkRLBly8sgGK2onKu.MarkedContent2 kid_mcr = kid_pt.FindByStructParent(struct_page);
+                    MarkedContentModel.MarkedContent2 kid_mcr = kid_pt.FindByStructParent(struct_page);
                     if (kid_mcr != null)
                     {
                         return kid_mcr;

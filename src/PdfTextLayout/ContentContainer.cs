@@ -11,7 +11,7 @@ using IntMatching;
 using Markup;
 using Model;
 using PdfContentSet;
-using PZPcgsvee18UQNIvZpq;
+using ParentTrees;
 using Rendering.Quadrants;
 
 namespace PdfTextLayout

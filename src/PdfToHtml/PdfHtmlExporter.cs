@@ -17,7 +17,7 @@ using Document.Model;
 using Document.Tree;
 using FormFields3;
 using JHMUuYajNviw64Rxqqb;
-using JwQkRLBly8sgGK2onKu;
+using MarkedContentModel;
 using LEsHKo9mCCE9LmIInUJ;
 using lkJNadRlhG4pSVw8iTg;
 using Pdf.FormXObjects2;

@@ -2,7 +2,7 @@ using System;
 using System.Runtime.CompilerServices;
 using App.Items;
 using Buffers;
-using ConstraintHosts;
+using ParentTrees;
 using ContentRendering;
 using ContentState;
 using Crypto.Core;

@@ -1,10 +1,10 @@
 using System;
 using System.Collections.Generic;
-using AnnotationHolders;
+using lkJNadRlhG4pSVw8iTg;
 using Annotations.Core;
 using CheckVisitors;
 using DocumentNodes;
-using MarkedContent;
+using LEsHKo9mCCE9LmIInUJ;
 using NodeModel;
 using PageObjects2;
 using SortedIntTrees;

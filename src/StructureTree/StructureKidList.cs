@@ -25,7 +25,7 @@ namespace StructureTree
     /// built lazily and is rebuilt whenever the underlying node reports a change, so it always
     /// follows the node's order and count.
     /// </summary>
-    internal class StructureKidList : IChildrenList, IEnumerable<StructureKid>
+    internal class StructureKidList : IKidCollection, IEnumerable<StructureKid>
     {
         public event KidsChangedHandler ChildrenChanged;
 
@@ -185,9 +185,9 @@ namespace StructureTree
                 if (mcr.Page == null)
                     throw new System.ArgumentException(ResourceKeyProvider.StringLookup.GetMessage(59388));
 
-                if (mcr.GetNativeElement().IsNonStructural())
+                if (mcr.GetNativeElement().IsName())
                     controller.Insert(index, mcr.GetContent());
-                else if (mcr.GetNativeElement().IsObjectReference())
+                else if (mcr.GetNativeElement().IsInteger())
                 {
                     // Object-reference content needs a tagged element as parent, because the page
                     // check below compares against that element's page.

@@ -19,7 +19,7 @@ namespace StructureTrees
 
 		IdTrees.IdTreeNode IDTree { get; set; }
 
-		DocumentTrees.DocumentTree GetAttributeMap();
+		DocumentTree GetAttributeMap();
 
 		Tagging.TaggedElement GetElement(PdfPageTree.PdfPage page, int mcid);
 

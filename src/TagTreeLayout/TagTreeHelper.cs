@@ -6,7 +6,7 @@ using Annotations.Core;
 using App.Errors;
 using Document.Holders;
 using Geometry6;
-using JwQkRLBly8sgGK2onKu;
+using MarkedContentModel;
 using LEsHKo9mCCE9LmIInUJ;
 using lkJNadRlhG4pSVw8iTg;
 using PageObjects2;

@@ -9,7 +9,7 @@ using Document.Holders;
 using Document.Model;
 using DocumentHost;
 using Geometry6;
-using JwQkRLBly8sgGK2onKu;
+using MarkedContentModel;
 using LEsHKo9mCCE9LmIInUJ;
 using lkJNadRlhG4pSVw8iTg;
 using PageObjects2;
@@ -18,7 +18,7 @@ using Pdf.StructureTree;
 using PdfPageTree;
 using SymbolNames;
 using Tagging;
-using UveJU8aXjOVvMZwjVtj;
+using StructureTrees;
 using YHrvAQaeS69vT5XShqo;
 
 namespace TaggedStructure

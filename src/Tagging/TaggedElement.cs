@@ -15,8 +15,7 @@ using Objects.Holders;
 using PdfModel;
 using App.Text;
 using PdfTextValues;
-using q1gbsbZMFJN3eMSM3SpR;
-using UveJU8aXjOVvMZwjVtj;
+using StructureTrees;
 using SymbolNames;
 using PlacementTypes;
 using Formatting;
@@ -43,7 +42,7 @@ internal class TaggedElement : DocumentHolder, StructureKid, IDocumentHolder, ID
 
     private readonly PdfStructure.StructureElement element;
 
-    private readonly StructureKidCollection kids;
+    private readonly IKidCollection kids;
 
     public event StructureActionHandler ChangeListener
     {
@@ -345,7 +344,7 @@ internal class TaggedElement : DocumentHolder, StructureKid, IDocumentHolder, ID
     }
 
     /* Set of direct descendants of this tag. */
-    public StructureKidCollection Kids
+    public IKidCollection Kids
     {
         get
         {
@@ -593,6 +592,21 @@ internal class TaggedElement : DocumentHolder, StructureKid, IDocumentHolder, ID
     public IPdfFlags GetNativeElement()
     {
         return GetMetadata();
+    }
+
+    bool DocumentNodes.StructureKid.IsAttached()
+    {
+        return IsGrouping();
+    }
+
+    bool DocumentNodes.StructureKid.IsHidden()
+    {
+        return IsNonStructural();
+    }
+
+    bool DocumentNodes.StructureKid.IsRequired()
+    {
+        return HasPlacement();
     }
 
     /// <summary>

@@ -1,8 +1,8 @@
 using ContentVisiting;
 using Tagging;
 using Roles;
-using JwQkRLBly8sgGK2onKu;
-using UveJU8aXjOVvMZwjVtj;
+using MarkedContentModel;
+using StructureTrees;
 
 namespace TaggingHandlers
 {

@@ -24,7 +24,7 @@ using PdfContentSet;
 using PdfNames;
 using PdfStreams2;
 using Primitives;
-using PZPcgsvee18UQNIvZpq;
+using ParentTrees;
 using Rendering.Text;
 using ShapeSplitting;
 using TextLayout;

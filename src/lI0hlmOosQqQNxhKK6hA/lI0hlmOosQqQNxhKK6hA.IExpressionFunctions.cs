@@ -1,4 +1,4 @@
-using MarkedContentRefs;
+using LEsHKo9mCCE9LmIInUJ;
 using Geometry6;
 using SymbolFilter = SymbolNames.SymbolFilter;
 using IDocument = Document.Model.IDocument;
@@ -60,7 +60,7 @@ namespace lI0hlmOosQqQNxhKK6hA
         /// <summary>
         /// Finds the marked content that a reference points to in the given file.
         /// </summary>
-        MarkedContents.MarkedContent2 ResolveMarkedContent(MarkedContentRef reference, YwM3BDvj1rkiBmEhBMN.IPdfFile file);
+        MarkedContentModel.MarkedContent2 ResolveMarkedContent(MarkedContentRef reference, YwM3BDvj1rkiBmEhBMN.IPdfFile file);
         bool IsTrue(Tagging.TaggedElement element);
         bool IsFalse(Tagging.TaggedElement element);
         bool IsZero(Tagging.TaggedElement element);

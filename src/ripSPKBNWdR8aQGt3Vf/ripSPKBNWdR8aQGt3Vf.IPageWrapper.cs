@@ -15,7 +15,7 @@ namespace ripSPKBNWdR8aQGt3Vf
         public int Index { get; }
 
         PageObjects2.IPageObject GetPage();
-        ConstraintHosts.ConstraintHost GetOwner();
+        ParentTrees.ConstraintHost GetOwner();
         bool IsVisible();
 
         public Rectangle2 MediaBox { get; set; }

@@ -4,7 +4,7 @@ using FENREZA.Matterhorn.Properties;
 using PdfNames;
 using App.Caching2;
 using ObjectTree;
-using UveJU8aXjOVvMZwjVtj;
+using StructureTrees;
 using YHrvAQaeS69vT5XShqo;
 using Pdf.StructureTree;
 using Tagging;

@@ -1,4 +1,4 @@
-using AnnotationHolders;
+using lkJNadRlhG4pSVw8iTg;
 using AnnotationKinds;
 using Annotations.Core;
 using Annotations.Link;

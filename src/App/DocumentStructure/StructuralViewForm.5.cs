@@ -14,7 +14,7 @@ using lkJNadRlhG4pSVw8iTg;
 using MarkedContentElements;
 using PAC.Properties;
 using PdfTextLayout;
-using PZPcgsvee18UQNIvZpq;
+using ParentTrees;
 using Tagging;
 using TagTreeLayout;
 using uZbyojAN8B0AbneCJsu;

@@ -20,7 +20,7 @@ using App.Text;
 using Document.Tree;
 using FormFields3;
 using JHMUuYajNviw64Rxqqb;
-using JwQkRLBly8sgGK2onKu;
+using MarkedContentModel;
 using LEsHKo9mCCE9LmIInUJ;
 using lkJNadRlhG4pSVw8iTg;
 using Pdf.FormXObjects2;
@@ -28,7 +28,7 @@ using PdfAnnotations2;
 using PdfPageCache;
 using PdfTextValues;
 using Tagging;
-using UveJU8aXjOVvMZwjVtj;
+using StructureTrees;
 using YHrvAQaeS69vT5XShqo;
 using YwM3BDvj1rkiBmEhBMN;
 

@@ -10,7 +10,7 @@ namespace App.Pages
     {
         public event PageHandlers.PageHandler ContentChanged;
 
-        private Constraints.ConstraintHost content;
+        private ParentTrees.ConstraintHost content;
         private Geometry6.Rectangle2 mediaBox;
         private Geometry6.Rectangle2 cropBox;
         private Geometry6.Rectangle2 bleedBox;
@@ -35,7 +35,7 @@ namespace App.Pages
 
         public int Index => GetPage().Index;
 
-        public Constraints.ConstraintHost GetOwner()
+        public ParentTrees.ConstraintHost GetOwner()
         {
             // Forces the content tree to be parsed so the owner returned is never null on first
             // access.

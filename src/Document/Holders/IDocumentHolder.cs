@@ -8,7 +8,7 @@ namespace Document.Holders
     /// </summary>
     internal interface IDocumentHolder
     {
-        KidList Kids
+        IKidCollection Kids
         {
             get;
         }

@@ -1,6 +1,7 @@
 namespace Pdf.Annotations2
 {
     using System;
+    using ParentTrees;
     /// <summary>
     /// Annotation shape tied to a dictionary wrapper; it offers no handle and reports empty
     /// structure and form geometry.

@@ -13,6 +13,7 @@ using ColorSpaces2;
 using Colors.Cmyk;
 using Colors.Luminance;
 using Constraints;
+using ParentTrees;
 using ContentOperators;
 using Crypto.Cipher;
 using Crypto.Core;

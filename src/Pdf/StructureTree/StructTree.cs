@@ -21,9 +21,8 @@ using StructureTree;
 using SymbolNames;
 using Tagging;
 using Tree.Core;
-using q1gbsbZMFJN3eMSM3SpR;
 using SXVxd8Zf06ov8dQQrOWi;
-using UveJU8aXjOVvMZwjVtj;
+using StructureTrees;
 using Xk1Xv6n8i4VByRij1Kv;
 using YHrvAQaeS69vT5XShqo;
 
@@ -33,7 +32,7 @@ namespace Pdf.StructureTree
     {
         private SortedIntNode parentTree;
         private readonly DocumentTree root;
-        private readonly JHMUuYajNviw64Rxqqb.KidCollection kids;
+        private readonly JHMUuYajNviw64Rxqqb.IKidCollection kids;
 
 		/// <summary>
 		/// Reuses the wrapper cached in the tree's tag, so one DocumentTree maps to one
@@ -290,7 +289,7 @@ namespace Pdf.StructureTree
             return null;
         }
 
-        public JHMUuYajNviw64Rxqqb.KidCollection Kids
+        public JHMUuYajNviw64Rxqqb.IKidCollection Kids
         {
             get
             {
@@ -316,7 +315,7 @@ namespace Pdf.StructureTree
         /// Walks the kids depth-first and inserts every grouping kid with an ID; non-grouping kids
         /// and their subtrees are skipped.
         /// </summary>
-        private void CollectIds(JHMUuYajNviw64Rxqqb.KidCollection children)
+        private void CollectIds(JHMUuYajNviw64Rxqqb.IKidCollection children)
         {
             foreach (StructureKid kid in children)
             {

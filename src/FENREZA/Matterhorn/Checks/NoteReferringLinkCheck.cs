@@ -1,7 +1,7 @@
 namespace FENREZA.Matterhorn.Checks;
 
 using FENREZA.Matterhorn.Properties;
-using AnnotationHolders;
+using lkJNadRlhG4pSVw8iTg;
 using Annotations.Link;
 using Annotations.Text;
 using BoxedPageElements;

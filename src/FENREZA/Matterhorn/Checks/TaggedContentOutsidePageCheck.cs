@@ -5,7 +5,7 @@ using FENREZA.Matterhorn.Properties;
 using ContentState;
 using ContentVisiting;
 using MarkedContentElements;
-using MarkedContents;
+using MarkedContentModel;
 using PdfTextLayout;
 
 internal class TaggedContentOutsidePageCheck : CheckVisitors.PdfCheckBase

@@ -1,7 +1,7 @@
 using FENREZA.Matterhorn;
 using CheckVisitors;
 using ContentVisiting;
-using MarkedContents;
+using MarkedContentModel;
 using Tagging;
 using Properties = FENREZA.Matterhorn.Properties;
 namespace FENREZA.CheckerLib.Tests.Complex
