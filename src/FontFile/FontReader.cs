@@ -6,7 +6,8 @@ namespace FontFile
 {
     /// <summary>
     /// Reads the big-endian values of a font file from a stream, with a stack of saved positions
-    /// so a table can jump to an offset and come back.
+    /// so a table can jump to an offset and come back. The stream stays the caller's: Dispose
+    /// leaves it open (a writer's checksum pass reads the stream it is still writing).
     /// </summary>
     internal class FontReader : IDisposable
     {
@@ -141,7 +142,7 @@ namespace FontFile
 
         public void Dispose()
         {
-            stream.Dispose();
+            positions.Clear();
         }
     }
 }
