@@ -1,7 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Text;
-using Glyphs;
+using dQkdEvZjtBMURcP7vAcH;
 using FontEncodings;
 
 namespace CustomFontEncodings

@@ -2,7 +2,7 @@ namespace FontEncodings
 {
     using System;
     using StandardEncodings;
-    using qKZZv8ZnjPlXJNVcKkDb;
+    using SymbolicFontEncodings;
     using Legacy.Encodings;
     using StartupNs;
     using Strings.Lookup;
@@ -143,7 +143,7 @@ namespace FontEncodings
                 // rejected.
                 b[i] = (byte)sourceVector[code];
             }
-            return CharacterClassifier.DecodeBytes(b);
+            return CharacterClassifier.BytesToString(b);
         }
 
         /// <summary>
@@ -159,14 +159,14 @@ namespace FontEncodings
             return CharacterClassifier.ToUnicode((ushort)mappedCode);
         }
 
-        public virtual CharacterName GetGlyphName(ushort a)
+        public virtual GlyphName GetGlyphName(ushort a)
         {
             int mappedCode = TranslateCode(GetSymbolEncoding(), a);
             if (mappedCode == -1)
             {
-                return CharacterName.GetUnknown();
+                return GlyphName.GetUnknown();
             }
-            return CharacterClassifier.GetCharacterName((ushort)mappedCode);
+            return CharacterClassifier.GetGlyph((ushort)mappedCode);
         }
 
         /// <summary>
@@ -174,7 +174,7 @@ namespace FontEncodings
         /// </summary>
         public virtual int GetCharacterCode(char a)
         {
-            int glyphIndex = CharacterClassifier.GetCode(a);
+            int glyphIndex = CharacterClassifier.GetCharByte(a);
             if (glyphIndex == -1)
             {
                 return -1;
@@ -187,7 +187,7 @@ namespace FontEncodings
         /// <summary>
         /// Return -1 if we are unable to convert.
         /// </summary>
-        public virtual int GetCharacterCode(CharacterName a)
+        public virtual int GetCharacterCode(GlyphName a)
         {
             int glyphIndex = CharacterClassifier.GetCode(a);
             if (glyphIndex == -1)

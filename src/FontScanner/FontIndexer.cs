@@ -146,7 +146,7 @@ class FontIndexer
 	private void IndexFace(
 		string path, int index, OpenTypeFonts.OpenTypeFont font)
 	{
-		var nameTable = font.GetNameTable();
+		var nameTable = font.NameTable;
 		// Platform 3 records with name ID 1 give family names; each is paired with the ID 4 record
 		// of the same language.
 		var familyNames = nameTable.FindEntries(3, null, null, 1);

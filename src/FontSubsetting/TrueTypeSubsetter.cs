@@ -54,15 +54,15 @@ namespace FontSubsetting
         public TrueTypeSubsetter(OpenTypeFont font)
         {
             sourceFont = font;
-            if (sourceFont.GetGlyphs() == null && sourceFont.GetCffTable() == null)
+            if (sourceFont.Glyphs == null && sourceFont.CffTable == null)
             {
                 throw new ExtractionException(ResourceKeyProvider.StringLookup.GetMessage(-1294655053 ^ -1294708313));
             }
-            if (sourceFont.GetCharMaps() == null)
+            if (sourceFont.CharacterMap == null)
             {
                 throw new ExtractionException(ResourceKeyProvider.StringLookup.GetMessage(-751518312 ^ -371811986 ^ 987976876));
             }
-            if (sourceFont.GetCharMaps().GetSubtable(3u, 1) == null && sourceFont.GetCharMaps().GetSubtable(3u, 0) == null)
+            if (sourceFont.CharacterMap.GetSubtable(3u, 1) == null && sourceFont.CharacterMap.GetSubtable(3u, 0) == null)
             {
                 throw new ExtractionException(ResourceKeyProvider.StringLookup.GetMessage(unchecked(-706963785 - 10735150) ^ -717637609));
             }
@@ -122,44 +122,44 @@ namespace FontSubsetting
             // For CFF fonts the metrics, cmap and post tables are shared with the source
             // unchanged. The CFF rebuild keeps the original glyph positions, so the source glyph
             // ids stay valid there.
-            if (sourceFont.IsCff())
+            if (sourceFont.IsCffFont())
             {
-                subset.SetHorizontalMetrics(sourceFont.GetHorizontalMetrics());
-                subset.SetCharMaps(sourceFont.GetCharMaps());
-                subset.SetPostTable(sourceFont.GetPostTable());
+                subset.HorizontalMetrics = sourceFont.HorizontalMetrics;
+                subset.CharacterMap = sourceFont.CharacterMap;
+                subset.Post = sourceFont.Post;
             }
             else
             {
-                subset.SetHorizontalMetrics(CreateHorizontalMetrics(subset));
-                subset.SetCharMaps(CreateCharMapCollection(subset));
-                subset.SetPostTable(CreatePostTable(subset));
+                subset.HorizontalMetrics = CreateHorizontalMetrics(subset);
+                subset.CharacterMap = CreateCharMapCollection(subset);
+                subset.Post = CreatePostTable(subset);
             }
-            if (sourceFont.IsCff())
+            if (sourceFont.IsCffFont())
             {
-                subset.SetCffTable(CreateCffTable(subset));
+                subset.CffTable = CreateCffTable(subset);
             }
             else
             {
-                subset.SetGlyphs(CreateGlyphCollection(subset));
-                subset.SetLocaTable(CreateLocaTable(subset, subset.GetGlyphs()));
-                if (sourceFont.GetOpaqueTable() != null)
+                subset.Glyphs = CreateGlyphCollection(subset);
+                subset.Locations = CreateLocaTable(subset, subset.Glyphs);
+                if (sourceFont.ControlValues != null)
                 {
-                    subset.SetOpaqueTable(CopyOpaqueTable(subset));
+                    subset.ControlValues = CopyOpaqueTable(subset);
                 }
-                if (sourceFont.GetRawTable() != null)
+                if (sourceFont.FontProgram != null)
                 {
-                    subset.SetRawTable(CopyRawTable(subset));
+                    subset.FontProgram = CopyRawTable(subset);
                 }
-                if (sourceFont.GetRawTable2() != null)
+                if (sourceFont.ControlValueProgram != null)
                 {
-                    subset.SetRawTable2(CopyRawTable2(subset));
+                    subset.ControlValueProgram = CopyRawTable2(subset);
                 }
-                indexFormat = subset.GetLocaTable().GetIndexFormat();
+                indexFormat = subset.Locations.GetIndexFormat();
             }
-            subset.SetFontHeader(CreateFontHeader(subset, indexFormat));
+            subset.Head = CreateFontHeader(subset, indexFormat);
             // numberOfHMetrics comes from the metrics actually built, so hhea always matches hmtx.
-            subset.SetHorizontalHeader(CreateHorizontalHeader(subset, subset.GetHorizontalMetrics().GetMetricCount()));
-            subset.SetExtendedHeader(CreateExtendedHeader(subset));
+            subset.HorizontalHeader = CreateHorizontalHeader(subset, subset.HorizontalMetrics.GetCount());
+            subset.MaximumProfile = CreateExtendedHeader(subset);
 			return subset;
 		}
 
@@ -167,7 +167,7 @@ namespace FontSubsetting
         {
             // Plus one for glyph 0, which is not in glyphIds.
             ushort glyphCount = (ushort) (glyphIds.Count + 1);
-            PostTable source = sourceFont.GetPostTable();
+            PostTable source = sourceFont.Post;
             PostTable post = new PostTable(font, glyphCount) {Version = source.Version, ItalicAngle = source.ItalicAngle};
             post.SetUnderlinePosition(source.GetUnderlinePosition());
             post.SetUnderlineThickness(source.GetUnderlineThickness());
@@ -210,7 +210,7 @@ namespace FontSubsetting
             byte[] charset;
             byte[] topDict;
             byte[] privateDict;
-            using (FontFile.FontReader fontReader = new FontFile.FontReader(sourceFont.GetCffTable().GetData()))
+            using (FontFile.FontReader fontReader = new FontFile.FontReader(sourceFont.CffTable.GetData()))
             using (IndexedFileReader cff = new IndexedFileReader(fontReader))
             {
                 var usedSubrs = CollectUsedSubrs(cff);
@@ -314,7 +314,7 @@ namespace FontSubsetting
         {
             OffsetTable topDictIndex = reader.GetSecondaryOffsets();
             StreamSegment topDict = reader.GetStreamSegment(0);
-            reader.GetDecoder().Seek(topDict.GetOffset());
+            reader.GetDecoder().SetPosition(topDict.GetOffset());
             // Subtracts the INDEX overhead (count, offSize and two offsets) from the total size,
             // leaving the DICT data length.
             int dataSize = topDictSize - 2 - 1 - 2 * topDictIndex.GetEntryWidth();
@@ -476,7 +476,7 @@ namespace FontSubsetting
         private static byte[] BuildPrivateDict(IndexedFileReader reader, int localSubrsOffset)
         {
             PrivateDictSegment privateDict = reader.GetMetadataProperties(0);
-            reader.GetDecoder().Seek(privateDict.GetOffset());
+            reader.GetDecoder().SetPosition(privateDict.GetOffset());
             using (MemoryStream stream = new MemoryStream())
             using (FontWriter writer = new FontWriter(stream))
             {
@@ -605,7 +605,7 @@ namespace FontSubsetting
                 return Array.Empty<byte>();
             }
             int length = 0;
-            reader.GetDecoder().Seek(offset);
+            reader.GetDecoder().SetPosition(offset);
             byte format = reader.GetDecoder().ReadByte();
             if (format == 0)
             {
@@ -643,7 +643,7 @@ namespace FontSubsetting
             {
                 throw new ReaderException(ResourceKeyProvider.StringLookup.GetMessage(-66053687 ^ -65967887));
             }
-            reader.GetDecoder().Seek(offset);
+            reader.GetDecoder().SetPosition(offset);
             byte[] data = reader.GetDecoder().ReadBytes(length);
             return data;
         }
@@ -661,7 +661,7 @@ namespace FontSubsetting
                 return Array.Empty<byte>();
             }
             int length = 0;
-            reader.GetDecoder().Seek(offset);
+            reader.GetDecoder().SetPosition(offset);
             byte format = reader.GetDecoder().ReadByte();
             if ((format & 0x7F) == 0)
             {
@@ -682,7 +682,7 @@ namespace FontSubsetting
                 byte supplementCount = reader.GetDecoder().ReadByte();
                 length += 2 + 3 * supplementCount;
             }
-            reader.GetDecoder().Seek(offset);
+            reader.GetDecoder().SetPosition(offset);
             byte[] data = reader.GetDecoder().ReadBytes(length);
             return data;
         }
@@ -690,7 +690,7 @@ namespace FontSubsetting
         private static byte[] CopyStringIndex(IndexedFileReader reader)
         {
             StringResolver strings = reader.GetStringTable();
-            reader.GetDecoder().Seek(strings.GetBaseOffset());
+            reader.GetDecoder().SetPosition(strings.GetBaseOffset());
             byte[] data = reader.GetDecoder().ReadBytes((int) strings.Size);
             return data;
         }
@@ -875,7 +875,7 @@ namespace FontSubsetting
         private ExtendedHeaderTable CreateExtendedHeader(OpenTypeFont font)
         {
             ExtendedHeaderTable header = new ExtendedHeaderTable(font);
-            ExtendedHeaderTable source = sourceFont.GetExtendedHeader();
+            ExtendedHeaderTable source = sourceFont.MaximumProfile;
             header.TableVersion = source.TableVersion;
             // Set to the subset glyph count, including glyph 0.
             header.HeaderFlags = (ushort) (glyphIds.Count + 1);
@@ -898,7 +898,7 @@ namespace FontSubsetting
         private HorizontalHeaderTable CreateHorizontalHeader(OpenTypeFont font, int metricCount)
         {
             HorizontalHeaderTable header = new HorizontalHeaderTable(font);
-            HorizontalHeaderTable source = sourceFont.GetHorizontalHeader();
+            HorizontalHeaderTable source = sourceFont.HorizontalHeader;
             header.version = source.version;
             header.ascender = source.ascender;
             header.descender = source.descender;
@@ -918,7 +918,7 @@ namespace FontSubsetting
         private FontHeaderTable CreateFontHeader(OpenTypeFont font, short locFormat)
         {
             FontHeaderTable header = new FontHeaderTable(font);
-            FontHeaderTable source = sourceFont.GetFontHeader();
+            FontHeaderTable source = sourceFont.Head;
             header.version = source.version;
             header.fontRevision = source.fontRevision;
             // Copied as is; nothing here recomputes the checksum adjustment.
@@ -943,24 +943,24 @@ namespace FontSubsetting
         private OpaqueTable CopyOpaqueTable(OpenTypeFont font)
         {
             OpaqueTable table = new OpaqueTable(font);
-            table.Payload(new byte[sourceFont.GetOpaqueTable().Payload().Length]);
-            sourceFont.GetOpaqueTable().Payload().CopyTo(table.Payload(), 0);
+            table.Payload(new byte[sourceFont.ControlValues.Payload().Length]);
+            sourceFont.ControlValues.Payload().CopyTo(table.Payload(), 0);
             return table;
         }
 
         private RawTables.RawTable CopyRawTable(OpenTypeFont font)
         {
             RawTables.RawTable table = new RawTables.RawTable(font);
-            table.SetData(new byte[sourceFont.GetRawTable().GetData().Length]);
-            sourceFont.GetRawTable().GetData().CopyTo(table.GetData(), 0);
+            table.SetData(new byte[sourceFont.FontProgram.GetData().Length]);
+            sourceFont.FontProgram.GetData().CopyTo(table.GetData(), 0);
             return table;
         }
 
         private RawTables2.RawTable CopyRawTable2(OpenTypeFont font)
         {
             RawTables2.RawTable table = new RawTables2.RawTable(font);
-            table.Data(new byte[sourceFont.GetRawTable2().Data().Length]);
-            sourceFont.GetRawTable2().Data().CopyTo(table.Data(), 0);
+            table.Data(new byte[sourceFont.ControlValueProgram.Data().Length]);
+            sourceFont.ControlValueProgram.Data().CopyTo(table.Data(), 0);
             return table;
         }
 
@@ -1005,7 +1005,7 @@ namespace FontSubsetting
 
         private GlyphCollection CreateGlyphCollection(OpenTypeFont font)
         {
-            GlyphCollection source = sourceFont.GetGlyphs();
+            GlyphCollection source = sourceFont.Glyphs;
             GlyphCollection glyphs = new GlyphCollection(font);
             // Glyph 0 is added first so the new glyph ids line up with glyphMap.
             glyphs.AddGlyph(source.GetGlyph(0));
@@ -1035,7 +1035,7 @@ namespace FontSubsetting
 
         private CharMapContainer.CharMapCollection CreateCharMapCollection(OpenTypeFont font)
         {
-            CharMapContainer.CharMapCollection source = sourceFont.GetCharMaps();
+            CharMapContainer.CharMapCollection source = sourceFont.CharacterMap;
             CharMapContainer.CharMapCollection charMaps = new CharMapContainer.CharMapCollection(font);
             foreach (CharMapTable.CharMapSubtable subtable in source)
             {
@@ -1131,13 +1131,13 @@ namespace FontSubsetting
 
         private HorizontalMetricsTable CreateHorizontalMetrics(OpenTypeFont font)
         {
-            HorizontalMetricsTable source = sourceFont.GetHorizontalMetrics();
+            HorizontalMetricsTable source = sourceFont.HorizontalMetrics;
             HorizontalMetricsTable metrics = new HorizontalMetricsTable(font);
             // Metric 0 goes first so hmtx stays indexed by the new glyph ids.
-            metrics.Add(source.GetMetric(0));
+            metrics.Add(source.GetEntry(0));
             foreach (uint glyphId in glyphIds)
             {
-                metrics.Add(source.GetMetric((int) glyphId));
+                metrics.Add(source.GetEntry((int) glyphId));
             }
             return metrics;
         }
@@ -1145,11 +1145,11 @@ namespace FontSubsetting
         private void CollectComponents(uint glyphId, SortedSet<uint> components)
         {
             // CFF glyphs have no composite structure, so there is nothing to collect.
-            if (sourceFont.IsCff())
+            if (sourceFont.IsCffFont())
             {
                 return;
             }
-            GlyphDescription glyph = sourceFont.GetGlyphs().GetGlyph((int) glyphId);
+            GlyphDescription glyph = sourceFont.Glyphs.GetGlyph((int) glyphId);
             if (glyph != null && glyph.IsComposite())
             {
                 CollectCompositeComponents((CompositeGlyph) glyph, components);

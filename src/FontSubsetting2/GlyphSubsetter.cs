@@ -25,7 +25,7 @@ namespace FontSubsetting2
 
         public static FontModels.FontBase CreateSubset(gBJm24ZiIH7EVm1p4Ar5.CmapSubtable font, SortedSet<GlyphMapping> usedUnicodes)
         {
-            switch (font.GMxZixImOpA())
+            switch (font.GetFormat())
             {
                 case 0:  // CID fonts
                     OpenTypeFonts.OpenTypeFont cidFont = (OpenTypeFonts.OpenTypeFont)font;
@@ -47,7 +47,7 @@ namespace FontSubsetting2
                 // The simple font is used only when the encoding has no zero-weight entries. Extra
                 // symbols are allowed only if qXmOOND0ZCj is true for the font.
                 if (!encoding.IsZeroWeightEnabled() &&
-                    (!encoding.IsExtraSymbolsEnabled() || font.qXmOOND0ZCj()))
+                    (!encoding.IsExtraSymbolsEnabled() || font.IsCffFont()))
                 {
                     // Then use a simple font.
                     return BuildType1FontObject(font, usedUnicodes, encoding);
@@ -63,7 +63,7 @@ namespace FontSubsetting2
             {
                 // One character that FindAllByCodeUnit cannot find is enough to rule out the
                 // single-byte path.
-                if (dQkdEvZjtBMURcP7vAcH.UW5TPuZjkiLmci4JungT.FindAllByCodeUnit(usedUnicode.UnicodeValue) == null)
+                if (dQkdEvZjtBMURcP7vAcH.GlyphName.FindAllByCodeUnit(usedUnicode.UnicodeValue) == null)
                 {
                     return false;
                 }
@@ -77,7 +77,7 @@ namespace FontSubsetting2
             ObjectTree.TreeNode fontDict = new ObjectTree.TreeNode();
             fontDict.SetChild(App.Caching2.CacheKey.mNcZQfYHdHK, new PdfNames.PdfName(App.Caching2.CacheKey.hJFZSjyM3bF));
             fontDict.SetChild(App.Caching2.CacheKey.Subtype, new PdfNames.PdfName(App.Caching2.CacheKey.s7WZQTD89Lw));
-            fontDict.SetChild(App.Caching2.CacheKey.SeCZOCrpeFb, new PdfNames.PdfName(ResourceKeyProvider.StringLookup.GetMessage(-768082205 ^ -768082427) + font.TAGO67FQXpm()));
+            fontDict.SetChild(App.Caching2.CacheKey.SeCZOCrpeFb, new PdfNames.PdfName(ResourceKeyProvider.StringLookup.GetMessage(-768082205 ^ -768082427) + font.FontName));
             fontDict.SetChild(App.Caching2.CacheKey.oHfZSa8SoAV, new PdfNames.PdfName(App.Caching2.CacheKey.FeJZqR8FJ0r));
             // The descriptors must be built before the ToUnicode map. Building them calls
             // GetFlags, which fills the glyph-id cache that BuildToUnicodeCMap reads.
@@ -92,7 +92,7 @@ namespace FontSubsetting2
             ObjectTree.TreeNode fontDesc = new ObjectTree.TreeNode();
             fontDesc.SetChild(App.Caching2.CacheKey.mNcZQfYHdHK, new PdfNames.PdfName(App.Caching2.CacheKey.hJFZSjyM3bF));
 
-            if (font.qXmOOND0ZCj())
+            if (font.IsCffFont())
             {
                 fontDesc.SetChild(App.Caching2.CacheKey.Subtype, new PdfNames.PdfName(App.Caching2.CacheKey.sLPZh0ca3Ql));
             }
@@ -101,7 +101,7 @@ namespace FontSubsetting2
                 fontDesc.SetChild(App.Caching2.CacheKey.Subtype, new PdfNames.PdfName(App.Caching2.CacheKey.RhZZhZ3r0QV));
             }
 
-            fontDesc.SetChild(App.Caching2.CacheKey.SeCZOCrpeFb, new PdfNames.PdfName(ResourceKeyProvider.StringLookup.GetMessage(-1515396042 ^ -1515395888) + font.TAGO67FQXpm()));
+            fontDesc.SetChild(App.Caching2.CacheKey.SeCZOCrpeFb, new PdfNames.PdfName(ResourceKeyProvider.StringLookup.GetMessage(-1515396042 ^ -1515395888) + font.FontName));
             fontDesc.SetChild(App.Caching2.CacheKey.QblZhh8rnWs, GetDefaultCIDFontDictionary());
             // Passing true tells GetFlags to pick the stream subtype used for composite fonts.
             fontDesc.SetChild(App.Caching2.CacheKey.YkPZSUTUNHr, BuildFontMetrics(font, usedUnicodes, true));
@@ -123,8 +123,8 @@ namespace FontSubsetting2
             Dictionary<uint, uint> glyphIds = GetGlyphMap(font);
 
             NodeModel.SequenceNode wArrayData = new NodeModel.SequenceNode();
-            FontTables.Head.FontHeaderTable hhea = realFont.k3FOOkjTG55();
-            FontTables.Hmtx.HorizontalMetricsTable wMtx = realFont.vrHOOoeK7dO();
+            FontTables.Head.FontHeaderTable hhea = realFont.Head;
+            FontTables.Hmtx.HorizontalMetricsTable wMtx = realFont.HorizontalMetrics;
             uint prevGlyphId = 0;
             NodeModel.SequenceNode wArray = null;
             // This relies on the set being ordered by GlyphIndex. If glyph ids came out of order,
@@ -136,7 +136,7 @@ namespace FontSubsetting2
                 // When qXmOOND0ZCj is true, the glyph index is used as it is. Otherwise it is
                 // remapped through the map saved by GetSubsetFont, so GetSubsetFont must have run
                 // for this font first, or the lookup throws.
-                if (font.qXmOOND0ZCj())
+                if (font.IsCffFont())
                 {
                     glyphId = code;
                 }
@@ -181,8 +181,8 @@ namespace FontSubsetting2
             // Build the simple font dictionary.
             ObjectTree.TreeNode fontDict = new ObjectTree.TreeNode();
             fontDict.SetChild(App.Caching2.CacheKey.mNcZQfYHdHK, new PdfNames.PdfName(App.Caching2.CacheKey.hJFZSjyM3bF));
-            fontDict.SetChild(App.Caching2.CacheKey.Subtype, new PdfNames.PdfName(font.qXmOOND0ZCj() ? App.Caching2.CacheKey.IvFZQILcDRm : App.Caching2.CacheKey.HFjZQAsG1SJ));
-            fontDict.SetChild(App.Caching2.CacheKey.SeCZOCrpeFb, new PdfNames.PdfName(ResourceKeyProvider.StringLookup.GetMessage(unchecked(-882225382 + -308846967) ^ -1191072443) + font.TAGO67FQXpm()));
+            fontDict.SetChild(App.Caching2.CacheKey.Subtype, new PdfNames.PdfName(font.IsCffFont() ? App.Caching2.CacheKey.IvFZQILcDRm : App.Caching2.CacheKey.HFjZQAsG1SJ));
+            fontDict.SetChild(App.Caching2.CacheKey.SeCZOCrpeFb, new PdfNames.PdfName(ResourceKeyProvider.StringLookup.GetMessage(unchecked(-882225382 + -308846967) ^ -1191072443) + font.FontName));
             fontDict.SetChild(App.Caching2.CacheKey.YkPZSUTUNHr, BuildFontMetrics(font, usedUnicodes, false));
             fontDict.SetChild(App.Caching2.CacheKey.oHfZSa8SoAV, BuildType1FontDescriptors(encoding, font));
             fontDict.SetChild(App.Caching2.CacheKey.oGRZSR99tZR, new PdfIntegers.PdfInteger(encoding.FirstChar));
@@ -194,10 +194,10 @@ namespace FontSubsetting2
         private static NodeModel.SequenceNode BuildType1WidthArray(OpenTypeFonts.OpenTypeFont font, App.SymbolCoding.SymbolCodeTable encoding)
         {
             NodeModel.SequenceNode wArray = new NodeModel.SequenceNode();
-            FontTables.Head.FontHeaderTable hhea = font.k3FOOkjTG55();
-            FontTables.Hmtx.HorizontalMetricsTable wMtx = font.vrHOOoeK7dO();
-            CharMapContainer.CharMapCollection post = font.LcfOOfTvcRl();
-            CharMapTable.CharMapSubtable cmap = post.DfwZPXT6aPr(3, 1);
+            FontTables.Head.FontHeaderTable hhea = font.Head;
+            FontTables.Hmtx.HorizontalMetricsTable wMtx = font.HorizontalMetrics;
+            CharMapContainer.CharMapCollection post = font.CharacterMap;
+            CharMapTable.CharMapSubtable cmap = post.GetSubtable(3, 1);
             // There is one width entry for each code from FirstChar to LastChar inclusive. Codes
             // with no symbol get width 0, so the array stays aligned with the codes.
             for (int i = encoding.FirstChar; i <= encoding.LastChar; i++)
@@ -209,7 +209,7 @@ namespace FontSubsetting2
                 {
                     // The character's value is looked up in the (3, 1) subtable to get a glyph,
                     // and that glyph's advance width is then scaled to 1000 units.
-                    width = (wMtx.GetAdvanceWidth((ushort)cmap.angO6hHhjuY((ushort)glyphName.a5RZiYMij4M())) * 1000.0) / hhea.unitsPerEm;
+                    width = (wMtx.GetAdvanceWidth((ushort)cmap.GetGlyphIndex((ushort)glyphName.a5RZiYMij4M())) * 1000.0) / hhea.unitsPerEm;
                 }
 
                 wArray.Add(new PdfIntegers.PdfInteger((int)Math.Round(width)));
@@ -221,7 +221,7 @@ namespace FontSubsetting2
         {
             ObjectTree.TreeNode fontMetrics = new ObjectTree.TreeNode();
             fontMetrics.SetChild(App.Caching2.CacheKey.mNcZQfYHdHK, new PdfNames.PdfName(App.Caching2.CacheKey.YkPZSUTUNHr));
-            fontMetrics.SetChild(App.Caching2.CacheKey.P4JZSJtWKch, new PdfNames.PdfName(ResourceKeyProvider.StringLookup.GetMessage(-942206744 ^ -942206962) + font.TAGO67FQXpm()));
+            fontMetrics.SetChild(App.Caching2.CacheKey.P4JZSJtWKch, new PdfNames.PdfName(ResourceKeyProvider.StringLookup.GetMessage(-942206744 ^ -942206962) + font.FontName));
             fontMetrics.SetChild(App.Caching2.CacheKey.R5YZSe00nQs, GetAverageGlypWidth(font, usedGlyphs));
             fontMetrics.SetChild(App.Caching2.CacheKey.MJiZSDtb3fl, GetFontBoundingBox(font));
             fontMetrics.SetChild(App.Caching2.CacheKey.gtNZlZrqtHB, GetItalicAngle(font));
@@ -229,7 +229,7 @@ namespace FontSubsetting2
             fontMetrics.SetChild(App.Caching2.CacheKey.myKZhDYMofv, GetDescent(font));
             fontMetrics.SetChild(App.Caching2.CacheKey.ATUZOXmmR9N, GetCapHeight(font));
             fontMetrics.SetChild(App.Caching2.CacheKey.kv5ZNFBYRBW, new PdfIntegers.PdfInteger(80));
-            fontMetrics.SetChild(font.qXmOOND0ZCj() ? App.Caching2.CacheKey.LhhZqZlxZuw : App.Caching2.CacheKey.TDeZq05mvRA, GetFlags(font, usedGlyphs, includeDW));
+            fontMetrics.SetChild(font.IsCffFont() ? App.Caching2.CacheKey.LhhZqZlxZuw : App.Caching2.CacheKey.TDeZq05mvRA, GetFlags(font, usedGlyphs, includeDW));
             return fontMetrics.GetOrCreateContext();
         }
 
@@ -242,9 +242,9 @@ namespace FontSubsetting2
 
             // When qXmOOND0ZCj is true, the data comes from the subset returned by GetSubsetFont,
             // which is cast back to OpenTypeFont. Otherwise the subset writes itself out.
-            if (font.qXmOOND0ZCj())
+            if (font.IsCffFont())
             {
-                indirectWriter.DolZe4uWGQf(((OpenTypeFonts.OpenTypeFont)encoding).RFBOOPTpFZo().vGuOhjG40jr());
+                indirectWriter.WriteBytes(((OpenTypeFonts.OpenTypeFont)encoding).CffTable.GetData());
             }
             else
             {
@@ -255,7 +255,7 @@ namespace FontSubsetting2
                           new Bindings.DeclarationNode(Symbols.ElementKind.tFTZ7Ipoe14));
             // When qXmOOND0ZCj is true, only a Subtype is set, chosen by includeDW. Otherwise the
             // byte length of the written data is stored.
-            if (font.qXmOOND0ZCj())
+            if (font.IsCffFont())
             {
                 if (includeDW)
                 {
@@ -277,39 +277,39 @@ namespace FontSubsetting2
         {
             // Like the other metrics here, this uses integer arithmetic, so the result is
             // truncated toward zero, not rounded.
-            return new PdfIntegers.PdfInteger(font.Jr8OOuPyV1P().Gap * 1000 / font.k3FOOkjTG55().unitsPerEm);
+            return new PdfIntegers.PdfInteger(font.Os2.Gap * 1000 / font.Head.unitsPerEm);
         }
 
         private static Tree.Numerics.NumericNode GetDescent(OpenTypeFonts.OpenTypeFont font)
         {
-            return new PdfIntegers.PdfInteger(font.Jr8OOuPyV1P().Drift * 1000 / font.k3FOOkjTG55().unitsPerEm);
+            return new PdfIntegers.PdfInteger(font.Os2.Drift * 1000 / font.Head.unitsPerEm);
         }
 
         private static Tree.Numerics.NumericNode GetAscent(OpenTypeFonts.OpenTypeFont font)
         {
-            return new PdfIntegers.PdfInteger(font.Jr8OOuPyV1P().Delta * 1000 / font.k3FOOkjTG55().unitsPerEm);
+            return new PdfIntegers.PdfInteger(font.Os2.Delta * 1000 / font.Head.unitsPerEm);
         }
 
         private static PdfIntegers.PdfInteger GetItalicAngle(OpenTypeFonts.OpenTypeFont font)
         {
-            if (font.zpDOOjlAYAo() != null)
+            if (font.Post != null)
             {
-                return new PdfIntegers.PdfInteger((int)Math.Round(font.zpDOOjlAYAo().ItalicAngle));
+                return new PdfIntegers.PdfInteger((int)Math.Round(font.Post.ItalicAngle));
             }
 
             // When zpDOOjlAYAo is null, the angle is derived from two values of Pf2OO4Qtlc1. The
             // atan2 result is negated and converted to degrees, so a value pair of (1, 4) gives
             // about -14.
-            return new PdfIntegers.PdfInteger((int)Math.Round(-Math.Atan2(font.Pf2OO4Qtlc1().QtXO023eZOO, font.Pf2OO4Qtlc1().z1MO0lIuAPt) * 180.0 / Math.PI));
+            return new PdfIntegers.PdfInteger((int)Math.Round(-Math.Atan2(font.HorizontalHeader.caretSlopeRun, font.HorizontalHeader.caretSlopeRise) * 180.0 / Math.PI));
         }
 
         private static NodeModel.SequenceNode GetFontBoundingBox(OpenTypeFonts.OpenTypeFont font)
         {
             NodeModel.SequenceNode fontBBox = new NodeModel.SequenceNode();
-            fontBBox.Add(new PdfIntegers.PdfInteger(font.k3FOOkjTG55().xMin * 1000 / font.k3FOOkjTG55().unitsPerEm));
-            fontBBox.Add(new PdfIntegers.PdfInteger(font.k3FOOkjTG55().yMin * 1000 / font.k3FOOkjTG55().unitsPerEm));
-            fontBBox.Add(new PdfIntegers.PdfInteger(font.k3FOOkjTG55().xMax * 1000 / font.k3FOOkjTG55().unitsPerEm));
-            fontBBox.Add(new PdfIntegers.PdfInteger(font.k3FOOkjTG55().yMax * 1000 / font.k3FOOkjTG55().unitsPerEm));
+            fontBBox.Add(new PdfIntegers.PdfInteger(font.Head.xMin * 1000 / font.Head.unitsPerEm));
+            fontBBox.Add(new PdfIntegers.PdfInteger(font.Head.yMin * 1000 / font.Head.unitsPerEm));
+            fontBBox.Add(new PdfIntegers.PdfInteger(font.Head.xMax * 1000 / font.Head.unitsPerEm));
+            fontBBox.Add(new PdfIntegers.PdfInteger(font.Head.yMax * 1000 / font.Head.unitsPerEm));
             return fontBBox;
         }
 
@@ -323,11 +323,11 @@ namespace FontSubsetting2
 
         private static uint SetItalicFlag(uint flags, OpenTypeFonts.OpenTypeFont font)
         {
-            if (font.Jr8OOuPyV1P() != null)
+            if (font.Os2 != null)
             {
                 // Bit 6 follows bit 0 of ChunkSize. If Jr8OOuPyV1P is null, the flags are left
                 // unchanged.
-                flags = BitOperations.BitHelper.GetBit(font.Jr8OOuPyV1P().ChunkSize, 0)
+                flags = BitOperations.BitHelper.GetBit(font.Os2.ChunkSize, 0)
                                     ? BitOperations.BitHelper.SetBit(flags, 6)
                                     : BitOperations.BitHelper.ClearBit(flags, 6);
             }
@@ -353,9 +353,9 @@ namespace FontSubsetting2
 
         private static uint SetFixedPitchFlag(uint flags, OpenTypeFonts.OpenTypeFont font)
         {
-            if (font.zpDOOjlAYAo() != null)
+            if (font.Post != null)
             {
-                flags = font.zpDOOjlAYAo().jgeOS70UgTG()
+                flags = font.Post.GetFixedPitch()
                                     ? BitOperations.BitHelper.SetBit(flags, 0)
                                     : BitOperations.BitHelper.ClearBit(flags, 0);
             }
@@ -377,7 +377,7 @@ namespace FontSubsetting2
                     return false;
                 }
 
-                if (StartupNs.CharacterClassifier.K6XZgNmawap((char)code) == -1)
+                if (StartupNs.CharacterClassifier.GetCharByte((char)code) == -1)
                 {
                     return false;
                 }
@@ -406,26 +406,26 @@ namespace FontSubsetting2
             NodeModel.SequenceNode wArray = new NodeModel.SequenceNode();
             Dictionary<uint, uint> glyphIds = GetGlyphMap(font);
 
-            bool isCff = font.qXmOOND0ZCj();
+            bool isCff = font.IsCffFont();
 
             foreach (CharCodeMap.CharCodeEntry glyph in encoding.GetExtraSymbols())
             {
-                CharMapContainer.CharMapCollection post = font.LcfOOfTvcRl();
-                FontTables2.ExtendedTable os2 = font.Jr8OOuPyV1P();
+                CharMapContainer.CharMapCollection post = font.CharacterMap;
+                FontTables2.ExtendedTable os2 = font.Os2;
                 // The platform-3 subtable is chosen from the first Signature byte: encoding 0 when
                 // that byte is 4 or 5, otherwise 10, with 1 tried when 10 is missing. If both are
                 // missing, cmap is null and the lookup below throws.
-                CharMapTable.CharMapSubtable cmap = post.DfwZPXT6aPr(3,
+                CharMapTable.CharMapSubtable cmap = post.GetSubtable(3,
                                                     os2.Signature[0] == 4 || os2.Signature[0] == 5 ? (ushort)0 : (ushort)10);
 
                 if (cmap == null)
                 {
                     // Try (3, 1) as well
-                    cmap = post.DfwZPXT6aPr(3,
+                    cmap = post.GetSubtable(3,
                                                     os2.Signature[0] == 4 || os2.Signature[0] == 5 ? (ushort)0 : (ushort)1);
                 }
 
-                uint oglyphId = cmap.angO6hHhjuY(glyph.a5RZiYMij4M());
+                uint oglyphId = cmap.GetGlyphIndex(glyph.a5RZiYMij4M());
                 // When qXmOOND0ZCj is false, the original glyph id is mapped to its subset id
                 // before the glyph name is looked up.
                 if (!isCff)
@@ -434,7 +434,7 @@ namespace FontSubsetting2
                 }
 
                 PdfIntegers.PdfInteger code = new PdfIntegers.PdfInteger(encoding.GetCode(glyph));
-                PdfNames.PdfName name = new PdfNames.PdfName(font.iE0OySc81g8(oglyphId));
+                PdfNames.PdfName name = new PdfNames.PdfName(font.GetGlyphName(oglyphId));
                 // Each entry is written as a code followed by a name, in the order GetExtraSymbols
                 // returns them.
                 wArray.Add(code);
@@ -499,7 +499,7 @@ namespace FontSubsetting2
             foreach (GlyphMapping usedChar in usedUnicodes)
             {
                 uint code;
-                if (font.qXmOOND0ZCj())
+                if (font.IsCffFont())
                 {
                     code = usedChar.GlyphIndex;
                 }

@@ -1,6 +1,6 @@
 namespace GlyphModel
 {
-    internal abstract class GlyphBase : Abstractions.EntryWriter
+    internal abstract class GlyphBase : Writers2.EntryWriter
     {
         public abstract uint Length { get; }
         public abstract void Write(Writing.FontWriter writer);

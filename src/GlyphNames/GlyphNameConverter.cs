@@ -6,7 +6,7 @@ namespace GlyphNames
 
     internal class GlyphNameConverter
     {
-        public static string ToUnicode(CharacterName characterName)
+        public static string ToUnicode(GlyphName characterName)
         {
             // A null name gives an empty string.
             if (characterName == null)
@@ -14,13 +14,13 @@ namespace GlyphNames
             return new String(characterName.GetCharCodes());
         }
 
-        public static string ToUnicode(CharacterName[] characterNames)
+        public static string ToUnicode(GlyphName[] characterNames)
         {
             StringBuilder b = new StringBuilder();
 
             // Null entries are skipped, so the result concatenates the non-null names in order. An
             // empty array gives an empty string.
-            foreach (CharacterName name in characterNames)
+            foreach (GlyphName name in characterNames)
             {
                 if (name != null)
                     BufferHolder.Append(b, name.GetCharCodes(), BufferHolder.Instance);

@@ -14,16 +14,16 @@ namespace GlyphTables
         public GlyphCollection(Records2.ArchiveEntry entry, OpenTypeFonts.OpenTypeFont font) : base(font)
         {
             glyphs = new List<GlyphDescription>();
-            if (font.GetMaxpTable() == null)
+            if (font.MaximumProfile == null)
             {
                 throw new ExtractionException(ResourceKeyProvider.StringLookup.GetMessage(1726001831 ^ 1726078793));
             }
-            if (font.GetLocaTable() == null)
+            if (font.Locations == null)
             {
                 throw new ExtractionException(ResourceKeyProvider.StringLookup.GetMessage(1675660870 >> 3 ^ 209551354));
             }
-            ushort glyphCount = font.GetMaxpTable().NumGlyphs;
-            LocaTable locaTable = font.GetLocaTable();
+            ushort glyphCount = font.MaximumProfile.HeaderFlags;
+            LocaTable locaTable = font.Locations;
             FontFile.FontReader reader = entry.Reader;
             reader.Seek(entry.Info.Offset);
             long start = reader.GetPosition();

@@ -10,7 +10,7 @@ namespace LookupTables
         public LookupTable(FontFile.FontReader reader)
         {
             long startPosition = reader.Position;
-            var contextFormat = (MRTwPYZzTJsADRefdm3V.LookupKind)reader.ReadUInt16();
+            var contextFormat = (Lookups.LookupKind)reader.ReadUInt16();
             Format = contextFormat;
             var currentSubstFormat = contextFormat;
 
@@ -26,11 +26,11 @@ namespace LookupTables
                 // iteration.
                 currentSubstFormat = contextFormat;
 
-                if (contextFormat == MRTwPYZzTJsADRefdm3V.LookupKind.Extension) 
+                if (contextFormat == Lookups.LookupKind.Extension) 
                 {
                     var pos = reader.Position;
                     var length = reader.ReadUInt16();
-                    currentSubstFormat = (MRTwPYZzTJsADRefdm3V.LookupKind)reader.ReadUInt16();
+                    currentSubstFormat = (Lookups.LookupKind)reader.ReadUInt16();
                     var extensionOffset = reader.ReadUInt32();
                     // The 32-bit extension offset is relative to the extension record, not the
                     // lookup start.
@@ -43,7 +43,7 @@ namespace LookupTables
 
             // For extension lookups the reported format becomes the inner type of the last
             // subtable read.
-            if (contextFormat == MRTwPYZzTJsADRefdm3V.LookupKind.Extension)
+            if (contextFormat == Lookups.LookupKind.Extension)
                 Format = currentSubstFormat;
 
             // Bit 4 of the flags means an extra ushort follows the subtable offsets.
@@ -51,7 +51,7 @@ namespace LookupTables
                 LookupFlag = reader.ReadUInt16();
         }
 
-        public MRTwPYZzTJsADRefdm3V.LookupKind Format { get; private set; }
+        public Lookups.LookupKind Format { get; private set; }
 
         public ushort LookupFlag { get; private set; }
     }

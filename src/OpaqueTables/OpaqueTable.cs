@@ -20,7 +20,7 @@ namespace OpaqueTables
         {
             FontFile.FontReader bytes = entry.Reader;
             bytes.Seek(entry.Info.Offset);
-            Payload(bytes.ReadBytes((int)(entry.Info.Length)));
+            Payload(bytes.ReadBytes((int)(entry.Info.Size)));
         }
 
 

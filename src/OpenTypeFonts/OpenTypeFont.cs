@@ -3,7 +3,8 @@ using System.IO;
 using System.Collections.Generic;
 using System.Text;
 using Archive;
-using FontFormats;
+using gBJm24ZiIH7EVm1p4Ar5;
+using KAPT9sZDh6BmHIkBvVXU;
 using Fonts;
 using Fonts.Cff;
 using Fonts.Post;
@@ -388,6 +389,20 @@ internal partial class OpenTypeFont : CmapSubtable, IDisposable
 		}
 	}
 
+	/// <summary>
+	/// The tags written first, in this order; every other table of the font follows them.
+	/// </summary>
+	private static readonly uint[] TableOrder =
+	{
+		1751474532u, 1751672161u, 1835104368u, 1330851634u, 1752003704u, 1668112752u, 1718642541u,
+		1886545264u, 1668707360u, 1819239265u, 1735162214u, 1851878757u, 1886352244u, 1128678944u
+	};
+
+	private uint[] GetTableTags()
+	{
+		return Array.FindAll(TableOrder, IsRequiredTable);
+	}
+
 	public virtual string FontName
 	{
 		get
@@ -454,7 +469,7 @@ internal partial class OpenTypeFont : CmapSubtable, IDisposable
 			{
 				using IndexedFileReader indexedReader = new IndexedFileReader(reader);
 				// The charset is read for the same index as this font within its collection.
-				charset = indexedReader.ReadCharset(fontIndex);
+				charset = indexedReader.GetCharset(fontIndex);
 				// The names list does not include glyph 0, so glyph a sits at position a - 1.
 				return charset.Names[(int)(a - 1)];
 			}

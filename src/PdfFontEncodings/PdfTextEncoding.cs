@@ -76,7 +76,7 @@ namespace PdfFontEncodings {
 			ushort? num = null;
 			// One character can belong to several glyph names, so the first name that appears in
 			// the differences list wins.
-			foreach (GlyphInfo glyph in GlyphInfo.FindAllByCodeUnit(a)) {
+			foreach (GlyphName glyph in GlyphName.FindAllByCodeUnit(a)) {
 				num = this.GetGlyphList()?.GetValue(glyph.Name);
 				if (num != null) {
 					break;
@@ -320,7 +320,7 @@ namespace PdfFontEncodings {
 		/// means the name could not be resolved.
 		/// </summary>
 		private static char[] GlyphNameToChars(string a) {
-			GlyphInfo glyph = GlyphInfo.FromName(a);
+			GlyphName glyph = GlyphName.FromName(a);
 			if (!glyph.IsUnknown()) {
 				return glyph.GetCharCodes();
 			}

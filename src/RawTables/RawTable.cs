@@ -10,7 +10,7 @@ namespace RawTables
         {
             FontFile.FontReader reader = entry.Reader;
             reader.Seek(entry.Info.Offset);
-            SetData(reader.ReadBytes((int)entry.Info.Length));
+            SetData(reader.ReadBytes((int)entry.Info.Size));
         }
 
         public RawTable(OpenTypeFonts.OpenTypeFont font) : base(font)

@@ -19,7 +19,7 @@ namespace RawTables2
         {
             FontFile.FontReader bytes = entry.Reader;
             bytes.Seek(entry.Info.Offset);
-            Data(bytes.ReadBytes((int)(entry.Info.Length)));
+            Data(bytes.ReadBytes((int)(entry.Info.Size)));
         }
 
         /// <summary>

@@ -16,7 +16,7 @@ namespace Records2
         /// </summary>
         private const int CopyChunkSize = 65536;
 
-        private Abstractions.EntryWriter _data;
+        private Writers2.EntryWriter _data;
         private uint _tag;
         private FontFile.FontReader _dataOut;
         private EntryDescriptor _dataRecord;
@@ -41,7 +41,7 @@ namespace Records2
         /// 
         /// Tag.
         /// Data.
-        public ArchiveEntry(uint tag, Abstractions.EntryWriter data)
+        public ArchiveEntry(uint tag, Writers2.EntryWriter data)
         {
             // This entry takes its bytes from the writer. Info and Reader stay null.
             Tag = tag;
@@ -88,7 +88,7 @@ namespace Records2
         /// Set data.
         /// 
         /// Data.
-        public void SetWriter(Abstractions.EntryWriter data)
+        public void SetWriter(Writers2.EntryWriter data)
         {
             _data = data;
         }

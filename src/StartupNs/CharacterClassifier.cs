@@ -1,5 +1,5 @@
 using System;
-using Glyphs;
+using dQkdEvZjtBMURcP7vAcH;
 using Primitives;
 using FontEncodings;
 

@@ -47,6 +47,20 @@ namespace FontTables.Composite
             this.records = new FontTables.Records.RecordCollection(reader);
         }
 
+        /// <summary>
+        /// The table is only read: a font written out copies its original bytes (ArchiveEntry),
+        /// so this table never writes itself.
+        /// </summary>
+        public override uint Length
+        {
+            get { throw new System.NotSupportedException(); }
+        }
+
+        public override void Write(Writing.FontWriter writer)
+        {
+            throw new System.NotSupportedException();
+        }
+
         [System.Runtime.CompilerServices.SpecialName]
         public ushort GetKind()
         {

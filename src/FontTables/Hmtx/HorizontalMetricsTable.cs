@@ -20,8 +20,8 @@ namespace FontTables.Hmtx
         public HorizontalMetricsTable(Records2.ArchiveEntry entry, OpenTypeFonts.OpenTypeFont font) : base(font)
         {
             metrics = new System.Collections.Generic.List<MetricEntry>();
-            FontTables.Hhea.HorizontalHeaderTable horizontalHeader = font.GetHorizontalHeader();
-            HeaderTables.ExtendedHeaderTable extendedHeader = font.GetExtendedHeader();
+            FontTables.Hhea.HorizontalHeaderTable horizontalHeader = font.HorizontalHeader;
+            HeaderTables.ExtendedHeaderTable extendedHeader = font.MaximumProfile;
             FontFile.FontReader reader = entry.Reader;
             reader.Seek(entry.Info.Offset);
             if (horizontalHeader == null)

@@ -7,16 +7,16 @@ namespace FontTables.Loca
         public LocaTable(Records2.ArchiveEntry entry, OpenTypeFonts.OpenTypeFont font) : base(font)
         {
             offsets = new System.Collections.Generic.List<uint>();
-            if (font.GetFontHeader() == null)
+            if (font.Head == null)
             {
                 throw new Exceptions.ExtractionException(ResourceKeyProvider.StringLookup.GetMessage(1587827983 ^ 1587886649));
             }
-            if (font.GetExtendedHeader() == null)
+            if (font.MaximumProfile == null)
             {
                 throw new Exceptions.ExtractionException(ResourceKeyProvider.StringLookup.GetMessage(-730505182 ^ -730591796));
             }
-            short indexFormat = font.GetFontHeader().indexToLocFormat;
-            ushort glyphCount = font.GetExtendedHeader().HeaderFlags;
+            short indexFormat = font.Head.indexToLocFormat;
+            ushort glyphCount = font.MaximumProfile.HeaderFlags;
             FontFile.FontReader reader = entry.Reader;
             reader.Seek(entry.Info.Offset);
             if (indexFormat == 0)

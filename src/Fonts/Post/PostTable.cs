@@ -38,8 +38,8 @@ namespace Fonts.Post
 		public PostTable(Records2.ArchiveEntry entry, OpenTypeFonts.OpenTypeFont font) : base(font)
 		{
 			this.nameToGlyph = new Dictionary<string, uint>();
-			FontFile.FontReader endianReader = entry.get_Reader();
-			endianReader.Seek((long)((ulong)entry.get_Info().Offset));
+			FontFile.FontReader endianReader = entry.Reader;
+			endianReader.Seek((long)((ulong)entry.Info.Offset));
 			this.Version = endianReader.ReadUInt32();
 			short integerPart = endianReader.ReadInt16();
 			ushort fraction = endianReader.ReadUInt16();

@@ -10,9 +10,9 @@ namespace Fonts.Raw
 		/// </summary>
 		public RawTable(Records2.ArchiveEntry entry, OpenTypeFonts.OpenTypeFont font) : base(font)
 		{
-			FontFile.FontReader endianReader = entry.get_Reader();
-			endianReader.Seek((long)((ulong)entry.get_Info().Offset));
-			this.SetData(endianReader.ReadBytes((int)entry.get_Info().Length));
+			FontFile.FontReader endianReader = entry.Reader;
+			endianReader.Seek((long)((ulong)entry.Info.Offset));
+			this.SetData(endianReader.ReadBytes((int)entry.Info.Size));
 		}
 
 		/// <summary>

@@ -206,14 +206,14 @@ namespace Pdf.Fonts.Encoded
             NcnxhuuaWx = new Geometry6.Rectangle2(bbox.GetA().KqQZuk8AtTi().GetDoubleValue() / 1000d, bbox.GetB().KqQZuk8AtTi().GetDoubleValue() / 1000d, bbox.GetC().KqQZuk8AtTi().GetDoubleValue() / 1000d, bbox.GetD().KqQZuk8AtTi().GetDoubleValue() / 1000d);
         }
 
-        private double[] BuildWidths(double[] metrics, FontEncodings.FontEncoding encoding, Dictionary<dQkdEvZjtBMURcP7vAcH.UW5TPuZjkiLmci4JungT, double> overrides)
+        private double[] BuildWidths(double[] metrics, FontEncodings.FontEncoding encoding, Dictionary<dQkdEvZjtBMURcP7vAcH.GlyphName, double> overrides)
         {
             double[] result = new double[256];
             for (ushort code = 0; code < 256; code++)
             {
                 if (GetGlyphList() != null && GetGlyphList().fimfaKZxUh(code))
                 {
-                    dQkdEvZjtBMURcP7vAcH.UW5TPuZjkiLmci4JungT glyph = dQkdEvZjtBMURcP7vAcH.UW5TPuZjkiLmci4JungT.FromName(GetGlyphList().G7sfbRKvDZ(code));
+                    dQkdEvZjtBMURcP7vAcH.GlyphName glyph = dQkdEvZjtBMURcP7vAcH.GlyphName.FromName(GetGlyphList().G7sfbRKvDZ(code));
                     int symbolCode = StartupNs.CharacterClassifier.GetCode(glyph);
                     if (symbolCode != -1)
                     {
@@ -239,7 +239,7 @@ namespace Pdf.Fonts.Encoded
                     int mapped = Encoding.TranslateCode(encoding, code);
                     if (mapped == -1)
                     {
-                        dQkdEvZjtBMURcP7vAcH.UW5TPuZjkiLmci4JungT glyphName = Encoding.GetGlyphName(code);
+                        dQkdEvZjtBMURcP7vAcH.GlyphName glyphName = Encoding.GetGlyphName(code);
                         if (overrides.ContainsKey(glyphName))
                         {
                             result[code] = overrides[glyphName];
