@@ -71,7 +71,7 @@ namespace ChoiceDialog
 
         protected override void OnShown(EventArgs e)
         {
-            SharedStateHolder36.Invoke(this, e, SharedStateHolder36.Primary);
+            base.OnShown(e);
             // Focus goes to the preselected button once the form is visible, because focusing
             // earlier has no effect on a hidden form.
             EnumeratorHelper.Invoke(selectedOption, EnumeratorHelper.Slot1);
@@ -123,7 +123,7 @@ namespace ChoiceDialog
                 SingletonHolder119.Invoke(components, SingletonHolder119.Instance);
             }
 
-            PropertyHolder.Invoke(this, disposing, PropertyHolder.Slot5);
+            base.Dispose(disposing);
         }
 
         private void InitializeComponent()

@@ -28,7 +28,7 @@ namespace WaitForms
         /// </summary>
         public override void SetCaption(string caption)
         {
-            SharedStateHolder95.Invoke(this, caption, SharedStateHolder95.Slot07);
+            base.SetCaption(caption);
             SharedStateHolder95.Invoke(this.progressPanel, caption, SharedStateHolder95.Slot05);
         }
 
@@ -37,7 +37,7 @@ namespace WaitForms
         /// </summary>
         public override void SetDescription(string description)
         {
-            SharedStateHolder95.Invoke(this, description, SharedStateHolder95.Slot08);
+            base.SetDescription(description);
             SharedStateHolder95.Invoke(this.progressPanel, description, SharedStateHolder95.Slot06);
         }
 
@@ -48,7 +48,7 @@ namespace WaitForms
             {
                 SingletonHolder119.Invoke(this.components, SingletonHolder119.Instance);
             }
-            BoolCallProxy.Invoke(this, disposing, BoolCallProxy.Slot20);
+            base.Dispose(disposing);
         }
 
         private void InitializeComponent()

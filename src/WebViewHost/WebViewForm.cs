@@ -93,7 +93,7 @@ internal class WebViewForm : XtraForm
             SingletonHolder119.Call(components, SingletonHolder119.Instance);
         }
 
-        SlotHolder.Call(this, disposing, SlotHolder.Slot5);
+        base.Dispose(disposing);
     }
 
     private void InitializeComponent()

@@ -1,0 +1,14 @@
+using System;
+
+/// <summary>
+/// The obfuscator's call proxy: each field holds one call, which the call sites hand to the
+/// forwarder.
+/// </summary>
+internal static class ByteArrayHelper
+{
+    public delegate void Method(Array array, int index, int length);
+
+    public static readonly Method Primary = Array.Reverse;
+
+    public static void Invoke(Array array, int index, int length, Method method) => method(array, index, length);
+}

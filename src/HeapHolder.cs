@@ -1,0 +1,16 @@
+using System;
+
+/// <summary>
+/// The obfuscator's call proxy: each field holds one call, which the call sites hand to the
+/// forwarder.
+/// </summary>
+internal static class HeapHolder
+{
+    public delegate string Method(IFormatProvider provider, string format, object arg0);
+
+    public static readonly Method Instance = string.Format;
+
+    public static string Format(IFormatProvider provider, string format, object arg0, Method method) => method(provider, format, arg0);
+
+    public static string Invoke(IFormatProvider provider, string format, object arg0, Method method) => method(provider, format, arg0);
+}

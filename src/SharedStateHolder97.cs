@@ -1,0 +1,16 @@
+using System;
+using Microsoft.Web.WebView2.Core;
+using Microsoft.Web.WebView2.WinForms;
+
+/// <summary>
+/// The obfuscator's call proxy: each field holds one call, which the call sites hand to the
+/// forwarder.
+/// </summary>
+internal static class SharedStateHolder97
+{
+    public delegate void Method(WebView2 view, EventHandler<CoreWebView2WebMessageReceivedEventArgs> handler);
+
+    public static readonly Method Instance = (view, handler) => view.WebMessageReceived += handler;
+
+    public static void Call(WebView2 view, EventHandler<CoreWebView2WebMessageReceivedEventArgs> handler, Method method) => method(view, handler);
+}
