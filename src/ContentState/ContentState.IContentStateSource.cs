@@ -38,7 +38,7 @@ namespace ContentState
         Geometry.Matrices.Matrix GetMatrixState();
         void SetMatrixState(Geometry.Matrices.Matrix matrix);
 
-        FormGeometry GetFormState();
+        ConvexPolygon GetFormState();
 
         ModelState GetAnnotationState();
         /// <summary>

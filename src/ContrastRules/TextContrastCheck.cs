@@ -145,7 +145,7 @@ namespace ContrastRules
                     text.GetHost().Font.ToUnicode(codes, out var unicode);
                     if (!String.IsNullOrWhiteSpace(unicode))
                     {
-                        ConvexGeometry.Polygon glyph = text.GetGlyphGeometry(i);
+                        ConvexGeometry.ConvexPolygon glyph = text.GetGlyphGeometry(i);
                         List<(double contrast, int weight)> pixelContrasts =
                             GetPositionContrastList(glyph, color);
                         double ratio = 0.0;
@@ -176,7 +176,7 @@ namespace ContrastRules
         }
 
         private List<(double contrast, int weight)>
-            GetPositionContrastList(ConvexGeometry.Polygon glyph, Geometry3.Coordinate c)
+            GetPositionContrastList(ConvexGeometry.ConvexPolygon glyph, Geometry3.Coordinate c)
         {
             // The text colour is held in rb, gb and bb despite the name.
             double[] backgroundColor = c.PDF.ToRgb();
@@ -208,7 +208,7 @@ namespace ContrastRules
             return pixelContrast;
         }
 
-        private List<(Geometry4.Point2, int)> GetPixelPositionsList(ConvexGeometry.Polygon glyph)
+        private List<(Geometry4.Point2, int)> GetPixelPositionsList(ConvexGeometry.ConvexPolygon glyph)
         {
             Rectangle2 b = TransformRect(glyph.Bounds());
             double num = b.Center.X;

@@ -32,7 +32,7 @@ namespace ConvexGeometry
         public ConvexPolygon(Point2[] points)
         {
             _points = new Point2[4];
-            if (Vertices.Length == 0)
+            if (Vertices().Length == 0)
             {
                 throw new Exception(ResourceKeyProvider.StringLookup.GetMessage(-942206744 ^ -942169552));
             }
@@ -47,10 +47,10 @@ namespace ConvexGeometry
         public ConvexPolygon(Rectangle2 rectangle)
         {
             _points = new Point2[4];
-            Vertices[0] = rectangle.oXwis8n52J();
-            Vertices[1] = new Point2(rectangle.EPfir0aYIh(), rectangle.imPiacOgVd());
-            Vertices[2] = new Point2(rectangle.EPfir0aYIh(), rectangle.GetBottom());
-            Vertices[3] = new Point2(rectangle.GetLeft(), rectangle.GetBottom());
+            Vertices()[0] = rectangle.GetTopLeft();
+            Vertices()[1] = new Point2(rectangle.GetRight(), rectangle.GetTop());
+            Vertices()[2] = new Point2(rectangle.GetRight(), rectangle.GetBottom());
+            Vertices()[3] = new Point2(rectangle.GetLeft(), rectangle.GetBottom());
         }
 
         /// <summary>
@@ -61,21 +61,39 @@ namespace ConvexGeometry
         public ConvexPolygon(Rectangle2 rectangle, Matrix matrix) :
             this(rectangle)
         {
-            matrix.TransformPoints(Vertices);
+            matrix.TransformPoints(Vertices());
+        }
+
+        /// <summary>
+        /// The rectangle with these edges, given as for Rectangle2.
+        /// </summary>
+        public ConvexPolygon(double left, double top, double right, double bottom) :
+            this(new Rectangle2(left, top, right, bottom))
+        {
         }
         #endregion
 
         #region 特殊多边形：空集和全平面
-        public static ConvexPolygon Empty { get; } = new ConvexPolygon();
+        private static readonly ConvexPolygon empty = new ConvexPolygon();
 
-        public static ConvexPolygon Unbounded { get; } = new ConvexPolygon();
+        private static readonly ConvexPolygon unbounded = new ConvexPolygon();
+
+        public static ConvexPolygon Empty()
+        {
+            return empty;
+        }
+
+        public static ConvexPolygon Unbounded()
+        {
+            return unbounded;
+        }
         #endregion
 
         private readonly Point2[] _points;
 
-        public Point2[] Vertices
+        public Point2[] Vertices()
         {
-            get { return _points; }
+            return _points;
         }
 
         /// <summary>
@@ -84,7 +102,7 @@ namespace ConvexGeometry
         /// <param name="matrix"></param>
         public void ExportTo(Matrix matrix)
         {
-            matrix.TransformPoints(Vertices);
+            matrix.TransformPoints(Vertices());
         }
 
         /// <summary>
@@ -92,13 +110,13 @@ namespace ConvexGeometry
         /// </summary>
         public ConvexPolygon Clone()
         {
-            return new ConvexPolygon((Point2[])Vertices.Clone());
+            return new ConvexPolygon((Point2[])Vertices().Clone());
         }
 
         public override string ToString()
         {
             StringBuilder stringBuilder = new StringBuilder();
-            foreach (Point2 point in Vertices)
+            foreach (Point2 point in Vertices())
             {
                 stringBuilder.Append(ResourceKeyProvider.StringLookup.GetMessage(357414664 ^ 357368890) + point.X.ToString() + ResourceKeyProvider.StringLookup.GetMessage(~358974012 ^ -358953221) + point.Y.ToString() + ResourceKeyProvider.StringLookup.GetMessage(2039380640 >> 4 ^ 127423722));
             }
@@ -121,7 +139,7 @@ namespace ConvexGeometry
             List<Point2> list = new List<Point2>();
             foreach (ConvexPolygon polygon in polygons)
             {
-                list.AddRange(polygon.Vertices);
+                list.AddRange(polygon.Vertices());
             }
             return ComputeConvexHull(list.ToArray());
         }
@@ -132,25 +150,22 @@ namespace ConvexGeometry
         /// <summary>
         /// 获取多边形的外包矩形
         /// </summary>
-        public Rectangle2 Bounds
+        public Rectangle2 Bounds()
         {
-            get
+            if (_regionsCache != null)
             {
-                if (_regionsCache != null)
-                {
-                    return _regionsCache;
-                }
-
-                if (Vertices.Length != 0)
-                {
-                    _regionsCache = new Rectangle2(Vertices);
-                }
-                else
-                {
-                    _regionsCache = null;
-                }
                 return _regionsCache;
             }
+
+            if (Vertices().Length != 0)
+            {
+                _regionsCache = new Rectangle2(Vertices());
+            }
+            else
+            {
+                _regionsCache = null;
+            }
+            return _regionsCache;
         }
         #endregion
 
@@ -164,7 +179,7 @@ namespace ConvexGeometry
             // Fewer than three points cannot enclose an area.
             if (points.Length < 3)
             {
-                return Empty;
+                return Empty();
             }
             List<Point2> list = new List<Point2>();
             Point2 startPoint = FindStartPoint(points);
@@ -333,22 +348,22 @@ namespace ConvexGeometry
         public PointLocation LocatePointWithEdge(Point2 point, out int? edgeIndex)
         {
             edgeIndex = null;
-            if (ReferenceEquals(this, Unbounded))
+            if (ReferenceEquals(this, Unbounded()))
             {
                 return PointLocation.Inside;
             }
-            if (ReferenceEquals(this, Empty) || (Vertices.Length <= 2))
+            if (ReferenceEquals(this, Empty()) || (Vertices().Length <= 2))
             {
                 return PointLocation.Outside;
             }
             bool? side = null;
             bool onEdgeLine = false;
             bool hasEdge = false;
-            Point2 previous = Vertices[Vertices.Length - 1];
+            Point2 previous = Vertices()[Vertices().Length - 1];
             int index = 0;
-            while (index < Vertices.Length)
+            while (index < Vertices().Length)
             {
-                Point2 current = Vertices[index];
+                Point2 current = Vertices()[index];
                 double edgeX = current.X - previous.X;
                 double edgeY = current.Y - previous.Y;
                 double offsetX = point.X - previous.X;
@@ -369,7 +384,7 @@ namespace ConvexGeometry
                         // -1 wraps to Length - 1.
                         if (edgeIndex < 0)
                         {
-                            edgeIndex += Vertices.Length;
+                            edgeIndex += Vertices().Length;
                         }
                         onEdgeLine = true;
                     }
@@ -407,16 +422,16 @@ namespace ConvexGeometry
         /// </summary>
         public bool ContainsAllVertices(ConvexPolygon other)
         {
-            if (ReferenceEquals(this, Unbounded) && !ReferenceEquals(other, Empty))
+            if (ReferenceEquals(this, Unbounded()) && !ReferenceEquals(other, Empty()))
             {
                 return true;
             }
-            if (ReferenceEquals(this, Empty) || ReferenceEquals(other, Empty))
+            if (ReferenceEquals(this, Empty()) || ReferenceEquals(other, Empty()))
             {
                 return false;
             }
 
-            foreach (Point2 vertex in other.Vertices)
+            foreach (Point2 vertex in other.Vertices())
             {
                 if (LocatePoint(vertex) == PointLocation.Outside)
                 {
@@ -435,10 +450,10 @@ namespace ConvexGeometry
         {
             if (Intersects(other))
             {
-                Rectangle2 plRect = other.Bounds;
+                Rectangle2 plRect = other.Bounds();
                 double halfArea = (plRect.Height * plRect.Width) / 2.0;
 
-                Rectangle2 plRect2 = Bounds.Combine(plRect);
+                Rectangle2 plRect2 = Bounds().Combine(plRect);
                 if (plRect2 != null)
                 {
                     double area = plRect2.Width * plRect2.Height;
@@ -458,21 +473,21 @@ namespace ConvexGeometry
         /// <returns></returns>
         public bool Intersects(ConvexPolygon other)
         {
-            if (Bounds != null && other.Bounds != null && !Bounds.IntersectsWith(other.Bounds))
+            if (Bounds() != null && other.Bounds() != null && !Bounds().IntersectsWith(other.Bounds()))
             {
                 return false;
             }
 
-            if (ReferenceEquals(this, Unbounded) && !ReferenceEquals(other, Empty))
+            if (ReferenceEquals(this, Unbounded()) && !ReferenceEquals(other, Empty()))
             {
                 return true;
             }
-            if (ReferenceEquals(other, Unbounded) && !ReferenceEquals(this, Empty))
+            if (ReferenceEquals(other, Unbounded()) && !ReferenceEquals(this, Empty()))
             {
                 return true;
             }
 
-            if (this == Empty || other == Empty || other.Vertices.Length <= 2 || Vertices.Length <= 2)
+            if (this == Empty() || other == Empty() || other.Vertices().Length <= 2 || Vertices().Length <= 2)
             {
                 return false;
             }
@@ -482,8 +497,8 @@ namespace ConvexGeometry
                 return true;
             }
 
-            Point2 start = Vertices[Vertices.Length - 1];
-            foreach (Point2 end in Vertices)
+            Point2 start = Vertices()[Vertices().Length - 1];
+            foreach (Point2 end in Vertices())
             {
                 if (other.IntersectSegment(start, end).Count > 0)
                 {
@@ -501,24 +516,24 @@ namespace ConvexGeometry
         /// </summary>
         public ConvexPolygon Union(ConvexPolygon other)
         {
-            if (this == Unbounded && other != Empty)
+            if (this == Unbounded() && other != Empty())
             {
                 return other.Clone();
             }
-            if (other == Unbounded && this != Empty)
+            if (other == Unbounded() && this != Empty())
             {
                 return Clone();
             }
 
-            if (this == Empty || other == Empty || other.Vertices.Length <= 2 || Vertices.Length <= 2)
+            if (this == Empty() || other == Empty() || other.Vertices().Length <= 2 || Vertices().Length <= 2)
             {
-                return Empty;
+                return Empty();
             }
 
-            List<Point2> list = new List<Point2>(Vertices.Length + other.Vertices.Length);
+            List<Point2> list = new List<Point2>(Vertices().Length + other.Vertices().Length);
 
-            Point2 previous = Vertices[Vertices.Length - 1];
-            foreach (Point2 vertex in Vertices)
+            Point2 previous = Vertices()[Vertices().Length - 1];
+            foreach (Point2 vertex in Vertices())
             {
                 list.AddRange(other.IntersectSegment(previous, vertex));
                 PointLocation location = other.LocatePoint(vertex);
@@ -529,7 +544,7 @@ namespace ConvexGeometry
                 previous = vertex;
             }
 
-            foreach (Point2 otherVertex in other.Vertices)
+            foreach (Point2 otherVertex in other.Vertices())
             {
                 PointLocation otherLocation = LocatePoint(otherVertex);
                 if (otherLocation == PointLocation.Inside || otherLocation == PointLocation.OnBoundary)
@@ -540,7 +555,7 @@ namespace ConvexGeometry
 
             if (list.Count < 3)
             {
-                return Empty;
+                return Empty();
             }
             return ComputeConvexHull(list.ToArray());
         }
@@ -550,11 +565,11 @@ namespace ConvexGeometry
         /// </summary>
         public ReferencePair GetEdge(int index)
         {
-            if (index >= Vertices.Length || index < 0)
+            if (index >= Vertices().Length || index < 0)
             {
                 throw new Exception(ResourceKeyProvider.StringLookup.GetMessage(1410695589 ^ 1410675435));
             }
-            return new ReferencePair(Vertices[index], Vertices[(index + 1) % Vertices.Length]);
+            return new ReferencePair(Vertices()[index], Vertices()[(index + 1) % Vertices().Length]);
         }
 
         public List<Point2> IntersectEdge(ReferencePair edge)
@@ -568,11 +583,11 @@ namespace ConvexGeometry
         /// </summary>
         public List<Point2> IntersectSegment(Point2 start, Point2 end)
         {
-            List<Point2> list = new List<Point2>(Vertices.Length);
-            Point2 next = Vertices[Vertices.Length - 1];
-            for (int i = 0; i < Vertices.Length; i++)
+            List<Point2> list = new List<Point2>(Vertices().Length);
+            Point2 next = Vertices()[Vertices().Length - 1];
+            for (int i = 0; i < Vertices().Length; i++)
             {
-                Point2 current = Vertices[i];
+                Point2 current = Vertices()[i];
                 Point2? intersection = GetSegmentIntersection(start, end, next, current);
                 if (intersection.HasValue)
                 {
@@ -625,41 +640,41 @@ namespace ConvexGeometry
         /// </summary>
         public bool IsEquivalentTo(ConvexPolygon other)
         {
-            if (ReferenceEquals(this, Empty) && ReferenceEquals(other, Empty))
+            if (ReferenceEquals(this, Empty()) && ReferenceEquals(other, Empty()))
             {
                 return true;
             }
-            if (ReferenceEquals(this, Empty) && ReferenceEquals(other, Unbounded))
+            if (ReferenceEquals(this, Empty()) && ReferenceEquals(other, Unbounded()))
             {
                 return false;
             }
-            if (ReferenceEquals(this, Unbounded) && ReferenceEquals(other, Unbounded))
+            if (ReferenceEquals(this, Unbounded()) && ReferenceEquals(other, Unbounded()))
             {
                 return true;
             }
-            if (ReferenceEquals(this, Unbounded) && ReferenceEquals(other, Empty))
+            if (ReferenceEquals(this, Unbounded()) && ReferenceEquals(other, Empty()))
             {
                 return false;
             }
-            if (other.Vertices.Length != Vertices.Length)
+            if (other.Vertices().Length != Vertices().Length)
             {
                 return false;
             }
-            if (other.Vertices.Length == 0)
+            if (other.Vertices().Length == 0)
             {
                 return true;
             }
-            if (other.Vertices.Length == 1)
+            if (other.Vertices().Length == 1)
             {
-                return other.Vertices[0] == Vertices[0];
+                return other.Vertices()[0] == Vertices()[0];
             }
 
-            int index = other.IndexOfVertex(Vertices[0]);
+            int index = other.IndexOfVertex(Vertices()[0]);
             if (index == -1)
             {
                 return false;
             }
-            int secondIndex = other.IndexOfVertex(Vertices[1]);
+            int secondIndex = other.IndexOfVertex(Vertices()[1]);
             if (secondIndex == -1)
             {
                 return false;
@@ -667,21 +682,21 @@ namespace ConvexGeometry
             bool reversed;
             // The direction is decided by where this polygon's second vertex sits next to its
             // first one in other.
-            if (secondIndex == (index + 1) % other.Vertices.Length)
+            if (secondIndex == (index + 1) % other.Vertices().Length)
             {
                 reversed = false;
             }
             else
             {
-                if ((secondIndex + 1) % other.Vertices.Length != index)
+                if ((secondIndex + 1) % other.Vertices().Length != index)
                 {
                     return false;
                 }
                 reversed = true;
             }
-            foreach (Point2 vertex in Vertices)
+            foreach (Point2 vertex in Vertices())
             {
-                if (vertex != other.Vertices[index])
+                if (vertex != other.Vertices()[index])
                 {
                     return false;
                 }
@@ -695,13 +710,13 @@ namespace ConvexGeometry
                 }
                 // Wraps the walking index so the comparison can cross the end of other's array in
                 // either direction.
-                if (index >= other.Vertices.Length)
+                if (index >= other.Vertices().Length)
                 {
-                    index -= other.Vertices.Length;
+                    index -= other.Vertices().Length;
                 }
                 else if (index < 0)
                 {
-                    index += other.Vertices.Length;
+                    index += other.Vertices().Length;
                 }
             }
             return true;
@@ -709,9 +724,9 @@ namespace ConvexGeometry
 
         private int IndexOfVertex(Point2 point)
         {
-            for (int i = 0; i < Vertices.Length; i++)
+            for (int i = 0; i < Vertices().Length; i++)
             {
-                if (Vertices[i] == point)
+                if (Vertices()[i] == point)
                 {
                     return i;
                 }
@@ -742,7 +757,7 @@ namespace ConvexGeometry
 
         public override int GetHashCode()
         {
-            return Vertices.GetHashCode();
+            return Vertices().GetHashCode();
         }
 
         /// <summary>

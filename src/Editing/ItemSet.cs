@@ -29,7 +29,7 @@ namespace Editing
 		/// Ignores the region and mode and reports every held node; the dictionary works as a set,
 		/// so a node already present is not added twice.
 		/// </summary>
-		public override void Render(ConvexGeometry.ConvexRegion region, Selection.SelectionMode mode, Dictionary<Model.ContentNode, object> result)
+		public override void Render(ConvexGeometry.ConvexPolygon region, Selection.SelectionMode mode, Dictionary<Model.ContentNode, object> result)
 		{
 			foreach (Model.ContentNode item in items)
 			{

@@ -17,9 +17,9 @@ namespace Elements2
 	/// </summary>
 	internal abstract class ShapeBase : Model.ContentNode, ContentState.IContentStateSource
 	{
-		protected ConvexGeometry.ConvexRegion cachedPath;
+		protected ConvexGeometry.ConvexPolygon cachedPath;
 
-		protected ConvexGeometry.ConvexRegion cachedOutline;
+		protected ConvexGeometry.ConvexPolygon cachedOutline;
 
 		protected Matrix scale;
 
@@ -27,9 +27,9 @@ namespace Elements2
 
 		protected ModelState shading;
 
-		public abstract ConvexGeometry.ConvexRegion GetFormState();
+		public abstract ConvexGeometry.ConvexPolygon GetFormState();
 
-		internal abstract Wrapping.ObjectWrapper CreateHandleAt(ConvexGeometry.ConvexRegion region, PdfContentSet.ContentNodeCollection nodes, IntMatching.IIntMatcher matcher, Selection.SelectionMode mode);
+		internal abstract Wrapping.ObjectWrapper CreateHandleAt(ConvexGeometry.ConvexPolygon region, PdfContentSet.ContentNodeCollection nodes, IntMatching.IIntMatcher matcher, Selection.SelectionMode mode);
 
 		/// <summary>
 		/// All three states are required; each null throws immediately.
@@ -65,13 +65,13 @@ namespace Elements2
 			base.PropagateChange();
 		}
 
-		public override ConvexGeometry.ConvexRegion GetStructure()
+		public override ConvexGeometry.ConvexPolygon GetStructure()
 		{
 			if (cachedPath != null)
 			{
 				return cachedPath;
 			}
-			ConvexGeometry.ConvexRegion region = GetFormState();
+			ConvexGeometry.ConvexPolygon region = GetFormState();
 			cachedPath = region;
 			return region;
 		}
@@ -108,7 +108,7 @@ namespace Elements2
 			fillStyle = clip;
 		}
 
-		internal override void BuildChildren(ConvexGeometry.ConvexRegion region, PdfContentSet.ContentNodeCollection nodes, Selection.SelectionMode mode, Filtering.IFilterMatcher filter, IntMatching.IIntMatcher matcher, bool recurse, bool includeAll)
+		internal override void BuildChildren(ConvexGeometry.ConvexPolygon region, PdfContentSet.ContentNodeCollection nodes, Selection.SelectionMode mode, Filtering.IFilterMatcher filter, IntMatching.IIntMatcher matcher, bool recurse, bool includeAll)
 		{
 			// Tests the freshly computed form region rather than the cache, then filters, and only
 			// then asks the subclass for a handle; a null handle adds nothing.

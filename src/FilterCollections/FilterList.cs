@@ -1,6 +1,7 @@
 using System.Collections;
 using System.Collections.Generic;
 using ConvexGeometry;
+using ConvexRegion = ConvexGeometry.ConvexPolygon;
 using Geometry4;
 using Geometry6;
 

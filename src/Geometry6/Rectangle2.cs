@@ -229,7 +229,7 @@ namespace Geometry6
 
 		public Rectangle2 Combine(Rectangle2 other)
 		{
-			return new ConvexGeometry.ConvexRegion(this).Union(new ConvexGeometry.ConvexRegion(other)).Bounds();
+			return new ConvexGeometry.ConvexPolygon(this).Union(new ConvexGeometry.ConvexPolygon(other)).Bounds();
 		}
 
 		public Rectangle2 Clone()

@@ -39,7 +39,7 @@ namespace Interaction
 			return result;
 		}
 
-		internal ShapeHandle(ShadedShape shape, ConvexGeometry.ConvexRegion region)
+		internal ShapeHandle(ShadedShape shape, ConvexGeometry.ConvexPolygon region)
 		{
 			SetContentNode(shape);
 			FilterCollections.FilterList regions = new FilterCollections.FilterList();

@@ -1,5 +1,6 @@
 using System.Collections.Generic;
 using ConvexGeometry;
+using ConvexRegion = ConvexGeometry.ConvexPolygon;
 using Elements2;
 using Geometry4;
 using NodeEntries;

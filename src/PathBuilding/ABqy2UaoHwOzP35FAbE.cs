@@ -38,7 +38,7 @@ using ShapeInteractions;
 using ShapeModes;
 using StringLookup = ResourceKeyProvider.StringLookup;
 using CubicBezierSegment = Curves2.CubicBezierSegment;
-using ConvexRegion = ConvexGeometry.ConvexRegion;
+using ConvexRegion = ConvexGeometry.ConvexPolygon;
 
 namespace PathBuilding
 {

@@ -21,7 +21,7 @@ namespace PdfTextLayout
         private readonly List<ContentNode> children;
         private Dictionary<ContentNode, int> indexCache;
         private Dictionary<ContentNode, int> nodeCountBeforeCache;
-        private ConvexGeometry.Polygon structureCache;
+        private ConvexGeometry.ConvexPolygon structureCache;
         private Rectangle2 rootInfoCache;
         private int? totalNodeCountCache;
         private QuadTreeBranch quadTree;
@@ -240,7 +240,7 @@ namespace PdfTextLayout
             return children[index];
         }
 
-        public override ConvexGeometry.Polygon GetStructure()
+        public override ConvexGeometry.ConvexPolygon GetStructure()
         {
             if (structureCache != null)
             {
@@ -249,8 +249,8 @@ namespace PdfTextLayout
 
             if (children.Count == 0)
             {
-                structureCache = ConvexGeometry.Polygon.Empty();
-                return ConvexGeometry.Polygon.Empty();
+                structureCache = ConvexGeometry.ConvexPolygon.Empty();
+                return ConvexGeometry.ConvexPolygon.Empty();
             }
 
             double num = double.MaxValue;
@@ -295,7 +295,7 @@ namespace PdfTextLayout
 
             // When no vertices were found, the container is empty, and the result is an empty
             // polygon instead of one built from the MaxValue and MinValue sentinels.
-            var result = (structureCache = (flag ? new ConvexGeometry.Polygon(num, num2, maxValue, num3) : ConvexGeometry.Polygon.Empty()));
+            var result = (structureCache = (flag ? new ConvexGeometry.ConvexPolygon(num, num2, maxValue, num3) : ConvexGeometry.ConvexPolygon.Empty()));
             return result;
         }
 
@@ -350,24 +350,24 @@ namespace PdfTextLayout
             return rootInfoCache = (flag ? new Rectangle2(left, top, maxValue, num) : null);
         }
 
-        public ContentNodeCollection GetSelectionByFrame(ConvexGeometry.Polygon frame, FrameSelectionMode mode, IFilterMatcher filter)
+        public ContentNodeCollection GetSelectionByFrame(ConvexGeometry.ConvexPolygon frame, FrameSelectionMode mode, IFilterMatcher filter)
         {
             return GetSelectionByFrame(frame, mode, filter, false);
         }
 
-        public ContentNodeCollection GetSelectionByFrame(ConvexGeometry.Polygon frame, FrameSelectionMode mode, IFilterMatcher filter, bool recursive)
+        public ContentNodeCollection GetSelectionByFrame(ConvexGeometry.ConvexPolygon frame, FrameSelectionMode mode, IFilterMatcher filter, bool recursive)
         {
             ContentNodeCollection selection = new ContentNodeCollection(GetContext());
             BuildChildren(frame, selection, mode, filter, null, true, recursive);
             return selection;
         }
 
-        public ContentNodeCollection GetSelectionByFrame(ConvexGeometry.Polygon frame, FrameSelectionMode mode, IFilterMatcher filter, IIntMatcher intMatcher)
+        public ContentNodeCollection GetSelectionByFrame(ConvexGeometry.ConvexPolygon frame, FrameSelectionMode mode, IFilterMatcher filter, IIntMatcher intMatcher)
         {
             return GetSelectionByFrame(frame, mode, filter, intMatcher, false);
         }
 
-        public ContentNodeCollection GetSelectionByFrame(ConvexGeometry.Polygon frame, FrameSelectionMode mode, IFilterMatcher filter, IIntMatcher intMatcher, bool recursive)
+        public ContentNodeCollection GetSelectionByFrame(ConvexGeometry.ConvexPolygon frame, FrameSelectionMode mode, IFilterMatcher filter, IIntMatcher intMatcher, bool recursive)
         {
             ContentNodeCollection selection = new ContentNodeCollection(GetContext());
             BuildChildren(frame, selection, mode, filter, intMatcher, true, recursive);
@@ -427,7 +427,7 @@ namespace PdfTextLayout
             }
         }
 
-        internal override void BuildChildren(ConvexGeometry.Polygon frame, ContentNodeCollection selection, FrameSelectionMode mode, IFilterMatcher filter, IIntMatcher intMatcher, bool inOrder, bool recursive)
+        internal override void BuildChildren(ConvexGeometry.ConvexPolygon frame, ContentNodeCollection selection, FrameSelectionMode mode, IFilterMatcher filter, IIntMatcher intMatcher, bool inOrder, bool recursive)
         {
             // The top-level call passes inOrder as true, so the container being queried is never
             // added itself and only its children are examined. Children are always visited with
@@ -485,7 +485,7 @@ namespace PdfTextLayout
             }
         }
 
-        private bool AnyChildIntersects(ConvexGeometry.Polygon frame)
+        private bool AnyChildIntersects(ConvexGeometry.ConvexPolygon frame)
         {
             using (IEnumerator<ContentNode> enumerator = GetEnumerator())
             {

@@ -15,17 +15,17 @@ namespace Shapes
 		/// Built fresh on each call; ShapeBase caches the result in GetStructure until a change
 		/// clears it.
 		/// </summary>
-		public override ConvexGeometry.ConvexRegion GetFormState()
+		public override ConvexGeometry.ConvexPolygon GetFormState()
 		{
 			if (Shading.GetBounds() != null)
 			{
-				ConvexGeometry.ConvexRegion region = new ConvexGeometry.ConvexRegion(new Geometry6.Rectangle2(Shading.GetBounds()));
+				ConvexGeometry.ConvexPolygon region = new ConvexGeometry.ConvexPolygon(new Geometry6.Rectangle2(Shading.GetBounds()));
 				// Moves the shading's bounds through the element's matrix so the region is in the
 				// same space as the selection region.
 				region.ExportTo(scale);
 				return region;
 			}
-			return ConvexGeometry.ConvexRegion.Unbounded();
+			return ConvexGeometry.ConvexPolygon.Unbounded();
 		}
 
 		public BoundsAdapter Shading
@@ -37,7 +37,7 @@ namespace Shapes
 		/// Each mode has its own test: All takes the shape unconditionally, Contained needs every
 		/// vertex inside, Overlapping needs a significant overlap. Any other mode yields no handle.
 		/// </summary>
-		internal override Wrapping.ObjectWrapper CreateHandleAt(ConvexGeometry.ConvexRegion region, PdfContentSet.ContentNodeCollection nodes, IntMatching.IIntMatcher matcher, Selection.SelectionMode mode)
+		internal override Wrapping.ObjectWrapper CreateHandleAt(ConvexGeometry.ConvexPolygon region, PdfContentSet.ContentNodeCollection nodes, IntMatching.IIntMatcher matcher, Selection.SelectionMode mode)
 		{
 			if (mode == Selection.SelectionMode.All)
 			{

@@ -5,7 +5,7 @@ namespace StructureNodes
 	/// </summary>
 	internal interface ContentItem
 	{
-		ConvexGeometry.ConvexShape GetBounds();
+		ConvexGeometry.ConvexPolygon GetBounds();
 
 		Geometry6.Rectangle2 GetBoundingBox();
 

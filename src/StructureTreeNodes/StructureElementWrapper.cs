@@ -42,14 +42,14 @@ namespace StructureTreeNodes
         /// Outline is a unit square exported through the scale, built once and then served from the
         /// cached field.
         /// </summary>
-        public override ConvexGeometry.Polygon GetFormState()
+        public override ConvexGeometry.ConvexPolygon GetFormState()
         {
-            ConvexGeometry.Polygon outline = this.cachedOutline;
+            ConvexGeometry.ConvexPolygon outline = this.cachedOutline;
             if (outline != null)
             {
                 return outline;
             }
-            ConvexGeometry.Polygon polygon = new ConvexGeometry.Polygon(new Rectangle2(0d, 0d, 1d, 1d));
+            ConvexGeometry.ConvexPolygon polygon = new ConvexGeometry.ConvexPolygon(new Rectangle2(0d, 0d, 1d, 1d));
             polygon.ExportTo(this.scale);
             this.cachedOutline = polygon;
             return polygon;
@@ -59,7 +59,7 @@ namespace StructureTreeNodes
         /// Shrink always selects; Auto needs every vertex inside the selection polygon; Element
         /// needs significant overlap. Any other mode returns null, so the element is not picked.
         /// </summary>
-        internal override NodeWrappers.ObjectWrapper CreateHandleAt(ConvexGeometry.Polygon a, ContentNodeCollection b, IIntMatcher c, SelectionMode d)
+        internal override NodeWrappers.ObjectWrapper CreateHandleAt(ConvexGeometry.ConvexPolygon a, ContentNodeCollection b, IIntMatcher c, SelectionMode d)
         {
             if (d == SelectionMode.Shrink)
             {
@@ -103,7 +103,7 @@ namespace ElementTransferCommands
     /// </summary>
     internal class ElementCopyCommand : NodeWrappers.ObjectWrapper
     {
-        internal ElementCopyCommand(StructureElementWrapper a, ConvexGeometry.Polygon b)
+        internal ElementCopyCommand(StructureElementWrapper a, ConvexGeometry.ConvexPolygon b)
         {
             SetContentNode(a);
             FilterCollections.FilterList regions = new FilterCollections.FilterList();

@@ -34,9 +34,9 @@ namespace TextElements
 
 		Geometry.Matrices.Matrix GetSpaceAt(int index);
 
-		ConvexGeometry.ConvexShape GetPositionAt(int index);
+		ConvexGeometry.ConvexPolygon GetPositionAt(int index);
 
-		ConvexGeometry.ConvexShape GetOffsetAt(int start, int length);
+		ConvexGeometry.ConvexPolygon GetOffsetAt(int start, int length);
 
 		bool HasGlyphFor(string text);
 

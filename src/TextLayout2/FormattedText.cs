@@ -5,6 +5,7 @@ using System.Threading;
 using App.Caching2;
 using ContentState;
 using ConvexGeometry;
+using BBox = ConvexGeometry.ConvexPolygon;
 using Elements2;
 using Filtering;
 using FontFile;

@@ -227,12 +227,12 @@ namespace Geometry.Matrices {
             }
             // Each of the six entries is compared approximately rather than exactly, so rounding
             // noise from multiplying or inverting does not break equality.
-            return noXlKCzpKxCLEsM5iu2.MathHelper.AreApproxEqual(other.M11, M11)
-                && noXlKCzpKxCLEsM5iu2.MathHelper.AreApproxEqual(other.M12, M12)
-                && noXlKCzpKxCLEsM5iu2.MathHelper.AreApproxEqual(other.M21, M21)
-                && noXlKCzpKxCLEsM5iu2.MathHelper.AreApproxEqual(other.M22, M22)
-                && noXlKCzpKxCLEsM5iu2.MathHelper.AreApproxEqual(other.OffsetX, OffsetX)
-                && noXlKCzpKxCLEsM5iu2.MathHelper.AreApproxEqual(other.OffsetY, OffsetY);
+            return MathHelpers.MathHelper.AreApproxEqual(other.M11, M11)
+                && MathHelpers.MathHelper.AreApproxEqual(other.M12, M12)
+                && MathHelpers.MathHelper.AreApproxEqual(other.M21, M21)
+                && MathHelpers.MathHelper.AreApproxEqual(other.M22, M22)
+                && MathHelpers.MathHelper.AreApproxEqual(other.OffsetX, OffsetX)
+                && MathHelpers.MathHelper.AreApproxEqual(other.OffsetY, OffsetY);
         }
 
         public override bool Equals(object obj) {

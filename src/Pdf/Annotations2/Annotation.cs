@@ -29,20 +29,20 @@ namespace Pdf.Annotations2
         /// <summary>
         /// Null here means this shape gives no handle.
         /// </summary>
-        internal override ObjectWrapper CreateHandleAt(ConvexGeometry.Shape shape, PdfContentSet.ContentNodeCollection nodes, IntMatching.IIntMatcher matcher, RenderContext context)
+        internal override ObjectWrapper CreateHandleAt(ConvexGeometry.ConvexPolygon shape, PdfContentSet.ContentNodeCollection nodes, IntMatching.IIntMatcher matcher, RenderContext context)
         {
             return null;
         }
         /// <summary>
         /// Empty shape, so any bounds-based index treats this annotation as having no area.
         /// </summary>
-        public override ConvexGeometry.Shape GetStructure()
+        public override ConvexGeometry.ConvexPolygon GetStructure()
         {
-            return ConvexGeometry.Shape.Empty();
+            return ConvexGeometry.ConvexPolygon.Empty();
         }
-        public override ConvexGeometry.Shape GetFormState()
+        public override ConvexGeometry.ConvexPolygon GetFormState()
         {
-            return ConvexGeometry.Shape.Empty();
+            return ConvexGeometry.ConvexPolygon.Empty();
         }
         public override System.Boolean HasForm()
         {

@@ -55,7 +55,7 @@ namespace Rendering.Quadrants
         /// Descends only into quarters that overlap the shape's bounds; a quarter is visited for
         /// every overlap, so content in several cells may be reached more than once.
         /// </summary>
-        public override void Render(ConvexGeometry.Shape shape, RenderContext context, Dictionary<ContentNode, System.Object> rendered)
+        public override void Render(ConvexGeometry.ConvexPolygon shape, RenderContext context, Dictionary<ContentNode, System.Object> rendered)
         {
             Rectangle2 shapeBounds = shape.Bounds();
             if (shapeBounds.IntersectsWith(this.children[0].GetBounds()))
