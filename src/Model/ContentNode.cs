@@ -3,7 +3,7 @@ using ContentStructure;
 using Filtering;
 using PdfTextLayout;
 using IntMatching;
-using Building;
+using Selection;
 using Geometry6;
 using ContentItems;
 using Constraints;
@@ -30,14 +30,14 @@ namespace Model
 		private readonly ConstraintHost context;
 
 		[SpecialName]
-		public abstract StructureFilter GetStructure();
+		public abstract ConvexGeometry.ConvexPolygon GetStructure();
 
 		[SpecialName]
 		public abstract Rectangle2 GetRootInfo();
 
 		internal abstract void BuildInto(ContentNodeCollection collection, IFilterMatcher filterMatcher, IIntMatcher intMatcher, bool flag);
 
-		internal abstract void BuildChildren(StructureFilter structure, ContentNodeCollection collection, BuildState state, IFilterMatcher filterMatcher, IIntMatcher intMatcher, bool firstFlag, bool secondFlag);
+		internal abstract void BuildChildren(ConvexGeometry.ConvexPolygon structure, ContentNodeCollection collection, SelectionMode state, IFilterMatcher filterMatcher, IIntMatcher intMatcher, bool firstFlag, bool secondFlag);
 
 		protected ContentNode(ConstraintHost host)
 		{

@@ -7,7 +7,7 @@ using System.Net.Http;
 using System.Text;
 using System.Windows.Forms;
 using App.Errors;
-using AZIn8kWgVarE72gB8K5;
+using PdfReport;
 using AboutDialog;
 using ChoiceDialogs;
 using DevExpress.Utils;
@@ -22,6 +22,7 @@ using ImageEncoding;
 using LEsHKo9mCCE9LmIInUJ;
 using Microsoft.Web.WebView2.Core;
 using OpenTypeFonts;
+using PAC.Validation;
 using PdfStatistics;
 using PdfStructure;
 using PZPcgsvee18UQNIvZpq;
@@ -44,7 +45,7 @@ namespace App.PdfUaValidation
             try
             {
                 if (document2 == null)
-                    document2 = PageDocument.Load(filePath);
+                    document2 = PageDocument.OpenFile(filePath);
             }
             catch (PageException)
             {
@@ -112,7 +113,7 @@ namespace App.PdfUaValidation
             try
             {
                 if (document2 == null)
-                    document2 = PageDocument.Load(filePath);
+                    document2 = PageDocument.OpenFile(filePath);
             }
             catch (PageException)
             {
@@ -182,7 +183,7 @@ namespace App.PdfUaValidation
             }
         }
 
-        private void AddAnnotationToNode(string name, PdfFile file, ConstraintHost host, ShapeBase shape, string title)
+        private void AddAnnotationToNode(string name, IPdfFile file, ConstraintHost host, ShapeBase shape, string title)
         {
             TaggedElement element = FindTreeNodeByName(file.GetCatalog().Root, name);
             if (element == null)
