@@ -4,6 +4,7 @@ using System.Linq;
 using System.Threading;
 using System.Threading.Tasks;
 using Accessibility.Checks;
+using PAC.Validation;
 using ValidationReport;
 using yANY4cOHL0XeEPWSKQ1E;
 using YwM3BDvj1rkiBmEhBMN;
@@ -77,7 +78,7 @@ namespace ItgW0aOH4oArJi4yBONj
             await new CheckRunner().CheckStreamAsync(stream, this, cancellationToken).ConfigureAwait(false);
         }
 
-        public async Task ExecuteChecksAsync(FyNMaQviedjegEx9fyk document, CancellationToken cancellationToken)
+        public async Task ExecuteChecksAsync(IPdfFile document, CancellationToken cancellationToken)
         {
             await new CheckRunner().CheckDocumentAsync(document, this, cancellationToken).ConfigureAwait(false);
         }
