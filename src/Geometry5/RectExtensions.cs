@@ -13,13 +13,13 @@ namespace Geometry5
             // height is handled after, on the already rebuilt value.
             if (a.Width < 0.0)
             {
-                a = new Rectangle2(a.EPfir0aYIh(), a.imPiacOgVd(), a.GetLeft(), a.GetBottom());
+                a = new Rectangle2(a.GetRight(), a.GetTop(), a.GetLeft(), a.GetBottom());
             }
             if (a.Height < 0.0)
             {
                 // Runs on the result of the width step, so a rectangle negative in both directions
                 // goes through both rebuilds in this order.
-                a = new Rectangle2(a.GetLeft(), a.GetBottom(), a.EPfir0aYIh(), a.imPiacOgVd());
+                a = new Rectangle2(a.GetLeft(), a.GetBottom(), a.GetRight(), a.GetTop());
             }
             return a;
         }

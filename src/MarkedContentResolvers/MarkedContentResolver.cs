@@ -4,7 +4,7 @@ using Pdf.FormXObjects2;
 using PdfStructureTree;
 using DocumentHost;
 using MarkedContents;
-using PageWrappers;
+using App.Pages;
 
 namespace MarkedContentResolvers
 {

@@ -3,14 +3,14 @@ using ripSPKBNWdR8aQGt3Vf;
 using System;
 using System.Collections;
 using System.Collections.Generic;
-using PageWrappers;
+using App.Pages;
 
 namespace PageCollections
 {
 	/// <summary>
 	/// Page collection that raises PageChanged when pages are added or removed.
 	/// </summary>
-	internal interface IPageCollection : IEnumerable<PageItem>, IEnumerable, IDisposable
+	internal interface IPageCollection : IEnumerable<IPageWrapper>, IEnumerable, IDisposable
 	{
 		event PageEventHandler PageChanged;
 
@@ -23,6 +23,6 @@ namespace PageCollections
 		/// <summary>
 		/// Looked up by page number, not by list position.
 		/// </summary>
-		PageItem this[int pageNumber] { get; }
+		IPageWrapper this[int pageNumber] { get; }
 	}
 }

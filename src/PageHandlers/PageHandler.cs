@@ -1,4 +1,4 @@
-using PageWrappers;
+using App.Pages;
 
 namespace PageHandlers
 {

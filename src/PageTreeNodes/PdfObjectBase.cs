@@ -26,6 +26,17 @@ namespace PageTreeNodes
             }
         }
 
+        /// <summary>
+        /// Writes the pending changes of the registered children back, as Refresh reaches them.
+        /// </summary>
+        public virtual void ApplyChanges()
+        {
+            foreach (var e in _Children)
+            {
+                e?.ApplyChanges();
+            }
+        }
+
         #endregion // Public Members
 
         #region Construction

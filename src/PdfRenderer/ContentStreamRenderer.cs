@@ -905,7 +905,7 @@ namespace PdfRenderer
                 if (resultLine != null)
                 {
                     content.SetBoundingBox(resultLine);
-                    last = resultLine.oXwis8n52J();
+                    last = resultLine.GetTopLeft();
                 }
                 else
                 {

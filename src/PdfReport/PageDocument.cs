@@ -17,9 +17,9 @@ using NodeSets;
 using ObjectTree;
 using PageCollections;
 using PageEvents2;
-using PageModel;
+using ripSPKBNWdR8aQGt3Vf;
 using PageTreeNodes;
-using PageWrappers;
+using App.Pages;
 using ParentTrees;
 using Pdf.FormXObjects2;
 using PdfDocuments2;
@@ -285,7 +285,7 @@ namespace PdfReport
             }
         }
 
-        private static void AddWatermark(IPage page)
+        private static void AddWatermark(IPageWrapper page)
         {
             ConstraintHost contents = page.GetOwner();
             FormXObject watermark = FormXObject.Create();
@@ -463,7 +463,7 @@ namespace PdfReport
         public void Flush()
         {
             Random random = new Random();
-            foreach (IPage page in Pages)
+            foreach (IPageWrapper page in Pages)
             {
                 ConstraintHost contents = page.GetOwner();
                 foreach (ContentNode item in contents.GetOwner())

@@ -1063,8 +1063,8 @@ namespace TaggedStructure
 				return first;
 			}
 			double left = Math.Min(first.GetLeft(), second.GetLeft());
-			double top = Math.Min(first.imPiacOgVd(), second.imPiacOgVd());
-			double right = Math.Max(first.EPfir0aYIh(), second.EPfir0aYIh());
+			double top = Math.Min(first.GetTop(), second.GetTop());
+			double right = Math.Max(first.GetRight(), second.GetRight());
 			double bottom = Math.Max(first.GetBottom(), second.GetBottom());
 			return new Rectangle2(left, top, right, bottom);
 		}

@@ -9,7 +9,7 @@ namespace YwM3BDvj1rkiBmEhBMN
     internal interface IPdfFile : IDisposable
     {
         PageCollections.IPageCollection Pages { get; }
-        event DocumentEvents.PageChangedHandler PageChanged;
+        event PageEvents2.PageChangedHandler PageChanged;
         string Author { get; }
         string Subject { get; }
         string Keywords { get; }
@@ -32,7 +32,7 @@ namespace YwM3BDvj1rkiBmEhBMN
         /// <summary>
         /// Accepts null.
         /// </summary>
-        void SetInfoValue(string? value);
+        void SetPath(string? value);
         string? Title { get; }
         string GetFileName();
 #nullable disable
@@ -40,7 +40,7 @@ namespace YwM3BDvj1rkiBmEhBMN
         /// <summary>
         /// Parent object in the PDF object model; it can be reassigned.
         /// </summary>
-        PdfObjects.PdfObjectBase Parent { get; set; }
+        PageTreeNodes.PdfObjectBase Parent { get; set; }
 
         void Save(string path);
 

@@ -8,7 +8,7 @@ namespace bcecRIAud4ebq3hUdxP
     /// Walks the collection by index, reading Count on every step so pages added during enumeration
     /// are reached.
     /// </summary>
-    internal class PageEnumerator : IEnumerator<ripSPKBNWdR8aQGt3Vf.IPage>
+    internal class PageEnumerator : IEnumerator<ripSPKBNWdR8aQGt3Vf.IPageWrapper>
     {
         private PageCollections.IPageCollection collection;
         private int position;
@@ -42,7 +42,7 @@ namespace bcecRIAud4ebq3hUdxP
         /// <summary>
         /// Valid only after MoveNext returned true; before that the position is -1.
         /// </summary>
-        public ripSPKBNWdR8aQGt3Vf.IPage Current => collection[position];
+        public ripSPKBNWdR8aQGt3Vf.IPageWrapper Current => collection[position];
 
         object IEnumerator.Current => Current;
 

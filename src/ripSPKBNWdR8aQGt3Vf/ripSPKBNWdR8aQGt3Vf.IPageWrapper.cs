@@ -40,6 +40,6 @@ namespace ripSPKBNWdR8aQGt3Vf
         void Reset();
         void ApplyChanges();
         void Commit();
-        PdfObjects.PdfObjectBase Parent { get; set; }
+        PageTreeNodes.PdfObjectBase Parent { get; set; }
     }
 }

@@ -9,7 +9,7 @@ namespace App.Documents
     /// Wraps a page list and caches one wrapper per index, so repeated lookups return the same
     /// object and its edits.
     /// </summary>
-    internal class PageCollection : PdfObjects.PdfObjectBase, PageCollections.IPageCollection, IEnumerable<ripSPKBNWdR8aQGt3Vf.IPage>, IEnumerable, IDisposable
+    internal class PageCollection : PageTreeNodes.PdfObjectBase, PageCollections.IPageCollection, IEnumerable<ripSPKBNWdR8aQGt3Vf.IPageWrapper>, IEnumerable, IDisposable
     {
         public event PageEvents.PageEventHandler PageChanged;
 
@@ -43,7 +43,7 @@ namespace App.Documents
             RemoveChild(page);
         }
 
-        public ripSPKBNWdR8aQGt3Vf.IPage this[int index]
+        public ripSPKBNWdR8aQGt3Vf.IPageWrapper this[int index]
         {
             get
             {
@@ -53,7 +53,7 @@ namespace App.Documents
                 }
                 // Wrappers are made on first access and subscribed so content changes are raised
                 // as PageChanged for this collection.
-                page = new PageWrapper((PageObjects2.IPageObject)pageList.GetItem(index));
+                page = new PageWrapper((PageObjects2.IPageObject)pageList[index]);
                 page.ContentChanged += HandlePageContentChanged;
                 pages.Add(index, page);
                 AddChild(page);
@@ -71,7 +71,7 @@ namespace App.Documents
             PageChanged?.Invoke(this, page);
         }
 
-        public IEnumerator<ripSPKBNWdR8aQGt3Vf.IPage> GetEnumerator()
+        public IEnumerator<ripSPKBNWdR8aQGt3Vf.IPageWrapper> GetEnumerator()
         {
             return new bcecRIAud4ebq3hUdxP.PageEnumerator(this);
         }

@@ -6,7 +6,7 @@ namespace App.Pages
     /// Parses page content lazily in Reset and keeps box edits in local copies; ApplyChanges writes
     /// both back to the page object.
     /// </summary>
-    internal class PageWrapper : PdfObjects.PdfObjectBase, ripSPKBNWdR8aQGt3Vf.IPage, IDisposable
+    internal class PageWrapper : PageTreeNodes.PdfObjectBase, ripSPKBNWdR8aQGt3Vf.IPageWrapper, IDisposable
     {
         public event PageHandlers.PageHandler ContentChanged;
 
@@ -75,7 +75,7 @@ namespace App.Pages
                 var operations = PdfContentParsing.ContentStreamParser.ReadOperations(new Buffers.ByteBuffer(numRef));
                 var builder = new App.Rendering.Tree.ContentTreeBuilder(GetPage().Resources, StructParents);
                 ContentInterpretation.OperatorInterpreter.GetInstance().Process(operations, builder);
-                content = builder.Document();
+                content = builder.Document;
                 // Subscribed once per parse; Commit unsubscribes, and ApplyChanges clears content
                 // so the next Reset parses the rewritten stream.
                 content.GetOwnerTree().ContentChanged += HandleContentChanged;

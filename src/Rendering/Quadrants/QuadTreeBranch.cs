@@ -29,10 +29,10 @@ namespace Rendering.Quadrants
             System.Double halfWidth = this.bounds.Width / 2;
             System.Double halfHeight = this.bounds.Height / 2;
             // Quarter order: origin corner, +x, +y, then both.
-            Rectangle2 first = new Rectangle2(this.bounds.GetLocation(), halfWidth, halfHeight);
-            Rectangle2 second = new Rectangle2(new Geometry4.Point2(this.bounds.GetLocation().X + halfWidth, this.bounds.GetLocation().Y), halfWidth, halfHeight);
-            Rectangle2 third = new Rectangle2(new Geometry4.Point2(this.bounds.GetLocation().X, this.bounds.GetLocation().Y + halfHeight), halfWidth, halfHeight);
-            Rectangle2 fourth = new Rectangle2(new Geometry4.Point2(this.bounds.GetLocation().X + halfWidth, this.bounds.GetLocation().Y + halfHeight), halfWidth, halfHeight);
+            Rectangle2 first = new Rectangle2(this.bounds.GetTopLeft(), halfWidth, halfHeight);
+            Rectangle2 second = new Rectangle2(new Geometry4.Point2(this.bounds.GetTopLeft().X + halfWidth, this.bounds.GetTopLeft().Y), halfWidth, halfHeight);
+            Rectangle2 third = new Rectangle2(new Geometry4.Point2(this.bounds.GetTopLeft().X, this.bounds.GetTopLeft().Y + halfHeight), halfWidth, halfHeight);
+            Rectangle2 fourth = new Rectangle2(new Geometry4.Point2(this.bounds.GetTopLeft().X + halfWidth, this.bounds.GetTopLeft().Y + halfHeight), halfWidth, halfHeight);
             System.Boolean isSmallest = halfWidth < minSize || halfHeight < minSize;
             if (isSmallest)
             {
@@ -55,7 +55,7 @@ namespace Rendering.Quadrants
         /// Descends only into quarters that overlap the shape's bounds; a quarter is visited for
         /// every overlap, so content in several cells may be reached more than once.
         /// </summary>
-        public override void Render(ConvexGeometry.ConvexPolygon shape, RenderContext context, Dictionary<ContentNode, System.Object> rendered)
+        public override void Render(ConvexGeometry.ConvexPolygon shape, Selection.SelectionMode context, Dictionary<ContentNode, System.Object> rendered)
         {
             Rectangle2 shapeBounds = shape.Bounds();
             if (shapeBounds.IntersectsWith(this.children[0].GetBounds()))

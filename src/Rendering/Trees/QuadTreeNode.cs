@@ -12,7 +12,7 @@ namespace Rendering.Trees
         /// The rendered map is shared across the whole walk, so a node stored in several cells can
         /// be noticed as already drawn.
         /// </summary>
-        public abstract void Render(ConvexGeometry.ConvexPolygon shape, RenderContext context, Dictionary<Model.ContentNode, System.Object> rendered);
+        public abstract void Render(ConvexGeometry.ConvexPolygon shape, Selection.SelectionMode context, Dictionary<Model.ContentNode, System.Object> rendered);
         public abstract void Add(Model.ContentNode node);
         public abstract void Remove(Model.ContentNode node);
         protected QuadTreeNode(Geometry6.Rectangle2 bounds)

@@ -309,10 +309,10 @@ internal class TaggedTreeWalker : IStructTreeVisitor
         // Returns false for a null second rectangle. Comparisons use <=, so rectangles that only
         // touch on an edge still count as overlapping.
         return second != null
-            && SkdUVyOiha9XqtITy5Sj.IqHOmc6U8O5(rect, SkdUVyOiha9XqtITy5Sj.T6uOD0k4luL) <= second.EPfir0aYIh()
+            && SkdUVyOiha9XqtITy5Sj.IqHOmc6U8O5(rect, SkdUVyOiha9XqtITy5Sj.T6uOD0k4luL) <= second.GetRight()
             && second.GetLeft() <= SkdUVyOiha9XqtITy5Sj.IqHOmc6U8O5(rect, SkdUVyOiha9XqtITy5Sj.eFbh7ZujgOf)
             && SkdUVyOiha9XqtITy5Sj.IqHOmc6U8O5(rect, SkdUVyOiha9XqtITy5Sj.xpoODZ0FZqH) <= second.GetBottom()
-            && second.imPiacOgVd() <= SkdUVyOiha9XqtITy5Sj.IqHOmc6U8O5(rect, SkdUVyOiha9XqtITy5Sj.kJXh7OUgVg8);
+            && second.GetTop() <= SkdUVyOiha9XqtITy5Sj.IqHOmc6U8O5(rect, SkdUVyOiha9XqtITy5Sj.kJXh7OUgVg8);
     }
     public bool IsLCTag(FormField field)
     {
