@@ -165,12 +165,12 @@ namespace Archive
             EntryGroup table = new EntryGroup();
             FontFile.FontReader localTtfFontStream = _ttfFontStream;
             // This skips the 4-byte sfnt version that starts the offset table.
-            localTtfFontStream.Seek(localTtfFontStream.Position() + 4L);
+            localTtfFontStream.Seek(localTtfFontStream.Position + 4L);
             ushort tableCount = _ttfFontStream.ReadUnsignedInt16();
             FontFile.FontReader localTtfFontStream2 = _ttfFontStream;
             // This skips searchRange, entrySelector and rangeShift (three ushorts, 6 bytes), which
             // are recomputed on save. The stream then sits on the first 16-byte table record.
-            localTtfFontStream2.Seek(localTtfFontStream2.Position() + 6L);
+            localTtfFontStream2.Seek(localTtfFontStream2.Position + 6L);
             for (int i = 0; i < tableCount; i++)
             {
                 // Records are read back to back. A repeated tag in one font replaces the earlier

@@ -1,4 +1,5 @@
 using System;
+using PostScriptFunctions;
 using static Runtime.StartupController;
 
 namespace CharStrings
@@ -150,7 +151,7 @@ namespace CharStrings
         {
             while (!device.End())
             {
-                byte b = device.qTsOywqCP5q();
+                byte b = device.ReadByte();
                 // A byte is always in 0 to 255, so the table lookup cannot go out of bounds.
                 Operators[b].Invoke(device, b);
             }
@@ -159,115 +160,115 @@ namespace CharStrings
 
         private static void Unsupported(CharStringDevice device, byte b)
         {
-            device.aNeOyHR9yef();
+            device.Unsupported();
         }
 
         private static void HStem(CharStringDevice device, byte b)
         {
-            device.k2vOyGPInGw();
+            device.HStem();
         }
 
         private static void VStem(CharStringDevice device, byte b)
         {
-            device.b0VOyWy05XU();
+            device.VStem();
         }
 
         private static void VMoveTo(CharStringDevice device, byte b)
         {
-            device.nCDOysWcWeT();
+            device.VMoveTo();
         }
 
         private static void RLineTo(CharStringDevice device, byte b)
         {
-            device.fUDOy37I3RN();
+            device.RLineTo();
         }
 
         private static void HLineTo(CharStringDevice device, byte b)
         {
-            device.geSOyocHdQr();
+            device.HLineTo();
         }
 
         private static void VLineTo(CharStringDevice device, byte b)
         {
-            device.Nh4OyvyeQKm();
+            device.VLineTo();
         }
 
         private static void RRCurveTo(CharStringDevice device, byte b)
         {
-            device.BMDOyBKy6bm();
+            device.RRCurveTo();
         }
 
         private static void CallSubr(CharStringDevice device, byte b)
         {
-            device.uItOyAJWud8();
+            device.CallSubr();
         }
 
         private static void Return(CharStringDevice device, byte b)
         {
-            device.ddKOyaAoclG();
+            device.Return();
         }
 
         private static void Escape(CharStringDevice device, byte b)
         {
             // The escape code is read before dispatch, so escaped handlers get the second byte,
             // not 12.
-            byte c = device.qTsOywqCP5q();
+            byte c = device.ReadByte();
             EscapeOperators[c].Invoke(device, c);
         }
 
         private static void EndChar(CharStringDevice device, byte b)
         {
-            device.XX2Oy1UBDwm();
+            device.EndChar();
         }
 
         private static void HStemHm(CharStringDevice device, byte b)
         {
-            device.CwaOyuq5Vkr();
+            device.HStemHm();
         }
 
         private static void HintMask(CharStringDevice device, byte b)
         {
-            device.CyrOyd7icmy();
+            device.HintMask();
         }
 
         private static void CntrMask(CharStringDevice device, byte b)
         {
-            device.UhTOybeUoMR();
+            device.CntrMask();
         }
 
         private static void RMoveTo(CharStringDevice device, byte b)
         {
-            device.KX4OyEGNT5M();
+            device.RMoveTo();
         }
 
         private static void HMoveTo(CharStringDevice device, byte b)
         {
-            device.x39Oyr487mW();
+            device.HMoveTo();
         }
 
         private static void VStemHm(CharStringDevice device, byte b)
         {
-            device.GBpOyMXwK69();
+            device.VStemHm();
         }
 
         private static void RCurveLine(CharStringDevice device, byte b)
         {
-            device.WcmOyf96GXk();
+            device.RCurveLine();
         }
 
         private static void RLineCurve(CharStringDevice device, byte b)
         {
-            device.WtkOyTF2CYQ();
+            device.RLineCurve();
         }
 
         private static void VVCurveTo(CharStringDevice device, byte b)
         {
-            device.V7lOyIYXBUG();
+            device.VVCurveTo();
         }
 
         private static void HHCurveTo(CharStringDevice device, byte b)
         {
-            device.shTOyx1VcdZ();
+            device.HHCurveTo();
         }
 
         /// <summary>
@@ -275,61 +276,61 @@ namespace CharStrings
         /// </summary>
         private static void ShortInt(CharStringDevice device, byte b)
         {
-            byte c = device.qTsOywqCP5q();
-            byte d = device.qTsOywqCP5q();
+            byte c = device.ReadByte();
+            byte d = device.ReadByte();
             // Both bytes are combined as unsigned values, so the result lies in 0 to 65535.
             int number = (c << 8) | d;
-            device.L5rOy9Yq7Bk(number);
+            device.PushInt(number);
         }
 
         private static void CallGSubr(CharStringDevice device, byte b)
         {
-            device.dMKOyRnl4sR();
+            device.CallGSubr();
         }
 
         private static void VHCurveTo(CharStringDevice device, byte b)
         {
-            device.usrOyn4gEAh();
+            device.VHCurveTo();
         }
 
         private static void HVCurveTo(CharStringDevice device, byte b)
         {
-            device.fGFOyg7F5x6();
+            device.HVCurveTo();
         }
 
         private static void SmallInt(CharStringDevice device, byte b)
         {
             // For example, byte 200 gives 61.
             int number = b - 139;
-            device.L5rOy9Yq7Bk(number);
+            device.PushInt(number);
         }
 
         private static void PositiveInt(CharStringDevice device, byte b)
         {
-            byte c = device.qTsOywqCP5q();
+            byte c = device.ReadByte();
             // For example, 247 followed by 0 gives 108, and 250 followed by 255 gives 3*256 + 255
             // + 108 = 1131.
             int number = (b - 247) * 256 + c + 108;
-            device.L5rOy9Yq7Bk(number);
+            device.PushInt(number);
         }
 
         private static void NegativeInt(CharStringDevice device, byte b)
         {
-            byte c = device.qTsOywqCP5q();
+            byte c = device.ReadByte();
             // The mirror image of the positive form. For example, 251 followed by 0 gives -108,
             // and 254 followed by 255 gives -1131.
             int number = -(b - 251) * 256 - c - 108;
-            device.L5rOy9Yq7Bk(number);
+            device.PushInt(number);
         }
 
         private static void Fixed(CharStringDevice device, byte b)
         {
             // The four bytes are big-endian and are assembled in unsigned arithmetic, so shifting
             // the top byte into bit 31 cannot overflow.
-            uint b1 = (uint)device.qTsOywqCP5q() << 24;
-            uint b2 = (uint)device.qTsOywqCP5q() << 16;
-            uint b3 = (uint)device.qTsOywqCP5q() << 8;
-            uint b4 = device.qTsOywqCP5q();
+            uint b1 = (uint)device.ReadByte() << 24;
+            uint b2 = (uint)device.ReadByte() << 16;
+            uint b3 = (uint)device.ReadByte() << 8;
+            uint b4 = device.ReadByte();
             // The cast to int makes the top bit a sign bit before scaling by 2^16. For example,
             // 0x00018000 gives 1.5 and 0xFFFF0000 gives -1.0.
             double d = (int)(b1 | b2 | b3 | b4) / 65536d;
@@ -340,22 +341,22 @@ namespace CharStrings
 
         private static void And(CharStringDevice device, byte b)
         {
-            device.a5GOyFtkpsW();
+            device.And();
         }
 
         private static void Or(CharStringDevice device, byte b)
         {
-            device.e0SOyyq74AC();
+            device.Or();
         }
 
         private static void Not(CharStringDevice device, byte b)
         {
-            device.d9gOy6b1XR1();
+            device.Not();
         }
 
         private static void Abs(CharStringDevice device, byte b)
         {
-            device.xryOyKWanZB();
+            device.Abs();
         }
 
         private static void Add(CharStringDevice device, byte b)
@@ -365,7 +366,7 @@ namespace CharStrings
 
         private static void Sub(CharStringDevice device, byte b)
         {
-            device.QQWOyXO4Alr();
+            device.Sub();
         }
         private static void Div(CharStringDevice device, byte b)
         {
@@ -374,57 +375,57 @@ namespace CharStrings
 
         private static void Neg(CharStringDevice device, byte b)
         {
-            device.N4BOymGvVVq();
+            device.Neg();
         }
 
         private static void Eq(CharStringDevice device, byte b)
         {
-            device.A1wOyVrwHdQ();
+            device.Eq();
         }
 
         private static void Drop(CharStringDevice device, byte b)
         {
-            device.oIoOyYWcelm();
+            device.Pop();
         }
 
         private static void Put(CharStringDevice device, byte b)
         {
-            device.lB4Oye200H0();
+            device.Put();
         }
 
         private static void Get(CharStringDevice device, byte b)
         {
-            device.htaOfUgfu7T();
+            device.Get();
         }
 
         private static void IfElse(CharStringDevice device, byte b)
         {
-            device.sJ4Oyiwsh6X();
+            device.IfElse();
         }
 
         private static void Random(CharStringDevice device, byte b)
         {
-            device.RH2Oyj05GaO();
+            device.Random();
         }
 
         private static void Mul(CharStringDevice device, byte b)
         {
-            device.WvcOyDYTHem();
+            device.Mul();
         }
 
         private static void Sqrt(CharStringDevice device, byte b)
         {
-            device.Y38OyU1aqEA();
+            device.Sqrt();
         }
 
         private static void Dup(CharStringDevice device, byte b)
         {
-            device.HSVOyPJP3av();
+            device.Dup();
         }
 
         private static void Exch(CharStringDevice device, byte b)
         {
-            device.IrHOyJe03Uo();
+            device.Exch();
         }
 
         private static void Index(CharStringDevice device, byte b)
@@ -434,27 +435,27 @@ namespace CharStrings
 
         private static void Roll(CharStringDevice device, byte b)
         {
-            device.VrbOyLjwxwp();
+            device.Roll();
         }
 
         private static void HFlex(CharStringDevice device, byte b)
         {
-            device.pYYOyzyqyva();
+            device.HFlex();
         }
 
         private static void Flex(CharStringDevice device, byte b)
         {
-            device.h2ZO60iVKtn();
+            device.Flex();
         }
 
         private static void HFlex1(CharStringDevice device, byte b)
         {
-            device.cWEO6Zm19Nj();
+            device.HFlex1();
         }
 
         private static void Flex1(CharStringDevice device, byte b)
         {
-            device.vgJO6OufKEx();
+            device.Flex1();
         }
     }
 }

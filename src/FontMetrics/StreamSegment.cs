@@ -2,7 +2,7 @@ using System;
 using System.Text;
 using IndexedFormat;
 using Fonts.Dict;
-using xomkmBO2lXFyUwZSDAeL;
+using Metadata;
 
 namespace FontMetrics
 {
@@ -17,6 +17,15 @@ namespace FontMetrics
 		/// text.
 		/// </summary>
 		private readonly IndexedFileReader strings;
+
+		/// <summary>
+		/// Reads the Top DICT of length bytes at the decoder's position.
+		/// </summary>
+		public StreamSegment(IndexedFileReader reader, long length)
+			: base(reader.GetDecoder(), length)
+		{
+			this.strings = reader;
+		}
 		public string Version
 		{
 			get 

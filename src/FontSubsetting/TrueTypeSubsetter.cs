@@ -7,8 +7,8 @@ using System.IO;
 using OpenTypeFonts;
 using IndexedFormat;
 using GlyphNaming;
-using FontContainers;
-using Segments;
+using gBJm24ZiIH7EVm1p4Ar5;
+using FontMetrics;
 using IndexTables;
 using Fonts.Post;
 using Writing;
@@ -28,7 +28,6 @@ using SegmentedCoverageMaps;
 using SfntTables;
 using Exceptions;
 using ReaderErrors;
-using StringResources;
 using CharStrings;
 using CharStringAnalysis;
 using SH1DFBON5hMKjqQRUQwN;
@@ -229,7 +228,7 @@ namespace FontSubsetting
                 int privateSize = (int) cff.GetMetadataProperties(0).Size;
                 // Charset values 0 to 2 and encoding values 0 and 1 name predefined tables, not
                 // offsets. They are left as they are and add no size.
-                if (cff.GetStreamSegment(0).GetCharset() != 0 && cff.GetStreamSegment(0).GetCharset() != 1 && cff.GetStreamSegment(0).GetCharset() != 2)
+                if (cff.GetStreamSegment(0).StdHorizontalWidth() != 0 && cff.GetStreamSegment(0).StdHorizontalWidth() != 1 && cff.GetStreamSegment(0).StdHorizontalWidth() != 2)
                 {
                     topDictSize += 5 - cff.GetStreamSegment(0).GetCharsetOffset();
                 }
@@ -404,7 +403,7 @@ namespace FontSubsetting
                             if (op == 15)
                             {
                                 // Predefined charsets keep their original operand.
-                                if (topDict.GetCharset() == 0 || topDict.GetCharset() == 1 || topDict.GetCharset() == 2)
+                                if (topDict.StdHorizontalWidth() == 0 || topDict.StdHorizontalWidth() == 1 || topDict.StdHorizontalWidth() == 2)
                                 {
                                     foreach (byte[] operand in operands)
                                     {
@@ -475,7 +474,7 @@ namespace FontSubsetting
         /// </summary>
         private static byte[] BuildPrivateDict(IndexedFileReader reader, int localSubrsOffset)
         {
-            PrivateDictSegment privateDict = reader.GetMetadataProperties(0);
+            PrivateDict privateDict = reader.GetMetadataProperties(0);
             reader.GetDecoder().SetPosition(privateDict.GetOffset());
             using (MemoryStream stream = new MemoryStream())
             using (FontWriter writer = new FontWriter(stream))
@@ -599,7 +598,7 @@ namespace FontSubsetting
             StreamSegment topDict = reader.GetStreamSegment(0);
             OffsetTable charStrings = reader.GetOffsetTable(0);
             int glyphCount = charStrings.Count;
-            int offset = topDict.GetCharset();
+            int offset = topDict.StdHorizontalWidth();
             if (offset == 0 || offset == 1 || offset == 2)
             {
                 return Array.Empty<byte>();

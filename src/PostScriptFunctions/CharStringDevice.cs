@@ -115,5 +115,67 @@ namespace PostScriptFunctions
 		void Pad();
 
 		void Sign();
+
+		/// <summary>
+		/// The operators of glyph programs (Type 2 charstrings): hints, path construction and
+		/// subroutine calls; Unsupported stands for a reserved operator code.
+		/// </summary>
+		void Random();
+
+		void Unsupported();
+
+		void HStem();
+
+		void VStem();
+
+		void HStemHm();
+
+		void VStemHm();
+
+		void HintMask();
+
+		void CntrMask();
+
+		void RMoveTo();
+
+		void HMoveTo();
+
+		void VMoveTo();
+
+		void RLineTo();
+
+		void HLineTo();
+
+		void VLineTo();
+
+		void RRCurveTo();
+
+		void RCurveLine();
+
+		void RLineCurve();
+
+		void VVCurveTo();
+
+		void HHCurveTo();
+
+		void VHCurveTo();
+
+		void HVCurveTo();
+
+		void HFlex();
+
+		void Flex();
+
+		void HFlex1();
+
+		void Flex1();
+
+		void CallSubr();
+
+		void CallGSubr();
+
+		void Return();
+
+		void EndChar();
 	}
 }

@@ -1,13 +1,12 @@
 using System;
 using System.IO;
-using KjU9Q0OQQOXdZqgxou4M;
+using FontMetrics;
 using IndexTables;
 using SH1DFBON5hMKjqQRUQwN;
 using ValueDecoding;
 using Fonts.Cff;
 using Fonts.Dict;
-using StringResources;
-using xomkmBO2lXFyUwZSDAeL;
+using Metadata;
 
 
 namespace ReaderErrors
@@ -30,7 +29,7 @@ namespace IndexedFormat
         private OffsetTable secondaryOffsets;
         private StringResolver stringTable;
         private OffsetTable trailingOffsets;
-        private KjU9Q0OQQOXdZqgxou4M.StreamSegment[] segments;
+        private FontMetrics.StreamSegment[] segments;
         private SH1DFBON5hMKjqQRUQwN.PrivateDict[] privateDicts;
         private OffsetTable[] offsetTables;
         private OffsetTable[] nestedOffsetTables;
@@ -64,13 +63,13 @@ namespace IndexedFormat
             decoder = a;
         }
 
-        public KjU9Q0OQQOXdZqgxou4M.StreamSegment GetStreamSegment(int a)
+        public FontMetrics.StreamSegment GetStreamSegment(int a)
         {
             if (segments[a] == null)
             {
                 GetDecoder().SetPosition(secondaryOffsets.GetOffset(a));
                 long b = secondaryOffsets.GetLength(a);
-                segments[a] = new KjU9Q0OQQOXdZqgxou4M.StreamSegment(this, b);
+                segments[a] = new FontMetrics.StreamSegment(this, b);
             }
             return segments[a];
         }
@@ -79,8 +78,8 @@ namespace IndexedFormat
         {
             if (offsetTables[a] == null)
             {
-                KjU9Q0OQQOXdZqgxou4M.StreamSegment b = GetStreamSegment(a);
-                GetDecoder().SetPosition(b.GpmOQRCUp5n());
+                FontMetrics.StreamSegment b = GetStreamSegment(a);
+                GetDecoder().SetPosition(b.EncodingOffset());
                 offsetTables[a] = new OffsetTable(GetDecoder());
             }
             return offsetTables[a];
@@ -95,9 +94,9 @@ namespace IndexedFormat
         {
             if (privateDicts[a] == null)
             {
-                KjU9Q0OQQOXdZqgxou4M.StreamSegment b = GetStreamSegment(a);
-                GetDecoder().SetPosition(b.KZEOQyokU9L());
-                privateDicts[a] = new SH1DFBON5hMKjqQRUQwN.PrivateDict(this, b.rBnOQgE8wwZ());
+                FontMetrics.StreamSegment b = GetStreamSegment(a);
+                GetDecoder().SetPosition(b.FontSubIndex());
+                privateDicts[a] = new SH1DFBON5hMKjqQRUQwN.PrivateDict(this, b.FontIndex());
             }
             return privateDicts[a];
         }
@@ -149,7 +148,7 @@ namespace IndexedFormat
             ReadSecondaryOffsets();
             ReadStringTable();
             ReadTrailingOffsets();
-            segments = new KjU9Q0OQQOXdZqgxou4M.StreamSegment[GetEntryCount()];
+            segments = new FontMetrics.StreamSegment[GetEntryCount()];
             offsetTables = new OffsetTable[GetEntryCount()];
             privateDicts = new SH1DFBON5hMKjqQRUQwN.PrivateDict[GetEntryCount()];
             nestedOffsetTables = new OffsetTable[GetEntryCount()];

@@ -2,8 +2,7 @@ using System;
 using IndexTables;
 using IndexedFormat;
 using ReaderErrors;
-using Streams;
-using StringResources;
+using FontMetrics;
 using static ResourceKeyProvider.StringLookup;
 
 namespace Fonts.Cff
@@ -27,7 +26,7 @@ namespace Fonts.Cff
 
 			Int32 glyphCount = offsets.Count;
 
-			Int32 charsetOffset = segment.GetCharsetOffset();
+			Int32 charsetOffset = segment.StdHorizontalWidth();
 
 			if (charsetOffset == 0)
 			{

@@ -29,6 +29,27 @@ namespace Fonts.Dict
 		private Int32 privateOffset;
 		private Int32 privateSize;
 
+		/// <summary>
+		/// Fills the operator tables from the codes the keys carry; a slot with no key stays 0.
+		/// </summary>
+		static DictReader()
+		{
+			oneByteOperators = new MetadataKey[22];
+			twoByteOperators = new MetadataKey[39];
+			foreach (MetadataKey key in Enum.GetValues(typeof(MetadataKey)))
+			{
+				int code = (int)key;
+				if (code >= 0x0C00)
+				{
+					twoByteOperators[code - 0x0C00] = key;
+				}
+				else
+				{
+					oneByteOperators[code] = key;
+				}
+			}
+		}
+
 		public DictReader(ValueDecoder reader, Int64 length)
 		{
 			operandsByOperator = new Dictionary<MetadataKey, Object[]>();
