@@ -21,7 +21,7 @@ namespace ContentState
         bool HasFont();
         bool HasColor();
         bool HasPath();
-        bool HasImage();
+        bool HasStructureElement();
         bool HasText();
         bool HasShading();
         bool HasForm();
@@ -30,7 +30,7 @@ namespace ContentState
         TextLayout2.FormattedText GetColorState();
         PathShape GetPathState();
         Annotation GetImageState();
-        StructureElementWrapper GetTextState();
+        StructureElementWrapper GetStructureElementState();
         ShadedShape GetShadingState();
         /// <summary>
         /// Current transformation matrix.
@@ -38,7 +38,7 @@ namespace ContentState
         Geometry.Matrices.Matrix GetMatrixState();
         void SetMatrixState(Geometry.Matrices.Matrix matrix);
 
-        FormGeometry GetFormState();
+        ConvexPolygon GetFormState();
 
         ModelState GetAnnotationState();
         /// <summary>

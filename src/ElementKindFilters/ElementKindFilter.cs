@@ -7,7 +7,7 @@ namespace ElementKindFilters
     {
         public bool Matches(Model.ContentNode a)
         {
-            return a.HasResources() && a.AsDisplayable().HasImage();
+            return a.HasResources() && a.AsDisplayable().HasStructureElement();
         }
 
         public Filtering.IFilterMatcher Reset()

@@ -1,5 +1,5 @@
 using System.Runtime.CompilerServices;
-using ContentStructure;
+using ConvexGeometry;
 using Filtering;
 using PdfTextLayout;
 using IntMatching;
@@ -30,14 +30,14 @@ namespace Model
 		private readonly ConstraintHost context;
 
 		[SpecialName]
-		public abstract StructureFilter GetStructure();
+		public abstract ConvexGeometry.ConvexPolygon GetStructure();
 
 		[SpecialName]
 		public abstract Rectangle2 GetRootInfo();
 
 		internal abstract void BuildInto(ContentNodeCollection collection, IFilterMatcher filterMatcher, IIntMatcher intMatcher, bool flag);
 
-		internal abstract void BuildChildren(StructureFilter structure, ContentNodeCollection collection, SelectionMode state, IFilterMatcher filterMatcher, IIntMatcher intMatcher, bool firstFlag, bool secondFlag);
+		internal abstract void BuildChildren(ConvexGeometry.ConvexPolygon structure, ContentNodeCollection collection, SelectionMode state, IFilterMatcher filterMatcher, IIntMatcher intMatcher, bool firstFlag, bool secondFlag);
 
 		protected ContentNode(ConstraintHost host)
 		{

@@ -4,7 +4,7 @@ using System.Collections.Generic;
 using System.Text;
 using FilterCollections;
 using Model;
-using paig89HH5hd1ogBORSZ;
+using ObjectWrappers;
 using PdfTextLayout;
 using PZPcgsvee18UQNIvZpq;
 using QytNFrH0i9aKO24WgD8;
@@ -291,11 +291,11 @@ namespace PdfContentSet
             return result;
         }
 
-        public gsb687wzFGgOORfog42 ToResultList()
+        public ContentNodeList ToResultList()
         {
             SortItems();
 
-            gsb687wzFGgOORfog42 result = new gsb687wzFGgOORfog42();
+            ContentNodeList result = new ContentNodeList();
             foreach (ObjectWrapper item in this)
             {
                 result.AddRange(item.H4SOTA7hI9t());
@@ -303,19 +303,19 @@ namespace PdfContentSet
             return result;
         }
 
-        public gsb687wzFGgOORfog42 Partition()
+        public ContentNodeList Partition()
         {
             return PartitionInto(out _, out _);
         }
 
-        public gsb687wzFGgOORfog42 PartitionInto(out gsb687wzFGgOORfog42 first, out gsb687wzFGgOORfog42 second)
+        public ContentNodeList PartitionInto(out ContentNodeList first, out ContentNodeList second)
         {
             // Sorting first keeps the output lists in document order.
             SortItems();
 
-            gsb687wzFGgOORfog42 result = new gsb687wzFGgOORfog42();
-            gsb687wzFGgOORfog42 collected = new gsb687wzFGgOORfog42();
-            second = new gsb687wzFGgOORfog42();
+            ContentNodeList result = new ContentNodeList();
+            ContentNodeList collected = new ContentNodeList();
+            second = new ContentNodeList();
             foreach (ObjectWrapper item in this)
             {
                 result.AddRange(item.ReplaceChildren(collected, second));
@@ -343,7 +343,7 @@ namespace PdfContentSet
         {
             SortItems();
 
-            gsb687wzFGgOORfog42 ins_struct_nodes = new gsb687wzFGgOORfog42();
+            ContentNodeList ins_struct_nodes = new ContentNodeList();
             foreach (ObjectWrapper item in this)
             {
                 // Items are detached in document order and then inserted together at one index.

@@ -257,7 +257,7 @@ namespace PdfRenderer
 
             foreach (var item in markedContentResource)
             {
-                resources.lPLFY8tVrv(item.Value.Symbol, item.Key);
+                resources.SetStructure(item.Value.Symbol, item.Key);
             }
 
             page.Resources = resources;
@@ -324,7 +324,7 @@ namespace PdfRenderer
             int firstDivergence = 0;
             for (int i = 0; i < minNumber; i++)
             {
-                if (!ReferenceEquals(newLayerList.owPwCvF6Ja(i),
+                if (!ReferenceEquals(newLayerList[i],
                         depthsList[i + 1].GetStrokeColor()))
                 {
                     firstDivergence = i;
@@ -370,8 +370,8 @@ namespace PdfRenderer
                     var newLayer = new GraphicsStateSnapshot();
                     depthsList.Add(newLayer);
                     previousLayer.SetPreviousNode(newLayer);
-                    CheckClippingFormat(newLayerList.owPwCvF6Ja(i));
-                    newLayer.SetStrokeColor(newLayerList.owPwCvF6Ja(i));
+                    CheckClippingFormat(newLayerList[i]);
+                    newLayer.SetStrokeColor(newLayerList[i]);
                     previousLayer = newLayer;
                 }
             }
@@ -406,7 +406,7 @@ namespace PdfRenderer
             else if (operation.HasShading())
             {
                 colorSpaceSet.Add(
-                    operation.XEPO9c6SAgX().GetResources());
+                    operation.GetStructureElementState().GetResources());
             }
             else if (operation.HasForm())
             {
@@ -503,8 +503,8 @@ namespace PdfRenderer
                         if (!a.GetChildren()[i].IsResolved() ||
                             !ReferenceEquals(
                                 a.GetChildren()[i].AsSourceNode().GetSource(),
-                                child.GetStrokeColor().Binding().MsrjCRyKte(i -
-                                    count)))
+                                child.GetStrokeColor().Binding()[i -
+                                    count]))
                         {
                             allEqual = false;
                             break;
@@ -637,7 +637,7 @@ namespace PdfRenderer
             for (int i = 0; i < operations.Count; i++)
             {
                 ShapeBase pdfOperation =
-                    operations.MsrjCRyKte(i);
+                    operations[i];
                 if (pdfOperation.HasPath())
                 {
                     tmpList.Add(pdfOperation.GetColorState());
@@ -744,7 +744,7 @@ namespace PdfRenderer
                     new StructureElement(
                         StructAttributes.CreateFromPOS(
                             (ObjectTree.TreeNode)props.DeepCopy()));
-                page.Resources.lPLFY8tVrv(name.Symbol, resourceObject);
+                page.Resources.SetStructure(name.Symbol, resourceObject);
                 markedContentResource.Add(resourceObject, name);
                 content.SetNamedObject(bmc.MarkedContent.Tag,
                     name);
@@ -792,7 +792,7 @@ namespace PdfRenderer
             ApplyTextState(shading.GetTransform());
             var renderingIntent =
                 (int)shading.GetTransform().GetAlignment() +
-                (shading.GetTransform().iCO3kAG73l() ? 4 : 0);
+                (shading.GetTransform().IsEnabled() ? 4 : 0);
             SetTextRenderMode(renderingIntent);
             ApplyMatrix(shading.GetMatrixState());
             content.SetGraphicsState(
@@ -811,7 +811,7 @@ namespace PdfRenderer
             }
             else if (opg.HasShading())
             {
-                EmitResourceElement(opg.XEPO9c6SAgX());
+                EmitResourceElement(opg.GetStructureElementState());
             }
             else if (opg.HasText())
             {
@@ -1012,18 +1012,18 @@ namespace PdfRenderer
                         }
                         else
                         {
-                            content.P2rZXcox98x();
+                            content.FillAndStroke();
                         }
 
                         break;
                     case DataSource.EoFillStroke:
                         if (isPreviousMove)
                         {
-                            content.eQLZX78FPAL();
+                            content.ClearClippingPath();
                         }
                         else
                         {
-                            content.P2rZXcox98x();
+                            content.FillAndStroke();
                         }
 
                         break;
@@ -1200,7 +1200,7 @@ namespace PdfRenderer
                             gfxStack.Peek().SetSlope(
                                 -concatTotalMatrices.OffsetY);
 
-                            content.C9FZmSaigNG(
+                            content.AppendRectangle(
                                 0,
                                 concatTotalMatrices.OffsetY);
 
@@ -1267,7 +1267,7 @@ namespace PdfRenderer
                     TextMetrics.MeasureLineWidth(
                         tmpLayer.GetHost()
                             .Font,
-                        tmpLayer.Text.bCBPfNFrNR(),
+                        tmpLayer.Text.Runs,
                         0,
                         tmpLayer.GetHost()
                             .GetSpaceAfter(),
@@ -1316,7 +1316,7 @@ namespace PdfRenderer
         {
             using (var memory = new MemoryStream())
             {
-                foreach (ByteNumber currChar in a.Text.bCBPfNFrNR())
+                foreach (ByteNumber currChar in a.Text.Runs)
                 {
                     memory.Write(currChar.GetBytes()
                         , 0
@@ -1503,13 +1503,13 @@ namespace PdfRenderer
             PathPaintMode eventType)
         {
             SignalModel st = gfxStack.Peek();
-            if (a.GetSpaceAfter() != st.kuloTCny0g())
+            if (a.GetSpaceAfter() != st.GetScale())
             {
                 return true;
             }
 
             if (!ReferenceEquals(a.Font, st.Font) ||
-                a.GetScale() != st.IsloP5O4cN())
+                a.GetScale() != st.GetIntensity())
             {
                 return true;
             }
@@ -1529,7 +1529,7 @@ namespace PdfRenderer
                 return true;
             }
 
-            if (a.GetSpaceBefore() != st.easo9Qr9Jm())
+            if (a.GetSpaceBefore() != st.GetMargin())
             {
                 return true;
             }
@@ -1593,7 +1593,7 @@ namespace PdfRenderer
                 return true;
             }
 
-            if (egst.V9wjy3GANY() != st.GetGain())
+            if (egst.GetRate() != st.GetGain())
             {
                 return true;
             }
@@ -1609,7 +1609,7 @@ namespace PdfRenderer
                 return true;
             }
 
-            if (egst.GetStep() != st.t3boskc79f())
+            if (egst.GetStep() != st.GetStep())
             {
                 return true;
             }
@@ -1662,14 +1662,14 @@ namespace PdfRenderer
             }
 
             if (!SymbolReference.AreEquivalent(
-                    egst.GetOwner().PHxU0NIM5u,
-                    st.GetSampler().PHxU0NIM5u))
+                    egst.GetOwner().Location,
+                    st.GetSampler().Location))
             {
                 return true;
             }
 
-            if (!egst.GetOwner().aR2UZ6BHPh.IsEqualTo(
-                    st.GetSampler().aR2UZ6BHPh))
+            if (!egst.GetOwner().Label.IsEqualTo(
+                    st.GetSampler().Label))
             {
                 return true;
             }
@@ -1717,14 +1717,14 @@ namespace PdfRenderer
 
             ApplyState(a, false);
             SignalModel st = gfxStack.Peek();
-            if (a.GetSpaceAfter() != st.kuloTCny0g())
+            if (a.GetSpaceAfter() != st.GetScale())
             {
                 content.SetFlatness(a.GetSpaceAfter());
                 st.SetScale(a.GetSpaceAfter());
             }
 
             if (!ReferenceEquals(a.Font, st.Font) ||
-                a.GetScale() != st.IsloP5O4cN())
+                a.GetScale() != st.GetIntensity())
             {
                 // A null font leaves the tracked font unchanged, so the check fires again on the
                 // next call.
@@ -1751,7 +1751,7 @@ namespace PdfRenderer
                 st.SetOffset(a.GetOffset2());
             }
 
-            if (a.GetSpaceBefore() != st.easo9Qr9Jm())
+            if (a.GetSpaceBefore() != st.GetMargin())
             {
                 content.SetWordSpacing(a.GetSpaceBefore());
                 st.SetMargin(a.GetSpaceBefore());
@@ -1764,10 +1764,10 @@ namespace PdfRenderer
                 Alignment
                     .Stroke)
             {
-                if (a.V9wjy3GANY() != st.GetGain())
+                if (a.GetRate() != st.GetGain())
                 {
-                    content.SetLeading(a.V9wjy3GANY());
-                    st.SetGain(a.V9wjy3GANY());
+                    content.SetLeading(a.GetRate());
+                    st.SetGain(a.GetRate());
                 }
             }
         }
@@ -1822,10 +1822,10 @@ namespace PdfRenderer
                 st.SetThreshold(a.GetSpread());
             }
 
-            if (a.V9wjy3GANY() != st.GetGain())
+            if (a.GetRate() != st.GetGain())
             {
-                content.SetLeading(a.V9wjy3GANY());
-                st.SetGain(a.V9wjy3GANY());
+                content.SetLeading(a.GetRate());
+                st.SetGain(a.GetRate());
             }
 
             if (a.GetOffset() != st.GetPeriod())
@@ -1872,7 +1872,7 @@ namespace PdfRenderer
                 return true;
             }
 
-            if (egst.GetStep() != st.t3boskc79f())
+            if (egst.GetStep() != st.GetStep())
             {
                 return true;
             }
@@ -1914,14 +1914,14 @@ namespace PdfRenderer
             }
 
             if (!SymbolReference.AreEquivalent(
-                    egst.GetOwner().PHxU0NIM5u,
-                    st.GetSampler().PHxU0NIM5u))
+                    egst.GetOwner().Location,
+                    st.GetSampler().Location))
             {
                 return true;
             }
 
-            if (!egst.GetOwner().aR2UZ6BHPh.IsEqualTo(
-                    st.GetSampler().aR2UZ6BHPh))
+            if (!egst.GetOwner().Label.IsEqualTo(
+                    st.GetSampler().Label))
             {
                 return true;
             }
@@ -1992,10 +1992,10 @@ namespace PdfRenderer
                 st.SetIsReversed(a.GetLocked());
             }
 
-            if (a.GetStep() != st.t3boskc79f())
+            if (a.GetStep() != st.GetStep())
             {
                 egst.SetFillAlpha(a.GetStep());
-                st.mpbo3MP5HV(a.GetStep());
+                st.SetStep(a.GetStep());
             }
 
             if (a.GetMaximum() != st.GetDamping())
@@ -2030,8 +2030,8 @@ namespace PdfRenderer
 
             if (a.GetVisible() != st.GetIsInverted())
             {
-                egst.EeQTuFuibr(a.GetVisible());
-                st.riko7wUv8D(a.GetVisible());
+                egst.SetStrokeAdjustment(a.GetVisible());
+                st.SetIsInverted(a.GetVisible());
             }
 
             if (!FunctionObjectWrapper.HasSameSymbol(a.GetTag(),
@@ -2042,14 +2042,14 @@ namespace PdfRenderer
             }
 
             if (!SymbolReference.AreEquivalent(
-                    a.GetOwner().PHxU0NIM5u,
-                    st.GetSampler().PHxU0NIM5u))
+                    a.GetOwner().Location,
+                    st.GetSampler().Location))
             {
-                egst.SetSoftMask(a.GetOwner().PHxU0NIM5u
+                egst.SetSoftMask(a.GetOwner().Location
                     .Clone());
 
                 st.SetSampler(a.GetOwner());
-                PdfName soft = a.GetOwner().PHxU0NIM5u.GetTarget()
+                PdfName soft = a.GetOwner().Location.GetTarget()
                     .GetDictionary() as PdfName;
                 // A soft mask other than the named special value is defined in the current
                 // coordinate space. Its stored matrix is applied before the dictionary is
@@ -2057,7 +2057,7 @@ namespace PdfRenderer
                 if (soft == null
                     || soft.Symbol != CacheKey.J8RZ20PibSm)
                 {
-                    ApplyMatrix(a.GetOwner().aR2UZ6BHPh);
+                    ApplyMatrix(a.GetOwner().Label);
                 }
             }
 
@@ -2183,7 +2183,7 @@ namespace PdfRenderer
                     // pattern name and is not registered.
                     if (curColorSpace.ColorSpace.IsLabSpace() &&
                         curColorSpace.ColorSpace.AsRgbaSpace()
-                            .To3r7nPl2P() ==
+                            .Inner() ==
                         null)
                     {
                         resource = new
@@ -2211,7 +2211,7 @@ namespace PdfRenderer
 
                     if (isStroke)
                     {
-                        content.AllZXsncOi4(resource);
+                        content.PaintResource(resource);
                     }
                     else
                     {

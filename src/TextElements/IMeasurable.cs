@@ -6,45 +6,45 @@ namespace TextElements
 	/// </summary>
 	internal interface IMeasurable : ContentState.IContentStateSource
 	{
-		void AddTextListener(ShapeSplitting.ShapeSplitHandler handler);
+		void AddChangedHandler(ShapeSplitting.ShapeSplitHandler handler);
 
-		void RemoveTextListener(ShapeSplitting.ShapeSplitHandler handler);
+		void RemoveChangedHandler(ShapeSplitting.ShapeSplitHandler handler);
 
 		TextRuns2.TextRunSet Text { get; set; }
 
 		string UnicodeText { get; }
 
-		void ApplyUnicode(string text);
+		void AssignText(string text);
 
-		string GetRawText();
+		string GetNormalizedText();
 
-		Rendering.Text.TextStyle GetFontReference();
+		Rendering.Text.TextStyle GetHost();
 
-		void SetFontReference(Rendering.Text.TextStyle style);
+		void SetHost(Rendering.Text.TextStyle style);
 
-		Geometry.Matrices.Matrix GetTextMatrix();
+		Geometry.Matrices.Matrix GetBaseTransform();
 
-		void SetTextMatrix(Geometry.Matrices.Matrix matrix);
+		void SetBaseTransform(Geometry.Matrices.Matrix matrix);
 
-		double GetFontScale();
+		double GetAdvanceWidth();
 
-		TextLayout2.FormattedText GetCharacterInfo(int start, int length);
+		TextLayout2.FormattedText Slice(int start, int length);
 
-		Geometry.Matrices.Matrix GetMatrixAt(int index);
+		Geometry.Matrices.Matrix GetGlyphTransform(int index);
 
-		Geometry.Matrices.Matrix GetSpaceAt(int index);
+		Geometry.Matrices.Matrix ComputeGlyphTransform(int index);
 
-		ConvexGeometry.ConvexShape GetPositionAt(int index);
+		ConvexGeometry.ConvexPolygon GetGlyphGeometry(int index);
 
-		ConvexGeometry.ConvexShape GetOffsetAt(int start, int length);
+		ConvexGeometry.ConvexPolygon GetRangeGeometry(int start, int length);
 
-		bool HasGlyphFor(string text);
+		bool TryAssignText(string text);
 
 		/// <summary>
 		/// Redeclares ToString; a class's public override of object.ToString satisfies it.
 		/// </summary>
 		string ToString();
 
-		ObjectWrappers.ObjectWrapper GetSpanAt(int start, int length);
+		ObjectWrappers.ObjectWrapper GetRangeItem(int start, int length);
 	}
 }

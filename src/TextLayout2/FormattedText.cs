@@ -19,7 +19,7 @@ using NodeModel;
 using NodeSets;
 using ObjectTree;
 using OpenTypeFonts;
-using paig89HH5hd1ogBORSZ;
+using ObjectWrappers;
 using PdfContentSet;
 using PdfNames;
 using PdfStreams2;

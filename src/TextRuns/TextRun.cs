@@ -1,7 +1,7 @@
 namespace TextRuns
 {
-    using C7jjrF5TPaYZWv8FjlS;
-    using CjNsVtPmgHlwHjuFtRn;
+    using TextLayout2;
+    using ConvexGeometry;
     using FilterCollections;
     using Model;
     using PdfContentSet;
@@ -16,7 +16,7 @@ namespace TextRuns
     using TextRuns2;
     using TextSpans;
 
-    using paig89HH5hd1ogBORSZ;
+    using ObjectWrappers;
 
     /// <summary>
     /// A selection of character ranges inside one formatted text object.
@@ -28,26 +28,26 @@ namespace TextRuns
 
         internal TextRun(
             FormattedText text,
-            Tssm6O5fQQtrFQQIlje geometry,
+            ConvexPolygon geometry,
             TextSpan span)
         {
             this.spans = new List<TextSpan>();
             SetContentNode(text);
             FilterList filters = new FilterList();
             filters.Add(geometry);
-            paXHo3tmpS(filters);
+            SetResourceState(filters);
             this.spans.Add(span);
             text.AddChangedHandler(new ShapeSplitHandler(this.OnTextSplit));
         }
 
         private TextRun(
             FormattedText text,
-            IEnumerable<Tssm6O5fQQtrFQQIlje> geometries,
+            IEnumerable<ConvexPolygon> geometries,
             IEnumerable<TextSpan> spans)
         {
             this.spans = new List<TextSpan>();
             SetContentNode(text);
-            paXHo3tmpS(new FilterList());
+            SetResourceState(new FilterList());
             GetResourceState().AddRange(geometries);
             this.spans.AddRange(spans);
             text.AddChangedHandler(new ShapeSplitHandler(this.OnTextSplit));
@@ -199,7 +199,7 @@ namespace TextRuns
             bool inRange = false;
             int rangeStart = -1;
             List<TextSpan> newSpans = new List<TextSpan>();
-            List<Tssm6O5fQQtrFQQIlje> geometries = new List<Tssm6O5fQQtrFQQIlje>();
+            List<ConvexPolygon> geometries = new List<ConvexPolygon>();
 
             for (int index = 0; index < result.Length; index++)
             {
@@ -317,10 +317,10 @@ namespace TextRuns
         /// <summary>
         /// Get the selected characters as new text objects.
         /// </summary>
-        public override gsb687wzFGgOORfog42 H4SOTA7hI9t()
+        public override ContentNodeList Copy()
         {
             FormattedText text = GetContentNode().AsDisplayable().GetColorState();
-            gsb687wzFGgOORfog42 result = new gsb687wzFGgOORfog42();
+            ContentNodeList result = new ContentNodeList();
             bool? previous = null;
             int pieceStart = 0;
 
@@ -355,7 +355,7 @@ namespace TextRuns
         /// <summary>
         /// Split the text object into selected and unselected pieces and return the selected ones.
         /// </summary>
-        public override gsb687wzFGgOORfog42 Detach()
+        public override ContentNodeList Detach()
         {
             // The original node is taken out and its position remembered, so the unselected pieces
             // can be put back in its place.
@@ -363,8 +363,8 @@ namespace TextRuns
             int index = container.IndexOf(GetContentNode());
             container.Remove(GetContentNode());
             FormattedText text = GetContentNode().AsDisplayable().GetColorState();
-            gsb687wzFGgOORfog42 selectedPieces = new gsb687wzFGgOORfog42();
-            gsb687wzFGgOORfog42 otherPieces = new gsb687wzFGgOORfog42();
+            ContentNodeList selectedPieces = new ContentNodeList();
+            ContentNodeList otherPieces = new ContentNodeList();
             List<FormattedText> pieces = new List<FormattedText>();
             bool? previous = null;
             int pieceStart = 0;
@@ -416,9 +416,9 @@ namespace TextRuns
             return selectedPieces;
         }
 
-        public override gsb687wzFGgOORfog42 ReplaceChildren(
-            gsb687wzFGgOORfog42 unselected,
-            gsb687wzFGgOORfog42 all)
+        public override ContentNodeList ReplaceChildren(
+            ContentNodeList unselected,
+            ContentNodeList all)
         {
             // Every piece is inserted in text order at the old node's position, and index moves
             // forward so the order is kept. The pieces are also added to the lists given by the
@@ -427,7 +427,7 @@ namespace TextRuns
             int index = container.IndexOf(GetContentNode());
             container.Remove(GetContentNode());
             FormattedText text = GetContentNode().AsDisplayable().GetColorState();
-            gsb687wzFGgOORfog42 selectedPieces = new gsb687wzFGgOORfog42();
+            ContentNodeList selectedPieces = new ContentNodeList();
             List<FormattedText> pieces = new List<FormattedText>();
             bool? previous = null;
             int pieceStart = 0;
@@ -509,8 +509,8 @@ namespace TextRuns
             TextRunSet runSet = new TextRunSet(characters);
             return new FormattedText(
                 source.GetContext(),
-                source.GetMatrixState().AwjLE30ggf(),
-                cloneClip ? source.GetClipState().Rl1C693BUQ() : source.GetClipState(),
+                source.GetMatrixState().Clone(),
+                cloneClip ? source.GetClipState().CloneDeep() : source.GetClipState(),
                 runSet,
                 source.GetGlyphTransform(first),
                 (TextStyle)source.GetHost().Clone());

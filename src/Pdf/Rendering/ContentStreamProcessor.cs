@@ -238,18 +238,18 @@ namespace Pdf.Rendering
             if (resource.IsDictionary())
             {
                 EndMarkedContentSequence();
-                PaintOutlineGlyph(new ShapeElement(Structure, Renderer.CurrentState().GetOrigin(), Renderer.CurrentState().GetClip(), Renderer.CurrentState().CreateLayout(), resource.AsDictionary()));
+                PaintOutlineGlyph(new ShapeElement(Structure, Renderer.CurrentState().GetOrigin(), Renderer.CurrentState().GetPalette(), Renderer.CurrentState().CreateLayout(), resource.AsDictionary()));
                 ClosePathOnly();
                 return;
             }
             if (resource.IsArray())
             {
-                PaintPattern(new StructureElementWrapper(Structure, Renderer.CurrentState().GetOrigin(), Renderer.CurrentState().GetClip(), Renderer.CurrentState().CreateBaseLayout(), resource.AsArray()));
+                PaintPattern(new StructureElementWrapper(Structure, Renderer.CurrentState().GetOrigin(), Renderer.CurrentState().GetPalette(), Renderer.CurrentState().CreateBaseLayout(), resource.AsArray()));
                 return;
             }
             if (resource.IsStream())
             {
-                PaintShading(new Annotation(Structure, Renderer.CurrentState().GetOrigin(), Renderer.CurrentState().GetClip(), Renderer.CurrentState().CreateBaseLayout(), resource.AsStream()));
+                PaintShading(new Annotation(Structure, Renderer.CurrentState().GetOrigin(), Renderer.CurrentState().GetPalette(), Renderer.CurrentState().CreateBaseLayout(), resource.AsStream()));
                 return;
             }
             throw new Exception(ResourceKeyProvider.StringLookup.GetMessage(-1169230428 ^ -1169276140));
@@ -326,7 +326,7 @@ namespace Pdf.Rendering
             }
             if (state.GetDashPattern() != null)
             {
-                Renderer.SetLineDash(state.GetDashPattern().GetArray(), state.GetDashPattern().GetPhase());
+                Renderer.SetLineDash(state.GetDashPattern().GetValues(), state.GetDashPattern().GetValue());
             }
             if (state.GetLineJoin().HasValue)
             {
@@ -505,12 +505,12 @@ namespace Pdf.Rendering
             {
                 values[index] = components[index].GetDoubleValue();
             }
-            pattern = Resources.GetPattern(name.Symbol);
+            pattern = Resources.GetLink(name.Symbol);
             if (pattern == null)
             {
                 throw new Exception(string.Concat(ResourceKeyProvider.StringLookup.GetMessage(381242472 ^ 381287192), name.Name, ResourceKeyProvider.StringLookup.GetMessage(945563804 + 679940945 ^ 1625525721)));
             }
-            Renderer.SetStrokeColorSpace(Renderer.CurrentState().GetInput().ColorSpace.AsRgbaSpace().CreateColor(values, pattern));
+            Renderer.SetStrokeColorSpace(Renderer.CurrentState().GetInput().ColorSpace.AsRgbaSpace().CreateWithParameters(values, pattern));
         }
         public virtual void SetTextRise(NumericNode[] components)
         {
@@ -541,12 +541,12 @@ namespace Pdf.Rendering
             {
                 values[index] = components[index].GetDoubleValue();
             }
-            pattern = Resources.GetPattern(name.Symbol);
+            pattern = Resources.GetLink(name.Symbol);
             if (pattern == null)
             {
                 throw new Exception(string.Concat(ResourceKeyProvider.StringLookup.GetMessage(1989808755 ^ 1989846275), name.Name, ResourceKeyProvider.StringLookup.GetMessage(-620508039 ^ -98062408 ^ 556062197)));
             }
-            Renderer.SetFillColorSpace(Renderer.CurrentState().GetOutput().ColorSpace.AsRgbaSpace().CreateColor(values, pattern));
+            Renderer.SetFillColorSpace(Renderer.CurrentState().GetOutput().ColorSpace.AsRgbaSpace().CreateWithParameters(values, pattern));
         }
         /// <summary>
         /// An unknown name throws. Otherwise the shape is built with the current origin, clip and
@@ -559,7 +559,7 @@ namespace Pdf.Rendering
             {
                 throw new Exception(string.Concat(ResourceKeyProvider.StringLookup.GetMessage(-751518312 ^ -371811986 ^ 987929822), name.Name, ResourceKeyProvider.StringLookup.GetMessage(819413927 ^ 819459475)));
             }
-            ShadedShape shape = new ShadedShape(Structure, Renderer.CurrentState().GetOrigin(), Renderer.CurrentState().GetClip(), Renderer.CurrentState().CreateBaseLayout(), shading);
+            ShadedShape shape = new ShadedShape(Structure, Renderer.CurrentState().GetOrigin(), Renderer.CurrentState().GetPalette(), Renderer.CurrentState().CreateBaseLayout(), shading);
             PaintType3Glyph(shape);
         }
         /// <summary>
@@ -663,7 +663,7 @@ namespace Pdf.Rendering
                 {
                     return;
                 }
-                double advance = TextMetrics.MeasureLineWidth(font, Array.Empty<ByteNumber>(), adjustment, state.GetFontSize(), state.GetCharacterSpacing(), state.GetWordSpacing(), state.GetLength());
+                double advance = TextMetrics.MeasureLineWidth(font, Array.Empty<ByteNumber>(), adjustment, state.GetScale(), state.GetMargin(), state.GetIntensity(), state.GetLength());
                 // The advance is a pure x translation pre-multiplied onto the current anchor, so
                 // it moves along the text baseline in text space rather than in page space.
                 Matrix offset = new Matrix(1.0, 0, 0, 1.0, advance, 0);
@@ -677,7 +677,7 @@ namespace Pdf.Rendering
             // gets painted and measured.
             font.TryBytesToGlyphs(bytes, out ByteNumber[] glyphs);
             TextRunSet run = new TextRunSet(glyphs);
-            FormattedText text = new FormattedText((ConstraintHost)Structure, new Matrix(Renderer.CurrentState().GetOrigin()), Renderer.CurrentState().GetClip(), run, new Matrix(Renderer.CurrentState().GetAnchor()), Renderer.CurrentState().CreateStyle());
+            FormattedText text = new FormattedText((ConstraintHost)Structure, new Matrix(Renderer.CurrentState().GetOrigin()), Renderer.CurrentState().GetPalette(), run, new Matrix(Renderer.CurrentState().GetAnchor()), Renderer.CurrentState().CreateStyle());
             // The element is recorded for clipping before it is painted. Both operations use the
             // same instance.
             if (clipsText)
@@ -688,7 +688,7 @@ namespace Pdf.Rendering
             // The advance is measured with the state captured before painting. The new matrix is
             // applied afterwards, so the element painted above keeps the position it had before
             // the move.
-            double width = TextMetrics.MeasureLineWidth(font, glyphs, adjustment, state.GetFontSize(), state.GetCharacterSpacing(), state.GetWordSpacing(), state.GetLength());
+            double width = TextMetrics.MeasureLineWidth(font, glyphs, adjustment, state.GetScale(), state.GetMargin(), state.GetIntensity(), state.GetLength());
             Matrix move = new Matrix(1.0, 0, 0, 1.0, width, 0);
             Renderer.SetTextMatrix(move * Renderer.CurrentState().GetAnchor());
         }
@@ -704,7 +704,7 @@ namespace Pdf.Rendering
             // pendingClip until the next path flush. It is then installed from that same shape and
             // reset to None, so it applies once only.
             bool hasClip = pendingClip != ClipMode.None;
-            PathShape shape = new PathShape(Structure, Renderer.CurrentState().GetOrigin(), Renderer.CurrentState().GetClip(), Renderer.CurrentState().CreateWithData(operation), geometry);
+            PathShape shape = new PathShape(Structure, Renderer.CurrentState().GetOrigin(), Renderer.CurrentState().GetPalette(), Renderer.CurrentState().CreateWithData(operation), geometry);
             if (hasClip)
             {
                 // The clip uses the shape's geometry with its fill rule. This is installed even
@@ -1101,7 +1101,7 @@ namespace Pdf.Rendering
             ChunkedByteArray.CopyFrom(data.GetData(), 0, buffer, 0L, data.GetData().Length);
             PdfEncodedStream stream = new PdfEncodedStream(dictionary, buffer, null);
             ObjectWrapper wrapper = ObjectWrapper.Wrap(DomNode.CreateFromPOS(stream).AsTextNode());
-            PaintPattern(new StructureElementWrapper(Structure, Renderer.CurrentState().GetOrigin(), Renderer.CurrentState().GetClip(), Renderer.CurrentState().CreateBaseLayout(), wrapper));
+            PaintPattern(new StructureElementWrapper(Structure, Renderer.CurrentState().GetOrigin(), Renderer.CurrentState().GetPalette(), Renderer.CurrentState().CreateBaseLayout(), wrapper));
         }
     }
 }

@@ -48,7 +48,7 @@ namespace Rendering.Text {
             SetMagnification(other.GetMagnification());
             BLFj94vcse(other.GetCurve());
             SetSecondaryCurve(other.GetSecondaryCurve());
-            SetRate(other.V9wjy3GANY());
+            SetRate(other.GetRate());
             SetWeights((double[])other.GetWeights().Clone());
             SetSpread(other.GetSpread());
             SetGrid(other.GetGrid());

@@ -46,12 +46,9 @@ namespace App.Rendering.State
 			stateStack.Push(state);
 		}
 
-		internal SignalModel CurrentState
+		internal SignalModel CurrentState()
 		{
-			get
-			{
-				return stateStack.Peek();
-			}
+			return stateStack.Peek();
 		}
 
 		public SignalModel CloneState()
@@ -111,7 +108,7 @@ namespace App.Rendering.State
 			stateStack.Peek().SetPeriod(rise);
 		}
 
-		public void SetModeKind(ModeKind kind)
+		public void SetRenderingMode(ModeKind kind)
 		{
 			stateStack.Peek().SetKind(kind);
 		}
@@ -188,7 +185,7 @@ namespace App.Rendering.State
 
 		public void SetAutoStrokeAdjust(bool adjust)
 		{
-			stateStack.Peek().riko7wUv8D(adjust);
+			stateStack.Peek().SetIsInverted(adjust);
 		}
 
 		public void SetFlatness(double flatness)
@@ -196,9 +193,9 @@ namespace App.Rendering.State
 			stateStack.Peek().SetDamping(flatness);
 		}
 
-		public void SetSmoothness(double smoothness)
+		public void SetFillAlpha(double smoothness)
 		{
-			stateStack.Peek().mpbo3MP5HV(smoothness);
+			stateStack.Peek().SetStep(smoothness);
 		}
 
 		public void SetOverprintStroke(bool overprint)
@@ -239,8 +236,8 @@ namespace App.Rendering.State
 		{
 			// The palette is set before the entry is added to the inner object, and both calls go
 			// through the same top state.
-			stateStack.Peek().SetPalette(stateStack.Peek().VmpodlGNf3().ruBCK1Zi9A());
-			stateStack.Peek().VmpodlGNf3().D7UCXZ6MJA().uOew2jHQKc(entry);
+			stateStack.Peek().SetPalette(stateStack.Peek().GetPalette().CloneShallow());
+			stateStack.Peek().GetPalette().Entries().Add(entry);
 		}
 
 		public SignalModel InitialState
