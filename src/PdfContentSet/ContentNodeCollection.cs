@@ -298,7 +298,7 @@ namespace PdfContentSet
             ContentNodeList result = new ContentNodeList();
             foreach (ObjectWrapper item in this)
             {
-                result.AddRange(item.H4SOTA7hI9t());
+                result.AddRange(item.Copy());
             }
             return result;
         }

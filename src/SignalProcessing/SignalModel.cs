@@ -1,3 +1,7 @@
+using DataSources;
+using ShapeModes;
+using TextRendering;
+
 namespace SignalProcessing;
 /// <summary>
 /// Drawing-state settings with fixed defaults. Derived state objects copy values out of it one by
@@ -139,7 +143,7 @@ internal class SignalModel
     /// </summary>
     private void ApplyState(Model2.ModelState state)
     {
-        state.SetReversed(GetIsReversed());
+        state.SetLocked(GetIsReversed());
         state.SetMinimum(GetTolerance());
         state.SetGrid(GetInterpolation());
         state.SetWeights(GetCoefficients());
@@ -154,9 +158,9 @@ internal class SignalModel
         state.SetSpan(GetLevel());
         state.SetMode(GetKind());
         state.SetThreshold(GetBandwidth());
-        state.SetInverted(GetIsInverted());
+        state.SetVisible(GetIsInverted());
         state.SetMaximum(GetDamping());
-        state.SetPrimaryCurve(new Geometry3.Coordinate(GetInput()));
+        state.SetCurve(new Geometry3.Coordinate(GetInput()));
         state.SetEnabled(GetIsEnabled());
         state.SetTag(GetNoise());
         state.SetOwner(GetSampler());

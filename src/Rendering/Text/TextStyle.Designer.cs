@@ -46,7 +46,7 @@ namespace Rendering.Text {
             SetScale(other.GetScale());
             SetOffset2(other.GetOffset2());
             SetMagnification(other.GetMagnification());
-            BLFj94vcse(other.GetCurve());
+            SetCurve(other.GetCurve());
             SetSecondaryCurve(other.GetSecondaryCurve());
             SetRate(other.GetRate());
             SetWeights((double[])other.GetWeights().Clone());
@@ -59,9 +59,9 @@ namespace Rendering.Text {
             SetMinimum(other.GetMinimum());
             SetMaximum(other.GetMaximum());
             SetStep(other.GetStep());
-            AXHDCckeiN(other.GetLocked());
+            SetLocked(other.GetLocked());
             SetThreshold(other.GetThreshold());
-            CuiD3BLSU6(other.GetVisible());
+            SetVisible(other.GetVisible());
             SetOffset(other.GetOffset());
             SetMode(other.GetMode());
             SetTag(other.GetTag());
@@ -87,6 +87,29 @@ namespace Rendering.Text {
 
         public void SetAlignment(TextRendering.Alignment value) {
             alignment = value;
+        }
+
+        public TextRendering.Alignment GetRenderMode() {
+            return alignment;
+        }
+
+        public TextRendering.Alignment GetRenderingMode() {
+            return alignment;
+        }
+
+        public Geometry3.Coordinate GetFillColor() {
+            return GetSecondaryCurve();
+        }
+
+        public Geometry3.Coordinate GetStrokeColor() {
+            return GetCurve();
+        }
+
+        /// <summary>
+        /// Sets the fill colour, the one that text is painted with.
+        /// </summary>
+        public void SetColor(Geometry3.Coordinate value) {
+            SetSecondaryCurve(value);
         }
 
         public double GetSpaceBefore() {
