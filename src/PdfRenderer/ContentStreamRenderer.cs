@@ -32,7 +32,7 @@ using NodeEntryLists;
 using Nodes;
 using NodeSets;
 using Objects.Arrays;
-using OgG1YbaaKCpSl0cVuBx;
+using Curves2;
 using PageResources;
 using PatternColors;
 using Pdf.Dictionaries;

@@ -2,7 +2,7 @@ namespace Rendering.Errors {
     /// <summary>
     /// Both constructors only pass their arguments on to the base exception.
     /// </summary>
-    internal class RenderException : EM8afIaImbvfu71FpAU.DrawingException {
+    internal class RenderException : DrawingErrors.DrawingException {
         public RenderException(string message) : base(message) {
         }
 

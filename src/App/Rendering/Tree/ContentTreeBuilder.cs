@@ -18,7 +18,7 @@ using SignalProcessing;
 using StructureTreeNodes;
 using TextLayout2;
 using Tree.Numerics;
-using w61OrTavqOHJqSpUuGG;
+using PathShapes;
 using TaggedElement = App.Tagging.StructureElement;
 using TreeElement = PdfStructureTree.StructureElement;
 
@@ -38,14 +38,14 @@ namespace App.Rendering.Tree
 			containers = new Stack<ContentContainer>();
 			// The owner tree is the root container. It is never popped, because ClipEvenOdd
 			// refuses to pop it and EndCompatibilitySection expects it to be the only one left.
-			containers.Push(XReWR8mebg.GetOwnerTree());
+			containers.Push(Structure.GetOwnerTree());
 		}
 
 		public ContentTreeBuilder(ObjectCache cache, int? pageIndex, SignalModel initialState)
 			: base(cache, pageIndex, initialState)
 		{
 			containers = new Stack<ContentContainer>();
-			containers.Push(XReWR8mebg.GetOwnerTree());
+			containers.Push(Structure.GetOwnerTree());
 		}
 
 		public override void SetFontResource(PdfName tag, TreeNode properties)
@@ -84,11 +84,11 @@ namespace App.Rendering.Tree
 			// Every other tag becomes a plain MarkedContentElement.
 			if (tag.Symbol == CacheKey.Ek1ZONjnWFR)
 			{
-				element = new NamedConstraint(XReWR8mebg, tag.Name, new TaggedElement(StructAttributes.CreateFromPOS(properties)));
+				element = new NamedConstraint(Structure, tag.Name, new TaggedElement(StructAttributes.CreateFromPOS(properties)));
 			}
 			else
 			{
-				element = new MarkedContentElement(XReWR8mebg, tag.Name, new TaggedElement(StructAttributes.CreateFromPOS(properties)));
+				element = new MarkedContentElement(Structure, tag.Name, new TaggedElement(StructAttributes.CreateFromPOS(properties)));
 			}
 			// The new element is only pushed, not attached to its parent yet. It joins its parent
 			// when it is popped in ClipEvenOdd.
@@ -167,7 +167,7 @@ namespace App.Rendering.Tree
 			containers.Peek().Add(content);
 			// Besides sitting in the current container, the shape's context is also linked
 			// directly under the owner tree.
-			XReWR8mebg.AddChild(content.GetContext());
+			Structure.AddChild(content.GetContext());
 		}
 
 		public override void SetColorSpaceObject(ContentOperation operation)
@@ -188,7 +188,7 @@ namespace App.Rendering.Tree
 		{
 			get
 			{
-				return XReWR8mebg;
+				return Structure;
 			}
 		}
 	}
