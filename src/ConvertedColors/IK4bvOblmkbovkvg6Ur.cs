@@ -517,7 +517,7 @@ namespace ColorSpaces
             {
                 return new Functions.Variable.VariableSetFunction(colorSpaceObject.AsSeparation());
             }
-            if (colorSpaceObject.IsIndexedColorSpace())
+            if (colorSpaceObject.IsPalette())
             {
                 return new Functions.Image.ImageFunction(colorSpaceObject.AsIndexed());
             }

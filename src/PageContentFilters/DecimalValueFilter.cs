@@ -19,7 +19,7 @@ namespace PageContentFilters
             if (a.HasResources())
             {
                 Elements2.ShapeBase shape = a.AsDisplayable();
-                return shape.HasPath() && shape.GetColorState().Text.GetNumbers().Any(HasSameDecimal);
+                return shape.HasPath() && shape.GetColorState().Text.Runs.Any(HasSameDecimal);
             }
             return false;
         }

@@ -14,6 +14,16 @@ namespace TextRuns2
             get { return runs; }
         }
 
+        public Primitives.ByteNumber[] GetCodes()
+        {
+            return runs;
+        }
+
+        public Primitives.ByteNumber[] ToBytes()
+        {
+            return runs;
+        }
+
         public TextRunSet Clone()
         {
             // Clone copies only the array, so both sets share the same ByteNumber elements.

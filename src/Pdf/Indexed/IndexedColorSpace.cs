@@ -28,7 +28,7 @@ namespace Pdf.Indexed
         }
 
         [System.Runtime.CompilerServices.SpecialName]
-        public override bool IsIndexedSpace()
+        public override bool IsPalette()
         {
             return true;
         }
