@@ -1,10 +1,10 @@
 using System;
-using MarkedContentRefs;
+using LEsHKo9mCCE9LmIInUJ;
 using Pdf.FormXObjects2;
 using PdfStructureTree;
 using DocumentHost;
-using MarkedContents;
-using PageWrappers;
+using MarkedContentModel;
+using App.Pages;
 
 namespace MarkedContentResolvers
 {

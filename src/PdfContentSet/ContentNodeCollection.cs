@@ -6,7 +6,7 @@ using FilterCollections;
 using Model;
 using ObjectWrappers;
 using PdfTextLayout;
-using PZPcgsvee18UQNIvZpq;
+using ParentTrees;
 using QytNFrH0i9aKO24WgD8;
 using TextRuns;
 

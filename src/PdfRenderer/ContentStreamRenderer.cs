@@ -46,7 +46,7 @@ using PdfObjectWrappers;
 using PdfStructureAttributes;
 using PdfTextLayout;
 using Primitives;
-using PZPcgsvee18UQNIvZpq;
+using ParentTrees;
 using Rendering.Text;
 using ResourceWrappers;
 using RgbColors;
@@ -905,7 +905,7 @@ namespace PdfRenderer
                 if (resultLine != null)
                 {
                     content.SetBoundingBox(resultLine);
-                    last = resultLine.oXwis8n52J();
+                    last = resultLine.GetTopLeft();
                 }
                 else
                 {
