@@ -8,6 +8,8 @@ using Html.Table;
 using PdfNames;
 using System;
 
+namespace Pdf.Attributes;
+
 /// <summary>
 /// Attribute object of a structure element, chosen by its O owner entry.
 /// </summary>

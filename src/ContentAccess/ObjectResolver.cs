@@ -23,7 +23,7 @@ namespace ContentAccess {
 			Tree.Core.TreeNode d = this.GetRootRecord().GetChild(key); if (d == null) { return null; }
 			// List nodes become typed element lists; group nodes are handled by the next check.
 			if (d.IsList()) { return TypedElements.TypedElementList.CreateFromPOS(d.AsList()); }
-			if (d.IsGroup()) { return SXVxd8Zf06ov8dQQrOWi.NodeItem.CreateFromPOS(d.AsGroup()); }
+			if (d.IsGroup()) { return Pdf.Attributes.NodeItem.CreateFromPOS(d.AsGroup()); }
 			// Any node that is neither a list nor a group throws, so callers must expect an
 			// exception for other value kinds.
 			throw new Exception("The result could not be determined."); 

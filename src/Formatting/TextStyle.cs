@@ -10,7 +10,7 @@ using PdfNames;
 using PdfNumberArrays;
 using PdfRectangles;
 using RgbObjects;
-using SXVxd8Zf06ov8dQQrOWi;
+using Pdf.Attributes;
 using Tree.Numerics;
 
 namespace Formatting

@@ -6,6 +6,7 @@ using NodeModel;
 using NodeVisiting;
 using PdfArrays3;
 using PdfNames;
+using Pdf.Attributes;
 using PdfStructure;
 using System;
 using TypedElements;

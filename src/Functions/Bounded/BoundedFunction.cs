@@ -100,7 +100,7 @@ internal class BoundedFunction : ColorSpaceBase
 		{
 			throw new Exception(ResourceKeyProvider.StringLookup.GetMessage(unchecked(-714990286 + 2100243715) ^ 1385271269));
 		}
-		NodeModel.SequenceNode range = GetSource().AsCalRgb().Range?.AsSequence();
+		NodeModel.SequenceNode range = GetSource().AsCalRgb().Range?.GetArray();
 		// Range is used only when it holds exactly two entries per component; otherwise bounds
 		// default to 0.0 and 1.0.
 		if (range == null || range.Count != 2 * (int)GetSource().AsCalRgb().ComponentCount.GetInteger())
@@ -117,7 +117,7 @@ internal class BoundedFunction : ColorSpaceBase
 		{
 			throw new Exception(ResourceKeyProvider.StringLookup.GetMessage(357414664 ^ 357397208));
 		}
-		NodeModel.SequenceNode range = GetSource().AsCalRgb().Range?.AsSequence();
+		NodeModel.SequenceNode range = GetSource().AsCalRgb().Range?.GetArray();
 		if (range == null || range.Count != 2 * (int)GetSource().AsCalRgb().ComponentCount.GetInteger())
 		{
 			return 1.0;

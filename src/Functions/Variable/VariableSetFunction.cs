@@ -31,7 +31,7 @@ internal class VariableSetFunction : ColorSpaceBase
 	{
 		// A blank colour has every component at 1.0, one per name; with no names it is an empty
 		// array.
-		int count = source.AsSeparation().Names.AsSequence().Count;
+		int count = source.AsSeparation().Names.GetArray().Count;
 		double[] values = new double[count];
 		for (int i = 0; i < values.Length; i++)
 		{
@@ -42,7 +42,7 @@ internal class VariableSetFunction : ColorSpaceBase
 
 	public override ColorModel CreateFromComponents(double[] components)
 	{
-		int count = source.AsSeparation().Names.AsSequence().Count;
+		int count = source.AsSeparation().Names.GetArray().Count;
 		// The message carries both the expected name count and the received length.
 		if (components.Length != count)
 		{
@@ -56,7 +56,7 @@ internal class VariableSetFunction : ColorSpaceBase
 
 	public override int GetComponentCount()
 	{
-		return source.AsSeparation().Names.AsSequence().Count;
+		return source.AsSeparation().Names.GetArray().Count;
 	}
 
 	public override bool IsRgbSpace()
