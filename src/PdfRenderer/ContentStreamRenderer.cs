@@ -14,6 +14,7 @@ using Colors.Luminance;
 using Colors.Models;
 using ColorSpaces;
 using ColorSpaces2;
+using DataSources;
 using Elements;
 using Elements2;
 using Expressions;
@@ -22,7 +23,7 @@ using Geometry.Matrices;
 using Geometry4;
 using Geometry6;
 using TextRendering;
-using l2BleVaS3cHMifyu4Sj;
+using PathElements;
 using LinkWrappers;
 using MathHelpers;
 using Model;
@@ -61,8 +62,8 @@ using TextLayout;
 using TextLayout2;
 using TreeItems;
 using vmhwPg55x27tffv7Rw5;
-using w61OrTavqOHJqSpUuGG;
-using W1X7TWabkTIyIhQ0Kri;
+using PathShapes;
+using ShapeModes;
 using Wrappers;
 
 namespace PdfRenderer
@@ -858,7 +859,7 @@ namespace PdfRenderer
             PathPaintMode eventType,
             bool first)
         {
-            if (path.Path.ewtAINcVSq().Count == 0)
+            if (path.Path.GetItems().Count == 0)
             {
                 return;
             }
@@ -886,7 +887,7 @@ namespace PdfRenderer
             Point2? last = null;
             bool isPreviousMove = false;
             foreach (Feature op in path.Path
-                         .ewtAINcVSq())
+                         .GetItems())
             {
                 if (isPreviousMove && putEmptyMove)
                 {
