@@ -5,7 +5,7 @@ using PdfTextLayout;
 using IntMatching;
 using Selection;
 using Geometry6;
-using ContentItems;
+using StructureNodes;
 using Constraints;
 using ParentTrees;
 using QytNFrH0i9aKO24WgD8;
@@ -190,5 +190,32 @@ namespace Model
 				return GetContext().StructParents;
 			}
 		}
+
+		/// <summary>
+		/// ContentItem names the same members in its own words; each forwards to this node's.
+		/// </summary>
+		ConvexGeometry.ConvexPolygon ContentItem.GetBounds() => GetStructure();
+
+		Rectangle2 ContentItem.GetBoundingBox() => GetRootInfo();
+
+		bool ContentItem.IsVisibleContent() => HasChildren();
+
+		bool ContentItem.IsArtifact() => HasResources();
+
+		ContentContainer ContentItem.GetFillState() => AsContainer();
+
+		ShapeBase ContentItem.GetParentNode() => AsDisplayable();
+
+		ContentContainer ContentItem.GetStrokeState() => GetParent();
+
+		ConstraintHost ContentItem.GetStructureNode() => GetContext();
+
+		int ContentItem.GetDepth() => GetDocumentOrder();
+
+		ObjectWrapper ContentItem.GetChildren() => BuildWrapper();
+
+		bool ContentItem.ContainsItem(ContentNode node) => ContainsNode(node);
+
+		ContentNode ContentItem.GetCurrent() => GetFirstChild();
 	}
 }

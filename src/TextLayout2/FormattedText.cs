@@ -28,6 +28,7 @@ using Primitives;
 using ParentTrees;
 using Rendering.Text;
 using ShapeSplitting;
+using TextElements;
 using TextLayout;
 using TextRuns;
 using TextRuns2;
