@@ -20,6 +20,87 @@ namespace Serialization {
             stream = a;
         }
         /// <summary>
+        /// Each operator is written as the same text that the interpreter's table (in
+        /// ContentInterpretation.OperatorInterpreter) takes for it, so what this writer produces
+        /// reads back as the same operations. MoveTextOperator and CurveToOperator stay unset: the
+        /// interpreter never calls the two members that write them.
+        /// </summary>
+        static ContentStreamWriter() {
+            BeginTextOperator = ToOperator(1092951121 >> 4 ^ 68359269);
+            EndTextOperator = ToOperator(2057200209 ^ 2057250643);
+            SaveStateOperator = ToOperator(-334706618 ^ -334654236);
+            RestoreStateOperator = ToOperator(unchecked(-985358134 + 179921555) ^ -805347337);
+            FontOperator = ToOperator(1799185226 ^ 1799110648);
+            StrokeOperator = ToOperator(unchecked(945563804 + 679940945) ^ 1625450321);
+            LineCapOperator = ToOperator(unchecked(1038401977 - -1656262996) ^ -1600385079);
+            FillOperator = ToOperator(-944356776 ^ -944300394);
+            StrokeAndFillOperator = ToOperator(-1515396042 ^ -1515341600);
+            TextMatrixOperator = ToOperator(253858594 ^ -2024833641 ^ -2005947629);
+            ConcatMatrixOperator = ToOperator(-1699491323 ^ -358834610 ^ 1882067093);
+            FillColorSpaceOperator = ToOperator(~-1683444865 ^ 1683467312);
+            StrokeColorSpaceOperator = ToOperator(819413927 ^ 819339073);
+            ShowTextPositionedOperator = ToOperator(706479875 << 3 ^ 1356955060);
+            LineJoinOperator = ToOperator(-1743864113 ^ -1743789535);
+            GraphicsStateOperator = ToOperator(-334706618 ^ -334744922);
+            ImageOperator = ToOperator(-942206744 ^ -942257122);
+            ClipEvenOddOperator = ToOperator(165318450 ^ 165401548);
+            ClipNonZeroOperator = ToOperator(1245591812 << 3 ^ 1374721320);
+            EndPathOperator = ToOperator(959750396 ^ 959839724);
+            StrokeClosePathOperator = ToOperator(1675660870 >> 3 ^ 209534972);
+            CloseAndStrokeOperator = ToOperator(962029236 >> 1 ^ 480964162);
+            MiterLimitOperator = ToOperator(-276810977 ^ 1803341614 ^ -2063729491);
+            DashPatternOperator = ToOperator(118547707 ^ 118595907);
+            RenderingIntentOperator = ToOperator(641389980 ^ 641435836);
+            NextLineOperator = ToOperator(-1294655053 ^ -1294703603);
+            ExtGStateOperator = ToOperator(2057200209 ^ 2057207363);
+            FlatnessOperator = ToOperator(1113701143 << 3 ^ 319593852);
+            ShowTextItemsOperator = ToOperator(unchecked(-1178809943 + -16790470) ^ -1195519959);
+            ShowTextStringOperator = ToOperator(-1426193205 ^ -1426112061);
+            BezierVOperator = ToOperator(1547788197 ^ 1547722085);
+            BezierYOperator = ToOperator(165318450 ^ 165399266);
+            LineToOperator = ToOperator(2146064048 >> 3 ^ 268177152);
+            MoveToOperator = ToOperator(unchecked(-(1902922417)) ^ -1902972781);
+            CharacterSpacingOperator = ToOperator(-169874430 ^ -169919908);
+            WordSpacingOperator = ToOperator(311347596 ^ 311399588);
+            BeginMarkedContentOperator = ToOperator(1113701143 << 3 ^ 319616662);
+            EndMarkedContentOperator = ToOperator(-144739191 << 6 ^ -673421394);
+            ClosePathOperator = ToOperator(693332092 ^ 693264676);
+            CmykFillColorOperator = ToOperator(1064995256 ^ 1065079944);
+            RgbFillColorOperator = ToOperator(1858944183 ^ 1858888183);
+            GrayFillColorOperator = ToOperator(unchecked(-(478528086)) ^ -478453614);
+            RenderingIntentValueOperator = ToOperator(-802159812 ^ -802070924);
+            NextLineTextOperator = ToOperator(-1110583321 ^ -1611940225 ^ 572992620);
+            TextWithSpacingOperator = ToOperator(~88760738 ^ -88828703);
+            ShowGlyphsOperator = ToOperator(-1102317166 ^ -1102404406);
+            GlyphPositionsOperator = ToOperator(unchecked(-468464247 + -1631632026) ^ -2100146299);
+            TextRiseOperator = ToOperator(unchecked(945563804 + 679940945) ^ 1625450173);
+            WordSpacingArrayOperator = ToOperator(1843487677 ^ 1843412701);
+            TextRenderModeOperator = ToOperator(-1426193205 ^ -1426105921);
+            EndInlineImageOperator = ToOperator(1703085545 ^ 1703041173);
+            HorizontalScaleOperator = ToOperator(1690824579 ^ 149219440 ^ 1814190711);
+            TextLeadingOperator = ToOperator(819413927 ^ 819338795);
+            TextOffsetOperator = ToOperator(2008830229 ^ 2008828879);
+            TextFontSizeOperator = ToOperator(-288080864 ^ -288005708);
+            InlineImageOperator = ToOperator(-1859469589 << 5 ^ 626426108);
+            BeginFormOperator = ToOperator(unchecked(-1178809943 + -16790470) ^ -1195521977);
+            LineWidthOperator = ToOperator(1410695589 ^ 1410653193);
+            TransformOperator = ToOperator(-999663717 ^ -999618001);
+            ShowTextLinesOperator = ToOperator(-775402020 >> 3 ^ -96971769);
+            StrokeGrayOperator = ToOperator(-1349093218 << 1 ^ 1596828920);
+            FillGrayOperator = ToOperator(unchecked(-752338447 - 2134332228) ^ 1408351073);
+            LineCapStyleOperator = ToOperator(-2126818246 >> 2 ^ -531658534);
+            CmykStrokeColorOperator = ToOperator(1529403933 ^ 1529453597);
+            MarkedContentTagOperator = ToOperator(1670110447 ^ 1670028009);
+            EndInlineImageDataOperator = ToOperator(856053595 ^ 856114889);
+            BeginCompatibilityOperator = ToOperator(1799185226 ^ 1799110294);
+            RectangleOperator = ToOperator(~1991359541 ^ -1991309882);
+            XObjectOperator = ToOperator(~-1683444865 ^ 1683488076);
+            XObjectWithBoundsOperator = ToOperator(-620508039 ^ -98062408 ^ 556040141);
+        }
+        static byte[] ToOperator(int key) {
+            return System.Text.Encoding.ASCII.GetBytes(ResourceKeyProvider.StringLookup.GetMessage(key));
+        }
+        /// <summary>
         /// Operators without operands write only the leading line feed and the operator bytes, so
         /// the line feed is what keeps them apart from the previous token.
         /// </summary>
