@@ -1,0 +1,16 @@
+// Stand-in for the DevExpress WinForms controls (not served here), built on System.Windows.Forms
+// and written from this program's calls: where one row of a TreeList is drawn.
+using System.Drawing;
+
+namespace DevExpress.XtraTreeList.ViewInfo
+{
+    public class RowInfo
+    {
+        internal RowInfo(Rectangle bounds)
+        {
+            Bounds = bounds;
+        }
+
+        public Rectangle Bounds { get; }
+    }
+}
