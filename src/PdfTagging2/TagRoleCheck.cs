@@ -3,7 +3,6 @@ using System.Linq;
 using Roles;
 using Tagging;
 using CheckVisitors;
-using static InsideManager;
 
 namespace PdfTagging2
 {

@@ -1,5 +1,5 @@
 using IndexedSequences;
-using ResultNodes;
+using IssueSets;
 using ValidationReport;
 using System;
 using System.Linq;

@@ -40,7 +40,7 @@ namespace TagCheckGroup {
         /// </summary>
         protected interface IConstraint 
         {
-            bool Matches(PRHsCUOoWMLQluppy9jw tagUtils, SymbolFilter roleMap, TaggedElement element);
+            bool Matches(ITagUtils tagUtils, SymbolFilter roleMap, TaggedElement element);
         }
 
         private class ConstraintSet : IConstraintSet
@@ -124,7 +124,7 @@ namespace TagCheckGroup {
             /// Inverts every result of the inner constraint, including its false for a null tag, so
             /// a negated condition matches when the tag is null.
             /// </summary>
-            public bool Matches(PRHsCUOoWMLQluppy9jw tagUtils, SymbolFilter roleMap, TaggedElement element) => !inner.Matches(tagUtils, roleMap, element);
+            public bool Matches(ITagUtils tagUtils, SymbolFilter roleMap, TaggedElement element) => !inner.Matches(tagUtils, roleMap, element);
         }
 
         // This constraint requires that at least one of its constraint sets be fully satisfied.
@@ -137,7 +137,7 @@ namespace TagCheckGroup {
             /// one set matches. An empty array makes Any false, while a set with no items matches
             /// anything.
             /// </summary>
-            public bool Matches(PRHsCUOoWMLQluppy9jw tagUtils, SymbolFilter roleMap, TaggedElement element) 
+            public bool Matches(ITagUtils tagUtils, SymbolFilter roleMap, TaggedElement element) 
                 => constraintSets.Any(constraints => constraints.GetItems().All(constraint => constraint.Matches(tagUtils, roleMap, element)));
         }
 
@@ -147,7 +147,7 @@ namespace TagCheckGroup {
             private readonly RoleName role;
             public ParentRoleConstraint(RoleName role) => this.role = role;
 
-            public bool Matches(PRHsCUOoWMLQluppy9jw tagUtils, SymbolFilter roleMap, TaggedElement element)
+            public bool Matches(ITagUtils tagUtils, SymbolFilter roleMap, TaggedElement element)
             {
                 var tag = tagUtils.Negate(element, roleMap);
                 // Without a tag there is no role to compare, so the element does not match.
@@ -170,7 +170,7 @@ namespace TagCheckGroup {
             public KidCountConstraint(RoleName kidRole, int kidCount) { this.kidRole = kidRole; this.kidCount = kidCount; }
 
             public KidCountConstraint(int kidCount) : this(null, kidCount) { }
-            public bool Matches(PRHsCUOoWMLQluppy9jw tagUtils, SymbolFilter roleMap, TaggedElement element) {
+            public bool Matches(ITagUtils tagUtils, SymbolFilter roleMap, TaggedElement element) {
                 var tag = tagUtils.Negate(element, roleMap);
                 if (tag is null)
                     return false;
@@ -212,7 +212,7 @@ namespace TagCheckGroup {
 
             public NonMatchingKidCountConstraint(RoleName kidRole, int otherKidCount) { this.kidRole = kidRole; this.otherKidCount = otherKidCount; }
 
-            public bool Matches(PRHsCUOoWMLQluppy9jw tagUtils, SymbolFilter roleMap, TaggedElement element)
+            public bool Matches(ITagUtils tagUtils, SymbolFilter roleMap, TaggedElement element)
             {
                 var tag = tagUtils.Negate(element, roleMap);
                 if (tag is null)
@@ -253,7 +253,7 @@ namespace TagCheckGroup {
                 this.kidRole = kidTag; this.index = myNumber; 
             }
 
-            public bool Matches(PRHsCUOoWMLQluppy9jw tagUtils, SymbolFilter roleMap, TaggedElement element)
+            public bool Matches(ITagUtils tagUtils, SymbolFilter roleMap, TaggedElement element)
             {
                 var tag = tagUtils.Negate(element, roleMap);
                 if (tag is null)
@@ -291,7 +291,7 @@ namespace TagCheckGroup {
                 this.distanceFromEnd = fromEnd; 
             }
 
-            public bool Matches(PRHsCUOoWMLQluppy9jw tagUtils, SymbolFilter roleMap, TaggedElement element)
+            public bool Matches(ITagUtils tagUtils, SymbolFilter roleMap, TaggedElement element)
             {
                 var tag = tagUtils.Negate(element, roleMap);
                 if (tag is null)
@@ -324,7 +324,7 @@ namespace TagCheckGroup {
                 this.kidRole = kidTag;
             }
 
-            public bool Matches(PRHsCUOoWMLQluppy9jw tagUtils, SymbolFilter roleMap, TaggedElement element)
+            public bool Matches(ITagUtils tagUtils, SymbolFilter roleMap, TaggedElement element)
             {
                 var tag = tagUtils.Negate(element, roleMap);
                 if (tag is null)
@@ -348,7 +348,7 @@ namespace TagCheckGroup {
         private class ConstantConstraint : IConstraint {
             private readonly bool result;
             public ConstantConstraint(bool result) => this.result = result;
-            public bool Matches(PRHsCUOoWMLQluppy9jw tagUtils, SymbolFilter roleMap, TaggedElement element) => result;
+            public bool Matches(ITagUtils tagUtils, SymbolFilter roleMap, TaggedElement element) => result;
         }
         #endregion
 

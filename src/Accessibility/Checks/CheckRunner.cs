@@ -20,6 +20,7 @@ using Tagging;
 using ValidationReport;
 using ViewerPreferences;
 using YwM3BDvj1rkiBmEhBMN;
+using PdfCheck = ContentListeners.PdfTagContext;
 
 #nullable enable
 
