@@ -5,6 +5,7 @@ using System.Threading;
 using App.Caching2;
 using ContentState;
 using ConvexGeometry;
+using BBox = ConvexGeometry.ConvexPolygon;
 using Elements2;
 using Filtering;
 using FontFile;
@@ -548,7 +549,7 @@ namespace TextLayout2
 			}
 		}
 
-		internal override ObjectWrapper CreateHandleAt(BBox area, ContentNodeCollection collection, IIntMatcher glyphFilter, GeBmipiV4T0pYmLW9BW.SelectionMode mode)
+		internal override ObjectWrapper CreateHandleAt(BBox area, ContentNodeCollection collection, IIntMatcher glyphFilter, Selection.SelectionMode mode)
 		{
 			List<BBox> glyphs = new List<BBox>();
 			int start = -1;
@@ -564,10 +565,10 @@ namespace TextLayout2
 					bool flag;
 					switch(mode)
 					{
-						case GeBmipiV4T0pYmLW9BW.SelectionMode.Overlap:
+						case Selection.SelectionMode.Overlap:
 							flag=area.OverlapsSignificantly(glyph);
 							break;
-						case GeBmipiV4T0pYmLW9BW.SelectionMode.Contain:
+						case Selection.SelectionMode.Contain:
 							flag=area.ContainsAllVertices(glyph);
 							break;
 						default:
