@@ -25,14 +25,14 @@ internal class ActualTextHasLanguageCheck : CheckVisitors.PdfCheckBase
     {
         // Elements without ActualText, or whose structure already failed, are not counted. The
         // base call still runs in both branches so InsideManager state stays in step.
-        if (structureElement.ActualText == null || InsideManager.GetStructureFlags().GetFailed()) {
+        if (structureElement.ActualText == null || InsideManager.GetStructureFlags().IsSpanned()) {
             // structure not covered or already failed to avoid double reporting
             base.OnStructureElementStart(structureElement);
         } else {
             // The base call runs before the flags are read, so they already reflect this element.
             base.OnStructureElementStart(structureElement);
             // A language on the document side or on an enclosing element both satisfy the check.
-            if (UtilFunctions.CheckStructChildInAlternation(CurrentDocument) || InsideManager.GetStructureFlags().GetAltHappened()) {
+            if (UtilFunctions.CheckStructChildInAlternation(CurrentDocument) || InsideManager.GetStructureFlags().IsFlagged()) {
                 IncrementPassed();
             } else {
                 FailOnStructureElement(structureElement, Resources.CheckFailActualTextHasLanguage);
@@ -48,13 +48,13 @@ internal class ActualTextHasLanguageCheck : CheckVisitors.PdfCheckBase
     {
         // Same rule as for structure elements, applied to the marked content properties and the
         // marked content failure flag.
-        if (markedContent.GetProperties().ActualText == null || InsideManager.MarkedContent.GetFailed()) {
+        if (markedContent.GetProperties().ActualText == null || InsideManager.MarkedContent.IsSpanned()) {
             // structure not covered or already failed to avoid double reporting
             base.OnMarkedContentStart(markedContent);
         } else {
-            // The base call must come first so the AltHappened flag below includes this sequence.
+            // The base call must come first so the language flag below includes this sequence.
             base.OnMarkedContentStart(markedContent);
-            if (UtilFunctions.CheckStructChildInAlternation(CurrentDocument) || InsideManager.MarkedContent.GetAltHappened()) {
+            if (UtilFunctions.CheckStructChildInAlternation(CurrentDocument) || InsideManager.MarkedContent.IsFlagged()) {
                 IncrementPassed();
             } else {
                 FailOnMarkedContent(markedContent, Resources.CheckFailActualTextHasLanguage);

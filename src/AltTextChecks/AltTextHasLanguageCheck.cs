@@ -28,7 +28,7 @@ internal class AltTextHasLanguageCheck : CheckVisitors.PdfCheckBase
     {
         // Only elements carrying Title are checked here. Elements already failed are skipped so
         // one problem is reported once, and the base call runs on every path.
-        if (structureElement.Title == null || InsideManager.GetStructureFlags().GetFailed()) {
+        if (structureElement.Title == null || InsideManager.GetStructureFlags().IsSpanned()) {
             // structure not covered or already failed to avoid double reporting
             base.OnStructureElementStart(structureElement);
         } else {
@@ -36,7 +36,7 @@ internal class AltTextHasLanguageCheck : CheckVisitors.PdfCheckBase
             base.OnStructureElementStart(structureElement);
             // Either the document-side language or an inherited language from an enclosing element
             // gives a pass.
-            if (UtilFunctions.CheckStructChildInAlternation(CurrentDocument) || InsideManager.GetStructureFlags().GetAltHappened()) {
+            if (UtilFunctions.CheckStructChildInAlternation(CurrentDocument) || InsideManager.GetStructureFlags().IsFlagged()) {
                 IncrementPassed();
             } else {
                 FailOnStructureElement(structureElement, Resources.CheckFailAltTextHasLanguage);
@@ -52,14 +52,14 @@ internal class AltTextHasLanguageCheck : CheckVisitors.PdfCheckBase
     {
         // Marked content without an Alt property, or already failed, is passed through without a
         // result.
-        if (markedContent.GetProperties().Alt == null || InsideManager.MarkedContent.GetFailed()) {
+        if (markedContent.GetProperties().Alt == null || InsideManager.MarkedContent.IsSpanned()) {
             // structure not covered or already failed to avoid double reporting
             base.OnMarkedContentStart(markedContent);
         } else {
             // Calls the base first so the marked content flags include this sequence before they
             // are read.
             base.OnMarkedContentStart(markedContent);
-            if (UtilFunctions.CheckStructChildInAlternation(CurrentDocument) || InsideManager.MarkedContent.GetAltHappened()) {
+            if (UtilFunctions.CheckStructChildInAlternation(CurrentDocument) || InsideManager.MarkedContent.IsFlagged()) {
                 IncrementPassed();
             } else {
                 FailOnMarkedContent(markedContent, Resources.CheckFailAltTextHasLanguage);

@@ -24,7 +24,7 @@ internal class CharactersUnicodeMappableCheck : CheckVisitors.PdfCheckBase
     {
         // Once the enclosing marked content has failed, further text inside it is not reported
         // again.
-        if (InsideManager.MarkedContent.GetFailed()) {
+        if (InsideManager.MarkedContent.IsSpanned()) {
             return;
         }
         string? unused;

@@ -33,6 +33,7 @@ using Shapes;
 using Shapes3;
 using StructureTreeNodes;
 using SymbolNames;
+using TagUtilities;
 using Tagging;
 using TaggedPdf.Accessibility;
 using TaggedPdf.Adapters;

@@ -12,7 +12,7 @@ namespace ContentListeners
 
 		SymbolNames.SymbolFilter PdfRoleMap { get; set; }
 
-		TagUtilities.TagUtilsWrapper TagUtilsWrapper { get; set; }
+		TagUtilities.ITagUtils TagUtilsWrapper { get; set; }
 
 		StructureUtilities.IStructTreeVisitor UtilFunctions { get; set; }
 

@@ -41,6 +41,7 @@ namespace ContentVisiting
         {
             bool IsSpanned();
             bool IsTagged();
+            bool IsArtifact();
             bool IsLocked();
             bool IsFlagged();
             bool IsHidden();

@@ -1,24 +1,28 @@
 using System.Collections.Generic;
+using System.Linq;
 using Document.Model;
 using Geometry6;
 using JwQkRLBly8sgGK2onKu;
 using LEsHKo9mCCE9LmIInUJ;
 using Pdf.StructureTree;
 using PlacementTypes;
+using Roles;
 using SymbolNames;
 using TableScopeTypes;
+using TagUtilities;
 using TaggedStructure;
 using Tagging;
 using UveJU8aXjOVvMZwjVtj;
 using YwM3BDvj1rkiBmEhBMN;
 using lI0hlmOosQqQNxhKK6hA;
+using lkJNadRlhG4pSVw8iTg;
 namespace DocumentServiceBridge {
     /// <summary>
     /// Implements IDocumentService by forwarding each member to one StructureTreeHelper query; the
     /// member names do not describe the query, so the call inside each body is the only guide to
     /// what it does.
     /// </summary>
-    internal class DocumentServiceAdapter : IDocumentService {
+    internal class DocumentServiceAdapter : ITagUtils {
         public string Format(IDocument document, SymbolFilter filter) {
             return StructureTreeHelper.GetValidRole(document, filter);
         }
@@ -190,6 +194,123 @@ namespace DocumentServiceBridge {
         }
         public TaggedElement Pad(TaggedElement element, string role, SymbolFilter filter) {
             return StructureTreeHelper.FindAncestorByRole(element, role, filter);
+        }
+        /// <summary>
+        /// The readable names the checks use. The role queries resolve through the role map to a
+        /// standard type and give null for any other name.
+        /// </summary>
+        public string GetStandardType(TaggedElement element, SymbolFilter roleMap) {
+            return StructureTreeHelper.GetValidRole(element, roleMap);
+        }
+        public string GetRoleMappedType(TaggedElement element, SymbolFilter roleMap) {
+            return StructureTreeHelper.GetValidRole(element, roleMap);
+        }
+        public string GetStandardStructureType(TaggedElement element, SymbolFilter roleMap) {
+            return StructureTreeHelper.GetValidRole(element, roleMap);
+        }
+        public string GetStandardRole(TaggedElement element, SymbolFilter roleMap) {
+            return StructureTreeHelper.GetValidRole(element, roleMap);
+        }
+        public string GetFinalStandardType(TaggedElement element, SymbolFilter roleMap) {
+            return StructureTreeHelper.GetValidRole(element, roleMap);
+        }
+        public string GetStructureElementRole(TaggedElement element, SymbolFilter roleMap) {
+            return StructureTreeHelper.GetValidRole(element, roleMap);
+        }
+        public string GetSummary(TaggedElement element, SymbolFilter roleMap) {
+            return StructureTreeHelper.GetValidRole(element, roleMap);
+        }
+        public string ResolveStructureType(TaggedElement element, SymbolFilter roleMap) {
+            return StructureTreeHelper.GetValidRole(element, roleMap);
+        }
+        public string GetRoleName(TaggedElement element, SymbolFilter roleMap) {
+            return StructureTreeHelper.GetValidRole(element, roleMap);
+        }
+        public string getRight3ForH(TaggedElement element, SymbolFilter roleMap) {
+            return StructureTreeHelper.GetValidRole(element, roleMap);
+        }
+        /// <summary>
+        /// The heading roles are H followed by H1 to H6, so the first one is skipped.
+        /// </summary>
+        public string GetHeadingType(TaggedElement element, SymbolFilter roleMap) {
+            string role = StructureTreeHelper.GetValidRole(element, roleMap);
+            return RoleName.GetReaderRoles().Skip(1).Any(heading => heading.Matches(role)) ? role : null;
+        }
+        public string getRight4ForH(TaggedElement element, SymbolFilter roleMap) {
+            return GetHeadingType(element, roleMap);
+        }
+        public TaggedElement GetParentElement(TaggedElement element, SymbolFilter roleMap) {
+            return StructureTreeHelper.FindParentSection(element, roleMap);
+        }
+        public TaggedElement GetParent(TaggedElement element, SymbolFilter roleMap) {
+            return StructureTreeHelper.FindParentSection(element, roleMap);
+        }
+        public TaggedElement GetParentAsAware(TaggedElement element, SymbolFilter roleMap) {
+            return StructureTreeHelper.FindParentSection(element, roleMap);
+        }
+        public TaggedElement GetOwnerStructElem(TaggedElement element, SymbolFilter roleMap) {
+            return StructureTreeHelper.FindParentSection(element, roleMap);
+        }
+        public TaggedElement GetTaggedElement(TaggedElement element, SymbolFilter roleMap) {
+            return StructureTreeHelper.FindParentSection(element, roleMap);
+        }
+        public TaggedElement GetFirstChild(TaggedElement element, SymbolFilter roleMap) {
+            return StructureTreeHelper.FindFirstDescendantOfRole(element, roleMap);
+        }
+        public TaggedElement GetLastChild(TaggedElement element, SymbolFilter roleMap) {
+            return StructureTreeHelper.FindLastDescendantOfRole(element, roleMap);
+        }
+        public TaggedElement GetSiblingElement(TaggedElement element, SymbolFilter roleMap) {
+            return StructureTreeHelper.FindPreviousSiblingOfRole(element, roleMap);
+        }
+        public int GetPageIndex(TaggedElement element) {
+            return StructureTreeHelper.FindFirstPageIndex(element);
+        }
+        public bool IsBlockLevelType(string type) {
+            return StructureTreeHelper.IsBlockRole(type);
+        }
+        public bool IsSpanLevelType(string type) {
+            return StructureTreeHelper.IsSpanRole(type);
+        }
+        public bool IsGroupingType(string type) {
+            return StructureTreeHelper.IsSectionRole(type);
+        }
+        public bool IsTableLevelType(string type) {
+            return StructureTreeHelper.IsTableRole(type);
+        }
+        public bool IsStandardRole(string type) {
+            return StructureTreeHelper.IsPlaceholderRole(type);
+        }
+        /// <summary>
+        /// A caption belongs to a table, a list or a table of contents; inline parents are wrong,
+        /// and grouping parents depend on their placement.
+        /// </summary>
+        public bool IsWhitelistedCaptionParent(string type) {
+            return RoleName.Grade12.Matches(type) || RoleName.Grade08.Matches(type) || RoleName.Grade03.Matches(type);
+        }
+        public bool IsBlacklistedCaptionParent(string type) {
+            return StructureTreeHelper.IsSpanRole(type);
+        }
+        public bool IsCategorizedCaptionParent(string type) {
+            return StructureTreeHelper.IsSectionRole(type);
+        }
+        /// <summary>
+        /// A label belongs inside a list structure.
+        /// </summary>
+        public bool IsInvalidSyntaxStructure(string type) {
+            return !StructureTreeHelper.IsListRole(type);
+        }
+        public bool HasInvalidSyntax(string roleName) {
+            return !StructureTreeHelper.IsValidTagName(roleName);
+        }
+        public bool IsFigure(TaggedElement element) {
+            return StructureTreeHelper.IsFigureRole(StructureTreeHelper.GetValidRole(element, null));
+        }
+        public bool HasObjectReference(TaggedElement element) {
+            return element.Kids.Any(kid => kid is AnnotationHolder);
+        }
+        public bool IsTaggedContent(TaggedElement element) {
+            return StructureTreeHelper.HasDocumentAncestor(element);
         }
     }
 }

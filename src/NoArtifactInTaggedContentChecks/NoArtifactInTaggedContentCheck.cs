@@ -27,7 +27,7 @@ namespace NoArtifactInTaggedContentChecks
 				return;
 			}
 
-			if (InsideManager.MarkedContent.IsInsideArtifact())
+			if (InsideManager.MarkedContent.IsTagged())
 			{
 				FailOnMarkedContent(a, Resources.CheckFailNoArtifactInTaggedContent);
 			}

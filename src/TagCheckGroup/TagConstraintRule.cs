@@ -5,6 +5,7 @@ using lI0hlmOosQqQNxhKK6hA;
 using Roles;
 using SymbolNames;
 using Tagging;
+using TagUtilities;
 
 namespace TagCheckGroup {
     internal abstract class TagConstraintRule : PdfTagging2.TagRoleCheck {

@@ -24,6 +24,7 @@ namespace TaggingHandlers
 		private MarkedContent2 expansionContent;
 		private MarkedContent2 langContent;
 		private MarkedContent2 altContent;
+		private MarkedContent2 taggedContent;
 
 		public IContentVisitor.IStructureFlags GetStructureFlags()
 		{
@@ -114,6 +115,10 @@ namespace TaggingHandlers
 			{
 				CheckAlt(content, documentInfo);
 			}
+			if (GetParentTag().HasFlag(IContentVisitor.CheckCategoryFlags.TaggedContent) && !MarkedContent.IsTagged() && content.IsTagged(documentInfo))
+			{
+				taggedContent = content;
+			}
 		}
 
 		public void OnMarkedContentEnd(MarkedContent2 content)
@@ -139,6 +144,10 @@ namespace TaggingHandlers
 			if (content == altContent)
 			{
 				altContent = null;
+			}
+			if (content == taggedContent)
+			{
+				taggedContent = null;
 			}
 		}
 
@@ -242,6 +251,11 @@ namespace TaggingHandlers
 			public bool IsArtifact()
 			{
 				return owner.artifactContent != null;
+			}
+
+			public bool IsTagged()
+			{
+				return owner.taggedContent != null;
 			}
 
 			public bool IsLocked()

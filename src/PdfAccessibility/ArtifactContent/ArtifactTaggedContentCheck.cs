@@ -34,7 +34,7 @@ namespace PdfAccessibility.ArtifactContent
     public ArtifactTaggedContentCheck()
     {
       // Tells the shared marked-content tracker to record when content sits inside an artifact,
-      // which HasParentTag reads below.
+      // which IsArtifact reads below.
       InsideManager.SetParentTag(IContentVisitor.CheckCategoryFlags.Artifact);
     }
 
@@ -48,7 +48,7 @@ namespace PdfAccessibility.ArtifactContent
         return;
       }
 
-      if (InsideManager.MarkedContent.HasParentTag())
+      if (InsideManager.MarkedContent.IsArtifact())
       {
         FailOnMarkedContent(a, Resources.CheckFailNoTaggedContentInArtifacts);
       }

@@ -27,7 +27,7 @@ namespace Accessibility.Checks.TextLanguage
 
             // A document-wide language is enough on its own, so marked-content language is only
             // needed when it is missing.
-            if (UtilFunctions.HasDocumentLanguage(CurrentDocument) || InsideManager.MarkedContent.HasLanguage())
+            if (UtilFunctions.HasDocumentLanguage(CurrentDocument) || InsideManager.MarkedContent.IsFlagged())
             {
                 IncrementPassed();
                 return;

@@ -21,15 +21,15 @@ internal class TaggedContentOutsidePageCheck : CheckVisitors.PdfCheckBase
         // "[ /MCID 0 ]".
         this.PropertyListRegex = new Regex( @"^(\[[^\[\]]*\])?$", RegexOptions.CultureInvariant );
 
-        // Tracks nesting of marked content so only the outermost tagged sequence is examined.
+        // Tracks enclosing artifacts, whose content is skipped.
         InsideManager.SetParentTag( IContentVisitor.CheckCategoryFlags.MarkedContent );
     }
 
     public override void OnMarkedContentStart( MarkedContent2 taggedContent )
     {
         base.OnMarkedContentStart( taggedContent );
-        // Nested tagged content is judged with its outermost container, not on its own.
-        if( InsideManager.MarkedContent.IsInsideTagged() )
+        // Content inside an artifact is not tagged content, so it is not judged.
+        if( InsideManager.MarkedContent.IsArtifact() )
         {
             return;
         }

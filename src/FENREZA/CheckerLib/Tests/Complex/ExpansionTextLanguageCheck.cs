@@ -12,8 +12,8 @@ namespace FENREZA.CheckerLib.Tests.Complex
     internal class ExpansionTextLanguageCheck : PdfCheckBase
     {
         /// <summary>
-        /// Both flags are needed: structure tracking supplies the structure flags, and link
-        /// annotation tracking feeds the IsLinkAnnotation tests below.
+        /// Both flags track the language of enclosing structure elements and marked content, which
+        /// the IsFlagged tests below read.
         /// </summary>
         public ExpansionTextLanguageCheck()
         {
@@ -28,7 +28,7 @@ namespace FENREZA.CheckerLib.Tests.Complex
         public override void OnMarkedContentStart(MarkedContent2 args)
         {
             // The base call runs first so InsideManager already reflects this marked content when
-            // IsLinkAnnotation is queried.
+            // the language flag is queried.
             base.OnMarkedContentStart(args);
 
             // Only marked content with an expansion text is checked
@@ -36,7 +36,7 @@ namespace FENREZA.CheckerLib.Tests.Complex
                 return;
 
             // If it is a PDF 1.0 document or an link annotation is being processed...
-            if (UtilFunctions.IsPDF10Standard(CurrentDocument) || InsideManager.MarkedContent.IsLinkAnnotation())
+            if (UtilFunctions.IsPDF10Standard(CurrentDocument) || InsideManager.MarkedContent.IsFlagged())
                 IncrementPassed();
             else
                 // Report the error
@@ -58,7 +58,7 @@ namespace FENREZA.CheckerLib.Tests.Complex
                 return;
 
             // If it is a PDF 1.0 document or an link annotation is being processed...
-            if (UtilFunctions.IsPDF10Standard(CurrentDocument) || InsideManager.GetStructureFlags().IsLinkAnnotation())
+            if (UtilFunctions.IsPDF10Standard(CurrentDocument) || InsideManager.GetStructureFlags().IsFlagged())
                 IncrementPassed();
             else
                 // Report the error
