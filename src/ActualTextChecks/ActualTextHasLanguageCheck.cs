@@ -32,7 +32,7 @@ internal class ActualTextHasLanguageCheck : CheckVisitors.PdfCheckBase
             // The base call runs before the flags are read, so they already reflect this element.
             base.OnStructureElementStart(structureElement);
             // A language on the document side or on an enclosing element both satisfy the check.
-            if (UtilFunctions.CheckStructChildInAlternation(CurrentDocument) || InsideManager.GetStructureFlags().IsFlagged()) {
+            if (UtilFunctions.HasDocumentLanguage(CurrentDocument) || InsideManager.GetStructureFlags().IsFlagged()) {
                 IncrementPassed();
             } else {
                 FailOnStructureElement(structureElement, Resources.CheckFailActualTextHasLanguage);
@@ -54,7 +54,7 @@ internal class ActualTextHasLanguageCheck : CheckVisitors.PdfCheckBase
         } else {
             // The base call must come first so the language flag below includes this sequence.
             base.OnMarkedContentStart(markedContent);
-            if (UtilFunctions.CheckStructChildInAlternation(CurrentDocument) || InsideManager.MarkedContent.IsFlagged()) {
+            if (UtilFunctions.HasDocumentLanguage(CurrentDocument) || InsideManager.MarkedContent.IsFlagged()) {
                 IncrementPassed();
             } else {
                 FailOnMarkedContent(markedContent, Resources.CheckFailActualTextHasLanguage);

@@ -36,7 +36,7 @@ internal class AltTextHasLanguageCheck : CheckVisitors.PdfCheckBase
             base.OnStructureElementStart(structureElement);
             // Either the document-side language or an inherited language from an enclosing element
             // gives a pass.
-            if (UtilFunctions.CheckStructChildInAlternation(CurrentDocument) || InsideManager.GetStructureFlags().IsFlagged()) {
+            if (UtilFunctions.HasDocumentLanguage(CurrentDocument) || InsideManager.GetStructureFlags().IsFlagged()) {
                 IncrementPassed();
             } else {
                 FailOnStructureElement(structureElement, Resources.CheckFailAltTextHasLanguage);
@@ -59,7 +59,7 @@ internal class AltTextHasLanguageCheck : CheckVisitors.PdfCheckBase
             // Calls the base first so the marked content flags include this sequence before they
             // are read.
             base.OnMarkedContentStart(markedContent);
-            if (UtilFunctions.CheckStructChildInAlternation(CurrentDocument) || InsideManager.MarkedContent.IsFlagged()) {
+            if (UtilFunctions.HasDocumentLanguage(CurrentDocument) || InsideManager.MarkedContent.IsFlagged()) {
                 IncrementPassed();
             } else {
                 FailOnMarkedContent(markedContent, Resources.CheckFailAltTextHasLanguage);

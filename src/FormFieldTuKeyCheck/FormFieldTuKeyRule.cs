@@ -8,9 +8,9 @@ namespace FormFieldTuKeyCheck
     {
         public override void OnField(FormField arg)
         {
-            // Functional or decorative fields, and fields without a widget annotation, pass
+            // Fields that do not print, and fields without a widget annotation, pass
             // without needing an alternate name.
-            if (UtilFunctions.IsFunctionalOrDecorative(arg) || UtilFunctions.ContainsWidgetAnnot(arg) == false || arg.AlternateName != null)
+            if (!UtilFunctions.IsPrintable(arg) || UtilFunctions.ContainsWidgetAnnot(arg) == false || arg.AlternateName != null)
             {
                 IncrementPassed();
                 return;

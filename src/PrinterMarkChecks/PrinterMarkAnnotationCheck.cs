@@ -14,7 +14,7 @@ namespace PrinterMarkChecks
 			// Only PrinterMark annotations are judged. Every other annotation type counts as
 			// neither passed nor failed.
 			if (a.Type!=AnnotationSubtype.PrinterMark) return;
-			TaggedElement mark = UtilFunctions.GetTaggedElement(a, CurrentDocument);
+			TaggedElement mark = UtilFunctions.GetStructElemForAnnot(a, CurrentDocument);
 			try
             {
 				// An untagged printer mark, or one with no tagged element, passes. The finally

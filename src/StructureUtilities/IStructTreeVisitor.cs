@@ -5,46 +5,51 @@ namespace StructureUtilities
 		/// <summary>
 		/// Callers may leave out roleToSkip; it then arrives as null.
 		/// </summary>
-		System.Collections.Generic.IEnumerable<string> GetRoleNames(Tagging.TaggedElement element, SymbolNames.SymbolFilter roleMap, string roleToSkip = null);
+		System.Collections.Generic.IEnumerable<string> GetDescendantRoles(Tagging.TaggedElement element, SymbolNames.SymbolFilter roleMap, string roleToSkip = null);
 
 		/// <summary>
 		/// The result may be null, so check it before use.
 		/// </summary>
-		PlacementTypes.PlacementKind? GetRoleKind(Tagging.TaggedElement element);
+		PlacementTypes.PlacementKind? GetPlacement(Tagging.TaggedElement element);
 
-		Document.Holders.IDocumentHolder GetStructureInfo(ContentListeners.PdfTagContext context, Tagging.TaggedElement element);
+		Document.Holders.IDocumentHolder GetParent(ContentListeners.PdfTagContext context, Tagging.TaggedElement element);
 
-		Crypto.Cipher.CipherTransform GetNodeInfo(YwM3BDvj1rkiBmEhBMN.IPdfFile document);
+		Crypto.Cipher.CipherTransform GetAccessibilityPermissions(YwM3BDvj1rkiBmEhBMN.IPdfFile document);
 
-		Tagging.TaggedElement FindAnnotationElement(Annotations.Core.AnnotationBase annotation, YwM3BDvj1rkiBmEhBMN.IPdfFile document);
+		Tagging.TaggedElement GetStructElemForAnnot(Annotations.Core.AnnotationBase annotation, YwM3BDvj1rkiBmEhBMN.IPdfFile document);
 
-		bool IsDocumentValid(YwM3BDvj1rkiBmEhBMN.IPdfFile document);
+		bool HasDocumentLanguage(YwM3BDvj1rkiBmEhBMN.IPdfFile document);
 
-		bool IsTextStateEqual(MarkedContentElements.MarkedContentElement element);
+		bool HaveMcidInCurrentOrParent(MarkedContentElements.MarkedContentElement element);
 
-		Tagging.TaggedElement FindFieldElement(FormFields.FormField field, YwM3BDvj1rkiBmEhBMN.IPdfFile document);
+		Tagging.TaggedElement FindStructureElement(FormFields.FormField field, YwM3BDvj1rkiBmEhBMN.IPdfFile document);
 
-		bool ContainsResourceKey(App.Geometry.Rectangle2 outer, Geometry6.Rectangle2 inner);
+		bool IntersectsCropBox(App.Geometry.Rectangle2 outer, Geometry6.Rectangle2 inner);
 
-		int CompareRoles(string first, string second);
+		int GetSimilarity(string first, string second);
 
-		bool IsOnPage(Tagging.TaggedElement element, PageModels.PageContext page);
+		bool HaveMcidInCurrentOrParent(Tagging.TaggedElement element, PageModels.PageContext page);
 
-		bool IsRootElement(Tagging.TaggedElement element);
+		bool HasActualText(Tagging.TaggedElement element);
 
-		bool HasChildren(Tagging.TaggedElement element);
+		bool HasAlternateDescription(Tagging.TaggedElement element);
 
-		bool IsStructureElement(Tagging.TaggedElement element);
+		bool HasLanguage(Tagging.TaggedElement element);
 
 		/// <summary>
-		/// Same check as ContainsResourceKey, but the outer rectangle uses the rasterizer's own
+		/// Same check as IntersectsCropBox, but the outer rectangle uses the rasterizer's own
 		/// type.
 		/// </summary>
-		bool ContainsRectangle(TallComponents.PDF.Rasterizer.Rectangle outer, Geometry6.Rectangle2 inner);
+		bool Contains(TallComponents.PDF.Rasterizer.Rectangle outer, Geometry6.Rectangle2 inner);
 
-		bool IsFieldRelevant(FormFields.FormField field);
+		bool IsPrintable(FormFields.FormField field);
 
-		bool IsFieldRequired(FormFields.FormField field);
+		bool ContainsWidgetAnnot(FormFields.FormField field);
+
+		/// <summary>
+		/// True when the element holds no text to judge.
+		/// </summary>
+		bool AllGlyphsMappedToZero(Tagging.TaggedElement element);
 
 		/// <summary>
 		/// A value tuple is never null itself; only its items need checking.

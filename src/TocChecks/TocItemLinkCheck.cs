@@ -24,7 +24,7 @@ namespace TocChecks
 
             // This counts the found descendants that match Grade24. Exactly one passes, while zero
             // and two or more each get their own warning.
-            var identifiedLinks = UtilFunctions.FindLink(structTreeElement, PdfRoleMap, (string)RoleName.Grade03).Count(RoleName.Grade24.Matches);
+            var identifiedLinks = UtilFunctions.GetDescendantRoles(structTreeElement, PdfRoleMap, (string)RoleName.Grade03).Count(RoleName.Grade24.Matches);
             if (identifiedLinks == 0)
             {
                 WarnOnStructureElement(structTreeElement, FENREZA.Matterhorn.Properties.Resources.CheckFailTOCINotLinked);

@@ -24,7 +24,7 @@ namespace XfaChecks
             // When XFA is neither a stream nor an array, the check records nothing.
             if (obj is PdfEncodedStream stream)
                 using (var blubber = new ByteBuffer(stream.GetDecodedData()))
-                    doc = XmlDocumentWrapper.Open(blubber);
+                    doc = XmlDocumentWrapper.ReadXmlDocument(blubber);
             else if (obj is SequenceNode arr)
             {
                 // Dump it into one stream.
@@ -42,7 +42,7 @@ namespace XfaChecks
                     // Rewind after writing, or the XML reader would start at the end of the
                     // concatenated data.
                     blubber.Seek(0L, SeekOrigin.Begin);
-                    doc = XmlDocumentWrapper.Open(blubber);
+                    doc = XmlDocumentWrapper.ReadXmlDocument(blubber);
                 }
             }
             else

@@ -8,11 +8,11 @@ namespace Document.Lookup
         /// <summary>
         /// Returns null when no value exists for the key.
         /// </summary>
-        CheckKey? FindValue(string key);
+        CheckKey? GetPredefinedCMap(string key);
 
         /// <summary>
         /// Tests the font against this lookup rather than looking up a key.
         /// </summary>
-        bool Matches(FontBase font);
+        bool IsBold(FontBase font);
     }
 }

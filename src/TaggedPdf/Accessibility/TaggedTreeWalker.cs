@@ -34,7 +34,7 @@ namespace TaggedPdf.Accessibility;
 internal class TaggedTreeWalker : IStructTreeVisitor
 {
 
-    public IEnumerable<string> EnumerateTextExcludingRole(TaggedElement root, SymbolFilter roleMap, string roleToSkip = null)
+    public IEnumerable<string> GetDescendantRoles(TaggedElement root, SymbolFilter roleMap, string roleToSkip = null)
     {
         foreach (var kid in root.Kids)
         {
@@ -50,7 +50,7 @@ internal class TaggedTreeWalker : IStructTreeVisitor
                 {
                     yield return currentRole;
                     // Depth-first pre-order: a role is yielded before the roles below it.
-                    foreach (var item in EnumerateTextExcludingRole(child, roleMap, roleToSkip))
+                    foreach (var item in GetDescendantRoles(child, roleMap, roleToSkip))
                     {
                         yield return item;
                     }
@@ -63,7 +63,7 @@ internal class TaggedTreeWalker : IStructTreeVisitor
     {
         return element.Placement;
     }
-    public IDocumentHolder FindNearestNamedAncestor(PdfTagContext context, TaggedElement element)
+    public IDocumentHolder GetParent(PdfTagContext context, TaggedElement element)
     {
         var parent = element.Parent;
         // Climbs past ancestors whose resolved role matches RoleName.Viewer and stops at the first
@@ -81,11 +81,11 @@ internal class TaggedTreeWalker : IStructTreeVisitor
         }
         return parent;
     }
-    public CipherTransform GetGraphicsStateSnapshot(IPdfFile document)
+    public CipherTransform GetAccessibilityPermissions(IPdfFile document)
     {
         return document.GetCatalog().zXDO9625CAW().XckZGkK9CuZ();
     }
-    public TaggedElement GetFirstTextLine(AnnotationBase annotation, IPdfFile document)
+    public TaggedElement GetStructElemForAnnot(AnnotationBase annotation, IPdfFile document)
     {
         try
         {
@@ -119,7 +119,7 @@ internal class TaggedTreeWalker : IStructTreeVisitor
             return null;
         }
     }
-    public bool HasLanguage(IPdfFile document)
+    public bool HasDocumentLanguage(IPdfFile document)
     {
         return document.GetCatalog().Lang != null;
     }
@@ -150,7 +150,7 @@ internal class TaggedTreeWalker : IStructTreeVisitor
         }
     }
 
-    public TaggedElement FindFirstTextLine(FormField container, IPdfFile document)
+    public TaggedElement FindStructureElement(FormField container, IPdfFile document)
     {
         // Widgets are tried in index order and the first that resolves to a structure element
         // wins; null widgets are skipped.
@@ -159,7 +159,7 @@ internal class TaggedTreeWalker : IStructTreeVisitor
             var widget = container.GetKid(i);
             if (widget != null)
             {
-                var firstTextLine = GetFirstTextLine(widget, document);
+                var firstTextLine = GetStructElemForAnnot(widget, document);
                 if (firstTextLine != null)
                 {
                     return firstTextLine;
@@ -169,12 +169,12 @@ internal class TaggedTreeWalker : IStructTreeVisitor
         return null;
     }
 
-    public bool PdfStructElemBelongsToRendering(AppRectangle rect, BoundsRectangle bounds)
+    public bool IntersectsCropBox(AppRectangle rect, BoundsRectangle bounds)
     {
         return bounds.IntersectsWith(new BoundsRectangle(rect));
     }
 
-    public int CommonSubstringLength(string first, string second)
+    public int GetSimilarity(string first, string second)
     {
         if (InstanceHolder38.IqHOmc6U8O5(first, InstanceHolder38.Slot4) || InstanceHolder38.IqHOmc6U8O5(second, InstanceHolder38.Slot4))
         {
@@ -258,7 +258,7 @@ internal class TaggedTreeWalker : IStructTreeVisitor
     /// Walks upward through TaggedElement parents only; returns true at the first node with
     /// ActualText, including the node itself.
     /// </summary>
-    public bool HasActualTextAncestor(TaggedElement node)
+    public bool HasActualText(TaggedElement node)
     {
         if (node.ActualText != null)
         {
@@ -266,7 +266,7 @@ internal class TaggedTreeWalker : IStructTreeVisitor
         }
         if (node.Parent is TaggedElement pdfElement)
         {
-            return HasActualTextAncestor(pdfElement);
+            return HasActualText(pdfElement);
         }
         return false;
     }
@@ -274,7 +274,7 @@ internal class TaggedTreeWalker : IStructTreeVisitor
     /// <summary>
     /// Same upward walk, testing Title rather than ActualText.
     /// </summary>
-    public bool HasGeometryAncestor(TaggedElement node)
+    public bool HasAlternateDescription(TaggedElement node)
     {
         if (node.Title != null)
         {
@@ -282,16 +282,16 @@ internal class TaggedTreeWalker : IStructTreeVisitor
         }
         if (node.Parent is TaggedElement pdfElement)
         {
-            return HasGeometryAncestor(pdfElement);
+            return HasAlternateDescription(pdfElement);
         }
         return false;
     }
 
     /// <summary>
     /// Same upward walk, testing Lang; the document-level language is checked separately by
-    /// HasLanguage.
+    /// HasDocumentLanguage.
     /// </summary>
-    public bool HasLanguageAncestor(TaggedElement node)
+    public bool HasLanguage(TaggedElement node)
     {
         if (node.Lang != null)
         {
@@ -299,12 +299,12 @@ internal class TaggedTreeWalker : IStructTreeVisitor
         }
         if (node.Parent is TaggedElement pdfElement)
         {
-            return HasLanguageAncestor(pdfElement);
+            return HasLanguage(pdfElement);
         }
         return false;
     }
 
-    public bool PdfStructElemBelongsToRendering(Rectangle rect, BoundsRectangle second)
+    public bool Contains(Rectangle rect, BoundsRectangle second)
     {
         // Returns false for a null second rectangle. Comparisons use <=, so rectangles that only
         // touch on an edge still count as overlapping.
@@ -314,13 +314,17 @@ internal class TaggedTreeWalker : IStructTreeVisitor
             && SkdUVyOiha9XqtITy5Sj.IqHOmc6U8O5(rect, SkdUVyOiha9XqtITy5Sj.xpoODZ0FZqH) <= second.GetBottom()
             && second.imPiacOgVd() <= SkdUVyOiha9XqtITy5Sj.IqHOmc6U8O5(rect, SkdUVyOiha9XqtITy5Sj.kJXh7OUgVg8);
     }
-    public bool IsLCTag(FormField field)
+    public bool IsPrintable(FormField field)
     {
         return field.IsPrintable();
     }
-    public bool IsTextBlank(FormField field)
+    public bool ContainsWidgetAnnot(FormField field)
     {
         return field.IsTerminalNode();
+    }
+    public bool AllGlyphsMappedToZero(TaggedElement element)
+    {
+        return string.IsNullOrWhiteSpace(StructureTreeHelper.ExtractTextContent(element));
     }
     public (Geometry7, bool) ResolveDestination(Asn1Element action, GeometryStore destinations)
     {

@@ -10,12 +10,12 @@ internal class PdfValueAdapter : IValueLookup
     /// <summary>
     /// Returns null when the registry knows no type for the value.
     /// </summary>
-    public CheckKey? FindValue(string value)
+    public CheckKey? GetPredefinedCMap(string value)
     {
         return KnownTypeRegistry.FindKnownType(value);
     }
 
-    public bool Matches(FontBase font)
+    public bool IsBold(FontBase font)
     {
         return KnownTypeRegistry.IsAwaitedCall(font);
     }

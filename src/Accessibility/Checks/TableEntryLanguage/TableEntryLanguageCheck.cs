@@ -12,12 +12,12 @@ namespace Accessibility.Checks.TableEntryLanguage
     {
         public override void OnField(FormField field)
         {
-            // Fields on page contents or without a tooltip are skipped and not counted.
-            if (UtilFunctions.IsOnPageContents(field) || !UtilFunctions.HasTooltip(field)) {
+            // Fields that do not print, or have no tooltip (TU), are skipped and not counted.
+            if (!UtilFunctions.IsPrintable(field) || field.AlternateName == null) {
                 return;
             }
 
-            var el = UtilFunctions.GetStructureParent(field, CurrentDocument);
+            var el = UtilFunctions.FindStructureElement(field, CurrentDocument);
 
             // The finally releases the structure element on every path, including the early
             // returns.

@@ -29,7 +29,7 @@ internal class NoteLabelCheck : CheckVisitors.PdfCheckBase
 
         // Only the mapped roles of the element's kids are tested, so a label nested deeper does
         // not satisfy the check.
-        if( UtilFunctions.GetKidRoles( elem, PdfRoleMap, null ).Any( RoleName.Grade10.Matches ) )
+        if( UtilFunctions.GetDescendantRoles( elem, PdfRoleMap, null ).Any( RoleName.Grade10.Matches ) )
         {
             IncrementPassed();
             return;

@@ -116,7 +116,7 @@ internal class NoteReferringLinkCheck : CheckVisitors.PdfCheckBase
 
         // Named destinations are resolved against the document's name tree; a null names
         // dictionary is passed through as null.
-        var destination = UtilFunctions.GetDestination( link.ResolveDestination(), CurrentDocument.GetInstance().GetNames()?.GetDestinations() ).Item1;
+        var destination = UtilFunctions.ResolveDestination( link.ResolveDestination(), CurrentDocument.GetInstance().GetNames()?.GetDestinations() ).Item1;
         if( destination == null )
         {
             return;

@@ -18,7 +18,7 @@ namespace FENREZA.CheckerLib.Tests.Complex
         public override void OnAnnotation(AnnotationBase annotation)
         {
             // Only visible annotations with contents inside the crop box are checked
-            if (annotation.IsHidden() || string.IsNullOrEmpty(annotation.Contents) || !UtilFunctions.BboxOverlapRatio(annotation.GetRect(), CurrentPage.CropBox))
+            if (annotation.IsHidden() || string.IsNullOrEmpty(annotation.Contents) || !UtilFunctions.IntersectsCropBox(annotation.GetRect(), CurrentPage.CropBox))
                 return;
 
             // Declared outside the try block so the finally block can dispose it on every return
@@ -27,15 +27,15 @@ namespace FENREZA.CheckerLib.Tests.Complex
 
             try
             {
-                font = UtilFunctions.GetFirstStringFont(annotation, CurrentDocument);
+                font = UtilFunctions.GetStructElemForAnnot(annotation, CurrentDocument);
 
-                // With no font, or when every glyph maps to zero, there is nothing to judge, so
+                // With no structure element, or one that holds no text, there is nothing to judge, so
                 // the annotation is skipped without a result.
                 if (font == null || UtilFunctions.AllGlyphsMappedToZero(font))
                     return;
 
-                // PDF 1.0 documents and form fields or form comments pass
-                if (UtilFunctions.IsPDF10Standard(CurrentDocument) || UtilFunctions.IsFieldOrFieldComment(font))
+                // A document language, or a language on the element or an enclosing one, gives a pass
+                if (UtilFunctions.HasDocumentLanguage(CurrentDocument) || UtilFunctions.HasLanguage(font))
                 {
                     IncrementPassed();
                     return;

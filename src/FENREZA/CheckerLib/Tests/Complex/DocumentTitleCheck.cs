@@ -33,7 +33,7 @@ namespace FENREZA.CheckerLib.Tests.Complex
             {
                 using (ByteBuffer buffer = new ByteBuffer(package.GetBytes()))
                 {
-                    var trailers = XmlDocumentWrapper.Load(buffer).GetElementsByTagName("x:xmpmeta").Cast<XmlNode>().ToList();
+                    var trailers = XmlDocumentWrapper.ReadXmlDocument(buffer).GetElementsByTagName("x:xmpmeta").Cast<XmlNode>().ToList();
 
                     if (trailers.Count == 0)
                         AddFailure(Properties.Resources.CheckFailDocumentContainsTitle, -1, null, null);

@@ -35,8 +35,8 @@ namespace FENREZA.CheckerLib.Tests.Complex
             if (args.GetStructureElement().E == null)
                 return;
 
-            // If it is a PDF 1.0 document or an link annotation is being processed...
-            if (UtilFunctions.IsPDF10Standard(CurrentDocument) || InsideManager.MarkedContent.IsFlagged())
+            // A document language, or a language on an enclosing element, gives a pass
+            if (UtilFunctions.HasDocumentLanguage(CurrentDocument) || InsideManager.MarkedContent.IsFlagged())
                 IncrementPassed();
             else
                 // Report the error
@@ -57,8 +57,8 @@ namespace FENREZA.CheckerLib.Tests.Complex
             if (structureElement.ActualText == null)
                 return;
 
-            // If it is a PDF 1.0 document or an link annotation is being processed...
-            if (UtilFunctions.IsPDF10Standard(CurrentDocument) || InsideManager.GetStructureFlags().IsFlagged())
+            // A document language, or a language on an enclosing element, gives a pass
+            if (UtilFunctions.HasDocumentLanguage(CurrentDocument) || InsideManager.GetStructureFlags().IsFlagged())
                 IncrementPassed();
             else
                 // Report the error

@@ -35,7 +35,7 @@ namespace FENREZA.CheckerLib.Tests.Complex
                 {
                     // Only elements named exactly x:xmpmeta are found, so a different namespace
                     // prefix yields no match and a failure.
-                    var trailers = XmlDocumentWrapper.Load(buffer).GetElementsByTagName("x:xmpmeta").Cast<XmlNode>().ToList();
+                    var trailers = XmlDocumentWrapper.ReadXmlDocument(buffer).GetElementsByTagName("x:xmpmeta").Cast<XmlNode>().ToList();
 
                     if (trailers.Count == 0)
                         AddFailure(Properties.Resources.CheckFailDocumentContainsPDFUAIdentification, -1, null, null);
