@@ -18,6 +18,7 @@ using PdfContentSet;
 using IntMatching;
 using Filtering;
 using Constraints;
+using ParentTrees;
 using Geometry.Matrices;
 using NodeSets;
 using FilterCollections;
@@ -38,7 +39,7 @@ using ShapeInteractions;
 using ShapeModes;
 using StringLookup = ResourceKeyProvider.StringLookup;
 using CubicBezierSegment = Curves2.CubicBezierSegment;
-using ConvexRegion = ConvexGeometry.ConvexRegion;
+using ConvexRegion = ConvexGeometry.ConvexPolygon;
 
 namespace PathBuilding
 {

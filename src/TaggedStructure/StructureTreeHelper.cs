@@ -4,12 +4,12 @@ using System.Linq;
 using System.Text.RegularExpressions;
 using Annotations.Core;
 using App.Errors;
-using AZIn8kWgVarE72gB8K5;
+using PdfReport;
 using Document.Holders;
 using Document.Model;
 using DocumentHost;
 using Geometry6;
-using JwQkRLBly8sgGK2onKu;
+using MarkedContentModel;
 using LEsHKo9mCCE9LmIInUJ;
 using lkJNadRlhG4pSVw8iTg;
 using PageObjects2;
@@ -18,7 +18,7 @@ using Pdf.StructureTree;
 using PdfPageTree;
 using SymbolNames;
 using Tagging;
-using UveJU8aXjOVvMZwjVtj;
+using StructureTrees;
 using YHrvAQaeS69vT5XShqo;
 
 namespace TaggedStructure
@@ -938,7 +938,7 @@ namespace TaggedStructure
 		/// coordinates. Null means nothing on that page has a box. Content on other pages is
 		/// ignored.
 		/// </summary>
-		public static Rectangle2 GetBoundingBox(TaggedElement element, int pageIndex, YwM3BDvj1rkiBmEhBMN.FyNMaQviedjegEx9fyk document)
+		public static Rectangle2 GetBoundingBox(TaggedElement element, int pageIndex, YwM3BDvj1rkiBmEhBMN.IPdfFile document)
 		{
 			if (element == null)
 			{
@@ -1017,7 +1017,7 @@ namespace TaggedStructure
 		/// form XObject is searched within that form. Any other kind of content stream throws
 		/// NotSupportedException.
 		/// </summary>
-		public static MarkedContent2 GetElementBox(MarkedContentRef contentRef, YwM3BDvj1rkiBmEhBMN.FyNMaQviedjegEx9fyk document)
+		public static MarkedContent2 GetElementBox(MarkedContentRef contentRef, YwM3BDvj1rkiBmEhBMN.IPdfFile document)
 		{
 			if (contentRef == null)
 			{
@@ -1063,8 +1063,8 @@ namespace TaggedStructure
 				return first;
 			}
 			double left = Math.Min(first.GetLeft(), second.GetLeft());
-			double top = Math.Min(first.imPiacOgVd(), second.imPiacOgVd());
-			double right = Math.Max(first.EPfir0aYIh(), second.EPfir0aYIh());
+			double top = Math.Min(first.GetTop(), second.GetTop());
+			double right = Math.Max(first.GetRight(), second.GetRight());
 			double bottom = Math.Max(first.GetBottom(), second.GetBottom());
 			return new Rectangle2(left, top, right, bottom);
 		}

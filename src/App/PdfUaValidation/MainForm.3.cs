@@ -7,7 +7,7 @@ using System.Net.Http;
 using System.Text;
 using System.Windows.Forms;
 using App.Errors;
-using AZIn8kWgVarE72gB8K5;
+using PdfReport;
 using AboutDialog;
 using ChoiceDialogs;
 using DevExpress.Utils;
@@ -22,14 +22,15 @@ using ImageEncoding;
 using LEsHKo9mCCE9LmIInUJ;
 using Microsoft.Web.WebView2.Core;
 using OpenTypeFonts;
+using PAC.Validation;
 using PdfStatistics;
 using PdfStructure;
-using PZPcgsvee18UQNIvZpq;
+using ParentTrees;
 using SkiaSharp;
 using SkiaSharp.Views.Desktop;
 using Tagging;
 using TallComponents.PDF.Rasterizer;
-using UveJU8aXjOVvMZwjVtj;
+using StructureTrees;
 using WebViewHost;
 using yANY4cOHL0XeEPWSKQ1E;
 using YwM3BDvj1rkiBmEhBMN;
@@ -44,7 +45,7 @@ namespace App.PdfUaValidation
             try
             {
                 if (document2 == null)
-                    document2 = PageDocument.Load(filePath);
+                    document2 = PageDocument.OpenFile(filePath);
             }
             catch (PageException)
             {
@@ -112,7 +113,7 @@ namespace App.PdfUaValidation
             try
             {
                 if (document2 == null)
-                    document2 = PageDocument.Load(filePath);
+                    document2 = PageDocument.OpenFile(filePath);
             }
             catch (PageException)
             {
@@ -182,7 +183,7 @@ namespace App.PdfUaValidation
             }
         }
 
-        private void AddAnnotationToNode(string name, PdfFile file, ConstraintHost host, ShapeBase shape, string title)
+        private void AddAnnotationToNode(string name, IPdfFile file, ConstraintHost host, ShapeBase shape, string title)
         {
             TaggedElement element = FindTreeNodeByName(file.GetCatalog().Root, name);
             if (element == null)
