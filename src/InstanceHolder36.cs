@@ -7,9 +7,9 @@ using TallComponents.PDF.Rasterizer;
 /// </summary>
 internal static class InstanceHolder36
 {
-    public delegate SKMatrix Method(Page page, float scale, float skew, float offset, PageBoundary boundary);
+    public delegate SKMatrix Method(Page page, float scaleX, float scaleY, float offsetX, PageBoundary boundary);
 
-    public static readonly Method Slot1 = (page, scale, skew, offset, boundary) => page.GetTransform(scale, skew, offset, boundary);
+    public static readonly Method Slot1 = (page, scaleX, scaleY, offsetX, boundary) => page.GetTransform(scaleX, scaleY, offsetX, boundary);
 
-    public static SKMatrix Invoke(Page page, float scale, float skew, float offset, PageBoundary boundary, Method method) => method(page, scale, skew, offset, boundary);
+    public static SKMatrix Invoke(Page page, float scaleX, float scaleY, float offsetX, PageBoundary boundary, Method method) => method(page, scaleX, scaleY, offsetX, boundary);
 }

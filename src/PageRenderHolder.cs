@@ -1,5 +1,6 @@
 using SkiaSharp;
 using TallComponents.PDF.Rasterizer;
+using TallComponents.PDF.Rasterizer.Configuration;
 
 /// <summary>
 /// The obfuscator's call proxy: each field holds one call, which the call sites hand to the
