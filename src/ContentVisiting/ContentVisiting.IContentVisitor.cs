@@ -1,4 +1,4 @@
-using MarkedContents;
+using MarkedContentModel;
 using Tagging;
 using DocumentInfos;
 namespace ContentVisiting
@@ -41,6 +41,7 @@ namespace ContentVisiting
         {
             bool IsSpanned();
             bool IsTagged();
+            bool IsArtifact();
             bool IsLocked();
             bool IsFlagged();
             bool IsHidden();

@@ -1,6 +1,6 @@
 using FENREZA.Matterhorn.Properties;
 using ContentVisiting;
-using JwQkRLBly8sgGK2onKu;
+using MarkedContentModel;
 using Roles;
 
 namespace NoArtifactInTaggedContentChecks
@@ -27,7 +27,7 @@ namespace NoArtifactInTaggedContentChecks
 				return;
 			}
 
-			if (InsideManager.MarkedContent.IsInsideArtifact())
+			if (InsideManager.MarkedContent.IsTagged())
 			{
 				FailOnMarkedContent(a, Resources.CheckFailNoArtifactInTaggedContent);
 			}

@@ -9,7 +9,7 @@ using Document.Holders;
 using Document.Model;
 using DocumentHost;
 using Geometry6;
-using JwQkRLBly8sgGK2onKu;
+using MarkedContentModel;
 using LEsHKo9mCCE9LmIInUJ;
 using lkJNadRlhG4pSVw8iTg;
 using PageObjects2;
@@ -18,7 +18,7 @@ using Pdf.StructureTree;
 using PdfPageTree;
 using SymbolNames;
 using Tagging;
-using UveJU8aXjOVvMZwjVtj;
+using StructureTrees;
 using YHrvAQaeS69vT5XShqo;
 
 namespace TaggedStructure
@@ -1063,8 +1063,8 @@ namespace TaggedStructure
 				return first;
 			}
 			double left = Math.Min(first.GetLeft(), second.GetLeft());
-			double top = Math.Min(first.imPiacOgVd(), second.imPiacOgVd());
-			double right = Math.Max(first.EPfir0aYIh(), second.EPfir0aYIh());
+			double top = Math.Min(first.GetTop(), second.GetTop());
+			double right = Math.Max(first.GetRight(), second.GetRight());
 			double bottom = Math.Max(first.GetBottom(), second.GetBottom());
 			return new Rectangle2(left, top, right, bottom);
 		}

@@ -1,6 +1,7 @@
 namespace Pdf.Annotations2
 {
     using System;
+    using ParentTrees;
     /// <summary>
     /// Annotation shape tied to a dictionary wrapper; it offers no handle and reports empty
     /// structure and form geometry.
@@ -29,7 +30,7 @@ namespace Pdf.Annotations2
         /// <summary>
         /// Null here means this shape gives no handle.
         /// </summary>
-        internal override ObjectWrapper CreateHandleAt(ConvexGeometry.ConvexPolygon shape, PdfContentSet.ContentNodeCollection nodes, IntMatching.IIntMatcher matcher, RenderContext context)
+        internal override ObjectWrapper CreateHandleAt(ConvexGeometry.ConvexPolygon shape, PdfContentSet.ContentNodeCollection nodes, IntMatching.IIntMatcher matcher, Selection.SelectionMode context)
         {
             return null;
         }
