@@ -3,7 +3,7 @@ using System.Runtime.CompilerServices;
 using PdfDocuments;
 using Crypto.Cipher;
 using VersionNumbers;
-using NameTrees;
+using Pdf.Catalog;
 using StructureTrees;
 using PdfPageList;
 using ViewerPreferences;
@@ -59,10 +59,10 @@ namespace DocumentAccess
 		OutlineGroup Outlines { get; set; }
 
 		[SpecialName]
-		NameTree GetNameDictionary();
+		PdfNamesDictionary GetNameDictionary();
 
 		[SpecialName]
-		void SetNameDictionary(NameTree value);
+		void SetNameDictionary(PdfNamesDictionary value);
 
 		DocumentInfos.DocumentInfo Info { get; set; }
 

@@ -361,10 +361,10 @@ namespace PdfDocuments2
 		/// <returns>
 		/// The document's name dictionary.
 		/// </returns>
-		public NameTree? GetNameDictionary()
+		public Pdf.Catalog.PdfNamesDictionary? GetNameDictionary()
 		{
 			if (GetPageRoot().Catalog.Names != null)
-				return NameTree.BAgnOXa2qQ(GetPageRoot().Catalog.Names);
+				return GetPageRoot().Catalog.Names;
 
 			return null;
 		}
@@ -373,9 +373,9 @@ namespace PdfDocuments2
 		/// Sets the document's name dictionary.
 		/// </summary>
 		/// <param name="names">The new name dictionary.</param>
-		public void SetNameDictionary(NameTree? names)
+		public void SetNameDictionary(Pdf.Catalog.PdfNamesDictionary? names)
 		{
-			GetPageRoot().Catalog.Names = names?.s0PnSJ2JXM();
+			GetPageRoot().Catalog.Names = names;
 		}
 
 		/// <summary>

@@ -4,7 +4,7 @@ using Naming;
 using App.Caching2;
 using PdfNames;
 using PdfPages;
-using PdfFlags;
+using SKQvoRZkLlMbRU18kD4y;
 using Model3;
 
 namespace Pdf.Annotations3

@@ -1,5 +1,5 @@
 using PdfIntegers2;
-using PdfFlags;
+using SKQvoRZkLlMbRU18kD4y;
 using PdfIntegers;
 
 namespace Pdf.Primitives
