@@ -1,6 +1,6 @@
 using System;
 using Crypto.Core;
-using KvbdG0ZeVCQrpOPoB1Wj;
+using Buffers;
 using LexicalParsing;
 using Runtime;
 
@@ -70,7 +70,7 @@ namespace Ascii85Codec
                 }
             }
 
-            return newBuf.O4MZeY8K1f3();
+            return newBuf.ToChunkedArray();
         }
 
         private static ChunkedByteArray RemoveWhitespace(ChunkedByteArray bytes, long offset, long length)
@@ -86,7 +86,7 @@ namespace Ascii85Codec
                 }
             }
 
-            return buf.O4MZeY8K1f3();
+            return buf.ToChunkedArray();
         }
 
         private static byte[] DecodeBlock(byte c1, byte c2, byte c3, byte c4, byte c5, int count)
@@ -153,7 +153,7 @@ namespace Ascii85Codec
 
             ByteWriter.IqHOmc6U8O5(newBuf, 126, ByteWriter.dlVh23CGRQ3);  // '~'
             ByteWriter.IqHOmc6U8O5(newBuf, 62, ByteWriter.dlVh23CGRQ3);  // '>'
-            return newBuf.O4MZeY8K1f3();
+            return newBuf.ToChunkedArray();
         }
 
         private static byte[] EncodeBlock(byte b1, byte b2, byte b3, byte b4, bool allowZeroShortcut)

@@ -1,6 +1,6 @@
 using System;
 using Crypto.Core;
-using KvbdG0ZeVCQrpOPoB1Wj;
+using Buffers;
 using LexicalParsing;
 using Runtime;
 
@@ -35,7 +35,7 @@ namespace AsciiHexCodec
                         // so "A>" gives 0xA0.
                         if (n1 == 1)
                             ByteWriter.IqHOmc6U8O5(newBuf, MakeByte(c1, (byte)'0'), ByteWriter.dlVh23CGRQ3);
-                        return newBuf.O4MZeY8K1f3();
+                        return newBuf.ToChunkedArray();
                     }
 
                     if (n1 == 0)
@@ -89,7 +89,7 @@ namespace AsciiHexCodec
                 BlockWriter.IqHOmc6U8O5(buffer, pair, 0, 2, BlockWriter.kvahlJGnLDK);
             }
             ByteWriter.IqHOmc6U8O5(buffer, 62, ByteWriter.dlVh23CGRQ3);
-            return buffer.O4MZeY8K1f3();
+            return buffer.ToChunkedArray();
         }
 
         private static byte[] ToHexPair(byte value)

@@ -26,7 +26,7 @@ namespace BitStreams
         public BitReader(Crypto.Core.ChunkedByteArray byteStreamValue)
         {
             Runtime.StartupController.Initialize();
-            var originStream = new ByteBuffers.ByteBuffer(byteStreamValue);
+            var originStream = new Buffers.ByteBuffer(byteStreamValue);
             StreamSeeker.Invoke(originStream, 0L, StreamSeeker.SetPosition);
             var bufferedStream = new BufferedStream(originStream);
             _stream = bufferedStream;

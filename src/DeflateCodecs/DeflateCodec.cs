@@ -5,7 +5,7 @@ using System;
 using System.IO;
 using TallComponents.PDF.Rasterizer;
 using Crypto.Core;
-using KvbdG0ZeVCQrpOPoB1Wj;
+using Buffers;
 using ObjectTree;
 using PdfFilters;
 using StreamFilters;
@@ -51,7 +51,7 @@ namespace DeflateCodecs
             // Finish writes the remaining compressed bytes and the trailer without closing the
             // buffer, which is read right afterwards.
             deflaterStream.Finish();
-            return memoryStream.O4MZeY8K1f3();
+            return memoryStream.ToChunkedArray();
         }
 
         /// <summary>
@@ -90,7 +90,7 @@ namespace DeflateCodecs
                         memoryStream.Write(chunk, 0, read);
                     }
                 }
-                return memoryStream.O4MZeY8K1f3();
+                return memoryStream.ToChunkedArray();
             }
         }
 

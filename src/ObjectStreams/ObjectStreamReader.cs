@@ -1,7 +1,7 @@
 using System;
 using System.Collections.Generic;
 using App.Caching2;
-using KvbdG0ZeVCQrpOPoB1Wj;
+using Buffers;
 using Pdf.Utilities;
 using PdfStreams2;
 using Readers;

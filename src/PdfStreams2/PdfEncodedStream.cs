@@ -14,7 +14,7 @@ using PdfNames;
 using PdfReferences;
 using App.Caching2;
 using ByteSinks;
-using KvbdG0ZeVCQrpOPoB1Wj;
+using Buffers;
 using SZcxORzHgC9F8sO4nLG;
 
 internal partial class PdfEncodedStream : Tree.Core.TreeNode

@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.IO;
 using App.Caching2;
 using App.Errors;
+using Buffers;
 using CacheProviding;
 using EntryBases;
 using Pages;

@@ -11,13 +11,13 @@ namespace App.Caching2;
 [DebuggerDisplay("({Name})")]
 internal partial class CacheKey : IEquatable<CacheKey>
 {
-	private static readonly ByteArrayComparer ByteComparer;
+	private static readonly ByteArrayComparer ByteComparer = new ByteArrayComparer();
 
 	private readonly byte[] ValueBytes;
 
-	private static readonly byte[] HexDigits;
+	private static readonly byte[] HexDigits = System.Text.Encoding.ASCII.GetBytes("0123456789ABCDEF");
 
-	private static readonly MemoryCache Cache;
+	private static readonly MemoryCache Cache = new MemoryCache(new MemoryCacheOptions());
 
 	public static readonly CacheKey Name001;
 
@@ -87,7 +87,7 @@ internal partial class CacheKey : IEquatable<CacheKey>
 
 	public static readonly CacheKey Name034;
 
-	public static readonly CacheKey BBox;
+	public static readonly CacheKey BBox = CreatePermanent(nameof(BBox));
 
 	public static readonly CacheKey Name036;
 
@@ -423,7 +423,7 @@ internal partial class CacheKey : IEquatable<CacheKey>
 
 	public static readonly CacheKey Name202;
 
-	public static readonly CacheKey FormType;
+	public static readonly CacheKey FormType = CreatePermanent("Form");
 
 	public static readonly CacheKey Name204;
 
@@ -489,7 +489,7 @@ internal partial class CacheKey : IEquatable<CacheKey>
 
 	public static readonly CacheKey Name235;
 
-	public static readonly CacheKey Id;
+	public static readonly CacheKey Id = CreatePermanent("ID");
 
 	public static readonly CacheKey Name237;
 
@@ -519,7 +519,7 @@ internal partial class CacheKey : IEquatable<CacheKey>
 
 	public static readonly CacheKey Name250;
 
-	public static readonly CacheKey Info;
+	public static readonly CacheKey Info = CreatePermanent(nameof(Info));
 
 	public static readonly CacheKey Name252;
 
@@ -627,7 +627,7 @@ internal partial class CacheKey : IEquatable<CacheKey>
 
 	public static readonly CacheKey Name304;
 
-	public static readonly CacheKey Matrix;
+	public static readonly CacheKey Matrix = CreatePermanent(nameof(Matrix));
 
 	public static readonly CacheKey Name306;
 
@@ -717,7 +717,7 @@ internal partial class CacheKey : IEquatable<CacheKey>
 
 	public static readonly CacheKey Name349;
 
-	public static readonly CacheKey Primary;
+	public static readonly CacheKey Primary = CreatePermanent("P");
 
 	public static readonly CacheKey Name351;
 
@@ -793,7 +793,7 @@ internal partial class CacheKey : IEquatable<CacheKey>
 
 	public static readonly CacheKey Name387;
 
-	public static readonly CacheKey Resources2;
+	public static readonly CacheKey Resources2 = CreatePermanent("Resources");
 
 	public static readonly CacheKey Name389;
 
@@ -811,7 +811,7 @@ internal partial class CacheKey : IEquatable<CacheKey>
 
 	public static readonly CacheKey Name396;
 
-	public static readonly CacheKey Root2;
+	public static readonly CacheKey Root2 = CreatePermanent("Root");
 
 	public static readonly CacheKey Name398;
 
@@ -829,7 +829,7 @@ internal partial class CacheKey : IEquatable<CacheKey>
 
 	public static readonly CacheKey Name405;
 
-	public static readonly CacheKey Tertiary;
+	public static readonly CacheKey Tertiary = CreatePermanent("S");
 
 	public static readonly CacheKey Name407;
 
@@ -869,7 +869,7 @@ internal partial class CacheKey : IEquatable<CacheKey>
 
 	public static readonly CacheKey Name425;
 
-	public static readonly CacheKey Secondary;
+	public static readonly CacheKey Secondary = CreatePermanent("C");
 
 	public static readonly CacheKey Name427;
 
@@ -895,9 +895,9 @@ internal partial class CacheKey : IEquatable<CacheKey>
 
 	public static readonly CacheKey Name438;
 
-	public static readonly CacheKey StructParent;
+	public static readonly CacheKey StructParent = CreatePermanent(nameof(StructParent));
 
-	public static readonly CacheKey StructParents;
+	public static readonly CacheKey StructParents = CreatePermanent(nameof(StructParents));
 
 	public static readonly CacheKey Name441;
 
@@ -907,7 +907,7 @@ internal partial class CacheKey : IEquatable<CacheKey>
 
 	public static readonly CacheKey Name444;
 
-	public static readonly CacheKey Subtype;
+	public static readonly CacheKey Subtype = CreatePermanent(nameof(Subtype));
 
 	public static readonly CacheKey Name446;
 
@@ -1027,17 +1027,17 @@ internal partial class CacheKey : IEquatable<CacheKey>
 
 	public static readonly CacheKey Name504;
 
-	public static readonly CacheKey Attachments2;
+	public static readonly CacheKey Attachments2 = CreatePermanent("UseAttachments");
 
 	public static readonly CacheKey Name506;
 
-	public static readonly CacheKey None2;
+	public static readonly CacheKey None2 = CreatePermanent("UseNone");
 
-	public static readonly CacheKey OptionalContent2;
+	public static readonly CacheKey OptionalContent2 = CreatePermanent("UseOC");
 
-	public static readonly CacheKey Outlines;
+	public static readonly CacheKey Outlines = CreatePermanent(nameof(Outlines));
 
-	public static readonly CacheKey Thumbnails;
+	public static readonly CacheKey Thumbnails = CreatePermanent("UseThumbs");
 
 	public static readonly CacheKey Name511;
 
@@ -1093,11 +1093,1153 @@ internal partial class CacheKey : IEquatable<CacheKey>
 
 	public static readonly CacheKey Name537;
 
+	public static readonly CacheKey A = CreatePermanent(nameof(A));
+
+	public static readonly CacheKey A85 = CreatePermanent(nameof(A85));
+
+	public static readonly CacheKey AHx = CreatePermanent(nameof(AHx));
+
+	public static readonly CacheKey AP = CreatePermanent(nameof(AP));
+
+	public static readonly CacheKey ASCII85Decode = CreatePermanent(nameof(ASCII85Decode));
+
+	public static readonly CacheKey ASCIIHexDecode = CreatePermanent(nameof(ASCIIHexDecode));
+
+	public static readonly CacheKey ATUZOXmmR9N = CreatePermanent("CapHeight");
+
+	public static readonly CacheKey AbsoluteColorimetric = CreatePermanent(nameof(AbsoluteColorimetric));
+
+	public static readonly CacheKey AccurateScreens = CreatePermanent(nameof(AccurateScreens));
+
+	public static readonly CacheKey AcroForm = CreatePermanent(nameof(AcroForm));
+
+	public static readonly CacheKey Action = CreatePermanent(nameof(Action));
+
+	public static readonly CacheKey ActualText = CreatePermanent(nameof(ActualText));
+
+	public static readonly CacheKey AesV2 = CreatePermanent("AESV2");
+
+	public static readonly CacheKey AesV3 = CreatePermanent("AESV3");
+
+	public static readonly CacheKey After = CreatePermanent(nameof(After));
+
+	public static readonly CacheKey AlphaIsShape = CreatePermanent(nameof(AlphaIsShape));
+
+	public static readonly CacheKey Alt = CreatePermanent(nameof(Alt));
+
+	public static readonly CacheKey Alternate = CreatePermanent(nameof(Alternate));
+
+	public static readonly CacheKey AlternatePresentations = CreatePermanent(nameof(AlternatePresentations));
+
+	public static readonly CacheKey Angle = CreatePermanent(nameof(Angle));
+
+	public static readonly CacheKey Annot = CreatePermanent(nameof(Annot));
+
+	public static readonly CacheKey Annotation = CreatePermanent(nameof(Annotation));
+
+	public static readonly CacheKey Annots = CreatePermanent(nameof(Annots));
+
+	public static readonly CacheKey ArEZhj5pb7o = CreatePermanent("DescendantFonts");
+
+	public static readonly CacheKey Aria = CreatePermanent(nameof(Aria));
+
+	public static readonly CacheKey ArtBox = CreatePermanent(nameof(ArtBox));
+
+	public static readonly CacheKey Artifact = CreatePermanent(nameof(Artifact));
+
+	public static readonly CacheKey Ascent = CreatePermanent(nameof(Ascent));
+
+	public static readonly CacheKey AuthEvent = CreatePermanent(nameof(AuthEvent));
+
+	public static readonly CacheKey Author = CreatePermanent(nameof(Author));
+
+	public static readonly CacheKey AutoState = CreatePermanent(nameof(AutoState));
+
+	public static readonly CacheKey AvgWidth = CreatePermanent(nameof(AvgWidth));
+
+	public static readonly CacheKey BPC = CreatePermanent(nameof(BPC));
+
+	public static readonly CacheKey BPdZZYwcjTC = CreatePermanent("AbsoluteColorimetric");
+
+	public static readonly CacheKey BS = CreatePermanent(nameof(BS));
+
+	public static readonly CacheKey BTN = CreatePermanent(nameof(BTN));
+
+	public static readonly CacheKey BackgroundColor = CreatePermanent(nameof(BackgroundColor));
+
+	public static readonly CacheKey BaseEncoding = CreatePermanent(nameof(BaseEncoding));
+
+	public static readonly CacheKey BaseFont = CreatePermanent(nameof(BaseFont));
+
+	public static readonly CacheKey BaseVersion = CreatePermanent(nameof(BaseVersion));
+
+	public static readonly CacheKey BaselineShift = CreatePermanent(nameof(BaselineShift));
+
+	public static readonly CacheKey Before = CreatePermanent(nameof(Before));
+
+	public static readonly CacheKey BitsPerComponent = CreatePermanent(nameof(BitsPerComponent));
+
+	public static readonly CacheKey BitsPerSample = CreatePermanent(nameof(BitsPerSample));
+
+	public static readonly CacheKey BlackGeneration = CreatePermanent("BG");
+
+	public static readonly CacheKey BlackGeneration2 = CreatePermanent("BG2");
+
+	public static readonly CacheKey BleedBox = CreatePermanent(nameof(BleedBox));
+
+	public static readonly CacheKey BlendMode = CreatePermanent(nameof(BlendMode));
+
+	public static readonly CacheKey Block = CreatePermanent(nameof(Block));
+
+	public static readonly CacheKey BlockAlign = CreatePermanent(nameof(BlockAlign));
+
+	public static readonly CacheKey Border = CreatePermanent(nameof(Border));
+
+	public static readonly CacheKey BorderColor = CreatePermanent(nameof(BorderColor));
+
+	public static readonly CacheKey BorderColour = CreatePermanent(nameof(BorderColour));
+
+	public static readonly CacheKey BorderStyle = CreatePermanent(nameof(BorderStyle));
+
+	public static readonly CacheKey BorderThickness = CreatePermanent(nameof(BorderThickness));
+
+	public static readonly CacheKey Borders = CreatePermanent("XObject");
+
+	public static readonly CacheKey Bounds = CreatePermanent(nameof(Bounds));
+
+	public static readonly CacheKey BoxColorInfo = CreatePermanent(nameof(BoxColorInfo));
+
+	public static readonly CacheKey BoxKey = CreatePermanent(nameof(BoxKey));
+
+	public static readonly CacheKey BoxType = CreatePermanent(nameof(BoxType));
+
+	public static readonly CacheKey Brushes = CreatePermanent("Pattern");
+
+	public static readonly CacheKey BtGZlaKEmoX = CreatePermanent("LowerAlpha");
+
+	public static readonly CacheKey Btn = CreatePermanent(nameof(Btn));
+
+	public static readonly CacheKey C = CreatePermanent(nameof(C));
+
+	public static readonly CacheKey C0 = CreatePermanent(nameof(C0));
+
+	public static readonly CacheKey C1 = CreatePermanent(nameof(C1));
+
+	public static readonly CacheKey C7nZ2LyrcIY = CreatePermanent("RelativeColorimetric");
+
+	public static readonly CacheKey CCF = CreatePermanent(nameof(CCF));
+
+	public static readonly CacheKey CCITTFaxDecode = CreatePermanent(nameof(CCITTFaxDecode));
+
+	public static readonly CacheKey CFM = CreatePermanent(nameof(CFM));
+
+	public static readonly CacheKey CH = CreatePermanent(nameof(CH));
+
+	public static readonly CacheKey CIDFontType0 = CreatePermanent(nameof(CIDFontType0));
+
+	public static readonly CacheKey CIDFontType2 = CreatePermanent(nameof(CIDFontType2));
+
+	public static readonly CacheKey CIDSystemInfo = CreatePermanent(nameof(CIDSystemInfo));
+
+	public static readonly CacheKey CIDToGIDMap = CreatePermanent(nameof(CIDToGIDMap));
+
+	public static readonly CacheKey CMYK = CreatePermanent(nameof(CMYK));
+
+	public static readonly CacheKey CS = CreatePermanent(nameof(CS));
+
+	public static readonly CacheKey CalGray = CreatePermanent(nameof(CalGray));
+
+	public static readonly CacheKey CalRgb = CreatePermanent("CalRGB");
+
+	public static readonly CacheKey CapHeight = CreatePermanent(nameof(CapHeight));
+
+	public static readonly CacheKey CatalogType = CreatePermanent("Catalog");
+
+	public static readonly CacheKey Center = CreatePermanent(nameof(Center));
+
+	public static readonly CacheKey CenterWindow = CreatePermanent(nameof(CenterWindow));
+
+	public static readonly CacheKey Ch = CreatePermanent(nameof(Ch));
+
+	public static readonly CacheKey CharProcs = CreatePermanent(nameof(CharProcs));
+
+	public static readonly CacheKey CharSet = CreatePermanent(nameof(CharSet));
+
+	public static readonly CacheKey CharSpacing = CreatePermanent(nameof(CharSpacing));
+
+	public static readonly CacheKey Children = CreatePermanent(nameof(Children));
+
+	public static readonly CacheKey ClassMap = CreatePermanent(nameof(ClassMap));
+
+	public static readonly CacheKey ColSpan = CreatePermanent(nameof(ColSpan));
+
+	public static readonly CacheKey Color = CreatePermanent(nameof(Color));
+
+	public static readonly CacheKey ColorSpace = CreatePermanent(nameof(ColorSpace));
+
+	public static readonly CacheKey Columns = CreatePermanent(nameof(Columns));
+
+	public static readonly CacheKey Configs = CreatePermanent(nameof(Configs));
+
+	public static readonly CacheKey ContentReference = CreatePermanent(nameof(ContentReference));
+
+	public static readonly CacheKey Contents = CreatePermanent(nameof(Contents));
+
+	public static readonly CacheKey Count = CreatePermanent(nameof(Count));
+
+	public static readonly CacheKey CreationDate = CreatePermanent(nameof(CreationDate));
+
+	public static readonly CacheKey Creator = CreatePermanent(nameof(Creator));
+
+	public static readonly CacheKey CropBox = CreatePermanent(nameof(CropBox));
+
+	public static readonly CacheKey CryptFilters = CreatePermanent(nameof(CryptFilters));
+
+	public static readonly CacheKey CweZ2QdLvX2 = CreatePermanent("on");
+
+	public static readonly CacheKey D = CreatePermanent(nameof(D));
+
+	public static readonly CacheKey DA = CreatePermanent(nameof(DA));
+
+	public static readonly CacheKey DCT = CreatePermanent(nameof(DCT));
+
+	public static readonly CacheKey DCTDecode = CreatePermanent(nameof(DCTDecode));
+
+	public static readonly CacheKey DOS = CreatePermanent(nameof(DOS));
+
+	public static readonly CacheKey DP = CreatePermanent(nameof(DP));
+
+	public static readonly CacheKey DR = CreatePermanent(nameof(DR));
+
+	public static readonly CacheKey DV = CreatePermanent(nameof(DV));
+
+	public static readonly CacheKey DW = CreatePermanent(nameof(DW));
+
+	public static readonly CacheKey DW2 = CreatePermanent(nameof(DW2));
+
+	public static readonly CacheKey DashPattern = CreatePermanent(nameof(DashPattern));
+
+	public static readonly CacheKey Data = CreatePermanent(nameof(Data));
+
+	public static readonly CacheKey Decode = CreatePermanent(nameof(Decode));
+
+	public static readonly CacheKey DecodeParms = CreatePermanent(nameof(DecodeParms));
+
+	public static readonly CacheKey DecodeParmsAlias = CreatePermanent("DP");
+
+	public static readonly CacheKey Default = CreatePermanent(nameof(Default));
+
+	public static readonly CacheKey DefaultConfig = CreatePermanent(nameof(DefaultConfig));
+
+	public static readonly CacheKey DefaultItem1 = CreatePermanent(nameof(DefaultItem1));
+
+	public static readonly CacheKey DefaultItem2 = CreatePermanent(nameof(DefaultItem2));
+
+	public static readonly CacheKey DefaultItem3 = CreatePermanent(nameof(DefaultItem3));
+
+	public static readonly CacheKey DefaultItem4 = CreatePermanent(nameof(DefaultItem4));
+
+	public static readonly CacheKey DefaultItem5 = CreatePermanent(nameof(DefaultItem5));
+
+	public static readonly CacheKey Desc = CreatePermanent(nameof(Desc));
+
+	public static readonly CacheKey DescendantFonts = CreatePermanent(nameof(DescendantFonts));
+
+	public static readonly CacheKey Descent = CreatePermanent(nameof(Descent));
+
+	public static readonly CacheKey Dest = CreatePermanent(nameof(Dest));
+
+	public static readonly CacheKey Dests = CreatePermanent(nameof(Dests));
+
+	public static readonly CacheKey DeviceCMYK = CreatePermanent(nameof(DeviceCMYK));
+
+	public static readonly CacheKey DeviceCmyk = CreatePermanent("DeviceCMYK");
+
+	public static readonly CacheKey DeviceGray = CreatePermanent(nameof(DeviceGray));
+
+	public static readonly CacheKey DeviceN = CreatePermanent(nameof(DeviceN));
+
+	public static readonly CacheKey DeviceRGB = CreatePermanent(nameof(DeviceRGB));
+
+	public static readonly CacheKey DeviceRgb = CreatePermanent("DeviceRGB");
+
+	public static readonly CacheKey Differences = CreatePermanent(nameof(Differences));
+
+	public static readonly CacheKey DisplayDocTitle = CreatePermanent(nameof(DisplayDocTitle));
+
+	public static readonly CacheKey Distribute = CreatePermanent(nameof(Distribute));
+
+	public static readonly CacheKey Domain = CreatePermanent(nameof(Domain));
+
+	public static readonly CacheKey E = CreatePermanent(nameof(E));
+
+	public static readonly CacheKey E9vZQ41AZ0r = CreatePermanent("Times-Italic");
+
+	public static readonly CacheKey EBBZqN3ZjTG = CreatePermanent("FullScreen");
+
+	public static readonly CacheKey EF = CreatePermanent(nameof(EF));
+
+	public static readonly CacheKey Ek1ZONjnWFR = CreatePermanent(nameof(Ek1ZONjnWFR));
+
+	public static readonly CacheKey ElementKey = CreatePermanent(nameof(ElementKey));
+
+	public static readonly CacheKey EmbeddedFile = CreatePermanent(nameof(EmbeddedFile));
+
+	public static readonly CacheKey EmbeddedFileSubtype = CreatePermanent(nameof(EmbeddedFileSubtype));
+
+	public static readonly CacheKey EmbeddedFiles = CreatePermanent(nameof(EmbeddedFiles));
+
+	public static readonly CacheKey EmbeddedFilter = CreatePermanent("EFF");
+
+	public static readonly CacheKey Empty = CreatePermanent(nameof(Empty));
+
+	public static readonly CacheKey Encode = CreatePermanent(nameof(Encode));
+
+	public static readonly CacheKey Encoding = CreatePermanent(nameof(Encoding));
+
+	public static readonly CacheKey Encrypt = CreatePermanent(nameof(Encrypt));
+
+	public static readonly CacheKey EncryptMetadata = CreatePermanent(nameof(EncryptMetadata));
+
+	public static readonly CacheKey End = CreatePermanent(nameof(End));
+
+	public static readonly CacheKey EndIndent = CreatePermanent(nameof(EndIndent));
+
+	public static readonly CacheKey Entry = CreatePermanent(nameof(Entry));
+
+	public static readonly CacheKey Expansion = CreatePermanent(nameof(Expansion));
+
+	public static readonly CacheKey Extends = CreatePermanent(nameof(Extends));
+
+	public static readonly CacheKey ExtensionLevel = CreatePermanent(nameof(ExtensionLevel));
+
+	public static readonly CacheKey Extensions = CreatePermanent(nameof(Extensions));
+
+	public static readonly CacheKey F = CreatePermanent(nameof(F));
+
+	public static readonly CacheKey FFlZhamqpZm = CreatePermanent("Courier-Oblique");
+
+	public static readonly CacheKey FT = CreatePermanent(nameof(FT));
+
+	public static readonly CacheKey FeJZqR8FJ0r = CreatePermanent("Identity-H");
+
+	public static readonly CacheKey Ff = CreatePermanent(nameof(Ff));
+
+	public static readonly CacheKey Fi1ZhgRyJ8i = CreatePermanent("Default");
+
+	public static readonly CacheKey Fields = CreatePermanent(nameof(Fields));
+
+	public static readonly CacheKey Filespec = CreatePermanent(nameof(Filespec));
+
+	public static readonly CacheKey FillAlpha = CreatePermanent(nameof(FillAlpha));
+
+	public static readonly CacheKey Filter = CreatePermanent(nameof(Filter));
+
+	public static readonly CacheKey First = CreatePermanent(nameof(First));
+
+	public static readonly CacheKey FirstChar = CreatePermanent(nameof(FirstChar));
+
+	public static readonly CacheKey FitWindow = CreatePermanent(nameof(FitWindow));
+
+	public static readonly CacheKey Fl = CreatePermanent(nameof(Fl));
+
+	public static readonly CacheKey Flags = CreatePermanent(nameof(Flags));
+
+	public static readonly CacheKey FlateDecode = CreatePermanent(nameof(FlateDecode));
+
+	public static readonly CacheKey Flatness = CreatePermanent(nameof(Flatness));
+
+	public static readonly CacheKey FlatnessTolerance = CreatePermanent(nameof(FlatnessTolerance));
+
+	public static readonly CacheKey Font = CreatePermanent(nameof(Font));
+
+	public static readonly CacheKey FontBBox = CreatePermanent(nameof(FontBBox));
+
+	public static readonly CacheKey FontDescriptor = CreatePermanent(nameof(FontDescriptor));
+
+	public static readonly CacheKey FontFamily = CreatePermanent(nameof(FontFamily));
+
+	public static readonly CacheKey FontFile = CreatePermanent(nameof(FontFile));
+
+	public static readonly CacheKey FontFile2 = CreatePermanent(nameof(FontFile2));
+
+	public static readonly CacheKey FontFile3 = CreatePermanent(nameof(FontFile3));
+
+	public static readonly CacheKey FontMatrix = CreatePermanent(nameof(FontMatrix));
+
+	public static readonly CacheKey FontName = CreatePermanent(nameof(FontName));
+
+	public static readonly CacheKey FontSize = CreatePermanent(nameof(FontSize));
+
+	public static readonly CacheKey FontStretch = CreatePermanent(nameof(FontStretch));
+
+	public static readonly CacheKey FontWeight = CreatePermanent(nameof(FontWeight));
+
+	public static readonly CacheKey Fonts = CreatePermanent("Shading");
+
+	public static readonly CacheKey Frequency = CreatePermanent(nameof(Frequency));
+
+	public static readonly CacheKey FunctionType = CreatePermanent(nameof(FunctionType));
+
+	public static readonly CacheKey Functions = CreatePermanent(nameof(Functions));
+
+	public static readonly CacheKey FyCZ2ryPnNo = CreatePermanent("Pattern");
+
+	public static readonly CacheKey G = CreatePermanent(nameof(G));
+
+	public static readonly CacheKey G4rZ2I2SuTM = CreatePermanent("Perceptual");
+
+	public static readonly CacheKey GTdZ2iGZxdp = CreatePermanent("rb");
+
+	public static readonly CacheKey Gamma = CreatePermanent(nameof(Gamma));
+
+	public static readonly CacheKey GlyphOrientationVertical = CreatePermanent(nameof(GlyphOrientationVertical));
+
+	public static readonly CacheKey GoTo = CreatePermanent(nameof(GoTo));
+
+	public static readonly CacheKey GoToR = CreatePermanent(nameof(GoToR));
+
+	public static readonly CacheKey Group = CreatePermanent(nameof(Group));
+
+	public static readonly CacheKey H = CreatePermanent(nameof(H));
+
+	public static readonly CacheKey HFjZQAsG1SJ = CreatePermanent("TrueType");
+
+	public static readonly CacheKey Halftone = CreatePermanent(nameof(Halftone));
+
+	public static readonly CacheKey HalftoneName = CreatePermanent(nameof(HalftoneName));
+
+	public static readonly CacheKey HalftoneType = CreatePermanent(nameof(HalftoneType));
+
+	public static readonly CacheKey Headers = CreatePermanent(nameof(Headers));
+
+	public static readonly CacheKey Height = CreatePermanent(nameof(Height));
+
+	public static readonly CacheKey Height2 = CreatePermanent("Height");
+
+	public static readonly CacheKey HesZh2OqJqQ = CreatePermanent("CMapName");
+
+	public static readonly CacheKey HideMenubar = CreatePermanent(nameof(HideMenubar));
+
+	public static readonly CacheKey HideToolbar = CreatePermanent(nameof(HideToolbar));
+
+	public static readonly CacheKey HideWindowUI = CreatePermanent(nameof(HideWindowUI));
+
+	public static readonly CacheKey HorizScaling = CreatePermanent(nameof(HorizScaling));
+
+	public static readonly CacheKey I = CreatePermanent(nameof(I));
+
+	public static readonly CacheKey IDS = CreatePermanent(nameof(IDS));
+
+	public static readonly CacheKey IDTree = CreatePermanent(nameof(IDTree));
+
+	public static readonly CacheKey IF3Z24KusBk = CreatePermanent("Ordering");
+
+	public static readonly CacheKey IM = CreatePermanent(nameof(IM));
+
+	public static readonly CacheKey IccBased = CreatePermanent("ICCBased");
+
+	public static readonly CacheKey Identity = CreatePermanent(nameof(Identity));
+
+	public static readonly CacheKey IdentityH = CreatePermanent("Identity-H");
+
+	public static readonly CacheKey IdentityV = CreatePermanent("Identity-V");
+
+	public static readonly CacheKey IlaZ2pE2CTX = CreatePermanent("OneColumn");
+
+	public static readonly CacheKey Image = CreatePermanent(nameof(Image));
+
+	public static readonly CacheKey ImageMask = CreatePermanent(nameof(ImageMask));
+
+	public static readonly CacheKey ImageType = CreatePermanent(nameof(ImageType));
+
+	public static readonly CacheKey IndentKey = CreatePermanent(nameof(IndentKey));
+
+	public static readonly CacheKey IndentType = CreatePermanent(nameof(IndentType));
+
+	public static readonly CacheKey Index = CreatePermanent(nameof(Index));
+
+	public static readonly CacheKey Indexed = CreatePermanent(nameof(Indexed));
+
+	public static readonly CacheKey Inline = CreatePermanent(nameof(Inline));
+
+	public static readonly CacheKey InlineAlign = CreatePermanent(nameof(InlineAlign));
+
+	public static readonly CacheKey Intent = CreatePermanent(nameof(Intent));
+
+	public static readonly CacheKey Interpolate = CreatePermanent(nameof(Interpolate));
+
+	public static readonly CacheKey IsMap = CreatePermanent(nameof(IsMap));
+
+	public static readonly CacheKey Isolated = CreatePermanent(nameof(Isolated));
+
+	public static readonly CacheKey ItalicAngle = CreatePermanent(nameof(ItalicAngle));
+
+	public static readonly CacheKey ItemKey = CreatePermanent(nameof(ItemKey));
+
+	public static readonly CacheKey Items = CreatePermanent("ProcSet");
+
+	public static readonly CacheKey IvFZQILcDRm = CreatePermanent("Type1");
+
+	public static readonly CacheKey J8RZ20PibSm = CreatePermanent("None");
+
+	public static readonly CacheKey JavaScript = CreatePermanent(nameof(JavaScript));
+
+	public static readonly CacheKey Justify = CreatePermanent(nameof(Justify));
+
+	public static readonly CacheKey K = CreatePermanent(nameof(K));
+
+	public static readonly CacheKey K0QZQdZQfZU = CreatePermanent("TwoPageLeft");
+
+	public static readonly CacheKey KZKZqwIiJs1 = CreatePermanent("Helvetica");
+
+	public static readonly CacheKey Keywords = CreatePermanent(nameof(Keywords));
+
+	public static readonly CacheKey Kids = CreatePermanent(nameof(Kids));
+
+	public static readonly CacheKey Kind = CreatePermanent(nameof(Kind));
+
+	public static readonly CacheKey Knockout = CreatePermanent(nameof(Knockout));
+
+	public static readonly CacheKey KxbZqHsK2WO = CreatePermanent("Helvetica-Bold");
+
+	public static readonly CacheKey LNCZlDv0PKH = CreatePermanent("Name");
+
+	public static readonly CacheKey LXOZQrcjhIZ = CreatePermanent("TwoColumnRight");
+
+	public static readonly CacheKey LZW = CreatePermanent(nameof(LZW));
+
+	public static readonly CacheKey LZWDecode = CreatePermanent(nameof(LZWDecode));
+
+	public static readonly CacheKey Lab = CreatePermanent(nameof(Lab));
+
+	public static readonly CacheKey Label = CreatePermanent(nameof(Label));
+
+	public static readonly CacheKey Lang = CreatePermanent(nameof(Lang));
+
+	public static readonly CacheKey Last = CreatePermanent(nameof(Last));
+
+	public static readonly CacheKey LastChar = CreatePermanent(nameof(LastChar));
+
+	public static readonly CacheKey LastModified = CreatePermanent(nameof(LastModified));
+
+	public static readonly CacheKey Layout = CreatePermanent(nameof(Layout));
+
+	public static readonly CacheKey Leading = CreatePermanent(nameof(Leading));
+
+	public static readonly CacheKey Length = CreatePermanent(nameof(Length));
+
+	public static readonly CacheKey LhhZqZlxZuw = CreatePermanent("FontFile3");
+
+	public static readonly CacheKey Limits = CreatePermanent(nameof(Limits));
+
+	public static readonly CacheKey LineCap = CreatePermanent(nameof(LineCap));
+
+	public static readonly CacheKey LineHeight = CreatePermanent(nameof(LineHeight));
+
+	public static readonly CacheKey LineJoin = CreatePermanent(nameof(LineJoin));
+
+	public static readonly CacheKey LineWidth = CreatePermanent(nameof(LineWidth));
+
+	public static readonly CacheKey Link = CreatePermanent(nameof(Link));
+
+	public static readonly CacheKey List = CreatePermanent(nameof(List));
+
+	public static readonly CacheKey ListNumbering = CreatePermanent(nameof(ListNumbering));
+
+	public static readonly CacheKey LrTb = CreatePermanent(nameof(LrTb));
+
+	public static readonly CacheKey MCID = CreatePermanent(nameof(MCID));
+
+	public static readonly CacheKey MCR = CreatePermanent(nameof(MCR));
+
+	public static readonly CacheKey MI5Zq9JPynF = CreatePermanent("Identity");
+
+	public static readonly CacheKey MJiZSDtb3fl = CreatePermanent("FontBBox");
+
+	public static readonly CacheKey MMType1 = CreatePermanent(nameof(MMType1));
+
+	public static readonly CacheKey Mac = CreatePermanent(nameof(Mac));
+
+	public static readonly CacheKey MacExpertEncoding = CreatePermanent(nameof(MacExpertEncoding));
+
+	public static readonly CacheKey MacRomanEncoding = CreatePermanent(nameof(MacRomanEncoding));
+
+	public static readonly CacheKey Margins = CreatePermanent("Font");
+
+	public static readonly CacheKey MarkInfo = CreatePermanent(nameof(MarkInfo));
+
+	public static readonly CacheKey Marked = CreatePermanent(nameof(Marked));
+
+	public static readonly CacheKey MarkedContentId = CreatePermanent(nameof(MarkedContentId));
+
+	public static readonly CacheKey MarkedContentReference = CreatePermanent(nameof(MarkedContentReference));
+
+	public static readonly CacheKey MaxLen = CreatePermanent(nameof(MaxLen));
+
+	public static readonly CacheKey MaxWidth = CreatePermanent(nameof(MaxWidth));
+
+	public static readonly CacheKey MediaBox = CreatePermanent(nameof(MediaBox));
+
+	public static readonly CacheKey Metadata = CreatePermanent(nameof(Metadata));
+
+	public static readonly CacheKey Middle = CreatePermanent(nameof(Middle));
+
+	public static readonly CacheKey MissingWidth = CreatePermanent(nameof(MissingWidth));
+
+	public static readonly CacheKey MiterLimit = CreatePermanent(nameof(MiterLimit));
+
+	public static readonly CacheKey ModDate = CreatePermanent(nameof(ModDate));
+
+	public static readonly CacheKey N = CreatePermanent(nameof(N));
+
+	public static readonly CacheKey Named = CreatePermanent(nameof(Named));
+
+	public static readonly CacheKey Names = CreatePermanent(nameof(Names));
+
+	public static readonly CacheKey NeedAppearances = CreatePermanent(nameof(NeedAppearances));
+
+	public static readonly CacheKey Next = CreatePermanent(nameof(Next));
+
+	public static readonly CacheKey NonFullScreenPageMode = CreatePermanent(nameof(NonFullScreenPageMode));
+
+	public static readonly CacheKey None = CreatePermanent(nameof(None));
+
+	public static readonly CacheKey NonstrokingAlpha = CreatePermanent(nameof(NonstrokingAlpha));
+
+	public static readonly CacheKey Normal = CreatePermanent(nameof(Normal));
+
+	public static readonly CacheKey Note = CreatePermanent(nameof(Note));
+
+	public static readonly CacheKey NumericKey = CreatePermanent(nameof(NumericKey));
+
+	public static readonly CacheKey Nums = CreatePermanent(nameof(Nums));
+
+	public static readonly CacheKey O = CreatePermanent(nameof(O));
+
+	public static readonly CacheKey OBJR = CreatePermanent(nameof(OBJR));
+
+	public static readonly CacheKey OCProperties = CreatePermanent(nameof(OCProperties));
+
+	public static readonly CacheKey OGXZhz4BRW1 = CreatePermanent("Disc");
+
+	public static readonly CacheKey OJmZqGApm6p = CreatePermanent("Helvetica-BoldOblique");
+
+	public static readonly CacheKey Obj = CreatePermanent(nameof(Obj));
+
+	public static readonly CacheKey ObjectIds = CreatePermanent(nameof(ObjectIds));
+
+	public static readonly CacheKey Operator01 = CreatePermanent(nameof(Operator01));
+
+	public static readonly CacheKey Operator02 = CreatePermanent(nameof(Operator02));
+
+	public static readonly CacheKey Operator03 = CreatePermanent(nameof(Operator03));
+
+	public static readonly CacheKey Operator04 = CreatePermanent(nameof(Operator04));
+
+	public static readonly CacheKey Operator05 = CreatePermanent(nameof(Operator05));
+
+	public static readonly CacheKey Operator06 = CreatePermanent(nameof(Operator06));
+
+	public static readonly CacheKey Operator07 = CreatePermanent(nameof(Operator07));
+
+	public static readonly CacheKey Operator08 = CreatePermanent(nameof(Operator08));
+
+	public static readonly CacheKey Operator09 = CreatePermanent(nameof(Operator09));
+
+	public static readonly CacheKey Operator10 = CreatePermanent(nameof(Operator10));
+
+	public static readonly CacheKey Operator11 = CreatePermanent(nameof(Operator11));
+
+	public static readonly CacheKey Operator12 = CreatePermanent(nameof(Operator12));
+
+	public static readonly CacheKey Operator13 = CreatePermanent(nameof(Operator13));
+
+	public static readonly CacheKey Operator14 = CreatePermanent(nameof(Operator14));
+
+	public static readonly CacheKey Operator15 = CreatePermanent(nameof(Operator15));
+
+	public static readonly CacheKey Operator16 = CreatePermanent(nameof(Operator16));
+
+	public static readonly CacheKey Operator17 = CreatePermanent(nameof(Operator17));
+
+	public static readonly CacheKey Operator18 = CreatePermanent(nameof(Operator18));
+
+	public static readonly CacheKey Operator19 = CreatePermanent(nameof(Operator19));
+
+	public static readonly CacheKey Operator20 = CreatePermanent(nameof(Operator20));
+
+	public static readonly CacheKey Operator21 = CreatePermanent(nameof(Operator21));
+
+	public static readonly CacheKey Opt = CreatePermanent(nameof(Opt));
+
+	public static readonly CacheKey Order = CreatePermanent(nameof(Order));
+
+	public static readonly CacheKey Ordering = CreatePermanent(nameof(Ordering));
+
+	public static readonly CacheKey Out = CreatePermanent(nameof(Out));
+
+	public static readonly CacheKey OverprintFill = CreatePermanent(nameof(OverprintFill));
+
+	public static readonly CacheKey OverprintMode = CreatePermanent(nameof(OverprintMode));
+
+	public static readonly CacheKey OverprintStroke = CreatePermanent(nameof(OverprintStroke));
+
+	public static readonly CacheKey OwnerEncryptionKey = CreatePermanent("OE");
+
+	public static readonly CacheKey OwnerKey = CreatePermanent("O");
+
+	public static readonly CacheKey P = CreatePermanent(nameof(P));
+
+	public static readonly CacheKey P4JZSJtWKch = CreatePermanent("FontName");
+
+	public static readonly CacheKey PTrZQ6m9mhO = CreatePermanent("UpperAlpha");
+
+	public static readonly CacheKey PY0ZQ5X5xyS = CreatePermanent("Times-Roman");
+
+	public static readonly CacheKey PaddedKey = CreatePermanent(nameof(PaddedKey));
+
+	public static readonly CacheKey PaddedType = CreatePermanent(nameof(PaddedType));
+
+	public static readonly CacheKey Padding = CreatePermanent(nameof(Padding));
+
+	public static readonly CacheKey Page = CreatePermanent(nameof(Page));
+
+	public static readonly CacheKey PageKey = CreatePermanent(nameof(PageKey));
+
+	public static readonly CacheKey PageLabels = CreatePermanent(nameof(PageLabels));
+
+	public static readonly CacheKey PageLayout = CreatePermanent(nameof(PageLayout));
+
+	public static readonly CacheKey PageMode = CreatePermanent(nameof(PageMode));
+
+	public static readonly CacheKey Pages = CreatePermanent(nameof(Pages));
+
+	public static readonly CacheKey PaintType = CreatePermanent(nameof(PaintType));
+
+	public static readonly CacheKey Params = CreatePermanent(nameof(Params));
+
+	public static readonly CacheKey Parent = CreatePermanent(nameof(Parent));
+
+	public static readonly CacheKey ParentTree = CreatePermanent(nameof(ParentTree));
+
+	public static readonly CacheKey ParentTreeNextKey = CreatePermanent(nameof(ParentTreeNextKey));
+
+	public static readonly CacheKey Pattern = CreatePermanent(nameof(Pattern));
+
+	public static readonly CacheKey PatternOpacity = CreatePermanent(nameof(PatternOpacity));
+
+	public static readonly CacheKey PatternType = CreatePermanent(nameof(PatternType));
+
+	public static readonly CacheKey Perceptual = CreatePermanent(nameof(Perceptual));
+
+	public static readonly CacheKey PjtZpQraJ43 = CreatePermanent("WMode");
+
+	public static readonly CacheKey Placement = CreatePermanent(nameof(Placement));
+
+	public static readonly CacheKey Plain = CreatePermanent(nameof(Plain));
+
+	public static readonly CacheKey PostScriptType = CreatePermanent(nameof(PostScriptType));
+
+	public static readonly CacheKey Predictor = CreatePermanent(nameof(Predictor));
+
+	public static readonly CacheKey Prev = CreatePermanent(nameof(Prev));
+
+	public static readonly CacheKey Producer = CreatePermanent(nameof(Producer));
+
+	public static readonly CacheKey PwsZhvMTAnb = CreatePermanent("Courier");
+
+	public static readonly CacheKey Q = CreatePermanent(nameof(Q));
+
+	public static readonly CacheKey QblZhh8rnWs = CreatePermanent("CIDSystemInfo");
+
+	public static readonly CacheKey Quaternary = CreatePermanent("A");
+
+	public static readonly CacheKey Quinary = CreatePermanent("W");
+
+	public static readonly CacheKey R5YZSe00nQs = CreatePermanent("AvgWidth");
+
+	public static readonly CacheKey RF = CreatePermanent(nameof(RF));
+
+	public static readonly CacheKey RGB = CreatePermanent(nameof(RGB));
+
+	public static readonly CacheKey RL = CreatePermanent(nameof(RL));
+
+	public static readonly CacheKey RLEZO5oiZOa = CreatePermanent("BaseEncoding");
+
+	public static readonly CacheKey Range = CreatePermanent(nameof(Range));
+
+	public static readonly CacheKey RangeKey = CreatePermanent(nameof(RangeKey));
+
+	public static readonly CacheKey Recipients = CreatePermanent(nameof(Recipients));
+
+	public static readonly CacheKey Rect = CreatePermanent(nameof(Rect));
+
+	public static readonly CacheKey Ref = CreatePermanent(nameof(Ref));
+
+	public static readonly CacheKey Reference = CreatePermanent(nameof(Reference));
+
+	public static readonly CacheKey Registry = CreatePermanent(nameof(Registry));
+
+	public static readonly CacheKey RelativeColorimetric = CreatePermanent(nameof(RelativeColorimetric));
+
+	public static readonly CacheKey RenderingIntent = CreatePermanent(nameof(RenderingIntent));
+
+	public static readonly CacheKey Renditions = CreatePermanent(nameof(Renditions));
+
+	public static readonly CacheKey Revision = CreatePermanent("R");
+
+	public static readonly CacheKey RhZZhZ3r0QV = CreatePermanent("CIDFontType2");
+
+	public static readonly CacheKey RlTb = CreatePermanent(nameof(RlTb));
+
+	public static readonly CacheKey Role = CreatePermanent(nameof(Role));
+
+	public static readonly CacheKey RoleMap = CreatePermanent(nameof(RoleMap));
+
+	public static readonly CacheKey Rotate = CreatePermanent(nameof(Rotate));
+
+	public static readonly CacheKey RowSpan = CreatePermanent(nameof(RowSpan));
+
+	public static readonly CacheKey RubyAlign = CreatePermanent(nameof(RubyAlign));
+
+	public static readonly CacheKey RubyPosition = CreatePermanent(nameof(RubyPosition));
+
+	public static readonly CacheKey RunLengthDecode = CreatePermanent(nameof(RunLengthDecode));
+
+	public static readonly CacheKey SIG = CreatePermanent(nameof(SIG));
+
+	public static readonly CacheKey SMask = CreatePermanent(nameof(SMask));
+
+	public static readonly CacheKey SOkZhBAVV7j = CreatePermanent("Courier-Bold");
+
+	public static readonly CacheKey Saturation = CreatePermanent(nameof(Saturation));
+
+	public static readonly CacheKey Scope = CreatePermanent(nameof(Scope));
+
+	public static readonly CacheKey SeCZOCrpeFb = CreatePermanent("BaseFont");
+
+	public static readonly CacheKey Section = CreatePermanent(nameof(Section));
+
+	public static readonly CacheKey Sections = CreatePermanent("ExtGState");
+
+	public static readonly CacheKey Separation = CreatePermanent(nameof(Separation));
+
+	public static readonly CacheKey Shape = CreatePermanent(nameof(Shape));
+
+	public static readonly CacheKey Sig = CreatePermanent(nameof(Sig));
+
+	public static readonly CacheKey SigFlags = CreatePermanent(nameof(SigFlags));
+
+	public static readonly CacheKey Size = CreatePermanent(nameof(Size));
+
+	public static readonly CacheKey Smoothness = CreatePermanent(nameof(Smoothness));
+
+	public static readonly CacheKey SmoothnessTolerance = CreatePermanent(nameof(SmoothnessTolerance));
+
+	public static readonly CacheKey SoftMask = CreatePermanent(nameof(SoftMask));
+
+	public static readonly CacheKey SoftMaskAlpha = CreatePermanent(nameof(SoftMaskAlpha));
+
+	public static readonly CacheKey SpaceAfter = CreatePermanent(nameof(SpaceAfter));
+
+	public static readonly CacheKey SpaceBefore = CreatePermanent(nameof(SpaceBefore));
+
+	public static readonly CacheKey SpotFunction = CreatePermanent(nameof(SpotFunction));
+
+	public static readonly CacheKey Square = CreatePermanent(nameof(Square));
+
+	public static readonly CacheKey Stamp = CreatePermanent(nameof(Stamp));
+
+	public static readonly CacheKey StandardEncoding = CreatePermanent(nameof(StandardEncoding));
+
+	public static readonly CacheKey Start = CreatePermanent(nameof(Start));
+
+	public static readonly CacheKey StartIndent = CreatePermanent(nameof(StartIndent));
+
+	public static readonly CacheKey StemH = CreatePermanent(nameof(StemH));
+
+	public static readonly CacheKey StemV = CreatePermanent(nameof(StemV));
+
+	public static readonly CacheKey Stream = CreatePermanent(nameof(Stream));
+
+	public static readonly CacheKey StreamFilter = CreatePermanent("StmF");
+
+	public static readonly CacheKey StringFilter = CreatePermanent("StrF");
+
+	public static readonly CacheKey Stroke = CreatePermanent(nameof(Stroke));
+
+	public static readonly CacheKey StrokeAdjustment = CreatePermanent(nameof(StrokeAdjustment));
+
+	public static readonly CacheKey StrokeAlpha = CreatePermanent(nameof(StrokeAlpha));
+
+	public static readonly CacheKey StructElem = CreatePermanent(nameof(StructElem));
+
+	public static readonly CacheKey StructTreeRoot = CreatePermanent(nameof(StructTreeRoot));
+
+	public static readonly CacheKey StructureElement = CreatePermanent(nameof(StructureElement));
+
+	public static readonly CacheKey Style = CreatePermanent(nameof(Style));
+
+	public static readonly CacheKey Styles = CreatePermanent("ColorSpace");
+
+	public static readonly CacheKey SubFilter = CreatePermanent(nameof(SubFilter));
+
+	public static readonly CacheKey Subject = CreatePermanent(nameof(Subject));
+
+	public static readonly CacheKey Summary = CreatePermanent(nameof(Summary));
+
+	public static readonly CacheKey Supplement = CreatePermanent(nameof(Supplement));
+
+	public static readonly CacheKey Suspects = CreatePermanent(nameof(Suspects));
+
+	public static readonly CacheKey T = CreatePermanent(nameof(T));
+
+	public static readonly CacheKey TBorderStyle = CreatePermanent(nameof(TBorderStyle));
+
+	public static readonly CacheKey TDeZq05mvRA = CreatePermanent("FontFile2");
+
+	public static readonly CacheKey TM = CreatePermanent(nameof(TM));
+
+	public static readonly CacheKey TPadding = CreatePermanent(nameof(TPadding));
+
+	public static readonly CacheKey TU = CreatePermanent(nameof(TU));
+
+	public static readonly CacheKey TX = CreatePermanent(nameof(TX));
+
+	public static readonly CacheKey Table = CreatePermanent(nameof(Table));
+
+	public static readonly CacheKey Tabs = CreatePermanent(nameof(Tabs));
+
+	public static readonly CacheKey Tags = CreatePermanent("Properties");
+
+	public static readonly CacheKey TargetKey = CreatePermanent(nameof(TargetKey));
+
+	public static readonly CacheKey TbRl = CreatePermanent(nameof(TbRl));
+
+	public static readonly CacheKey Templates = CreatePermanent(nameof(Templates));
+
+	public static readonly CacheKey TextAlign = CreatePermanent(nameof(TextAlign));
+
+	public static readonly CacheKey TextDecorationColor = CreatePermanent(nameof(TextDecorationColor));
+
+	public static readonly CacheKey TextDecorationThickness = CreatePermanent(nameof(TextDecorationThickness));
+
+	public static readonly CacheKey TextDecorationType = CreatePermanent(nameof(TextDecorationType));
+
+	public static readonly CacheKey TextIndent = CreatePermanent(nameof(TextIndent));
+
+	public static readonly CacheKey TextKnockout = CreatePermanent(nameof(TextKnockout));
+
+	public static readonly CacheKey This = CreatePermanent(nameof(This));
+
+	public static readonly CacheKey ThresholdKey = CreatePermanent(nameof(ThresholdKey));
+
+	public static readonly CacheKey Title = CreatePermanent(nameof(Title));
+
+	public static readonly CacheKey ToUnicode = CreatePermanent(nameof(ToUnicode));
+
+	public static readonly CacheKey Transfer = CreatePermanent(nameof(Transfer));
+
+	public static readonly CacheKey TransferFunction = CreatePermanent("TR");
+
+	public static readonly CacheKey TransferFunction2 = CreatePermanent("TR2");
+
+	public static readonly CacheKey Trapped = CreatePermanent(nameof(Trapped));
+
+	public static readonly CacheKey TrimBox = CreatePermanent(nameof(TrimBox));
+
+	public static readonly CacheKey TrueType = CreatePermanent(nameof(TrueType));
+
+	public static readonly CacheKey Tx = CreatePermanent(nameof(Tx));
+
+	public static readonly CacheKey Type = CreatePermanent(nameof(Type));
+
+	public static readonly CacheKey Type0 = CreatePermanent(nameof(Type0));
+
+	public static readonly CacheKey Type1 = CreatePermanent(nameof(Type1));
+
+	public static readonly CacheKey Type3 = CreatePermanent(nameof(Type3));
+
+	public static readonly CacheKey UF = CreatePermanent(nameof(UF));
+
+	public static readonly CacheKey URI = CreatePermanent(nameof(URI));
+
+	public static readonly CacheKey URLS = CreatePermanent(nameof(URLS));
+
+	public static readonly CacheKey UTfZQEeIvof = CreatePermanent("TwoColumnLeft");
+
+	public static readonly CacheKey UndercolorRemoval = CreatePermanent("UCR");
+
+	public static readonly CacheKey UndercolorRemoval2 = CreatePermanent("UCR2");
+
+	public static readonly CacheKey Unix = CreatePermanent(nameof(Unix));
+
+	public static readonly CacheKey UoPZQcGgARO = CreatePermanent("Times-BoldItalic");
+
+	public static readonly CacheKey UseCMap = CreatePermanent(nameof(UseCMap));
+
+	public static readonly CacheKey UserEncryptionKey = CreatePermanent("UE");
+
+	public static readonly CacheKey UserKey = CreatePermanent("U");
+
+	public static readonly CacheKey UserProperties = CreatePermanent(nameof(UserProperties));
+
+	public static readonly CacheKey V = CreatePermanent(nameof(V));
+
+	public static readonly CacheKey VCgZN7ltSQV = CreatePermanent("Column");
+
+	public static readonly CacheKey Version = CreatePermanent("V");
+
+	public static readonly CacheKey ViewerPreferences = CreatePermanent(nameof(ViewerPreferences));
+
+	public static readonly CacheKey W = CreatePermanent(nameof(W));
+
+	public static readonly CacheKey W2 = CreatePermanent(nameof(W2));
+
+	public static readonly CacheKey WMode = CreatePermanent(nameof(WMode));
+
+	public static readonly CacheKey Warichu = CreatePermanent(nameof(Warichu));
+
+	public static readonly CacheKey WhitePoint = CreatePermanent(nameof(WhitePoint));
+
+	public static readonly CacheKey Widget = CreatePermanent(nameof(Widget));
+
+	public static readonly CacheKey WidgetEntry = CreatePermanent(nameof(WidgetEntry));
+
+	public static readonly CacheKey Width = CreatePermanent(nameof(Width));
+
+	public static readonly CacheKey Width2 = CreatePermanent("Width");
+
+	public static readonly CacheKey Widths = CreatePermanent(nameof(Widths));
+
+	public static readonly CacheKey WinAnsiEncoding = CreatePermanent(nameof(WinAnsiEncoding));
+
+	public static readonly CacheKey WordSpacing = CreatePermanent(nameof(WordSpacing));
+
+	public static readonly CacheKey WrapperSymbol = CreatePermanent(nameof(WrapperSymbol));
+
+	public static readonly CacheKey WritingMode = CreatePermanent(nameof(WritingMode));
+
+	public static readonly CacheKey XFA = CreatePermanent(nameof(XFA));
+
+	public static readonly CacheKey XHeight = CreatePermanent(nameof(XHeight));
+
+	public static readonly CacheKey XObject = CreatePermanent(nameof(XObject));
+
+	public static readonly CacheKey XRef = CreatePermanent(nameof(XRef));
+
+	public static readonly CacheKey XRefStm = CreatePermanent(nameof(XRefStm));
+
+	public static readonly CacheKey XfJZl4Bb62k = CreatePermanent("Length1");
+
+	public static readonly CacheKey Xsquare = CreatePermanent(nameof(Xsquare));
+
+	public static readonly CacheKey Y5yZpWkkhX8 = CreatePermanent("ZapfDingbats");
+
+	public static readonly CacheKey YkPZSUTUNHr = CreatePermanent("FontDescriptor");
+
+	public static readonly CacheKey Ysquare = CreatePermanent(nameof(Ysquare));
+
+	public static readonly CacheKey Zero = CreatePermanent(nameof(Zero));
+
+	public static readonly CacheKey a6lZQuHpFqj = CreatePermanent("tv");
+
+	public static readonly CacheKey aoMZhLl0G0G = CreatePermanent("Differences");
+
+	public static readonly CacheKey covZlJysZVV = CreatePermanent("neutral");
+
+	public static readonly CacheKey div = CreatePermanent(nameof(div));
+
+	public static readonly CacheKey e2vZljAA86n = CreatePermanent("N");
+
+	public static readonly CacheKey grcZlp4vnZK = CreatePermanent("LastChar");
+
+	public static readonly CacheKey gtNZlZrqtHB = CreatePermanent("ItalicAngle");
+
+	public static readonly CacheKey hJFZSjyM3bF = CreatePermanent("Font");
+
+	public static readonly CacheKey hPjZS8UtIN8 = CreatePermanent("DW");
+
+	public static readonly CacheKey hmoZ2NKBoyw = CreatePermanent("off");
+
+	public static readonly CacheKey i3CZOpX0nn8 = CreatePermanent("Ascent");
+
+	public static readonly CacheKey i3iZpN0NH2H = CreatePermanent("WinAnsiEncoding");
+
+	public static readonly CacheKey iAKZp09rUVy = CreatePermanent("W");
+
+	public static readonly CacheKey ikhZNuuSFv1 = CreatePermanent("Size");
+
+	public static readonly CacheKey jZ4ZhA8kr0y = CreatePermanent("Courier-BoldOblique");
+
+	public static readonly CacheKey k4WZNJGST2S = CreatePermanent("Supplement");
+
+	public static readonly CacheKey k7rZqhMhRXA = CreatePermanent("FontWeight");
+
+	public static readonly CacheKey kEEZS9Z9wMG = CreatePermanent("First");
+
+	public static readonly CacheKey kSSZl1baBsc = CreatePermanent("LowerRoman");
+
+	public static readonly CacheKey klVZNziEB13 = CreatePermanent("Symbol");
+
+	public static readonly CacheKey kv5ZNFBYRBW = CreatePermanent("StemV");
+
+	public static readonly CacheKey lLZZNf8afAd = CreatePermanent("Square");
+
+	public static readonly CacheKey ltRZQtxdbH6 = CreatePermanent("Times-Bold");
+
+	public static readonly CacheKey mNcZQfYHdHK = CreatePermanent("Type");
+
+	public static readonly CacheKey mXVZqWrGQKZ = CreatePermanent("Helvetica-Oblique");
+
+	public static readonly CacheKey myKZhDYMofv = CreatePermanent("Descent");
+
+	public static readonly CacheKey nYgZhSsKj9m = CreatePermanent("CIDToGIDMap");
+
+	public static readonly CacheKey na0ZQbDNbKX = CreatePermanent("TwoPageRight");
+
+	public static readonly CacheKey oGRZSR99tZR = CreatePermanent("FirstChar");
+
+	public static readonly CacheKey oHfZSa8SoAV = CreatePermanent("Encoding");
+
+	public static readonly CacheKey pBZZQxO3cDi = CreatePermanent("MMType1");
+
+	public static readonly CacheKey pGyZhqoC0UT = CreatePermanent("Circle");
+
+	public static readonly CacheKey qIHZhnIa3F8 = CreatePermanent("Decimal");
+
+	public static readonly CacheKey qaEZNG7fCLG = CreatePermanent("Saturation");
+
+	public static readonly CacheKey qftZQGKS9ET = CreatePermanent("ToUnicode");
+
+	public static readonly CacheKey rDmZOV5qRMb = CreatePermanent("cb");
+
+	public static readonly CacheKey s7WZQTD89Lw = CreatePermanent("Type0");
+
+	public static readonly CacheKey sIbZqnwqeRH = CreatePermanent("Identity-V");
+
+	public static readonly CacheKey sLPZh0ca3Ql = CreatePermanent("CIDFontType0");
+
+	public static readonly CacheKey sSqZp2e1Bum = CreatePermanent("Widths");
+
+	public static readonly CacheKey tw5Z2PAvsV2 = CreatePermanent("Registry");
+
+	public static readonly CacheKey u07Zh5Agt01 = CreatePermanent("Row");
+
+	public static readonly CacheKey u37ZOMcl8SO = CreatePermanent("Both");
+
+	public static readonly CacheKey uyKZ2fUsIDn = CreatePermanent("pb");
+
+	public static readonly CacheKey v5SZQKrrBm9 = CreatePermanent("UpperRoman");
+
+	public static readonly CacheKey vgLZNAQMbva = CreatePermanent("SinglePage");
+
 	/// <summary>
 	/// Decodes the bytes as ASCII. Bytes above 127 do not round-trip and come back as '?', so use
 	/// WriteTo, not Name, when the exact bytes matter.
 	/// </summary>
-	public string Name => Encoding.ASCII.GetString(ValueBytes, 0, ValueBytes.Length);
+	public string Name => System.Text.Encoding.ASCII.GetString(ValueBytes, 0, ValueBytes.Length);
 
 	/// <summary>
 	/// Private, so every instance goes through GetOrCreate and its cache.
@@ -1125,10 +2267,10 @@ internal partial class CacheKey : IEquatable<CacheKey>
 	public static CacheKey FromName(string name)
 	{
 		// Names given without an encoding are converted as ASCII.
-		return FromName(name, Encoding.ASCII);
+		return FromName(name, System.Text.Encoding.ASCII);
 	}
 
-	public static CacheKey FromName(string name, Encoding encoding)
+	public static CacheKey FromName(string name, System.Text.Encoding encoding)
 	{
 		// The bytes come from the given encoding, so the same string can map to different keys
 		// under different encodings.
@@ -1142,7 +2284,7 @@ internal partial class CacheKey : IEquatable<CacheKey>
 	/// </summary>
 	private static CacheKey CreatePermanent(string s)
 	{
-		byte[] bytes = Encoding.ASCII.GetBytes(s);
+		byte[] bytes = System.Text.Encoding.ASCII.GetBytes(s);
 		MemoryCacheEntryOptions options = new MemoryCacheEntryOptions();
 		options.SetPriority(CacheItemPriority.NeverRemove);
 		MemoryCacheEntryOptions options2 = options;

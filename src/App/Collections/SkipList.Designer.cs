@@ -7,7 +7,7 @@ namespace App.Collections
 	using System.Diagnostics;
 
 	[DebuggerDisplay(" SkipList- {ToString()}")]
-	internal partial class SkipList<TKey, TValue> : U7yw9QO72au0ybPApDxQ.SkipListBase<TKey, TValue>, IDictionary<TKey, TValue>, SortedMaps.ISortedMap<TKey, TValue>
+	internal partial class SkipList<TKey, TValue> : SkipListBase<TKey, TValue>, IDictionary<TKey, TValue>, SortedMaps.ISortedMap<TKey, TValue>
 		where TKey : IComparable<TKey>
 	{
 		private class Node2<TNodeKey, TNodeValue>

@@ -1,6 +1,7 @@
 using System;
 using System.IO;
-using DataModels;
+using Buffers;
+using Crypto.Core;
 using PdfStreams;
 
 namespace App.IO
@@ -11,7 +12,7 @@ namespace App.IO
     internal class BitReader : IDisposable
     {
         private readonly BufferedStream bufferedStream;
-        private readonly DataStream memoryStream;
+        private readonly ByteBuffer memoryStream;
         private bool disposed;
         private byte? meanByte;
         private int iterator;
@@ -25,9 +26,9 @@ namespace App.IO
         /// <summary>
         /// Wraps the source in a stream rewound to the start so reading begins at the first byte.
         /// </summary>
-        public BitReader(DataSource source)
+        public BitReader(ChunkedByteArray source)
         {
-            DataStream dataStream = new DataStream(source);
+            ByteBuffer dataStream = new ByteBuffer(source);
             dataStream.Position = 0L;
             this.bufferedStream = new BufferedStream(dataStream);
         }

@@ -133,7 +133,7 @@ namespace Compression.LzwEncoding
 
 		private static Crypto.Core.ChunkedByteArray FromBitString(string bits)
 		{
-			KvbdG0ZeVCQrpOPoB1Wj.ByteBuffer buffer = new KvbdG0ZeVCQrpOPoB1Wj.ByteBuffer(65536);
+			Buffers.ByteBuffer buffer = new Buffers.ByteBuffer(65536);
 			int i = 0;
 			for (i = 0; i < DispatchHolder.IqHOmc6U8O5(bits, DispatchHolder.Slot13); i += 8)
 			{
@@ -142,7 +142,7 @@ namespace Compression.LzwEncoding
 				byte b = SharedStateHolder72.IqHOmc6U8O5(text, 2, SharedStateHolder72.Instance);
 				ByteWriter.IqHOmc6U8O5(buffer, b, ByteWriter.dlVh23CGRQ3);
 			}
-			return buffer.O4MZeY8K1f3();
+			return buffer.ToChunkedArray();
 		}
 
 		/// <summary>

@@ -50,6 +50,15 @@ namespace Crypto.Core
         }
 
         /// <summary>
+        /// Creates a new ChunkedByteArray with a specified length and the default chunk size of
+        /// 65536 bytes, or the length itself when it is smaller.
+        /// </summary>
+        public ChunkedByteArray(long length)
+            : this(length, (int)Math.Min(length, 65536L))
+        {
+        }
+
+        /// <summary>
         /// Clones a ChunkedByteArray.
         /// </summary>
         /// <param name="cloneFrom">The ChunkedByteArray to clone.</param>

@@ -7,7 +7,7 @@ using App.Caching2;
 using Ciphers;
 using Crypto.Cipher;
 using Crypto.Core;
-using KvbdG0ZeVCQrpOPoB1Wj;
+using Buffers;
 
 namespace Crypto.Transforms
 {
@@ -474,7 +474,7 @@ namespace Crypto.Transforms
                     data.WriteTo(cryptoStream, offset + 16, count - 16);
                     cryptoStream.FlushFinalBlock();
                     cryptoStream.Flush();
-                    ChunkedByteArray result = buffer.ToChunkedByteArray();
+                    ChunkedByteArray result = buffer.ToChunkedArray();
                     return result;
                 }
             }
