@@ -16,6 +16,7 @@ using DevExpress.XtraWaitForm;
 using ErrorDialog;
 using IndexedSequences;
 using IssueTrees;
+using PAC.Validation;
 using PdfPageCache;
 using StartupApp;
 using TallComponents.PDF.Rasterizer;
@@ -29,7 +30,7 @@ namespace App.PdfUaValidation
     {
         private PageCache document;
 
-        private PdfFile document2;
+        private IPdfFile document2;
 
         private Document rasterDocument;
 
