@@ -16,7 +16,7 @@ namespace Ascii85Codec
             // After whitespace removal the last two bytes must be '~' and '>'; the loop then stops
             // before them.
             long end = data.Length - 2;
-            if (data.YkTZenxVB8Y(end) != 126 || data.YkTZenxVB8Y(end + 1) != 62)
+            if (data[end] != 126 || data[end + 1] != 62)
             {
                 throw new Exception(ResourceKeyProvider.StringLookup.GetMessage(~1372938299 ^ -1372868098));
             }
@@ -30,7 +30,7 @@ namespace Ascii85Codec
             {
                 // 'z' stands for four zero bytes in one character, so i is stepped back by 4 to
                 // make the loop advance by only 1.
-                if (data.YkTZenxVB8Y(i) == 122)     /* 'z' */
+                if (data[i] == 122)     /* 'z' */
                 {
                     BlockWriter.IqHOmc6U8O5(newBuf, new byte[] { 0, 0, 0, 0 }, 0, 4, BlockWriter.kvahlJGnLDK);
                     i -= 4;
@@ -48,11 +48,11 @@ namespace Ascii85Codec
                         if (remaining < 2)
                             throw new Exception(ResourceKeyProvider.StringLookup.GetMessage(~-1701551257 ^ 1701491224));
 
-                        byte[] block = DecodeBlock(data.YkTZenxVB8Y(i),
-                            data.YkTZenxVB8Y(i + 1),
-                            remaining >= 3 ? data.YkTZenxVB8Y(i + 2) : (byte)('u' + 1),
-                            remaining >= 4 ? data.YkTZenxVB8Y(i + 3) : (byte)('u' + 1),
-                            remaining >= 5 ? data.YkTZenxVB8Y(i + 4) : (byte)('u' + 1), (int)remaining);
+                        byte[] block = DecodeBlock(data[i],
+                            data[i + 1],
+                            remaining >= 3 ? data[i + 2] : (byte)('u' + 1),
+                            remaining >= 4 ? data[i + 3] : (byte)('u' + 1),
+                            remaining >= 5 ? data[i + 4] : (byte)('u' + 1), (int)remaining);
 
                         // With n characters in the final group only n-1 bytes are kept; for
                         // example 3 characters give 2 bytes.
@@ -60,11 +60,11 @@ namespace Ascii85Codec
                     }
                     else
                     {
-                        byte[] block = DecodeBlock(data.YkTZenxVB8Y(i),
-                            data.YkTZenxVB8Y(i + 1),
-                            data.YkTZenxVB8Y(i + 2),
-                            data.YkTZenxVB8Y(i + 3),
-                            data.YkTZenxVB8Y(i + 4), 5);
+                        byte[] block = DecodeBlock(data[i],
+                            data[i + 1],
+                            data[i + 2],
+                            data[i + 3],
+                            data[i + 4], 5);
                         BlockWriter.IqHOmc6U8O5(newBuf, block, 0, block.Length, BlockWriter.kvahlJGnLDK);
                     }
                 }
@@ -80,9 +80,9 @@ namespace Ascii85Codec
 
             for (long i = offset; i < end; i++)
             {
-                if (!ObjectLexer.Whitespace[(int)bytes.YkTZenxVB8Y(i)])
+                if (!ObjectLexer.Whitespace[(int)bytes[i]])
                 {
-                    ByteWriter.IqHOmc6U8O5(buf, bytes.YkTZenxVB8Y(i), ByteWriter.dlVh23CGRQ3);
+                    ByteWriter.IqHOmc6U8O5(buf, bytes[i], ByteWriter.dlVh23CGRQ3);
                 }
             }
 
@@ -141,12 +141,12 @@ namespace Ascii85Codec
                     long remaining = end - i;
                     // The 'z' shortcut is turned off here so the final group always yields 5
                     // digits to trim.
-                    byte[] block = EncodeBlock(bytes.YkTZenxVB8Y(i), remaining >= 2 ? bytes.YkTZenxVB8Y(i + 1) : (byte)0, remaining >= 3 ? bytes.YkTZenxVB8Y(i + 2) : (byte)0, remaining >= 4 ? bytes.YkTZenxVB8Y(i + 3) : (byte)0, false);
+                    byte[] block = EncodeBlock(bytes[i], remaining >= 2 ? bytes[i + 1] : (byte)0, remaining >= 3 ? bytes[i + 2] : (byte)0, remaining >= 4 ? bytes[i + 3] : (byte)0, false);
                     BlockWriter.IqHOmc6U8O5(newBuf, block, 0, (int)remaining + 1, BlockWriter.kvahlJGnLDK);
                 }
                 else
                 {
-                    byte[] block = EncodeBlock(bytes.YkTZenxVB8Y(i), bytes.YkTZenxVB8Y(i + 1), bytes.YkTZenxVB8Y(i + 2), bytes.YkTZenxVB8Y(i + 3), true);
+                    byte[] block = EncodeBlock(bytes[i], bytes[i + 1], bytes[i + 2], bytes[i + 3], true);
                     BlockWriter.IqHOmc6U8O5(newBuf, block, 0, block.Length, BlockWriter.kvahlJGnLDK);
                 }
             }

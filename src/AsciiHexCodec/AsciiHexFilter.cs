@@ -27,9 +27,9 @@ namespace AsciiHexCodec
             int n1 = 0;
             for (long i = offset; i < end; i++)
             {
-                if (!ObjectLexer.Whitespace[(int)bytes.YkTZenxVB8Y(i)])
+                if (!ObjectLexer.Whitespace[(int)bytes[i]])
                 {
-                    if (bytes.YkTZenxVB8Y(i) == '>')
+                    if (bytes[i] == '>')
                     {
                         // An odd final digit is taken as the high nibble with a low nibble of 0,
                         // so "A>" gives 0xA0.
@@ -40,11 +40,11 @@ namespace AsciiHexCodec
 
                     if (n1 == 0)
                     {
-                        c1 = bytes.YkTZenxVB8Y(i);
+                        c1 = bytes[i];
                     }
                     else
                     {
-                        byte c2 = bytes.YkTZenxVB8Y(i);
+                        byte c2 = bytes[i];
                         ByteWriter.IqHOmc6U8O5(newBuf, MakeByte(c1, c2), ByteWriter.dlVh23CGRQ3);
                     }
 
@@ -85,7 +85,7 @@ namespace AsciiHexCodec
             long end = offset + length;
             for (long i = offset; i < end; i++)
             {
-                var pair = ToHexPair(bytes.YkTZenxVB8Y(i));
+                var pair = ToHexPair(bytes[i]);
                 BlockWriter.IqHOmc6U8O5(buffer, pair, 0, 2, BlockWriter.kvahlJGnLDK);
             }
             ByteWriter.IqHOmc6U8O5(buffer, 62, ByteWriter.dlVh23CGRQ3);

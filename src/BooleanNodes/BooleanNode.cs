@@ -15,6 +15,13 @@ namespace BooleanNodes
 
         private bool _value;
 
+        public BooleanNode(bool value)
+        {
+            _trueBytes = new byte[] { (byte)'t', (byte)'r', (byte)'u', (byte)'e' };
+            _falseBytes = new byte[] { (byte)'f', (byte)'a', (byte)'l', (byte)'s', (byte)'e' };
+            SetValue(value);
+        }
+
         /// <summary>
         /// Gets the Boolean value.
         /// </summary>

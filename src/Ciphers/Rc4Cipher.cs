@@ -50,7 +50,7 @@ namespace Ciphers
 				state[swapIndex] = temp;
 				// Output index is shifted by outputOffset − inputOffset, so input and output may
 				// be different buffers.
-				output.SetByte(j - inputOffset + outputOffset, (byte)(input.GetByte(j) ^ state[((state[i] + state[swapIndex]) & 0xFF)]));
+				output[j - inputOffset + outputOffset] = (byte)(input[j] ^ state[((state[i] + state[swapIndex]) & 0xFF)]);
 			}
 		}
 

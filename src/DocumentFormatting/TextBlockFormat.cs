@@ -187,7 +187,7 @@ namespace DocumentFormatting
                 }
                 else
                 {
-                    CacheKey token = GetStyle().Placement.get_Value().Symbol;
+                    CacheKey token = GetStyle().Placement.Value.Symbol;
                     if (token == CacheKey.Block)
                     {
                         return PlacementTypes.PlacementKind.PlacementBlock;
@@ -262,7 +262,7 @@ namespace DocumentFormatting
                 }
                 else
                 {
-                    CacheKey token = GetStyle().TextAlign.get_Value().Symbol;
+                    CacheKey token = GetStyle().TextAlign.Value.Symbol;
                     if (token == CacheKey.Start)
                     {
                         // The stored tokens are direction-neutral, so the enumeration's Left and
@@ -329,7 +329,7 @@ namespace DocumentFormatting
                 }
                 else
                 {
-                    CacheKey token = GetStyle().BlockAlign.get_Value().Symbol;
+                    CacheKey token = GetStyle().BlockAlign.Value.Symbol;
                     if (token == CacheKey.Before)
                     {
                         return BlockAlignTypes.BlockAlignment.BlockAlignBefore;
@@ -388,7 +388,7 @@ namespace DocumentFormatting
                 }
                 else
                 {
-                    CacheKey token = GetStyle().InlineAlign.get_Value().Symbol;
+                    CacheKey token = GetStyle().InlineAlign.Value.Symbol;
                     if (token == CacheKey.Start)
                     {
                         // Inline alignment shares the Start, Center and End tokens with text
@@ -447,7 +447,7 @@ namespace DocumentFormatting
                 }
                 else
                 {
-                    CacheKey token = GetStyle().RubyAlign.get_Value().Symbol;
+                    CacheKey token = GetStyle().RubyAlign.Value.Symbol;
                     if (token == CacheKey.Start)
                     {
                         return RubyAlignTypes.RubyAlignment.RubyAlignStart;
@@ -518,7 +518,7 @@ namespace DocumentFormatting
                 }
                 else
                 {
-                    CacheKey token = GetStyle().RubyPosition.get_Value().Symbol;
+                    CacheKey token = GetStyle().RubyPosition.Value.Symbol;
                     if (token == CacheKey.Before)
                     {
                         return RubyPositionTypes.RubyPosition.RubyPositionBefore;
@@ -584,7 +584,7 @@ namespace DocumentFormatting
                 }
                 else
                 {
-                    CacheKey token = GetStyle().WritingMode.get_Value().Symbol;
+                    CacheKey token = GetStyle().WritingMode.Value.Symbol;
                     if (token == CacheKey.LrTb)
                     {
                         return WritingModeTypes.WritingMode.WritingModeLrTb;

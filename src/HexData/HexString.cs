@@ -11,6 +11,15 @@ namespace HexData
     {
         private readonly byte[] hexDigits;
 
+        /// <summary>
+        /// Keeps the given array itself, not a copy.
+        /// </summary>
+        public HexString(byte[] bytes)
+        {
+            this.hexDigits = Encoding.ASCII.GetBytes("0123456789ABCDEF");
+            this.data = bytes;
+        }
+
         public override bool IsMapped() => true;
 
         public override bool IsRaw() => true;

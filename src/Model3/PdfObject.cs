@@ -8,7 +8,12 @@ namespace Model3 {
         protected bool IsNew;
         private Tree.Core.TreeNode dictionary;
         private object tag;
-        internal abstract bool Accept(PdfText.PdfStringCollector collector, bool flag);
+        /// <summary>
+        /// Accepts the collector unless a subclass says otherwise, as arrays do.
+        /// </summary>
+        internal virtual bool Accept(PdfText.PdfStringCollector collector, bool flag) {
+            return true;
+        }
 
         public Tree.Core.TreeNode GetDictionary() {
             return this.dictionary;

@@ -31,17 +31,14 @@ namespace Naming
         protected NameWrapper(PdfNames.PdfName name)
             : base()
         {
-            set_Value(name);
+            Value = name;
         }
-        public PdfNames.PdfName get_Value()
+        public PdfNames.PdfName Value
         {
             // return name
-            return GetDictionary().AsIndexed();
-        }
-        public void set_Value(PdfNames.PdfName name)
-        {
+            get { return GetDictionary().AsIndexed(); }
             // set name
-            SetDictionary(name);
+            set { SetDictionary(value); }
         }
     }
 }

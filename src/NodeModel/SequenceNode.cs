@@ -12,24 +12,24 @@ namespace NodeModel
     [DefaultMember("Item")]
     internal class SequenceNode : Tree.Core.TreeNode, IEnumerable<Tree.Core.TreeNode>
     {
-        private ListEvents.ListChangeListener _changed;
+        private ArrayHandlers.ListChangeListener _changed;
 
         private readonly List<Tree.Core.TreeNode> _items;
 
         /// <summary>
         /// Occurs whenever the collection is changed to the extent the revision changes.
         /// </summary>
-        public void AddChangedHandler(ListEvents.ListChangeListener value)
+        public void AddChangedHandler(ArrayHandlers.ListChangeListener value)
         {
-            ListEvents.ListChangeListener comparand;
-            ListEvents.ListChangeListener source = this._changed;
+            ArrayHandlers.ListChangeListener comparand;
+            ArrayHandlers.ListChangeListener source = this._changed;
             do
             {
                 comparand = source;
                 // This is a lock-free add. The combined delegate is swapped in only if no other
                 // thread changed _changed meanwhile; otherwise the loop retries with the newer
                 // value.
-                ListEvents.ListChangeListener value2 = (ListEvents.ListChangeListener)SingletonHolder108.Invoke(comparand, value, SingletonHolder108.Instance);
+                ArrayHandlers.ListChangeListener value2 = (ArrayHandlers.ListChangeListener)SingletonHolder108.Invoke(comparand, value, SingletonHolder108.Instance);
                 source = Interlocked.CompareExchange(ref this._changed, value2, comparand);
             }
             while ((object)source != comparand);
@@ -37,16 +37,16 @@ namespace NodeModel
         /// <summary>
         /// Occurs whenever the collection is changed to the extent the revision changes.
         /// </summary>
-        public void RemoveChangedHandler(ListEvents.ListChangeListener value)
+        public void RemoveChangedHandler(ArrayHandlers.ListChangeListener value)
         {
-            ListEvents.ListChangeListener comparand;
-            ListEvents.ListChangeListener source = this._changed;
+            ArrayHandlers.ListChangeListener comparand;
+            ArrayHandlers.ListChangeListener source = this._changed;
             do
             {
                 comparand = source;
                 // Same compare-and-swap retry as in AddChangedHandler, this time removing the
                 // handler.
-                ListEvents.ListChangeListener value2 = (ListEvents.ListChangeListener)SingletonHolder108.Invoke(comparand, value, SingletonHolder108.Instance2);
+                ArrayHandlers.ListChangeListener value2 = (ArrayHandlers.ListChangeListener)SingletonHolder108.Invoke(comparand, value, SingletonHolder108.Instance2);
                 source = Interlocked.CompareExchange(ref this._changed, value2, comparand);
             }
             while ((object)source != comparand);
@@ -321,7 +321,7 @@ namespace NodeModel
         /// <summary>
         /// Returns whether this instance is an PdfArray.
         /// </summary>
-        public override bool IsSequence()
+        public override bool IsList()
         {
             return true;
         }
@@ -433,7 +433,7 @@ namespace NodeModel
                 {
                     return true;
                 }
-                if (item.IsSequence() && item.AsList().HasNestedContainer())
+                if (item.IsList() && item.AsList().HasNestedContainer())
                 {
                     return true;
                 }

@@ -125,7 +125,7 @@ namespace LinkWrappers
 			// the wrappers themselves, so two distinct function-based links never compare equal.
 			if (first.Target() is NameWrapper && second.Target() is NameWrapper)
 			{
-				return (first.Target() as NameWrapper).get_Value().Symbol == (second.Target() as NameWrapper).get_Value().Symbol;
+				return (first.Target() as NameWrapper).Value.Symbol == (second.Target() as NameWrapper).Value.Symbol;
 			}
 			return first == second;
 		}
@@ -443,7 +443,7 @@ namespace ViewerPreferences
 			{
 				if (Dictionary().NonFullScreenPageMode != null)
 				{
-					CacheKey symbol = Dictionary().NonFullScreenPageMode.get_Value().Symbol;
+					CacheKey symbol = Dictionary().NonFullScreenPageMode.Value.Symbol;
 					if (symbol == CacheKey.None2)
 					{
 						return NonFullScreenMode.UseNone;

@@ -89,6 +89,16 @@ namespace ObjectTree
 
         public ICollection<CacheKey> GetKeys() => this.children.Keys;
 
+        /// <summary>
+        /// Loads the objects the entries refer to now, so they are read with the reader's present
+        /// settings rather than later ones.
+        /// </summary>
+        public void Resolve()
+        {
+            foreach (Tree.Core.TreeNode child in this.children.Values)
+                child.GetSelf();
+        }
+
         public CacheKey FindKey(Tree.Core.TreeNode node)
         {
             foreach (CacheKey key in this.GetKeys())
@@ -211,7 +221,7 @@ namespace ObjectTree
                     return true;
                 if (child.IsGroup() && child.AsGroup().HasNestedContainer())
                     return true;
-                if (child.IsSequence() && child.AsList().HasNestedContainer())
+                if (child.IsList() && child.AsList().HasNestedContainer())
                     return true;
             }
             return false;

@@ -63,7 +63,7 @@ namespace PageCaching
             {
                 _sourceStream = new ByteBuffer(_key.GetDecodedData());
                 var decoder = new StreamDecoder(_sourceStream);
-                decoder.ReferenceTable(_info);
+                decoder.ReferenceTable = _info;
                 _filteredStream = decoder;
                 LoadDocument();
             }
@@ -85,7 +85,7 @@ namespace PageCaching
                 return node;
             }
 
-            var extends = _key.GetStreamDictionary().GetStream(CacheKey.Extends);
+            var extends = _key.GetStreamDictionary().GetNull(CacheKey.Extends);
             if (extends != null)
             {
                 var extendsReader = GetOrCreate(extends, _info);
@@ -99,12 +99,12 @@ namespace PageCaching
         {
             // Header offsets are relative to the First value, so with First 40 and offset 15 the
             // object is read at byte 55.
-            return _pageCropBoxes[page, 1] + _key.GetStreamDictionary().GetNumber(CacheKey.First).ToInt32();
+            return _pageCropBoxes[page, 1] + _key.GetStreamDictionary().GetNumber(CacheKey.First).GetIntValue();
         }
 
         private void LoadDocument()
         {
-            var pageCount = _key.GetStreamDictionary().GetNumber(CacheKey.Count).ToInt32();
+            var pageCount = _key.GetStreamDictionary().GetNumber(CacheKey.N).GetIntValue();
             // Each header pair takes at least two bytes, so a count above half the decoded length
             // cannot fit and is rejected.
             if (pageCount < 0 || pageCount > _sourceStream.Length / 2)

@@ -127,7 +127,7 @@ namespace PdfDocuments
                 Naming.NameWrapper vers = Catalog.Version;
                 if (vers != null)
                 {
-                    string vn = vers.get_Value().Name;
+                    string vn = vers.Value.Name;
                     // The catalog value is read as "M.m": one digit at index 0, the separator at
                     // 1, and one digit at index 2. For example "1.7" gives 1 and 7. Anything
                     // shorter than three characters is ignored.

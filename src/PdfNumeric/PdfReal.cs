@@ -5,7 +5,7 @@ using System.Diagnostics;
 using Tree.Numerics;
 using PdfIntegers;
 using ByteSinks;
-using SZcxORzHgC9F8sO4nLG;
+using Visitors;
 
 // Real number object
 [DebuggerDisplay("({Real})")]
@@ -63,7 +63,7 @@ internal class PdfReal : NumericNode
       return false;
    }
 
-   protected internal override void InitializeFrozen()
+   protected internal override void Freeze()
    {
       SetFrozen(true);
    }

@@ -7,7 +7,7 @@ using ByteSinks;
 using CacheProviding;
 using Payloads;
 using PdfNumeric;
-using PdfVisitors;
+using Visitors;
 using Tree.Core;
 using Tree.Numerics;
 using TreeStorage;
@@ -75,7 +75,7 @@ namespace PdfReferences
     /// A reference always marks itself not frozen, unlike the value nodes here, which always
     /// freeze.
     /// </summary>
-    protected internal override void ApplyFrozen() => this.SetFrozen(false);
+    protected internal override void Freeze() => this.SetFrozen(false);
 
     public override TreeNode Clone()
     {
@@ -153,7 +153,7 @@ namespace PdfIntegers
     [SpecialName]
     public override bool IsEmpty() => false;
 
-    protected internal override void ApplyFrozen() => this.SetFrozen(true);
+    protected internal override void Freeze() => this.SetFrozen(true);
 
     public override TreeNode Clone()
     {
@@ -262,7 +262,7 @@ namespace PdfStrings
     [SpecialName]
     public override bool IsEmpty() => true;
 
-    protected internal override void ApplyFrozen() => this.SetFrozen(true);
+    protected internal override void Freeze() => this.SetFrozen(true);
 
     public override TreeNode Clone()
     {
@@ -362,7 +362,7 @@ namespace PdfNames
     [SpecialName]
     public override bool IsEmpty() => false;
 
-    protected internal override void ApplyFrozen() => this.SetFrozen(true);
+    protected internal override void Freeze() => this.SetFrozen(true);
 
     /// <summary>
     /// Names are immutable, so both copies reuse the same symbol key.

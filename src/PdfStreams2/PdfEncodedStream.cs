@@ -15,7 +15,7 @@ using PdfReferences;
 using App.Caching2;
 using ByteSinks;
 using Buffers;
-using SZcxORzHgC9F8sO4nLG;
+using Visitors;
 
 internal partial class PdfEncodedStream : Tree.Core.TreeNode
 {
@@ -47,6 +47,76 @@ internal partial class PdfEncodedStream : Tree.Core.TreeNode
    // true if data is encoded as soon as it or the filters are set
    private bool encodeImmediately;
 
+   /// <summary>
+   /// For data read from a file: it is encoded already and is written back as it was read until
+   /// decoded data is set.
+   /// </summary>
+   public PdfEncodedStream(ObjectTree.TreeNode dictionary, ChunkedByteArray encodedData, CipherTransform securityHandler)
+   {
+      header = StreamKeyword();
+      footer = EndStreamKeyword();
+      this.dictionary = dictionary;
+      this.encodedData = encodedData;
+      this.securityHandler = securityHandler;
+      isEncoded = true;
+      isUntouched = true;
+      SetEncodeImmediately(true);
+   }
+
+   /// <summary>
+   /// For new unfiltered content: the filter entries are removed and the data is encoded at once,
+   /// which sets Length.
+   /// </summary>
+   public PdfEncodedStream(ObjectTree.TreeNode dictionary, ChunkedByteArray decodedData)
+   {
+      header = StreamKeyword();
+      footer = EndStreamKeyword();
+      isEncoded = true;
+      this.dictionary = dictionary;
+      SetFilters(null);
+      SetEncodeImmediately(true);
+      SetDecodedData(decodedData);
+   }
+
+   /// <summary>
+   /// New content in a fresh dictionary, encoded with the one filter given.
+   /// </summary>
+   public PdfEncodedStream(ChunkedByteArray decodedData, DeclarationNode filter)
+   {
+      header = StreamKeyword();
+      footer = EndStreamKeyword();
+      isEncoded = true;
+      dictionary = new ObjectTree.TreeNode();
+      dictionary.SetChild(CacheKey.Filter, new PdfName(filter.Name.Symbol));
+      dictionary.SetChild(CacheKey.DecodeParms, filter.GetValue());
+      SetEncodeImmediately(true);
+      SetDecodedData(decodedData);
+   }
+
+   /// <summary>
+   /// Encoded data with a dictionary that already describes it; decoded data set later is only
+   /// encoded by an explicit Encode, FlushDecodedData or Write.
+   /// </summary>
+   public PdfEncodedStream(ChunkedByteArray encodedData, ObjectTree.TreeNode dictionary)
+   {
+      header = StreamKeyword();
+      footer = EndStreamKeyword();
+      this.dictionary = dictionary;
+      SetEncodeImmediately(false);
+      isEncoded = true;
+      this.encodedData = encodedData;
+   }
+
+   private static byte[] StreamKeyword()
+   {
+      return new byte[] { (byte)'s', (byte)'t', (byte)'r', (byte)'e', (byte)'a', (byte)'m', (byte)'\n' };
+   }
+
+   private static byte[] EndStreamKeyword()
+   {
+      return new byte[] { (byte)'\n', (byte)'e', (byte)'n', (byte)'d', (byte)'s', (byte)'t', (byte)'r', (byte)'e', (byte)'a', (byte)'m' };
+   }
+
    [System.Runtime.CompilerServices.SpecialName]
    public CipherTransform GetSecurityHandler()
    {
@@ -72,7 +142,7 @@ internal partial class PdfEncodedStream : Tree.Core.TreeNode
       return this;
    }
 
-   protected internal override void InitializeFrozen()
+   protected internal override void Freeze()
    {
       SetFrozen(false);
    }

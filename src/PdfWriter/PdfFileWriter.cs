@@ -20,7 +20,7 @@ using PdfNumeric;
 using PdfReferences;
 using PdfStreams2;
 using PdfStrings;
-using SZcxORzHgC9F8sO4nLG;
+using Visitors;
 using Tree.Leaves;
 using TreeStorage;
 
@@ -67,6 +67,23 @@ internal class PdfFileWriter : IPdfVisitor, IByteSink
     private static readonly byte[] trailerOpening;
 
     private static readonly byte[] freeEntry;
+
+    /// <summary>
+    /// The fixed parts of the file syntax. The comment after the version holds four bytes above 127,
+    /// which marks the file as binary.
+    /// </summary>
+    static PdfFileWriter()
+    {
+        headerPrefix = Encoding.ASCII.GetBytes("%PDF-");
+        headerSuffix = new byte[] { 13, 10, 37, 226, 227, 207, 211, 13, 10 };
+        objectOpening = Encoding.ASCII.GetBytes(" obj\r\n");
+        objectClosing = Encoding.ASCII.GetBytes("\r\nendobj\r\n");
+        crossReferenceOpening = Encoding.ASCII.GetBytes("xref\r\n");
+        freeEntry = Encoding.ASCII.GetBytes("0000000000 65535 f\r\n");
+        trailerOpening = Encoding.ASCII.GetBytes("trailer\r\n");
+        startCrossReferenceKeyword = Encoding.ASCII.GetBytes("\r\nstartxref\r\n");
+        fileClosing = Encoding.ASCII.GetBytes("\r\n%%EOF\r\n");
+    }
 
     public PdfFileWriter(DocumentHeader header)
     {
@@ -225,7 +242,7 @@ internal class PdfFileWriter : IPdfVisitor, IByteSink
         trailer.AddChild(CacheKey.ikhZNuuSFv1, new PdfInteger(orderedReferences.Count + 1));
     }
 
-    public void gMNOgd5X86E(SequenceNode node)
+    public void Visit(SequenceNode node)
     {
         for (int count = node.Count, i = 0; i < count; i++)
         {
@@ -233,11 +250,11 @@ internal class PdfFileWriter : IPdfVisitor, IByteSink
         }
     }
 
-    public void gMNOgd5X86E(BooleanNode node)
+    public void Visit(BooleanNode node)
     {
     }
 
-    public void gMNOgd5X86E(TreeNode node)
+    public void Visit(TreeNode node)
     {
         foreach (CacheKey item in node.GetKeys())
         {
@@ -245,7 +262,7 @@ internal class PdfFileWriter : IPdfVisitor, IByteSink
         }
     }
 
-    public void gMNOgd5X86E(HexString node)
+    public void Visit(HexString node)
     {
     }
 
@@ -253,7 +270,7 @@ internal class PdfFileWriter : IPdfVisitor, IByteSink
     /// Each reference is numbered once. Repeated or cyclic references stop here, so traversal ends
     /// and no object is written twice.
     /// </summary>
-    public void gMNOgd5X86E(ObjectReference reference)
+    public void Visit(ObjectReference reference)
     {
         if (!objectNumbers.ContainsKey(reference))
         {
@@ -263,32 +280,32 @@ internal class PdfFileWriter : IPdfVisitor, IByteSink
         }
     }
 
-    public void gMNOgd5X86E(PdfInteger node)
+    public void Visit(PdfInteger node)
     {
     }
 
-    public void gMNOgd5X86E(PdfString node)
+    public void Visit(PdfString node)
     {
     }
 
-    public void gMNOgd5X86E(PdfName node)
+    public void Visit(PdfName node)
     {
     }
 
-    public void gMNOgd5X86E(BinaryLeaf node)
+    public void Visit(BinaryLeaf node)
     {
     }
 
-    public void gMNOgd5X86E(PdfReal node)
+    public void Visit(PdfReal node)
     {
     }
 
     /// <summary>
     /// Only the stream's dictionary can hold references, so it is the only part traversed.
     /// </summary>
-    public void gMNOgd5X86E(PdfEncodedStream node)
+    public void Visit(PdfEncodedStream node)
     {
-        gMNOgd5X86E(node.GetStreamDictionary());
+        Visit(node.GetStreamDictionary());
     }
 
     /// <summary>

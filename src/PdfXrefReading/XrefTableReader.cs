@@ -22,9 +22,18 @@ namespace PdfXrefReading {
         private int headerOffset;
         private readonly HashSet<long> visitedSections = new HashSet<long>();
 
+        /// <summary>
+        /// The header marker is "%PDF-"; the end marker is "startxref" spelled backwards, because
+        /// the file is searched from its end.
+        /// </summary>
+        static XrefTableReader() {
+            HeaderMarker = new int[] { '%', 'P', 'D', 'F', '-' };
+            ReversedStartXrefMarker = new int[] { 'f', 'e', 'r', 'x', 't', 'r', 'a', 't', 's' };
+        }
+
         public XrefTableReader(ICacheProvider cacheProvider, Stream stream) : base(stream) {
             Runtime.StartupController.Initialize();
-            ReferenceTable(cacheProvider);
+            ReferenceTable = cacheProvider;
         }
 
         public (int, int) ReadObjectHeaderNumbers() {
@@ -171,7 +180,7 @@ namespace PdfXrefReading {
                 BaseStream.Position =
                     trailer.GetBoolean(
                             CacheKey.XRefStm)
-                        .ToInt32();
+                        .GetIntValue();
                 section.XRefStm = ReadXrefStream(true);
             }
 
@@ -181,7 +190,7 @@ namespace PdfXrefReading {
                 long prevOffset =
                     trailer.GetBoolean(
                             CacheKey.Prev)
-                        .ToInt32();
+                        .GetIntValue();
                 if (visitedSections.Add(prevOffset)) {
                     BaseStream.Position = prevOffset;
                     section.Prev = ReadXrefSection();
@@ -259,11 +268,11 @@ namespace PdfXrefReading {
 
             int[] numArray = new int[3] {
                 widthList.GetChildAsThree(0)
-                .ToInt32(),
+                .GetIntValue(),
                 widthList.GetChildAsThree(1)
-                .ToInt32(),
+                .GetIntValue(),
                 widthList.GetChildAsThree(2)
-                .ToInt32()
+                .GetIntValue()
             };
             int[] numArray1 =
                 GetIndexRanges(dictionary);
@@ -328,7 +337,7 @@ namespace PdfXrefReading {
                 long prevOffset =
                     dictionary.GetBoolean(
                             CacheKey.Prev)
-                        .ToInt32();
+                        .GetIntValue();
                 if (visitedSections.Add(prevOffset)) {
                     BaseStream.Position = prevOffset;
                     trailer.Prev = ReadXrefStream(false);
@@ -372,7 +381,7 @@ namespace PdfXrefReading {
                     0, dictionary
                         .GetBoolean(
                             CacheKey.Size)
-                    .ToInt32()
+                    .GetIntValue()
                 };
             if (indexNode.IsList()) {
                 NodeModel.SequenceNode list =
@@ -385,7 +394,7 @@ namespace PdfXrefReading {
                     if (item.IsInteger())
                         numArray[index] =
                             item.AsInteger()
-                        .ToInt32();
+                        .GetIntValue();
                     else
                         throw new Exception(
                             string.Concat(

@@ -82,7 +82,7 @@ namespace Readers
         public void SetCurrentView(Crypto.Cipher.CipherTransform a)
         {
             currentView = a;
-            xrefReader.CryptoContext(a);
+            xrefReader.CryptoContext = a;
         }
 
         /// <summary>
@@ -132,7 +132,7 @@ namespace Readers
             Version = new Version(major, minor);
             xrefSection = xrefReader.ReadCrossReferenceTable();
             SetupEncryption(GetRootNode());
-            xrefReader.CryptoContext(GetCurrentView());
+            xrefReader.CryptoContext = GetCurrentView();
         }
 
         /// <summary>
@@ -147,7 +147,7 @@ namespace Readers
             }
             // The encryption dictionary is loaded while no cipher is set, so its own strings are
             // read undecrypted.
-            encryptNode.Load();
+            encryptNode.Resolve();
             // An encrypted file must carry an ID list; only its first element feeds the cipher
             // key.
             Tree.Core.TreeNode idNode = a.GetRequiredChild(App.Caching2.CacheKey.Id);
@@ -166,7 +166,7 @@ namespace Readers
                 throw new System.Exception(ResourceKeyProvider.StringLookup.GetMessage(-1426193205 ^ -1426117327));
             }
             Crypto.Cipher.CipherTransform cipher = Crypto.Cipher.CipherTransform.Create(Crypto.Keys.StreamDictionary.CreateFromPOS(encryptNode),
-       firstId.AsSlot().GetBytes());
+       firstId.AsSlot().GetData());
             ObjectTree.TreeNode rootNode = a.GetNode(App.Caching2.CacheKey.Root2);
             ObjectTree.TreeNode sectionNode = rootNode.GetNode(App.Caching2.CacheKey.Section);
             // When the entry object is present and came through a reference, its number and

@@ -44,7 +44,7 @@ namespace Records3 {
         public override Tree.Core.TreeNode GetObject() {
             ulong num = (ulong)GetSegmentIndex() << 32;
             num += (uint)GetGeneration();
-            Tree.Core.TreeNode node = GetDictionary().ReferenceTable().GetReference(num).GetTarget();
+            Tree.Core.TreeNode node = GetDictionary().ReferenceTable.GetReference(num).GetTarget();
             // Only a keyed (stream) node can hold packed objects; anything else is rejected before
             // the cast below.
             if (!node.IsKeyed()) {
@@ -52,7 +52,7 @@ namespace Records3 {
             }
             // The page reader is shared per stream through the reference table's cache, so several
             // entries in one stream parse it once.
-            PageCaching.CachedPageReader pageReader = PageCaching.CachedPageReader.GetOrCreate((PdfStreams2.PdfEncodedStream)node, GetDictionary().ReferenceTable());
+            PageCaching.CachedPageReader pageReader = PageCaching.CachedPageReader.GetOrCreate((PdfStreams2.PdfEncodedStream)node, GetDictionary().ReferenceTable);
             Tree.Core.TreeNode result = pageReader.ReadPage(GetSlotIndex());
             return result;
         }

@@ -1271,6 +1271,8 @@ internal partial class CacheKey : IEquatable<CacheKey>
 
 	public static readonly CacheKey ClassMap = CreatePermanent(nameof(ClassMap));
 
+	public static readonly CacheKey Colors = CreatePermanent(nameof(Colors));
+
 	public static readonly CacheKey ColSpan = CreatePermanent(nameof(ColSpan));
 
 	public static readonly CacheKey Color = CreatePermanent(nameof(Color));

@@ -35,6 +35,32 @@ namespace Crypto.Transforms
         private readonly byte[] fileKey;
         private readonly bool encryptMetadata;
 
+        /// <summary>
+        /// The hash AES and the key AES work on whole blocks; only the data AES removes padding.
+        /// The password padding is the 32-byte string of the standard security handler.
+        /// </summary>
+        static StandardSecurityHandler()
+        {
+            Sha256 = SHA256.Create();
+            Sha384 = SHA384.Create();
+            Sha512 = SHA512.Create();
+            HashAes = Aes.Create();
+            HashAes.Mode = CipherMode.CBC;
+            HashAes.Padding = PaddingMode.None;
+            KeyAes = Aes.Create();
+            KeyAes.Mode = CipherMode.CBC;
+            KeyAes.Padding = PaddingMode.None;
+            DataAes = Aes.Create();
+            DataAes.Mode = CipherMode.CBC;
+            DataAes.Padding = PaddingMode.PKCS7;
+            PasswordPadding = new byte[]
+            {
+                0x28, 0xBF, 0x4E, 0x5E, 0x4E, 0x75, 0x8A, 0x41, 0x64, 0x00, 0x4E, 0x56, 0xFF, 0xFA, 0x01, 0x08,
+                0x2E, 0x2E, 0x00, 0xB6, 0xD0, 0x68, 0x3E, 0x80, 0x2F, 0x0C, 0xA9, 0xFE, 0x64, 0x53, 0x69, 0x7A
+            };
+            NoMetadataSuffix = new byte[] { 0xFF, 0xFF, 0xFF, 0xFF };
+        }
+
         public StandardSecurityHandler(Crypto.Engines.EncryptionDictionary dictionary, byte[] ownerPassword, byte[] userPassword, byte[] documentId)
         {
             md5 = new MD5CryptoServiceProvider();
@@ -47,7 +73,7 @@ namespace Crypto.Transforms
             this.userPassword = userPassword;
             this.documentId = documentId;
             revision = dictionary.Revision.GetIntValue();
-            version = dictionary.Version == null ? 0 : dictionary.Version.Resolve().GetIntValue();
+            version = dictionary.Version == null ? 0 : dictionary.Version.get_Number().GetIntValue();
             this.permissions = dictionary.Permissions.GetIntValue();
             switch (version)
             {
@@ -55,12 +81,12 @@ namespace Crypto.Transforms
                     keyLength = 5;
                     break;
                 case 2:
-                    keyLength = dictionary.Length == null ? 5 : dictionary.Length.Dereference().GetIntValue() / 8;
+                    keyLength = dictionary.Length == null ? 5 : dictionary.Length.GetInteger().GetIntValue() / 8;
                     break;
                 case 4:
                     cryptFilters = dictionary.CryptFilters;
                     streamFilterName = dictionary.StreamFilter?.Symbol;
-                    keyLength = dictionary.Length.Dereference().GetIntValue() / 8;
+                    keyLength = dictionary.Length.GetInteger().GetIntValue() / 8;
                     break;
                 case 5:
                     this.cryptFilters = dictionary.CryptFilters;
@@ -76,7 +102,7 @@ namespace Crypto.Transforms
                 ownerKey = (byte[])dictionary.OwnerKey.GetData().Clone();
             if (dictionary.UserKey != null)
                 this.userKey = (byte[])dictionary.UserKey.GetData().Clone();
-            encryptMetadata = dictionary.EncryptMetadata?.GetBoolValue() ?? true;
+            encryptMetadata = dictionary.EncryptMetadata?.GetValue() ?? true;
             if (version == 5)
             {
                 byte[] ownerEncryptionKey = dictionary.OwnerEncryptionKey?.GetData()?.Clone() as byte[];
@@ -163,7 +189,7 @@ namespace Crypto.Transforms
                 byte[] K1 = new byte[(key.Length + K.Length + eValue.Length) * 64];
                 for (int j = 0; j < 64; j++)
                 {
-                    int offset = j * (K.Length + eValue.Length);
+                    int offset = j * (key.Length + K.Length + eValue.Length);
                     Buffer.BlockCopy(key, 0, K1, offset, key.Length);
                     Buffer.BlockCopy(K, 0, K1, offset + key.Length, K.Length);
                     Buffer.BlockCopy(eValue, 0, K1, offset + key.Length + K.Length, eValue.Length);
@@ -183,7 +209,7 @@ namespace Crypto.Transforms
                     {
                         E16[j] = E[j];
                     }
-                    BigInteger bn = new BigInteger(E16.Reverse().Append((byte)0).ToArray());
+                    BigInteger bn = new BigInteger(Enumerable.Reverse(E16).Append((byte)0).ToArray());
                     BigInteger bn3 = bn % new BigInteger(3);
                     if (bn3 == 0L)
                         K = Sha256.ComputeHash(E);
@@ -320,12 +346,12 @@ namespace Crypto.Transforms
             bool flag = false;
             if (version >= 4)
             {
-                var pair = Pdf.Security.EncryptionDictionary.CreateFromPOS(cryptFilters.GetRootRecord().GetValue(streamFilterName));
-                if (pair.CryptFilter.ResolveName().Symbol == CacheKey.AesV2)
+                var pair = Pdf.Security.EncryptionDictionary.CreateFromPOS(cryptFilters.GetRootRecord().GetNode(streamFilterName));
+                if (pair.CryptFilter.Value.Symbol == CacheKey.AesV2)
                 {
                     flag = true;
                 }
-                else if (pair.CryptFilter.ResolveName().Symbol == CacheKey.AesV3)
+                else if (pair.CryptFilter.Value.Symbol == CacheKey.AesV3)
                 {
                     throw new NotImplementedException();
                 }
@@ -344,12 +370,12 @@ namespace Crypto.Transforms
             bool flag = false;
             if (version >= 4)
             {
-                var pair = Pdf.Security.EncryptionDictionary.CreateFromPOS(cryptFilters.GetRootRecord().GetValue(streamFilterName));
-                if (pair.CryptFilter.ResolveName().Symbol == CacheKey.AesV2)
+                var pair = Pdf.Security.EncryptionDictionary.CreateFromPOS(cryptFilters.GetRootRecord().GetNode(streamFilterName));
+                if (pair.CryptFilter.Value.Symbol == CacheKey.AesV2)
                 {
                     flag = true;
                 }
-                else if (pair.CryptFilter.ResolveName().Symbol == CacheKey.AesV3)
+                else if (pair.CryptFilter.Value.Symbol == CacheKey.AesV3)
                 {
                     throw new NotImplementedException();
                 }

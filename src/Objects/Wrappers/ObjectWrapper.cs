@@ -53,7 +53,7 @@ namespace Objects.Wrappers
 			}
 			if (a.WrappedObject() is NameWrapper && b.WrappedObject() is NameWrapper)
 			{
-				return (a.WrappedObject() as NameWrapper).get_Value().Symbol == (b.WrappedObject() as NameWrapper).get_Value().Symbol;
+				return (a.WrappedObject() as NameWrapper).Value.Symbol == (b.WrappedObject() as NameWrapper).Value.Symbol;
 			}
 			return a == b;
 		}

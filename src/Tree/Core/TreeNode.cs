@@ -2,7 +2,7 @@ using System;
 using System.Runtime.CompilerServices;
 using ObjectHandlers;
 using ByteSinks;
-using SZcxORzHgC9F8sO4nLG;
+using Visitors;
 using HexData;
 using App.Caching2;
 using Tree.Leaves;

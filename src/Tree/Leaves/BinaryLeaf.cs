@@ -48,7 +48,7 @@ internal class BinaryLeaf : TreeNode
         sink.Write(data, 0, data.Length);
     }
 
-    public override void Accept(SZcxORzHgC9F8sO4nLG.IPdfVisitor visitor)
+    public override void Accept(Visitors.IPdfVisitor visitor)
     {
         visitor.Visit(this);
     }
