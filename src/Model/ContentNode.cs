@@ -7,6 +7,7 @@ using Selection;
 using Geometry6;
 using ContentItems;
 using Constraints;
+using ParentTrees;
 using QytNFrH0i9aKO24WgD8;
 using TextRuns;
 using Elements2;
@@ -30,14 +31,14 @@ namespace Model
 		private readonly ConstraintHost context;
 
 		[SpecialName]
-		public abstract StructureFilter GetStructure();
+		public abstract ConvexGeometry.ConvexPolygon GetStructure();
 
 		[SpecialName]
 		public abstract Rectangle2 GetRootInfo();
 
 		internal abstract void BuildInto(ContentNodeCollection collection, IFilterMatcher filterMatcher, IIntMatcher intMatcher, bool flag);
 
-		internal abstract void BuildChildren(StructureFilter structure, ContentNodeCollection collection, SelectionMode state, IFilterMatcher filterMatcher, IIntMatcher intMatcher, bool firstFlag, bool secondFlag);
+		internal abstract void BuildChildren(ConvexGeometry.ConvexPolygon structure, ContentNodeCollection collection, SelectionMode state, IFilterMatcher filterMatcher, IIntMatcher intMatcher, bool firstFlag, bool secondFlag);
 
 		protected ContentNode(ConstraintHost host)
 		{
