@@ -1,5 +1,5 @@
 using System.Runtime.CompilerServices;
-using ContentStructure;
+using ConvexGeometry;
 using Filtering;
 using PdfTextLayout;
 using IntMatching;
