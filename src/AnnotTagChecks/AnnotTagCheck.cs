@@ -1,4 +1,5 @@
 using FENREZA.Matterhorn.Properties;
+using Roles;
 
 namespace AnnotTagChecks;
 
@@ -7,6 +8,11 @@ namespace AnnotTagChecks;
 /// </summary>
 internal class AnnotTagCheck : Accessibility.Checks.TableCells.TableCellScopeCheck
 {
+    public AnnotTagCheck()
+        : base(RoleName.Grade25, Resources.CheckWarnAnnotTagAsRoot, Resources.CheckFailAnnotTagInvalidSyntax, Resources.CheckWarnAnnotInappropriateUse, Resources.CheckWarnAnnotInappropriateUse)
+    {
+    }
+
     /// <summary>
     /// The tag check logic is inherited from TableCellScopeCheck. Only identity and weight are
     /// given here.

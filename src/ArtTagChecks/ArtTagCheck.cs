@@ -1,4 +1,5 @@
 using FENREZA.Matterhorn.Properties;
+using Roles;
 
 namespace ArtTagChecks;
 
@@ -7,6 +8,11 @@ namespace ArtTagChecks;
 /// </summary>
 internal class ArtTagCheck : Accessibility.Checks.FigureRoles.RoleMappedCheck
 {
+    public ArtTagCheck()
+        : base(RoleName.Member, Resources.CheckWarnArtTagAsRoot, Resources.CheckFailArtTagInvalidSyntax, Resources.CheckWarnArtInappropriateUse, Resources.CheckWarnArtInappropriateUse)
+    {
+    }
+
     /// <summary>
     /// The behaviour comes entirely from RoleMappedCheck. Only identity and weight are set here.
     /// </summary>

@@ -1,4 +1,5 @@
 using FENREZA.Matterhorn.Properties;
+using Roles;
 
 namespace BibEntryTagChecks;
 
@@ -7,6 +8,11 @@ namespace BibEntryTagChecks;
 /// </summary>
 internal class BibEntryTagCheck : Accessibility.Checks.TableCells.TableCellScopeCheck
 {
+    public BibEntryTagCheck()
+        : base(RoleName.Grade22, Resources.CheckWarnBibEntryTagAsRoot, Resources.CheckFailBibEntryTagInvalidSyntax, Resources.CheckWarnBibEntryInappropriateUse, Resources.CheckWarnBibEntryInappropriateUse)
+    {
+    }
+
     /// <summary>
     /// Inherits all checking from TableCellScopeCheck. Only the ID, caption and weight differ.
     /// </summary>

@@ -1,4 +1,5 @@
 using FENREZA.Matterhorn.Properties;
+using Roles;
 
 namespace BlockQuoteTagChecks;
 
@@ -7,6 +8,11 @@ namespace BlockQuoteTagChecks;
 /// </summary>
 internal class BlockQuoteTagCheck : Accessibility.Checks.FigureRoles.RoleMappedCheck
 {
+    public BlockQuoteTagCheck()
+        : base(RoleName.Grade01, Resources.CheckWarnBlockQuoteTagAsRoot, Resources.CheckFailBlockQuoteTagInvalidSyntax, Resources.CheckWarnBlockQuoteInappropriateUse, Resources.CheckWarnBlockQuoteInappropriateUse)
+    {
+    }
+
     /// <summary>
     /// Uses RoleMappedCheck for the checking. Only the ID, caption and weight are declared.
     /// </summary>

@@ -9,6 +9,11 @@ namespace CaptionTagChecks;
 /// </summary>
 internal class CaptionTagCheck : PdfTagging2.TagRoleCheck
 {
+    public CaptionTagCheck()
+        : base(RoleName.Grade02)
+    {
+    }
+
     /// <summary>
     /// Called for each structure element with the checked role.
     /// </summary>

@@ -94,6 +94,11 @@ namespace CheckVisitors
         public abstract uint UAWeight { get; }
 
         /// <summary>
+        /// The base the checks number their Ids under, one per check class.
+        /// </summary>
+        protected string BaseId => GetType().Name;
+
+        /// <summary>
         /// When a shadow check is set, every public result reads from it and this instance's own
         /// lists and counters are ignored, even though the Add methods still write to them.
         /// </summary>

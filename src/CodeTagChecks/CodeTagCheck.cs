@@ -1,4 +1,5 @@
 using FENREZA.Matterhorn.Properties;
+using Roles;
 
 namespace CodeTagChecks;
 
@@ -7,6 +8,11 @@ namespace CodeTagChecks;
 /// </summary>
 internal class CodeTagCheck : Accessibility.Checks.TableCells.TableCellScopeCheck
 {
+    public CodeTagCheck()
+        : base(RoleName.Grade23, Resources.CheckWarnCodeTagAsRoot, Resources.CheckFailCodeTagInvalidSyntax, Resources.CheckWarnCodeInappropriateUse, Resources.CheckWarnCodeInappropriateUse)
+    {
+    }
+
     /// <summary>
     /// The checking comes from TableCellScopeCheck. This class sets only the ID, caption and
     /// weight.

@@ -1,4 +1,5 @@
 using Accessibility.Checks.TableCells;
+using Roles;
 
 namespace FigureTagChecks
 {
@@ -8,6 +9,11 @@ namespace FigureTagChecks
     /// </summary>
     internal class FigureTagCheck : TableCellScopeCheck
     {
+        public FigureTagCheck()
+            : base(RoleName.Grade33, FENREZA.Matterhorn.Properties.Resources.CheckWarnFigureTagAsRoot, FENREZA.Matterhorn.Properties.Resources.CheckFailFigureTagInvalidSyntax, FENREZA.Matterhorn.Properties.Resources.CheckWarnFigureInappropriateUse, FENREZA.Matterhorn.Properties.Resources.CheckWarnFigureInappropriateUse)
+        {
+        }
+
         public override string Id
         {
             get

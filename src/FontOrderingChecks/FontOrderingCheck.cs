@@ -10,6 +10,11 @@ namespace FontOrderingChecks
 {
     internal partial class FontOrderingCheck : FontAttributeCheckBase<string>
     {
+        public FontOrderingCheck()
+            : base(FENREZA.Matterhorn.Properties.Resources.CheckFailFontType0RegistryIsOrdering)
+        {
+        }
+
         internal override string ReadFromInstalledFont(PdfName encodingName)
         {
             // An unknown CMap name yields null, which makes the caller skip the font.

@@ -10,6 +10,11 @@ namespace FontRegistryIdentityChecks
 {
     internal partial class FontRegistryIdentityCheck : FontAttributeCheckBase<string>
     {
+        public FontRegistryIdentityCheck()
+            : base(FENREZA.Matterhorn.Properties.Resources.CheckFailFontType0RegistryIsIdentical)
+        {
+        }
+
         internal override string ReadFromInstalledFont(PdfName encodingName)
         {
             // An unknown CMap name yields null, which makes the caller skip the font.

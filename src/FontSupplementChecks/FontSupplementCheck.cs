@@ -9,6 +9,11 @@ namespace FontSupplementChecks
 {
     internal partial class FontSupplementCheck : FontAttributeCheckBase<int?>
     {
+        public FontSupplementCheck()
+            : base(FENREZA.Matterhorn.Properties.Resources.CheckFailFontType0SupplementIsNotLess)
+        {
+        }
+
         internal override int? ReadFromInstalledFont(PdfName encodingName)
         {
             CheckKey? cMap = FontUtilsWrapper.GetPredefinedCMap(encodingName.Name);

@@ -1,5 +1,6 @@
 using FENREZA.Matterhorn;
-using FieldChecks;
+using PdfTagging2;
+using Roles;
 using Tagging;
 using Properties = FENREZA.Matterhorn.Properties;
 
@@ -7,6 +8,11 @@ namespace FormFieldChecks
 {
     internal class FormFieldRoleCheck : TagRoleCheck
     {
+        public FormFieldRoleCheck()
+            : base(RoleName.Grade35)
+        {
+        }
+
         /// <summary>
         /// Passes only when the owner's print field carries a role; a missing owner or field also
         /// fails.

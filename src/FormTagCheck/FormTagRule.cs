@@ -1,5 +1,6 @@
 using FENREZA.Matterhorn.Properties;
 using Accessibility.Checks.TableCells;
+using Roles;
 
 namespace FormTagCheck
 {
@@ -9,6 +10,11 @@ namespace FormTagCheck
     /// </summary>
     internal class FormTagRule : TableCellScopeCheck
     {
+        public FormTagRule()
+            : base(RoleName.Grade35, Resources.CheckWarnFormTagAsRoot, Resources.CheckFailFormTagInvalidSyntax, Resources.CheckWarnFormInappropriateUse, Resources.CheckWarnFormInappropriateUse)
+        {
+        }
+
         public override string Id => TagBaseId + "-1";
 
         public override string Caption => Resources.CheckCaptionFormTag;

@@ -1,11 +1,17 @@
 using FENREZA.Matterhorn.Properties;
 using PdfTagging2;
 using Tagging;
+using Roles;
 
 namespace FormulaAltTextCheck
 {
     class FormulaAltTextRule : TagRoleCheck
     {
+        public FormulaAltTextRule()
+            : base(RoleName.Grade34)
+        {
+        }
+
 
         protected override void ReportElement(TaggedElement node)
         {

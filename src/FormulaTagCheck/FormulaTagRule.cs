@@ -1,5 +1,6 @@
 using FENREZA.Matterhorn.Properties;
 using Accessibility.Checks.TableCells;
+using Roles;
 
 namespace FormulaTagCheck
 {
@@ -8,6 +9,11 @@ namespace FormulaTagCheck
     /// </summary>
     class FormulaTagRule : TableCellScopeCheck
     {
+        public FormulaTagRule()
+            : base(RoleName.Grade34, Resources.CheckWarnFormulaTagAsRoot, Resources.CheckFailFormulaTagInvalidSyntax, Resources.CheckWarnFormulaInappropriateUse, Resources.CheckWarnFormulaInappropriateUse)
+        {
+        }
+
         public override string Id => TagBaseId + "-2";
 
         public override string Caption => Resources.CheckCaptionFormulaTag;

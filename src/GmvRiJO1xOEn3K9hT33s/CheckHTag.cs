@@ -1,5 +1,6 @@
 using FENREZA.Matterhorn.Properties;
 using Accessibility.Checks.AllowedRoles;
+using Roles;
 
 namespace GmvRiJO1xOEn3K9hT33s
 {
@@ -8,6 +9,11 @@ namespace GmvRiJO1xOEn3K9hT33s
     /// </summary>
     class CheckHTag : AllowedRoleCheck
     {
+        public CheckHTag()
+            : base(RoleName.Reader, Resources.CheckWarnHTagAsRoot, Resources.CheckFailHTagInvalidSyntax, Resources.CheckWarnHInappropriateUse, Resources.CheckWarnHInappropriateUse, RoleName.Grade15, RoleName.Grade14, RoleName.Grade11)
+        {
+        }
+
         public override string Id => TagBaseId + "-7";
 
         public override string Caption => Resources.CheckCaptionHTag;

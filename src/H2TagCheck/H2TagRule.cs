@@ -1,5 +1,6 @@
 using FENREZA.Matterhorn.Properties;
 using Accessibility.Checks.AllowedRoles;
+using Roles;
 
 namespace H2TagCheck
 {
@@ -8,6 +9,11 @@ namespace H2TagCheck
     /// </summary>
     class H2TagRule : AllowedRoleCheck
     {
+        public H2TagRule()
+            : base(RoleName.Editor, Resources.CheckWarnH2TagAsRoot, Resources.CheckFailH2TagInvalidSyntax, Resources.CheckWarnH2InappropriateUse, Resources.CheckWarnH2InappropriateUse, RoleName.Grade15, RoleName.Grade14, RoleName.Grade11)
+        {
+        }
+
         public override string Id => TagBaseId + "-2";
 
         public override string Caption => Resources.CheckCaptionH2Tag;

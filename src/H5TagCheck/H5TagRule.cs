@@ -1,5 +1,6 @@
 using FENREZA.Matterhorn.Properties;
 using Accessibility.Checks.AllowedRoles;
+using Roles;
 
 namespace H5TagCheck
 {
@@ -8,6 +9,11 @@ namespace H5TagCheck
     /// </summary>
     class H5TagRule : AllowedRoleCheck
     {
+        public H5TagRule()
+            : base(RoleName.Operator, Resources.CheckWarnH5TagAsRoot, Resources.CheckFailH5TagInvalidSyntax, Resources.CheckWarnH5InappropriateUse, Resources.CheckWarnH5InappropriateUse, RoleName.Grade15, RoleName.Grade14, RoleName.Grade11)
+        {
+        }
+
         public override string Id => TagBaseId + "-5";
 
         public override string Caption => Resources.CheckCaptionH5Tag;

@@ -1,5 +1,6 @@
 using FENREZA.Matterhorn.Properties;
 using Accessibility.Checks.AllowedRoles;
+using Roles;
 
 namespace H6TagCheck
 {
@@ -8,6 +9,11 @@ namespace H6TagCheck
     /// </summary>
     class H6TagRule : AllowedRoleCheck
     {
+        public H6TagRule()
+            : base(RoleName.Administrator, Resources.CheckWarnH6TagAsRoot, Resources.CheckFailH6TagInvalidSyntax, Resources.CheckWarnH6InappropriateUse, Resources.CheckWarnH6InappropriateUse, RoleName.Grade15, RoleName.Grade14, RoleName.Grade11)
+        {
+        }
+
         public override string Id => TagBaseId + "-6";
 
         public override string Caption => Resources.CheckCaptionH6Tag;

@@ -1,5 +1,6 @@
 using FENREZA.Matterhorn.Properties;
 using Accessibility.Checks.AllowedRoles;
+using Roles;
 
 namespace IndexTagCheck
 {
@@ -8,6 +9,11 @@ namespace IndexTagCheck
     /// </summary>
     class IndexTagRule : AllowedRoleCheck
     {
+        public IndexTagRule()
+            : base(RoleName.Grade05, Resources.CheckWarnIndexTagAsRoot, Resources.CheckFailIndexTagInvalidSyntax, Resources.CheckWarnIndexInappropriateUse, Resources.CheckWarnIndexInappropriateUse, RoleName.Grade15, RoleName.Grade14, RoleName.Grade11)
+        {
+        }
+
         public override string Id => TagBaseId + "-8";
 
         public override string Caption => Resources.CheckCaptionIndexTag;

@@ -1,4 +1,5 @@
 using FENREZA.Matterhorn.Properties;
+using Roles;
 
 namespace LBodyTagChecks
 {
@@ -8,6 +9,11 @@ namespace LBodyTagChecks
 	/// </summary>
 	internal class LBodyTagCheck : TagCheckGroup.TagConstraintRule
 	{
+		public LBodyTagCheck()
+			: base(RoleName.Grade11, Resources.CheckFailLBodyTagInvalidSyntax, CreateBuilder().Parent(RoleName.Grade09))
+		{
+		}
+
 		public override string Id
 		{
 			get

@@ -1,4 +1,5 @@
 using FENREZA.Matterhorn.Properties;
+using Roles;
 
 namespace LITagChecks
 {
@@ -8,6 +9,11 @@ namespace LITagChecks
 	/// </summary>
 	internal class LITagCheck : TagCheckGroup.TagConstraintRule
 	{
+		public LITagCheck()
+			: base(RoleName.Grade09, Resources.CheckFailLITagInvalidSyntax, CreateBuilder().Parent(RoleName.Grade08))
+		{
+		}
+
 		public override string Id
 		{
 			get

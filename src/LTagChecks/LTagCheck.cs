@@ -1,4 +1,5 @@
 using FENREZA.Matterhorn.Properties;
+using Roles;
 
 namespace LTagChecks
 {
@@ -8,6 +9,11 @@ namespace LTagChecks
 	/// </summary>
 	internal class LTagCheck : Accessibility.Checks.AllowedRoles.AllowedRoleCheck
 	{
+		public LTagCheck()
+			: base(RoleName.Grade08, Resources.CheckWarnLTagAsRoot, Resources.CheckFailLTagInvalidSyntax, Resources.CheckWarnLInappropriateUse, Resources.CheckWarnLInappropriateUse, RoleName.Grade15, RoleName.Grade14, RoleName.Grade11)
+		{
+		}
+
 		public override string Id
 		{
 			get

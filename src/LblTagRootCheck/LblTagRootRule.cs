@@ -1,11 +1,17 @@
 using FENREZA.Matterhorn.Properties;
 using PdfTagging2;
 using Tagging;
+using Roles;
 
 namespace LblTagRootCheck
 {
     class LblTagRootRule : TagRoleCheck
     {
+        public LblTagRootRule()
+            : base(RoleName.Grade10)
+        {
+        }
+
         protected override void ReportElement(TaggedElement node)
         {
 

@@ -1,4 +1,6 @@
 using FENREZA.Matterhorn.Properties;
+using AnnotationKinds;
+using Roles;
 
 namespace LinkAnnotationsInLinkTagChecks
 {
@@ -8,6 +10,11 @@ namespace LinkAnnotationsInLinkTagChecks
 	/// </summary>
 	internal class LinkAnnotationsInLinkTagCheck : AnnotationTypeChecks.AnnotationTypeCheckBase
 	{
+		public LinkAnnotationsInLinkTagCheck()
+			: base(Resources.CheckFailLinkAnnotationsInLinkTag, Resources.CheckFailLinkAnnotationsInLinkTag2, RoleName.Grade24, AnnotationSubtype.Link)
+		{
+		}
+
 		public override string Id
 		{
 			get

@@ -7,6 +7,7 @@ using Annotations.Core;
 using Annotations.Link;
 using Annotations.Uri;
 using PdfTagging2;
+using Roles;
 using Tagging;
 
 namespace LinkChecks
@@ -14,6 +15,15 @@ namespace LinkChecks
 	class LinkReachabilityCheck : TagRoleCheck
 	{
 		private readonly HttpClient _httpClient = new HttpClient();
+
+		/// <summary>
+		/// Link elements are checked with the client the caller hands in.
+		/// </summary>
+		public LinkReachabilityCheck(HttpClient httpClient)
+			: base(RoleName.Grade24)
+		{
+			_httpClient = httpClient;
+		}
 
 		public override string Id      => Constants.CheckIdPrefix + "38";
 		public override string Caption => FENREZA.Matterhorn.Properties.Resources.CheckCaptionLinksAreReachable;

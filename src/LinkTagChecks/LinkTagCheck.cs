@@ -1,4 +1,5 @@
 using FENREZA.Matterhorn.Properties;
+using Roles;
 
 namespace LinkTagChecks
 {
@@ -8,6 +9,11 @@ namespace LinkTagChecks
 	/// </summary>
 	internal class LinkTagCheck : Accessibility.Checks.TableCells.TableCellScopeCheck
 	{
+		public LinkTagCheck()
+			: base(RoleName.Grade24, Resources.CheckWarnLinkTagAsRoot, Resources.CheckFailLinkTagInvalidSyntax, Resources.CheckWarnLinkInappropriateUse, Resources.CheckWarnLinkInappropriateUse)
+		{
+		}
+
 		public override string Id
 		{
 			get

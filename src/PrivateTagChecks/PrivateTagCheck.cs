@@ -2,11 +2,17 @@ using System;
 using PdfTagging2;
 using Tagging;
 using PdfLib.Matterhorn.Properties;
+using Roles;
 
 namespace PrivateTagChecks
 {
 	internal class PrivateTagCheck : TagRoleCheck
 	{
+		public PrivateTagCheck()
+			: base(RoleName.Grade06)
+		{
+		}
+
 		/// <summary>
 		/// Only the syntax of the role name is judged here. An element with no role element passes.
 		/// </summary>

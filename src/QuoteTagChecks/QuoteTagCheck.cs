@@ -1,5 +1,6 @@
 using Accessibility.Checks.TableCells;
 using PdfLib.Matterhorn.Properties;
+using Roles;
 
 namespace QuoteTagChecks
 {
@@ -9,6 +10,11 @@ namespace QuoteTagChecks
 	/// </summary>
 	internal class QuoteTagCheck : TableCellScopeCheck
 	{
+        public QuoteTagCheck()
+            : base(RoleName.Grade19, PdfLib.Matterhorn.Properties.Resources.CheckWarnQuoteTagAsRoot, PdfLib.Matterhorn.Properties.Resources.CheckFailQuoteTagInvalidSyntax, PdfLib.Matterhorn.Properties.Resources.CheckWarnQuoteInappropriateUse, PdfLib.Matterhorn.Properties.Resources.CheckWarnQuoteInappropriateUse)
+        {
+        }
+
         public override string Id => ResourceKeyProvider.StringLookup.GetMessage(-1743864113 ^ -1743918843);
         public override string Caption => PdfLib.Matterhorn.Properties.Resources.CheckCaptionQuoteTag;
 		public override uint UAWeight => 2;

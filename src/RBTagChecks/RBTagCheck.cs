@@ -1,5 +1,6 @@
 using TagCheckGroup;
 using PdfLib.Matterhorn.Properties;
+using Roles;
 
 namespace RBTagChecks
 {
@@ -9,6 +10,11 @@ namespace RBTagChecks
 	/// </summary>
 	internal class RBTagCheck : TagConstraintRule
 	{
+        public RBTagCheck()
+            : base(RoleName.Grade27, PdfLib.Matterhorn.Properties.Resources.CheckFailRBTagInvalidSyntax, CreateBuilder().Parent(RoleName.Grade26))
+        {
+        }
+
         public override string Id => ResourceKeyProvider.StringLookup.GetMessage(460237974 << 1 ^ 920522482);
         public override string Caption => PdfLib.Matterhorn.Properties.Resources.CheckCaptionRBTag;
 		public override uint UAWeight => 2;

@@ -1,5 +1,6 @@
 using TagCheckGroup;
 using PdfLib.Matterhorn.Properties;
+using Roles;
 
 namespace RPTagChecks
 {
@@ -9,6 +10,11 @@ namespace RPTagChecks
 	/// </summary>
 	internal class RPTagCheck : TagConstraintRule
 	{
+        public RPTagCheck()
+            : base(RoleName.Grade29, PdfLib.Matterhorn.Properties.Resources.CheckFailRPTagInvalidSyntax, CreateBuilder().Parent(RoleName.Grade26))
+        {
+        }
+
         public override string Id => ResourceKeyProvider.StringLookup.GetMessage(unchecked(-985358134 + 179921555) ^ -805479595);
         public override string Caption => PdfLib.Matterhorn.Properties.Resources.CheckCaptionRPTag;
 		public override uint UAWeight => 2;

@@ -1,5 +1,6 @@
 using TagCheckGroup;
 using PdfLib.Matterhorn.Properties;
+using Roles;
 
 namespace RTTagChecks
 {
@@ -8,6 +9,11 @@ namespace RTTagChecks
 	/// </summary>
 	internal class RTTagCheck : TagConstraintRule
 	{
+        public RTTagCheck()
+            : base(RoleName.Grade28, PdfLib.Matterhorn.Properties.Resources.CheckFailRTTagInvalidSyntax, CreateBuilder().Parent(RoleName.Grade26))
+        {
+        }
+
         public override string Id => ResourceKeyProvider.StringLookup.GetMessage(-802159812 ^ -801940694);
         public override string Caption => PdfLib.Matterhorn.Properties.Resources.CheckCaptionRTTag;
 		public override uint UAWeight => 2;

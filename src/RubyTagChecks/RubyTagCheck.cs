@@ -1,5 +1,6 @@
 using Accessibility.Checks.TableCells;
 using PdfLib.Matterhorn.Properties;
+using Roles;
 
 namespace RubyTagChecks
 {
@@ -9,6 +10,11 @@ namespace RubyTagChecks
 	/// </summary>
 	internal class RubyTagCheck : TableCellScopeCheck
 	{
+        public RubyTagCheck()
+            : base(RoleName.Grade26, PdfLib.Matterhorn.Properties.Resources.CheckWarnRubyTagAsRoot, PdfLib.Matterhorn.Properties.Resources.CheckFailRubyTagInvalidSyntax, PdfLib.Matterhorn.Properties.Resources.CheckWarnRubyInappropriateUse, PdfLib.Matterhorn.Properties.Resources.CheckWarnRubyInappropriateUse)
+        {
+        }
+
         public override string Id => ResourceKeyProvider.StringLookup.GetMessage(311347596 ^ 311267752);
         public override string Caption => PdfLib.Matterhorn.Properties.Resources.CheckCaptionRubyTag;
 		public override uint UAWeight => 2;

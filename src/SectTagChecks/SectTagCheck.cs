@@ -1,5 +1,6 @@
 using Accessibility.Checks.FigureRoles;
 using PdfLib.Matterhorn.Properties;
+using Roles;
 
 namespace SectTagChecks
 {
@@ -8,6 +9,11 @@ namespace SectTagChecks
 	/// </summary>
 	internal class SectTagCheck : RoleMappedCheck
 	{
+        public SectTagCheck()
+            : base(RoleName.Moderator, PdfLib.Matterhorn.Properties.Resources.CheckWarnSectTagAsRoot, PdfLib.Matterhorn.Properties.Resources.CheckFailSectTagInvalidSyntax, PdfLib.Matterhorn.Properties.Resources.CheckWarnSectInappropriateUse, PdfLib.Matterhorn.Properties.Resources.CheckWarnSectInappropriateUse)
+        {
+        }
+
         public override string Id => ResourceKeyProvider.StringLookup.GetMessage(1534115374 << 3 ^ -611931834);
         public override string Caption => PdfLib.Matterhorn.Properties.Resources.CheckCaptionSectTag;
 		public override uint UAWeight => 2;

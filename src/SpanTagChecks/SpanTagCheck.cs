@@ -1,5 +1,6 @@
 using Accessibility.Checks.TableCells;
 using PdfLib.Matterhorn.Properties;
+using Roles;
 
 namespace SpanTagChecks
 {
@@ -9,6 +10,11 @@ namespace SpanTagChecks
 	/// </summary>
 	internal class SpanTagCheck : TableCellScopeCheck
 	{
+        public SpanTagCheck()
+            : base(RoleName.Tester, PdfLib.Matterhorn.Properties.Resources.CheckWarnSpanTagAsRoot, PdfLib.Matterhorn.Properties.Resources.CheckFailSpanTagInvalidSyntax, PdfLib.Matterhorn.Properties.Resources.CheckWarnSpanInappropriateUse, PdfLib.Matterhorn.Properties.Resources.CheckWarnSpanInappropriateUse)
+        {
+        }
+
         public override string Id => ResourceKeyProvider.StringLookup.GetMessage(-730505182 ^ -730449814);
         public override string Caption => PdfLib.Matterhorn.Properties.Resources.CheckCaptionSpanTag;
 		public override uint UAWeight => 2;

@@ -382,6 +382,16 @@ namespace TagCheckGroup {
         private readonly string failMessage;
         private readonly IEnumerable<IConstraint> constraints;
 
+        /// <summary>
+        /// An element with the role passes when every constraint of the set holds.
+        /// </summary>
+        protected TagConstraintRule(RoleName role, string failMessage, IConstraintSet constraintSet)
+            : base(role)
+        {
+            this.failMessage = failMessage;
+            this.constraints = constraintSet.GetItems();
+        }
+
         #endregion
     }
 }

@@ -1,6 +1,7 @@
 using FENREZA.Matterhorn;
 using Accessibility.Checks.TableCells;
 using Properties = FENREZA.Matterhorn.Properties;
+using Roles;
 
 namespace WarichuTagChecks
 {
@@ -10,6 +11,11 @@ namespace WarichuTagChecks
     /// </summary>
     internal class WarichuTagCheck : TableCellScopeCheck
     {
+        public WarichuTagCheck()
+            : base(RoleName.Grade30, Properties.Resources.CheckWarnWarichuTagAsRoot, Properties.Resources.CheckFailWarichuTagInvalidSyntax, Properties.Resources.CheckWarnWarichuInappropriateUse, Properties.Resources.CheckWarnWarichuInappropriateUse)
+        {
+        }
+
         public override string Id
         {
             get { return "WarichuTag"; }

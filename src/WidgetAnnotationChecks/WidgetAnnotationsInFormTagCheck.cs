@@ -1,6 +1,8 @@
 using FENREZA.Matterhorn;
 using AnnotationTypeChecks;
 using Properties = FENREZA.Matterhorn.Properties;
+using AnnotationKinds;
+using Roles;
 
 namespace WidgetAnnotationChecks
 {
@@ -10,6 +12,11 @@ namespace WidgetAnnotationChecks
     /// </summary>
     internal class WidgetAnnotationsInFormTagCheck : AnnotationTypeCheckBase
     {
+        public WidgetAnnotationsInFormTagCheck()
+            : base(Properties.Resources.CheckFailWidgetAnnotationsInFormTag, Properties.Resources.CheckFailWidgetAnnotationsInFormTag2, RoleName.Grade35, AnnotationSubtype.Widget)
+        {
+        }
+
         public override string Id
         {
             get { return "FormAnnotInFormTag"; }

@@ -1,6 +1,7 @@
 using FENREZA.Matterhorn;
 using TagCheckGroup;
 using Properties = FENREZA.Matterhorn.Properties;
+using Roles;
 
 namespace WpTagChecks
 {
@@ -10,6 +11,11 @@ namespace WpTagChecks
     /// </summary>
     internal class WpTagCheck : TagConstraintRule
     {
+        public WpTagCheck()
+            : base(RoleName.Grade32, Properties.Resources.CheckFailWPTagInvalidSyntax, CreateBuilder().Parent(RoleName.Grade30))
+        {
+        }
+
         public override string Id
         {
             get { return "WPTag"; }

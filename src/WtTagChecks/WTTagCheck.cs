@@ -1,6 +1,7 @@
 using FENREZA.Matterhorn;
 using TagCheckGroup;
 using Properties = FENREZA.Matterhorn.Properties;
+using Roles;
 
 namespace WtTagChecks
 {
@@ -10,6 +11,11 @@ namespace WtTagChecks
     /// </summary>
     internal class WtTagCheck : TagConstraintRule
     {
+        public WtTagCheck()
+            : base(RoleName.Grade31, Properties.Resources.CheckFailWTTagInvalidSyntax, CreateBuilder().Parent(RoleName.Grade30))
+        {
+        }
+
         public override string Id
         {
             get { return "WTTag"; }

@@ -8,6 +8,11 @@ namespace PdfAccessibility.Headings
 {
     internal class SingleHeadingPerNodeCheck : TagRoleCheck
     {
+        public SingleHeadingPerNodeCheck()
+            : base(RoleName.Reader)
+        {
+        }
+
         public override string Id
         {
             get

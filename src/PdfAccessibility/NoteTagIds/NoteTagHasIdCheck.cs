@@ -1,11 +1,17 @@
 using FENREZA.Matterhorn.Properties;
 using PdfTagging2;
 using Tagging;
+using Roles;
 
 namespace PdfAccessibility.NoteTagIds
 {
 	internal class NoteTagHasIdCheck : TagRoleCheck
 	{
+		public NoteTagHasIdCheck()
+			: base(RoleName.Grade20)
+		{
+		}
+
 		/// <summary>
 		/// A null or zero-length ID fails; any non-empty byte sequence passes, whatever its
 		/// content.

@@ -3,11 +3,17 @@ using System.Text;
 using FENREZA.Matterhorn.Properties;
 using PdfTagging2;
 using Tagging;
+using Roles;
 
 namespace PdfAccessibility.NoteTagUniqueIds
 {
 	internal class NoteTagUniqueIdCheck : TagRoleCheck
 	{
+		public NoteTagUniqueIdCheck()
+			: base(RoleName.Grade20)
+		{
+		}
+
 		/// <summary>
 		/// Holds every ID seen so far in the document, so the first use of an ID passes and each
 		/// repeat fails.

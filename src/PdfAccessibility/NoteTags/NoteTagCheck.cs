@@ -1,5 +1,6 @@
 using FENREZA.Matterhorn.Properties;
 using Accessibility.Checks.TableCells;
+using Roles;
 
 namespace PdfAccessibility.NoteTags
 {
@@ -9,6 +10,11 @@ namespace PdfAccessibility.NoteTags
   /// </summary>
   internal class NoteTagCheck : TableCellScopeCheck
   {
+    public NoteTagCheck()
+        : base(RoleName.Grade20, Resources.CheckWarnNoteTagAsRoot, Resources.CheckFailNoteTagInvalidSyntax, Resources.CheckWarnNoteInappropriateUse, Resources.CheckWarnNoteInappropriateUse)
+    {
+    }
+
     public override string Id
     {
       get

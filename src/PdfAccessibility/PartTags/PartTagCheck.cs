@@ -7,6 +7,11 @@ namespace PdfAccessibility.PartTags
 {
     internal class PartTagCheck : TagRoleCheck
     {
+        public PartTagCheck()
+            : base(RoleName.Guest)
+        {
+        }
+
         protected override void ReportElement(TaggedElement a)
         {
             TaggedElement parent = TagUtilsWrapper.GetParent(a, PdfRoleMap);

@@ -1,4 +1,5 @@
 using PdfTagging2;
+using Roles;
 using System.Collections.Generic;
 using System.Linq;
 using Tagging;
@@ -16,6 +17,24 @@ namespace Accessibility.Checks.AllowedRoles
         private readonly string mWarnDesc;
         private readonly string mGroupingDesc;
         private readonly IEnumerable<string> mTypes;
+
+        /// <summary>
+        /// The checks on this base number their Ids under it.
+        /// </summary>
+        protected const string TagBaseId = nameof(AllowedRoleCheck);
+
+        /// <summary>
+        /// types lists the block-level parent types the role may stand in.
+        /// </summary>
+        protected AllowedRoleCheck(RoleName role, string missingParentDesc, string errDesc, string warnDesc, string groupingDesc, params string[] types)
+            : base(role)
+        {
+            mMissingParentDesc = missingParentDesc;
+            mErrDesc = errDesc;
+            mWarnDesc = warnDesc;
+            mGroupingDesc = groupingDesc;
+            mTypes = types;
+        }
 
         protected sealed override void ReportElement(TaggedElement el)
         {

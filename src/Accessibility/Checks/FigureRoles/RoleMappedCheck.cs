@@ -1,6 +1,7 @@
 using Document.Holders;
 using Pdf.StructureTree;
 using PdfTagging2;
+using Roles;
 using Tagging;
 
 namespace Accessibility.Checks.FigureRoles
@@ -15,6 +16,15 @@ namespace Accessibility.Checks.FigureRoles
         private readonly string mErrorDesc;
         private readonly string mWarnDesc;
         private readonly string mGroupingDesc;
+
+        protected RoleMappedCheck(RoleName role, string rootDesc, string errorDesc, string warnDesc, string groupingDesc)
+            : base(role)
+        {
+            mRootDesc = rootDesc;
+            mErrorDesc = errorDesc;
+            mWarnDesc = warnDesc;
+            mGroupingDesc = groupingDesc;
+        }
 
         protected sealed override void ReportElement(TaggedElement el)
         {

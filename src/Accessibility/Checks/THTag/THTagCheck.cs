@@ -1,5 +1,6 @@
 using FENREZA.Matterhorn.Properties;
 using TagCheckGroup;
+using Roles;
 
 namespace Accessibility.Checks.THTag
 {
@@ -8,6 +9,11 @@ namespace Accessibility.Checks.THTag
     /// </summary>
     internal class THTagCheck : TagConstraintRule
     {
+        public THTagCheck()
+            : base(RoleName.Grade14, Resources.CheckFailTHTagInvalidSyntax, CreateBuilder().Parent(RoleName.Grade13))
+        {
+        }
+
         public override string Id { get => ResourceKeyProvider.StringLookup.GetMessage(453529152 ^ 453711048); }
         public override string Caption { get => Resources.CheckCaptionTHTag; }
         public override uint UAWeight { get => 2; }

@@ -1,5 +1,6 @@
 using FENREZA.Matterhorn.Properties;
 using TagCheckGroup;
+using Roles;
 
 namespace Accessibility.Checks.THeadTag
 {
@@ -9,6 +10,11 @@ namespace Accessibility.Checks.THeadTag
     /// </summary>
     internal class THeadTagCheck : TagConstraintRule
     {
+        public THeadTagCheck()
+            : base(RoleName.Grade16, Resources.CheckFailTHeadTagInvalidSyntax, CreateBuilder().Parent(RoleName.Grade12))
+        {
+        }
+
         public override string Id { get => ResourceKeyProvider.StringLookup.GetMessage(~1372938299 ^ -1372994164); }
         public override string Caption { get => Resources.CheckCaptionTHeadTag; }
         public override uint UAWeight { get => 2; }

@@ -1,5 +1,6 @@
 using FENREZA.Matterhorn.Properties;
 using TagCheckGroup;
+using Roles;
 
 namespace Accessibility.Checks.TRTag
 {
@@ -8,6 +9,11 @@ namespace Accessibility.Checks.TRTag
     /// </summary>
     internal class TRTagCheck : TagConstraintRule
     {
+        public TRTagCheck()
+            : base(RoleName.Grade13, Resources.CheckFailTRTagInvalidSyntax, AllOf(CreateBuilder().Parent(RoleName.Grade12), CreateBuilder().Parent(RoleName.Grade16), CreateBuilder().Parent(RoleName.Grade17), CreateBuilder().Parent(RoleName.Grade18)))
+        {
+        }
+
         public override string Id { get => ResourceKeyProvider.StringLookup.GetMessage(-1114473912 ^ -1114562320); }
         public override string Caption { get => Resources.CheckCaptionTRTag; }
         public override uint UAWeight { get => 2; }

@@ -1,4 +1,5 @@
 using PdfTagging2;
+using Roles;
 using Tagging;
 
 namespace Accessibility.Checks.TableCells
@@ -13,6 +14,20 @@ namespace Accessibility.Checks.TableCells
         private readonly string mFailDesc;
         private readonly string mWarnDesc;
         private readonly string mPlacementDesc;
+
+        /// <summary>
+        /// The checks on this base number their Ids under it.
+        /// </summary>
+        protected const string TagBaseId = nameof(TableCellScopeCheck);
+
+        protected TableCellScopeCheck(RoleName role, string missingParentDesc, string failDesc, string warnDesc, string placementDesc)
+            : base(role)
+        {
+            mMissingParentDesc = missingParentDesc;
+            mFailDesc = failDesc;
+            mWarnDesc = warnDesc;
+            mPlacementDesc = placementDesc;
+        }
 
         protected override void ReportElement(TaggedElement el)
         {

@@ -10,6 +10,11 @@ namespace Accessibility.Checks.TocItem
     /// </summary>
     internal class TocItemTagCheck : TagRoleCheck
     {
+        public TocItemTagCheck()
+            : base(RoleName.Grade04)
+        {
+        }
+
         protected override void ReportElement(TaggedElement element) {
             var parent = TagUtilsWrapper.GetParentElement(element, PdfRoleMap);
 

@@ -10,6 +10,11 @@ namespace Accessibility.Checks.TocTag
     /// </summary>
     internal class TocTagCheck : TagRoleCheck
     {
+        public TocTagCheck()
+            : base(RoleName.Grade03)
+        {
+        }
+
         protected override void ReportElement(TaggedElement element) {
             var parent = TagUtilsWrapper.GetParentElement(element, PdfRoleMap);
             // A TOC with no tagged parent is treated as a root and only warns.

@@ -1,5 +1,6 @@
 using FENREZA.Matterhorn.Properties;
 using Accessibility.Checks.AllowedRoles;
+using Roles;
 
 namespace App.Checks.TableTags
 {
@@ -9,6 +10,11 @@ namespace App.Checks.TableTags
     /// </summary>
     internal class TableTagCheck : AllowedRoleCheck
     {
+        public TableTagCheck()
+            : base(RoleName.Grade12, Resources.CheckWarnTableTagAsRoot, Resources.CheckFailTableTagInvalidSyntax, Resources.CheckWarnTableInappropriateUse, Resources.CheckWarnTableInappropriateUse, RoleName.Grade15, RoleName.Grade14, RoleName.Grade11)
+        {
+        }
+
         public override string Id => "09-001";
         public override string Caption => Resources.CheckCaptionTableTag;
         public override uint UAWeight => 2;

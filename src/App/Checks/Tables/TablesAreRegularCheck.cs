@@ -15,6 +15,11 @@ namespace App.Checks.Tables
     /// </summary>
     internal class TablesAreRegularCheck : TagRoleCheck
     {
+        public TablesAreRegularCheck()
+            : base(RoleName.Grade12)
+        {
+        }
+
         public override string Id => "09-004";
         public override string Caption => Resources.CheckCaptionTablesAreRegular;
         public override uint UAWeight => 2;

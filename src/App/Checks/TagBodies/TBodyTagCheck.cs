@@ -12,6 +12,11 @@ namespace App.Checks.TagBodies
     /// </summary>
     internal class TBodyTagCheck : TagRoleCheck
     {
+        public TBodyTagCheck()
+            : base(RoleName.Grade17)
+        {
+        }
+
         public override string Id => "09-003";
         public override string Caption => Resources.CheckCaptionTBodyTag;
         public override uint UAWeight => 2;

@@ -1,4 +1,5 @@
 using FENREZA.Matterhorn.Properties;
+using Roles;
 
 namespace App.Checks.TdTags
 {
@@ -8,6 +9,11 @@ namespace App.Checks.TdTags
     /// </summary>
     internal class TDTagCheck : TagCheckGroup.TagConstraintRule
     {
+        public TDTagCheck()
+            : base(RoleName.Grade15, Resources.CheckFailTDTagInvalidSyntax, CreateBuilder().Parent(RoleName.Grade13))
+        {
+        }
+
         public override string Id => "09-005";
         public override string Caption => Resources.CheckCaptionTDTag;
         public override uint UAWeight => 2;

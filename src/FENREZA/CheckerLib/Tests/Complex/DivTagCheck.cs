@@ -1,5 +1,6 @@
 using Accessibility.Checks.FigureRoles;
 using Properties = FENREZA.Matterhorn.Properties;
+using Roles;
 namespace FENREZA.CheckerLib.Tests.Complex
 {
     /// <summary>
@@ -8,6 +9,11 @@ namespace FENREZA.CheckerLib.Tests.Complex
     /// </summary>
     internal class DivTagCheck : RoleMappedCheck
     {
+        public DivTagCheck()
+            : base(RoleName.Contributor, Properties.Resources.CheckWarnDivTagAsRoot, Properties.Resources.CheckFailDivTagInvalidSyntax, Properties.Resources.CheckWarnDivInappropriateUse, Properties.Resources.CheckWarnDivInappropriateUse)
+        {
+        }
+
         /// <summary>
         /// Identifier for the check
         /// </summary>

@@ -2,6 +2,7 @@ using Pdf.StructureTree;
 using PdfTagging2;
 using Tagging;
 using Properties = FENREZA.Matterhorn.Properties;
+using Roles;
 namespace FENREZA.CheckerLib.Tests.Complex
 {
     /// <summary>
@@ -9,6 +10,11 @@ namespace FENREZA.CheckerLib.Tests.Complex
     /// </summary>
     internal class DocumentTagRootCheck : TagRoleCheck
     {
+        public DocumentTagRootCheck()
+            : base(RoleName.Owner)
+        {
+        }
+
         /// <summary>
         /// Only a parent that is a StructureElement passes. Any other parent, including null,
         /// produces a warning instead of a failure.

@@ -1,6 +1,7 @@
 using PdfTagging2;
 using Tagging;
 using Properties = FENREZA.Matterhorn.Properties;
+using Roles;
 namespace FENREZA.CheckerLib.Tests.Complex
 {
     /// <summary>
@@ -9,6 +10,11 @@ namespace FENREZA.CheckerLib.Tests.Complex
     /// </summary>
     internal class FigureAltTextCheck : TagRoleCheck
     {
+        public FigureAltTextCheck()
+            : base(RoleName.Grade33)
+        {
+        }
+
         /// <summary>
         /// An ActualText that is present but empty still passes, whereas the Title must be
         /// non-empty. A null Title and an empty Title are treated alike.

@@ -2,6 +2,7 @@ using FENREZA.Matterhorn;
 using PdfTagging2;
 using Tagging;
 using Properties = FENREZA.Matterhorn.Properties;
+using Roles;
 namespace FENREZA.CheckerLib.Tests.Complex
 {
     /// <summary>
@@ -9,6 +10,11 @@ namespace FENREZA.CheckerLib.Tests.Complex
     /// </summary>
     internal class FigureBBoxCheck : TagRoleCheck
     {
+        public FigureBBoxCheck()
+            : base(RoleName.Grade33, RoleName.Grade34, RoleName.Grade35)
+        {
+        }
+
         /// <summary>
         /// Elements that carry an ActualText are skipped entirely and count neither as passed nor
         /// failed.
