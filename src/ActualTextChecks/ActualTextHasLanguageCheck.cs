@@ -48,7 +48,7 @@ internal class ActualTextHasLanguageCheck : CheckVisitors.PdfCheckBase
     {
         // Same rule as for structure elements, applied to the marked content properties and the
         // marked content failure flag.
-        if (markedContent.GetProperties().ActualText == null || InsideManager.MarkedContent.IsSpanned()) {
+        if (markedContent.GetAttributes().ActualText == null || InsideManager.MarkedContent.IsSpanned()) {
             // structure not covered or already failed to avoid double reporting
             base.OnMarkedContentStart(markedContent);
         } else {

@@ -52,7 +52,7 @@ internal class AltTextHasLanguageCheck : CheckVisitors.PdfCheckBase
     {
         // Marked content without an Alt property, or already failed, is passed through without a
         // result.
-        if (markedContent.GetProperties().Alt == null || InsideManager.MarkedContent.IsSpanned()) {
+        if (markedContent.GetAttributes().Alt == null || InsideManager.MarkedContent.IsSpanned()) {
             // structure not covered or already failed to avoid double reporting
             base.OnMarkedContentStart(markedContent);
         } else {

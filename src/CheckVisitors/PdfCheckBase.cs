@@ -10,8 +10,10 @@ using Diagnostics;
 using DiagnosticMessages;
 using Document.Lookup;
 using DocumentServiceBridge;
+using DrawingErrors;
 using EM8afIaImbvfu71FpAU;
 using FormFields;
+using FormWrappers;
 using Geometry.Matrices;
 using Geometry4;
 using Geometry6;
@@ -22,16 +24,20 @@ using MarkedContentModel;
 using LiWwrBvVZeiTdPlqciZ;
 using lI0hlmOosQqQNxhKK6hA;
 using M0Y8nmO3k1S4VlZApcQ3;
+using MarkInfos;
+using Metadata;
 using MVRj9WOHMPLZf4LmUbLS;
 using OutlineGroups;
 using OutlineModel;
 using PAC.Validation;
+using PathShapes;
 using Pdf.Annotations2;
 using RBrv9NRYU0hwHNPuAHq;
 using ripSPKBNWdR8aQGt3Vf;
 using Shapes;
 using Shapes3;
 using StructureTreeNodes;
+using StructureUtilities;
 using SymbolNames;
 using TagUtilities;
 using Tagging;
@@ -71,9 +77,9 @@ namespace CheckVisitors
 
         private TaggedElement currentStructureElement;
 
-        private PdfDocument currentDocument;
+        private IPdfFile currentDocument;
 
-        private PdfPage currentPage;
+        private IPageWrapper currentPage;
 
         private SymbolFilter pdfRoleMap;
 
@@ -112,7 +118,7 @@ namespace CheckVisitors
 
         public override IEnumerable<Exception> Terminations => ShadowCheck?.Terminations ?? ((IEnumerable<Exception>)terminations);
 
-        public PdfDocument CurrentDocument
+        public IPdfFile CurrentDocument
         {
             get
             {
@@ -124,7 +130,7 @@ namespace CheckVisitors
             }
         }
 
-        public PdfPage CurrentPage
+        public IPageWrapper CurrentPage
         {
             get
             {
@@ -275,7 +281,7 @@ namespace CheckVisitors
         {
             // The page index comes from CurrentPage, not from the content. If no page is being
             // visited, it is -1.
-            AddWarning(message, CurrentPage?.Index ?? (-1), markedContent?.GetStructure()?.GetBoundingBox(), markedContent);
+            AddWarning(message, CurrentPage?.Index ?? (-1), markedContent?.GetBoundingBox(), markedContent);
         }
 
         protected void WarnOnContentObject(ContentItem contentObject, string message)
@@ -334,7 +340,7 @@ namespace CheckVisitors
 
         protected void FailOnMarkedContent(MarkedContent2 markedContent, string message)
         {
-            AddFailure(message, CurrentPage?.Index ?? (-1), markedContent?.GetStructure()?.GetBoundingBox(), markedContent);
+            AddFailure(message, CurrentPage?.Index ?? (-1), markedContent?.GetBoundingBox(), markedContent);
         }
 
         protected void FailOnContentObject(ContentItem contentObject, string message)

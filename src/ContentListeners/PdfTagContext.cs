@@ -8,7 +8,7 @@ namespace ContentListeners
 	{
 		YwM3BDvj1rkiBmEhBMN.IPdfFile CurrentDocument { get; set; }
 
-		PageModels.PageContext CurrentPage { get; set; }
+		ripSPKBNWdR8aQGt3Vf.IPageWrapper CurrentPage { get; set; }
 
 		SymbolNames.SymbolFilter PdfRoleMap { get; set; }
 

@@ -42,7 +42,7 @@ namespace MissingLinkTags
 
             // Named constraint content is skipped here.
             if (markedContent is Constraints.NamedConstraint ||
-                !cropBox.IntersectsWith(markedContent.GetRootInfo())) 
+                !cropBox.IntersectsWith(markedContent.GetBoundingBox())) 
             {
                 return;
             }

@@ -38,7 +38,7 @@ namespace NonStandardStructureTypeChecks
 			}
 			else
 			{
-				FailOnStructureElement(a, string.Format(CultureInfo.CurrentCulture, Resources.CheckFailNonStandardStructureTypeIsRemapped, a.get_Lang()));
+				FailOnStructureElement(a, string.Format(CultureInfo.CurrentCulture, Resources.CheckFailNonStandardStructureTypeIsRemapped, a.Lang));
 			}
 		}
 

@@ -28,7 +28,7 @@ namespace StructureUtilities
 
 		int GetSimilarity(string first, string second);
 
-		bool HaveMcidInCurrentOrParent(Tagging.TaggedElement element, PageModels.PageContext page);
+		bool HaveMcidInCurrentOrParent(Tagging.TaggedElement element, ripSPKBNWdR8aQGt3Vf.IPageWrapper page);
 
 		bool HasActualText(Tagging.TaggedElement element);
 

@@ -115,7 +115,7 @@ namespace TaggingHandlers
 			{
 				CheckAlt(content, documentInfo);
 			}
-			if (GetParentTag().HasFlag(IContentVisitor.CheckCategoryFlags.TaggedContent) && !MarkedContent.IsTagged() && content.IsTagged(documentInfo))
+			if (GetParentTag().HasFlag(IContentVisitor.CheckCategoryFlags.TaggedContent) && !MarkedContent.IsTagged() && content.ContainsNode(documentInfo))
 			{
 				taggedContent = content;
 			}

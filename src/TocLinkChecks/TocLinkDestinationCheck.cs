@@ -16,6 +16,7 @@ using PaddedPageElements;
 using PdfPageTree;
 using Roles;
 using Tagging;
+using TagUtilities;
 
 namespace TocLinkChecks
 {
@@ -206,7 +207,7 @@ namespace TocLinkChecks
         private class CollectedHeading
         {
             private readonly TaggedElement _structTreeDictionary;
-            private readonly TagUtilsWrapper _tagUtilsWrapper;
+            private readonly ITagUtils _tagUtilsWrapper;
             private string _textValue;
             private readonly int _pageIndex;
             private readonly Rectangle2 _destination;
@@ -220,7 +221,7 @@ namespace TocLinkChecks
             /// </summary>
             public string NormalizedText => _textValue ?? (_textValue = NormalizeText(_tagUtilsWrapper.Length(_structTreeDictionary)));
 
-            public CollectedHeading(TaggedElement structTreeDictionary, int pageIndex, Rectangle2 destination, TagUtilsWrapper tagUtilsWrapper)
+            public CollectedHeading(TaggedElement structTreeDictionary, int pageIndex, Rectangle2 destination, ITagUtils tagUtilsWrapper)
             {
                 _structTreeDictionary = structTreeDictionary;
                 _pageIndex = pageIndex;

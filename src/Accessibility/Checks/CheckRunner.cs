@@ -5,8 +5,11 @@ using System.Threading;
 using App.Errors;
 using ContrastRules;
 using FormFieldCollections;
+using FormWrappers;
 using JHMUuYajNviw64Rxqqb;
 using MarkedContentElements;
+using MarkInfos;
+using Metadata;
 using Model;
 using OutlineGroups;
 using OutlineModel;
@@ -14,6 +17,7 @@ using PageCollections;
 using ripSPKBNWdR8aQGt3Vf;
 using Roles;
 using Shapes3;
+using StructureTrees;
 using SymbolNames;
 using TaggedStructure;
 using Tagging;
@@ -366,7 +370,7 @@ partial class CheckRunner
     /// Only kids that are grouping nodes are treated as structure elements. Any other kid is
     /// skipped without an event.
     /// </summary>
-    private void IterateStructureTree(KidArray kids, SymbolFilter? roleMap,
+    private void IterateStructureTree(IKidCollection kids, SymbolFilter? roleMap,
         CancellationToken cancellationToken)
     {
         foreach (var kid in kids)
@@ -461,7 +465,7 @@ partial class CheckRunner
     /// CurrentPage is set before OnPageStart and cleared after OnPageEnd. This brackets the content
     /// and annotation callbacks of this page.
     /// </summary>
-    private void ParsePage(PageNode pdPage)
+    private void ParsePage(IPageWrapper pdPage)
     {
         ForAllLeavesCatchingCheckExceptions(check => check.CurrentPage = pdPage);
         ForAllLeavesCatchingCheckExceptions(check => check.OnPageStart());
@@ -475,7 +479,7 @@ partial class CheckRunner
         pdPage.Commit();
     }
 
-    private void ParseAnnotations(PageNode pdPage)
+    private void ParseAnnotations(IPageWrapper pdPage)
     {
         try
         {
@@ -497,7 +501,7 @@ partial class CheckRunner
         }
     }
 
-    private void ParsePageContents(PageNode pdPage)
+    private void ParsePageContents(IPageWrapper pdPage)
     {
         try
         {

@@ -1,7 +1,7 @@
 using FENREZA.Matterhorn.Properties;
 using Annotations.Core;
 using CheckVisitors;
-using PageModel;
+using TabOrders;
 
 namespace PdfAccessibility.PageTabOrder
 {
@@ -48,7 +48,7 @@ namespace PdfAccessibility.PageTabOrder
       // passes nor failures.
       if (hasAnnotations)
       {
-        if (CurrentPage.GetPageNode().GetTabOrder() != TabOrder.Structure)
+        if (CurrentPage.GetPage().GetParentRef() != TabOrder.Structure)
         {
           AddFailure(Resources.CheckFailPagesWithAnnotsHaveTabOrderS, CurrentPage.Index, null, CurrentPage);
         }

@@ -218,7 +218,7 @@ internal class TaggedTreeWalker : IStructTreeVisitor
         return longest;
     }
 
-    public bool HaveMcidInCurrentOrParent(TaggedElement textLine, xChrSEB23mr49cxemor context)
+    public bool HaveMcidInCurrentOrParent(TaggedElement textLine, IPageWrapper context)
     {
         // ActualText on the element decides alone; its kids are not examined.
         if (textLine.ActualText != null)

@@ -34,7 +34,7 @@ internal class TaggedContentOutsidePageCheck : CheckVisitors.PdfCheckBase
             return;
         }
 
-        var box = taggedContent.GetRootInfo();
+        var box = taggedContent.GetBoundingBox();
         // Crop box takes precedence; the media box is used only when no crop box is set.
         var page = ( CurrentPage.CropBox ?? CurrentPage.MediaBox );
         // Content with no computed bounds, or touching the page at all, is not reported.
