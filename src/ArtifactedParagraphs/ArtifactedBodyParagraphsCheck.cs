@@ -1,8 +1,10 @@
 using FENREZA.Matterhorn.Properties;
 using Geometry6;
+using MarkedContentModel;
 using Model;
 using PdfTextLayout;
 using Roles;
+using StructureTrees;
 using System;
 using System.Collections.Generic;
 using System.Linq;

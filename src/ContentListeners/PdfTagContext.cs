@@ -120,9 +120,9 @@ namespace ContentListeners
 
 		void OnOutlineEnd(OutlineModel.OutlineNode outline);
 
-		void OnAcroFormStart(FieldSets.FieldsWrapper acroForm);
+		void OnAcroFormStart(FormWrappers.FieldsWrapper acroForm);
 
-		void OnAcroFormEnd(FieldSets.FieldsWrapper acroForm);
+		void OnAcroFormEnd(FormWrappers.FieldsWrapper acroForm);
 
 		void OnField(FormFields.FormField field);
 

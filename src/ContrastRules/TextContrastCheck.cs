@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using static InsideManager;
 using TallComponents.PDF.Rasterizer;
 using TallComponents.PDF.Rasterizer.Configuration;
 using SkiaSharp;
@@ -202,7 +201,7 @@ namespace ContrastRules
                     this.pageBitmap.GetPixel(
                         (int)pos.X, (int)pos.Y);
                 pixelContrast.Add((Wcag.ContrastMath.ContrastCalculator.
-                    ComputeContrast(color, rb, gb, bb), weight));
+                    CalculateContrast(color, rb, gb, bb), weight));
             }
 
             return pixelContrast;

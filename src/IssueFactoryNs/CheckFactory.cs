@@ -2,7 +2,6 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Net.Http;
 using IndexedSequences;
-using KTJEXaOGb1u6LYkwpYXm;
 using PdfCheckRegistry;
 using PdfUa.Root;
 using QualityAssuranceChecks;

@@ -6,7 +6,6 @@ using System.Threading.Tasks;
 using Accessibility.Checks;
 using PAC.Validation;
 using ValidationReport;
-using yANY4cOHL0XeEPWSKQ1E;
 using YwM3BDvj1rkiBmEhBMN;
 
 namespace ItgW0aOH4oArJi4yBONj

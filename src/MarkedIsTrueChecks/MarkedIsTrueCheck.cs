@@ -1,5 +1,5 @@
 using FENREZA.Matterhorn.Properties;
-using BufXwMRGwWZNtFIUgNQ;
+using MarkInfos;
 
 namespace MarkedIsTrueChecks
 {

@@ -1,5 +1,5 @@
 using FENREZA.Matterhorn.Properties;
-using RBrv9NRYU0hwHNPuAHq;
+using Metadata;
 
 namespace MetadataInCatalogChecks
 {

@@ -1,6 +1,8 @@
 using FENREZA.Matterhorn.Properties;
 using Geometry6;
+using MarkedContentModel;
 using Roles;
+using StructureTrees;
 using System.Linq;
 using System.Text.RegularExpressions;
 using Tagging;

@@ -3,6 +3,7 @@ using App.Caching2;
 using Buffers;
 using CheckVisitors;
 using Forms;
+using FormWrappers;
 using NodeModel;
 using PdfStreams2;
 using System;

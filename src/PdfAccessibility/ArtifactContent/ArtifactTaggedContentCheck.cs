@@ -1,6 +1,6 @@
 using FENREZA.Matterhorn.Properties;
 using CheckVisitors;
-using ContentMarking;
+using MarkedContentModel;
 using ContentVisiting;
 
 namespace PdfAccessibility.ArtifactContent

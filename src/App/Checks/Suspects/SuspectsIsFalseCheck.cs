@@ -1,7 +1,7 @@
 using TallComponents.PDF.Rasterizer;
 using CheckVisitors;
 using FENREZA.Matterhorn.Properties;
-using BufXwMRGwWZNtFIUgNQ;
+using MarkInfos;
 
 namespace App.Checks.Suspects
 {
