@@ -7,8 +7,8 @@ using System.Collections.Generic;
 using Model;
 using NodeModel;
 using PdfStructureAttributes;
-using DocumentRoots;
-using ElementModel;
+using StructureTrees;
+using AttributeModels;
 
 namespace MarkedContentElements
 {
@@ -171,5 +171,35 @@ namespace MarkedContentElements
         }
 
         public Constraints.NamedConstraint AsStructureNode() => (Constraints.NamedConstraint)(object)this;
+
+        ElementBase MarkedContent2.GetAttributes() => GetMarkedInfo();
+
+        ConvexGeometry.ConvexPolygon MarkedContent2.GetBounds() => GetStructure();
+
+        Geometry6.Rectangle2 MarkedContent2.GetBoundingBox() => GetRootInfo();
+
+        bool MarkedContent2.IsVisibleContent() => HasChildren();
+
+        ContentContainer MarkedContent2.GetFillState() => AsContainer();
+
+        MarkedContentElement MarkedContent2.GetTextState() => AsReferenceable();
+
+        bool MarkedContent2.IsInsideClip() => IsArtifact();
+
+        Constraints.NamedConstraint MarkedContent2.GetFontState() => AsStructureNode();
+
+        ContentContainer MarkedContent2.GetStrokeState() => GetParent();
+
+        ParentTrees.ConstraintHost MarkedContent2.GetStructureNode() => GetContext();
+
+        int MarkedContent2.GetDepth() => GetDocumentOrder();
+
+        bool MarkedContent2.ContainsNode(DocumentInfo structureTree) => IsOwnedBy(structureTree);
+
+        ObjectWrappers.ObjectWrapper MarkedContent2.GetChildren() => BuildWrapper();
+
+        bool MarkedContent2.ContainsItem(ContentNode node) => ContainsNode(node);
+
+        ContentNode MarkedContent2.GetCurrent() => GetFirstChild();
     }
 }

@@ -84,17 +84,17 @@ namespace MarkedContentModel
 
 		void Clear();
 
-		PdfContentSet.ContentNodeCollection GetSelectionByFrame(ConvexGeometry.ConvexPolygon frame, Selection.FrameSelectionOptions options, Filtering.IFilterMatcher filter);
+		PdfContentSet.ContentNodeCollection GetSelectionByFrame(ConvexGeometry.ConvexPolygon frame, Selection.SelectionMode options, Filtering.IFilterMatcher filter);
 
 		/// <summary>
 		/// The shorter selection overloads leave out the index matcher, the inclusive flag or both;
 		/// each implementation needs one consistent default for them.
 		/// </summary>
-		PdfContentSet.ContentNodeCollection GetSelectionByFrame(ConvexGeometry.ConvexPolygon frame, Selection.FrameSelectionOptions options, Filtering.IFilterMatcher filter, bool inclusive);
+		PdfContentSet.ContentNodeCollection GetSelectionByFrame(ConvexGeometry.ConvexPolygon frame, Selection.SelectionMode options, Filtering.IFilterMatcher filter, bool inclusive);
 
-		PdfContentSet.ContentNodeCollection GetSelectionByFrame(ConvexGeometry.ConvexPolygon frame, Selection.FrameSelectionOptions options, Filtering.IFilterMatcher filter, IntMatching.IIntMatcher indexMatcher);
+		PdfContentSet.ContentNodeCollection GetSelectionByFrame(ConvexGeometry.ConvexPolygon frame, Selection.SelectionMode options, Filtering.IFilterMatcher filter, IntMatching.IIntMatcher indexMatcher);
 
-		PdfContentSet.ContentNodeCollection GetSelectionByFrame(ConvexGeometry.ConvexPolygon frame, Selection.FrameSelectionOptions options, Filtering.IFilterMatcher filter, IntMatching.IIntMatcher indexMatcher, bool inclusive);
+		PdfContentSet.ContentNodeCollection GetSelectionByFrame(ConvexGeometry.ConvexPolygon frame, Selection.SelectionMode options, Filtering.IFilterMatcher filter, IntMatching.IIntMatcher indexMatcher, bool inclusive);
 
 		PdfContentSet.ContentNodeCollection GetSelection(Filtering.IFilterMatcher filter);
 

@@ -21,5 +21,36 @@ namespace ParentTrees
 		void SetKey(int key);
 
 		void AssignStructParents(int? structParents);
+
+		/// <summary>
+		/// The content tree of the page or form; GetContentTree and A5xOTFp4kAA name the same
+		/// tree.
+		/// </summary>
+		PdfTextLayout.ContentContainer GetOwnerTree();
+
+		PdfTextLayout.ContentContainer GetContentTree();
+
+		PdfTextLayout.ContentContainer A5xOTFp4kAA();
+
+		/// <summary>
+		/// Looks up by MCID, like GetMarkedContent.
+		/// </summary>
+		MarkedContentModel.MarkedContent2 FindMarkedContent(int mcid);
+
+		MarkedContentModel.MarkedContent2 FindMarkedContentById(int mcid);
+
+		/// <summary>
+		/// Registers an MCID in use; RegisterMcid is the same call.
+		/// </summary>
+		void AddMarkedId(int mcid);
+
+		void RegisterMcid(int mcid);
+
+		/// <summary>
+		/// Releases an MCID; null is ignored. ReleaseMcid is the same call.
+		/// </summary>
+		void RemoveMarkedId(int? mcid);
+
+		void ReleaseMcid(int? mcid);
 	}
 }

@@ -93,9 +93,9 @@ namespace PdfStructureTree
                     // searched further down.
                     if (child.AsContainer().IsMarkedContent)
                     {
-                        if (child.AsReferenceable().FAkOxnGeOsn() != null)
+                        if (child.AsReferenceable().GetMarkedInfo() != null)
                         {
-                            if (child.AsReferenceable().FAkOxnGeOsn().MCID == mcid)
+                            if (child.AsReferenceable().GetMarkedInfo().MCID == mcid)
                             {
                                 return child.AsReferenceable();
                             }
@@ -132,6 +132,66 @@ namespace PdfStructureTree
                 }
             }
             return null;
+        }
+
+        int ConstraintHost.GetNextKey()
+        {
+            return MaxMarkedId();
+        }
+
+        PdfTextLayout.ContentContainer ConstraintHost.GetOwner()
+        {
+            return GetOwnerTree();
+        }
+
+        PdfTextLayout.ContentContainer ConstraintHost.GetContentTree()
+        {
+            return GetOwnerTree();
+        }
+
+        PdfTextLayout.ContentContainer ConstraintHost.A5xOTFp4kAA()
+        {
+            return GetOwnerTree();
+        }
+
+        MarkedContentModel.MarkedContent2 ConstraintHost.GetMarkedContent(int mcid)
+        {
+            return FindByMcid(mcid);
+        }
+
+        MarkedContentModel.MarkedContent2 ConstraintHost.FindMarkedContent(int mcid)
+        {
+            return FindByMcid(mcid);
+        }
+
+        MarkedContentModel.MarkedContent2 ConstraintHost.FindMarkedContentById(int mcid)
+        {
+            return FindByMcid(mcid);
+        }
+
+        MarkedContentModel.MarkedContent2 ConstraintHost.FindMarkedContent(MarkedContentRef reference)
+        {
+            return FindByStructParent(reference);
+        }
+
+        void ConstraintHost.SetKey(int key)
+        {
+            AddMarkedId(key);
+        }
+
+        void ConstraintHost.RegisterMcid(int mcid)
+        {
+            AddMarkedId(mcid);
+        }
+
+        void ConstraintHost.ReleaseMcid(int? mcid)
+        {
+            RemoveMarkedId(mcid);
+        }
+
+        void ConstraintHost.AssignStructParents(int? structParents)
+        {
+            StructParents = structParents;
         }
     }
 }

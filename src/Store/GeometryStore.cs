@@ -4,7 +4,7 @@ namespace Store
     using System.Reflection;
     using System.Runtime.CompilerServices;
     using ByteTrees;
-    using Xk1Xv6n8i4VByRij1Kv;
+    using IdTrees;
     using Asn1Holders;
     using PageTrees;
     using Spatial;

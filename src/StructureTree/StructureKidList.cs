@@ -210,7 +210,7 @@ namespace StructureTree
                             PdfStructureElement objref = PdfStructureElement.Create();
                             // Copies the integer value into a new integer object, so the stored
                             // MCID is separate from the reference's content.
-                            objref.MCID = PdfIntegerObject.FromValue(((PdfIntegerObject)mcr.GetContent()).GetInteger().ToInt32());
+                            objref.MCID = PdfIntegerObject.FromValue(((PdfIntegerObject)mcr.GetContent()).GetInteger().GetIntValue());
                             objref.PageReference = Parent.Document.Pages.GetPage(mcr.Page.Index).GetPageContent();
                             controller.Insert(index, objref);
                         }

@@ -1,4 +1,4 @@
-using Elements;
+using AttributeModels;
 using PdfIntegers2;
 using PdfStructureAttributes;
 using PdfTextValues;
@@ -45,7 +45,7 @@ namespace App.Tagging
                 {
                     return null;
                 }
-                return (int?)(GetElement().MCID.GetInteger().GetInt());
+                return (int?)(GetElement().MCID.GetInteger().GetIntValue());
             }
             set
             {
@@ -59,7 +59,7 @@ namespace App.Tagging
                 // object see the change; a new one is made only when the entry is absent.
                 if (GetElement().MCID != null)
                 {
-                    GetElement().MCID.GetInteger().SetInt((int)value);
+                    GetElement().MCID.GetInteger().SetIntValue((int)value);
                     return;
                 }
 
@@ -116,6 +116,23 @@ namespace App.Tagging
                 GetElement().Expansion = value == null ? null : PdfTextString.Create(value).GetInnerObject();
             }
         } 
+
+        StructAttributes ElementBase.GetAttributeOwner()
+        {
+            return GetElement();
+        }
+
+        string ElementBase.Alt
+        {
+            get
+            {
+                return AlternateText;
+            }
+            set
+            {
+                AlternateText = value;
+            }
+        }
 
         #endregion               
     }

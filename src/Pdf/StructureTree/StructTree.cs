@@ -21,9 +21,9 @@ using StructureTree;
 using SymbolNames;
 using Tagging;
 using Tree.Core;
-using SXVxd8Zf06ov8dQQrOWi;
+using Pdf.Attributes;
 using StructureTrees;
-using Xk1Xv6n8i4VByRij1Kv;
+using IdTrees;
 using YHrvAQaeS69vT5XShqo;
 
 namespace Pdf.StructureTree
@@ -114,7 +114,7 @@ namespace Pdf.StructureTree
                 return null;
             }
 
-            TreeNode entry = ParentTree?.Get(page.StructParents.Value);
+            TreeNode entry = ParentTree?.Lookup(page.StructParents.Value);
             if (entry == null || !entry.IsList())
             {
                 return null;
@@ -144,7 +144,7 @@ namespace Pdf.StructureTree
             {
                 parentTree = value;
                 if (parentTree != null) {
-                    GetWrappedElement().ParentTree = ((IntTreeNode)parentTree.Root()).Node;
+                    GetWrappedElement().ParentTree = ((IntTreeNode)parentTree.Root).Node;
                     // The next key is one past the highest key in use, e.g. keys 0..4 give 5; an
                     // empty tree gives 1.
                     GetWrappedElement().ParentTreeNextKey = PdfIntegerNumber.FromInt((parentTree.Max + 1) ?? 1);
@@ -159,7 +159,7 @@ namespace Pdf.StructureTree
         {
             get
             {
-                return GetWrappedElement().ParentTreeNextKey?.GetInteger().GetValue();
+                return GetWrappedElement().ParentTreeNextKey?.GetInteger().GetIntValue();
             }
             set
             {
@@ -186,7 +186,7 @@ namespace Pdf.StructureTree
                 entries = new SequenceNode();
                 ParentTree.Insert(key, entries);
             } else {
-                TreeNode existing = ParentTree.Get(key);
+                TreeNode existing = ParentTree.Lookup(key);
                 // An existing entry under key must be a list; a single-node entry from
                 // RegisterParent cannot take indexed content.
                 if (!existing.IsList()) {
@@ -202,7 +202,7 @@ namespace Pdf.StructureTree
         {
             if(ParentTree != null && ParentTree.ContainsKey(key))
             {
-                TreeNode existing = ParentTree.Get(key);
+                TreeNode existing = ParentTree.Lookup(key);
                 if (!existing.IsList())
                 {
                     throw new System.Exception(ResourceKeyProvider.StringLookup.GetMessage(-121138903 ^ -121146037));
@@ -224,7 +224,7 @@ namespace Pdf.StructureTree
                 if (entries.Count == 0) {
                     ParentTree.Remove(key);
                 }
-                if (ParentTree.Keys().Count == 0) {
+                if (ParentTree.Keys.Count == 0) {
                     ParentTree = null;
                 }
             }
@@ -247,9 +247,9 @@ namespace Pdf.StructureTree
                 // has no keys.
                 GetWrappedElement().ParentTreeNextKey = PdfIntegerNumber.FromInt((ParentTree.Max + 1) ?? 0);
             }
-            key = GetWrappedElement().ParentTreeNextKey.GetInteger().GetValue();
+            key = GetWrappedElement().ParentTreeNextKey.GetInteger().GetIntValue();
             ParentTree.Insert(key, node);
-            GetWrappedElement().ParentTreeNextKey.GetInteger().SetValue(key + 1);
+            GetWrappedElement().ParentTreeNextKey.GetInteger().SetIntValue(key + 1);
             return key;
         }
 
@@ -275,13 +275,13 @@ namespace Pdf.StructureTree
             }
             set
             {
-                GetWrappedElement().IDTree = ((ByteTreeNode)(value?.Root()))?.Node;
+                GetWrappedElement().IDTree = ((ByteTreeNode)(value?.Root))?.Node;
             }
         }
 
         public TaggedElement FindById(byte[] id)
         {
-            TreeNode node = IDTree?.Get(id);
+            TreeNode node = IDTree?.Lookup(id);
             if(node != null)
             {
                 return TaggedElement.GetOrCreate(PdfStructure.StructureElement.CreateFromPOS(node.AsGroup()), Document);
@@ -341,6 +341,46 @@ namespace Pdf.StructureTree
         {
             GetWrappedElement()?.Dispose();
             GC.SuppressFinalize(this);
+        }
+
+        DocumentTree DocumentInfo.GetAttributeMap()
+        {
+            return GetWrappedElement();
+        }
+
+        TaggedElement DocumentInfo.GetElement(PdfPage page, int mcid)
+        {
+            return GetContentElement(page, mcid);
+        }
+
+        void DocumentInfo.InsertElement(int key, int mcid, TaggedElement element)
+        {
+            AddContent(key, mcid, element);
+        }
+
+        void DocumentInfo.RemoveElementAt(int key, int mcid)
+        {
+            RemoveContent(key, mcid);
+        }
+
+        int DocumentInfo.GetElementIndex(TreeNode node)
+        {
+            return RegisterParent(node);
+        }
+
+        bool DocumentInfo.HasElementAt(int key)
+        {
+            return RemoveParent(key);
+        }
+
+        TaggedElement DocumentInfo.ReadElement(byte[] id)
+        {
+            return FindById(id);
+        }
+
+        void DocumentInfo.Reset()
+        {
+            RebuildIdTree();
         }
     }
 }

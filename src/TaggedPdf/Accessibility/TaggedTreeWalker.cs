@@ -83,20 +83,20 @@ internal class TaggedTreeWalker : IStructTreeVisitor
     }
     public CipherTransform GetGraphicsStateSnapshot(IPdfFile document)
     {
-        return document.GetCatalog().zXDO9625CAW().XckZGkK9CuZ();
+        return document.GetCatalog().GetPageRoot().GetRootObject();
     }
     public TaggedElement GetFirstTextLine(AnnotationBase annotation, IPdfFile document)
     {
         try
         {
-            var structTreeRoot = document.GetCatalog().Root.ParentTree;
+            var structTreeRoot = document.GetCatalog().GetStructureTree()?.ParentTree;
             if (structTreeRoot is null || annotation.StructParent is null)
             {
                 return null;
             }
             // The StructParent number is the key into the parent tree; a missing or non-node entry
             // yields null.
-            var parentElement = structTreeRoot.GC2VkrLot9((int)annotation.StructParent) as ObjectTree.TreeNode;
+            var parentElement = structTreeRoot.Lookup((int)annotation.StructParent) as ObjectTree.TreeNode;
             if (parentElement is null)
             {
                 return null;
@@ -240,7 +240,7 @@ internal class TaggedTreeWalker : IStructTreeVisitor
             // while a kid of any other kind fails the whole element.
             if (kid is MarkedContentRef leaf)
             {
-                var leafElement = context.GetOwner().qGFOTmOwHUc(leaf) as MarkedContentElement;
+                var leafElement = context.GetOwner().FindMarkedContent(leaf) as MarkedContentElement;
                 if (leafElement is not null)
                 {
                     return HaveMcidInCurrentOrParent(leafElement);
