@@ -1,4 +1,5 @@
 using App.Caching2;
+using ArrayHandlers;
 using ContentAccess;
 using DictionaryHandlers;
 using ItemLookup;
@@ -11,6 +12,7 @@ using PdfIntegers2;
 using PdfModel;
 using PdfNames;
 using PdfStructure;
+using SKQvoRZkLlMbRU18kD4y;
 using System;
 using Tree.Numerics;
 

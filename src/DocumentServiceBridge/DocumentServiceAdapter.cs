@@ -58,7 +58,7 @@ namespace DocumentServiceBridge {
             return StructureTreeHelper.IsListElement(element, filter);
         }
         public bool LessOrEqual(TaggedElement element, SymbolFilter filter) {
-            return StructureTreeHelper.IsStructuralElement(element, filter);
+            return StructureTreeHelper.IsSectionElement(element, filter);
         }
         public bool GreaterOrEqual(TaggedElement element, SymbolFilter filter) {
             return StructureTreeHelper.IsBlockElement(element, filter);
@@ -150,7 +150,7 @@ namespace DocumentServiceBridge {
             return StructureTreeHelper.CollectRoleNames(info);
         }
         public TaggedElement[] Split(TaggedElement element, SymbolFilter filter) {
-            return StructureTreeHelper.GetMatchingChildren(element, filter);
+            return StructureTreeHelper.GetTableRows(element, filter);
         }
         public TaggedElement[] SplitAll(TaggedElement element, SymbolFilter filter) {
             return StructureTreeHelper.GetAdjacentCells(element, filter);

@@ -82,7 +82,7 @@ namespace LEsHKo9mCCE9LmIInUJ
         /// <summary>
         /// The wrapper of the content stream named by GetStream, or null for page content.
         /// </summary>
-        public object sxu9eoGntK()
+        public object GetStreamOwner()
         {
             App.Streams.StreamNode stream = GetStream();
             if (stream is Pdf.FormXObjects.FormXObject form)
@@ -100,7 +100,7 @@ namespace LEsHKo9mCCE9LmIInUJ
         {
             get
             {
-                if (sxu9eoGntK() is StructParentsOwners.IStructParentsOwner owner)
+                if (GetStreamOwner() is StructParentsOwners.IStructParentsOwner owner)
                 {
                     return owner.StructParents;
                 }
@@ -149,6 +149,11 @@ namespace LEsHKo9mCCE9LmIInUJ
         bool DocumentNodes.StructureKid.IsRequired()
         {
             return HasPlacement();
+        }
+
+        AccessFlags.IPdfFlags DocumentNodes.StructureKid.GetAccessFlags()
+        {
+            return (AccessFlags.IPdfFlags)GetNativeElement();
         }
     }
 }

@@ -37,7 +37,7 @@ namespace MarkedContentResolvers
                 }
 
                 using (PageWrapper page = new PageWrapper(this.reference.Page))
-                    return page.GetOwner().FindByMcid(this.reference.ID);
+                    return page.GetOwner().FindMarkedContent(this.reference.ID);
             }
         }
     }

@@ -7,6 +7,7 @@ using NodeVisiting;
 using PdfArrays3;
 using PdfNames;
 using PdfStructure;
+using SKQvoRZkLlMbRU18kD4y;
 using System;
 using TypedElements;
 
@@ -217,7 +218,7 @@ namespace PdfModel
 			GetRootRecord().SetChild(CacheKey.K, ((PdfObject)item).GetDictionary());
 		}
 
-		public PdfObject LeftChild
+		public PdfObject A
 		{
 			get
 			{
@@ -239,7 +240,7 @@ namespace PdfModel
 			}
 		}
 
-		public PdfObject RightChild
+		public PdfObject C
 		{
 			get
 			{

@@ -37,7 +37,7 @@ namespace PdfStructure
 			// OnDictionaryChanged attaches the listener once it is set.
 			if ( GetRootRecord().GetChild(App.Caching2.CacheKey.Children) != null && GetRootRecord().GetChild(App.Caching2.CacheKey.Children).IsList())
 			{
-				GetRootRecord().GetChild(App.Caching2.CacheKey.Children).AsList().AddChangedHandler( new TnFqQNzU37QlcqrBqYK.ListChangeListener(OnListChanged));
+				GetRootRecord().GetChild(App.Caching2.CacheKey.Children).AsList().AddChangedHandler( new ArrayHandlers.ListChangeListener(OnListChanged));
 			}
 		}
 
@@ -59,7 +59,7 @@ namespace PdfStructure
 			{
 				// If Children was replaced by a new list, listen to that list so later edits to it
 				// still raise OnChanged.
-				if ( GetRootRecord().GetChild(App.Caching2.CacheKey.Children) != null && GetRootRecord().GetChild(App.Caching2.CacheKey.Children).IsList()) { GetRootRecord().GetChild(App.Caching2.CacheKey.Children).AsList().AddChangedHandler( new TnFqQNzU37QlcqrBqYK.ListChangeListener(OnListChanged)); }
+				if ( GetRootRecord().GetChild(App.Caching2.CacheKey.Children) != null && GetRootRecord().GetChild(App.Caching2.CacheKey.Children).IsList()) { GetRootRecord().GetChild(App.Caching2.CacheKey.Children).AsList().AddChangedHandler( new ArrayHandlers.ListChangeListener(OnListChanged)); }
 				OnChanged();
 			}
 		}
@@ -123,14 +123,14 @@ namespace PdfStructure
 		{
 			get
 			{
-				ObjectTree.TreeNode o = GetRootRecord().GetNode(App.Caching2.CacheKey.Page);
+				ObjectTree.TreeNode o = GetRootRecord().GetNode(App.Caching2.CacheKey.Pg);
 				if ( o != null )
 				{
 					return PdfPages.PageObject.CreateFromPOS(o);
 				}
 				return null;
 			} set {
-				GetRootRecord().SetChild( App.Caching2.CacheKey.Page, value?.GetDictionary());
+				GetRootRecord().SetChild( App.Caching2.CacheKey.Pg, value?.GetDictionary());
 			}
         }
 		/// <summary>
@@ -265,7 +265,7 @@ namespace PdfStructure
 			GetRootRecord().Changed -= new DictionaryHandlers.DictionaryHandler(OnDictionaryChanged);
 			if ( GetRootRecord().GetChild(App.Caching2.CacheKey.Children) != null && GetRootRecord().GetChild(App.Caching2.CacheKey.Children).IsList())
 			{
-				GetRootRecord().GetChild(App.Caching2.CacheKey.Children).AsList().RemoveChangedHandler( new TnFqQNzU37QlcqrBqYK.ListChangeListener(OnListChanged));
+				GetRootRecord().GetChild(App.Caching2.CacheKey.Children).AsList().RemoveChangedHandler( new ArrayHandlers.ListChangeListener(OnListChanged));
 			}
 			SharedStateHolder77.Invoke(this, SharedStateHolder77.Secondary);
 		}

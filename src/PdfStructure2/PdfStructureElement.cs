@@ -62,13 +62,13 @@ namespace PdfStructure2
         {
             get
             {
-                ObjectTree.TreeNode node = GetRootRecord().GetNode(CacheKey.Page);
+                ObjectTree.TreeNode node = GetRootRecord().GetNode(CacheKey.Pg);
                 return node == null ? null : PageObject.CreateFromPOS(node);
             }
 
             set
             {
-                GetRootRecord().SetChild(CacheKey.Page, value?.GetDictionary());
+                GetRootRecord().SetChild(CacheKey.Pg, value?.GetDictionary());
             }
         }
 

@@ -200,7 +200,7 @@ namespace StructureTree
                         // to is kept.
                         if (parentElem.Page == null)
                         {
-                            parentElem.Page = Parent.Document.Pages.GetPage(mcr.Page.Index);
+                            parentElem.Page = Parent.Document.Pages[mcr.Page.Index];
                             controller.Insert(index, mcr.GetContent());
                         }
                         else if (parentElem.Page.Index == mcr.Page.Index)
@@ -211,7 +211,7 @@ namespace StructureTree
                             // Copies the integer value into a new integer object, so the stored
                             // MCID is separate from the reference's content.
                             objref.MCID = PdfIntegerObject.FromValue(((PdfIntegerObject)mcr.GetContent()).GetInteger().GetIntValue());
-                            objref.PageReference = Parent.Document.Pages.GetPage(mcr.Page.Index).GetPageContent();
+                            objref.PageReference = Parent.Document.Pages[mcr.Page.Index].GetPageContent();
                             controller.Insert(index, objref);
                         }
                     }

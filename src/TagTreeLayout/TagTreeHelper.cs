@@ -14,7 +14,7 @@ using Pdf.StructureTree;
 using PdfPageTree;
 using SymbolNames;
 using Tagging;
-using uZbyojAN8B0AbneCJsu;
+using App.Pages;
 using YHrvAQaeS69vT5XShqo;
 
 using StringLookup = ResourceKeyProvider.StringLookup;
@@ -797,9 +797,9 @@ namespace TagTreeLayout {
 								{
 									bounds = markedContent.GetBoundingBox();
 								}
-								else if (markedContent.GetGeometry() != null)
+								else if (markedContent.GetBounds() != null)
 								{
-									bounds = Union(markedContent.GetGeometry().Bounds(), bounds);
+									bounds = Union(markedContent.GetBounds().Bounds(), bounds);
 								}
 								else
 								{

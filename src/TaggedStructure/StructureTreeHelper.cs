@@ -307,7 +307,7 @@ namespace TaggedStructure
 					PageDocument pageDocument = new PageDocument(element.Document);
 					var page = pageDocument.Pages[contentRef.Page.Index];
 					var owner = page.GetOwner();
-					MarkedContent2 markedContent = owner.FindByStructParent(contentRef);
+					MarkedContent2 markedContent = owner.FindMarkedContent(contentRef);
 					text += markedContent != null ? markedContent.UnicodeText : null;
 				}
 			}
@@ -967,13 +967,13 @@ namespace TaggedStructure
 						{
 							// The marked content's own rectangle is used when it has one.
 							// Otherwise the bounds of the second shape are used.
-							if (markedContent.D3xOTp56QRX() != null)
+							if (markedContent.GetBoundingBox() != null)
 							{
-								box = Union(markedContent.D3xOTp56QRX(), box);
+								box = Union(markedContent.GetBoundingBox(), box);
 							}
-							else if (markedContent.vZDOTQDWHje() != null)
+							else if (markedContent.GetBounds() != null)
 							{
-								box = Union(Merge(markedContent.vZDOTQDWHje().Bounds(), box), box);
+								box = Union(Merge(markedContent.GetBounds().Bounds(), box), box);
 							}
 						}
 					}
@@ -997,7 +997,7 @@ namespace TaggedStructure
 					{
 						try
 						{
-							AnnotationBase annot = annotation.MEKRkselAZ() as AnnotationBase;
+							AnnotationBase annot = annotation.GetAnnotation() as AnnotationBase;
 							if (annot != null)
 							{
 								box = Union(new Rectangle2(annot.GetRect()), box);
@@ -1027,11 +1027,11 @@ namespace TaggedStructure
 			{
 				throw new ArgumentNullException(ResourceKeyProvider.StringLookup.GetMessage(1547788197 ^ 1547809215));
 			}
-			if (contentRef.sxu9eoGntK() != null)
+			if (contentRef.GetStreamOwner() != null)
 			{
-				if (contentRef.sxu9eoGntK() is FormXObject)
+				if (contentRef.GetStreamOwner() is FormXObject)
 				{
-					ContentHolder contentHolder = new ContentHolder(contentRef.sxu9eoGntK() as FormXObject);
+					ContentHolder contentHolder = new ContentHolder(contentRef.GetStreamOwner() as FormXObject);
 					var content = contentHolder.Content();
 					return content.FindByMcid(contentRef.ID);
 				}
@@ -1041,7 +1041,7 @@ namespace TaggedStructure
 			// exist in the given document.
 			var page = document.Pages[contentRef.Page.Index];
 			var owner = page.GetOwner();
-			return owner.FindByMcid(contentRef.ID);
+			return owner.FindMarkedContent(contentRef.ID);
 		}
 
 		/// <summary>
@@ -1132,7 +1132,7 @@ namespace TaggedStructure
 			return roleNames;
 		}
 
-		private static void CollectRoleNamesInto(JHMUuYajNviw64Rxqqb.ai9O1SaijgAldugWyrT kids, HashSet<string> roleNames)
+		private static void CollectRoleNamesInto(JHMUuYajNviw64Rxqqb.IKidCollection kids, HashSet<string> roleNames)
 		{
 			foreach (StructureKid kid in kids)
 			{

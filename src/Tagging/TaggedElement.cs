@@ -173,6 +173,10 @@ internal class TaggedElement : DocumentHolder, StructureKid, IDocumentHolder, ID
             // element.
             return StructureType;
         }
+        set
+        {
+            StructureType = value;
+        }
     }
 
     public string Alt
@@ -504,7 +508,7 @@ internal class TaggedElement : DocumentHolder, StructureKid, IDocumentHolder, ID
             {
                 for (int j = 0; j < typedList.Count; j++)
                 {
-                    if (typedList.GetItem(j) is TextStyle item2)
+                    if (typedList[j] is TextStyle item2)
                     {
                         sinkList.Add(item2);
                     }
@@ -550,7 +554,7 @@ internal class TaggedElement : DocumentHolder, StructureKid, IDocumentHolder, ID
         ObjectHolder classMap = Document.GetStructureTree()?.ClassMap;
         // Returns null when there is no structure tree or class map, so the list can hold nulls,
         // which CollectTextStyles drops because they match no type.
-        return classMap?.HeldValue().GetValue(name.Value.Symbol);
+        return classMap?.HeldValue().ResolveValue(name.Value.Symbol);
     }
 
     /* Unique identifier for this tag, within the document. */
@@ -560,7 +564,7 @@ internal class TaggedElement : DocumentHolder, StructureKid, IDocumentHolder, ID
         {
             // Returns a fresh array, so changing it does not alter the stored ID; assign the
             // property to change it.
-            return GetMetadata().ID?.Buffer().ToArray();
+            return (byte[])GetMetadata().ID?.Buffer().GetData().Clone();
         }
         set
         {
@@ -607,6 +611,11 @@ internal class TaggedElement : DocumentHolder, StructureKid, IDocumentHolder, ID
     bool DocumentNodes.StructureKid.IsRequired()
     {
         return HasPlacement();
+    }
+
+    AccessFlags.IPdfFlags DocumentNodes.StructureKid.GetAccessFlags()
+    {
+        return (AccessFlags.IPdfFlags)GetNativeElement();
     }
 
     /// <summary>

@@ -102,7 +102,7 @@ namespace TaggingHandlers
 			{
 				artifactContent = content;
 			}
-			if (GetParentTag().HasFlag(IContentVisitor.CheckCategoryFlags.ExpansionText) && !MarkedContent.IsLocked() && content.HasExpansionText(documentInfo))
+			if (GetParentTag().HasFlag(IContentVisitor.CheckCategoryFlags.ExpansionText) && !MarkedContent.IsLocked() && content.ContainsNode(documentInfo))
 			{
 				expansionContent = content;
 			}
@@ -146,14 +146,14 @@ namespace TaggingHandlers
 		{
 			// A direct property counts only when the tag also matches RoleName.Tester; otherwise
 			// the ancestor walk still decides.
-			if (content.GetProperties().ActualText != null && RoleName.Tester.Matches(content.Tag))
+			if (content.GetAttributes().ActualText != null && RoleName.Tester.Matches(content.Tag))
 			{
 				actualTextContent = content;
 				return;
 			}
 			// Walks up through parents until one is not a TaggedElement or is null; an ancestor
 			// carrying the attribute makes this content count as covered too.
-			for (TaggedElement c = content.GetStructureElement(documentInfo); c != null; c = (c.Parent as TaggedElement))
+			for (TaggedElement c = content.FindElement(documentInfo); c != null; c = (c.Parent as TaggedElement))
 			{
 				if (c.ActualText != null)
 				{
@@ -167,12 +167,12 @@ namespace TaggingHandlers
 		{
 			// Content with expansion text does not claim language through its own property, though
 			// an ancestor with Lang can still claim it below.
-			if (content.GetProperties().Lang != null && !content.HasExpansionText(documentInfo) && RoleName.Tester.Matches(content.Tag))
+			if (content.GetAttributes().Lang != null && !content.ContainsNode(documentInfo) && RoleName.Tester.Matches(content.Tag))
 			{
 				langContent = content;
 				return;
 			}
-			for (TaggedElement c = content.GetStructureElement(documentInfo); c != null; c = (c.Parent as TaggedElement))
+			for (TaggedElement c = content.FindElement(documentInfo); c != null; c = (c.Parent as TaggedElement))
 			{
 				if (c.Lang != null)
 				{
@@ -185,12 +185,12 @@ namespace TaggingHandlers
 		private void CheckAlt(MarkedContent2 content, DocumentInfo documentInfo)
 		{
 			// Unlike the other checks, any Alt property is enough here, with no tag condition.
-			if (content.GetProperties().Alt != null)
+			if (content.GetAttributes().Alt != null)
 			{
 				altContent = content;
 				return;
 			}
-			for (TaggedElement c = content.GetStructureElement(documentInfo); c != null; c = (c.Parent as TaggedElement))
+			for (TaggedElement c = content.FindElement(documentInfo); c != null; c = (c.Parent as TaggedElement))
 			{
 				if (c.Title != null)
 				{

@@ -55,12 +55,12 @@ namespace TypedElements
             }
         }
 
-        public void AddItem(SXVxd8Zf06ov8dQQrOWi.NodeItem a)
+        public void AddItem(Pdf.Attributes.NodeItem a)
         {
             GetArray().Add(a.GetDictionary());
         }
 
-        public void InsertItem(int a, SXVxd8Zf06ov8dQQrOWi.NodeItem b)
+        public void InsertItem(int a, Pdf.Attributes.NodeItem b)
         {
             GetArray().Insert(GetArrayIndex(a), b.GetDictionary());
         }
@@ -79,11 +79,11 @@ namespace TypedElements
             GetArray().RemoveAt(pacz);
         }
 
-        public SXVxd8Zf06ov8dQQrOWi.NodeItem this[int index]
+        public Pdf.Attributes.NodeItem this[int index]
         {
             get
             {
-                return SXVxd8Zf06ov8dQQrOWi.NodeItem.CreateFromPOS(GetElements().ToArray()[index].AsGroup());
+                return Pdf.Attributes.NodeItem.CreateFromPOS(GetElements().ToArray()[index].AsGroup());
             }
 
             set

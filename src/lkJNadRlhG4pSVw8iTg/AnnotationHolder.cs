@@ -108,5 +108,10 @@ namespace lkJNadRlhG4pSVw8iTg
         {
             return HasPlacement();
         }
+
+        AccessFlags.IPdfFlags DocumentNodes.StructureKid.GetAccessFlags()
+        {
+            return (AccessFlags.IPdfFlags)GetNativeElement();
+        }
     }
 }

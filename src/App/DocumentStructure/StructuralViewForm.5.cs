@@ -17,7 +17,7 @@ using PdfTextLayout;
 using ParentTrees;
 using Tagging;
 using TagTreeLayout;
-using uZbyojAN8B0AbneCJsu;
+using App.Pages;
 using YHrvAQaeS69vT5XShqo;
 using Font = System.Drawing.Font;
 using Image = System.Drawing.Image;

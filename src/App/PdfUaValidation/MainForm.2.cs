@@ -90,7 +90,7 @@ namespace App.PdfUaValidation
         /// <summary>
         /// Recursive, so the call depth grows with how deeply the structure tree is nested.
         /// </summary>
-        int CountTags(JHMUuYajNviw64Rxqqb.ai9O1SaijgAldugWyrT kids)
+        int CountTags(JHMUuYajNviw64Rxqqb.IKidCollection kids)
         {
             int n = 0;
             foreach (YHrvAQaeS69vT5XShqo.StructureKid k in kids)
