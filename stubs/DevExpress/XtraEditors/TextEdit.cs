@@ -19,6 +19,8 @@ namespace DevExpress.XtraEditors
 
         public TextEdit()
         {
+            // The text box's own menu (WinForms on Mono gives it one) makes way for this one.
+            ContextMenu = null;
             ContextMenuStrip = new ContextMenuStrip();
             ContextMenuStrip.Opening += OnMenuOpening;
         }

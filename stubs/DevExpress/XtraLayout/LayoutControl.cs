@@ -73,11 +73,17 @@ namespace DevExpress.XtraLayout
             }
         }
 
+        /// <summary>
+        /// A group's caption strip, which a tab page leaves to its tab.
+        /// </summary>
+        private bool HasCaptionStrip(LayoutControlGroup group) =>
+            group.GroupBordersVisible && !group.IsTabPage && (group.HasCaption || group.CaptionImageOptions.HasPicture);
+
         private Rectangle GroupContent(LayoutControlGroup group, Rectangle bounds)
         {
             if (group.GroupBordersVisible)
             {
-                int top = group.HasCaption || group.CaptionImageOptions.HasPicture ? CaptionHeight : 1;
+                int top = HasCaptionStrip(group) ? CaptionHeight : 1;
                 bounds = Rectangle.FromLTRB(bounds.Left + 1, bounds.Top + top, Math.Max(bounds.Left + 1, bounds.Right - 1), Math.Max(bounds.Top + top, bounds.Bottom - 1));
             }
             return group.GroupBordersVisible || group.EnableIndentsWithoutBorders == DefaultBoolean.True ? group.Padding.Deflate(bounds) : bounds;
@@ -148,7 +154,11 @@ namespace DevExpress.XtraLayout
             }
             var pageBounds = Rectangle.FromLTRB(bounds.Left, bounds.Top + CaptionHeight, bounds.Right, Math.Max(bounds.Top + CaptionHeight, bounds.Bottom));
             for (int i = 0; i < tabs.TabPages.Count; i++)
+            {
+                if (tabs.TabPages[i] is LayoutControlGroup page)
+                    page.IsTabPage = true;
                 Arrange(tabs.TabPages[i], pageBounds, shown && i == tabs.SelectedTabPageIndex);
+            }
         }
 
         private void ArrangeControl(LayoutControlItem item, Rectangle bounds, bool shown)
@@ -170,18 +180,28 @@ namespace DevExpress.XtraLayout
                 area = Rectangle.FromLTRB(Math.Min(area.Right, area.Left + captionWidth), area.Top, area.Right, area.Bottom);
             }
             Size preferred = control.GetPreferredSize(area.Size);
+            // A button's own width is that of its text (WinForms on Mono gives no preferred width
+            // for a button that does not size itself).
+            if (control is ButtonBase)
+                preferred.Width = Math.Max(control.MinimumSize.Width, TextRenderer.MeasureText(control.Text, control.Font).Width + 20);
+            if (preferred.Width <= 1)
+                preferred.Width = control.Width;
+            if (preferred.Height <= 1)
+                preferred.Height = control.Height;
             int width = area.Width;
             int height = area.Height;
             int x = area.Left;
             int y = area.Top;
-            if (item.ContentHorzAlignment != HorzAlignment.Default || control is SimpleButton button && button.AutoWidthInLayoutControl)
+            // A control that sizes itself (an AutoSize label) keeps its size and is only placed.
+            bool ownSize = control is Label && control.AutoSize;
+            if (ownSize || item.ContentHorzAlignment != HorzAlignment.Default || control is SimpleButton button && button.AutoWidthInLayoutControl)
             {
-                width = Math.Min(area.Width, preferred.Width);
+                width = ownSize ? preferred.Width : Math.Min(area.Width, preferred.Width);
                 x += item.ContentHorzAlignment == HorzAlignment.Far ? area.Width - width : item.ContentHorzAlignment == HorzAlignment.Center ? (area.Width - width) / 2 : 0;
             }
-            if (item.ContentVertAlignment != VertAlignment.Default)
+            if (ownSize || item.ContentVertAlignment != VertAlignment.Default)
             {
-                height = Math.Min(area.Height, preferred.Height);
+                height = ownSize ? preferred.Height : Math.Min(area.Height, preferred.Height);
                 y += item.ContentVertAlignment == VertAlignment.Bottom ? area.Height - height : item.ContentVertAlignment == VertAlignment.Center ? (area.Height - height) / 2 : 0;
             }
             control.Bounds = new Rectangle(x, y, width, height);
@@ -206,7 +226,7 @@ namespace DevExpress.XtraLayout
                     if (group.GroupBordersVisible)
                     {
                         graphics.DrawRectangle(SystemPens.ControlDark, bounds.Left, bounds.Top, Math.Max(0, bounds.Width - 1), Math.Max(0, bounds.Height - 1));
-                        if (group.HasCaption || group.CaptionImageOptions.HasPicture)
+                        if (HasCaptionStrip(group))
                             DrawCaption(graphics, group, new Rectangle(bounds.Left, bounds.Top, bounds.Width, CaptionHeight), false);
                     }
                     foreach (BaseLayoutItem child in group.Items)

@@ -37,6 +37,11 @@ namespace DevExpress.XtraLayout
         }
 
         /// <summary>
+        /// Set for a page of a TabbedControlGroup, whose tab shows the caption.
+        /// </summary>
+        internal bool IsTabPage { get; set; }
+
+        /// <summary>
         /// Whether the group's padding applies while its borders are hidden.
         /// </summary>
         public DefaultBoolean EnableIndentsWithoutBorders

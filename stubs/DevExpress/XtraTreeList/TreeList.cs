@@ -36,6 +36,8 @@ namespace DevExpress.XtraTreeList
         private int treeLevelWidth = 18;
         private BorderStyles borderStyle;
         private bool mouseDownInside;
+        // Whether the scroll bar is wanted; its Visible reads false while the tree is not on screen.
+        private bool scrollBarShown;
 
         public event FocusedNodeChangedEventHandler FocusedNodeChanged;
 
@@ -154,7 +156,7 @@ namespace DevExpress.XtraTreeList
         {
             get
             {
-                int right = ClientSize.Width - Border - (scrollBar.Visible ? scrollBar.Width : 0);
+                int right = ClientSize.Width - Border - (scrollBarShown ? scrollBar.Width : 0);
                 return Rectangle.FromLTRB(Border, Border + HeaderHeight, Math.Max(Border, right), Math.Max(Border + HeaderHeight, ClientSize.Height - Border));
             }
         }
@@ -344,9 +346,8 @@ namespace DevExpress.XtraTreeList
         private void UpdateScrollBar()
         {
             int rows = VisibleRows.Count;
-            bool needed = rows * RowHeight > ClientSize.Height - 2 * Border - HeaderHeight;
-            if (scrollBar.Visible != needed)
-                scrollBar.Visible = needed;
+            scrollBarShown = rows * RowHeight > ClientSize.Height - 2 * Border - HeaderHeight;
+            scrollBar.Visible = scrollBarShown;
             scrollBar.Bounds = new Rectangle(ClientSize.Width - Border - scrollBar.Width, Border, scrollBar.Width, Math.Max(0, ClientSize.Height - 2 * Border));
             int maxTop = Math.Max(0, rows - PageRows);
             topRow = Math.Max(0, Math.Min(topRow, maxTop));
@@ -526,6 +527,12 @@ namespace DevExpress.XtraTreeList
         protected override void OnLayout(LayoutEventArgs levent)
         {
             base.OnLayout(levent);
+            UpdateScrollBar();
+        }
+
+        protected override void OnResize(EventArgs e)
+        {
+            base.OnResize(e);
             UpdateScrollBar();
         }
 
