@@ -1,6 +1,8 @@
 using FENREZA.Matterhorn.Properties;
 using Geometry6;
+using MarkedContentModel;
 using Roles;
+using StructureTrees;
 using System.Linq;
 using System.Text.RegularExpressions;
 using Tagging;
@@ -42,7 +44,7 @@ namespace MissingLinkTags
 
             // Named constraint content is skipped here.
             if (markedContent is Constraints.NamedConstraint ||
-                !cropBox.IntersectsWith(markedContent.GetRootInfo())) 
+                !cropBox.IntersectsWith(markedContent.GetBoundingBox())) 
             {
                 return;
             }

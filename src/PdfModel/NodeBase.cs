@@ -8,6 +8,7 @@ using PdfArrays3;
 using PdfNames;
 using Pdf.Attributes;
 using PdfStructure;
+using SKQvoRZkLlMbRU18kD4y;
 using System;
 using TypedElements;
 
@@ -218,7 +219,7 @@ namespace PdfModel
 			GetRootRecord().SetChild(CacheKey.K, ((PdfObject)item).GetDictionary());
 		}
 
-		public PdfObject LeftChild
+		public PdfObject A
 		{
 			get
 			{
@@ -240,7 +241,7 @@ namespace PdfModel
 			}
 		}
 
-		public PdfObject RightChild
+		public PdfObject C
 		{
 			get
 			{
