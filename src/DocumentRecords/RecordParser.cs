@@ -8,7 +8,7 @@ namespace DocumentRecords
 		/// Handlers receive the state by reference so begin and end can change it for every later
 		/// operator in the same read.
 		/// </summary>
-		private delegate void OperatorHandler(ChEVxmZY0B1GC7a5Z7M8.Operation op, ref RecordParser.ParseState state, PdfText2.CMap map);
+		private delegate void OperatorHandler(ChEVxmZY0B1GC7a5Z7M8.Operation op, ref RecordParser.ParseState state, CMapModel.CMap map);
 
 		/// <summary>
 		/// Maps operator names to handlers. The table is filled once in the static constructor and
@@ -35,7 +35,7 @@ namespace DocumentRecords
 			Runtime.StartupController.Initialize();
 		}
 
-		private static void HandleBfRange(ChEVxmZY0B1GC7a5Z7M8.Operation a, ref ParseState b, PdfText2.CMap c)
+		private static void HandleBfRange(ChEVxmZY0B1GC7a5Z7M8.Operation a, ref ParseState b, CMapModel.CMap c)
 		{
 			// Range operators are rejected unless a begin has already set the InCMap flag.
 			CheckState(a, b, ParseState.InCMap);
@@ -69,18 +69,18 @@ namespace DocumentRecords
 						}
 						array3[j] = item.AsSlot().GetData();
 					}
-					c.QWcZVmFsgDe(array, array2, array3);
+					c.AddCharSequenceMapping(array, array2, array3);
 				}
 				else
 				{
 					CheckOperandType(a, i * 3 + 2, typeof(Payloads.BlobNode));
 					byte[] value = a.DTUZYOKUSSp()[i * 3 + 2].AsSlot().GetData();
-					c.BWoZVXZLYGa(array, array2, value);
+					c.AddCharMapping(array, array2, value);
 				}
 			}
 		}
 
-		private static void HandleBfChar(ChEVxmZY0B1GC7a5Z7M8.Operation a, ref ParseState b, PdfText2.CMap c)
+		private static void HandleBfChar(ChEVxmZY0B1GC7a5Z7M8.Operation a, ref ParseState b, CMapModel.CMap c)
 		{
 			CheckState(a, b, ParseState.InCMap);
 			// Operands come in pairs of source code and destination string.
@@ -97,11 +97,11 @@ namespace DocumentRecords
 				byte[] value = a.DTUZYOKUSSp()[i * 2 + 1].AsSlot().GetData();
 				// A single mapping is stored as a range whose low and high bounds are the same
 				// bytes.
-				c.BWoZVXZLYGa(array, array, value);
+				c.AddCharMapping(array, array, value);
 			}
 		}
 
-		private static void HandleCodespaceRange(ChEVxmZY0B1GC7a5Z7M8.Operation a, ref ParseState b, PdfText2.CMap c)
+		private static void HandleCodespaceRange(ChEVxmZY0B1GC7a5Z7M8.Operation a, ref ParseState b, CMapModel.CMap c)
 		{
 			CheckState(a, b, ParseState.InCMap);
 			// Operands come in pairs of low and high bounds.
@@ -116,11 +116,11 @@ namespace DocumentRecords
 				CheckOperandType(a, i * 2 + 1, typeof(Payloads.BlobNode));
 				byte[] array = a.DTUZYOKUSSp()[i * 2].AsSlot().GetData();
 				byte[] value = a.DTUZYOKUSSp()[i * 2 + 1].AsSlot().GetData();
-				c.XfDZVKB7RcV(array, value);
+				c.AddByteRule(array, value);
 			}
 		}
 
-		private static void HandleCidRange(ChEVxmZY0B1GC7a5Z7M8.Operation a, ref ParseState b, PdfText2.CMap c)
+		private static void HandleCidRange(ChEVxmZY0B1GC7a5Z7M8.Operation a, ref ParseState b, CMapModel.CMap c)
 		{
 			CheckState(a, b, ParseState.InCMap);
 			// Operands come in triples of low code, high code and starting CID.
@@ -139,11 +139,11 @@ namespace DocumentRecords
 				int cid = a.DTUZYOKUSSp()[i * 3 + 2].AsNumeric().GetIntValue();
 				// The cast to ushort keeps only the low 16 bits. For example, 65537 is stored as 1
 				// and -1 as 65535.
-				c.ndOZVVpb4YI(array, value, (ushort)cid);
+				c.AddCodePointMapping(array, value, (ushort)cid);
 			}
 		}
 
-		private static void HandleCidChar(ChEVxmZY0B1GC7a5Z7M8.Operation a, ref ParseState b, PdfText2.CMap c)
+		private static void HandleCidChar(ChEVxmZY0B1GC7a5Z7M8.Operation a, ref ParseState b, CMapModel.CMap c)
 		{
 			CheckState(a, b, ParseState.InCMap);
 			if (a.DTUZYOKUSSp().Count % 2 != 0)
@@ -159,11 +159,11 @@ namespace DocumentRecords
 				int cid = a.DTUZYOKUSSp()[i * 2 + 1].AsNumeric().GetIntValue();
 				// This is stored as a one-code range with equal bounds, the same way single
 				// Unicode mappings are.
-				c.ndOZVVpb4YI(array, array, (ushort)cid);
+				c.AddCodePointMapping(array, array, (ushort)cid);
 			}
 		}
 
-		private static void HandleDefinition(ChEVxmZY0B1GC7a5Z7M8.Operation a, ref ParseState b, PdfText2.CMap c)
+		private static void HandleDefinition(ChEVxmZY0B1GC7a5Z7M8.Operation a, ref ParseState b, CMapModel.CMap c)
 		{
 			CheckState(a, b, ParseState.InCMap);
 			// Definitions with any other operand count are skipped silently rather than rejected.
@@ -187,7 +187,7 @@ namespace DocumentRecords
 			}
 		}
 
-		private static void HandleEnd(ChEVxmZY0B1GC7a5Z7M8.Operation a, ref ParseState b, PdfText2.CMap c)
+		private static void HandleEnd(ChEVxmZY0B1GC7a5Z7M8.Operation a, ref ParseState b, CMapModel.CMap c)
 		{
 			CheckState(a, b, ParseState.InCMap);
 			CheckOperandCount(a, 0);
@@ -196,7 +196,7 @@ namespace DocumentRecords
 			b &= ~ParseState.InCMap;
 		}
 
-		private static void HandleBegin(ChEVxmZY0B1GC7a5Z7M8.Operation a, ref ParseState b, PdfText2.CMap c)
+		private static void HandleBegin(ChEVxmZY0B1GC7a5Z7M8.Operation a, ref ParseState b, CMapModel.CMap c)
 		{
 			// Begin is accepted only at top level. No operands are allowed.
 			CheckState(a, b, ParseState.TopLevel);
@@ -204,10 +204,10 @@ namespace DocumentRecords
 			b |= ParseState.InCMap;
 		}
 
-		public static PdfText2.CMap ReadDocument(System.IO.Stream a)
+		public static CMapModel.CMap ReadDocument(System.IO.Stream a)
 		{
 			Tokenizing.StreamTokenReader input = new Tokenizing.StreamTokenReader(a);
-			PdfText2.CMap map = new PdfText2.CMap();
+			CMapModel.CMap map = new CMapModel.CMap();
 			ChEVxmZY0B1GC7a5Z7M8.Operation operation;
 			ParseState state = ParseState.TopLevel;
 			// Operators without a handler still consume their operands, which are then discarded.

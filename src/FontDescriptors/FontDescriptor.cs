@@ -8,7 +8,7 @@ namespace FontDescriptors
 	using Numbers;
 	using PdfGeometry;
 	using PdfIntegers2;
-	using laMn30ZozOtKN9swoQsD;
+	using FontFiles;
 	using App.Text;
 	using App.Caching2;
 

@@ -1,13 +1,13 @@
 using System;
-using fD4jMfxuSPyXiUCBjIT;
-using opecOaZvc0GqC860VGI6;
+using FontTypes;
+using Type1Fonts;
 using PdfFontBases;
-using WflpetZvdU3iIw6RUnkG;
-using LRnwf1Zv5VU7ryLDveeH;
+using StandardFonts;
+using CompositeFonts;
 using Primitives;
-using PdfText2;
+using CMapModel;
 using Geometry6;
-using qPqfuLZvfZHiOW0xh4F8;
+using Type3Fonts;
 
 namespace FontModels
 {
@@ -29,7 +29,7 @@ namespace FontModels
             }
             else if (descriptor is StandardFont)
             {
-                return wM9UafxRXhksEAnSDjp.Type1FontFactory.GetOrCreate((StandardFont)descriptor);
+                return Pdf.Fonts.Encoded.Type1FontFactory.GetOrCreate((StandardFont)descriptor);
             }
             else if (descriptor is CompositeFont)
             {
@@ -37,7 +37,7 @@ namespace FontModels
             }
             else if (descriptor is Type3Font)
             {
-                return H7tk9lxK6DiBIvLVpRg.Type3FontFactory.GetOrCreate((Type3Font)descriptor);
+                return Pdf.Fonts.Standard.Type3FontFactory.GetOrCreate((Type3Font)descriptor);
             }
 
             return null;

@@ -1,7 +1,7 @@
 using System.Collections.Concurrent;
 using System.IO;
 using App.Errors;
-using PdfText2;
+using CMapModel;
 
 namespace PdfCMaps
 {

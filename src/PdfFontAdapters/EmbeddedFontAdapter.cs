@@ -6,7 +6,7 @@ using FCfMCrFq4sx9jfOsF1f;
 using FontModels;
 using Geometry6;
 using KvbdG0ZeVCQrpOPoB1Wj;
-using LRnwf1Zv5VU7ryLDveeH;
+using CompositeFonts;
 using NameObjects2;
 using PdfCidFonts;
 using PdfCMaps;
@@ -14,7 +14,7 @@ using PdfGeometry;
 using PdfObjects;
 using Primitives;
 using StreamObjects;
-using fD4jMfxuSPyXiUCBjIT;
+using FontTypes;
 
 namespace PdfFontAdapters;
 
@@ -54,7 +54,7 @@ internal class EmbeddedFontAdapter : FontBase {
     }
     private readonly PdfCidFont cidFont;
     private readonly double defaultWidth;
-    private PdfText2.CMap encodingMap;
+    private CMapModel.CMap encodingMap;
     private EmbeddedFontAdapter(CompositeFont a) {
         // When DW is absent the default width is 1, which is 1000 glyph-space units after the
         // /1000 scaling.
@@ -175,7 +175,7 @@ internal class EmbeddedFontAdapter : FontBase {
             throw new Exception(ResourceKeyProvider.StringLookup.GetMessage(53438));
         }
             
-        return encodingMap.W7pZVaBky0v(a, out b);
+        return encodingMap.TryParseSequences(a, out b);
     }
 
     /// <summary>
@@ -195,7 +195,7 @@ internal class EmbeddedFontAdapter : FontBase {
             throw new Exception(ResourceKeyProvider.StringLookup.GetMessage(53438));
         }
             
-        return encodingMap.e7YZVBYcmqP(a, out b);
+        return encodingMap.TryToSequences(a, out b);
     }
 
     public override bool TryCodeToGlyph(uint a, out ByteNumber b) {
@@ -206,7 +206,7 @@ internal class EmbeddedFontAdapter : FontBase {
             throw new Exception(ResourceKeyProvider.StringLookup.GetMessage(53438));
         }
             
-        return encodingMap.Sq4ZVAiYt1F(a, out b);
+        return encodingMap.TryToSequence(a, out b);
     }
 
     public override bool TryStringToGlyphs(string a, out ByteNumber[] b) {
@@ -214,7 +214,7 @@ internal class EmbeddedFontAdapter : FontBase {
         // that reuses it.
         if (fontDescriptor.ToUnicode != null) {
             cache ??= RecordParser.ReadDocument(new ByteBuffer(fontDescriptor.ToUnicode.NS5ZrXM93Tg().FCQZ7NtW1YU()));  
-            return cache.lmsZVrWHi2L(a, out b);
+            return cache.TryParseText(a, out b);
         } else if (IsFontSpecificEncoding()) {
             NameContent nameEncoding = (NameContent)((CompositeFont)fontDescriptor).Encoding!;
             CacheKey symbol = nameEncoding.GetDictionary().AsIndexed().Symbol;
@@ -237,16 +237,16 @@ internal class EmbeddedFontAdapter : FontBase {
                         }                            
                         // The Unicode map is built from the registry and ordering strings plus
                         // fixed parts, and it is looked up again on every call.
-                        PdfText2.CMap unicodeMap = GlyphMapFactory.cgRFlvXOES(SingletonHolder030.IqHOmc6U8O5(registry, ResourceKeyProvider.StringLookup.GetMessage(40014), ordering, ResourceKeyProvider.StringLookup.GetMessage(53530), SingletonHolder030.Instance));
+                        CMapModel.CMap unicodeMap = GlyphMapFactory.cgRFlvXOES(SingletonHolder030.IqHOmc6U8O5(registry, ResourceKeyProvider.StringLookup.GetMessage(40014), ordering, ResourceKeyProvider.StringLookup.GetMessage(53530), SingletonHolder030.Instance));
                        
                         // Unicode values go through the registry map to CIDs, then through the
                         // encoding map to glyphs.
-                        bool mapped = unicodeMap.lmsZVrWHi2L(a, out var unicodeCodes);
+                        bool mapped = unicodeMap.TryParseText(a, out var unicodeCodes);
                         uint[] codes = new uint[unicodeCodes.Length];
                         for (int i = 0; i < unicodeCodes.Length; i++) {
                             codes[i] = unicodeCodes[i].Decimal;
                         }
-                        bool converted = encodingMap.e7YZVBYcmqP(codes, out b);
+                        bool converted = encodingMap.TryToSequences(codes, out b);
                         // Non-short-circuit & is used so that both conversions always run and b is
                         // always assigned. The result is true only if both succeed.
                         return mapped & converted;
@@ -271,7 +271,7 @@ internal class EmbeddedFontAdapter : FontBase {
         if (fontDescriptor.ToUnicode != null) {
             cache ??= RecordParser.ReadDocument(new ByteBuffer(fontDescriptor.ToUnicode.NS5ZrXM93Tg().FCQZ7NtW1YU()));
                
-            return cache.V4wZVfMYh3N(a, out b);
+            return cache.TryFromChar(a, out b);
         } else if (IsFontSpecificEncoding()) {
             NameContent nameEncoding = (NameContent)((CompositeFont)fontDescriptor).Encoding!;
             CacheKey symbol = nameEncoding.GetDictionary().AsIndexed().Symbol;
@@ -292,11 +292,11 @@ internal class EmbeddedFontAdapter : FontBase {
                         if (encodingMap == null) {
                             throw new Exception(ResourceKeyProvider.StringLookup.GetMessage(53438));
                         }                            
-                        PdfText2.CMap unicodeMap = GlyphMapFactory.cgRFlvXOES(SingletonHolder030.IqHOmc6U8O5(registry, ResourceKeyProvider.StringLookup.GetMessage(40014), ordering, ResourceKeyProvider.StringLookup.GetMessage(53530), SingletonHolder030.Instance));
+                        CMapModel.CMap unicodeMap = GlyphMapFactory.cgRFlvXOES(SingletonHolder030.IqHOmc6U8O5(registry, ResourceKeyProvider.StringLookup.GetMessage(40014), ordering, ResourceKeyProvider.StringLookup.GetMessage(53530), SingletonHolder030.Instance));
                         // The char goes to a CID through the registry map, then to a glyph through
                         // the encoding map.
-                        bool mapped = unicodeMap.V4wZVfMYh3N(a, out var unicodeCode);
-                        bool converted = encodingMap.Sq4ZVAiYt1F(unicodeCode.Decimal, out b);
+                        bool mapped = unicodeMap.TryFromChar(a, out var unicodeCode);
+                        bool converted = encodingMap.TryToSequence(unicodeCode.Decimal, out b);
                         return mapped & converted;
                     }
                             
@@ -319,7 +319,7 @@ internal class EmbeddedFontAdapter : FontBase {
             throw new Exception(ResourceKeyProvider.StringLookup.GetMessage(53438));
         }
             
-        return encodingMap.GIBZVuGIxiC(a, out b);
+        return encodingMap.TryJoinBytes(a, out b);
     }
     public override bool TryGlyphToBytes(ByteNumber a, out byte[] b) {
         if (encodingMap == null) {
@@ -329,7 +329,7 @@ internal class EmbeddedFontAdapter : FontBase {
             throw new Exception(ResourceKeyProvider.StringLookup.GetMessage(53438));
         }
             
-        return encodingMap.K09ZVdOx1f3(a, out b);
+        return encodingMap.TryGetBytes(a, out b);
     }
     /// <summary>
     /// Converts an array of glyph IDs into an array of character
@@ -347,7 +347,7 @@ internal class EmbeddedFontAdapter : FontBase {
             throw new Exception(ResourceKeyProvider.StringLookup.GetMessage(53438));
         }
             
-        return encodingMap.rQ4ZVoYfe9B(a, out b);
+        return encodingMap.TryToCodes(a, out b);
     }
 
     /// <summary>
@@ -364,14 +364,14 @@ internal class EmbeddedFontAdapter : FontBase {
             throw new Exception(ResourceKeyProvider.StringLookup.GetMessage(53438));
         }
             
-        return encodingMap.NWtZVvFmqgW(a, out b);
+        return encodingMap.TryToCode(a, out b);
     }
 
     public override bool JM1OnifuvpM(ByteNumber[] a, out string b) {
         if (fontDescriptor.ToUnicode != null) {
             cache ??= RecordParser.ReadDocument(new ByteBuffer(fontDescriptor.ToUnicode.NS5ZrXM93Tg().FCQZ7NtW1YU()));
                
-            return cache.VL1ZVb93Zv4(a, out b);
+            return cache.TryToText(a, out b);
         } else if (IsFontSpecificEncoding()) {
             NameContent nameEncoding = (NameContent)((CompositeFont)fontDescriptor).Encoding!;
             CacheKey symbol = nameEncoding.GetDictionary().AsIndexed().Symbol;
@@ -393,13 +393,13 @@ internal class EmbeddedFontAdapter : FontBase {
                         }                            
                         // Glyphs are turned back into CIDs first. Each CID is then wrapped as a
                         // two-byte code so the registry map can look it up.
-                        bool converted = encodingMap.rQ4ZVoYfe9B(a, out uint[] codes);
-                        PdfText2.CMap unicodeMap = GlyphMapFactory.cgRFlvXOES(SingletonHolder030.IqHOmc6U8O5(registry, ResourceKeyProvider.StringLookup.GetMessage(40014), ordering, ResourceKeyProvider.StringLookup.GetMessage(53530), SingletonHolder030.Instance));
+                        bool converted = encodingMap.TryToCodes(a, out uint[] codes);
+                        CMapModel.CMap unicodeMap = GlyphMapFactory.cgRFlvXOES(SingletonHolder030.IqHOmc6U8O5(registry, ResourceKeyProvider.StringLookup.GetMessage(40014), ordering, ResourceKeyProvider.StringLookup.GetMessage(53530), SingletonHolder030.Instance));
                         ByteNumber[] cids = new ByteNumber[codes.Length];
                         for (int i = 0; i < codes.Length; i++) {
                             cids[i] = new ByteNumber(codes[i], 2);
                         }
-                        bool mapped = unicodeMap.VL1ZVb93Zv4(cids, out b);
+                        bool mapped = unicodeMap.TryToText(cids, out b);
                         return converted & mapped;
                     }
                            
@@ -418,7 +418,7 @@ internal class EmbeddedFontAdapter : FontBase {
         if (fontDescriptor.ToUnicode != null) {
             cache ??= RecordParser.ReadDocument(new ByteBuffer(fontDescriptor.ToUnicode.NS5ZrXM93Tg().FCQZ7NtW1YU()));
                    
-            bool found = cache.wf6ZVE6Uut7(a, out var chars);
+            bool found = cache.TryToChars(a, out var chars);
             b = chars!;
             return found;
         } else if (IsFontSpecificEncoding()) {
@@ -440,11 +440,11 @@ internal class EmbeddedFontAdapter : FontBase {
                         if (encodingMap == null) {
                             throw new Exception(ResourceKeyProvider.StringLookup.GetMessage(53438));
                         }                            
-                        bool converted = encodingMap.NWtZVvFmqgW(a, out uint code);
-                        PdfText2.CMap unicodeMap = GlyphMapFactory.cgRFlvXOES(SingletonHolder030.IqHOmc6U8O5(registry, ResourceKeyProvider.StringLookup.GetMessage(40014), ordering, ResourceKeyProvider.StringLookup.GetMessage(53530), SingletonHolder030.Instance));
+                        bool converted = encodingMap.TryToCode(a, out uint code);
+                        CMapModel.CMap unicodeMap = GlyphMapFactory.cgRFlvXOES(SingletonHolder030.IqHOmc6U8O5(registry, ResourceKeyProvider.StringLookup.GetMessage(40014), ordering, ResourceKeyProvider.StringLookup.GetMessage(53530), SingletonHolder030.Instance));
                         // The CID is looked up as a two-byte code, the same width used in
                         // JM1OnifuvpM.
-                        bool mapped = unicodeMap.wf6ZVE6Uut7(new ByteNumber(code, 2), out var chars);
+                        bool mapped = unicodeMap.TryToChars(new ByteNumber(code, 2), out var chars);
                         b = chars!;
                         return converted & mapped;
                     }
@@ -466,7 +466,7 @@ internal class EmbeddedFontAdapter : FontBase {
             throw new Exception(ResourceKeyProvider.StringLookup.GetMessage(53438));
         }
             
-        return encodingMap.am9ZV9deHLI(a, out b);
+        return encodingMap.TryEncodeCodes(a, out b);
     }
     public override bool TryCodeToBytes(uint a, out byte[] b) {
         if (encodingMap == null) {
@@ -476,7 +476,7 @@ internal class EmbeddedFontAdapter : FontBase {
             throw new Exception(ResourceKeyProvider.StringLookup.GetMessage(53438));
         }
             
-        return encodingMap.RBPZVRXI9cj(a, out b);
+        return encodingMap.TryEncodeCode(a, out b);
     }
     /// <summary>
     /// Codes go to glyphs and then to text. The second step runs even if the first fails, and the
@@ -500,7 +500,7 @@ internal class EmbeddedFontAdapter : FontBase {
             throw new Exception(ResourceKeyProvider.StringLookup.GetMessage(53438));
         }
             
-        return encodingMap.ljYZVnGNBV7(a, out b);
+        return encodingMap.TryDecodeToCodes(a, out b);
     }
     /// <summary>
     /// Text goes to glyphs and then to codes. Both steps always run.

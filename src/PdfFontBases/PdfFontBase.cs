@@ -38,23 +38,23 @@ namespace PdfFontBases
             // Type0 is the composite font; the CID subtypes further down are its descendant fonts.
             if (subtype.Symbol == CacheKey.Type0)
             {
-                return LRnwf1Zv5VU7ryLDveeH.CompositeFont.CreateFromPOS(dictionary);
+                return CompositeFonts.CompositeFont.CreateFromPOS(dictionary);
             }
             if (subtype.Symbol == CacheKey.Type1)
             {
-                return WflpetZvdU3iIw6RUnkG.StandardFont.CreateFromPOS(dictionary);
+                return StandardFonts.StandardFont.CreateFromPOS(dictionary);
             }
             if (subtype.Symbol == CacheKey.TrueType)
             {
-                return bPli6oZvhGgyqFBriq8L.TrueTypeFont.CreateFromPOS(dictionary);
+                return TrueTypeFonts.TrueTypeFont.CreateFromPOS(dictionary);
             }
             if (subtype.Symbol == CacheKey.Type3)
             {
-                return qPqfuLZvfZHiOW0xh4F8.Type3Font.CreateFromPOS(dictionary);
+                return Type3Fonts.Type3Font.CreateFromPOS(dictionary);
             }
             if (subtype.Symbol == CacheKey.MMType1)
             {
-                return opecOaZvc0GqC860VGI6.Type1Font.CreateFromPOS(dictionary);
+                return Type1Fonts.Type1Font.CreateFromPOS(dictionary);
             }
             // The two CID subtypes are mapped here as well, so a descendant font dictionary can be
             // wrapped directly through this base.

@@ -14,7 +14,7 @@ using FontModels;
 
 namespace PdfFontEncodings {
 	internal abstract class PdfTextEncoding : FontModels.FontBase {
-		protected PdfText2.CMap glyphList;
+		protected CMapModel.CMap glyphList;
 
 		private bool embedded;
 
@@ -71,7 +71,7 @@ namespace PdfFontEncodings {
 				if (this.cache == null) {
 					this.cache = DocumentRecords.RecordParser.ReadDocument(new KvbdG0ZeVCQrpOPoB1Wj.ByteBuffer(this.fontDescriptor.ToUnicode.Stream().GetDecodedData()));
 				}
-				return this.cache.TryGetCode(a, out b);
+				return this.cache.TryFromChar(a, out b);
 			}
 			ushort? num = null;
 			// One character can belong to several glyph names, so the first name that appears in
@@ -160,7 +160,7 @@ namespace PdfFontEncodings {
 					this.cache = DocumentRecords.RecordParser.ReadDocument(new KvbdG0ZeVCQrpOPoB1Wj.ByteBuffer(this.fontDescriptor.ToUnicode.Stream().GetDecodedData()));
 				}
 				char[] array;
-				if (this.cache.TryGetChars(a, out array)) {
+				if (this.cache.TryToChars(a, out array)) {
 					b = array;
 					return true;
 				}
@@ -371,7 +371,7 @@ namespace PdfFontEncodings {
 		/// encoding or no encoding gives null.
 		/// </summary>
 		public EnumNameTable GetGlyphList() {
-			laETmIZvqWCXY7YTYnua.FontDictionary fontDictionary = (laETmIZvqWCXY7YTYnua.FontDictionary)this.fontDescriptor;
+			FontDictionaries.FontDictionary fontDictionary = (FontDictionaries.FontDictionary)this.fontDescriptor;
 			if (fontDictionary.Encoding != null) {
 				DifferencesEncoding differencesEncoding = fontDictionary.Encoding as DifferencesEncoding;
 				if (differencesEncoding != null && differencesEncoding.Differences != null) {
@@ -405,7 +405,7 @@ namespace PdfFontEncodings {
 		/// </summary>
 		public FontEncoding Encoding {
 			get {
-				laETmIZvqWCXY7YTYnua.FontDictionary fontDictionary = (laETmIZvqWCXY7YTYnua.FontDictionary)this.fontDescriptor;
+				FontDictionaries.FontDictionary fontDictionary = (FontDictionaries.FontDictionary)this.fontDescriptor;
 				FontEncoding result = this.GetFallbackEncoding();
 				if (fontDictionary.Encoding != null) {
 					NamedEncoding namedEncoding = fontDictionary.Encoding as NamedEncoding;
@@ -490,7 +490,7 @@ namespace PdfFontEncodings {
 			get {
 				double? result;
 				try {
-					FontDescriptors.FontDescriptor fontDescriptor = ((laETmIZvqWCXY7YTYnua.FontDictionary)this.fontDescriptor).FontDescriptor;
+					FontDescriptors.FontDescriptor fontDescriptor = ((FontDictionaries.FontDictionary)this.fontDescriptor).FontDescriptor;
 					if (fontDescriptor == null) {
 						result = default(double?);
 					} else {
@@ -507,7 +507,7 @@ namespace PdfFontEncodings {
 			get {
 				double? result;
 				try {
-					FontDescriptors.FontDescriptor fontDescriptor = ((laETmIZvqWCXY7YTYnua.FontDictionary)this.fontDescriptor).FontDescriptor;
+					FontDescriptors.FontDescriptor fontDescriptor = ((FontDictionaries.FontDictionary)this.fontDescriptor).FontDescriptor;
 					if (fontDescriptor == null) {
 						result = default(double?);
 					} else {

@@ -44,7 +44,7 @@ namespace Pdf.Fonts.Encoded
             }
         }
 
-        public override fD4jMfxuSPyXiUCBjIT.FontKind Type => fD4jMfxuSPyXiUCBjIT.FontKind.Type1;
+        public override FontTypes.FontKind Type => FontTypes.FontKind.Type1;
 
         public override double GetMissingWidth() => missingWidth;
 

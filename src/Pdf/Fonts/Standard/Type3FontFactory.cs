@@ -26,7 +26,7 @@ namespace Pdf.Fonts.Standard
 
         public override string BaseFont => ResourceKeyProvider.StringLookup.GetMessage(-2069951267 << 6 ^ 667154618);
 
-        public override fD4jMfxuSPyXiUCBjIT.FontKind Type => fD4jMfxuSPyXiUCBjIT.FontKind.Type3;
+        public override FontTypes.FontKind Type => FontTypes.FontKind.Type3;
 
         public override double GetMissingWidth() => missingWidth;
 
