@@ -7,14 +7,18 @@ namespace TallComponents.PDF.Rasterizer
     public class Document
     {
         /// <summary>
-        /// Reads the whole stream from its start; the stream stays open and is not used again.
+        /// Reads the whole stream from its start, then puts it back where it was; the stream stays
+        /// open and is not used again.
         /// </summary>
         public Document(Stream stream)
         {
+            long position = stream.CanSeek ? stream.Position : 0;
             if (stream.CanSeek)
                 stream.Position = 0;
             var buffer = new MemoryStream();
             stream.CopyTo(buffer);
+            if (stream.CanSeek)
+                stream.Position = position;
             Pages = new PageCollection(new PdfFileReader(buffer.ToArray()).ReadPages());
         }
 

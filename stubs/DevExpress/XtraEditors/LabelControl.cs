@@ -91,11 +91,18 @@ namespace DevExpress.XtraEditors
             Invalidate();
         }
 
+        /// <summary>
+        /// The size of the text (wrapped to the proposed width where the text wraps) and image.
+        /// </summary>
         public override Size GetPreferredSize(Size proposedSize)
         {
-            Size text = TextRenderer.MeasureText(DisplayText, Font);
             Image picture = Picture;
-            int width = text.Width + Padding.Horizontal + (picture != null ? picture.Width + indentBetweenImageAndText : 0);
+            int pictureWidth = picture != null ? picture.Width + indentBetweenImageAndText : 0;
+            bool wrap = Appearance.HasTextOptions && Appearance.TextOptions.WordWrap == WordWrap.Wrap && proposedSize.Width > 0;
+            Size text = wrap
+                ? TextRenderer.MeasureText(DisplayText, Font, new Size(Math.Max(1, proposedSize.Width - Padding.Horizontal - pictureWidth), int.MaxValue), TextFormatFlags.WordBreak)
+                : TextRenderer.MeasureText(DisplayText, Font);
+            int width = text.Width + Padding.Horizontal + pictureWidth;
             int height = Math.Max(text.Height, picture?.Height ?? 0) + Padding.Vertical;
             return new Size(width, height);
         }

@@ -36,6 +36,12 @@ namespace DevExpress.XtraEditors
             set { toolTip = value; ToolTips.Set(this, value); }
         }
 
+        /// <summary>
+        /// The picture's own size; without a picture, the box's.
+        /// </summary>
+        public override Size GetPreferredSize(Size proposedSize) =>
+            svgImage == null ? Size : new Size((int)System.Math.Ceiling(svgImage.Width), (int)System.Math.Ceiling(svgImage.Height));
+
         protected override void OnPaint(PaintEventArgs e)
         {
             base.OnPaint(e);

@@ -41,6 +41,24 @@ namespace DevExpress.XtraLayout
 
         private int CaptionHeight => Font.Height + 6;
 
+        /// <summary>
+        /// A child's text decides its own size where it keeps one, so a change of it lays out
+        /// again.
+        /// </summary>
+        protected override void OnControlAdded(ControlEventArgs e)
+        {
+            base.OnControlAdded(e);
+            e.Control.TextChanged += OnChildTextChanged;
+        }
+
+        protected override void OnControlRemoved(ControlEventArgs e)
+        {
+            base.OnControlRemoved(e);
+            e.Control.TextChanged -= OnChildTextChanged;
+        }
+
+        private void OnChildTextChanged(object sender, EventArgs e) => PerformLayout();
+
         internal void OnItemChanged()
         {
             PerformLayout();
