@@ -41,7 +41,7 @@ using TaggingHandlers;
 using StructureTrees;
 using ValidationReport;
 using ViewerPreferences;
-using w61OrTavqOHJqSpUuGG;
+using PathShapes;
 using XmlDocumentLoading;
 using XmlExport;
 using yANY4cOHL0XeEPWSKQ1E;

@@ -3,7 +3,7 @@ using System.Collections.Generic;
 
 namespace Curves2
 {
-    internal class CubicBezierSegment : l2BleVaS3cHMifyu4Sj.PathElement
+    internal class CubicBezierSegment : PathElements.PathElement
     {
     	private Geometry4.Point2 control1;
 
@@ -134,7 +134,7 @@ namespace Curves2
     		this.SetEndPoint(point);
     	}
 
-    	public override l2BleVaS3cHMifyu4Sj.PathElement Clone()
+    	public override PathElements.PathElement Clone()
     	{
     		return new CubicBezierSegment(this.GetControl1(), this.GetControl2(), this.GetEndPoint());
     	}

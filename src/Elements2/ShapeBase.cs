@@ -2,7 +2,7 @@ using StructureTreeNodes;
 using Geometry.Matrices;
 using NodeSets;
 using Pdf.Annotations2;
-using Paths;
+using PathShapes;
 using Shapes3;
 using Geometry6;
 using Model2;
@@ -29,7 +29,7 @@ namespace Elements2
 
 		public abstract ConvexGeometry.ConvexPolygon GetFormState();
 
-		internal abstract Wrapping.ObjectWrapper CreateHandleAt(ConvexGeometry.ConvexPolygon region, PdfContentSet.ContentNodeCollection nodes, IntMatching.IIntMatcher matcher, Selection.SelectionMode mode);
+		internal abstract ObjectWrappers.ObjectWrapper CreateHandleAt(ConvexGeometry.ConvexPolygon region, PdfContentSet.ContentNodeCollection nodes, IntMatching.IIntMatcher matcher, Selection.SelectionMode mode);
 
 		/// <summary>
 		/// All three states are required; each null throws immediately.
@@ -120,7 +120,7 @@ namespace Elements2
 			{
 				return;
 			}
-			Wrapping.ObjectWrapper handle = CreateHandleAt(region, nodes, matcher, mode);
+			ObjectWrappers.ObjectWrapper handle = CreateHandleAt(region, nodes, matcher, mode);
 			if (handle != null)
 			{
 				nodes.AddItem(handle);
@@ -163,6 +163,14 @@ namespace Elements2
 		}
 
 		public virtual bool HasForm()
+		{
+			return false;
+		}
+
+		/// <summary>
+		/// True for a path shape, whose GetPathState then returns it.
+		/// </summary>
+		public virtual bool IsGraphic()
 		{
 			return false;
 		}

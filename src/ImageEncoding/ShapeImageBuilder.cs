@@ -17,7 +17,7 @@ namespace ImageEncoding
 			NodeSets.NodeSet outline = CreateOutline(host, origin, horizontalCorner, verticalCorner);
 			PdfObjects2.PdfObjectBase image = CreateImageObject(bitmap);
 			Model2.ModelState state = new Model2.ModelState();
-			return new StructureTreeNodes.StructureElementWrapper(host, transform, outline, state, (YspQulebT5qCnl1v1TU.ObjectWrapper)(object)image);
+			return new StructureTreeNodes.StructureElementWrapper(host, transform, outline, state, (Pdf.ObjectWrappers.ObjectWrapper)(object)image);
 		}
 
 		private PdfObjects2.PdfObjectBase CreateImageObject(System.Drawing.Bitmap source)
@@ -65,7 +65,7 @@ namespace ImageEncoding
 			dictionary.AddChild(App.Caching2.CacheKey.Length, new PdfIntegers.PdfInteger((int)data.Length));
 			PdfStreams2.PdfEncodedStream stream = new PdfStreams2.PdfEncodedStream(data, dictionary);
 			stream.FlushDecodedData();
-			return YspQulebT5qCnl1v1TU.ObjectWrapper.Wrap(Pdf.DirectObjects.DirectObject.CreateFromPOS(stream));
+			return Pdf.ObjectWrappers.ObjectWrapper.Wrap(Pdf.DirectObjects.DirectObject.CreateFromPOS(stream));
 		}
 
 		private System.Drawing.Imaging.ImageCodecInfo GetEncoder(System.Drawing.Imaging.ImageFormat format)
@@ -158,10 +158,10 @@ namespace ImageEncoding
 			feature.SetIsVisible(true);
 			App.Geometry2.BoundsCalculator bounds = new App.Geometry2.BoundsCalculator();
 			bounds.GetItems().Add(feature);
-			W1X7TWabkTIyIhQ0Kri.ShapeMode mode = new W1X7TWabkTIyIhQ0Kri.ShapeMode();
+			ShapeModes.ShapeMode mode = new ShapeModes.ShapeMode();
 			// The outline is a single path shape holding the four-corner feature, with an identity
 			// transform because the corners are already in page coordinates.
-			NodeEntries.NodeEntry entry = new NodeEntries.NodeEntry((Elements2.ShapeBase)new w61OrTavqOHJqSpUuGG.PathShape(host, new Geometry.Matrices.Matrix(), new NodeSets.NodeSet(), mode, bounds), default(NodeTags.NodeTag));
+			NodeEntries.NodeEntry entry = new NodeEntries.NodeEntry((Elements2.ShapeBase)new PathShapes.PathShape(host, new Geometry.Matrices.Matrix(), new NodeSets.NodeSet(), mode, bounds), default(NodeTags.NodeTag));
 			NodeSets.NodeSet result = new NodeSets.NodeSet();
 			result.Entries().Add(entry);
 			return result;

@@ -7,7 +7,7 @@ namespace Interaction
 	/// Selectable wrapper around one shaded shape, holding its structure region as the only hit
 	/// region.
 	/// </summary>
-	internal class ShapeHandle : Wrapping.ObjectWrapper
+	internal class ShapeHandle : ObjectWrappers.ObjectWrapper
 	{
 		public override ContentNodeList Detach()
 		{

@@ -1,6 +1,6 @@
 using System;
 using Bookmarks;
-using k2M1Ko12D4o68IvTgdY;
+using ActionWrappers;
 using NodeModel;
 using OutlineGroups;
 using PdfNumeric;

@@ -1,8 +1,8 @@
 using Geometry6;
 using Shapes2;
 using Geometry4;
-using rWlZt5apNBG2eQRyWJM;
-using l2BleVaS3cHMifyu4Sj;
+using PathElementLists;
+using PathElements;
 
 namespace PdfArcGeometry
 {
@@ -33,10 +33,10 @@ namespace PdfArcGeometry
         {
             Point2 start = feature.GetGeometry();
 
-            PathElement first = segments.E6eaGrCorL(0);
-            PathElement second = segments.E6eaGrCorL(1);
-            PathElement third = segments.E6eaGrCorL(2);
-            PathElement fourth = segments.E6eaGrCorL(3);
+            PathElement first = segments.GetElement(0);
+            PathElement second = segments.GetElement(1);
+            PathElement third = segments.GetElement(2);
+            PathElement fourth = segments.GetElement(3);
 
             // Ensure every point is on a straight line path and return if not
 
@@ -103,9 +103,9 @@ namespace PdfArcGeometry
         {
             Point2 start = feature.GetGeometry();
 
-            PathElement first = segments.E6eaGrCorL(0);
-            PathElement second = segments.E6eaGrCorL(1);
-            PathElement third = segments.E6eaGrCorL(2);
+            PathElement first = segments.GetElement(0);
+            PathElement second = segments.GetElement(1);
+            PathElement third = segments.GetElement(2);
 
             // Ensure every point is on a straight line path and return if not
 

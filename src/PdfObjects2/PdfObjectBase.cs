@@ -2,7 +2,7 @@ using System;
 using Dom.Nodes;
 using Pdf.Annotations;
 using Pdf.DirectObjects;
-using YspQulebT5qCnl1v1TU;
+using Pdf.ObjectWrappers;
 
 namespace PdfObjects2;
 
@@ -20,7 +20,7 @@ internal class PdfObjectBase : Pdf.Wrappers.DictionaryWrapper
 		}
 		if (node.CanEdit())
 		{
-			return ObjectWrapper.gNleEByaie((DirectObject)(object)node);
+			return ObjectWrapper.Wrap((DirectObject)(object)node);
 		}
 		if (node.IsEmpty())
 		{

@@ -22,7 +22,7 @@ using Geometry.Matrices;
 using Geometry4;
 using Geometry6;
 using TextRendering;
-using l2BleVaS3cHMifyu4Sj;
+using PathElements;
 using LinkWrappers;
 using MathHelpers;
 using Model;
@@ -60,9 +60,9 @@ using StructureTreeNodes;
 using TextLayout;
 using TextLayout2;
 using TreeItems;
-using vmhwPg55x27tffv7Rw5;
-using w61OrTavqOHJqSpUuGG;
-using W1X7TWabkTIyIhQ0Kri;
+using Curves2;
+using PathShapes;
+using ShapeModes;
 using Wrappers;
 
 namespace PdfRenderer
@@ -95,7 +95,7 @@ namespace PdfRenderer
 
         private HashSet<FontBase> fontSet;
         private HashSet<FormXObject> patternFonts;
-        private HashSet<YspQulebT5qCnl1v1TU.ObjectWrapper> colorSpaceSet;
+        private HashSet<Pdf.ObjectWrappers.ObjectWrapper> colorSpaceSet;
         private HashSet<BoundsAdapter> shadingSet;
         private HashSet<DictionaryWrapper> extGStateSet;
         private Stack<SignalModel> gfxStack;
@@ -114,7 +114,7 @@ namespace PdfRenderer
             content = new ContentEmitter();
             fontSet = new HashSet<FontBase>();
             patternFonts = new HashSet<FormXObject>();
-            colorSpaceSet = new HashSet<YspQulebT5qCnl1v1TU.ObjectWrapper>();
+            colorSpaceSet = new HashSet<Pdf.ObjectWrappers.ObjectWrapper>();
             extGStateSet = new HashSet<DictionaryWrapper>();
             shadingSet = new HashSet<BoundsAdapter>();
             fontResources = new Dictionary<FontBase,
@@ -203,7 +203,7 @@ namespace PdfRenderer
             }
 
             count = 0;
-            foreach (YspQulebT5qCnl1v1TU.ObjectWrapper colorSpace in
+            foreach (Pdf.ObjectWrappers.ObjectWrapper colorSpace in
                      colorSpaceSet)
             {
                 var resource = new PdfName(
@@ -410,7 +410,7 @@ namespace PdfRenderer
             }
             else if (operation.HasForm())
             {
-                extGStateSet.Add(operation.GetImageState().pmkO9Scdn2W());
+                extGStateSet.Add(operation.GetImageState().GetDictionary());
             }
             else if (operation.HasText())
             {
@@ -445,7 +445,7 @@ namespace PdfRenderer
                     {
                         state = 0;
                     }
-                    else if (ipdfOperation.REVO9NFnu3j())
+                    else if (ipdfOperation.IsGraphic())
                     {
                         state = 1;
                     }
@@ -803,7 +803,7 @@ namespace PdfRenderer
             PathPaintMode eventType,
             bool mergeFill = false)
         {
-            if (opg.REVO9NFnu3j())
+            if (opg.IsGraphic())
             {
                 EmitPath(opg.GetPathState(),
                     eventType,

@@ -4,7 +4,7 @@ using QytNFrH0i9aKO24WgD8;
 using Runtime;
 using Shapes3;
 using ToggleFlags;
-using Wrapping;
+using ObjectWrappers;
 
 namespace ShapeSnapshots
 {

@@ -37,7 +37,7 @@ namespace Shapes
 		/// Each mode has its own test: All takes the shape unconditionally, Contained needs every
 		/// vertex inside, Overlapping needs a significant overlap. Any other mode yields no handle.
 		/// </summary>
-		internal override Wrapping.ObjectWrapper CreateHandleAt(ConvexGeometry.ConvexPolygon region, PdfContentSet.ContentNodeCollection nodes, IntMatching.IIntMatcher matcher, Selection.SelectionMode mode)
+		internal override ObjectWrappers.ObjectWrapper CreateHandleAt(ConvexGeometry.ConvexPolygon region, PdfContentSet.ContentNodeCollection nodes, IntMatching.IIntMatcher matcher, Selection.SelectionMode mode)
 		{
 			if (mode == Selection.SelectionMode.All)
 			{

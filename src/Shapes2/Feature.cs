@@ -3,10 +3,10 @@ using System.Collections.Generic;
 using Layers;
 using Geometry4;
 using Geometry6;
-using l2BleVaS3cHMifyu4Sj;
-using rWlZt5apNBG2eQRyWJM;
-using vmhwPg55x27tffv7Rw5;
-using eh4xAvBVgPQ5WgPuk8X;
+using PathElements;
+using PathElementLists;
+using Curves2;
+using ReferenceProxies;
 
 namespace Shapes2
 {

@@ -23,7 +23,7 @@ using Serialization;
 using ShapeSnapshots;
 using ToggleFlags;
 using TreeBuilding;
-using Wrapping;
+using ObjectWrappers;
 
 namespace Shapes3
 {

@@ -18,21 +18,21 @@ namespace StructureTreeNodes
     /// </summary>
     internal class StructureElementWrapper : ShapeBase, IResourceOwner, IContentStateSource
     {
-        private PdfWrappers.ObjectWrapper resources;
+        private Pdf.ObjectWrappers.ObjectWrapper resources;
 
-        public StructureElementWrapper(ParentTrees.ConstraintHost a, Geometry.Matrices.Matrix b, NodeSets.NodeSet c, Model2.ModelState d, PdfWrappers.ObjectWrapper e)
+        public StructureElementWrapper(ParentTrees.ConstraintHost a, Geometry.Matrices.Matrix b, NodeSets.NodeSet c, Model2.ModelState d, Pdf.ObjectWrappers.ObjectWrapper e)
            : base(a, b, c, d)
         {
             // A null resource object is rejected here so GetResources never returns null.
             this.resources = e ?? throw new NullReferenceException(ResourceKeyProvider.StringLookup.GetMessage(-1114473912 ^ -1114457448));
         }
 
-        public PdfWrappers.ObjectWrapper GetResources()
+        public Pdf.ObjectWrappers.ObjectWrapper GetResources()
         {
             return this.resources;
         }
 
-        public void SetResources(PdfWrappers.ObjectWrapper a)
+        public void SetResources(Pdf.ObjectWrappers.ObjectWrapper a)
         {
             // Same rule as the constructor: the resources may be replaced but never set to null.
             this.resources = a ?? throw new NullReferenceException(ResourceKeyProvider.StringLookup.GetMessage(1252954643 ^ 1252938435));
@@ -59,7 +59,7 @@ namespace StructureTreeNodes
         /// Shrink always selects; Auto needs every vertex inside the selection polygon; Element
         /// needs significant overlap. Any other mode returns null, so the element is not picked.
         /// </summary>
-        internal override NodeWrappers.ObjectWrapper CreateHandleAt(ConvexGeometry.ConvexPolygon a, ContentNodeCollection b, IIntMatcher c, SelectionMode d)
+        internal override ObjectWrappers.ObjectWrapper CreateHandleAt(ConvexGeometry.ConvexPolygon a, ContentNodeCollection b, IIntMatcher c, SelectionMode d)
         {
             if (d == SelectionMode.Shrink)
             {
@@ -101,7 +101,7 @@ namespace ElementTransferCommands
     /// <summary>
     /// Handle over one StructureElementWrapper, with its structure polygon as the only region.
     /// </summary>
-    internal class ElementCopyCommand : NodeWrappers.ObjectWrapper
+    internal class ElementCopyCommand : ObjectWrappers.ObjectWrapper
     {
         internal ElementCopyCommand(StructureElementWrapper a, ConvexGeometry.ConvexPolygon b)
         {

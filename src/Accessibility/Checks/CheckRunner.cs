@@ -550,11 +550,11 @@ partial class CheckRunner
 
         if (contentNode.AsDisplayable().HasShading())
         {
-            ForAllLeavesCatchingCheckExceptions(check => check.OnImage(contentNode.AsDisplayable().GetImage()));
+            ForAllLeavesCatchingCheckExceptions(check => check.OnImage(contentNode.AsDisplayable().GetStructureElementState()));
             return;
         }
 
-        if (contentNode.AsDisplayable().IsPath())
+        if (contentNode.AsDisplayable().IsGraphic())
         {
             ForAllLeavesCatchingCheckExceptions(check => check.OnPath(contentNode.AsDisplayable().GetPathState()));
             return;

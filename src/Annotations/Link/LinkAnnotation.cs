@@ -1,4 +1,4 @@
-using k2M1Ko12D4o68IvTgdY;
+using ActionWrappers;
 using System;
 
 namespace Annotations.Link

@@ -1,4 +1,4 @@
-using k2M1Ko12D4o68IvTgdY;
+using ActionWrappers;
 using System;
 
 namespace Annotations.Markup
@@ -27,11 +27,11 @@ namespace Annotations.Markup
         {
         }
 
-        public override MmOr3t1bG3BbHumm9Ac.ObjectKind Type
+        public override ObjectKinds.ObjectKind Type
         {
             get
             {
-                return MmOr3t1bG3BbHumm9Ac.ObjectKind.GoToR;
+                return ObjectKinds.ObjectKind.GoToR;
             }
         }
 

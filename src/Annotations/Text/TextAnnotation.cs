@@ -1,4 +1,4 @@
-using k2M1Ko12D4o68IvTgdY;
+using ActionWrappers;
 using System;
 
 namespace Annotations.Text
@@ -29,11 +29,11 @@ namespace Annotations.Text
         {
         }
 
-        public override MmOr3t1bG3BbHumm9Ac.ObjectKind Type
+        public override ObjectKinds.ObjectKind Type
         {
             get
             {
-                return MmOr3t1bG3BbHumm9Ac.ObjectKind.GoTo;
+                return ObjectKinds.ObjectKind.GoTo;
             }
         }
 

@@ -1,4 +1,4 @@
-using k2M1Ko12D4o68IvTgdY;
+using ActionWrappers;
 using System;
 using System.Collections.Generic;
 
@@ -65,11 +65,11 @@ namespace Annotations.Uri
         {
         }
 
-        public override MmOr3t1bG3BbHumm9Ac.ObjectKind Type
+        public override ObjectKinds.ObjectKind Type
         {
             get
             {
-                return MmOr3t1bG3BbHumm9Ac.ObjectKind.URI;
+                return ObjectKinds.ObjectKind.URI;
             }
         }
         public UriActions2.UriAction GetNativeAction()

@@ -1,4 +1,4 @@
-using k2M1Ko12D4o68IvTgdY;
+using ActionWrappers;
 using System;
 
 namespace Annotations.Widget
@@ -29,11 +29,11 @@ namespace Annotations.Widget
         {
         }
 
-        public override MmOr3t1bG3BbHumm9Ac.ObjectKind Type
+        public override ObjectKinds.ObjectKind Type
         {
             get
             {
-                return MmOr3t1bG3BbHumm9Ac.ObjectKind.Launch;
+                return ObjectKinds.ObjectKind.Launch;
             }
         }
 
@@ -66,14 +66,14 @@ namespace Annotations.Widget
         /// Despite its name, this returns the action's file specification (F), wrapped, or null
         /// when F is absent.
         /// </summary>
-        public ObjectWrappers.ObjectWrapper GetBorderStyle()
+        public ObjectWrappers.FileSpecificationWrapper GetBorderStyle()
         {
             PdfFileSpecs.PdfFileSpecification fileSpecification = ( (RemoteActions.RemoteGotoAction)GetSource() ).F;
             if( fileSpecification == null )
             {
                 return null;
             }
-            return ObjectWrappers.ObjectWrapper.ForHost( fileSpecification );
+            return ObjectWrappers.FileSpecificationWrapper.ForHost( fileSpecification );
         }
     }
 }

@@ -30,7 +30,7 @@ namespace Pdf.Annotations2
         /// <summary>
         /// Null here means this shape gives no handle.
         /// </summary>
-        internal override ObjectWrapper CreateHandleAt(ConvexGeometry.ConvexPolygon shape, PdfContentSet.ContentNodeCollection nodes, IntMatching.IIntMatcher matcher, Selection.SelectionMode context)
+        internal override ObjectWrappers.ObjectWrapper CreateHandleAt(ConvexGeometry.ConvexPolygon shape, PdfContentSet.ContentNodeCollection nodes, IntMatching.IIntMatcher matcher, Selection.SelectionMode context)
         {
             return null;
         }

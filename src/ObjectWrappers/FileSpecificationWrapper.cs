@@ -2,23 +2,23 @@ using PdfFileSpecs;
 
 namespace ObjectWrappers
 {
-    internal class ObjectWrapper
+    internal class FileSpecificationWrapper
     {
         /// <summary>
         /// Keeps one wrapper per file specification by storing it in the host's tag; later calls
         /// return that same instance.
         /// </summary>
-        public static ObjectWrapper ForHost(PdfFileSpecification host)
+        public static FileSpecificationWrapper ForHost(PdfFileSpecification host)
         {
             if (host.GetTag() == null)
             {
-                host.SetTag(new ObjectWrapper(host));
+                host.SetTag(new FileSpecificationWrapper(host));
             }
 
-            return (ObjectWrapper)host.GetTag();
+            return (FileSpecificationWrapper)host.GetTag();
         }
 
-        private ObjectWrapper(PdfFileSpecification host)
+        private FileSpecificationWrapper(PdfFileSpecification host)
         {
             this.host = host;
         }
