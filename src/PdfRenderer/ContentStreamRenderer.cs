@@ -14,6 +14,7 @@ using Colors.Luminance;
 using Colors.Models;
 using ColorSpaces;
 using ColorSpaces2;
+using DataSources;
 using Elements;
 using Elements2;
 using Expressions;
@@ -858,7 +859,7 @@ namespace PdfRenderer
             PathPaintMode eventType,
             bool first)
         {
-            if (path.Path.ewtAINcVSq().Count == 0)
+            if (path.Path.GetItems().Count == 0)
             {
                 return;
             }
@@ -886,7 +887,7 @@ namespace PdfRenderer
             Point2? last = null;
             bool isPreviousMove = false;
             foreach (Feature op in path.Path
-                         .ewtAINcVSq())
+                         .GetItems())
             {
                 if (isPreviousMove && putEmptyMove)
                 {
