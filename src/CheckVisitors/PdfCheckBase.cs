@@ -3,35 +3,34 @@ using System.Collections;
 using System.Collections.Generic;
 using Annotations.Core;
 using App.Errors;
-using BufXwMRGwWZNtFIUgNQ;
 using ContentListeners;
 using ContentVisiting;
 using Diagnostics;
 using DiagnosticMessages;
 using Document.Lookup;
 using DocumentServiceBridge;
-using EM8afIaImbvfu71FpAU;
+using DrawingErrors;
 using FormFields;
+using FormWrappers;
 using Geometry.Matrices;
 using Geometry4;
 using Geometry6;
-using HNTmmmazYcjAifyYvlQ;
 using IssueSets;
 using ItgW0aOH4oArJi4yBONj;
 using MarkedContentModel;
-using LiWwrBvVZeiTdPlqciZ;
 using lI0hlmOosQqQNxhKK6hA;
-using M0Y8nmO3k1S4VlZApcQ3;
-using MVRj9WOHMPLZf4LmUbLS;
+using MarkInfos;
+using Metadata;
 using OutlineGroups;
 using OutlineModel;
 using PAC.Validation;
+using PathShapes;
 using Pdf.Annotations2;
-using RBrv9NRYU0hwHNPuAHq;
 using ripSPKBNWdR8aQGt3Vf;
 using Shapes;
 using Shapes3;
 using StructureTreeNodes;
+using StructureUtilities;
 using SymbolNames;
 using TagUtilities;
 using Tagging;
@@ -41,11 +40,8 @@ using TaggingHandlers;
 using StructureTrees;
 using ValidationReport;
 using ViewerPreferences;
-using w61OrTavqOHJqSpUuGG;
 using XmlDocumentLoading;
 using XmlExport;
-using yANY4cOHL0XeEPWSKQ1E;
-using YEyn0OOHTV3SVfSKSxdN;
 using YwM3BDvj1rkiBmEhBMN;
 
 namespace CheckVisitors
@@ -71,9 +67,9 @@ namespace CheckVisitors
 
         private TaggedElement currentStructureElement;
 
-        private PdfDocument currentDocument;
+        private IPdfFile currentDocument;
 
-        private PdfPage currentPage;
+        private IPageWrapper currentPage;
 
         private SymbolFilter pdfRoleMap;
 
@@ -94,6 +90,11 @@ namespace CheckVisitors
         public abstract uint UAWeight { get; }
 
         /// <summary>
+        /// The base the checks number their Ids under, one per check class.
+        /// </summary>
+        protected string BaseId => GetType().Name;
+
+        /// <summary>
         /// When a shadow check is set, every public result reads from it and this instance's own
         /// lists and counters are ignored, even though the Add methods still write to them.
         /// </summary>
@@ -107,7 +108,7 @@ namespace CheckVisitors
 
         public override IEnumerable<Exception> Terminations => ShadowCheck?.Terminations ?? ((IEnumerable<Exception>)terminations);
 
-        public PdfDocument CurrentDocument
+        public IPdfFile CurrentDocument
         {
             get
             {
@@ -119,7 +120,7 @@ namespace CheckVisitors
             }
         }
 
-        public PdfPage CurrentPage
+        public IPageWrapper CurrentPage
         {
             get
             {
@@ -270,7 +271,7 @@ namespace CheckVisitors
         {
             // The page index comes from CurrentPage, not from the content. If no page is being
             // visited, it is -1.
-            AddWarning(message, CurrentPage?.Index ?? (-1), markedContent?.GetStructure()?.GetBoundingBox(), markedContent);
+            AddWarning(message, CurrentPage?.Index ?? (-1), markedContent?.GetBoundingBox(), markedContent);
         }
 
         protected void WarnOnContentObject(ContentItem contentObject, string message)
@@ -329,7 +330,7 @@ namespace CheckVisitors
 
         protected void FailOnMarkedContent(MarkedContent2 markedContent, string message)
         {
-            AddFailure(message, CurrentPage?.Index ?? (-1), markedContent?.GetStructure()?.GetBoundingBox(), markedContent);
+            AddFailure(message, CurrentPage?.Index ?? (-1), markedContent?.GetBoundingBox(), markedContent);
         }
 
         protected void FailOnContentObject(ContentItem contentObject, string message)

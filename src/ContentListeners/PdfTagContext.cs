@@ -8,7 +8,7 @@ namespace ContentListeners
 	{
 		YwM3BDvj1rkiBmEhBMN.IPdfFile CurrentDocument { get; set; }
 
-		PageModels.PageContext CurrentPage { get; set; }
+		ripSPKBNWdR8aQGt3Vf.IPageWrapper CurrentPage { get; set; }
 
 		SymbolNames.SymbolFilter PdfRoleMap { get; set; }
 
@@ -120,9 +120,9 @@ namespace ContentListeners
 
 		void OnOutlineEnd(OutlineModel.OutlineNode outline);
 
-		void OnAcroFormStart(FieldSets.FieldsWrapper acroForm);
+		void OnAcroFormStart(FormWrappers.FieldsWrapper acroForm);
 
-		void OnAcroFormEnd(FieldSets.FieldsWrapper acroForm);
+		void OnAcroFormEnd(FormWrappers.FieldsWrapper acroForm);
 
 		void OnField(FormFields.FormField field);
 
