@@ -209,7 +209,7 @@ namespace FontSubsetting2
                 {
                     // The character's value is looked up in the (3, 1) subtable to get a glyph,
                     // and that glyph's advance width is then scaled to 1000 units.
-                    width = (wMtx.GetAdvanceWidth((ushort)cmap.GetGlyphIndex((ushort)glyphName.a5RZiYMij4M())) * 1000.0) / hhea.unitsPerEm;
+                    width = (wMtx.GetAdvanceWidth((ushort)cmap.GetGlyphIndex((ushort)glyphName.GetUnicode())) * 1000.0) / hhea.unitsPerEm;
                 }
 
                 wArray.Add(new PdfIntegers.PdfInteger((int)Math.Round(width)));
@@ -237,7 +237,7 @@ namespace FontSubsetting2
         {
             gBJm24ZiIH7EVm1p4Ar5.CmapSubtable encoding = GetSubsetFont(font, usedGlyph);
             // The buffer starts with a capacity of 65536 bytes.
-            KvbdG0ZeVCQrpOPoB1Wj.ByteBuffer outStream = new KvbdG0ZeVCQrpOPoB1Wj.ByteBuffer(65536);
+            Buffers.ByteBuffer outStream = new Buffers.ByteBuffer(65536);
             Writing.FontWriter indirectWriter = new Writing.FontWriter(outStream);
 
             // When qXmOOND0ZCj is true, the data comes from the subset returned by GetSubsetFont,
@@ -251,7 +251,7 @@ namespace FontSubsetting2
                 encoding.Write(indirectWriter);
             }
 
-            PdfStreams2.PdfEncodedStream fontFileStream = new PdfStreams2.PdfEncodedStream(outStream.O4MZeY8K1f3(),
+            PdfStreams2.PdfEncodedStream fontFileStream = new PdfStreams2.PdfEncodedStream(outStream.ToChunkedArray(),
                           new Bindings.DeclarationNode(Symbols.ElementKind.tFTZ7Ipoe14));
             // When qXmOOND0ZCj is true, only a Subtype is set, chosen by includeDW. Otherwise the
             // byte length of the written data is stored.
@@ -425,7 +425,7 @@ namespace FontSubsetting2
                                                     os2.Signature[0] == 4 || os2.Signature[0] == 5 ? (ushort)0 : (ushort)1);
                 }
 
-                uint oglyphId = cmap.GetGlyphIndex(glyph.a5RZiYMij4M());
+                uint oglyphId = cmap.GetGlyphIndex(glyph.GetUnicode());
                 // When qXmOOND0ZCj is false, the original glyph id is mapped to its subset id
                 // before the glyph name is looked up.
                 if (!isCff)

@@ -4,7 +4,7 @@ namespace PdfCMapResources
     using System.Collections.Concurrent;
     using System.IO;
     using CMapModel;
-    using PdfLib.Core.Properties;
+    using FENREZA.Core.Properties;
     using App.Errors;
     #endregion
 

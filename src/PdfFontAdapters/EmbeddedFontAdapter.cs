@@ -2,10 +2,10 @@ using System;
 using App.Caching2;
 using App.Errors;
 using DocumentRecords;
-using FCfMCrFq4sx9jfOsF1f;
+using PdfCMapResources;
 using FontModels;
 using Geometry6;
-using KvbdG0ZeVCQrpOPoB1Wj;
+using Buffers;
 using CompositeFonts;
 using NameObjects2;
 using PdfCidFonts;
@@ -63,7 +63,7 @@ internal class EmbeddedFontAdapter : FontBase {
         cidFont = a.GetDescendantFont();
         if (cidFont.DefaultWidth is not null) {
             // Glyph-space widths are in thousandths of text space, so DW 1000 becomes 1.0.
-            defaultWidth = cidFont.DefaultWidth.PfgZah8blfh().CBiOgDTDEnp() / 1000;
+            defaultWidth = cidFont.DefaultWidth.GetInteger().GetDoubleValue() / 1000;
         }
         // Every one of the 65536 possible two-byte CIDs gets a slot, so a width lookup never needs
         // a bounds check. Slots the W array never names keep the default width.
@@ -77,10 +77,10 @@ internal class EmbeddedFontAdapter : FontBase {
         if (cidFont.Widths is not null) {
             NodeModel.SequenceNode widthsArray = cidFont.Widths.GetArray();
             for (int i = 0; i < widthsArray.Count; i++) {
-                int firstCid = widthsArray.GetChild(i).AsInteger().Q7dOgigcUfd();
+                int firstCid = widthsArray.GetChild(i).AsInteger().GetIntValue();
                 // This branch reads the element after the start CID as a list, so it handles the
                 // consecutive-widths form.
-                if (widthsArray.GetChild(i + 1).jarOgnvL3Yi()) {
+                if (widthsArray.GetChild(i + 1).IsList()) {
                     NodeModel.SequenceNode widthList = widthsArray.GetChild(i + 1).AsList();
                     for (int j = 0; j < widthList.Count; j++) {
                         // The sum is done in long so that a start CID near int.MaxValue plus the
@@ -91,14 +91,14 @@ internal class EmbeddedFontAdapter : FontBase {
                         if (cid < 0 || cid >= glyphWidths.Length) {
                             continue;
                         }
-                        glyphWidths[cid] = widthList.GetChild(j).AsNumeric().CBiOgDTDEnp() / 1000;
+                        glyphWidths[cid] = widthList.GetChild(j).AsNumeric().GetDoubleValue() / 1000;
                     }
                     // The loop increment plus this one step past the start CID and its list, so
                     // the next pass lands on the next entry's start CID.
                     i++;
                 } else {
-                    int lastCid = widthsArray.GetChild(i + 1).AsInteger().Q7dOgigcUfd();
-                    double width = widthsArray.GetChild(i + 2).AsNumeric().CBiOgDTDEnp();
+                    int lastCid = widthsArray.GetChild(i + 1).AsInteger().GetIntValue();
+                    double width = widthsArray.GetChild(i + 2).AsNumeric().GetDoubleValue();
                     // The range is clamped to 0..65535. A range lying wholly outside that span
                     // gives startCid > endCid, and nothing is written.
                     int startCid = Math.Max(firstCid, 0);
@@ -122,10 +122,10 @@ internal class EmbeddedFontAdapter : FontBase {
             
         // The bounding box is scaled by 1/1000 in the same way as the widths.
         boundingBox = new Rectangle2(
-            bbox.GetA().KqQZuk8AtTi().CBiOgDTDEnp() / 1000,
-            bbox.GetB().KqQZuk8AtTi().CBiOgDTDEnp() / 1000,
-            bbox.GetC().KqQZuk8AtTi().CBiOgDTDEnp() / 1000,
-            bbox.GetD().KqQZuk8AtTi().CBiOgDTDEnp() / 1000
+            bbox.GetA().get_Number().GetDoubleValue() / 1000,
+            bbox.GetB().get_Number().GetDoubleValue() / 1000,
+            bbox.GetC().get_Number().GetDoubleValue() / 1000,
+            bbox.GetD().get_Number().GetDoubleValue() / 1000
         );
            
     }
@@ -154,7 +154,7 @@ internal class EmbeddedFontAdapter : FontBase {
             if (((CompositeFont)fontDescriptor).BaseFont == null) {
                 return ResourceKeyProvider.StringLookup.GetMessage(53242);
             }
-            return ((CompositeFont)fontDescriptor).BaseFont.DVeZ1T8X9K7().Name;
+            return ((CompositeFont)fontDescriptor).BaseFont.Value.Name;
         }
     }
     public override FontKind Type => FontKind.None;
@@ -213,16 +213,16 @@ internal class EmbeddedFontAdapter : FontBase {
         // ToUnicode takes priority. It is parsed once into cache, and every text conversion after
         // that reuses it.
         if (fontDescriptor.ToUnicode != null) {
-            cache ??= RecordParser.ReadDocument(new ByteBuffer(fontDescriptor.ToUnicode.NS5ZrXM93Tg().FCQZ7NtW1YU()));  
+            cache ??= RecordParser.ReadDocument(new ByteBuffer(fontDescriptor.ToUnicode.Stream().GetDecodedData()));  
             return cache.TryParseText(a, out b);
         } else if (IsFontSpecificEncoding()) {
             NameContent nameEncoding = (NameContent)((CompositeFont)fontDescriptor).Encoding!;
             CacheKey symbol = nameEncoding.GetDictionary().AsIndexed().Symbol;
             if (symbol != CacheKey.FeJZqR8FJ0r && symbol != CacheKey.sIbZqnwqeRH) {
-                string registry = GraphHolder.Decode2(GlyphHolder.IqHOmc6U8O5(GlyphHolder.Slot1), cidFont.CIDSystemInfo.Registry.mjQZrPePISP().pEeZ7yGO3Dh(), GraphHolder.Secondary);
+                string registry = GraphHolder.Decode2(GlyphHolder.IqHOmc6U8O5(GlyphHolder.Slot1), cidFont.CIDSystemInfo.Registry.Buffer().GetData(), GraphHolder.Secondary);
                  
                 string ordering = GraphHolder.Decode2(GlyphHolder.IqHOmc6U8O5(GlyphHolder.Slot1),
-                                                      cidFont.CIDSystemInfo.Ordering.mjQZrPePISP().pEeZ7yGO3Dh(),
+                                                      cidFont.CIDSystemInfo.Ordering.Buffer().GetData(),
                                                       GraphHolder.Secondary);
                 if (SingletonHolder121.IqHOmc6U8O5(registry, ResourceKeyProvider.StringLookup.GetMessage(248), StringComparison.Ordinal, SingletonHolder121.Instance2)) {
                     if (SingletonHolder121.IqHOmc6U8O5(ordering, ResourceKeyProvider.StringLookup.GetMessage(2738), StringComparison.Ordinal, SingletonHolder121.Instance2) || SingletonHolder121.IqHOmc6U8O5(
@@ -237,7 +237,7 @@ internal class EmbeddedFontAdapter : FontBase {
                         }                            
                         // The Unicode map is built from the registry and ordering strings plus
                         // fixed parts, and it is looked up again on every call.
-                        CMapModel.CMap unicodeMap = GlyphMapFactory.cgRFlvXOES(SingletonHolder030.IqHOmc6U8O5(registry, ResourceKeyProvider.StringLookup.GetMessage(40014), ordering, ResourceKeyProvider.StringLookup.GetMessage(53530), SingletonHolder030.Instance));
+                        CMapModel.CMap unicodeMap = GlyphMapFactory.GetCMap(SingletonHolder030.IqHOmc6U8O5(registry, ResourceKeyProvider.StringLookup.GetMessage(40014), ordering, ResourceKeyProvider.StringLookup.GetMessage(53530), SingletonHolder030.Instance));
                        
                         // Unicode values go through the registry map to CIDs, then through the
                         // encoding map to glyphs.
@@ -269,7 +269,7 @@ internal class EmbeddedFontAdapter : FontBase {
     /// <returns>Returns true if the character had a glyph ID assigned to it.</returns>
     public override bool TryCharToGlyph(char a, out ByteNumber b) {
         if (fontDescriptor.ToUnicode != null) {
-            cache ??= RecordParser.ReadDocument(new ByteBuffer(fontDescriptor.ToUnicode.NS5ZrXM93Tg().FCQZ7NtW1YU()));
+            cache ??= RecordParser.ReadDocument(new ByteBuffer(fontDescriptor.ToUnicode.Stream().GetDecodedData()));
                
             return cache.TryFromChar(a, out b);
         } else if (IsFontSpecificEncoding()) {
@@ -277,9 +277,9 @@ internal class EmbeddedFontAdapter : FontBase {
             CacheKey symbol = nameEncoding.GetDictionary().AsIndexed().Symbol;
             if (symbol != CacheKey.FeJZqR8FJ0r && symbol != CacheKey.sIbZqnwqeRH) {
                
-                string registry = GraphHolder.Decode2(GlyphHolder.IqHOmc6U8O5(GlyphHolder.Slot1), cidFont.CIDSystemInfo.Registry.mjQZrPePISP().pEeZ7yGO3Dh(), GraphHolder.Secondary);
+                string registry = GraphHolder.Decode2(GlyphHolder.IqHOmc6U8O5(GlyphHolder.Slot1), cidFont.CIDSystemInfo.Registry.Buffer().GetData(), GraphHolder.Secondary);
                 string ordering = GraphHolder.Decode2(GlyphHolder.IqHOmc6U8O5(GlyphHolder.Slot1),
-                                                      cidFont.CIDSystemInfo.Ordering.mjQZrPePISP().pEeZ7yGO3Dh(),
+                                                      cidFont.CIDSystemInfo.Ordering.Buffer().GetData(),
                                                       GraphHolder.Secondary);
                 if (SingletonHolder121.IqHOmc6U8O5(registry, ResourceKeyProvider.StringLookup.GetMessage(248), StringComparison.Ordinal, SingletonHolder121.Instance2)) {
                     if (SingletonHolder121.IqHOmc6U8O5(ordering, ResourceKeyProvider.StringLookup.GetMessage(2738), StringComparison.Ordinal, SingletonHolder121.Instance2) || SingletonHolder121.IqHOmc6U8O5(
@@ -292,7 +292,7 @@ internal class EmbeddedFontAdapter : FontBase {
                         if (encodingMap == null) {
                             throw new Exception(ResourceKeyProvider.StringLookup.GetMessage(53438));
                         }                            
-                        CMapModel.CMap unicodeMap = GlyphMapFactory.cgRFlvXOES(SingletonHolder030.IqHOmc6U8O5(registry, ResourceKeyProvider.StringLookup.GetMessage(40014), ordering, ResourceKeyProvider.StringLookup.GetMessage(53530), SingletonHolder030.Instance));
+                        CMapModel.CMap unicodeMap = GlyphMapFactory.GetCMap(SingletonHolder030.IqHOmc6U8O5(registry, ResourceKeyProvider.StringLookup.GetMessage(40014), ordering, ResourceKeyProvider.StringLookup.GetMessage(53530), SingletonHolder030.Instance));
                         // The char goes to a CID through the registry map, then to a glyph through
                         // the encoding map.
                         bool mapped = unicodeMap.TryFromChar(a, out var unicodeCode);
@@ -356,7 +356,7 @@ internal class EmbeddedFontAdapter : FontBase {
     /// <param name="a">The glyph ID to convert.</param>
     /// <param name="b">Outputs the character ID of the glyph.</param>
     /// <returns>Returns true if there was no problem performing the conversion.</returns>
-    public override bool CRoOneBIpLH(ByteNumber a, out uint b) {
+    public override bool TryGlyphToCode(ByteNumber a, out uint b) {
         if (encodingMap == null) {
             LoadEncoding();
         }
@@ -367,18 +367,18 @@ internal class EmbeddedFontAdapter : FontBase {
         return encodingMap.TryToCode(a, out b);
     }
 
-    public override bool JM1OnifuvpM(ByteNumber[] a, out string b) {
+    public override bool TryGlyphsToString(ByteNumber[] a, out string b) {
         if (fontDescriptor.ToUnicode != null) {
-            cache ??= RecordParser.ReadDocument(new ByteBuffer(fontDescriptor.ToUnicode.NS5ZrXM93Tg().FCQZ7NtW1YU()));
+            cache ??= RecordParser.ReadDocument(new ByteBuffer(fontDescriptor.ToUnicode.Stream().GetDecodedData()));
                
             return cache.TryToText(a, out b);
         } else if (IsFontSpecificEncoding()) {
             NameContent nameEncoding = (NameContent)((CompositeFont)fontDescriptor).Encoding!;
             CacheKey symbol = nameEncoding.GetDictionary().AsIndexed().Symbol;
             if (symbol != CacheKey.FeJZqR8FJ0r && symbol != CacheKey.sIbZqnwqeRH) {
-                string registry = GraphHolder.Decode2(GlyphHolder.IqHOmc6U8O5(GlyphHolder.Slot1), cidFont.CIDSystemInfo.Registry.mjQZrPePISP().pEeZ7yGO3Dh(), GraphHolder.Secondary);
+                string registry = GraphHolder.Decode2(GlyphHolder.IqHOmc6U8O5(GlyphHolder.Slot1), cidFont.CIDSystemInfo.Registry.Buffer().GetData(), GraphHolder.Secondary);
                 string ordering = GraphHolder.Decode2(GlyphHolder.IqHOmc6U8O5(GlyphHolder.Slot1),
-                                                      cidFont.CIDSystemInfo.Ordering.mjQZrPePISP().pEeZ7yGO3Dh(),
+                                                      cidFont.CIDSystemInfo.Ordering.Buffer().GetData(),
                                                       GraphHolder.Secondary);
                 if (SingletonHolder121.IqHOmc6U8O5(registry, ResourceKeyProvider.StringLookup.GetMessage(248), StringComparison.Ordinal, SingletonHolder121.Instance2)) {
                     if (SingletonHolder121.IqHOmc6U8O5(ordering, ResourceKeyProvider.StringLookup.GetMessage(2738), StringComparison.Ordinal, SingletonHolder121.Instance2) || SingletonHolder121.IqHOmc6U8O5(
@@ -394,7 +394,7 @@ internal class EmbeddedFontAdapter : FontBase {
                         // Glyphs are turned back into CIDs first. Each CID is then wrapped as a
                         // two-byte code so the registry map can look it up.
                         bool converted = encodingMap.TryToCodes(a, out uint[] codes);
-                        CMapModel.CMap unicodeMap = GlyphMapFactory.cgRFlvXOES(SingletonHolder030.IqHOmc6U8O5(registry, ResourceKeyProvider.StringLookup.GetMessage(40014), ordering, ResourceKeyProvider.StringLookup.GetMessage(53530), SingletonHolder030.Instance));
+                        CMapModel.CMap unicodeMap = GlyphMapFactory.GetCMap(SingletonHolder030.IqHOmc6U8O5(registry, ResourceKeyProvider.StringLookup.GetMessage(40014), ordering, ResourceKeyProvider.StringLookup.GetMessage(53530), SingletonHolder030.Instance));
                         ByteNumber[] cids = new ByteNumber[codes.Length];
                         for (int i = 0; i < codes.Length; i++) {
                             cids[i] = new ByteNumber(codes[i], 2);
@@ -416,7 +416,7 @@ internal class EmbeddedFontAdapter : FontBase {
 
     public override bool TryGlyphToChars(ByteNumber a, out char[] b) {
         if (fontDescriptor.ToUnicode != null) {
-            cache ??= RecordParser.ReadDocument(new ByteBuffer(fontDescriptor.ToUnicode.NS5ZrXM93Tg().FCQZ7NtW1YU()));
+            cache ??= RecordParser.ReadDocument(new ByteBuffer(fontDescriptor.ToUnicode.Stream().GetDecodedData()));
                    
             bool found = cache.TryToChars(a, out var chars);
             b = chars!;
@@ -425,9 +425,9 @@ internal class EmbeddedFontAdapter : FontBase {
             NameContent nameEncoding = (NameContent)((CompositeFont)fontDescriptor).Encoding!;
             CacheKey symbol = nameEncoding.GetDictionary().AsIndexed().Symbol;
             if (symbol != CacheKey.FeJZqR8FJ0r && symbol != CacheKey.sIbZqnwqeRH) {
-                string registry = GraphHolder.Decode2(GlyphHolder.IqHOmc6U8O5(GlyphHolder.Slot1), cidFont.CIDSystemInfo.Registry.mjQZrPePISP().pEeZ7yGO3Dh(), GraphHolder.Secondary);
+                string registry = GraphHolder.Decode2(GlyphHolder.IqHOmc6U8O5(GlyphHolder.Slot1), cidFont.CIDSystemInfo.Registry.Buffer().GetData(), GraphHolder.Secondary);
                 string ordering = GraphHolder.Decode2(GlyphHolder.IqHOmc6U8O5(GlyphHolder.Slot1),
-                                                      cidFont.CIDSystemInfo.Ordering.mjQZrPePISP().pEeZ7yGO3Dh(),
+                                                      cidFont.CIDSystemInfo.Ordering.Buffer().GetData(),
                                                       GraphHolder.Secondary);
                 if (SingletonHolder121.IqHOmc6U8O5(registry, ResourceKeyProvider.StringLookup.GetMessage(248), StringComparison.Ordinal, SingletonHolder121.Instance2)) {
                     if (SingletonHolder121.IqHOmc6U8O5(ordering, ResourceKeyProvider.StringLookup.GetMessage(2738), StringComparison.Ordinal, SingletonHolder121.Instance2) || SingletonHolder121.IqHOmc6U8O5(
@@ -441,9 +441,9 @@ internal class EmbeddedFontAdapter : FontBase {
                             throw new Exception(ResourceKeyProvider.StringLookup.GetMessage(53438));
                         }                            
                         bool converted = encodingMap.TryToCode(a, out uint code);
-                        CMapModel.CMap unicodeMap = GlyphMapFactory.cgRFlvXOES(SingletonHolder030.IqHOmc6U8O5(registry, ResourceKeyProvider.StringLookup.GetMessage(40014), ordering, ResourceKeyProvider.StringLookup.GetMessage(53530), SingletonHolder030.Instance));
+                        CMapModel.CMap unicodeMap = GlyphMapFactory.GetCMap(SingletonHolder030.IqHOmc6U8O5(registry, ResourceKeyProvider.StringLookup.GetMessage(40014), ordering, ResourceKeyProvider.StringLookup.GetMessage(53530), SingletonHolder030.Instance));
                         // The CID is looked up as a two-byte code, the same width used in
-                        // JM1OnifuvpM.
+                        // TryGlyphsToString.
                         bool mapped = unicodeMap.TryToChars(new ByteNumber(code, 2), out var chars);
                         b = chars!;
                         return converted & mapped;
@@ -484,7 +484,7 @@ internal class EmbeddedFontAdapter : FontBase {
     /// </summary>
     public override bool TryCodesToString(uint[] a, out string b) {
         bool glyphsFound = TryCodesToGlyphs(a, out var glyphs);
-        bool textFound = JM1OnifuvpM(glyphs, out b);
+        bool textFound = TryGlyphsToString(glyphs, out b);
         return glyphsFound & textFound;
     }
     public override bool TryCodeToChars(uint a, out char[] b) {
@@ -505,7 +505,7 @@ internal class EmbeddedFontAdapter : FontBase {
     /// <summary>
     /// Text goes to glyphs and then to codes. Both steps always run.
     /// </summary>
-    public override bool uDxOnzKgus4(string a, out uint[] b) {
+    public override bool TryStringToCodes(string a, out uint[] b) {
         bool glyphsFound = TryStringToGlyphs(a, out var glyphs);
         bool codesFound = TryGlyphsToCodes(glyphs, out b);
         return glyphsFound & codesFound;
@@ -516,7 +516,7 @@ internal class EmbeddedFontAdapter : FontBase {
     /// </summary>
     public override bool TryCharToCode(char a, out uint b) {
         bool glyphFound = TryCharToGlyph(a, out var glyph);
-        bool codeFound = CRoOneBIpLH(glyph, out b);
+        bool codeFound = TryGlyphToCode(glyph, out b);
         return glyphFound & codeFound;
     }
     public override bool TryStringToBytes(string a, out byte[] b) {
@@ -524,14 +524,14 @@ internal class EmbeddedFontAdapter : FontBase {
         bool bytesFound = TryGlyphsToBytes(glyphs, out b);
         return glyphsFound & bytesFound;
     }
-    public override bool oGyOgOouivo(char a, out byte[] b) {
+    public override bool TryCharToBytes(char a, out byte[] b) {
         bool glyphFound = TryCharToGlyph(a, out var glyph);
         bool bytesFound = TryGlyphToBytes(glyph, out b);
         return glyphFound & bytesFound;
     }
     public override bool TryBytesToString(byte[] a, out string b) {
         bool glyphsFound = TryBytesToGlyphs(a, out var glyphs);
-        bool textFound = JM1OnifuvpM(glyphs, out b);
+        bool textFound = TryGlyphsToString(glyphs, out b);
         return glyphsFound & textFound;
     }
     /// <summary>
@@ -552,7 +552,7 @@ internal class EmbeddedFontAdapter : FontBase {
         }
         ContentObject encodingObject = ((CompositeFont)fontDescriptor).Encoding;
         if (encodingObject is StreamContent streamEncoding) {
-            encodingMap = RecordParser.ReadDocument(new ByteBuffer(streamEncoding.GetDictionary().AsKeyed().FCQZ7NtW1YU()));
+            encodingMap = RecordParser.ReadDocument(new ByteBuffer(streamEncoding.GetDictionary().AsKeyed().GetDecodedData()));
         } else if (encodingObject is NameContent nameEncoding) {
             CacheKey symbol = nameEncoding.GetDictionary().AsIndexed().Symbol;
             // Predefined CMaps come from a shared cache keyed by name.
@@ -573,7 +573,7 @@ internal class EmbeddedFontAdapter : FontBase {
                 if (x == null) {
                     return null;
                 }
-                return x.Ascent.KqQZuk8AtTi().CBiOgDTDEnp();
+                return x.Ascent.get_Number().GetDoubleValue();
             } catch (Exception) {
                 return null;
             }
@@ -591,7 +591,7 @@ internal class EmbeddedFontAdapter : FontBase {
                 if (x == null) {
                     return null;
                 }
-                return x.Descent.KqQZuk8AtTi().CBiOgDTDEnp();
+                return x.Descent.get_Number().GetDoubleValue();
             } catch (Exception) {
                 return null;
             }

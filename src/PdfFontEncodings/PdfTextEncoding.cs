@@ -3,8 +3,8 @@ using System.IO;
 using System.Collections.Generic;
 using System.Text;
 using System.Globalization;
-using uuvDVyZoD60PFIJ0B2Vr;
-using c9dP2bZoYldjB3tKZeSE;
+using DifferencesEncodings;
+using NamedEncodings;
 using Crypto.Core;
 using dQkdEvZjtBMURcP7vAcH;
 using Reflection.EnumNames;
@@ -69,7 +69,7 @@ namespace PdfFontEncodings {
 				// The map is parsed once on first use and kept for later calls in either
 				// direction.
 				if (this.cache == null) {
-					this.cache = DocumentRecords.RecordParser.ReadDocument(new KvbdG0ZeVCQrpOPoB1Wj.ByteBuffer(this.fontDescriptor.ToUnicode.Stream().GetDecodedData()));
+					this.cache = DocumentRecords.RecordParser.ReadDocument(new Buffers.ByteBuffer(this.fontDescriptor.ToUnicode.Stream().GetDecodedData()));
 				}
 				return this.cache.TryFromChar(a, out b);
 			}
@@ -157,7 +157,7 @@ namespace PdfFontEncodings {
 			// encoding is used.
 			if (this.fontDescriptor.ToUnicode != null) {
 				if (this.cache == null) {
-					this.cache = DocumentRecords.RecordParser.ReadDocument(new KvbdG0ZeVCQrpOPoB1Wj.ByteBuffer(this.fontDescriptor.ToUnicode.Stream().GetDecodedData()));
+					this.cache = DocumentRecords.RecordParser.ReadDocument(new Buffers.ByteBuffer(this.fontDescriptor.ToUnicode.Stream().GetDecodedData()));
 				}
 				char[] array;
 				if (this.cache.TryToChars(a, out array)) {
@@ -494,7 +494,7 @@ namespace PdfFontEncodings {
 					if (fontDescriptor == null) {
 						result = default(double?);
 					} else {
-						result = new double?(fontDescriptor.Ascent.Resolve().ToDouble());
+						result = new double?(fontDescriptor.Ascent.get_Number().GetDoubleValue());
 					}
 				} catch (Exception) {
 					result = default(double?);
@@ -511,7 +511,7 @@ namespace PdfFontEncodings {
 					if (fontDescriptor == null) {
 						result = default(double?);
 					} else {
-						result = new double?(fontDescriptor.Descent.Resolve().ToDouble());
+						result = new double?(fontDescriptor.Descent.get_Number().GetDoubleValue());
 					}
 				} catch (Exception) {
 					result = default(double?);

@@ -158,7 +158,7 @@ internal class SymbolFilter
 		{
 			return null;
 		}
-		return nameWrapper.get_Value().Name;
+		return nameWrapper.Value.Name;
 	}
 
 	/// <summary>

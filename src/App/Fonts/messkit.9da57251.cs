@@ -11,7 +11,7 @@ namespace App.Fonts
         /// once for each font object. A tag holding some other type would make the cast below
         /// throw.
         /// </summary>
-        internal static SimpleFontMetrics GetOrCreate(PdfFonts.Type1Font font)
+        internal static SimpleFontMetrics GetOrCreate(Type1Fonts.Type1Font font)
         {
             if (font.GetTag() == null)
             {
@@ -25,13 +25,13 @@ namespace App.Fonts
         /// Creates the metrics from the font dictionary.
         /// </summary>
         /// <param name="font">Font dictionary from PDF</param>
-        private SimpleFontMetrics(PdfFonts.Type1Font font)
+        private SimpleFontMetrics(Type1Fonts.Type1Font font)
         {
             // The font is kept so BaseFont can read its name each time it is asked.
             fontDescriptor = font;
 
             // The name is read first because every error below reports it.
-            System.String fontName = font.BaseFont.AsName().Name;
+            System.String fontName = font.BaseFont.Value.Name;
 
             if (font.FirstChar == null)
             {
@@ -44,7 +44,7 @@ namespace App.Fonts
             }
 
             // FirstChar is not tested for null after conversion, unlike LastChar.
-            PdfIntegers.PdfInteger firstChar = font.FirstChar.AsInteger();
+            PdfIntegers.PdfInteger firstChar = font.FirstChar.GetInteger();
 
             if (font.LastChar == null)
             {
@@ -56,7 +56,7 @@ namespace App.Fonts
                         SingletonHolder126.Instance2));
             }
 
-            PdfIntegers.PdfInteger lastChar = font.LastChar.AsInteger();
+            PdfIntegers.PdfInteger lastChar = font.LastChar.GetInteger();
 
             // Checked separately because the LastChar entry can be present yet not an integer.
             if (lastChar == null)
@@ -109,7 +109,7 @@ namespace App.Fonts
             missingWidth
                 = descriptor.MissingWidth == null
                 ? 0
-                : descriptor.MissingWidth.AsNumber().GetDoubleValue() / 1000.0;
+                : descriptor.MissingWidth.get_Number().GetDoubleValue() / 1000.0;
 
             // One slot for each single-byte character code, 0 through 255.
             glyphWidths = new System.Double[256];
@@ -162,10 +162,10 @@ namespace App.Fonts
             // The box corners are scaled by 1/1000 like the widths, so they share one unit with
             // them.
             boundingBox = new Geometry6.Rectangle2(
-                bbox.GetA().AsNumber().GetDoubleValue() / 1000.0,
-                bbox.GetB().AsNumber().GetDoubleValue() / 1000.0,
-                bbox.GetC().AsNumber().GetDoubleValue() / 1000.0,
-                bbox.GetD().AsNumber().GetDoubleValue() / 1000.0);
+                bbox.GetA().get_Number().GetDoubleValue() / 1000.0,
+                bbox.GetB().get_Number().GetDoubleValue() / 1000.0,
+                bbox.GetC().get_Number().GetDoubleValue() / 1000.0,
+                bbox.GetD().get_Number().GetDoubleValue() / 1000.0);
         }
 
         /// <summary>
@@ -194,14 +194,14 @@ namespace App.Fonts
             {
                 // A font without a BaseFont entry gets a fixed name from the message table instead
                 // of throwing.
-                if (((PdfFonts.Type1Font) fontDescriptor).BaseFont == null)
+                if (((Type1Fonts.Type1Font) fontDescriptor).BaseFont == null)
                 {
                     return
                         ResourceKeyProvider.StringLookup.GetMessage(
                             1092951121 >> 4 ^ 68329023);
                 }
 
-                return ((PdfFonts.Type1Font) fontDescriptor).BaseFont.AsName().Name;
+                return ((Type1Fonts.Type1Font) fontDescriptor).BaseFont.Value.Name;
             }
         }
 

@@ -20,6 +20,8 @@ namespace App.SymbolCoding
 
         private FontEncodings.FontEncoding baseEncoding;
 
+        private SortedSet<byte> usedCodes;
+
         private h1fRb2ZiDlGsMS9rhSrf.SymbolSequence pendingSymbols;
 
         private CharCodeMap.CharCodeEntry[] extraSymbols;
@@ -40,7 +42,7 @@ namespace App.SymbolCoding
                 // A zero value is never given a code. It only sets the zero-weight flag.
                 if (unicode != 0)
                 {
-                    GetPendingSymbols().lDgZiUb0oPW(unicode);
+                    GetPendingSymbols().Add(unicode);
                 }
                 else
                 {
@@ -55,7 +57,7 @@ namespace App.SymbolCoding
             {
                 // Each symbol is looked up as a single char. A result of -1 means the base
                 // encoding has no code for it, so it is given a free code below instead.
-                int code = BaseEncoding.GetCharacterCode((char)symbol.a5RZiYMij4M());
+                int code = BaseEncoding.GetCharacterCode((char)symbol.GetUnicode());
                 if (code == -1)
                 {
                     unmapped.Add(symbol);
@@ -190,12 +192,12 @@ namespace App.SymbolCoding
 
         public SortedSet<byte> GetUsedCodes()
         {
-            return LouhoFIorJ;
+            return usedCodes;
         }
 
         private void SetUsedCodes(SortedSet<byte> value)
         {
-            LouhoFIorJ = value;
+            usedCodes = value;
         }
 
         public CharCodeMap.CharCodeEntry[] GetExtraSymbols()

@@ -8,18 +8,18 @@ namespace Pdf.Fonts.Encoded
     {
         private readonly double missingWidth;
 
-        internal static Type1FontFactory GetOrCreate(WflpetZvdU3iIw6RUnkG.StandardFont font)
+        internal static Type1FontFactory GetOrCreate(StandardFonts.StandardFont font)
         {
-            if (font.sTuZuiQTWmT() == null)
+            if (font.GetTag() == null)
             {
-                font.DoeZuji9Ba2(new Type1FontFactory(font));
+                font.SetTag(new Type1FontFactory(font));
             }
-            return (Type1FontFactory)font.sTuZuiQTWmT();
+            return (Type1FontFactory)font.GetTag();
         }
 
         public static Type1FontFactory CreateFromBounds(App.Caching2.CacheKey fontKey, App.Caching2.CacheKey encodingKey)
         {
-            return GetOrCreate(WflpetZvdU3iIw6RUnkG.StandardFont.CreateStandard(fontKey, encodingKey));
+            return GetOrCreate(StandardFonts.StandardFont.CreateStandard(fontKey, encodingKey));
         }
 
         public override bool IsEmbedded()
@@ -35,140 +35,140 @@ namespace Pdf.Fonts.Encoded
         {
             get
             {
-                if (((WflpetZvdU3iIw6RUnkG.StandardFont)(object)H4BxZLvht8).BaseFont == null)
+                if (((StandardFonts.StandardFont)(object)fontDescriptor).BaseFont == null)
                 {
                     return ResourceKeyProvider.StringLookup.GetMessage(693332092 ^ 693348230);
                 }
 
-                return ((WflpetZvdU3iIw6RUnkG.StandardFont)(object)H4BxZLvht8).BaseFont.DVeZ1T8X9K7().Name;
+                return ((StandardFonts.StandardFont)(object)fontDescriptor).BaseFont.Value.Name;
             }
         }
 
         public override FontTypes.FontKind Type => FontTypes.FontKind.Type1;
 
-        public override double GetMissingWidth() => missingWidth;
+        public override double MissingWidth => missingWidth;
 
-        private Type1FontFactory(WflpetZvdU3iIw6RUnkG.StandardFont font)
+        private Type1FontFactory(StandardFonts.StandardFont font)
         {
-            H4BxZLvht8 = font;
+            fontDescriptor = font;
 
-            PdfNames.PdfName name = font.BaseFont.DVeZ1T8X9K7();
+            PdfNames.PdfName name = font.BaseFont.Value;
             if (name == null)
             {
                 throw new Exception(ResourceKeyProvider.StringLookup.GetMessage(-2037967027 ^ -2037922073));
             }
 
-            if (name.LFZZpnYoYvn().Symbol == App.Caching2.CacheKey.KZKZqwIiJs1)
+            if (ToStandardName(name).Symbol == App.Caching2.CacheKey.KZKZqwIiJs1)
             {
-                zlLxO6aiNj = BuildWidths(CoefficientTables.CoefficientTableSet.Coefficients8, FontEncodings.FontEncoding.GetBuiltInEncoding(), CoefficientTables.CoefficientTableSet.CoefficientsByCategory8);
-                NcnxhuuaWx = new Geometry6.Rectangle2(-0.166, -0.225, 1, 0.931);
+                glyphWidths = BuildWidths(CoefficientTables.CoefficientTableSet.Coefficients8, FontEncodings.FontEncoding.GetBuiltInEncoding(), CoefficientTables.CoefficientTableSet.CoefficientsByCategory8);
+                boundingBox = new Geometry6.Rectangle2(-0.166, -0.225, 1, 0.931);
                 return;
             }
 
-            if (name.LFZZpnYoYvn().Symbol == App.Caching2.CacheKey.mXVZqWrGQKZ)
+            if (ToStandardName(name).Symbol == App.Caching2.CacheKey.mXVZqWrGQKZ)
             {
-                zlLxO6aiNj = BuildWidths(CoefficientTables.CoefficientTableSet.Coefficients7, FontEncodings.FontEncoding.GetBuiltInEncoding(), CoefficientTables.CoefficientTableSet.CoefficientsByCategory7);
-                NcnxhuuaWx = new Geometry6.Rectangle2(-0.17, -0.225, 1.116, 0.931);
+                glyphWidths = BuildWidths(CoefficientTables.CoefficientTableSet.Coefficients7, FontEncodings.FontEncoding.GetBuiltInEncoding(), CoefficientTables.CoefficientTableSet.CoefficientsByCategory7);
+                boundingBox = new Geometry6.Rectangle2(-0.17, -0.225, 1.116, 0.931);
                 return;
             }
 
-            if (name.LFZZpnYoYvn().Symbol == App.Caching2.CacheKey.KxbZqHsK2WO)
+            if (ToStandardName(name).Symbol == App.Caching2.CacheKey.KxbZqHsK2WO)
             {
-                zlLxO6aiNj = BuildWidths(CoefficientTables.CoefficientTableSet.Coefficients5, FontEncodings.FontEncoding.GetBuiltInEncoding(), CoefficientTables.CoefficientTableSet.CoefficientsByCategory5);
-                NcnxhuuaWx = new Geometry6.Rectangle2(-0.17, -0.228, 1.003, 0.962);
+                glyphWidths = BuildWidths(CoefficientTables.CoefficientTableSet.Coefficients5, FontEncodings.FontEncoding.GetBuiltInEncoding(), CoefficientTables.CoefficientTableSet.CoefficientsByCategory5);
+                boundingBox = new Geometry6.Rectangle2(-0.17, -0.228, 1.003, 0.962);
                 return;
             }
 
-            if (name.LFZZpnYoYvn().Symbol == App.Caching2.CacheKey.OJmZqGApm6p)
+            if (ToStandardName(name).Symbol == App.Caching2.CacheKey.OJmZqGApm6p)
             {
-                zlLxO6aiNj = BuildWidths(CoefficientTables.CoefficientTableSet.Coefficients6, FontEncodings.FontEncoding.GetBuiltInEncoding(), CoefficientTables.CoefficientTableSet.CoefficientsByCategory6);
-                NcnxhuuaWx = new Geometry6.Rectangle2(-0.174, -0.228, 1.114, 0.962);
+                glyphWidths = BuildWidths(CoefficientTables.CoefficientTableSet.Coefficients6, FontEncodings.FontEncoding.GetBuiltInEncoding(), CoefficientTables.CoefficientTableSet.CoefficientsByCategory6);
+                boundingBox = new Geometry6.Rectangle2(-0.174, -0.228, 1.114, 0.962);
                 return;
             }
 
-            if (name.LFZZpnYoYvn().Symbol == App.Caching2.CacheKey.PwsZhvMTAnb)
+            if (ToStandardName(name).Symbol == App.Caching2.CacheKey.PwsZhvMTAnb)
             {
-                zlLxO6aiNj = BuildWidths(CoefficientTables.CoefficientTableSet.Coefficients4, FontEncodings.FontEncoding.GetBuiltInEncoding(), CoefficientTables.CoefficientTableSet.CoefficientsByCategory4);
-                NcnxhuuaWx = new Geometry6.Rectangle2(-0.023, -0.25, 0.715, 0.805);
+                glyphWidths = BuildWidths(CoefficientTables.CoefficientTableSet.Coefficients4, FontEncodings.FontEncoding.GetBuiltInEncoding(), CoefficientTables.CoefficientTableSet.CoefficientsByCategory4);
+                boundingBox = new Geometry6.Rectangle2(-0.023, -0.25, 0.715, 0.805);
                 return;
             }
 
-            if (name.LFZZpnYoYvn().Symbol == App.Caching2.CacheKey.SOkZhBAVV7j)
+            if (ToStandardName(name).Symbol == App.Caching2.CacheKey.SOkZhBAVV7j)
             {
-                zlLxO6aiNj = BuildWidths(CoefficientTables.CoefficientTableSet.Coefficients1, FontEncodings.FontEncoding.GetBuiltInEncoding(), CoefficientTables.CoefficientTableSet.CoefficientsByCategory1);
-                NcnxhuuaWx = new Geometry6.Rectangle2(-0.113, -0.25, 0.749, 0.801);
+                glyphWidths = BuildWidths(CoefficientTables.CoefficientTableSet.Coefficients1, FontEncodings.FontEncoding.GetBuiltInEncoding(), CoefficientTables.CoefficientTableSet.CoefficientsByCategory1);
+                boundingBox = new Geometry6.Rectangle2(-0.113, -0.25, 0.749, 0.801);
                 return;
             }
 
-            if (name.LFZZpnYoYvn().Symbol == App.Caching2.CacheKey.jZ4ZhA8kr0y)
+            if (ToStandardName(name).Symbol == App.Caching2.CacheKey.jZ4ZhA8kr0y)
             {
-                zlLxO6aiNj = BuildWidths(CoefficientTables.CoefficientTableSet.Coefficients2, FontEncodings.FontEncoding.GetBuiltInEncoding(), CoefficientTables.CoefficientTableSet.CoefficientsByCategory2);
-                NcnxhuuaWx = new Geometry6.Rectangle2(-0.057, -0.25, 0.869, 0.801);
+                glyphWidths = BuildWidths(CoefficientTables.CoefficientTableSet.Coefficients2, FontEncodings.FontEncoding.GetBuiltInEncoding(), CoefficientTables.CoefficientTableSet.CoefficientsByCategory2);
+                boundingBox = new Geometry6.Rectangle2(-0.057, -0.25, 0.869, 0.801);
                 return;
             }
 
-            if (name.LFZZpnYoYvn().Symbol == App.Caching2.CacheKey.FFlZhamqpZm)
+            if (ToStandardName(name).Symbol == App.Caching2.CacheKey.FFlZhamqpZm)
             {
-                zlLxO6aiNj = BuildWidths(CoefficientTables.CoefficientTableSet.Coefficients3, FontEncodings.FontEncoding.GetBuiltInEncoding(), CoefficientTables.CoefficientTableSet.CoefficientsByCategory3);
-                NcnxhuuaWx = new Geometry6.Rectangle2(-0.027, -0.25, 0.849, 0.805);
+                glyphWidths = BuildWidths(CoefficientTables.CoefficientTableSet.Coefficients3, FontEncodings.FontEncoding.GetBuiltInEncoding(), CoefficientTables.CoefficientTableSet.CoefficientsByCategory3);
+                boundingBox = new Geometry6.Rectangle2(-0.027, -0.25, 0.849, 0.805);
                 return;
             }
 
-            if (name.LFZZpnYoYvn().Symbol == App.Caching2.CacheKey.ltRZQtxdbH6)
+            if (ToStandardName(name).Symbol == App.Caching2.CacheKey.ltRZQtxdbH6)
             {
-                zlLxO6aiNj = BuildWidths(CoefficientTables.CoefficientTableSet.Coefficients10, FontEncodings.FontEncoding.GetBuiltInEncoding(), CoefficientTables.CoefficientTableSet.CoefficientsByCategory10);
-                NcnxhuuaWx = new Geometry6.Rectangle2(-0.168, -0.218, 1, 0.935);
+                glyphWidths = BuildWidths(CoefficientTables.CoefficientTableSet.Coefficients10, FontEncodings.FontEncoding.GetBuiltInEncoding(), CoefficientTables.CoefficientTableSet.CoefficientsByCategory10);
+                boundingBox = new Geometry6.Rectangle2(-0.168, -0.218, 1, 0.935);
                 return;
             }
 
-            if (name.LFZZpnYoYvn().Symbol == App.Caching2.CacheKey.UoPZQcGgARO)
+            if (ToStandardName(name).Symbol == App.Caching2.CacheKey.UoPZQcGgARO)
             {
-                zlLxO6aiNj = BuildWidths(CoefficientTables.CoefficientTableSet.Coefficients11, FontEncodings.FontEncoding.GetBuiltInEncoding(), CoefficientTables.CoefficientTableSet.CoefficientsByCategory11);
-                NcnxhuuaWx = new Geometry6.Rectangle2(-0.2, -0.218, 0.996, 0.921);
+                glyphWidths = BuildWidths(CoefficientTables.CoefficientTableSet.Coefficients11, FontEncodings.FontEncoding.GetBuiltInEncoding(), CoefficientTables.CoefficientTableSet.CoefficientsByCategory11);
+                boundingBox = new Geometry6.Rectangle2(-0.2, -0.218, 0.996, 0.921);
                 return;
             }
 
-            if (name.LFZZpnYoYvn().Symbol == App.Caching2.CacheKey.E9vZQ41AZ0r)
+            if (ToStandardName(name).Symbol == App.Caching2.CacheKey.E9vZQ41AZ0r)
             {
-                zlLxO6aiNj = BuildWidths(CoefficientTables.CoefficientTableSet.Coefficients12, FontEncodings.FontEncoding.GetBuiltInEncoding(), CoefficientTables.CoefficientTableSet.CoefficientsByCategory12);
-                NcnxhuuaWx = new Geometry6.Rectangle2(-0.169, -0.217, 1.01, 0.883);
+                glyphWidths = BuildWidths(CoefficientTables.CoefficientTableSet.Coefficients12, FontEncodings.FontEncoding.GetBuiltInEncoding(), CoefficientTables.CoefficientTableSet.CoefficientsByCategory12);
+                boundingBox = new Geometry6.Rectangle2(-0.169, -0.217, 1.01, 0.883);
                 return;
             }
 
-            if (name.LFZZpnYoYvn().Symbol == App.Caching2.CacheKey.PY0ZQ5X5xyS)
+            if (ToStandardName(name).Symbol == App.Caching2.CacheKey.PY0ZQ5X5xyS)
             {
-                zlLxO6aiNj = BuildWidths(CoefficientTables.CoefficientTableSet.Coefficients13, FontEncodings.FontEncoding.GetBuiltInEncoding(), CoefficientTables.CoefficientTableSet.CoefficientsByCategory13);
-                NcnxhuuaWx = new Geometry6.Rectangle2(-0.168, -0.218, 1, 0.898);
+                glyphWidths = BuildWidths(CoefficientTables.CoefficientTableSet.Coefficients13, FontEncodings.FontEncoding.GetBuiltInEncoding(), CoefficientTables.CoefficientTableSet.CoefficientsByCategory13);
+                boundingBox = new Geometry6.Rectangle2(-0.168, -0.218, 1, 0.898);
                 return;
             }
 
-            if (name.LFZZpnYoYvn().Symbol == App.Caching2.CacheKey.klVZNziEB13)
+            if (ToStandardName(name).Symbol == App.Caching2.CacheKey.klVZNziEB13)
             {
-                zlLxO6aiNj = BuildWidths(CoefficientTables.CoefficientTableSet.Coefficients9, FontEncodings.FontEncoding.GetStandardEncoding(), CoefficientTables.CoefficientTableSet.CoefficientsByCategory9);
-                NcnxhuuaWx = new Geometry6.Rectangle2(-0.18, -0.293, 1.09, 1.01);
+                glyphWidths = BuildWidths(CoefficientTables.CoefficientTableSet.Coefficients9, FontEncodings.FontEncoding.GetStandardEncoding(), CoefficientTables.CoefficientTableSet.CoefficientsByCategory9);
+                boundingBox = new Geometry6.Rectangle2(-0.18, -0.293, 1.09, 1.01);
                 return;
             }
 
-            if (name.LFZZpnYoYvn().Symbol == App.Caching2.CacheKey.Y5yZpWkkhX8)
+            if (ToStandardName(name).Symbol == App.Caching2.CacheKey.Y5yZpWkkhX8)
             {
-                zlLxO6aiNj = BuildWidths(CoefficientTables.CoefficientTableSet.Coefficients14, FontEncodings.FontEncoding.GetZapfDingbatsEncoding(), CoefficientTables.CoefficientTableSet.CoefficientsByCategory14);
-                NcnxhuuaWx = new Geometry6.Rectangle2(-0.001, -0.143, 0.981, 0.82);
+                glyphWidths = BuildWidths(CoefficientTables.CoefficientTableSet.Coefficients14, FontEncodings.FontEncoding.GetZapfDingbatsEncoding(), CoefficientTables.CoefficientTableSet.CoefficientsByCategory14);
+                boundingBox = new Geometry6.Rectangle2(-0.001, -0.143, 0.981, 0.82);
                 return;
             }
 
-            PdfIntegers.PdfInteger firstChar = font.FirstChar.PfgZah8blfh();
+            PdfIntegers.PdfInteger firstChar = font.FirstChar.GetInteger();
             if ((Tree.Numerics.NumericNode)firstChar == (Tree.Numerics.NumericNode)null)
             {
                 throw new Exception(ResourceKeyProvider.StringLookup.GetMessage(unchecked(-706963785 - 10735150) ^ -717743757));
             }
 
-            PdfIntegers.PdfInteger lastChar = font.LastChar.PfgZah8blfh();
+            PdfIntegers.PdfInteger lastChar = font.LastChar.GetInteger();
             if ((Tree.Numerics.NumericNode)lastChar == (Tree.Numerics.NumericNode)null)
             {
                 throw new Exception(ResourceKeyProvider.StringLookup.GetMessage(1070714489 ^ -1165978372 ^ -2058254135));
             }
 
-            NodeModel.SequenceNode widths = font.Widths.m1wZcirEOpv();
+            NodeModel.SequenceNode widths = font.Widths.GetArray();
             if (widths == null)
             {
                 throw new Exception(ResourceKeyProvider.StringLookup.GetMessage(418494475 ^ -1738726127 ^ -2136191098));
@@ -180,21 +180,21 @@ namespace Pdf.Fonts.Encoded
                 throw new Exception(ResourceKeyProvider.StringLookup.GetMessage(unchecked(-(1469626433)) ^ -1469606569));
             }
 
-            missingWidth = descriptor.MissingWidth == null ? 0d : descriptor.MissingWidth.KqQZuk8AtTi().GetDoubleValue() / 1000d;
-            zlLxO6aiNj = new double[256];
+            missingWidth = descriptor.MissingWidth == null ? 0d : descriptor.MissingWidth.get_Number().GetDoubleValue() / 1000d;
+            glyphWidths = new double[256];
             for (int code = 0; code < firstChar.GetIntValue(); code++)
             {
-                zlLxO6aiNj[code] = missingWidth;
+                glyphWidths[code] = missingWidth;
             }
 
             for (int code = firstChar.GetIntValue(); code <= (int)lastChar; code++)
             {
-                zlLxO6aiNj[code] = widths.GetChildAsSix(code - firstChar.GetIntValue()).GetDoubleValue() / 1000d;
+                glyphWidths[code] = widths.GetChildAsSix(code - firstChar.GetIntValue()).GetDoubleValue() / 1000d;
             }
 
             for (int code = lastChar.GetIntValue() + 1; code < 256; code++)
             {
-                zlLxO6aiNj[code] = missingWidth;
+                glyphWidths[code] = missingWidth;
             }
 
             PdfGeometry.TransformMatrix bbox = descriptor.FontBBox;
@@ -203,7 +203,7 @@ namespace Pdf.Fonts.Encoded
                 throw new Exception(ResourceKeyProvider.StringLookup.GetMessage(unchecked(-714990286 + 2100243715) ^ 1385273943));
             }
 
-            NcnxhuuaWx = new Geometry6.Rectangle2(bbox.GetA().KqQZuk8AtTi().GetDoubleValue() / 1000d, bbox.GetB().KqQZuk8AtTi().GetDoubleValue() / 1000d, bbox.GetC().KqQZuk8AtTi().GetDoubleValue() / 1000d, bbox.GetD().KqQZuk8AtTi().GetDoubleValue() / 1000d);
+            boundingBox = new Geometry6.Rectangle2(bbox.GetA().get_Number().GetDoubleValue() / 1000d, bbox.GetB().get_Number().GetDoubleValue() / 1000d, bbox.GetC().get_Number().GetDoubleValue() / 1000d, bbox.GetD().get_Number().GetDoubleValue() / 1000d);
         }
 
         private double[] BuildWidths(double[] metrics, FontEncodings.FontEncoding encoding, Dictionary<dQkdEvZjtBMURcP7vAcH.GlyphName, double> overrides)
@@ -211,9 +211,9 @@ namespace Pdf.Fonts.Encoded
             double[] result = new double[256];
             for (ushort code = 0; code < 256; code++)
             {
-                if (GetGlyphList() != null && GetGlyphList().fimfaKZxUh(code))
+                if (GetGlyphList() != null && GetGlyphList().HasValue(code))
                 {
-                    dQkdEvZjtBMURcP7vAcH.GlyphName glyph = dQkdEvZjtBMURcP7vAcH.GlyphName.FromName(GetGlyphList().G7sfbRKvDZ(code));
+                    dQkdEvZjtBMURcP7vAcH.GlyphName glyph = dQkdEvZjtBMURcP7vAcH.GlyphName.FromName(GetGlyphList().GetName(code));
                     int symbolCode = StartupNs.CharacterClassifier.GetCode(glyph);
                     if (symbolCode != -1)
                     {
@@ -259,9 +259,28 @@ namespace Pdf.Fonts.Encoded
             return result;
         }
 
+        /// <summary>
+        /// The alternate names that stand for standard fonts (Arial, CourierNew and TimesNewRoman,
+        /// with a Bold, Italic or BoldItalic style after a comma).
+        /// </summary>
+        private static readonly Dictionary<string, string> StandardNames = new Dictionary<string, string>
+        {
+            { "Arial", "Helvetica" }, { "Arial,Bold", "Helvetica-Bold" },
+            { "Arial,Italic", "Helvetica-Oblique" }, { "Arial,BoldItalic", "Helvetica-BoldOblique" },
+            { "CourierNew", "Courier" }, { "CourierNew,Bold", "Courier-Bold" },
+            { "CourierNew,Italic", "Courier-Oblique" }, { "CourierNew,BoldItalic", "Courier-BoldOblique" },
+            { "TimesNewRoman", "Times-Roman" }, { "TimesNewRoman,Bold", "Times-Bold" },
+            { "TimesNewRoman,Italic", "Times-Italic" }, { "TimesNewRoman,BoldItalic", "Times-BoldItalic" }
+        };
+
+        private static PdfNames.PdfName ToStandardName(PdfNames.PdfName name)
+        {
+            return StandardNames.TryGetValue(name.Name, out string standard) ? new PdfNames.PdfName(standard) : name;
+        }
+
         protected override FontEncodings.FontEncoding GetFallbackEncoding()
         {
-            PdfNames.PdfName name = ((WflpetZvdU3iIw6RUnkG.StandardFont)(object)H4BxZLvht8).BaseFont.DVeZ1T8X9K7();
+            PdfNames.PdfName name = ((StandardFonts.StandardFont)(object)fontDescriptor).BaseFont.Value;
             if (name.Symbol == App.Caching2.CacheKey.Y5yZpWkkhX8)
             {
                 return FontEncodings.FontEncoding.GetZapfDingbatsEncoding();
@@ -272,62 +291,62 @@ namespace Pdf.Fonts.Encoded
                 return FontEncodings.FontEncoding.GetStandardEncoding();
             }
 
-            if (name.LFZZpnYoYvn().Symbol == App.Caching2.CacheKey.KZKZqwIiJs1)
+            if (ToStandardName(name).Symbol == App.Caching2.CacheKey.KZKZqwIiJs1)
             {
                 return FontEncodings.FontEncoding.GetBuiltInEncoding();
             }
 
-            if (name.LFZZpnYoYvn().Symbol == App.Caching2.CacheKey.mXVZqWrGQKZ)
+            if (ToStandardName(name).Symbol == App.Caching2.CacheKey.mXVZqWrGQKZ)
             {
                 return FontEncodings.FontEncoding.GetBuiltInEncoding();
             }
 
-            if (name.LFZZpnYoYvn().Symbol == App.Caching2.CacheKey.KxbZqHsK2WO)
+            if (ToStandardName(name).Symbol == App.Caching2.CacheKey.KxbZqHsK2WO)
             {
                 return FontEncodings.FontEncoding.GetBuiltInEncoding();
             }
 
-            if (name.LFZZpnYoYvn().Symbol == App.Caching2.CacheKey.OJmZqGApm6p)
+            if (ToStandardName(name).Symbol == App.Caching2.CacheKey.OJmZqGApm6p)
             {
                 return FontEncodings.FontEncoding.GetBuiltInEncoding();
             }
 
-            if (name.LFZZpnYoYvn().Symbol == App.Caching2.CacheKey.PwsZhvMTAnb)
+            if (ToStandardName(name).Symbol == App.Caching2.CacheKey.PwsZhvMTAnb)
             {
                 return FontEncodings.FontEncoding.GetBuiltInEncoding();
             }
 
-            if (name.LFZZpnYoYvn().Symbol == App.Caching2.CacheKey.SOkZhBAVV7j)
+            if (ToStandardName(name).Symbol == App.Caching2.CacheKey.SOkZhBAVV7j)
             {
                 return FontEncodings.FontEncoding.GetBuiltInEncoding();
             }
 
-            if (name.LFZZpnYoYvn().Symbol == App.Caching2.CacheKey.jZ4ZhA8kr0y)
+            if (ToStandardName(name).Symbol == App.Caching2.CacheKey.jZ4ZhA8kr0y)
             {
                 return FontEncodings.FontEncoding.GetBuiltInEncoding();
             }
 
-            if (name.LFZZpnYoYvn().Symbol == App.Caching2.CacheKey.FFlZhamqpZm)
+            if (ToStandardName(name).Symbol == App.Caching2.CacheKey.FFlZhamqpZm)
             {
                 return FontEncodings.FontEncoding.GetBuiltInEncoding();
             }
 
-            if (name.LFZZpnYoYvn().Symbol == App.Caching2.CacheKey.ltRZQtxdbH6)
+            if (ToStandardName(name).Symbol == App.Caching2.CacheKey.ltRZQtxdbH6)
             {
                 return FontEncodings.FontEncoding.GetBuiltInEncoding();
             }
 
-            if (name.LFZZpnYoYvn().Symbol == App.Caching2.CacheKey.UoPZQcGgARO)
+            if (ToStandardName(name).Symbol == App.Caching2.CacheKey.UoPZQcGgARO)
             {
                 return FontEncodings.FontEncoding.GetBuiltInEncoding();
             }
 
-            if (name.LFZZpnYoYvn().Symbol == App.Caching2.CacheKey.E9vZQ41AZ0r)
+            if (ToStandardName(name).Symbol == App.Caching2.CacheKey.E9vZQ41AZ0r)
             {
                 return FontEncodings.FontEncoding.GetBuiltInEncoding();
             }
 
-            if (name.LFZZpnYoYvn().Symbol == App.Caching2.CacheKey.PY0ZQ5X5xyS)
+            if (ToStandardName(name).Symbol == App.Caching2.CacheKey.PY0ZQ5X5xyS)
             {
                 return FontEncodings.FontEncoding.GetBuiltInEncoding();
             }

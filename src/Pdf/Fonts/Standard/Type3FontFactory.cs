@@ -6,13 +6,13 @@ namespace Pdf.Fonts.Standard
     {
         private readonly double missingWidth;
 
-        internal static Type3FontFactory GetOrCreate(qPqfuLZvfZHiOW0xh4F8.Type3Font font)
+        internal static Type3FontFactory GetOrCreate(Type3Fonts.Type3Font font)
         {
-            if (font.sTuZuiQTWmT() == null)
+            if (font.GetTag() == null)
             {
-                font.DoeZuji9Ba2(new Type3FontFactory(font));
+                font.SetTag(new Type3FontFactory(font));
             }
-            return (Type3FontFactory)font.sTuZuiQTWmT();
+            return (Type3FontFactory)font.GetTag();
         }
 
         public override bool IsEmbedded()
@@ -28,25 +28,25 @@ namespace Pdf.Fonts.Standard
 
         public override FontTypes.FontKind Type => FontTypes.FontKind.Type3;
 
-        public override double GetMissingWidth() => missingWidth;
+        public override double MissingWidth => missingWidth;
 
-        private Type3FontFactory(qPqfuLZvfZHiOW0xh4F8.Type3Font font)
+        private Type3FontFactory(Type3Fonts.Type3Font font)
         {
-            H4BxZLvht8 = font;
+            fontDescriptor = font;
 
-            PdfIntegers.PdfInteger firstChar = font.FirstChar.PfgZah8blfh();
+            PdfIntegers.PdfInteger firstChar = font.FirstChar.GetInteger();
             if ((Tree.Numerics.NumericNode)firstChar == (Tree.Numerics.NumericNode)null)
             {
                 throw new Exception(ResourceKeyProvider.StringLookup.GetMessage(~-1701551257 ^ 1701531608));
             }
 
-            PdfIntegers.PdfInteger lastChar = font.LastChar.PfgZah8blfh();
+            PdfIntegers.PdfInteger lastChar = font.LastChar.GetInteger();
             if ((Tree.Numerics.NumericNode)lastChar == (Tree.Numerics.NumericNode)null)
             {
                 throw new Exception(ResourceKeyProvider.StringLookup.GetMessage(unchecked(-706963785 - 10735150) ^ -717743333));
             }
 
-            NodeModel.SequenceNode widths = font.Widths.m1wZcirEOpv();
+            NodeModel.SequenceNode widths = font.Widths.GetArray();
             if (widths == null)
             {
                 throw new Exception(ResourceKeyProvider.StringLookup.GetMessage(1703085545 ^ 1703138827));
@@ -56,23 +56,23 @@ namespace Pdf.Fonts.Standard
             missingWidth = 0d;
             if (descriptor != null && descriptor.MissingWidth != null)
             {
-                missingWidth = descriptor.MissingWidth.KqQZuk8AtTi().GetDoubleValue() / 1000d;
+                missingWidth = descriptor.MissingWidth.get_Number().GetDoubleValue() / 1000d;
             }
 
-            zlLxO6aiNj = new double[256];
+            glyphWidths = new double[256];
             for (int code = 0; code < firstChar.GetIntValue(); code++)
             {
-                zlLxO6aiNj[code] = missingWidth;
+                glyphWidths[code] = missingWidth;
             }
 
             for (int code = firstChar.GetIntValue(); code <= (int)lastChar; code++)
             {
-                zlLxO6aiNj[code] = widths.GetChildAsSix(code - firstChar.GetIntValue()).GetDoubleValue() / 1000d;
+                glyphWidths[code] = widths.GetChildAsSix(code - firstChar.GetIntValue()).GetDoubleValue() / 1000d;
             }
 
             for (int code = lastChar.GetIntValue() + 1; code < 256; code++)
             {
-                zlLxO6aiNj[code] = missingWidth;
+                glyphWidths[code] = missingWidth;
             }
 
             PdfGeometry.TransformMatrix bbox = font.FontBBox;
@@ -81,12 +81,12 @@ namespace Pdf.Fonts.Standard
                 throw new Exception(ResourceKeyProvider.StringLookup.GetMessage(-66053687 ^ -66007577));
             }
 
-            NcnxhuuaWx = new Geometry6.Rectangle2(bbox.GetA().KqQZuk8AtTi().GetDoubleValue() / 1000d, bbox.GetB().KqQZuk8AtTi().GetDoubleValue() / 1000d, bbox.GetC().KqQZuk8AtTi().GetDoubleValue() / 1000d, bbox.GetD().KqQZuk8AtTi().GetDoubleValue() / 1000d);
+            boundingBox = new Geometry6.Rectangle2(bbox.GetA().get_Number().GetDoubleValue() / 1000d, bbox.GetB().get_Number().GetDoubleValue() / 1000d, bbox.GetC().get_Number().GetDoubleValue() / 1000d, bbox.GetD().get_Number().GetDoubleValue() / 1000d);
         }
 
         protected override FontEncodings.FontEncoding GetFallbackEncoding()
         {
-            PdfNames.PdfName name = ((WflpetZvdU3iIw6RUnkG.StandardFont)(object)H4BxZLvht8).BaseFont.DVeZ1T8X9K7();
+            PdfNames.PdfName name = ((StandardFonts.StandardFont)(object)fontDescriptor).BaseFont.Value;
             if (name.Symbol == App.Caching2.CacheKey.Y5yZpWkkhX8)
             {
                 return FontEncodings.FontEncoding.GetZapfDingbatsEncoding();
