@@ -75,7 +75,7 @@ namespace App.Pages
                 var operations = PdfContentParsing.ContentStreamParser.ReadOperations(new Buffers.ByteBuffer(numRef));
                 var builder = new App.Rendering.Tree.ContentTreeBuilder(GetPage().Resources, StructParents);
                 ContentInterpretation.OperatorInterpreter.GetInstance().Process(operations, builder);
-                content = builder.Document;
+                content = builder.Document();
                 // Subscribed once per parse; Commit unsubscribes, and ApplyChanges clears content
                 // so the next Reset parses the rewritten stream.
                 content.GetOwnerTree().ContentChanged += HandleContentChanged;

@@ -184,12 +184,9 @@ namespace App.Rendering.Tree
 			}
 		}
 
-		public TreeElement Document
+		public TreeElement Document()
 		{
-			get
-			{
-				return Structure;
-			}
+			return Structure;
 		}
 	}
 }
