@@ -84,7 +84,7 @@ internal class SymbolReference
 		}
 		if (left.GetTarget() is NameWrapper && right.GetTarget() is NameWrapper)
 		{
-			return (left.GetTarget() as NameWrapper).get_Value().Symbol == (right.GetTarget() as NameWrapper).get_Value().Symbol;
+			return (left.GetTarget() as NameWrapper).Value.Symbol == (right.GetTarget() as NameWrapper).Value.Symbol;
 		}
 		return left == right;
 	}
