@@ -60,9 +60,9 @@ namespace ContentListeners
 
 		void OnPageEnd();
 
-		void OnMetadataStart(Metadata.MetadataStart metadata);
+		void OnMetadataStart(RBrv9NRYU0hwHNPuAHq.MetadataStart metadata);
 
-		void OnMetadataEnd(Metadata.MetadataStart metadata);
+		void OnMetadataEnd(RBrv9NRYU0hwHNPuAHq.MetadataStart metadata);
 
 		/// <summary>
 		/// Start and End get the same argument, so each end can be matched to its start.
@@ -108,7 +108,7 @@ namespace ContentListeners
 
 		void OnViewerPreferences(ViewerPreferences.ViewerPreferencesWrapper preferences);
 
-		void OnMarkInfo(MarkInfos.MarkInfo markInfo);
+		void OnMarkInfo(BufXwMRGwWZNtFIUgNQ.MarkInfo markInfo);
 
 		void OnAnnotation(Annotations.Core.AnnotationBase annotation);
 
@@ -120,9 +120,9 @@ namespace ContentListeners
 
 		void OnOutlineEnd(OutlineModel.OutlineNode outline);
 
-		void OnAcroFormStart(FieldSets.FieldsWrapper acroForm);
+		void OnAcroFormStart(FormWrappers.FieldsWrapper acroForm);
 
-		void OnAcroFormEnd(FieldSets.FieldsWrapper acroForm);
+		void OnAcroFormEnd(FormWrappers.FieldsWrapper acroForm);
 
 		void OnField(FormFields.FormField field);
 

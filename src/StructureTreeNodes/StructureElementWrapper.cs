@@ -7,7 +7,7 @@ using Geometry6;
 using IntMatching;
 using PdfContentSet;
 using QytNFrH0i9aKO24WgD8;
-using SelectionModes;
+using Selection;
 using StructureTreeNodes;
 
 namespace StructureTreeNodes
@@ -16,7 +16,7 @@ namespace StructureTreeNodes
     /// Structure element shown as a displayable shape; all its selection and build paths produce
     /// ElementCopyCommand handles.
     /// </summary>
-    internal class StructureElementWrapper : ShapeBase, IResourceOwner, IContentStateSource
+    internal class StructureElementWrapper : ShapeBase, IResourceContentState, IContentStateSource
     {
         private PdfWrappers.ObjectWrapper resources;
 

@@ -1,0 +1,51 @@
+using Pdf.TaggedStructure;
+
+namespace BufXwMRGwWZNtFIUgNQ
+{
+    /// <summary>
+    /// The document's mark information (catalog MarkInfo) with its flags as plain values; null
+    /// means the entry is absent.
+    /// </summary>
+    internal class MarkInfo
+    {
+        private readonly PdfMarkInfo dictionary;
+
+        /// <summary>
+        /// One wrapper per dictionary, kept in its tag.
+        /// </summary>
+        public static MarkInfo n4uRW5d7Ns(PdfMarkInfo dictionary)
+        {
+            if (dictionary.GetTag() == null)
+            {
+                dictionary.SetTag(new MarkInfo(dictionary));
+            }
+            return (MarkInfo)dictionary.GetTag();
+        }
+
+        private MarkInfo(PdfMarkInfo dictionary)
+        {
+            this.dictionary = dictionary;
+        }
+
+        public PdfMarkInfo RDER3r9SfN()
+        {
+            return dictionary;
+        }
+
+        public bool? Marked
+        {
+            get
+            {
+                return dictionary.Marked?.GetBoolean().GetValue();
+            }
+        }
+
+        public bool? Suspects
+        {
+            get
+            {
+                return dictionary.Suspects?.GetBoolean().GetValue();
+            }
+        }
+    }
+}
