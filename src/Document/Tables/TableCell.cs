@@ -36,7 +36,7 @@ namespace Document.Tables {
         public int? ColSpan {
             get {
                 if (GetCellAttributes().ColSpan != null) {
-                    return GetCellAttributes().ColSpan.GetInteger().Q7dOgigcUfd();
+                    return GetCellAttributes().ColSpan.GetInteger().GetIntValue();
                 }
                 return null;
             }
@@ -47,7 +47,7 @@ namespace Document.Tables {
         public int? RowSpan {
             get {
                 if (GetCellAttributes().RowSpan != null) {
-                    return GetCellAttributes().RowSpan.GetInteger().Q7dOgigcUfd();
+                    return GetCellAttributes().RowSpan.GetInteger().GetIntValue();
                 }
                 return null;
             }
@@ -78,7 +78,7 @@ namespace Document.Tables {
                 }
                 byte[][] headers = new byte[GetCellAttributes().Headers.Count][];
                 for (int i = 0; i < GetCellAttributes().Headers.Count; i++) {
-                    headers[i] = GetCellAttributes().Headers.GetItem(i).Buffer().pEeZ7yGO3Dh();
+                    headers[i] = GetCellAttributes().Headers.GetItem(i).Buffer().GetData();
                 }
                 return headers;
             }
