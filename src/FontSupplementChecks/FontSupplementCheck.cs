@@ -1,7 +1,7 @@
 using System;
 using App.Caching2;
 using FontAttributeChecks;
-using FontMetadata;
+using p7W48lOHGQZXv0jENEme;
 using ObjectTree;
 using PdfNames;
 
@@ -9,6 +9,11 @@ namespace FontSupplementChecks
 {
     internal partial class FontSupplementCheck : FontAttributeCheckBase<int?>
     {
+        public FontSupplementCheck()
+            : base(FENREZA.Matterhorn.Properties.Resources.CheckFailFontType0SupplementIsNotLess)
+        {
+        }
+
         internal override int? ReadFromInstalledFont(PdfName encodingName)
         {
             CheckKey? cMap = FontUtilsWrapper.GetPredefinedCMap(encodingName.Name);
