@@ -43,7 +43,7 @@ namespace PdfAccessibility.ArtifactContent
       base.OnMarkedContentStart(a);
       // Untagged marked content is ignored; only tagged content inside an artifact counts as a
       // failure.
-      if (!a.ContainsNode(CurrentDocument.GetDocument().Root))
+      if (!a.ContainsNode(CurrentDocument.GetCatalog().GetStructureTree()))
       {
         return;
       }
