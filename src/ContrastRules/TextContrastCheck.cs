@@ -96,7 +96,7 @@ namespace ContrastRules
             }
             page = this.document.Pages[base.CurrentPage.Index];
             rect = page.CropBox ?? page.MediaBox;
-            drawRect = text.GetBounds();
+            drawRect = text.GetRootInfo();
             // Text wholly or partly outside the visible box is skipped.
             if (rect == null || drawRect == null || UtilFunctions.Contains(rect, drawRect) == false)
             {

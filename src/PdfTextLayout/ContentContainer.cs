@@ -65,18 +65,18 @@ namespace PdfTextLayout
         {
             // An MCID is registered only for a marked-content container that actually has an id.
             // UnregisterMarkedContent uses the same test, so each registration is released once.
-            if (node.HasChildren() && node.AsContainer().IsMarkedContent && node.AsReferenceable().GetMarkedContentProperties().MCID.HasValue)
+            if (node.HasChildren() && node.AsContainer().IsMarkedContent && node.AsReferenceable().GetMarkedInfo().MCID.HasValue)
             {
-                var mcid = node.AsReferenceable().GetMarkedContentProperties().MCID.Value;
+                var mcid = node.AsReferenceable().GetMarkedInfo().MCID.Value;
                 GetContext().RegisterMcid(mcid);
             }
         }
 
         private void UnregisterMarkedContent(ContentNode node)
         {
-            if (node.HasChildren() && node.AsContainer().IsMarkedContent && node.AsReferenceable().GetMarkedContentProperties().MCID.HasValue)
+            if (node.HasChildren() && node.AsContainer().IsMarkedContent && node.AsReferenceable().GetMarkedInfo().MCID.HasValue)
             {
-                var mcid = node.AsReferenceable().GetMarkedContentProperties().MCID.Value;
+                var mcid = node.AsReferenceable().GetMarkedInfo().MCID.Value;
                 GetContext().ReleaseMcid(mcid);
             }
         }
