@@ -165,12 +165,12 @@ namespace Archive
             EntryGroup table = new EntryGroup();
             FontFile.FontReader localTtfFontStream = _ttfFontStream;
             // This skips the 4-byte sfnt version that starts the offset table.
-            localTtfFontStream.Seek(localTtfFontStream.Position() + 4L);
+            localTtfFontStream.Seek(localTtfFontStream.GetPosition() + 4L);
             ushort tableCount = _ttfFontStream.ReadUnsignedInt16();
             FontFile.FontReader localTtfFontStream2 = _ttfFontStream;
             // This skips searchRange, entrySelector and rangeShift (three ushorts, 6 bytes), which
             // are recomputed on save. The stream then sits on the first 16-byte table record.
-            localTtfFontStream2.Seek(localTtfFontStream2.Position() + 6L);
+            localTtfFontStream2.Seek(localTtfFontStream2.GetPosition() + 6L);
             for (int i = 0; i < tableCount; i++)
             {
                 // Records are read back to back. A repeated tag in one font replaces the earlier
@@ -236,7 +236,7 @@ namespace Archive
                 // This skips the 12-byte offset table header, which WriteOffsetTables already
                 // wrote. It relies on each font's entries directly following its header, in the
                 // same tag order.
-                stream.Seek(stream.Position() + 12);
+                stream.Seek(stream.GetPosition() + 12);
                 foreach (ArchiveEntry rec in table)
                 {
                     stream.WriteUInt32(rec.StoredInfo.Tag);
@@ -270,9 +270,9 @@ namespace Archive
         {
             // The stored length is the unpadded byte count, but the checksum covers the padded
             // span. For example, 10 bytes get 2 zero bytes, and the sum runs over 12.
-            long offset = stream.Position();
+            long offset = stream.GetPosition();
             table.WriteTo(stream);
-            long length = stream.Position() - offset;
+            long length = stream.GetPosition() - offset;
             int pad = 0;
             if (length % 4L != 0L)
             {

@@ -122,7 +122,7 @@ namespace Asn1Encoding
                 ms2.Append(PadWithZeros(Math.Abs(value.Offset.Minutes), 2));
                 ms2.Append("'");
             }
-            innerObject.Buffer().SetBytes(Encoding.ASCII.GetBytes(ms2.ToString()));
+            innerObject.Buffer().SetData(Encoding.ASCII.GetBytes(ms2.ToString()));
         }
 
         /// <summary>

@@ -8,9 +8,9 @@ namespace Asn1Holders
     /// </summary>
     internal class Asn1ObjectHolder
     {
-        private readonly TaggedNode inner;
+        private readonly ElementDictionary inner;
 
-        public static Asn1ObjectHolder GetInstance(TaggedNode value)
+        public static Asn1ObjectHolder GetInstance(ElementDictionary value)
         {
             if(value.GetTag()==null)
             {
@@ -22,12 +22,12 @@ namespace Asn1Holders
         public static Asn1ObjectHolder FromEncoding(Geometry7 value)
         {
             // The new node is tagged with its own holder, and that same holder is returned.
-            TaggedNode ms = TaggedNode.CreateForElement(value.Context());
+            ElementDictionary ms = ElementDictionary.CreateForElement(value.Context());
             ms.SetTag(GetInstance(ms));
             return (Asn1ObjectHolder)ms.GetTag();
         }
 
-        private Asn1ObjectHolder(TaggedNode value)
+        private Asn1ObjectHolder(ElementDictionary value)
         {
             inner = value;
         }
@@ -35,6 +35,6 @@ namespace Asn1Holders
         /// <summary>
         /// Returns the node this holder was created for.
         /// </summary>
-        public TaggedNode GetInner(){return inner;}
+        public ElementDictionary GetInner(){return inner;}
     }
 }

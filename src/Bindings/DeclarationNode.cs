@@ -16,6 +16,11 @@ namespace Bindings
 
 		private TreeNode value;
 
+		public DeclarationNode(ElementKind name)
+			: this(name, null, null)
+		{
+		}
+
 		public DeclarationNode(ElementKind name, TreeNode value)
 			: this(name, value, null)
 		{

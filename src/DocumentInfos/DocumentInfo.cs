@@ -218,7 +218,7 @@ namespace DocumentInfos
 		{
 			// Null removes the entry; otherwise the value is converted to the stored date form
 			// before assignment.
-			GetInfoDictionary().ModDate = modificationDate == null ? null : Asn1UtcTime.h0ErasJyTn(modificationDate.Value).SarrutJvUa();
+			GetInfoDictionary().ModDate = modificationDate == null ? null : Asn1UtcTime.FromDateTimeOffset(modificationDate.Value).GetBinding();
 		}
 
 		/// <summary>
@@ -239,7 +239,7 @@ namespace DocumentInfos
 			set
 			{
 				// Same conversion and null handling as SetModificationDate.
-				GetInfoDictionary().CreationDate = value == null ? null : Asn1UtcTime.h0ErasJyTn(value.Value).SarrutJvUa();
+				GetInfoDictionary().CreationDate = value == null ? null : Asn1UtcTime.FromDateTimeOffset(value.Value).GetBinding();
 			}
 		}
 	}

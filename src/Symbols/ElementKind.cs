@@ -20,6 +20,14 @@ namespace Symbols
 
 		public static readonly ElementKind This;
 
+		public static readonly ElementKind tFTZ7Ipoe14;
+
+		public static readonly ElementKind Default;
+
+		public static readonly ElementKind Dictionary;
+
+		public static readonly ElementKind Stream;
+
 		internal ElementKind(CacheKey symbol)
 		{
 			this.symbol = symbol;
@@ -37,6 +45,12 @@ namespace Symbols
 			Out = new ElementKind(CacheKey.Out);
 			Params = new ElementKind(CacheKey.Params);
 			This = new ElementKind(CacheKey.This);
+			// The kinds that new streams are created with all compress with Flate, the one codec
+			// that the codec factory maps tFTZ7Ipoe14 to.
+			tFTZ7Ipoe14 = new ElementKind(CacheKey.FlateDecode);
+			Default = tFTZ7Ipoe14;
+			Dictionary = tFTZ7Ipoe14;
+			Stream = tFTZ7Ipoe14;
 		}
 	}
 }

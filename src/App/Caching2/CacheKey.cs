@@ -1267,7 +1267,7 @@ internal partial class CacheKey : IEquatable<CacheKey>
 
 	public static readonly CacheKey CharSpacing = CreatePermanent(nameof(CharSpacing));
 
-	public static readonly CacheKey Children = CreatePermanent(nameof(Children));
+	public static readonly CacheKey Children = CreatePermanent("K");
 
 	public static readonly CacheKey ClassMap = CreatePermanent(nameof(ClassMap));
 
@@ -1779,7 +1779,7 @@ internal partial class CacheKey : IEquatable<CacheKey>
 
 	public static readonly CacheKey Ordering = CreatePermanent(nameof(Ordering));
 
-	public static readonly CacheKey Out = CreatePermanent(nameof(Out));
+	public static readonly CacheKey Out = CreatePermanent("ASCIIHexDecode");
 
 	public static readonly CacheKey OverprintFill = CreatePermanent(nameof(OverprintFill));
 
@@ -1819,7 +1819,7 @@ internal partial class CacheKey : IEquatable<CacheKey>
 
 	public static readonly CacheKey PaintType = CreatePermanent(nameof(PaintType));
 
-	public static readonly CacheKey Params = CreatePermanent(nameof(Params));
+	public static readonly CacheKey Params = CreatePermanent("LZWDecode");
 
 	public static readonly CacheKey Parent = CreatePermanent(nameof(Parent));
 
@@ -1877,7 +1877,7 @@ internal partial class CacheKey : IEquatable<CacheKey>
 
 	public static readonly CacheKey Rect = CreatePermanent(nameof(Rect));
 
-	public static readonly CacheKey Ref = CreatePermanent(nameof(Ref));
+	public static readonly CacheKey Ref = CreatePermanent("ASCII85Decode");
 
 	public static readonly CacheKey Reference = CreatePermanent(nameof(Reference));
 
@@ -2033,7 +2033,7 @@ internal partial class CacheKey : IEquatable<CacheKey>
 
 	public static readonly CacheKey TextKnockout = CreatePermanent(nameof(TextKnockout));
 
-	public static readonly CacheKey This = CreatePermanent(nameof(This));
+	public static readonly CacheKey This = CreatePermanent("Crypt");
 
 	public static readonly CacheKey ThresholdKey = CreatePermanent(nameof(ThresholdKey));
 

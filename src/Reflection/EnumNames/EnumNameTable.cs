@@ -103,7 +103,7 @@ internal class EnumNameTable
 						{
 							// A number resets the next code, so [10 /a /b 20 /c] gives 10=a, 11=b,
 							// 20=c.
-							num = current.AsInteger().GetValue();
+							num = current.AsInteger().GetIntValue();
 							continue;
 						}
 						if (current.IsIndexed())

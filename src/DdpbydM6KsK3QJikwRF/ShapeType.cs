@@ -1,0 +1,13 @@
+namespace DdpbydM6KsK3QJikwRF
+{
+    /// <summary>
+    /// What an element of a shape holds: raw binary data, a geometry, or a proxy to another
+    /// element.
+    /// </summary>
+    internal enum ShapeType
+    {
+        Binary,
+        Geometry,
+        Proxy
+    }
+}
