@@ -80,12 +80,12 @@ internal class ByteTreeNode : TreeNode<byte[]>
 
     public override TreeNode<byte[]> GetKidAt(int i)
     {
-        return ByteTreeNode.Wrap(Node.Kids.ElementAt(i));
+        return ByteTreeNode.Wrap(Node.Kids.get_Item(i));
     }
 
     public override void SetKidAt(int index, TreeNode<byte[]> kid)
     {
-        Node.Kids.Set(index, ((ByteTreeNode)kid).Node);
+        Node.Kids.set_Item(index, ((ByteTreeNode)kid).Node);
     }
 
     public override void DeleteKids()
@@ -150,14 +150,14 @@ internal class ByteTreeNode : TreeNode<byte[]>
     public override KeyValuePair<byte[], Tree.Core.TreeNode> GetPairAt(int index)
     {
         return new KeyValuePair<byte[], Tree.Core.TreeNode>
-            (Node.Names.GetArray().ElementAt(index * 2).AsSlot().GetBytes(),
-            Node.Names.GetArray().ElementAt(index * 2 + 1));
+            (Node.Names.GetArray().GetChild(index * 2).AsSlot().GetData(),
+            Node.Names.GetArray().GetChild(index * 2 + 1));
     }
 
     public override void SetPairAt(int index, KeyValuePair<byte[], Tree.Core.TreeNode> num)
     {
-        Node.Names.GetArray().Set(index * 2, TextBinding.FromBytes(num.Key).Buffer());
-        Node.Names.GetArray().Set(index * 2 + 1, num.Value);
+        Node.Names.GetArray().SetChild(index * 2, TextBinding.FromBytes(num.Key).Buffer());
+        Node.Names.GetArray().SetChild(index * 2 + 1, num.Value);
     }
 
     /// <summary>
@@ -182,7 +182,7 @@ internal class ByteTreeNode : TreeNode<byte[]>
     {
         get
         {
-            return Node.Limits.Lower.Buffer().GetBytes();
+            return Node.Limits.Lower.Buffer().GetData();
         }
         set
         {
@@ -199,7 +199,7 @@ internal class ByteTreeNode : TreeNode<byte[]>
     {
         get
         {
-            return Node.Limits.Upper.Buffer().GetBytes();
+            return Node.Limits.Upper.Buffer().GetData();
         }
         set
         {

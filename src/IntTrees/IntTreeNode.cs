@@ -83,12 +83,12 @@ namespace IntTrees
 
         public override TreeNode<int> GetKidAt(int i)
         {
-            return Wrap(Node.Kids.ElementAt(i));
+            return Wrap(Node.Kids.get_Item(i));
         }
 
         public override void SetKidAt(int index, TreeNode<int> kid)
         {
-            Node.Kids.Set(index, ((IntTreeNode)kid).Node);
+            Node.Kids.set_Item(index, ((IntTreeNode)kid).Node);
         }
 
         public override void DeleteKids()
@@ -143,14 +143,14 @@ namespace IntTrees
         public override KeyValuePair<int, Tree.Core.TreeNode> GetPairAt(int index)
         {
             return new KeyValuePair<int, Tree.Core.TreeNode>
-                (Node.Nums.GetArray().ElementAt(index * 2).AsInteger().GetIntValue(), Node.Nums.GetArray().ElementAt(index * 2 + 1));
+                (Node.Nums.GetArray().GetChild(index * 2).AsInteger().GetIntValue(), Node.Nums.GetArray().GetChild(index * 2 + 1));
         }
 
         public override void SetPairAt(int index, KeyValuePair<int, Tree.Core.TreeNode> num)
         {
             // Changes the existing integer in place rather than replacing the key object.
-            Node.Nums.GetArray().ElementAt(index * 2).AsInteger().SetIntValue(num.Key);
-            Node.Nums.GetArray().Set(index * 2 + 1, num.Value);
+            Node.Nums.GetArray().GetChild(index * 2).AsInteger().SetIntValue(num.Key);
+            Node.Nums.GetArray().SetChild(index * 2 + 1, num.Value);
         }
 
         public override void ClearPairs()
@@ -168,7 +168,7 @@ namespace IntTrees
         {
             get
             {
-                return (int)Node.Limits.Lower.AsNumber();
+                return (int)Node.Limits.Lower.GetInteger();
             }
             set
             {
@@ -177,7 +177,7 @@ namespace IntTrees
                 if (Node.Limits == null)
                     Node.Limits = NumberRange.Create(value, -1);
                 else
-                    Node.Limits.Lower.AsNumber().SetIntValue(value);
+                    Node.Limits.Lower.GetInteger().SetIntValue(value);
             }
         }
 
@@ -185,14 +185,14 @@ namespace IntTrees
         {
             get
             {
-                return (int)Node.Limits.Upper.AsNumber();
+                return (int)Node.Limits.Upper.GetInteger();
             }
             set
             {
                 if (Node.Limits == null)
                     Node.Limits = NumberRange.Create(-1, value);
                 else
-                    Node.Limits.Upper.AsNumber().SetIntValue(value);
+                    Node.Limits.Upper.GetInteger().SetIntValue(value);
             }
         }
     }

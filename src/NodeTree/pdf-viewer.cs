@@ -5,7 +5,7 @@ using App.Caching2;
 using App.Errors;
 using Model3;
 using Naming;
-using oTdLCJnvsBsuusXQ9bD;
+using PageModes;
 using PdfBooleans;
 using PdfFunctions;
 using PdfNames;
@@ -22,8 +22,7 @@ namespace NodeTree
 	{
 		public abstract void AddKid(TreeNode<TKey> obj);
 
-		[SpecialName]
-		public abstract int Count();
+		public abstract int Count { get; }
 
 		public abstract void InsertKidAt(int index, TreeNode<TKey> kid);
 
@@ -37,8 +36,7 @@ namespace NodeTree
 
 		public abstract void Reset();
 
-		[SpecialName]
-		public abstract int Capacity();
+		public abstract int Capacity { get; }
 
 		public abstract void AddPair(KeyValuePair<TKey, Tree.Core.TreeNode> element);
 
@@ -54,17 +52,9 @@ namespace NodeTree
 
 		public abstract void Flatten();
 
-		[SpecialName]
-		public abstract TKey Key();
+		public abstract TKey Key { get; set; }
 
-		[SpecialName]
-		public abstract void Key(TKey value);
-
-		[SpecialName]
-		public abstract TKey Value();
-
-		[SpecialName]
-		public abstract void Value(TKey value);
+		public abstract TKey Value { get; set; }
 	}
 }
 namespace LinkWrappers
@@ -347,7 +337,7 @@ namespace ViewerPreferences
 			{
 				if (Dictionary().HideToolbar != null)
 				{
-					return Dictionary().HideToolbar.GetBoolean().ToBoolean();
+					return Dictionary().HideToolbar.GetBoolean().GetValue();
 				}
 				return null;
 			}
@@ -363,7 +353,7 @@ namespace ViewerPreferences
 			{
 				if (Dictionary().HideMenubar != null)
 				{
-					return Dictionary().HideMenubar.GetBoolean().ToBoolean();
+					return Dictionary().HideMenubar.GetBoolean().GetValue();
 				}
 				return null;
 			}
@@ -379,7 +369,7 @@ namespace ViewerPreferences
 			{
 				if (Dictionary().HideWindowUI != null)
 				{
-					return Dictionary().HideWindowUI.GetBoolean().ToBoolean();
+					return Dictionary().HideWindowUI.GetBoolean().GetValue();
 				}
 				return null;
 			}
@@ -395,7 +385,7 @@ namespace ViewerPreferences
 			{
 				if (Dictionary().FitWindow != null)
 				{
-					return Dictionary().FitWindow.GetBoolean().ToBoolean();
+					return Dictionary().FitWindow.GetBoolean().GetValue();
 				}
 				return null;
 			}
@@ -411,7 +401,7 @@ namespace ViewerPreferences
 			{
 				if (Dictionary().CenterWindow != null)
 				{
-					return Dictionary().CenterWindow.GetBoolean().ToBoolean();
+					return Dictionary().CenterWindow.GetBoolean().GetValue();
 				}
 				return null;
 			}
@@ -427,7 +417,7 @@ namespace ViewerPreferences
 			{
 				if (Dictionary().DisplayDocTitle != null)
 				{
-					return Dictionary().DisplayDocTitle.GetBoolean().ToBoolean();
+					return Dictionary().DisplayDocTitle.GetBoolean().GetValue();
 				}
 				return null;
 			}

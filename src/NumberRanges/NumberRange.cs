@@ -28,28 +28,34 @@ namespace NumberRanges
         {
             InitializeFrom(array);
         }
-        public PdfIntegers2.PdfIntegerNumber get_Lower()
+        public PdfIntegers2.PdfIntegerNumber Lower
         {
-            // get index 0
-            var token = GetArray().GetChildAsThree(0);
-            // An absent entry gives null.
-            return token != null ? PdfIntegers2.PdfIntegerNumber.CreateFromPOS(token) : null;
+            get
+            {
+                // get index 0
+                var token = GetArray().GetChildAsThree(0);
+                // An absent entry gives null.
+                return token != null ? PdfIntegers2.PdfIntegerNumber.CreateFromPOS(token) : null;
+            }
+            set
+            {
+                // set index 0
+                GetArray().SetChild(0, value?.GetDictionary());
+            }
         }
-        public void set_Lower(PdfIntegers2.PdfIntegerNumber value)
+        public PdfIntegers2.PdfIntegerNumber Upper
         {
-            // set index 0
-            GetArray().SetChild(0, value?.GetDictionary());
-        }
-        public PdfIntegers2.PdfIntegerNumber get_Upper()
-        {
-            // get index 1
-            var token = GetArray().GetChildAsThree(1);
-            return token != null ? PdfIntegers2.PdfIntegerNumber.CreateFromPOS(token) : null;
-        }
-        public void set_Upper(PdfIntegers2.PdfIntegerNumber value)
-        {
-            // set index 1
-            GetArray().SetChild(1, value?.GetDictionary());
+            get
+            {
+                // get index 1
+                var token = GetArray().GetChildAsThree(1);
+                return token != null ? PdfIntegers2.PdfIntegerNumber.CreateFromPOS(token) : null;
+            }
+            set
+            {
+                // set index 1
+                GetArray().SetChild(1, value?.GetDictionary());
+            }
         }
     }
 }

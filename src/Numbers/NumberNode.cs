@@ -23,17 +23,20 @@ namespace Numbers
         protected NumberNode(Tree.Numerics.NumericNode number)
             : base()
         {
-            set_Number(number);
+            Number = number;
         }
-        public Tree.Numerics.NumericNode get_Number()
+        public Tree.Numerics.NumericNode Number
         {
-            // return number
-            return GetDictionary().AsNumeric();
-        }
-        public void set_Number(Tree.Numerics.NumericNode number)
-        {
-            // set number
-            SetDictionary(number);
+            get
+            {
+                // return number
+                return GetDictionary().AsNumeric();
+            }
+            set
+            {
+                // set number
+                SetDictionary(value);
+            }
         }
     }
 }

@@ -2,15 +2,15 @@
 using System;
 using System.IO;
 using System.Threading;
-using AlvQGngUm7WvxbSNVbX;
 using App.Caching2;
 using CatalogHandlers;
 using Crypto.Cipher;
 using Document.Handlers;
 using DocumentAccess;
 using DocumentCatalog;
-using FF4IoGgjAuBmoR4DCFk;
-using HNTmmmazYcjAifyYvlQ;
+using FormFields;
+using MarkInfos;
+using MetadataStreams;
 using Naming;
 using Numerals;
 using OutlineGroups;
@@ -18,9 +18,9 @@ using Pdf.StructureTree;
 using PdfNames;
 using PdfPageList;
 using PdfTextValues;
-using RBrv9NRYU0hwHNPuAHq;
+using PageLayouts;
+using PageModes;
 using Runtime;
-using U2KOQNnZXlLVccMKtCg;
 using VersionNumbers;
 using ViewerPreferences;
 
@@ -315,12 +315,12 @@ namespace PdfDocuments2
 		/// <value>
 		/// The document's mark information.
 		/// </value>
-		public BufXwMRGwWZNtFIUgNQ.MarkInfo? MarkInfo
+		public MarkInfo? MarkInfo
 		{
 			get
 			{
 				if (GetPageRoot().Catalog.MarkInfo != null)
-					return BufXwMRGwWZNtFIUgNQ.MarkInfo.n4uRW5d7Ns(GetPageRoot().Catalog.MarkInfo);
+					return MarkInfo.n4uRW5d7Ns(GetPageRoot().Catalog.MarkInfo);
 
 				return null;
 			}

@@ -4,6 +4,7 @@ using Model3;
 using Naming;
 using NodeModel;
 using NodeVisiting;
+using SKQvoRZkLlMbRU18kD4y;
 using PdfArrays3;
 using PdfNames;
 using PdfStructure;

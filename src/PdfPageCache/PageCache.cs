@@ -6,6 +6,10 @@ namespace PdfPageCache
 
 		private readonly int _head;
 
+		private readonly PageEntry[] _entries;
+
+		private readonly System.Collections.Generic.Dictionary<int, System.Drawing.Bitmap> _bitmaps;
+
 		private int _capacity;
 
 		private int _count;
@@ -19,7 +23,7 @@ namespace PdfPageCache
 				throw new System.ArgumentException(ResourceKeyProvider.StringLookup.GetMessage(693332092 ^ 693336950), ResourceKeyProvider.StringLookup.GetMessage(-1049602413 ^ -1049606701));
 			}
 			Capacity = capacity;
-			_entries = new dJ053jOqQX9ZGU1WSqd.PageEntry[capacity];
+			_entries = new PageEntry[capacity];
 			_bitmaps = new System.Collections.Generic.Dictionary<int, System.Drawing.Bitmap>();
 			_document = document;
 		}
@@ -90,7 +94,7 @@ namespace PdfPageCache
 			return SkiaSharp.Views.Desktop.Extensions.ToBitmap(sKBitmap);
 		}
 
-		public dJ053jOqQX9ZGU1WSqd.PageEntry this[int index]
+		public PageEntry this[int index]
 		{
 			get
 			{

@@ -31,28 +31,34 @@ namespace Ranges
         {
             InitializeFrom(array);
         }
-        public App.Text.TextBinding get_Lower()
+        public App.Text.TextBinding Lower
         {
-            // get index 0
-            var token = GetArray().GetChildAsNine(0);
-            // A missing entry at index 0 gives null rather than a wrapper.
-            return token != null ? App.Text.TextBinding.CreateFromPOS(token) : null;
+            get
+            {
+                // get index 0
+                var token = GetArray().GetChildAsNine(0);
+                // A missing entry at index 0 gives null rather than a wrapper.
+                return token != null ? App.Text.TextBinding.CreateFromPOS(token) : null;
+            }
+            set
+            {
+                // set index 0
+                GetArray().SetChild(0, value?.GetDictionary().Clone());
+            }
         }
-        public void set_Lower(App.Text.TextBinding value)
+        public App.Text.TextBinding Upper
         {
-            // set index 0
-            GetArray().SetChild(0, value?.GetDictionary().Clone());
-        }
-        public App.Text.TextBinding get_Upper()
-        {
-            // get index 1
-            var token = GetArray().GetChildAsNine(1);
-            return token != null ? App.Text.TextBinding.CreateFromPOS(token) : null;
-        }
-        public void set_Upper(App.Text.TextBinding value)
-        {
-            // set index 1
-            GetArray().SetChild(1, value?.GetDictionary().Clone());
+            get
+            {
+                // get index 1
+                var token = GetArray().GetChildAsNine(1);
+                return token != null ? App.Text.TextBinding.CreateFromPOS(token) : null;
+            }
+            set
+            {
+                // set index 1
+                GetArray().SetChild(1, value?.GetDictionary().Clone());
+            }
         }
     }
 }

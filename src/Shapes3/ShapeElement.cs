@@ -10,7 +10,7 @@ using Elements2;
 using Filtering;
 using Geometry.Matrices;
 using IntMatching;
-using Interpretation;
+using ContentInterpretation;
 using NodeSets;
 using Pdf.FormXObjects2;
 using PdfContentParsing;

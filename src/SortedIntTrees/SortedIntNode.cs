@@ -46,9 +46,9 @@ internal class SortedIntNode : RangeTree<int>
         {
             // Sorts a copy of the keys and takes the last one; the count is read from a second
             // Keys call, so an empty tree gives null.
-            var lstKey = Keys();
+            var lstKey = Keys;
             lstKey.Sort();
-            return Keys().Count <= 0 ? (System.Int32?)null : lstKey[lstKey.Count - 1];
+            return Keys.Count <= 0 ? (System.Int32?)null : lstKey[lstKey.Count - 1];
         }
     }
 

@@ -34,7 +34,7 @@ namespace Colors.Gray
 			var whiteZ = whitePoint.GetArray().GetChildAsSix(2).ToDouble();
 
 			// A missing Gamma is treated as 1, so the level is the gray value itself.
-			var exponent = gamma != null ? gamma.get_Number().ToDouble() : 1;
+			var exponent = gamma != null ? gamma.Number.ToDouble() : 1;
 
 			var level = FolderHolder.Invoke(Gray, exponent, FolderHolder.Slot4);
 			// Each white point component is scaled by one shared level; for example, a level of

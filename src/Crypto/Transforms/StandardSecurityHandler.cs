@@ -73,7 +73,7 @@ namespace Crypto.Transforms
             this.userPassword = userPassword;
             this.documentId = documentId;
             revision = dictionary.Revision.GetIntValue();
-            version = dictionary.Version == null ? 0 : dictionary.Version.get_Number().GetIntValue();
+            version = dictionary.Version == null ? 0 : dictionary.Version.Number.GetIntValue();
             this.permissions = dictionary.Permissions.GetIntValue();
             switch (version)
             {

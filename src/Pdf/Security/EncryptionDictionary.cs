@@ -59,7 +59,7 @@ namespace Pdf.Security
             }
             set
             {
-                GetRootRecord().SetChild(CacheKey.W, value?.get_Number());
+                GetRootRecord().SetChild(CacheKey.W, value?.Number);
             }
         }
         public NameWrapper Type

@@ -203,7 +203,7 @@ namespace Serialization.Decoding
             // through uint so a negative value cannot sign-extend into the high half.
             ulong num = (ulong)(int)first.GetValue() << 32;
             num += (uint)(int)second.GetValue();
-            return ReferenceTable.GetObject(num);
+            return ReferenceTable.GetReference(num);
         }
 
         public virtual Tree.Core.TreeNode ReadTypedObject()
