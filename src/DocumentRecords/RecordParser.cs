@@ -8,7 +8,7 @@ namespace DocumentRecords
 		/// Handlers receive the state by reference so begin and end can change it for every later
 		/// operator in the same read.
 		/// </summary>
-		private delegate void OperatorHandler(ChEVxmZY0B1GC7a5Z7M8.Operation op, ref RecordParser.ParseState state, PdfText2.CMap map);
+		private delegate void OperatorHandler(Instructions.Operation op, ref RecordParser.ParseState state, CMapModel.CMap map);
 
 		/// <summary>
 		/// Maps operator names to handlers. The table is filled once in the static constructor and
@@ -35,28 +35,28 @@ namespace DocumentRecords
 			Runtime.StartupController.Initialize();
 		}
 
-		private static void HandleBfRange(ChEVxmZY0B1GC7a5Z7M8.Operation a, ref ParseState b, PdfText2.CMap c)
+		private static void HandleBfRange(Instructions.Operation a, ref ParseState b, CMapModel.CMap c)
 		{
 			// Range operators are rejected unless a begin has already set the InCMap flag.
 			CheckState(a, b, ParseState.InCMap);
 			// Operands come in triples of low code, high code and destination. A leftover operand
 			// rejects the whole operator.
-			if (a.DTUZYOKUSSp().Count % 3 != 0)
+			if (a.GetOperands().Count % 3 != 0)
 			{
 				throw new System.Exception(ResourceKeyProvider.StringLookup.GetMessage(-2126818246 >> 2 ^ -531646752));
 			}
-			int num = a.DTUZYOKUSSp().Count / 3;
+			int num = a.GetOperands().Count / 3;
 			for (int i = 0; i < num; i++)
 			{
 				CheckOperandType(a, i * 3, typeof(Payloads.BlobNode));
 				CheckOperandType(a, i * 3 + 1, typeof(Payloads.BlobNode));
-				byte[] array = a.DTUZYOKUSSp()[i * 3].AsSlot().GetData();
-				byte[] array2 = a.DTUZYOKUSSp()[i * 3 + 1].AsSlot().GetData();
+				byte[] array = a.GetOperands()[i * 3].AsSlot().GetData();
+				byte[] array2 = a.GetOperands()[i * 3 + 1].AsSlot().GetData();
 				// The destination may be an array with one string per code in the range, or a
 				// single string.
-				if (a.DTUZYOKUSSp()[i * 3 + 2].jarOgnvL3Yi())
+				if (a.GetOperands()[i * 3 + 2].IsList())
 				{
-					NodeModel.SequenceNode list = a.DTUZYOKUSSp()[i * 3 + 2].AsList();
+					NodeModel.SequenceNode list = a.GetOperands()[i * 3 + 2].AsList();
 					byte[][] array3 = new byte[list.Count][];
 					for (int j = 0; j < list.Count; j++)
 					{
@@ -69,125 +69,125 @@ namespace DocumentRecords
 						}
 						array3[j] = item.AsSlot().GetData();
 					}
-					c.QWcZVmFsgDe(array, array2, array3);
+					c.AddCharSequenceMapping(array, array2, array3);
 				}
 				else
 				{
 					CheckOperandType(a, i * 3 + 2, typeof(Payloads.BlobNode));
-					byte[] value = a.DTUZYOKUSSp()[i * 3 + 2].AsSlot().GetData();
-					c.BWoZVXZLYGa(array, array2, value);
+					byte[] value = a.GetOperands()[i * 3 + 2].AsSlot().GetData();
+					c.AddCharMapping(array, array2, value);
 				}
 			}
 		}
 
-		private static void HandleBfChar(ChEVxmZY0B1GC7a5Z7M8.Operation a, ref ParseState b, PdfText2.CMap c)
+		private static void HandleBfChar(Instructions.Operation a, ref ParseState b, CMapModel.CMap c)
 		{
 			CheckState(a, b, ParseState.InCMap);
 			// Operands come in pairs of source code and destination string.
-			if (a.DTUZYOKUSSp().Count % 2 != 0)
+			if (a.GetOperands().Count % 2 != 0)
 			{
 				throw new System.Exception(ResourceKeyProvider.StringLookup.GetMessage(-999663717 ^ -999607465));
 			}
-			int num = a.DTUZYOKUSSp().Count / 2;
+			int num = a.GetOperands().Count / 2;
 			for (int i = 0; i < num; i++)
 			{
 				CheckOperandType(a, i * 2, typeof(Payloads.BlobNode));
 				CheckOperandType(a, i * 2 + 1, typeof(Payloads.BlobNode));
-				byte[] array = a.DTUZYOKUSSp()[i * 2].AsSlot().GetData();
-				byte[] value = a.DTUZYOKUSSp()[i * 2 + 1].AsSlot().GetData();
+				byte[] array = a.GetOperands()[i * 2].AsSlot().GetData();
+				byte[] value = a.GetOperands()[i * 2 + 1].AsSlot().GetData();
 				// A single mapping is stored as a range whose low and high bounds are the same
 				// bytes.
-				c.BWoZVXZLYGa(array, array, value);
+				c.AddCharMapping(array, array, value);
 			}
 		}
 
-		private static void HandleCodespaceRange(ChEVxmZY0B1GC7a5Z7M8.Operation a, ref ParseState b, PdfText2.CMap c)
+		private static void HandleCodespaceRange(Instructions.Operation a, ref ParseState b, CMapModel.CMap c)
 		{
 			CheckState(a, b, ParseState.InCMap);
 			// Operands come in pairs of low and high bounds.
-			if (a.DTUZYOKUSSp().Count % 2 != 0)
+			if (a.GetOperands().Count % 2 != 0)
 			{
 				throw new System.Exception(ResourceKeyProvider.StringLookup.GetMessage(706479875 << 3 ^ 1356946688));
 			}
-			int num = a.DTUZYOKUSSp().Count / 2;
+			int num = a.GetOperands().Count / 2;
 			for (int i = 0; i < num; i++)
 			{
 				CheckOperandType(a, i * 2, typeof(Payloads.BlobNode));
 				CheckOperandType(a, i * 2 + 1, typeof(Payloads.BlobNode));
-				byte[] array = a.DTUZYOKUSSp()[i * 2].AsSlot().GetData();
-				byte[] value = a.DTUZYOKUSSp()[i * 2 + 1].AsSlot().GetData();
-				c.XfDZVKB7RcV(array, value);
+				byte[] array = a.GetOperands()[i * 2].AsSlot().GetData();
+				byte[] value = a.GetOperands()[i * 2 + 1].AsSlot().GetData();
+				c.AddByteRule(array, value);
 			}
 		}
 
-		private static void HandleCidRange(ChEVxmZY0B1GC7a5Z7M8.Operation a, ref ParseState b, PdfText2.CMap c)
+		private static void HandleCidRange(Instructions.Operation a, ref ParseState b, CMapModel.CMap c)
 		{
 			CheckState(a, b, ParseState.InCMap);
 			// Operands come in triples of low code, high code and starting CID.
-			if (a.DTUZYOKUSSp().Count % 3 != 0)
+			if (a.GetOperands().Count % 3 != 0)
 			{
 				throw new System.Exception(ResourceKeyProvider.StringLookup.GetMessage(1547788197 ^ 1547713219));
 			}
-			int num = a.DTUZYOKUSSp().Count / 3;
+			int num = a.GetOperands().Count / 3;
 			for (int i = 0; i < num; i++)
 			{
 				CheckOperandType(a, i * 3, typeof(Payloads.BlobNode));
 				CheckOperandType(a, i * 3 + 1, typeof(Payloads.BlobNode));
 				CheckOperandType(a, i * 3 + 2, typeof(Tree.Numerics.NumericNode));
-				byte[] array = a.DTUZYOKUSSp()[i * 3].AsSlot().GetData();
-				byte[] value = a.DTUZYOKUSSp()[i * 3 + 1].AsSlot().GetData();
-				int cid = a.DTUZYOKUSSp()[i * 3 + 2].AsNumeric().GetIntValue();
+				byte[] array = a.GetOperands()[i * 3].AsSlot().GetData();
+				byte[] value = a.GetOperands()[i * 3 + 1].AsSlot().GetData();
+				int cid = a.GetOperands()[i * 3 + 2].AsNumeric().GetIntValue();
 				// The cast to ushort keeps only the low 16 bits. For example, 65537 is stored as 1
 				// and -1 as 65535.
-				c.ndOZVVpb4YI(array, value, (ushort)cid);
+				c.AddCodePointMapping(array, value, (ushort)cid);
 			}
 		}
 
-		private static void HandleCidChar(ChEVxmZY0B1GC7a5Z7M8.Operation a, ref ParseState b, PdfText2.CMap c)
+		private static void HandleCidChar(Instructions.Operation a, ref ParseState b, CMapModel.CMap c)
 		{
 			CheckState(a, b, ParseState.InCMap);
-			if (a.DTUZYOKUSSp().Count % 2 != 0)
+			if (a.GetOperands().Count % 2 != 0)
 			{
 				throw new System.Exception(ResourceKeyProvider.StringLookup.GetMessage(-1442293928 << 2 ^ -1474283092));
 			}
-			int num = a.DTUZYOKUSSp().Count / 2;
+			int num = a.GetOperands().Count / 2;
 			for (int i = 0; i < num; i++)
 			{
 				CheckOperandType(a, i * 2, typeof(Payloads.BlobNode));
 				CheckOperandType(a, i * 2 + 1, typeof(Tree.Numerics.NumericNode));
-				byte[] array = a.DTUZYOKUSSp()[i * 2].AsSlot().GetData();
-				int cid = a.DTUZYOKUSSp()[i * 2 + 1].AsNumeric().GetIntValue();
+				byte[] array = a.GetOperands()[i * 2].AsSlot().GetData();
+				int cid = a.GetOperands()[i * 2 + 1].AsNumeric().GetIntValue();
 				// This is stored as a one-code range with equal bounds, the same way single
 				// Unicode mappings are.
-				c.ndOZVVpb4YI(array, array, (ushort)cid);
+				c.AddCodePointMapping(array, array, (ushort)cid);
 			}
 		}
 
-		private static void HandleDefinition(ChEVxmZY0B1GC7a5Z7M8.Operation a, ref ParseState b, PdfText2.CMap c)
+		private static void HandleDefinition(Instructions.Operation a, ref ParseState b, CMapModel.CMap c)
 		{
 			CheckState(a, b, ParseState.InCMap);
 			// Definitions with any other operand count are skipped silently rather than rejected.
-			if (a.DTUZYOKUSSp().Count != 2)
+			if (a.GetOperands().Count != 2)
 			{
 				return;
 			}
 			CheckOperandType(a, 0, typeof(PdfNames.PdfName));
-			App.Caching2.CacheKey key = a.DTUZYOKUSSp()[0].AsIndexed().Symbol;
+			App.Caching2.CacheKey key = a.GetOperands()[0].AsIndexed().Symbol;
 			// Only the name and writing-mode keys are stored. Other keys are type-checked on the
 			// first operand only and then ignored.
 			if (key == App.Caching2.CacheKey.HesZh2OqJqQ)
 			{
 				CheckOperandType(a, 1, typeof(PdfNames.PdfName));
-				c.Name = a.DTUZYOKUSSp()[1].AsIndexed().Name;
+				c.Name = a.GetOperands()[1].AsIndexed().Name;
 			}
 			else if (key == App.Caching2.CacheKey.PjtZpQraJ43)
 			{
 				CheckOperandType(a, 1, typeof(Tree.Numerics.NumericNode));
-				c.WritingMode = a.DTUZYOKUSSp()[1].AsNumeric().GetIntValue();
+				c.WritingMode = a.GetOperands()[1].AsNumeric().GetIntValue();
 			}
 		}
 
-		private static void HandleEnd(ChEVxmZY0B1GC7a5Z7M8.Operation a, ref ParseState b, PdfText2.CMap c)
+		private static void HandleEnd(Instructions.Operation a, ref ParseState b, CMapModel.CMap c)
 		{
 			CheckState(a, b, ParseState.InCMap);
 			CheckOperandCount(a, 0);
@@ -196,7 +196,7 @@ namespace DocumentRecords
 			b &= ~ParseState.InCMap;
 		}
 
-		private static void HandleBegin(ChEVxmZY0B1GC7a5Z7M8.Operation a, ref ParseState b, PdfText2.CMap c)
+		private static void HandleBegin(Instructions.Operation a, ref ParseState b, CMapModel.CMap c)
 		{
 			// Begin is accepted only at top level. No operands are allowed.
 			CheckState(a, b, ParseState.TopLevel);
@@ -204,16 +204,16 @@ namespace DocumentRecords
 			b |= ParseState.InCMap;
 		}
 
-		public static PdfText2.CMap ReadDocument(System.IO.Stream a)
+		public static CMapModel.CMap ReadDocument(System.IO.Stream a)
 		{
 			Tokenizing.StreamTokenReader input = new Tokenizing.StreamTokenReader(a);
-			PdfText2.CMap map = new PdfText2.CMap();
-			ChEVxmZY0B1GC7a5Z7M8.Operation operation;
+			CMapModel.CMap map = new CMapModel.CMap();
+			Instructions.Operation operation;
 			ParseState state = ParseState.TopLevel;
 			// Operators without a handler still consume their operands, which are then discarded.
 			while ((operation = ReadOperation(input)) != null)
 			{
-				if (Handlers.TryGetValue(operation.ivSZYqfrsKm(), out var value))
+				if (Handlers.TryGetValue(operation.GetMnemonic(), out var value))
 				{
 					value(operation, ref state, map);
 				}
@@ -221,10 +221,10 @@ namespace DocumentRecords
 			return map;
 		}
 
-		private static ChEVxmZY0B1GC7a5Z7M8.Operation ReadOperation(Serialization.Decoding.StreamDecoder a)
+		private static Instructions.Operation ReadOperation(Serialization.Decoding.StreamDecoder a)
 		{
 			// Operands are collected until an operator token ends the operation.
-			ChEVxmZY0B1GC7a5Z7M8.Operation obj = new ChEVxmZY0B1GC7a5Z7M8.Operation();
+			Instructions.Operation obj = new Instructions.Operation();
 			Pdf.Utilities.TypeValuePair token = a.NextToken();
 			// At end of input the read returns null, which ends the loop in ReadDocument.
 			if (token == null)
@@ -244,7 +244,7 @@ namespace DocumentRecords
 				case Pdf.Utilities.TypeValuePair.PairKind.Operator:
 				{
 					string str = (string)token.GetValue();
-					obj.J4gZYln9N01(str);
+					obj.SetMnemonic(str);
 					return obj;
 				}
 				case Pdf.Utilities.TypeValuePair.PairKind.EndArray:
@@ -264,37 +264,37 @@ namespace DocumentRecords
 						return null;
 					}
 				}
-				obj.oIuZYZxfDQW(element);
+				obj.AddOperand(element);
 				token = a.NextToken();
 			}
 		}
 
-		private static void CheckState(ChEVxmZY0B1GC7a5Z7M8.Operation a, ParseState b, ParseState c)
+		private static void CheckState(Instructions.Operation a, ParseState b, ParseState c)
 		{
 			// The state is a flag set, so a check passes when any required flag is present.
 			if ((b & c) == 0)
 			{
-				throw new System.Exception(ResourceKeyProvider.StringLookup.GetMessage(253858594 ^ -2024833641 ^ -2005946289) + a.ivSZYqfrsKm() + ResourceKeyProvider.StringLookup.GetMessage(unchecked(2093916543 - -1831421628) ^ -369707223));
+				throw new System.Exception(ResourceKeyProvider.StringLookup.GetMessage(253858594 ^ -2024833641 ^ -2005946289) + a.GetMnemonic() + ResourceKeyProvider.StringLookup.GetMessage(unchecked(2093916543 - -1831421628) ^ -369707223));
 			}
 		}
 
-		private static void CheckOperandCount(ChEVxmZY0B1GC7a5Z7M8.Operation a, int b)
+		private static void CheckOperandCount(Instructions.Operation a, int b)
 		{
-			if (a.DTUZYOKUSSp().Count != b)
+			if (a.GetOperands().Count != b)
 			{
-				throw new System.Exception(ResourceKeyProvider.StringLookup.GetMessage(-550927378 ^ -550950366) + a.ivSZYqfrsKm() + ResourceKeyProvider.StringLookup.GetMessage(~-1683444865 ^ 1683360734) + b + ResourceKeyProvider.StringLookup.GetMessage(~-1683444865 ^ 1683360524));
+				throw new System.Exception(ResourceKeyProvider.StringLookup.GetMessage(-550927378 ^ -550950366) + a.GetMnemonic() + ResourceKeyProvider.StringLookup.GetMessage(~-1683444865 ^ 1683360734) + b + ResourceKeyProvider.StringLookup.GetMessage(~-1683444865 ^ 1683360524));
 			}
 		}
 
-		private static void CheckOperandType(ChEVxmZY0B1GC7a5Z7M8.Operation a, int b, System.Type c)
+		private static void CheckOperandType(Instructions.Operation a, int b, System.Type c)
 		{
-			if (!c.IsInstanceOfType(a.DTUZYOKUSSp()[b]))
+			if (!c.IsInstanceOfType(a.GetOperands()[b]))
 			{
 				// The operand position in the message is 1-based. For example, index 2 is reported
 				// as 3.
 				string newValue = (b + 1).ToString();
 				string text = (c != null) ? BuilderText.IqHOmc6U8O5(c, BuilderText.nNuhSOO76RE) : null;
-				throw new System.Exception(ResourceKeyProvider.StringLookup.GetMessage(357414664 ^ 357361824) + newValue + ResourceKeyProvider.StringLookup.GetMessage(unchecked(945563804 + 679940945) ^ 1625449553) + a.ivSZYqfrsKm() + ResourceKeyProvider.StringLookup.GetMessage(311347596 ^ 311400016) + text + ResourceKeyProvider.StringLookup.GetMessage(962029236 >> 1 ^ 481000808));
+				throw new System.Exception(ResourceKeyProvider.StringLookup.GetMessage(357414664 ^ 357361824) + newValue + ResourceKeyProvider.StringLookup.GetMessage(unchecked(945563804 + 679940945) ^ 1625449553) + a.GetMnemonic() + ResourceKeyProvider.StringLookup.GetMessage(311347596 ^ 311400016) + text + ResourceKeyProvider.StringLookup.GetMessage(962029236 >> 1 ^ 481000808));
 			}
 		}
 	}

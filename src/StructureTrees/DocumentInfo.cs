@@ -21,6 +21,11 @@ namespace StructureTrees
 
 		DocumentTree GetAttributeMap();
 
+		/// <summary>
+		/// The structure tree root dictionary this wrapper stands for.
+		/// </summary>
+		DocumentTree GetWrappedElement();
+
 		Tagging.TaggedElement GetElement(PdfPageTree.PdfPage page, int mcid);
 
 		/// <summary>
