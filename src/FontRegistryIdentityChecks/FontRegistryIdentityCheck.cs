@@ -1,7 +1,7 @@
 using System;
 using App.Caching2;
 using FontAttributeChecks;
-using FontMetadata;
+using p7W48lOHGQZXv0jENEme;
 using ObjectTree;
 using Payloads;
 using PdfNames;
@@ -10,6 +10,11 @@ namespace FontRegistryIdentityChecks
 {
     internal partial class FontRegistryIdentityCheck : FontAttributeCheckBase<string>
     {
+        public FontRegistryIdentityCheck()
+            : base(FENREZA.Matterhorn.Properties.Resources.CheckFailFontType0RegistryIsIdentical)
+        {
+        }
+
         internal override string ReadFromInstalledFont(PdfName encodingName)
         {
             // An unknown CMap name yields null, which makes the caller skip the font.
