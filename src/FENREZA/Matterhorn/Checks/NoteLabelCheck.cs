@@ -21,7 +21,7 @@ internal class NoteLabelCheck : CheckVisitors.PdfCheckBase
     {
         base.OnStructureElementStart( elem );
 
-        var role = elem.GetRoleMapped( PdfRoleMap );
+        var role = TagUtilsWrapper.GetRoleMappedType( elem, PdfRoleMap );
         if( !RoleName.Grade20.Matches( role ) )
         {
             return;

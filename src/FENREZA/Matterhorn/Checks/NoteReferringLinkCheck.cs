@@ -29,7 +29,7 @@ internal class NoteReferringLinkCheck : CheckVisitors.PdfCheckBase
     private readonly Dictionary<int, IList<Rectangle2>> overlapRects;
 
     /// <summary>
-    /// Keyed by the value from GetIdForStructElem, which is used as the page key here too.
+    /// Keyed by the value from TagUtilsWrapper.ToInt, which is used as the page key here too.
     /// </summary>
     private readonly Dictionary<int, IList<(Rectangle2 Rectangle, TaggedElement Element)>> suspectRects;
 
@@ -49,7 +49,7 @@ internal class NoteReferringLinkCheck : CheckVisitors.PdfCheckBase
     {
         base.OnStructureElementStart( elem );
 
-        var role = elem.GetRoleMapped( PdfRoleMap );
+        var role = TagUtilsWrapper.GetRoleMappedType( elem, PdfRoleMap );
         if( RoleName.Grade24.Matches( role ) )
         {
             this.ProcessLink( elem );
@@ -175,8 +175,8 @@ internal class NoteReferringLinkCheck : CheckVisitors.PdfCheckBase
 
     private void ProcessNote( TaggedElement elem )
     {
-        var localId = elem.GetIdForStructElem();
-        var rect = elem.GetBoxForStructElem( localId, CurrentDocument );
+        var localId = TagUtilsWrapper.ToInt( elem );
+        var rect = TagUtilsWrapper.ItemAt( elem, localId, CurrentDocument );
 
         // Notes with no page or no box cannot be matched and produce neither pass nor warning.
         if( localId == -1 || rect == null )

@@ -34,7 +34,7 @@ internal class OutlinePresenceCheck : CheckVisitors.PdfCheckBase
             return;
         }
 
-        var role = elem.GetRoleMapped( PdfRoleMap );
+        var role = TagUtilsWrapper.GetRoleMappedType( elem, PdfRoleMap );
         this.headingsExist = RoleName.GetReaderRoles().Any( heading => heading.Matches( role ) );
     }
 

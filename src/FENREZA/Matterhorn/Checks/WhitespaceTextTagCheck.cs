@@ -18,7 +18,7 @@ internal class WhitespaceTextTagCheck : CheckVisitors.PdfCheckBase
     {
         base.OnStructureElementStart( elem );
 
-        var role = elem.GetRoleMapped( PdfRoleMap );
+        var role = TagUtilsWrapper.GetRoleMappedType( elem, PdfRoleMap );
         if( !TextTags.Any( tag => tag.Matches( role ) ) )
         {
             return;
@@ -32,9 +32,9 @@ internal class WhitespaceTextTagCheck : CheckVisitors.PdfCheckBase
         // ancestor marks the warning as approximate.
         for( var structElem = elem; referenceStruct == -1 && page == null && structElem != null; structElem = structElem.Parent as TaggedElement )
         {
-            referenceStruct = structElem.GetIdForStructElem();
+            referenceStruct = TagUtilsWrapper.ToInt( structElem );
 
-            page = structElem.GetBoxForStructElem( referenceStruct, CurrentDocument );
+            page = TagUtilsWrapper.ItemAt( structElem, referenceStruct, CurrentDocument );
 
             // True whenever the values came from an ancestor rather than the element itself.
             isInheritedMB = !ReferenceEquals( structElem, elem );
@@ -45,7 +45,7 @@ internal class WhitespaceTextTagCheck : CheckVisitors.PdfCheckBase
         // warning is issued.
         if(
                 referenceStruct == -1
-             || !elem.IsWhiteSpacesOnly( CurrentDocument.Pages[referenceStruct] ) )
+             || !UtilFunctions.HaveMcidInCurrentOrParent( elem, CurrentDocument.Pages[referenceStruct] ) )
         {
             return;
         }

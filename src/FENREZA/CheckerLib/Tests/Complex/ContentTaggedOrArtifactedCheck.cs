@@ -1,6 +1,6 @@
 using FENREZA.Matterhorn;
 using CheckVisitors;
-using ContentItems;
+using StructureNodes;
 using ContentVisiting;
 using PathShapes;
 using StructureTreeNodes;

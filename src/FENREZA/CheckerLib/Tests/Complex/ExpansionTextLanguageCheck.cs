@@ -32,7 +32,7 @@ namespace FENREZA.CheckerLib.Tests.Complex
             base.OnMarkedContentStart(args);
 
             // Only marked content with an expansion text is checked
-            if (args.GetAttributes().E == null)
+            if (args.GetAttributes().Expansion == null)
                 return;
 
             // A document language, or a language on an enclosing element, gives a pass
