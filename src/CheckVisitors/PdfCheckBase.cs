@@ -37,6 +37,7 @@ using Tagging;
 using TaggedPdf.Accessibility;
 using TaggedPdf.Adapters;
 using TaggingHandlers;
+using StructureNodes;
 using StructureTrees;
 using ValidationReport;
 using ViewerPreferences;
