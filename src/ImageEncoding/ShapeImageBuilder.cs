@@ -56,7 +56,7 @@ namespace ImageEncoding
 			System.Drawing.Imaging.EncoderParameters encoderParameters = new System.Drawing.Imaging.EncoderParameters(1);
 			encoderParameters.Param[0] = encoderParameter;
 			Crypto.Core.ChunkedByteArray data;
-			using (KvbdG0ZeVCQrpOPoB1Wj.ByteBuffer buffer = new KvbdG0ZeVCQrpOPoB1Wj.ByteBuffer(65536))
+			using (Buffers.ByteBuffer buffer = new Buffers.ByteBuffer(65536))
 			{
 				bitmap.Save(buffer, encoder, encoderParameters);
 				data = buffer.ToChunkedArray();
@@ -131,7 +131,7 @@ namespace ImageEncoding
 						{
 							throw new System.NotSupportedException();
 						}
-						data.Set(i * width + j, alpha);
+						data[i * width + j] = alpha;
 					}
 				}
 				bitmap.UnlockBits(bitmapData);
@@ -152,9 +152,9 @@ namespace ImageEncoding
 			// (200,0).
 			Geometry4.Point2 oppositeCorner = new Geometry4.Point2(horizontalCorner.X + (verticalCorner.X - origin.X), horizontalCorner.Y - (origin.Y - verticalCorner.Y));
 			Shapes2.Feature feature = new Shapes2.Feature(origin);
-			feature.GetStyle().Add(new ReferenceProxies.ReferenceProxy(horizontalCorner));
-			feature.GetStyle().Add(new ReferenceProxies.ReferenceProxy(oppositeCorner));
-			feature.GetStyle().Add(new ReferenceProxies.ReferenceProxy(verticalCorner));
+			feature.GetStyle().AddElement(new ReferenceProxies.ReferenceProxy(horizontalCorner));
+			feature.GetStyle().AddElement(new ReferenceProxies.ReferenceProxy(oppositeCorner));
+			feature.GetStyle().AddElement(new ReferenceProxies.ReferenceProxy(verticalCorner));
 			feature.SetIsVisible(true);
 			App.Geometry2.BoundsCalculator bounds = new App.Geometry2.BoundsCalculator();
 			bounds.GetItems().Add(feature);

@@ -20,7 +20,7 @@ namespace Interaction
 			return result;
 		}
 
-		public override ContentNodeList Duplicate()
+		public override ContentNodeList Copy()
 		{
 			ContentNodeList copies = new ContentNodeList();
 			ShadedShape shape = GetContentNode().AsDisplayable().GetShadingState();
@@ -44,7 +44,7 @@ namespace Interaction
 			SetContentNode(shape);
 			FilterCollections.FilterList regions = new FilterCollections.FilterList();
 			regions.Add(region);
-			SetRegions(regions);
+			SetResourceState(regions);
 		}
 
 		public override string UnicodeText

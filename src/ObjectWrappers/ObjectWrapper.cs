@@ -1,7 +1,7 @@
 using System;
 using System.Runtime.CompilerServices;
 using Geometry6;
-using ContentItems;
+using StructureNodes;
 using Model;
 using Constraints;
 using ParentTrees;

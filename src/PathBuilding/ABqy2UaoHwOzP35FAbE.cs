@@ -37,6 +37,7 @@ using PathElementLists;
 using PathShapes;
 using ShapeInteractions;
 using ShapeModes;
+using Model2;
 using StringLookup = ResourceKeyProvider.StringLookup;
 using CubicBezierSegment = Curves2.CubicBezierSegment;
 using ConvexRegion = ConvexGeometry.ConvexPolygon;
@@ -353,7 +354,7 @@ namespace PathShapes
 			// top shrinks, which matches a y axis where top is the smaller value.
 			if (GetPathReference().GetMode2() == DataSource.Stroke || GetPathReference().GetMode2() == DataSource.EvenOddFillStroke || GetPathReference().GetMode2() == DataSource.FillStroke)
 			{
-				double halfWidth = GetPathReference().GetLineWidth() / 2.0;
+				double halfWidth = GetPathReference().GetMinimum() / 2.0;
 				bounds.SetLeft(bounds.GetLeft() - halfWidth);
 				bounds.SetRight(bounds.GetRight() + halfWidth);
 				bounds.SetBottom(bounds.GetBottom() + halfWidth);
@@ -445,7 +446,7 @@ namespace ShapeInteractions
 			SetContentNode(shape);
 			FilterList filters = new FilterList();
 			filters.Add(region);
-			SetFilters(filters);
+			SetResourceState(filters);
 		}
 
 		public override ContentNodeList Detach()

@@ -188,7 +188,7 @@ namespace PdfPageTree
 				global::PdfIntegers2.PdfIntegerNumber rotate = this.FindInherited<global::PdfIntegers2.PdfIntegerNumber>(this.GetPageContent().Rotate, (global::PdfPageTree2.PageTreeNode node) => node.Rotate);
 				if (rotate != null)
 				{
-					return new global::System.Nullable<int>(rotate.GetInteger().GetValue());
+					return new global::System.Nullable<int>(rotate.GetInteger().GetIntValue());
 				}
 				return default(global::System.Nullable<int>);
 			}
@@ -203,7 +203,7 @@ namespace PdfPageTree
 				// instead of being replaced.
 				if (this.GetPageContent().Rotate != null)
 				{
-					this.GetPageContent().Rotate.GetInteger().SetValue(value.Value);
+					this.GetPageContent().Rotate.GetInteger().SetIntValue(value.Value);
 					return;
 				}
 				this.GetPageContent().Rotate = global::PdfIntegers2.PdfIntegerNumber.FromInt(value.Value);
@@ -214,7 +214,7 @@ namespace PdfPageTree
 			{
 				if (this.GetPageContent().StructParents != null)
 				{
-					return new global::System.Nullable<int>(this.GetPageContent().StructParents.GetInteger().GetValue());
+					return new global::System.Nullable<int>(this.GetPageContent().StructParents.GetInteger().GetIntValue());
 				}
 				return default(global::System.Nullable<int>);
 			}
@@ -227,7 +227,7 @@ namespace PdfPageTree
 				}
 				if (this.GetPageContent().StructParents != null)
 				{
-					this.GetPageContent().StructParents.GetInteger().SetValue(value.Value);
+					this.GetPageContent().StructParents.GetInteger().SetIntValue(value.Value);
 					return;
 				}
 				this.GetPageContent().StructParents = global::PdfIntegers2.PdfIntegerNumber.FromInt(value.Value);
@@ -260,7 +260,7 @@ namespace PdfPageTree
 				global::Model3.PdfObject kid = this.GetPageContent().Parent.Kids.GetAt(position);
 				if (kid is global::PdfPageTree2.PageTreeNode)
 				{
-					offset += ((global::PdfPageTree2.PageTreeNode)kid).Count.GetInteger().GetValue() - 1;
+					offset += ((global::PdfPageTree2.PageTreeNode)kid).Count.GetInteger().GetIntValue() - 1;
 				}
 			}
 			return offset;
@@ -358,7 +358,7 @@ namespace PdfPageTree
 				}
 				if (kid is global::PdfPageTree2.PageTreeNode)
 				{
-					offset += ((global::PdfPageTree2.PageTreeNode)kid).Count.GetInteger().GetValue();
+					offset += ((global::PdfPageTree2.PageTreeNode)kid).Count.GetInteger().GetIntValue();
 				}
 				else if (kid is global::PdfPages.PageObject)
 				{
@@ -385,7 +385,7 @@ namespace PdfPageList
 		public int Count {
 			get
 			{
-				return this.root.Count.GetInteger().GetValue();
+				return this.root.Count.GetInteger().GetIntValue();
 			}
 		}
 		public global::PdfPageTree.PdfPage this[int index] {

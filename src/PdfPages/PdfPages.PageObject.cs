@@ -228,11 +228,11 @@ namespace PdfPages
                 }
                 // Each part of a sequence must be keyed; any other item stops the merge with a
                 // PageException before the entry is replaced.
-                if (contents.IsSequence())
+                if (contents.IsList())
                 {
                     NodeModel.SequenceNode sequence = (NodeModel.SequenceNode)contents;
                     // The buffer starts at 65536 bytes.
-                    KvbdG0ZeVCQrpOPoB1Wj.ByteBuffer buffer = new KvbdG0ZeVCQrpOPoB1Wj.ByteBuffer(65536);
+                    Buffers.ByteBuffer buffer = new Buffers.ByteBuffer(65536);
                     foreach (Tree.Core.TreeNode item in sequence)
                     {
                         if (!item.IsKeyed())

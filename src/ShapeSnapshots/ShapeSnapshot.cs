@@ -19,7 +19,7 @@ namespace ShapeSnapshots
 			SetContentNode(a);
 			FilterList filterList = new FilterList();
 			filterList.Add(b);
-			SetFilters(filterList);
+			SetResourceState(filterList);
 		}
 
 		public override ContentNodeList Detach()
@@ -32,7 +32,7 @@ namespace ShapeSnapshots
 			return list;
 		}
 
-		public override ContentNodeList Duplicate()
+		public override ContentNodeList Copy()
 		{
 			ContentNodeList list = new ContentNodeList();
 			ShapeElement shape = GetContentNode().AsDisplayable().GetFontState();

@@ -91,7 +91,7 @@ namespace Annotations.Core
         {
             int num = 0;
             if( nativeAnnotation.Flags != null )
-                num = nativeAnnotation.Flags.GetInteger().Q7dOgigcUfd();
+                num = nativeAnnotation.Flags.GetInteger().GetIntValue();
 
             return ( num & 1 ) > 0;
         }
@@ -103,7 +103,7 @@ namespace Annotations.Core
                 int num = 0;
 
                 if( nativeAnnotation.Flags != null )
-                    num = nativeAnnotation.Flags.GetInteger().Q7dOgigcUfd();
+                    num = nativeAnnotation.Flags.GetInteger().GetIntValue();
 
                 return num;
             }
@@ -117,7 +117,7 @@ namespace Annotations.Core
                     if( nativeAnnotation.Flags == null )
                     nativeAnnotation.Flags = PdfIntegers2.PdfIntegerNumber.FromInt( value );
                 else
-                    nativeAnnotation.Flags.GetInteger().tZoOgjxr0jc( value );
+                    nativeAnnotation.Flags.GetInteger().SetIntValue( value );
             }
         }
 
@@ -128,7 +128,7 @@ namespace Annotations.Core
         {
             int num = 0;
             if( nativeAnnotation.Flags != null )
-                num = nativeAnnotation.Flags.GetInteger().Q7dOgigcUfd();
+                num = nativeAnnotation.Flags.GetInteger().GetIntValue();
 
             return ( num & 2 ) > 0;
         }
@@ -167,7 +167,7 @@ namespace Annotations.Core
             get
             {
                 if( nativeAnnotation.StructParent != null )
-                    return nativeAnnotation.StructParent.GetInteger().Q7dOgigcUfd();
+                    return nativeAnnotation.StructParent.GetInteger().GetIntValue();
                 return null;
             }
             set

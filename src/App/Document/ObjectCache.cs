@@ -148,7 +148,7 @@ namespace App.Document
         /// </summary>
         public void SetFont(CacheKey key, GraphicsState2 font)
         {
-            GetDocument().SetSection(key, font.GetState());
+            GetDocument().SetSection(key, font.GetDictionary());
             _fontDictionary.Add(key, font);
         }
 
@@ -243,7 +243,7 @@ namespace App.Document
             {
                 return null;
             }
-            ParentScope link = ParentScope.FromItem(brush);
+            ParentScope link = ParentScope.GetInstance(brush);
             return link;
         }
 

@@ -132,7 +132,7 @@ namespace Pdf.FormXObjects2
             {
                 if (this.GetRawObject().StructParents is not null)
                 {
-                    return this.GetRawObject().StructParents.GetInteger().GetValue();
+                    return this.GetRawObject().StructParents.GetInteger().GetIntValue();
                 }
                 return default;
             }
@@ -144,7 +144,7 @@ namespace Pdf.FormXObjects2
                 }
                 else if (this.GetRawObject().StructParents is not null)
                 {
-                    this.GetRawObject().StructParents.GetInteger().SetValue(value.Value);
+                    this.GetRawObject().StructParents.GetInteger().SetIntValue(value.Value);
                 }
                 else
                 {
@@ -158,7 +158,7 @@ namespace Pdf.FormXObjects2
             {
                 if (this.GetRawObject().StructParent is not null)
                 {
-                    return this.GetRawObject().StructParent.GetInteger().GetValue();
+                    return this.GetRawObject().StructParent.GetInteger().GetIntValue();
                 }
                 return default;
             }
@@ -170,7 +170,7 @@ namespace Pdf.FormXObjects2
                 }
                 else if (this.GetRawObject().StructParent is not null)
                 {
-                    this.GetRawObject().StructParent.GetInteger().SetValue(value.Value);
+                    this.GetRawObject().StructParent.GetInteger().SetIntValue(value.Value);
                 }
                 else
                 {
