@@ -37,6 +37,7 @@ using Tagging;
 using TaggedPdf.Accessibility;
 using TaggedPdf.Adapters;
 using TaggingHandlers;
+using StructureNodes;
 using StructureTrees;
 using ValidationReport;
 using ViewerPreferences;
@@ -449,7 +450,7 @@ namespace CheckVisitors
         {
             // This requires CurrentDocument to be set before marked content is visited, because a
             // null document throws here.
-            InsideManager.OnMarkedContentStart(markedContent, CurrentDocument.GetCatalog().Root);
+            InsideManager.OnMarkedContentStart(markedContent, CurrentDocument.GetCatalog().GetStructureTree());
         }
 
         public virtual void OnMarkedContentEnd(MarkedContent2 markedContent)
