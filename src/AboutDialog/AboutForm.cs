@@ -7,6 +7,8 @@ using DevExpress.XtraEditors;
 
 namespace AboutDialog
 {
+    using Keys = System.Windows.Forms.Keys;
+
     internal partial class AboutForm : XtraForm
     {
 

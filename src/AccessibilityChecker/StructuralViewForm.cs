@@ -20,10 +20,12 @@ using TreeListExtensions;
 using Geometry5;
 using Geometry6;
 using PAC.Validation;
-using IdentifiedNodes;
+using IssueSets;
 
 namespace AccessibilityChecker
 {
+  using Keys = System.Windows.Forms.Keys;
+
   internal partial class StructuralViewForm : XtraForm
   {
     readonly PageCache pageCache;
@@ -48,6 +50,16 @@ namespace AccessibilityChecker
     PanelControl errorPanelControl;
 
     /// <summary>
+    /// The rule set a root of the results tree belongs to; kept in the root node's Tag.
+    /// </summary>
+    internal enum ConformanceStandard
+    {
+      PdfUa,
+      Wcag,
+      Quality
+    }
+
+    /// <summary>
     /// Each tuple is a root result, the standard it belongs to, and how many tree levels start
     /// expanded. selectedId names the node to focus and expand.
     /// </summary>
@@ -66,7 +78,7 @@ namespace AccessibilityChecker
 
       foreach (var (page, standard, level) in pageResults)
       {
-        AddToTree(null, page, standard, TreeListNodeExtensions.GetCaptions(page), level, selectedId);
+        AddToTree(null, page, standard, TreeListNodeExtensions.GetFlattenChilds(page), level, selectedId);
       }
 
       pageIssueTreeList.EndUnboundLoad();
@@ -186,7 +198,7 @@ namespace AccessibilityChecker
         captionLabelControl.Text = issue.Caption;
         questionSvgImageBox.Visible = true;
         // A null helpUrl makes the help click open the exceptions dialog instead of a browser.
-        helpUrl = issue.Severity == CheckSeverity.Missing ? null : TreeListNodeExtensions.GetHelpUrl(e.Node);
+        helpUrl = issue.Severity == CheckSeverity.Missing ? null : TreeListNodeExtensions.GetDenyText(e.Node);
 
         CheckSeverity severity = issue.Severity;
         ConformanceStandard standard = TreeListNodeExtensions.GetRootRecord(e.Node);
@@ -196,7 +208,7 @@ namespace AccessibilityChecker
         {
           switch (standard)
           {
-            case ConformanceStandard.PdfUA:
+            case ConformanceStandard.PdfUa:
               helpToolTip = Resources.HelpToolTipPDFUA;
               break;
             case ConformanceStandard.Wcag:
@@ -251,7 +263,7 @@ namespace AccessibilityChecker
         int verticalOffset = (borderHeight - squareSide) / 2;
 
         TallComponents.PDF.Rasterizer.Page page = pageCache.GetPage(issue.GetCode());
-        Bitmap bitmap = pageCache.GetImage(issue.GetCode());
+        Bitmap bitmap = pageCache.GetBitmap(issue.GetCode());
 
         if (bitmap != null)
         {

@@ -18,6 +18,8 @@ using FyNMaQviedjegEx9fyk = YwM3BDvj1rkiBmEhBMN.IPdfFile;
 
 namespace PdfStatistics
 {
+    using Keys = System.Windows.Forms.Keys;
+
     /// <summary>
     /// Derived from <see cref="XtraForm"/>, this form is intended for displaying statistics about the PDF document.
     /// </summary>

@@ -5,7 +5,7 @@ using DevExpress.Utils.Extensions;
 using DevExpress.XtraTreeList.Nodes;
 using DiagnosticMessages;
 using IndexedSequences;
-using Records;
+using IssueSets;
 using ValidationReport;
 
 namespace TreeListExtensions {

@@ -6,6 +6,8 @@ using DevExpress.XtraEditors;
 
 namespace App.Agreement
 {
+    using Keys = System.Windows.Forms.Keys;
+
     /// <summary>
     /// Agreement form
     /// </summary>

@@ -26,6 +26,8 @@ using SolidBrush = System.Drawing.SolidBrush;
 
 namespace App.DocumentStructure
 {
+	using Keys = System.Windows.Forms.Keys;
+
 	internal partial class StructuralViewForm : XtraForm
 	{
 		private void CollapseNodesRecursive(TreeListNode a)

@@ -8,13 +8,13 @@ using System.Windows.Forms;
 using PdfReport;
 using App.Errors;
 using DevExpress.XtraEditors;
-using Eakefmp5Xcypr6hnRaF;
+using Summaries;
 using IndexedSequences;
 using PAC.Properties;
 using PdfPageCache;
 using SkiaSharp;
 using SkiaSharp.Views.Desktop;
-using t9NDEZOHqxL0YW4gGaif;
+using IssueFactoryNs;
 using TallComponents.PDF.Rasterizer;
 using UrlValidation;
 using ValidationReport;
@@ -90,7 +90,7 @@ namespace App.PdfUaValidation
 						{
 							pageTree?.Close();
 							pageTree = null;
-							UpdateControlStates(true);
+							ResetControlStates(true);
 							TryDeleteTempFolder(tempDirectory);
 							IPdfFile loadedDocument = PageDocument.OpenFile(filePath);
 							if (document2 == null)
@@ -105,7 +105,7 @@ namespace App.PdfUaValidation
 								{
 									document2.Dispose();
 									document2 = loadedDocument;
-									cachedPages = null;
+									previewUri = null;
 									tempDirectory = null;
 								}
 							}
@@ -115,7 +115,7 @@ namespace App.PdfUaValidation
 							}
 							// The preview reads the stream opened above; the stream is kept open
 							// until the using block ends, after the background load.
-							rasterDocument = new Document(documentStream);
+							rasterDocument = new TallComponents.PDF.Rasterizer.Document(documentStream);
 							document = new PageCache(rasterDocument, 10);
 							Page page = document.GetPage(0);
 							// The bitmap is sized from the page size truncated to whole units, for
@@ -158,7 +158,7 @@ namespace App.PdfUaValidation
 						}
 						catch (Exception ex)
 						{
-							UpdateControlStates(false);
+							ResetControlStates(false);
 							if (ex is PageException)
 							{
 								XtraMessageBox.Show(Resources.MainForm_OpenDocument_ + ex.Message, Resources.MainForm_OpenDocument_Corrupted_PDF_document);
@@ -203,11 +203,11 @@ namespace App.PdfUaValidation
 			// The three issue sets are grouped under one named collection, and a single run fills
 			// all three trees; the numbers passed to each tree source differ, 2, 2 and 1.
 			allIssues = CheckFactory.CreateNamed(string.Empty, new IIndexedSequence[] { errorIssues, detailSummaryItem, footerSummaryItem });
-			errorTreeSource = new IssueTreeSource(errorIssues, 2);
+			errorTreeSource = new SummaryRecords(errorIssues, 2);
 			errorTree.DataSource = errorTreeSource;
-			reportBinding = new IssueTreeSource(detailSummaryItem, 2);
+			reportBinding = new SummaryRecords(detailSummaryItem, 2);
 			detailTree.DataSource = reportBinding;
-			infoTreeSource = new IssueTreeSource(footerSummaryItem, 1);
+			infoTreeSource = new SummaryRecords(footerSummaryItem, 1);
 			footerTree.DataSource = infoTreeSource;
 			errorIssues.Updated += new EventHandler(OnPdfUaUpdated);
 			detailSummaryItem.Updated += new EventHandler(OnWcag2Updated);

@@ -8,7 +8,7 @@ namespace App.PdfUaValidation
 {
     internal partial class MainForm : DevExpress.XtraEditors.XtraForm
     {
-        void UpdateControlStates(bool clear = false)
+        void ResetControlStates(bool clear = false)
         {
             // Only a call with clear left false drops the file path and the logo; a call with
             // clear true keeps them so the loaded file can still be referred to.
@@ -20,16 +20,16 @@ namespace App.PdfUaValidation
             // The three trees get fresh binding sources on every call, so rows left from an
             // earlier file are not shown; the number passed matches the level used for the same
             // collection in ShowReport.
-            errorTreeSource = new Eakefmp5Xcypr6hnRaF.w4te30p4AturqQfnVqx(errorIssues, 2);
-            this.tILNppPEJO.DataSource = errorTreeSource;
-            reportBinding = new Eakefmp5Xcypr6hnRaF.w4te30p4AturqQfnVqx(detailSummaryItem, 2);
+            errorTreeSource = new Summaries.SummaryRecords(errorIssues, 2);
+            this.errorTree.DataSource = errorTreeSource;
+            reportBinding = new Summaries.SummaryRecords(detailSummaryItem, 2);
             this.detailTree.DataSource = reportBinding;
-            infoTreeSource = new Eakefmp5Xcypr6hnRaF.w4te30p4AturqQfnVqx(footerSummaryItem, 1);
+            infoTreeSource = new Summaries.SummaryRecords(footerSummaryItem, 1);
             this.footerTree.DataSource = infoTreeSource;
             this.errorsGroup.CaptionImageOptions.Image = null;
             this.fileSizeItem.Visibility = LayoutVisibility.Never;
             this.groupTags.CaptionImageOptions.Image = null;
-            this.vSEQfIREO8.Visibility = LayoutVisibility.Never;
+            this.pathCaptionItem.Visibility = LayoutVisibility.Never;
             this.groupDetails.CaptionImageOptions.Image = null;
             this.itemDetails.Visibility = LayoutVisibility.Never;
             this.loadingPanel.Visible = clear;
@@ -99,7 +99,7 @@ namespace App.PdfUaValidation
                 // and an empty collection yields 0.
                 if (k.IsGrouping())
                 {
-                    Tagging.TaggedElement _elem = (Tagging.TaggedElement)k;
+                    global::Tagging.TaggedElement _elem = (global::Tagging.TaggedElement)k;
                     n += CountTags(_elem.Kids);
                     // Each grouping element counts itself once on top of every grouping element
                     // nested below it, so a root with two nested groups gives 1 + 2 = 3.

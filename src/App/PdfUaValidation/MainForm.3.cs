@@ -32,7 +32,6 @@ using Tagging;
 using TallComponents.PDF.Rasterizer;
 using StructureTrees;
 using WebViewHost;
-using yANY4cOHL0XeEPWSKQ1E;
 using YwM3BDvj1rkiBmEhBMN;
 
 namespace App.PdfUaValidation
@@ -130,7 +129,7 @@ namespace App.PdfUaValidation
 
         private void OnPreviewClosed(object sender, EventArgs e)
         {
-            UpdateControlStates(false);
+            ResetControlStates(false);
         }
 
         private void OnGetStateImage(object sender, GetStateImageEventArgs e)

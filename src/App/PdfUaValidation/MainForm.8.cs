@@ -9,10 +9,12 @@ using DevExpress.XtraTreeList.Nodes;
 using AccessibilityChecker;
 using ChoiceDialog;
 using PAC;
-using SummaryModel;
+using Summaries;
 
 namespace App.PdfUaValidation
 {
+    using Keys = System.Windows.Forms.Keys;
+
     internal partial class MainForm : XtraForm
     {
         private void OnTreeGetStateImage(object sender, GetStateImageEventArgs e)
@@ -24,12 +26,12 @@ namespace App.PdfUaValidation
         
         private void OnTopSummaryItemClick(object sender, EventArgs e)
         {
-            ShowResult(StructuralViewForm.ConformanceStandard.Wcag, detailSummaryItem.Id);
+            ShowReport(StructuralViewForm.ConformanceStandard.Wcag, detailSummaryItem.Id);
         }
         
         private void OnFooterSummaryItemClick(object sender, EventArgs e)
         {
-            ShowResult(StructuralViewForm.ConformanceStandard.Quality, footerSummaryItem.Id);
+            ShowReport(StructuralViewForm.ConformanceStandard.Quality, footerSummaryItem.Id);
         }
         
         /// <summary>
@@ -115,7 +117,7 @@ namespace App.PdfUaValidation
         
         private void OnSummaryTreeClick(object sender, EventArgs e)
         {
-            RaiseNodeClick(e, summaryTree, errorTreeSource, StructuralViewForm.ConformanceStandard.PdfUa);
+            RaiseNodeClick(e, errorTree, errorTreeSource, StructuralViewForm.ConformanceStandard.PdfUa);
         }
         
         private void OnDetailTreeEvent(object sender, EventArgs e)
@@ -130,7 +132,7 @@ namespace App.PdfUaValidation
         
         private void OnSummaryTreeKeyDown(object sender, KeyEventArgs e)
         {
-            RaiseNodeClickOnEnter(e, summaryTree, errorTreeSource, StructuralViewForm.ConformanceStandard.PdfUa);
+            RaiseNodeClickOnEnter(e, errorTree, errorTreeSource, StructuralViewForm.ConformanceStandard.PdfUa);
         }
         
         private void OnDetailTreeKeyDown(object sender, KeyEventArgs e)
@@ -147,7 +149,7 @@ namespace App.PdfUaValidation
         /// Turns the Enter key into the same path as a mouse click, so keyboard users open the
         /// focused row's result exactly as clicking it would.
         /// </summary>
-        private void RaiseNodeClickOnEnter(KeyEventArgs e, TreeList tree, SummaryRecordCollection records, StructuralViewForm.ConformanceStandard standard)
+        private void RaiseNodeClickOnEnter(KeyEventArgs e, TreeList tree, SummaryRecords records, StructuralViewForm.ConformanceStandard standard)
         {
             if(e.KeyData != Keys.Return)
             {
@@ -172,7 +174,7 @@ namespace App.PdfUaValidation
         /// event carries no mouse position, or when the point is outside a row cell such as a
         /// header, indicator or empty area.
         /// </summary>
-        private void RaiseNodeClick(EventArgs e, TreeList tree, SummaryRecordCollection records, StructuralViewForm.ConformanceStandard standard)
+        private void RaiseNodeClick(EventArgs e, TreeList tree, SummaryRecords records, StructuralViewForm.ConformanceStandard standard)
         {
             if(!clickEnabled)
             {
@@ -191,7 +193,7 @@ namespace App.PdfUaValidation
             // The node's Id is used as an index into the record collection, so the tree's node
             // order must match the collection's order.
             SummaryRecord record = records[hit.Node.Id];
-            ShowResult(standard, record.Id);
+            ShowReport(standard, record.Id);
         }
         
         private void OnRefreshClick(object sender, EventArgs e)

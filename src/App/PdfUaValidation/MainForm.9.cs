@@ -6,9 +6,12 @@ using PAC.Common;
 using PAC.Common.Extensions;
 using PAC.Properties;
 using PAC.Validation;
+using Summaries;
 
 namespace App.PdfUaValidation
 {
+    using Keys = System.Windows.Forms.Keys;
+
     internal partial class MainForm
     {
         private void OnPdfUaUpdated(object sender, EventArgs e) => SyncRecords(errorTreeSource);
@@ -137,14 +140,19 @@ namespace App.PdfUaValidation
                     Resources.exception.Colorize()),
                 _ => throw new ArgumentOutOfRangeException()
             };
-            // The quality summary goes to qualitySummary and groupDetails.
-            qualitySummary.Text = qualitySummaryText;
+            // The quality summary goes to detailsCaption and groupDetails.
+            detailsCaption.Text = qualitySummaryText;
             groupDetails.CaptionImageOptions.SvgImage = qualitySummaryIcon;
         }
 
         private class CopyTextCommand : DXMenuItem
         {
             private readonly string link;
+
+            public CopyTextCommand(string link) : base(Resources.CopyDXMenuItemCaption)
+            {
+                this.link = link;
+            }
 
             protected override void OnClick() => Clipboard.SetText(link);
         }

@@ -15,12 +15,11 @@ using DevExpress.XtraTreeList.Columns;
 using DevExpress.XtraWaitForm;
 using ErrorDialog;
 using IndexedSequences;
-using IssueTrees;
+using Summaries;
 using PAC.Validation;
 using PdfPageCache;
 using StartupApp;
 using TallComponents.PDF.Rasterizer;
-using ValidationChecks;
 using WebViewHost;
 using YwM3BDvj1rkiBmEhBMN;
 
@@ -32,11 +31,13 @@ namespace App.PdfUaValidation
 
         private IPdfFile document2;
 
-        private Document rasterDocument;
+        private TallComponents.PDF.Rasterizer.Document rasterDocument;
 
         private string filePath;
 
         private string tempDirectory;
+
+        private Uri previewUri;
 
         private WebViewForm pageTree;
 
@@ -262,15 +263,15 @@ namespace App.PdfUaValidation
 
         private IIndexedSequence allIssues;
 
-        private IssueTreeSource errorTreeSource;
+        private SummaryRecords errorTreeSource;
 
         private IIndexedSequence errorIssues;
 
-        private IssueTreeSource reportBinding;
+        private SummaryRecords reportBinding;
 
         private IIndexedSequence detailSummaryItem;
 
-        private IssueTreeSource infoTreeSource;
+        private SummaryRecords infoTreeSource;
 
         private IIndexedSequence footerSummaryItem;
 
@@ -322,11 +323,11 @@ namespace App.PdfUaValidation
             allIssues = IssueFactoryNs.CheckFactory.CreateNamed(string.Empty, new IIndexedSequence[3] { errorIssues, detailSummaryItem, footerSummaryItem });
             // The error and detail trees are built with 2 and the footer tree with 1; each tree is
             // bound to its own sequence, so the three lists stay separate.
-            errorTreeSource = new IssueTreeSource(errorIssues, 2);
+            errorTreeSource = new SummaryRecords(errorIssues, 2);
             errorTree.DataSource = errorTreeSource;
-            reportBinding = new IssueTreeSource(detailSummaryItem, 2);
+            reportBinding = new SummaryRecords(detailSummaryItem, 2);
             detailTree.DataSource = reportBinding;
-            infoTreeSource = new IssueTreeSource(footerSummaryItem, 1);
+            infoTreeSource = new SummaryRecords(footerSummaryItem, 1);
             footerTree.DataSource = infoTreeSource;
             // Sizes the listed buttons to match buttonCancel so the button row lines up.
             ButtonGroupExtensions.MatchButtonWidths(buttonCancel, new BaseButton[] { buttonExpandAll, buttonPrevious, buttonCollapseAll, buttonNext });
