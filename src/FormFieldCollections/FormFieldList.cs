@@ -39,9 +39,9 @@ namespace FormFieldCollections
             // reflected, and kids that are not tree nodes are skipped.
             for (int i = 0; i < SourceNodes.Count; i++)
             {
-                if (SourceNodes.GetItem(i) is ITreeNode)
+                if (SourceNodes[i] is ITreeNode)
                 {
-                    fields.Add(FormField.GetOrCreate((ITreeNode)SourceNodes.GetItem(i), this.document));
+                    fields.Add(FormField.GetOrCreate((ITreeNode)SourceNodes[i], this.document));
                 }
             }
         }

@@ -87,7 +87,7 @@ namespace FormFields
 
                 FormFields2.FormField parent = (FormFields2.FormField)GetDictionary();
                 KidCollection kids = parent.Kids;
-                DictionaryBase kid = kids.GetItem(index);
+                DictionaryBase kid = kids[index];
                 // The cast throws if the kid at this index is not an annotation.
                 PdfAnnotation annotation = (PdfAnnotation)kid;
                 return WidgetAnnotation.GetWidget(annotation);
@@ -169,7 +169,7 @@ namespace FormFields
                 int count = 0;
                 for (int i = 0; i < kids.Count; i++)
                 {
-                    DictionaryBase kid = kids.GetItem(i);
+                    DictionaryBase kid = kids[i];
                     // Only annotation kids count; kids of any other type are skipped.
                     if (kid is PdfAnnotation)
                     {
@@ -187,7 +187,7 @@ namespace FormFields
             {
                 // Throws if the field has no type entry; each known type maps to one alignment
                 // value.
-                CacheKey kind = GetDictionary().Format.GetName().Symbol;
+                CacheKey kind = GetDictionary().Format.Value.Symbol;
                 if (kind == CacheKey.Btn)
                 {
                     return TextAlignment.Left;
@@ -226,7 +226,7 @@ namespace FormFields
             {
                 // Bit value 4 of the annotation flags marks the print flag; with no flags entry
                 // the widget does not print.
-                return widget.F != null && (widget.F.GetNumber().GetIntValue() & 0x4) != 0;
+                return widget.Flags != null && (widget.Flags.GetInteger().GetIntValue() & 0x4) != 0;
             }
 
             FormFields2.FormField parent = (FormFields2.FormField)GetDictionary();
@@ -235,7 +235,7 @@ namespace FormFields
             // with no kids counts as printable.
             for (int i = 0; i < kids.Count; i++)
             {
-                DictionaryBase kid = kids.GetItem(i);
+                DictionaryBase kid = kids[i];
 
                 if (kid is FormFields2.FormField && !GetOrCreateParent((FormFields2.FormField)kid, Document).IsPrintable())
                 {
@@ -245,9 +245,9 @@ namespace FormFields
                 if (kid is PdfAnnotation)
                 {
                     PdfAnnotation annotation = (PdfAnnotation)kid;
-                    if (annotation.F != null)
+                    if (annotation.Flags != null)
                     {
-                        if ((annotation.F.GetNumber().GetIntValue() & 0x4) == 0)
+                        if ((annotation.Flags.GetInteger().GetIntValue() & 0x4) == 0)
                         {
                             return false;
                         }
@@ -273,7 +273,7 @@ namespace FormFields
                 KidCollection kids = parent.Kids;
                 for (int i = 0; i < kids.Count; i++)
                 {
-                    DictionaryBase kid = kids.GetItem(i);
+                    DictionaryBase kid = kids[i];
                     if (kid is FormFields2.FormField)
                     {
                         return false;

@@ -36,7 +36,7 @@ namespace FormFields2 {
         return this.Parent?.Format;
       }
       // Assigning null passes null to SetChild for the FT key.
-      set => this.GetRootRecord().SetChild(App.Caching2.CacheKey.FT, value?.get_Value());
+      set => this.GetRootRecord().SetChild(App.Caching2.CacheKey.FT, value?.Value);
     }
     public FormField Parent {
       get {

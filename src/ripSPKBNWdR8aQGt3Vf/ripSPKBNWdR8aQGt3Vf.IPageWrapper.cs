@@ -33,7 +33,7 @@ namespace ripSPKBNWdR8aQGt3Vf
         /// Null when the page has no StructParents entry.
         /// </summary>
         public int? StructParents { get; set; }
-        bool ContainsElement(StructureElement element);
+        bool IsContentRoot(StructureElement element);
         /// <summary>
         /// Reset drops pending changes; ApplyChanges and Commit write them back.
         /// </summary>

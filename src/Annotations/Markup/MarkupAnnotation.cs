@@ -20,7 +20,7 @@ namespace Annotations.Markup
 
         public static MarkupAnnotation FromAnnotation( Asn1Core.Asn1Element element )
         {
-            return GetOrCreate( NamedActions.NamedAction.SO4ZtB5XIlQ( element.GetSource() ) );
+            return GetOrCreate( NamedActions.NamedAction.Create( element.GetSource() ) );
         }
 
         private MarkupAnnotation( NamedActions.NamedAction action ) : base( action )

@@ -22,7 +22,7 @@ namespace Annotations.Text
 
         public static TextAnnotation FromAnnotation( Asn1Core.Asn1Element element )
         {
-            return GetOrCreate( LocalActions.GotoAction.W7GZtW3VRNE( element.GetSource() ) );
+            return GetOrCreate( LocalActions.GotoAction.Create( element.GetSource() ) );
         }
 
         private TextAnnotation( LocalActions.GotoAction action ) : base( action )

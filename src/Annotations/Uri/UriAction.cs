@@ -58,7 +58,7 @@ namespace Annotations.Uri
         /// </summary>
         public static UriAction FromUri( string uri )
         {
-            return GetOrCreate( UriActions2.UriAction.aVsZtIehxtS( App.Text.TextBinding.FromBytes( Encode( uri ) ) ) );
+            return GetOrCreate( UriActions2.UriAction.Create( App.Text.TextBinding.FromBytes( Encode( uri ) ) ) );
         }
 
         private UriAction( UriActions2.UriAction action ) : base( action )
@@ -86,7 +86,7 @@ namespace Annotations.Uri
                 // The stored bytes are decoded back to a string; an absent URI gives null, not an
                 // empty string.
                 if( this.GetNativeAction().URI != null )
-                    return GraphHolder.Decode2( GlyphHolder.IqHOmc6U8O5( GlyphHolder.Slot1 ), this.GetNativeAction().URI.Buffer().pEeZ7yGO3Dh(), GraphHolder.Secondary );
+                    return GraphHolder.Decode2( GlyphHolder.IqHOmc6U8O5( GlyphHolder.Slot1 ), this.GetNativeAction().URI.Buffer().GetData(), GraphHolder.Secondary );
                 return null;
             }
             set
@@ -104,7 +104,7 @@ namespace Annotations.Uri
         /// </summary>
         private static byte[] Encode( string str )
         {
-            return ByteEncoding.IqHOmc6U8O5( GlyphHolder.IqHOmc6U8O5( GlyphHolder.Slot1 ), alvQC2cIgPN2LERbgpQ.bMFY7kcTZxwmOrA28Gw.HsFcx1OjRr( str ), ByteEncoding.Y36hlBRryrc );
+            return ByteEncoding.IqHOmc6U8O5( GlyphHolder.IqHOmc6U8O5( GlyphHolder.Slot1 ), str, ByteEncoding.Y36hlBRryrc );
         }
         private void NotifyModified()
         {

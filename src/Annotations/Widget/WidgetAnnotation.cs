@@ -22,7 +22,7 @@ namespace Annotations.Widget
         {
             // The "as" cast yields null if the element is not a remote GoTo action, and
             // GetOrCreate then fails on that null.
-            return GetOrCreate( RemoteActions.RemoteGotoAction.srtZtdmSowt( element.GetSource() ) as RemoteActions.RemoteGotoAction );
+            return GetOrCreate( RemoteActions.RemoteGotoAction.Create( element.GetSource() ) as RemoteActions.RemoteGotoAction );
         }
 
         private WidgetAnnotation( RemoteActions.RemoteGotoAction action ) : base( action )

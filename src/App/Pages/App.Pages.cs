@@ -281,7 +281,7 @@ namespace App.Pages
                 ContentInterpretation.OperatorInterpreter.GetInstance().Process(source, raw);
                 if (GetPage().Content == null)
                 {
-                    GetPage().Content = Pdf.Wrappers.DictionaryWrapper.CreateNew();
+                    GetPage().Content = global::Pdf.Wrappers.DictionaryWrapper.CreateNew();
                 }
                 GetPage().Content.SetValue(data.ToChunkedArray());
                 // Dropped after writing so the next access parses the new stream; the change

@@ -56,12 +56,12 @@ GetDictionary4 ()
 /// Reads and writes the Bounds entry of the underlying dictionary, with null meaning the entry is
 /// absent.
 /// </summary>
-public tx2y6NZviI6XyiFce76e.Y5Nvk7Zvex2796I0lTfe Bounds {
+public tx2y6NZviI6XyiFce76e.BoundsArray Bounds {
 get {
 NodeModel.SequenceNode  a = GetDictionary4 ()
     .GetName (App.Caching2.CacheKey.Bounds);
 if (a != null)
-return tx2y6NZviI6XyiFce76e.Y5Nvk7Zvex2796I0lTfe.CreateFromPOS (a);
+return tx2y6NZviI6XyiFce76e.BoundsArray.CreateFromPOS (a);
 return null; 
 } 
 set {
