@@ -16,7 +16,7 @@ namespace PdfFunctionCore
 
         internal static FunctionBase Create(PdfFunctions.PdfFunction function)
         {
-            switch (function.FunctionType.ToNumeric().GetIntValue())
+            switch (function.FunctionType.GetInteger().GetIntValue())
             {
                 case 0:
                     return new Sampled.SampledFunction((SampledFunctions.SampledFunction)function);

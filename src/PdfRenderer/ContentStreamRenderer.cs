@@ -723,7 +723,7 @@ namespace PdfRenderer
         private void BeginMarkedContent(MarkedContentOperation bmc)
         {
             ObjectTree.TreeNode props =
-                bmc.MarkedContent.FAkOxnGeOsn().GetElement()
+                bmc.MarkedContent.GetMarkedInfo().GetAttributeOwner()
                     .GetRootRecord();
             if (props.Count == 0)
             {
@@ -732,7 +732,7 @@ namespace PdfRenderer
             }
 
             if (props.Parent != null && props.Parent.IsContext() ||
-                props.yF5Z0r8AMRT() ||
+                props.IsContext() ||
                 HasNestedValues(props) ||
                 string.Equals(bmc.MarkedContent.Tag,
                     "OC",
@@ -765,7 +765,7 @@ namespace PdfRenderer
         {
             foreach (CacheKey key in a.GetKeys())
             {
-                if (a.GetChild(key).jarOgnvL3Yi())
+                if (a.GetChild(key).IsList() || a.GetChild(key).IsGroup())
                 {
                     return true;
                 }

@@ -262,7 +262,7 @@ namespace PdfTextLayout
             {
                 // Displayable items that are not visible are left out, so the outline only spans
                 // what is drawn.
-                if (item.HasResources() && !item.AsDisplayable().IsVisible())
+                if (item.HasResources() && !item.AsDisplayable().HasFont())
                 {
                     continue;
                 }
@@ -522,9 +522,9 @@ namespace PdfTextLayout
                 // container's text gathered the same way. Other items add nothing.
                 foreach (var item in this)
                 {
-                    if (item.HasResources() && item.AsDisplayable().HasText())
+                    if (item.HasResources() && item.AsDisplayable().HasPath())
                     {
-                        stringBuilder.AppendLine(item.AsDisplayable().GetText().UnicodeText);
+                        stringBuilder.AppendLine(item.AsDisplayable().GetColorState().UnicodeText);
                     }
                     else if (item.HasChildren())
                     {
@@ -672,7 +672,7 @@ namespace PdfTextLayout
                             return true;
                         }
                     }
-                    else if (current.HasResources() && current.AsDisplayable().IsVisible())
+                    else if (current.HasResources() && current.AsDisplayable().HasFont())
                     {
                         return true;
                     }

@@ -29,12 +29,12 @@ namespace Colors.Gray
 			var whitePoint = calGray.WhitePoint;
 			var gamma = calGray.Gamma;
 
-			var whiteX = whitePoint.GetArray().GetChildAsSix(0).ToDouble();
-			var whiteY = whitePoint.GetArray().GetChildAsSix(1).ToDouble();
-			var whiteZ = whitePoint.GetArray().GetChildAsSix(2).ToDouble();
+			var whiteX = whitePoint.GetArray().GetChildAsSix(0).GetDoubleValue();
+			var whiteY = whitePoint.GetArray().GetChildAsSix(1).GetDoubleValue();
+			var whiteZ = whitePoint.GetArray().GetChildAsSix(2).GetDoubleValue();
 
 			// A missing Gamma is treated as 1, so the level is the gray value itself.
-			var exponent = gamma != null ? gamma.Number.ToDouble() : 1;
+			var exponent = gamma != null ? gamma.Number.GetDoubleValue() : 1;
 
 			var level = FolderHolder.Invoke(Gray, exponent, FolderHolder.Slot4);
 			// Each white point component is scaled by one shared level; for example, a level of

@@ -34,7 +34,7 @@ internal class BoundedFunction : ColorSpaceBase
 		{
 			throw new Exception(ResourceKeyProvider.StringLookup.GetMessage(-1515396042 ^ -1515446130));
 		}
-		switch (count.GetInteger().ToInt32())
+		switch (count.GetInteger().GetIntValue())
 		{
 		case 1:
 			SetInner(Functions.Scalar.ScalarFunction.Instance());
@@ -66,7 +66,7 @@ internal class BoundedFunction : ColorSpaceBase
 	{
 		if (components.Length != (int)GetSource().AsCalRgb().ComponentCount.GetInteger())
 		{
-			throw new Exception(HeaderHolder.Invoke(ResourceKeyProvider.StringLookup.GetMessage(959750396 ^ 959735164), (object)GetSource().AsCalRgb().ComponentCount.GetInteger().ToInt32(), (object)components.Length, HeaderHolder.Secondary));
+			throw new Exception(HeaderHolder.Invoke(ResourceKeyProvider.StringLookup.GetMessage(959750396 ^ 959735164), (object)GetSource().AsCalRgb().ComponentCount.GetInteger().GetIntValue(), (object)components.Length, HeaderHolder.Secondary));
 		}
 		for (int i = 0; i < components.Length; i++)
 		{
@@ -78,7 +78,7 @@ internal class BoundedFunction : ColorSpaceBase
 
 	public override int GetComponentCount()
 	{
-		return source.AsCalRgb().ComponentCount.GetInteger().ToInt32();
+		return source.AsCalRgb().ComponentCount.GetInteger().GetIntValue();
 	}
 
 	internal double Clamp(int index, double value)
@@ -108,7 +108,7 @@ internal class BoundedFunction : ColorSpaceBase
 			return 0.0;
 		}
 		// Entries are stored as pairs, lower bound first: component 2 reads entries 4 and 5.
-		return range.GetChildAsSix(index * 2).ToDouble();
+		return range.GetChildAsSix(index * 2).GetDoubleValue();
 	}
 
 	public double UpperBound(int index)
@@ -122,7 +122,7 @@ internal class BoundedFunction : ColorSpaceBase
 		{
 			return 1.0;
 		}
-		return range.GetChildAsSix(index * 2 + 1).ToDouble();
+		return range.GetChildAsSix(index * 2 + 1).GetDoubleValue();
 	}
 
 	public override bool IsHsvSpace()

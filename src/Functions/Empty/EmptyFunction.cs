@@ -55,7 +55,7 @@ internal class EmptyFunction : ColorSpaceBase
 		{
 			throw new Exception(ResourceKeyProvider.StringLookup.GetMessage(1092951121 >> 4 ^ 68327295));
 		}
-		if ((object)scope.Parent() is StructStreamItem && ((object)scope.Parent() as StructStreamItem).PaintType.GetInteger().ToInt32() == 1 && components.Length != 0)
+		if ((object)scope.Parent() is StructStreamItem && ((object)scope.Parent() as StructStreamItem).PaintType.GetInteger().GetIntValue() == 1 && components.Length != 0)
 		{
 			throw new Exception(ResourceKeyProvider.StringLookup.GetMessage(1547788197 ^ 1547802801));
 		}

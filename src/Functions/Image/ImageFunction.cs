@@ -29,14 +29,14 @@ internal class ImageFunction : ColorSpaceBase
 		// any other form throws.
 		if (lookupData.GetDictionary().IsSlot())
 		{
-			lookup = lookupData.GetDictionary().AsSlot().GetBytes();
+			lookup = lookupData.GetDictionary().AsSlot().GetData();
 			return;
 		}
 		if (!lookupData.GetDictionary().IsKeyed())
 		{
 			throw new Exception(ResourceKeyProvider.StringLookup.GetMessage(~-1058987069 ^ 1058937292));
 		}
-		ChunkedByteArray data = lookupData.GetDictionary().AsKeyed().GetData();
+		ChunkedByteArray data = lookupData.GetDictionary().AsKeyed().GetDecodedData();
 		// The stream length is cast to int, so tables are limited to int-sized arrays.
 		lookup = new byte[(int)data.Length];
 		ChunkedByteArray.CopyTo(data, 0L, lookup, 0, (int)data.Length);

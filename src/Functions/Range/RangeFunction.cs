@@ -74,7 +74,7 @@ internal class RangeFunction : ColorSpaceBase
 		// on its own to -100 or 100.
 		if (range != null && range.Count == 4 && range.GetChild(0).IsNumeric())
 		{
-			return range.GetChild(0).AsNumeric().ToDouble();
+			return range.GetChild(0).AsNumeric().GetDoubleValue();
 		}
 		return -100.0;
 	}
@@ -84,7 +84,7 @@ internal class RangeFunction : ColorSpaceBase
 		NodeModel.SequenceNode range = GetSource().AsDeviceN().Range.GetArray();
 		if (range != null && range.Count == 4 && range.GetChild(1).IsNumeric())
 		{
-			return range.GetChild(1).AsNumeric().ToDouble();
+			return range.GetChild(1).AsNumeric().GetDoubleValue();
 		}
 		return 100.0;
 	}
@@ -94,7 +94,7 @@ internal class RangeFunction : ColorSpaceBase
 		NodeModel.SequenceNode range = GetSource().AsDeviceN().Range.GetArray();
 		if (range != null && range.Count == 4 && range.GetChild(2).IsNumeric())
 		{
-			return range.GetChild(2).AsNumeric().ToDouble();
+			return range.GetChild(2).AsNumeric().GetDoubleValue();
 		}
 		return -100.0;
 	}
@@ -104,7 +104,7 @@ internal class RangeFunction : ColorSpaceBase
 		NodeModel.SequenceNode range = GetSource().AsDeviceN().Range.GetArray();
 		if (range != null && range.Count == 4 && range.GetChild(3).IsNumeric())
 		{
-			return range.GetChild(3).AsNumeric().ToDouble();
+			return range.GetChild(3).AsNumeric().GetDoubleValue();
 		}
 		return 100.0;
 	}

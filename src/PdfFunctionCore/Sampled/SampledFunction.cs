@@ -27,7 +27,7 @@ namespace PdfFunctionCore.Sampled
                 sizes[i] = sizeValues.GetChildAsThree(i).GetIntValue();
             }
 
-            bitsPerSample = function.BitsPerSample.ToNumeric().GetIntValue();
+            bitsPerSample = function.BitsPerSample.GetInteger().GetIntValue();
             encodeArray = function.Encode;
             encode = new double[sizes.Length * 2];
             if (encodeArray != null)
@@ -63,7 +63,7 @@ namespace PdfFunctionCore.Sampled
                 }
             }
 
-            samples = function.GetDictionary3().GetData();
+            samples = function.GetDictionary3().GetDecodedData();
         }
 
         public override double[] Evaluate(double[] input)
@@ -86,8 +86,8 @@ namespace PdfFunctionCore.Sampled
                     int upper = (int)InstanceHolder71.Invoke(position, InstanceHolder71.Slot5);
                     for (int j = 0; j < outputCount; j++)
                     {
-                        int lowSample = samples.GetSample(lower * outputCount + j);
-                        int highSample = samples.GetSample(upper * outputCount + j);
+                        int lowSample = samples[lower * outputCount + j];
+                        int highSample = samples[upper * outputCount + j];
                         double x = (lowSample + highSample) / 2.0;
                         x = Interpolate(x, 0.0, (float)FolderHolder.Invoke(2.0, bitsPerSample,
                             FolderHolder.Slot4) - 1f, decode[2 * j], decode[2 * j + 1]);

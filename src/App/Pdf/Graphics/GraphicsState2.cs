@@ -29,7 +29,7 @@ namespace App.Pdf.Graphics
 	{
 		private FunctionHolder dashPattern;
 
-		private FontResource font;
+		private FontSettingWrapper font;
 
 		private FunctionObjectWrapper halftone;
 
@@ -75,7 +75,7 @@ namespace App.Pdf.Graphics
 		{
 			if (GetDictionary().LineWidth != null)
 			{
-				return GetDictionary().LineWidth.Number.GetValue();
+				return GetDictionary().LineWidth.Number.GetDoubleValue();
 			}
 			return null;
 		}
@@ -105,7 +105,7 @@ namespace App.Pdf.Graphics
 			}
 			else
 			{
-				GetDictionary().LineWidth.Number.SetValue(value.Value);
+				GetDictionary().LineWidth.Number.SetDoubleValue(value.Value);
 			}
 		}
 
@@ -115,7 +115,7 @@ namespace App.Pdf.Graphics
 			{
 				// The stored integer is cast to the enum without a range check, so a number
 				// outside the enum's members comes back as an unnamed value.
-				return (Grids.GridKind?)GetDictionary().LineCap.GetInteger().GetValue();
+				return (Grids.GridKind?)GetDictionary().LineCap.GetInteger().GetIntValue();
 			}
 			return null;
 		}
@@ -134,7 +134,7 @@ namespace App.Pdf.Graphics
 			}
 			else
 			{
-				GetDictionary().LineCap.GetInteger().SetValue((int)value.Value);
+				GetDictionary().LineCap.GetInteger().SetIntValue((int)value.Value);
 			}
 		}
 
@@ -143,7 +143,7 @@ namespace App.Pdf.Graphics
 			if (GetDictionary().LineJoin != null)
 			{
 				// The integer is cast unchecked, exactly as for the line cap.
-				return (Levels.BoundaryMode?)GetDictionary().LineJoin.GetInteger().GetValue();
+				return (Levels.BoundaryMode?)GetDictionary().LineJoin.GetInteger().GetIntValue();
 			}
 			return null;
 		}
@@ -160,7 +160,7 @@ namespace App.Pdf.Graphics
 			}
 			else
 			{
-				GetDictionary().LineJoin.GetInteger().SetValue((int)value.Value);
+				GetDictionary().LineJoin.GetInteger().SetIntValue((int)value.Value);
 			}
 		}
 
@@ -168,7 +168,7 @@ namespace App.Pdf.Graphics
 		{
 			if (GetDictionary().MiterLimit != null)
 			{
-				return GetDictionary().MiterLimit.Number.GetValue();
+				return GetDictionary().MiterLimit.Number.GetDoubleValue();
 			}
 			return null;
 		}
@@ -193,7 +193,7 @@ namespace App.Pdf.Graphics
 			}
 			else
 			{
-				GetDictionary().MiterLimit.Number.SetValue(value.Value);
+				GetDictionary().MiterLimit.Number.SetDoubleValue(value.Value);
 			}
 		}
 
@@ -328,7 +328,7 @@ namespace App.Pdf.Graphics
 			{
 				// The stored integer is cast to the enum unchecked, so any number in the file is
 				// passed through.
-				return (Spans.OverprintMode?)GetDictionary().OverprintMode.GetInteger().GetValue();
+				return (Spans.OverprintMode?)GetDictionary().OverprintMode.GetInteger().GetIntValue();
 			}
 			return null;
 		}
@@ -345,11 +345,11 @@ namespace App.Pdf.Graphics
 			}
 			else
 			{
-				GetDictionary().OverprintMode.GetInteger().SetValue((int)value.Value);
+				GetDictionary().OverprintMode.GetInteger().SetIntValue((int)value.Value);
 			}
 		}
 
-		public FontResource Font
+		public FontSettingWrapper Font
 		{
 			get
 			{
@@ -359,7 +359,7 @@ namespace App.Pdf.Graphics
 				{
 					return null;
 				}
-				font ??= new FontResource(GetDictionary().Font);
+				font ??= new FontSettingWrapper(GetDictionary().Font);
 				return font;
 			}
 			set
@@ -437,14 +437,14 @@ namespace App.Pdf.Graphics
 		public void SetHalftone(FunctionObjectWrapper value)
 		{
 			halftone = value;
-			GetDictionary().Halftone = value?.GetWrappedObject();
+			GetDictionary().Halftone = value?.GetPdfObject();
 		}
 
 		public double? GetFlatness()
 		{
 			if (GetDictionary().FlatnessTolerance != null)
 			{
-				return GetDictionary().FlatnessTolerance.Number.GetValue();
+				return GetDictionary().FlatnessTolerance.Number.GetDoubleValue();
 			}
 			return null;
 		}
@@ -467,7 +467,7 @@ namespace App.Pdf.Graphics
 			}
 			else
 			{
-				GetDictionary().FlatnessTolerance.Number.SetValue(value.Value);
+				GetDictionary().FlatnessTolerance.Number.SetDoubleValue(value.Value);
 			}
 		}
 
@@ -475,7 +475,7 @@ namespace App.Pdf.Graphics
 		{
 			if (GetDictionary().SmoothnessTolerance != null)
 			{
-				return GetDictionary().SmoothnessTolerance.Number.GetValue();
+				return GetDictionary().SmoothnessTolerance.Number.GetDoubleValue();
 			}
 			return null;
 		}
@@ -498,7 +498,7 @@ namespace App.Pdf.Graphics
 			}
 			else
 			{
-				GetDictionary().SmoothnessTolerance.Number.SetValue(value.Value);
+				GetDictionary().SmoothnessTolerance.Number.SetDoubleValue(value.Value);
 			}
 		}
 
@@ -566,7 +566,7 @@ namespace App.Pdf.Graphics
 		{
 			if (GetDictionary().StrokeAlpha != null)
 			{
-				return GetDictionary().StrokeAlpha.Number.GetValue();
+				return GetDictionary().StrokeAlpha.Number.GetDoubleValue();
 			}
 			return null;
 		}
@@ -589,7 +589,7 @@ namespace App.Pdf.Graphics
 			}
 			else
 			{
-				GetDictionary().StrokeAlpha.Number.SetValue(value.Value);
+				GetDictionary().StrokeAlpha.Number.SetDoubleValue(value.Value);
 			}
 		}
 
@@ -597,7 +597,7 @@ namespace App.Pdf.Graphics
 		{
 			if (GetDictionary().FillAlpha != null)
 			{
-				return GetDictionary().FillAlpha.Number.GetValue();
+				return GetDictionary().FillAlpha.Number.GetDoubleValue();
 			}
 			return null;
 		}
@@ -620,7 +620,7 @@ namespace App.Pdf.Graphics
 			}
 			else
 			{
-				GetDictionary().FillAlpha.Number.SetValue(value.Value);
+				GetDictionary().FillAlpha.Number.SetDoubleValue(value.Value);
 			}
 		}
 
