@@ -57,7 +57,7 @@ namespace PdfTextValues
                 return DecodeUtf16BigEndian(innerObject.Buffer().GetData());
             }
 
-            return StartupNs.CharacterClassifier.Decode(innerObject.Buffer().GetData());
+            return StartupNs.CharacterClassifier.BytesToString(innerObject.Buffer().GetData());
         }
 
         /// <summary>
@@ -69,7 +69,7 @@ namespace PdfTextValues
             // If non-PDF string, treat as a UTF-16BE string
             if (StartupNs.CharacterClassifier.CanEncode(a))
             {
-                innerObject.Buffer().SetData(StartupNs.CharacterClassifier.Encode(a));
+                innerObject.Buffer().SetData(StartupNs.CharacterClassifier.StringToBytes(a));
                 return;
             }
 

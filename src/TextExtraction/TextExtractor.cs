@@ -45,7 +45,7 @@ namespace TextExtraction
             // here, so no page state carries over between calls.
             using (var document = new PageDocument(a.Page.Document))
             {
-                var host = document.Pages[a.Page.Index].GetConstraintHost();
+                var host = document.Pages[a.Page.Index].GetOwner();
                 var content = host.FindMarkedContent(a);
                 return content.UnicodeText;
             }

@@ -15,7 +15,7 @@ using Geometry.Matrices;
 using Geometry4;
 using IntMatching;
 using KLnG2FBfGZWf6AE0VKR;
-using KvbdG0ZeVCQrpOPoB1Wj;
+using Buffers;
 using NodeModel;
 using NodeSets;
 using ObjectTree;
@@ -317,7 +317,7 @@ namespace TextLayout2
 
 		private bool TryGetUnicodeBBox(FontBase font, out double ascendedHeightExtended, out double bottomOffsetExtended)
 		{
-			TreeNode fontDictionary = font.Descriptor.GetFontDictionary();
+			TreeNode fontDictionary = font.Descriptor.GetRootRecord();
 			return TryGetUnicodeBBox(fontDictionary, out ascendedHeightExtended, out bottomOffsetExtended);
 		}
 		/// <summary>
@@ -395,25 +395,25 @@ namespace TextLayout2
 				using(FontReader reader = new FontReader(buffer))
 				using(OpenTypeFont font = new OpenTypeFont(reader))
 				{
-					FontHeaderTable head = font.GetHeadTable();
+					FontHeaderTable head = font.Head;
 					// A missing head table falls back to 1000 units per em. For example, a
 					// WinAscent of 1901 over 2048 units gives about 0.928 of the em.
 					ushort unitsPerEm = (ushort)(head?.unitsPerEm??1000);
 					int divisor = unitsPerEm;
 					// TrueType metrics win over OpenType ones when both are present.
-					if(font.GetTrueTypeFont()!=null)
+					if(font.Os2!=null)
 					{
-						ascendedHeightExtended=font.GetTrueTypeFont().WinAscent;
+						ascendedHeightExtended=font.Os2.Limit;
 						ascendedHeightExtended/=divisor;
-						bottomOffsetExtended=font.GetTrueTypeFont().WinDescent;
+						bottomOffsetExtended=font.Os2.Cap;
 						bottomOffsetExtended/=divisor;
 						return true;
 					}
-					if(font.GetOtfFont()!=null)
+					if(font.HorizontalHeader!=null)
 					{
-						ascendedHeightExtended=font.GetOtfFont().Ascender;
+						ascendedHeightExtended=font.HorizontalHeader.ascender;
 						ascendedHeightExtended/=divisor;
-						bottomOffsetExtended=font.GetOtfFont().Descender;
+						bottomOffsetExtended=font.HorizontalHeader.descender;
 						bottomOffsetExtended/=divisor;
 						return true;
 					}
@@ -474,7 +474,7 @@ namespace TextLayout2
 				// than the glyph count.
 				if(backingUnicodeText==null)
 				{
-					GetHost().Font.MapString(Text.Runs, out backingUnicodeText);
+					GetHost().Font.TryGlyphsToString(Text.Runs, out backingUnicodeText);
 					backingUnicodeText=backingUnicodeText.Replace("\0", string.Empty);
 				}
 				return backingUnicodeText;

@@ -528,7 +528,7 @@ namespace TextRuns
                     // Characters are given in span order. One run can map to several chars.
                     for (int index = span.Start; index <= span.End; index++)
                     {
-                        text.GetHost().Font.UvkOnj4qKVM(text.Text.Runs[index], out char[] characters);
+                        text.GetHost().Font.TryGlyphToChars(text.Text.Runs[index], out char[] characters);
                         builder.Append(characters);
                     }
                 }
