@@ -21,7 +21,7 @@ namespace InflateStreams
         public InflateReadStream(Stream baseInputStream)
         {
             baseStream = baseInputStream ?? throw new System.ArgumentNullException(ResourceKeyProvider.StringLookup.GetMessage(77690));
-            inflater = new Inflater();
+            inflater = new Inflater(true);
             inputBuffer = new InflaterInputBuffer(baseInputStream, 4096);
         }
 
