@@ -449,7 +449,7 @@ namespace CheckVisitors
         {
             // This requires CurrentDocument to be set before marked content is visited, because a
             // null document throws here.
-            InsideManager.OnMarkedContentStart(markedContent, CurrentDocument.GetCatalog().Root);
+            InsideManager.OnMarkedContentStart(markedContent, CurrentDocument.GetCatalog().GetStructureTree());
         }
 
         public virtual void OnMarkedContentEnd(MarkedContent2 markedContent)

@@ -7,9 +7,9 @@ namespace ChildNodeExport
 	/// <summary>
 	/// Copies the nodes of an embedded XML metadata stream into the report element.
 	/// </summary>
-	internal class ChildNodeExporter : nGDrEhOp56YoQjc1Tm36.XmlNodeExporterBase<RBrv9NRYU0hwHNPuAHq.MetadataStart>
+	internal class ChildNodeExporter : nGDrEhOp56YoQjc1Tm36.XmlNodeExporterBase<Metadata.MetadataStart>
 	{
-		public ChildNodeExporter(RBrv9NRYU0hwHNPuAHq.MetadataStart document) : base(document)
+		public ChildNodeExporter(Metadata.MetadataStart document) : base(document)
 		{
 		}
 

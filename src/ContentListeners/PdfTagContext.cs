@@ -60,9 +60,9 @@ namespace ContentListeners
 
 		void OnPageEnd();
 
-		void OnMetadataStart(RBrv9NRYU0hwHNPuAHq.MetadataStart metadata);
+		void OnMetadataStart(Metadata.MetadataStart metadata);
 
-		void OnMetadataEnd(RBrv9NRYU0hwHNPuAHq.MetadataStart metadata);
+		void OnMetadataEnd(Metadata.MetadataStart metadata);
 
 		/// <summary>
 		/// Start and End get the same argument, so each end can be matched to its start.
@@ -108,7 +108,7 @@ namespace ContentListeners
 
 		void OnViewerPreferences(ViewerPreferences.ViewerPreferencesWrapper preferences);
 
-		void OnMarkInfo(BufXwMRGwWZNtFIUgNQ.MarkInfo markInfo);
+		void OnMarkInfo(MarkInfos.MarkInfo markInfo);
 
 		void OnAnnotation(Annotations.Core.AnnotationBase annotation);
 

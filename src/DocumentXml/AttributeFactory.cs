@@ -5,7 +5,7 @@ using DocumentAccess;
 using InfoXml;
 using XmlBuilding;
 using ChildNodeExport;
-using RBrv9NRYU0hwHNPuAHq;
+using Metadata;
 using PageListExport;
 using DocumentNodes;
 using WriterFactories;

@@ -18,7 +18,7 @@ using Pdf.StructureTree;
 using PdfNames;
 using PdfPageList;
 using PdfTextValues;
-using RBrv9NRYU0hwHNPuAHq;
+using Metadata;
 using Runtime;
 using U2KOQNnZXlLVccMKtCg;
 using VersionNumbers;
@@ -315,12 +315,12 @@ namespace PdfDocuments2
 		/// <value>
 		/// The document's mark information.
 		/// </value>
-		public BufXwMRGwWZNtFIUgNQ.MarkInfo? MarkInfo
+		public MarkInfos.MarkInfo? MarkInfo
 		{
 			get
 			{
 				if (GetPageRoot().Catalog.MarkInfo != null)
-					return BufXwMRGwWZNtFIUgNQ.MarkInfo.n4uRW5d7Ns(GetPageRoot().Catalog.MarkInfo);
+					return MarkInfos.MarkInfo.n4uRW5d7Ns(GetPageRoot().Catalog.MarkInfo);
 
 				return null;
 			}

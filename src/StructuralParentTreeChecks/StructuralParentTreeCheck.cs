@@ -115,7 +115,7 @@ namespace StructuralParentTreeChecks
 				return;
 			}
 			// The slot must be this element's own object node, compared by reference.
-			if (!ReferenceEquals(mc, node.GetMetadata().GetObjectNode()))
+			if (!ReferenceEquals(mc, node.GetMetadata().GetRootRecord()))
 				FailOnStructureElement(node, Resources.CheckFailStructuralParentTreeInvalidReference);
 		}
 
@@ -149,7 +149,7 @@ namespace StructuralParentTreeChecks
             }
 			if (item != null)
 			{
-				if (!ReferenceEquals(item, node.GetMetadata().GetObjectNode()))
+				if (!ReferenceEquals(item, node.GetMetadata().GetRootRecord()))
 					FailOnStructureElement(node, Resources.CheckFailStructuralParentTreeInvalidReference);    // invalid reference
 			}
 			else

@@ -47,11 +47,11 @@ namespace StructureElementChecks
 					// Only a StructureElement or a TaggedElement can act as the parent. Any other
 					// holder type throws.
 					StructureElement structTree = a as StructureElement;
-					if (structTree != null) parent = structTree.GetWrappedElement().GetObjectNode();
+					if (structTree != null) parent = structTree.GetWrappedElement().GetRootRecord();
 					else
 					{
 						TaggedElement structElement = a as TaggedElement;
-						if (structElement != null) parent = structElement.GetMetadata().GetObjectNode();
+						if (structElement != null) parent = structElement.GetMetadata().GetRootRecord();
 						else
 							throw new ArgumentOutOfRangeException(ResourceKeyProvider.StringLookup.GetMessage(118547707 ^ 118509467), a, null);
 					}
@@ -59,7 +59,7 @@ namespace StructureElementChecks
 
 				if (parent != null)
 				{
-					ObjectTree.TreeNode structElement = kidElement.GetMetadata().GetObjectNode().GetChild(CacheKey.Primary) as ObjectTree.TreeNode;
+					ObjectTree.TreeNode structElement = kidElement.GetMetadata().GetRootRecord().GetChild(CacheKey.Primary) as ObjectTree.TreeNode;
 					// A kid with no parent entry is not reported here. Only an entry that points
 					// at a different object fails.
 					if (structElement != null && !ReferenceEquals(parent, structElement))

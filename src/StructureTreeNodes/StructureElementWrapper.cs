@@ -16,7 +16,7 @@ namespace StructureTreeNodes
     /// Structure element shown as a displayable shape; all its selection and build paths produce
     /// ElementCopyCommand handles.
     /// </summary>
-    internal class StructureElementWrapper : ShapeBase, IResourceContentState, IContentStateSource
+    internal class StructureElementWrapper : ShapeBase, IResourceOwner, IContentStateSource
     {
         private Pdf.ObjectWrappers.ObjectWrapper resources;
 
@@ -108,7 +108,7 @@ namespace ElementTransferCommands
             SetContentNode(a);
             FilterCollections.FilterList regions = new FilterCollections.FilterList();
             regions.Add(b);
-            this.SetRegions(regions);
+            this.SetResourceState(regions);
         }
 
         /// <summary>
@@ -126,10 +126,10 @@ namespace ElementTransferCommands
         /// The new wrapper gets cloned matrix, deep-cloned clip and cloned annotation state, but is
         /// passed the same resources object as the source.
         /// </summary>
-        public override ContentNodeList CopyNodes()
+        public override ContentNodeList Copy()
         {
             ContentNodeList nodes = new ContentNodeList();
-            StructureElementWrapper source = this.GetContentNode().AsDisplayable().AsStructureElementWrapper();
+            StructureElementWrapper source = (StructureElementWrapper)this.GetContentNode().AsDisplayable();
             nodes.Add(new StructureElementWrapper(source.GetContext(), source.GetMatrixState().Clone(), source.GetClipState().CloneDeep(), source.GetAnnotationState().Clone(), source.GetResources()));
             return nodes;
         }

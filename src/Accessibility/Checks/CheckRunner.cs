@@ -177,7 +177,7 @@ partial class CheckRunner
     {
         ForAllLeavesCatchingCheckExceptions(check => check.CurrentDocument = document);
         ForAllLeavesCatchingCheckExceptions(check =>
-            check.PdfRoleMap = document.GetCatalog().Root?.RoleMap!);
+            check.PdfRoleMap = document.GetCatalog().GetStructureTree()?.RoleMap!);
         ForAllLeavesCatchingCheckExceptions(check => check.OnDocumentStart());
         try
         {
@@ -205,7 +205,7 @@ partial class CheckRunner
                 return;
             }
 
-            ParseStructureTree(document.GetCatalog().Root, cancellationToken);
+            ParseStructureTree(document.GetCatalog().GetStructureTree(), cancellationToken);
             if (cancellationToken.IsCancellationRequested)
             {
                 return;
@@ -505,7 +505,7 @@ partial class CheckRunner
     {
         try
         {
-            ParseContent(pdPage.GetOwner().GetContentNodes());
+            ParseContent(pdPage.GetOwner().GetOwnerTree());
             ForAllLeavesCatchingCheckExceptions(check => check.OnDocumentParsed());
         }
         catch (PageException exception)
@@ -585,7 +585,7 @@ partial class CheckRunner
         ForAllLeavesCatchingCheckExceptions(check => check.OnFormXObjectStart(formXObject));
         try
         {
-            ParseContent(formXObject.GetContext().GetContentNodes());
+            ParseContent(formXObject.GetContext().GetOwnerTree());
             ForAllLeavesCatchingCheckExceptions(check => check.OnDocumentParsed());
         }
         catch (PageException exception)

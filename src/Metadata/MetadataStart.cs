@@ -1,7 +1,7 @@
 using Crypto.Core;
 using Pdf.Streams;
 
-namespace RBrv9NRYU0hwHNPuAHq
+namespace Metadata
 {
     /// <summary>
     /// The document's metadata stream (catalog Metadata), read as its decoded bytes.

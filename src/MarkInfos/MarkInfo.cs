@@ -1,6 +1,6 @@
 using Pdf.TaggedStructure;
 
-namespace BufXwMRGwWZNtFIUgNQ
+namespace MarkInfos
 {
     /// <summary>
     /// The document's mark information (catalog MarkInfo) with its flags as plain values; null
