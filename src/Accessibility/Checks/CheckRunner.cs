@@ -285,7 +285,7 @@ partial class CheckRunner
                 return;
             }
 
-            var child = parsedFields.GetField(i);
+            var child = parsedFields[i];
             if (child.IsTerminalNode())
             {
                 ForAllLeavesCatchingCheckExceptions(check => check.OnField(child));
@@ -505,7 +505,7 @@ partial class CheckRunner
     {
         try
         {
-            ParseContent(pdPage.GetOwner().GetOwnerTree());
+            ParseContent(pdPage.GetOwner().GetContentTree());
             ForAllLeavesCatchingCheckExceptions(check => check.OnDocumentParsed());
         }
         catch (PageException exception)
