@@ -122,10 +122,10 @@ internal class EmbeddedFontAdapter : FontBase {
             
         // The bounding box is scaled by 1/1000 in the same way as the widths.
         boundingBox = new Rectangle2(
-            bbox.GetA().get_Number().GetDoubleValue() / 1000,
-            bbox.GetB().get_Number().GetDoubleValue() / 1000,
-            bbox.GetC().get_Number().GetDoubleValue() / 1000,
-            bbox.GetD().get_Number().GetDoubleValue() / 1000
+            bbox.GetA().Number.GetDoubleValue() / 1000,
+            bbox.GetB().Number.GetDoubleValue() / 1000,
+            bbox.GetC().Number.GetDoubleValue() / 1000,
+            bbox.GetD().Number.GetDoubleValue() / 1000
         );
            
     }
@@ -573,7 +573,7 @@ internal class EmbeddedFontAdapter : FontBase {
                 if (x == null) {
                     return null;
                 }
-                return x.Ascent.get_Number().GetDoubleValue();
+                return x.Ascent.Number.GetDoubleValue();
             } catch (Exception) {
                 return null;
             }
@@ -591,7 +591,7 @@ internal class EmbeddedFontAdapter : FontBase {
                 if (x == null) {
                     return null;
                 }
-                return x.Descent.get_Number().GetDoubleValue();
+                return x.Descent.Number.GetDoubleValue();
             } catch (Exception) {
                 return null;
             }

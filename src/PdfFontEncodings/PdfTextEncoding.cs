@@ -414,7 +414,7 @@ namespace PdfFontEncodings {
 					} else {
 						DifferencesEncoding differencesEncoding = fontDictionary.Encoding as DifferencesEncoding;
 						if (differencesEncoding != null && differencesEncoding.BaseEncoding != null) {
-							result = PdfTextEncoding.GetBuiltInEncoding(differencesEncoding.BaseEncoding.GetName());
+							result = PdfTextEncoding.GetBuiltInEncoding(differencesEncoding.BaseEncoding.Value);
 						}
 					}
 				}
@@ -494,7 +494,7 @@ namespace PdfFontEncodings {
 					if (fontDescriptor == null) {
 						result = default(double?);
 					} else {
-						result = new double?(fontDescriptor.Ascent.get_Number().GetDoubleValue());
+						result = new double?(fontDescriptor.Ascent.Number.GetDoubleValue());
 					}
 				} catch (Exception) {
 					result = default(double?);
@@ -511,7 +511,7 @@ namespace PdfFontEncodings {
 					if (fontDescriptor == null) {
 						result = default(double?);
 					} else {
-						result = new double?(fontDescriptor.Descent.get_Number().GetDoubleValue());
+						result = new double?(fontDescriptor.Descent.Number.GetDoubleValue());
 					}
 				} catch (Exception) {
 					result = default(double?);

@@ -47,10 +47,10 @@ namespace Q9M25NTzS77JGJYLfpF
                     throw new Exception(ResourceKeyProvider.StringLookup.GetMessage(2118806545 >> 6 ^ 33153718));
                 }
 
-                return setting.Size.get_Number().GetDoubleValue();
+                return setting.Size.Number.GetDoubleValue();
             }
 
-            set => setting.Size.get_Number().SetDoubleValue(value);
+            set => setting.Size.Number.SetDoubleValue(value);
         }
 
         public FontSetting Source

@@ -109,7 +109,7 @@ namespace App.Fonts
             missingWidth
                 = descriptor.MissingWidth == null
                 ? 0
-                : descriptor.MissingWidth.get_Number().GetDoubleValue() / 1000.0;
+                : descriptor.MissingWidth.Number.GetDoubleValue() / 1000.0;
 
             // One slot for each single-byte character code, 0 through 255.
             glyphWidths = new System.Double[256];
@@ -162,10 +162,10 @@ namespace App.Fonts
             // The box corners are scaled by 1/1000 like the widths, so they share one unit with
             // them.
             boundingBox = new Geometry6.Rectangle2(
-                bbox.GetA().get_Number().GetDoubleValue() / 1000.0,
-                bbox.GetB().get_Number().GetDoubleValue() / 1000.0,
-                bbox.GetC().get_Number().GetDoubleValue() / 1000.0,
-                bbox.GetD().get_Number().GetDoubleValue() / 1000.0);
+                bbox.GetA().Number.GetDoubleValue() / 1000.0,
+                bbox.GetB().Number.GetDoubleValue() / 1000.0,
+                bbox.GetC().Number.GetDoubleValue() / 1000.0,
+                bbox.GetD().Number.GetDoubleValue() / 1000.0);
         }
 
         /// <summary>

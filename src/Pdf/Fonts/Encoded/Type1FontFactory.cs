@@ -180,7 +180,7 @@ namespace Pdf.Fonts.Encoded
                 throw new Exception(ResourceKeyProvider.StringLookup.GetMessage(unchecked(-(1469626433)) ^ -1469606569));
             }
 
-            missingWidth = descriptor.MissingWidth == null ? 0d : descriptor.MissingWidth.get_Number().GetDoubleValue() / 1000d;
+            missingWidth = descriptor.MissingWidth == null ? 0d : descriptor.MissingWidth.Number.GetDoubleValue() / 1000d;
             glyphWidths = new double[256];
             for (int code = 0; code < firstChar.GetIntValue(); code++)
             {
@@ -203,7 +203,7 @@ namespace Pdf.Fonts.Encoded
                 throw new Exception(ResourceKeyProvider.StringLookup.GetMessage(unchecked(-714990286 + 2100243715) ^ 1385273943));
             }
 
-            boundingBox = new Geometry6.Rectangle2(bbox.GetA().get_Number().GetDoubleValue() / 1000d, bbox.GetB().get_Number().GetDoubleValue() / 1000d, bbox.GetC().get_Number().GetDoubleValue() / 1000d, bbox.GetD().get_Number().GetDoubleValue() / 1000d);
+            boundingBox = new Geometry6.Rectangle2(bbox.GetA().Number.GetDoubleValue() / 1000d, bbox.GetB().Number.GetDoubleValue() / 1000d, bbox.GetC().Number.GetDoubleValue() / 1000d, bbox.GetD().Number.GetDoubleValue() / 1000d);
         }
 
         private double[] BuildWidths(double[] metrics, FontEncodings.FontEncoding encoding, Dictionary<dQkdEvZjtBMURcP7vAcH.GlyphName, double> overrides)

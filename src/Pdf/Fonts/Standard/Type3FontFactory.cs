@@ -56,7 +56,7 @@ namespace Pdf.Fonts.Standard
             missingWidth = 0d;
             if (descriptor != null && descriptor.MissingWidth != null)
             {
-                missingWidth = descriptor.MissingWidth.get_Number().GetDoubleValue() / 1000d;
+                missingWidth = descriptor.MissingWidth.Number.GetDoubleValue() / 1000d;
             }
 
             glyphWidths = new double[256];
@@ -81,7 +81,7 @@ namespace Pdf.Fonts.Standard
                 throw new Exception(ResourceKeyProvider.StringLookup.GetMessage(-66053687 ^ -66007577));
             }
 
-            boundingBox = new Geometry6.Rectangle2(bbox.GetA().get_Number().GetDoubleValue() / 1000d, bbox.GetB().get_Number().GetDoubleValue() / 1000d, bbox.GetC().get_Number().GetDoubleValue() / 1000d, bbox.GetD().get_Number().GetDoubleValue() / 1000d);
+            boundingBox = new Geometry6.Rectangle2(bbox.GetA().Number.GetDoubleValue() / 1000d, bbox.GetB().Number.GetDoubleValue() / 1000d, bbox.GetC().Number.GetDoubleValue() / 1000d, bbox.GetD().Number.GetDoubleValue() / 1000d);
         }
 
         protected override FontEncodings.FontEncoding GetFallbackEncoding()
