@@ -277,7 +277,7 @@ namespace CheckVisitors
 
         protected void WarnOnContentObject(ContentItem contentObject, string message)
         {
-            AddWarning(message, CurrentPage?.Index ?? (-1), contentObject?.GetBounds(), contentObject);
+            AddWarning(message, CurrentPage?.Index ?? (-1), contentObject?.GetBoundingBox(), contentObject);
         }
 
         protected void WarnOnAnnotation(AnnotationBase annotation, string message)
@@ -336,7 +336,7 @@ namespace CheckVisitors
 
         protected void FailOnContentObject(ContentItem contentObject, string message)
         {
-            AddFailure(message, CurrentPage?.Index ?? (-1), contentObject?.GetBounds(), contentObject);
+            AddFailure(message, CurrentPage?.Index ?? (-1), contentObject?.GetBoundingBox(), contentObject);
         }
 
         protected void FailOnAnnotation(AnnotationBase annotation, string message)
