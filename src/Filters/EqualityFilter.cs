@@ -8,12 +8,12 @@ namespace Filters
   /// </summary>
   internal class EqualityFilter : Filtering.IFilterMatcher
   {
-    private readonly ValueAccess.IValueProvider left;
-    private readonly ValueAccess.IValueProvider right;
+    private readonly Resolvers.IValueProvider left;
+    private readonly Resolvers.IValueProvider right;
 
     public EqualityFilter(
-      ValueAccess.IValueProvider left,
-      ValueAccess.IValueProvider right)
+      Resolvers.IValueProvider left,
+      Resolvers.IValueProvider right)
     {
       Runtime.StartupController.Initialize();
       this.left = left;

@@ -118,7 +118,7 @@ namespace PdfMetadata
 
     private string ReadTrailerPermanentId(DocumentAccess.IDocumentAccess document)
     {
-      NodeModel.SequenceNode ids = document.GetPageRoot()?.GetTrailer()?.ID;
+      NodeModel.SequenceNode ids = document.GetPageRoot()?.GetDocument()?.Id;
       // Count is checked before indexing because the ID array may be absent or shorter than two
       // entries.
       if (ids != null && ids.Count > 0)
@@ -128,7 +128,7 @@ namespace PdfMetadata
 
     private string ReadTrailerChangingId(DocumentAccess.IDocumentAccess document)
     {
-      NodeModel.SequenceNode ids = document.GetPageRoot()?.GetTrailer()?.ID;
+      NodeModel.SequenceNode ids = document.GetPageRoot()?.GetDocument()?.Id;
       if (ids != null && ids.Count > 1)
         return this.FormatId(ids.GetChild(1));
       return null;
@@ -141,7 +141,7 @@ namespace PdfMetadata
       // in PickNewer.
       if (node.IsSlot())
       {
-        byte[] bytes = node.AsSlot().GetBytes();
+        byte[] bytes = node.AsSlot().GetData();
         // A 16-byte identifier is shown as a Guid; for example, a 20-byte one goes to the byte
         // formatter instead.
         if (bytes.Length == this.guidLength)

@@ -171,7 +171,7 @@ namespace PdfPageTree
 		{
 			if (this.GetPageContent().Annots != null)
 			{
-				return global::Annotations.Collections.AnnotationCollection.Wrap(this.GetPageContent().Annots);
+				return global::Annotations.Collections.AnnotationCollection.GetOrCreate(this.GetPageContent().Annots);
 			}
 			return null;
 		}
@@ -257,7 +257,7 @@ namespace PdfPageTree
 			int offset = 0;
 			for (int position = 0; position < kidIndex; position++)
 			{
-				global::Model3.PdfObject kid = this.GetPageContent().Parent.Kids.GetAt(position);
+				global::Model3.PdfObject kid = this.GetPageContent().Parent.Kids.GetItem(position);
 				if (kid is global::PdfPageTree2.PageTreeNode)
 				{
 					offset += ((global::PdfPageTree2.PageTreeNode)kid).Count.GetInteger().GetIntValue() - 1;
@@ -332,7 +332,7 @@ namespace PdfPageTree
 			{
 				for (int position = 0; position < annotations.Count; position++)
 				{
-					global::Annotations.Core.AnnotationBase annotation = annotations.GetAt(position);
+					global::Annotations.Core.AnnotationBase annotation = annotations.GetItem(position);
 				}
 			}
 		}
@@ -351,7 +351,7 @@ namespace PdfPageTree
 			int offset = 0;
 			for (int position = 0; position < parent.Kids.Count; position++)
 			{
-				global::Model3.PdfObject kid = parent.Kids.GetAt(position);
+				global::Model3.PdfObject kid = parent.Kids.GetItem(position);
 				if (kid == node)
 				{
 					return global::PdfPageTree.PdfPage.GetIndexInTree(parent, offset + index);
@@ -426,7 +426,7 @@ namespace PdfPageList
 			int position = 0;
 			do
 			{
-				kid = kids.GetAt(position);
+				kid = kids.GetItem(position);
 				// The cast assumes every kid that is not a page is a page-tree node.
 				kidCount = ((kid is global::PdfPages.PageObject) ? 1 : (int)((global::PdfPageTree2.PageTreeNode)kid).Count.GetInteger());
 				total += kidCount;

@@ -250,7 +250,7 @@ namespace PdfPages
                     }
                     // The merged stream is built from the buffer contents with a fresh stream
                     // declaration.
-                    PdfStreams2.PdfEncodedStream merged = new PdfStreams2.PdfEncodedStream(buffer.GetBytes(), new Bindings.DeclarationNode(Symbols.ElementKind.Stream));
+                    PdfStreams2.PdfEncodedStream merged = new PdfStreams2.PdfEncodedStream(buffer.ToChunkedArray(), new Bindings.DeclarationNode(Symbols.ElementKind.Stream));
                     // Writing the merged stream back means later reads take the keyed branch and
                     // skip the merge. An empty sequence yields an empty stream, which is also
                     // stored.

@@ -5,6 +5,6 @@ namespace Resolvers
 		/// <summary>
 		/// Returns object, so callers must type-test or cast the result.
 		/// </summary>
-		object ResolveObject(Model.ContentNode node);
+		object GetValue(Model.ContentNode node);
 	}
 }

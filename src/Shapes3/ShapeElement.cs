@@ -15,14 +15,13 @@ using NodeSets;
 using Pdf.FormXObjects2;
 using PdfContentParsing;
 using PdfContentSet;
-using PdfPrimitives;
 using PdfStructureTree;
 using Runtime;
 using Selection;
 using Serialization;
 using ShapeSnapshots;
 using ToggleFlags;
-using TreeBuilding;
+using App.Rendering.Tree;
 using ObjectWrappers;
 
 namespace Shapes3
@@ -87,9 +86,9 @@ namespace Shapes3
 				ItemList source = ContentStreamParser.ReadOperations(new ByteBuffer(data));
 				// StructParents is passed so marked content in the form maps to the right
 				// structure parent entries.
-				TreeBuilder builder = new TreeBuilder(this, GetRenderer().StructParents);
+				ContentTreeBuilder builder = new ContentTreeBuilder(GetRenderer().Resources, GetRenderer().StructParents);
 				OperatorInterpreter.GetInstance().Process(source, builder);
-				content = builder.GetRoot();
+				content = builder.Document();
 			}
 		}
 

@@ -57,7 +57,7 @@ namespace Spatial
             {
                 return CollectionGeometry.GetOrCreate((Elements.Range.RangeElement) a);
             }
-            throw new Exception(HeapHolder.Invoke(InstanceHolder24.Invoke(InstanceHolder24.Slot1), ResourceKeyProvider.StringLookup.GetMessage(51116), a.Type.Describe().Name, HeapHolder.Instance));
+            throw new Exception(HeapHolder.Invoke(InstanceHolder24.Invoke(InstanceHolder24.Slot1), ResourceKeyProvider.StringLookup.GetMessage(51116), a.Type.Value.Name, HeapHolder.Instance));
         }
 
         /// <summary>

@@ -78,7 +78,7 @@ namespace Store
             }
             if (IndirectR.IsGroup())
             {
-                return Asn1ObjectHolder.GetInstance(GroupElement.CreateFromPOS(IndirectR.AsGroup()));
+                return Asn1ObjectHolder.GetInstance(ElementDictionary.CreateFromPOS(IndirectR.AsGroup()));
             }
             throw new App.Errors.PageException(ResourceKeyProvider.StringLookup.GetMessage(51186));
         }

@@ -1,6 +1,6 @@
 namespace ValueProviders
 {
-  internal class PropertyValueProvider : ValueAccess.IValueProvider
+  internal class PropertyValueProvider : Resolvers.IValueProvider
   {
     public object GetValue(Model.ContentNode node)
     {

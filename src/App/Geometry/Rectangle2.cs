@@ -40,7 +40,7 @@ namespace App.Geometry
 
         public double GetLeft()
         {
-            return GetInner().GetA().GetNumber().GetDouble();
+            return GetInner().GetA().Number.GetDoubleValue();
         }
 
         /// <summary>
@@ -49,37 +49,37 @@ namespace App.Geometry
         /// </summary>
         public void SetLeft(double value)
         {
-            GetInner().GetA().GetNumber().SetDouble(value);
+            GetInner().GetA().Number.SetDoubleValue(value);
         }
 
         public double GetBottom()
         {
-            return GetInner().GetB().GetNumber().GetDouble();
+            return GetInner().GetB().Number.GetDoubleValue();
         }
 
         public void SetBottom(double value)
         {
-            GetInner().GetB().GetNumber().SetDouble(value);
+            GetInner().GetB().Number.SetDoubleValue(value);
         }
 
         public double GetRight()
         {
-            return GetInner().GetC().GetNumber().GetDouble();
+            return GetInner().GetC().Number.GetDoubleValue();
         }
 
         public void SetRight(double value)
         {
-            GetInner().GetC().GetNumber().SetDouble(value);
+            GetInner().GetC().Number.SetDoubleValue(value);
         }
 
         public double GetTop()
         {
-            return GetInner().GetD().GetNumber().GetDouble();
+            return GetInner().GetD().Number.GetDoubleValue();
         }
 
         public void SetTop(double value)
         {
-            GetInner().GetD().GetNumber().SetDouble(value);
+            GetInner().GetD().Number.SetDoubleValue(value);
         }
     }
 }

@@ -36,7 +36,7 @@ namespace Forms.Widths
 		public double? Width
 		{
 			set => WidthSource().Border = (value == null) ? null : NumberNode.FromDouble((double) value);
-			get => WidthSource().Border == null? (double?) null : WidthSource().Border.Number.ToDouble();
+			get => WidthSource().Border == null? (double?) null : WidthSource().Border.Number.GetDoubleValue();
 		}
 	}
 }

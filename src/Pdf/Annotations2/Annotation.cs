@@ -9,7 +9,7 @@ namespace Pdf.Annotations2
     internal class Annotation : Elements2.ShapeBase, IAnnotationHolder, ContentState.IContentStateSource
     {
         private Pdf.Dictionaries.DictionaryWrapper dictionary;
-        public Annotation(ConstraintHost host, Geometry.Matrices.Matrix matrix, NodeSets.NodeSet nodes, Model2.ModelState state,
+        public Annotation(ConstraintHost host, global::Geometry.Matrices.Matrix matrix, NodeSets.NodeSet nodes, Model2.ModelState state,
             Pdf.Dictionaries.DictionaryWrapper dictionary)
             : base(host, matrix, nodes, state)
         {
@@ -30,7 +30,7 @@ namespace Pdf.Annotations2
         /// <summary>
         /// Null here means this shape gives no handle.
         /// </summary>
-        internal override ObjectWrappers.ObjectWrapper CreateHandleAt(ConvexGeometry.ConvexPolygon shape, PdfContentSet.ContentNodeCollection nodes, IntMatching.IIntMatcher matcher, Selection.SelectionMode context)
+        internal override global::ObjectWrappers.ObjectWrapper CreateHandleAt(ConvexGeometry.ConvexPolygon shape, PdfContentSet.ContentNodeCollection nodes, IntMatching.IIntMatcher matcher, Selection.SelectionMode context)
         {
             return null;
         }
@@ -48,6 +48,12 @@ namespace Pdf.Annotations2
         public override System.Boolean HasForm()
         {
             return true;
+        }
+        /// <summary>
+        /// Adds nothing, as this shape gives no handle.
+        /// </summary>
+        internal override void BuildInto(PdfContentSet.ContentNodeCollection nodes, Filtering.IFilterMatcher filter, IntMatching.IIntMatcher matcher, bool recursive)
+        {
         }
     }
 }

@@ -191,11 +191,11 @@ namespace Pdf.FormXObjects2
             if (this.content is null)
             {
                 Crypto.Core.ChunkedByteArray data = this.GetObjectId() ?? new Crypto.Core.ChunkedByteArray(0L);
-                App.Items.ItemList operations = PdfContentParsing.ContentStreamParser.ReadOperations(new ByteBuffer(data));
+                App.Items.ItemList operations = PdfContentParsing.ContentStreamParser.ReadOperations(new Buffers.ByteBuffer(data));
                 // The builder needs the resources and StructParents, so these must be set before
                 // the first call; changes after parsing are not picked up.
                 App.Rendering.Tree.ContentTreeBuilder builder = new App.Rendering.Tree.ContentTreeBuilder(this.Resources, this.StructParents);
-                OperatorInterpreter.GetInstance().Process(operations, builder);
+                ContentInterpretation.OperatorInterpreter.GetInstance().Process(operations, builder);
                 this.content = builder.Document();
                 // Tree edits after parsing are forwarded to the changed handlers.
                 this.content.GetOwnerTree().ContentChanged += this.OnContentChanged;
