@@ -42,6 +42,13 @@ namespace Microsoft.Web.WebView2.WinForms
 
         public double ZoomFactor { get; set; } = 1d;
 
+        /// <summary>The colour shown where no page is drawn: the control's own background.</summary>
+        public Color DefaultBackgroundColor
+        {
+            get => BackColor;
+            set => BackColor = value;
+        }
+
         public CoreWebView2CreationProperties CreationProperties { get; set; }
 
         public bool AllowExternalDrop { get; set; } = true;
