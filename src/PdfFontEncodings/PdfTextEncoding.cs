@@ -3,8 +3,8 @@ using System.IO;
 using System.Collections.Generic;
 using System.Text;
 using System.Globalization;
-using uuvDVyZoD60PFIJ0B2Vr;
-using c9dP2bZoYldjB3tKZeSE;
+using DifferencesEncodings;
+using NamedEncodings;
 using Crypto.Core;
 using dQkdEvZjtBMURcP7vAcH;
 using Reflection.EnumNames;
@@ -14,7 +14,7 @@ using FontModels;
 
 namespace PdfFontEncodings {
 	internal abstract class PdfTextEncoding : FontModels.FontBase {
-		protected PdfText2.CMap glyphList;
+		protected CMapModel.CMap glyphList;
 
 		private bool embedded;
 
@@ -69,9 +69,9 @@ namespace PdfFontEncodings {
 				// The map is parsed once on first use and kept for later calls in either
 				// direction.
 				if (this.cache == null) {
-					this.cache = DocumentRecords.RecordParser.ReadDocument(new KvbdG0ZeVCQrpOPoB1Wj.ByteBuffer(this.fontDescriptor.ToUnicode.Stream().GetDecodedData()));
+					this.cache = DocumentRecords.RecordParser.ReadDocument(new Buffers.ByteBuffer(this.fontDescriptor.ToUnicode.Stream().GetDecodedData()));
 				}
-				return this.cache.TryGetCode(a, out b);
+				return this.cache.TryFromChar(a, out b);
 			}
 			ushort? num = null;
 			// One character can belong to several glyph names, so the first name that appears in
@@ -157,10 +157,10 @@ namespace PdfFontEncodings {
 			// encoding is used.
 			if (this.fontDescriptor.ToUnicode != null) {
 				if (this.cache == null) {
-					this.cache = DocumentRecords.RecordParser.ReadDocument(new KvbdG0ZeVCQrpOPoB1Wj.ByteBuffer(this.fontDescriptor.ToUnicode.Stream().GetDecodedData()));
+					this.cache = DocumentRecords.RecordParser.ReadDocument(new Buffers.ByteBuffer(this.fontDescriptor.ToUnicode.Stream().GetDecodedData()));
 				}
 				char[] array;
-				if (this.cache.TryGetChars(a, out array)) {
+				if (this.cache.TryToChars(a, out array)) {
 					b = array;
 					return true;
 				}
@@ -371,7 +371,7 @@ namespace PdfFontEncodings {
 		/// encoding or no encoding gives null.
 		/// </summary>
 		public EnumNameTable GetGlyphList() {
-			laETmIZvqWCXY7YTYnua.FontDictionary fontDictionary = (laETmIZvqWCXY7YTYnua.FontDictionary)this.fontDescriptor;
+			FontDictionaries.FontDictionary fontDictionary = (FontDictionaries.FontDictionary)this.fontDescriptor;
 			if (fontDictionary.Encoding != null) {
 				DifferencesEncoding differencesEncoding = fontDictionary.Encoding as DifferencesEncoding;
 				if (differencesEncoding != null && differencesEncoding.Differences != null) {
@@ -405,7 +405,7 @@ namespace PdfFontEncodings {
 		/// </summary>
 		public FontEncoding Encoding {
 			get {
-				laETmIZvqWCXY7YTYnua.FontDictionary fontDictionary = (laETmIZvqWCXY7YTYnua.FontDictionary)this.fontDescriptor;
+				FontDictionaries.FontDictionary fontDictionary = (FontDictionaries.FontDictionary)this.fontDescriptor;
 				FontEncoding result = this.GetFallbackEncoding();
 				if (fontDictionary.Encoding != null) {
 					NamedEncoding namedEncoding = fontDictionary.Encoding as NamedEncoding;
@@ -490,11 +490,11 @@ namespace PdfFontEncodings {
 			get {
 				double? result;
 				try {
-					FontDescriptors.FontDescriptor fontDescriptor = ((laETmIZvqWCXY7YTYnua.FontDictionary)this.fontDescriptor).FontDescriptor;
+					FontDescriptors.FontDescriptor fontDescriptor = ((FontDictionaries.FontDictionary)this.fontDescriptor).FontDescriptor;
 					if (fontDescriptor == null) {
 						result = default(double?);
 					} else {
-						result = new double?(fontDescriptor.Ascent.Resolve().ToDouble());
+						result = new double?(fontDescriptor.Ascent.get_Number().GetDoubleValue());
 					}
 				} catch (Exception) {
 					result = default(double?);
@@ -507,11 +507,11 @@ namespace PdfFontEncodings {
 			get {
 				double? result;
 				try {
-					FontDescriptors.FontDescriptor fontDescriptor = ((laETmIZvqWCXY7YTYnua.FontDictionary)this.fontDescriptor).FontDescriptor;
+					FontDescriptors.FontDescriptor fontDescriptor = ((FontDictionaries.FontDictionary)this.fontDescriptor).FontDescriptor;
 					if (fontDescriptor == null) {
 						result = default(double?);
 					} else {
-						result = new double?(fontDescriptor.Descent.Resolve().ToDouble());
+						result = new double?(fontDescriptor.Descent.get_Number().GetDoubleValue());
 					}
 				} catch (Exception) {
 					result = default(double?);
