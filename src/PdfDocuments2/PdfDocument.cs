@@ -10,7 +10,7 @@ using DocumentAccess;
 using DocumentCatalog;
 using FormFields;
 using MarkInfos;
-using MetadataStreams;
+using Metadata;
 using Naming;
 using Numerals;
 using OutlineGroups;
