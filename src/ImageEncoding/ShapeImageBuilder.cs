@@ -17,7 +17,7 @@ namespace ImageEncoding
 			NodeSets.NodeSet outline = CreateOutline(host, origin, horizontalCorner, verticalCorner);
 			PdfObjects2.PdfObjectBase image = CreateImageObject(bitmap);
 			Model2.ModelState state = new Model2.ModelState();
-			return new StructureTreeNodes.StructureElementWrapper(host, transform, outline, state, (Pdf.ObjectWrappers.ObjectWrapper)(object)image);
+			return new StructureTreeNodes.StructureElementWrapper(host, transform, outline, state, (PdfWrappers.ObjectWrapper)(object)image);
 		}
 
 		private PdfObjects2.PdfObjectBase CreateImageObject(System.Drawing.Bitmap source)
@@ -65,7 +65,7 @@ namespace ImageEncoding
 			dictionary.AddChild(App.Caching2.CacheKey.Length, new PdfIntegers.PdfInteger((int)data.Length));
 			PdfStreams2.PdfEncodedStream stream = new PdfStreams2.PdfEncodedStream(data, dictionary);
 			stream.FlushDecodedData();
-			return Pdf.ObjectWrappers.ObjectWrapper.Wrap(Pdf.DirectObjects.DirectObject.CreateFromPOS(stream));
+			return PdfWrappers.ObjectWrapper.Wrap(Pdf.DirectObjects.DirectObject.CreateFromPOS(stream));
 		}
 
 		private System.Drawing.Imaging.ImageCodecInfo GetEncoder(System.Drawing.Imaging.ImageFormat format)

@@ -2,7 +2,7 @@ using System;
 using Dom.Nodes;
 using Pdf.Annotations;
 using Pdf.DirectObjects;
-using Pdf.ObjectWrappers;
+using PdfWrappers;
 
 namespace PdfObjects2;
 

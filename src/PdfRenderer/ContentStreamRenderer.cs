@@ -96,7 +96,7 @@ namespace PdfRenderer
 
         private HashSet<FontBase> fontSet;
         private HashSet<FormXObject> patternFonts;
-        private HashSet<Pdf.ObjectWrappers.ObjectWrapper> colorSpaceSet;
+        private HashSet<PdfWrappers.ObjectWrapper> colorSpaceSet;
         private HashSet<BoundsAdapter> shadingSet;
         private HashSet<DictionaryWrapper> extGStateSet;
         private Stack<SignalModel> gfxStack;
@@ -115,7 +115,7 @@ namespace PdfRenderer
             content = new ContentEmitter();
             fontSet = new HashSet<FontBase>();
             patternFonts = new HashSet<FormXObject>();
-            colorSpaceSet = new HashSet<Pdf.ObjectWrappers.ObjectWrapper>();
+            colorSpaceSet = new HashSet<PdfWrappers.ObjectWrapper>();
             extGStateSet = new HashSet<DictionaryWrapper>();
             shadingSet = new HashSet<BoundsAdapter>();
             fontResources = new Dictionary<FontBase,
@@ -204,7 +204,7 @@ namespace PdfRenderer
             }
 
             count = 0;
-            foreach (Pdf.ObjectWrappers.ObjectWrapper colorSpace in
+            foreach (PdfWrappers.ObjectWrapper colorSpace in
                      colorSpaceSet)
             {
                 var resource = new PdfName(

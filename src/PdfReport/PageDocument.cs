@@ -192,7 +192,7 @@ namespace PdfReport
 
         private void FlushStructureTree()
         {
-            GetCatalog().GetStructureTree()?.Commit();
+            GetCatalog().GetStructureTree()?.Reset();
         }
 
         private void ProcessContainer(ContentContainer container, Random random)
@@ -291,7 +291,7 @@ namespace PdfReport
             FormXObject watermark = FormXObject.Create();
             try
             {
-                byte[] bytes = PdfLib.Core.Properties.PdfResources.dalsaLio_Watermark;
+                byte[] bytes = FENREZA.Core.Properties.PdfResources.dalsaLio_Watermark;
                 // The resource bytes are copied into a chunked buffer before being attached to the
                 // form XObject.
                 ChunkedByteArray data = new ChunkedByteArray((long)bytes.Length);
@@ -305,7 +305,7 @@ namespace PdfReport
                 watermark.GetBBox().SetBottom(1.45641);
 
                 Pdf.FormXObjects.FormXObject rawObject = watermark.GetRawObject();
-                PdfEncodedStream stream = rawObject.GetStream();
+                PdfEncodedStream stream = rawObject.Stream();
                 TreeNode streamDictionary = stream.GetStreamDictionary();
                 // The group dictionary is set with Isolated and Knockout both false. It is
                 // attached to the form's stream dictionary.
@@ -336,7 +336,7 @@ namespace PdfReport
                 a.OffsetY = (page.MediaBox.Height - 1022.78641 * a.M11) / 2 + 1;
                 ToggleState graphicsState = new ToggleState();
                 // The watermark is drawn at 10% opacity.
-                graphicsState.SetOpacity(0.1);
+                graphicsState.SetStep(0.1);
                 ShapeElement element = new ShapeElement(contents, a, new NodeSet(), graphicsState, watermark);
                 // The watermark is wrapped in a marked-content element and appended after the
                 // existing content.

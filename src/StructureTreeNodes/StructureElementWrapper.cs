@@ -18,21 +18,21 @@ namespace StructureTreeNodes
     /// </summary>
     internal class StructureElementWrapper : ShapeBase, IResourceOwner, IContentStateSource
     {
-        private Pdf.ObjectWrappers.ObjectWrapper resources;
+        private PdfWrappers.ObjectWrapper resources;
 
-        public StructureElementWrapper(ParentTrees.ConstraintHost a, Geometry.Matrices.Matrix b, NodeSets.NodeSet c, Model2.ModelState d, Pdf.ObjectWrappers.ObjectWrapper e)
+        public StructureElementWrapper(ParentTrees.ConstraintHost a, Geometry.Matrices.Matrix b, NodeSets.NodeSet c, Model2.ModelState d, PdfWrappers.ObjectWrapper e)
            : base(a, b, c, d)
         {
             // A null resource object is rejected here so GetResources never returns null.
             this.resources = e ?? throw new NullReferenceException(ResourceKeyProvider.StringLookup.GetMessage(-1114473912 ^ -1114457448));
         }
 
-        public Pdf.ObjectWrappers.ObjectWrapper GetResources()
+        public PdfWrappers.ObjectWrapper GetResources()
         {
             return this.resources;
         }
 
-        public void SetResources(Pdf.ObjectWrappers.ObjectWrapper a)
+        public void SetResources(PdfWrappers.ObjectWrapper a)
         {
             // Same rule as the constructor: the resources may be replaced but never set to null.
             this.resources = a ?? throw new NullReferenceException(ResourceKeyProvider.StringLookup.GetMessage(1252954643 ^ 1252938435));

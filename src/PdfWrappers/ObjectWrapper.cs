@@ -1,4 +1,4 @@
-namespace Pdf.ObjectWrappers
+namespace PdfWrappers
 {
     using System;
     /// <summary>
