@@ -1,6 +1,6 @@
 using MarkedContentModel;
 using Tagging;
-using DocumentInfos;
+using StructureTrees;
 namespace ContentVisiting
 {
     internal partial interface IContentVisitor

@@ -14,7 +14,6 @@ using Elements.Parameters;
 using FormFields;
 using Handle;
 using LEsHKo9mCCE9LmIInUJ;
-using M0Y8nmO3k1S4VlZApcQ3;
 using MarkedContentElements;
 using Model;
 using PdfStructure;
@@ -26,7 +25,6 @@ using StructureUtilities;
 using SymbolNames;
 using Tagging;
 using TaggedStructure;
-using YEyn0OOHTV3SVfSKSxdN;
 using YwM3BDvj1rkiBmEhBMN;
 using AppRectangle = App.Geometry.Rectangle2;
 using BoundsRectangle = Geometry6.Rectangle2;
@@ -337,12 +335,12 @@ internal class TaggedTreeWalker : IStructTreeVisitor
             return (gtAction, false);
         if (action is BinaryGeometry launchAction && destinations != null)
         {
-            var destName = launchAction.Value()?.uk6ZHJilu0J()?.pEeZ7yGO3Dh();
+            var destName = launchAction.Value()?.GetText()?.GetData();
             if (destName == null)
                 return (null, false);
             // A named destination is looked up in destinations; a direct Geometry7 entry is used
             // as is, otherwise a child list is read into a new Geometry7.
-            var destObj = destinations.XdrMMaYGL8(destName);
+            var destObj = destinations.GetItem(destName);
             if (destObj is Geometry7 destTagAction)
                 return (destTagAction, false);
             if (destObj is Asn1ObjectHolder destObjActions)
