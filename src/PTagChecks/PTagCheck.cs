@@ -1,5 +1,5 @@
 using Accessibility.Checks.AllowedRoles;
-using PdfLib.Matterhorn.Properties;
+using FENREZA.Matterhorn.Properties;
 using Roles;
 
 namespace PTagChecks
@@ -11,12 +11,12 @@ namespace PTagChecks
 	internal class PTagCheck : AllowedRoleCheck
     {
         public PTagCheck()
-            : base(RoleName.Grade07, PdfLib.Matterhorn.Properties.Resources.CheckWarnPTagAsRoot, PdfLib.Matterhorn.Properties.Resources.CheckFailPTagInvalidSyntax, PdfLib.Matterhorn.Properties.Resources.CheckWarnPInappropriateUse, PdfLib.Matterhorn.Properties.Resources.CheckWarnPInappropriateUse, RoleName.Grade15, RoleName.Grade14, RoleName.Grade11)
+            : base(RoleName.Grade07, FENREZA.Matterhorn.Properties.Resources.CheckWarnPTagAsRoot, FENREZA.Matterhorn.Properties.Resources.CheckFailPTagInvalidSyntax, FENREZA.Matterhorn.Properties.Resources.CheckWarnPInappropriateUse, FENREZA.Matterhorn.Properties.Resources.CheckWarnPInappropriateUse, RoleName.Grade15, RoleName.Grade14, RoleName.Grade11)
         {
         }
 
         public override string Id => ResourceKeyProvider.StringLookup.GetMessage(630144462 ^ 629959280);
-        public override string Caption => PdfLib.Matterhorn.Properties.Resources.CheckCaptionPTag;
+        public override string Caption => FENREZA.Matterhorn.Properties.Resources.CheckCaptionPTag;
 		public override uint UAWeight => 2;
     }
 }

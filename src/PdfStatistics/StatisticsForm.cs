@@ -110,13 +110,13 @@ namespace PdfStatistics
                 // descended into instead.
                 if (f.IsTerminalNode()) // is terminal
                 {
-                    var t = f.NoeIBRY6yY();
+                    var t = f.FieldKind;
 
                     if (t == TextAlignment.Button)
                     {
                         // A missing Ff entry counts as 0, so a button without flags is counted as
                         // a check box.
-                        var ff = f.GetDictionary().Ff != null ? f.GetDictionary().Ff.PfgZah8blfh().Q7dOgigcUfd() : 0;
+                        var ff = f.GetDictionary().Flags2 != null ? f.GetDictionary().Flags2.GetInteger().GetIntValue() : 0;
 
                         // 65536 is bit 17 of the PDF field flags (pushbutton), which takes
                         // precedence over the radio bit. For example, Ff = 98304 (65536 + 32768)
@@ -186,7 +186,7 @@ namespace PdfStatistics
                     {
                         // A missing Ff entry counts as 0 here as well, which classifies the choice
                         // field as a list box.
-                        var ff = f.GetDictionary().Ff != null ? f.GetDictionary().Ff.PfgZah8blfh().Q7dOgigcUfd() : 0;
+                        var ff = f.GetDictionary().Flags2 != null ? f.GetDictionary().Flags2.GetInteger().GetIntValue() : 0;
 
                         // 131072 is bit 18 (combo). When it is clear the field is a list box; for
                         // example, Ff = 2097152 alone is a list box.
@@ -256,7 +256,7 @@ namespace PdfStatistics
             for (var i = 0; i < p.Count; i++)
             {
                 // Pages without annotations return null and are skipped.
-                var an = p[i].CfbOR7O86kv();
+                var an = p[i].GetPageFlags();
 
                 if (an != null)
                 {
@@ -264,7 +264,7 @@ namespace PdfStatistics
                     {
                         // Keyed by the annotation's Subtype name, so each distinct subtype gets
                         // its own row, including subtypes the viewer does not know.
-                        var aa = an[j].cNE1YUsUm8().Subtype.DVeZ1T8X9K7().Symbol.Name;
+                        var aa = an.GetItem(j).GetNative().Subtype.Value.Symbol.Name;
 
                         if (annotationCounts.ContainsKey(aa))
                         {
@@ -297,9 +297,9 @@ namespace PdfStatistics
 
         private void InitStructureElements(FyNMaQviedjegEx9fyk document) // Init structure elements
         {
-            if (document.GetCatalog().Root != null)
+            if (document.GetCatalog().GetStructureTree() != null)
             {
-                var e = document.GetCatalog().Root;
+                var e = document.GetCatalog().GetStructureTree();
                 // The role map must be assigned before CountStructureElements, because role
                 // resolution reads the field.
                 roleMap = e.RoleMap;

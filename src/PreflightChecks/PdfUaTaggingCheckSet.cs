@@ -1,4 +1,4 @@
-using PdfLib.Matterhorn.Properties;
+using FENREZA.Matterhorn.Properties;
 
 namespace PreflightChecks
 {
@@ -69,7 +69,7 @@ namespace PreflightChecks
 		/// the Id the set reports.
 		/// </summary>
 		public override string Id => ResourceKeyProvider.StringLookup.GetMessage(1064995256 ^ 1064951536);
-		public override string Caption => PdfLib.Matterhorn.Properties.Resources.CheckSetCaptionPDFUATagging;
+		public override string Caption => FENREZA.Matterhorn.Properties.Resources.CheckSetCaptionPDFUATagging;
 	}
 
 }

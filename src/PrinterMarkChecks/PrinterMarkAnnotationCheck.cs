@@ -3,7 +3,7 @@ using AnnotationKinds;
 using Annotations.Core;
 using CheckVisitors;
 using Tagging;
-using PdfLib.Matterhorn.Properties;
+using FENREZA.Matterhorn.Properties;
 
 namespace PrinterMarkChecks
 {
@@ -30,7 +30,7 @@ namespace PrinterMarkChecks
 
 
 		public override string Id => ResourceKeyProvider.StringLookup.GetMessage(-7660030 >> 1 ^ -3745691);
-		public override string Caption => PdfLib.Matterhorn.Properties.Resources.CheckCaptionPrinterMarkAnnotationaNotTagged;
+		public override string Caption => FENREZA.Matterhorn.Properties.Resources.CheckCaptionPrinterMarkAnnotationaNotTagged;
 		public override uint UAWeight => 1;
     }
 }

@@ -1,7 +1,7 @@
 using System;
 using PdfTagging2;
 using Tagging;
-using PdfLib.Matterhorn.Properties;
+using FENREZA.Matterhorn.Properties;
 using Roles;
 
 namespace PrivateTagChecks
@@ -37,7 +37,7 @@ namespace PrivateTagChecks
 
 
 		public override string Id => ResourceKeyProvider.StringLookup.GetMessage(-483633689 ^ -483458495);
-		public override string Caption => PdfLib.Matterhorn.Properties.Resources.CheckCaptionPrivateTag;
+		public override string Caption => FENREZA.Matterhorn.Properties.Resources.CheckCaptionPrivateTag;
 		public override uint UAWeight => 2;
     }
 }

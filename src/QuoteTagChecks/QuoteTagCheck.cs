@@ -1,5 +1,5 @@
 using Accessibility.Checks.TableCells;
-using PdfLib.Matterhorn.Properties;
+using FENREZA.Matterhorn.Properties;
 using Roles;
 
 namespace QuoteTagChecks
@@ -11,12 +11,12 @@ namespace QuoteTagChecks
 	internal class QuoteTagCheck : TableCellScopeCheck
 	{
         public QuoteTagCheck()
-            : base(RoleName.Grade19, PdfLib.Matterhorn.Properties.Resources.CheckWarnQuoteTagAsRoot, PdfLib.Matterhorn.Properties.Resources.CheckFailQuoteTagInvalidSyntax, PdfLib.Matterhorn.Properties.Resources.CheckWarnQuoteInappropriateUse, PdfLib.Matterhorn.Properties.Resources.CheckWarnQuoteInappropriateUse)
+            : base(RoleName.Grade19, FENREZA.Matterhorn.Properties.Resources.CheckWarnQuoteTagAsRoot, FENREZA.Matterhorn.Properties.Resources.CheckFailQuoteTagInvalidSyntax, FENREZA.Matterhorn.Properties.Resources.CheckWarnQuoteInappropriateUse, FENREZA.Matterhorn.Properties.Resources.CheckWarnQuoteInappropriateUse)
         {
         }
 
         public override string Id => ResourceKeyProvider.StringLookup.GetMessage(-1743864113 ^ -1743918843);
-        public override string Caption => PdfLib.Matterhorn.Properties.Resources.CheckCaptionQuoteTag;
+        public override string Caption => FENREZA.Matterhorn.Properties.Resources.CheckCaptionQuoteTag;
 		public override uint UAWeight => 2;
     }
 }

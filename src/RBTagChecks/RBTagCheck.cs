@@ -1,5 +1,5 @@
 using TagCheckGroup;
-using PdfLib.Matterhorn.Properties;
+using FENREZA.Matterhorn.Properties;
 using Roles;
 
 namespace RBTagChecks
@@ -11,12 +11,12 @@ namespace RBTagChecks
 	internal class RBTagCheck : TagConstraintRule
 	{
         public RBTagCheck()
-            : base(RoleName.Grade27, PdfLib.Matterhorn.Properties.Resources.CheckFailRBTagInvalidSyntax, CreateBuilder().Parent(RoleName.Grade26))
+            : base(RoleName.Grade27, FENREZA.Matterhorn.Properties.Resources.CheckFailRBTagInvalidSyntax, CreateBuilder().Parent(RoleName.Grade26))
         {
         }
 
         public override string Id => ResourceKeyProvider.StringLookup.GetMessage(460237974 << 1 ^ 920522482);
-        public override string Caption => PdfLib.Matterhorn.Properties.Resources.CheckCaptionRBTag;
+        public override string Caption => FENREZA.Matterhorn.Properties.Resources.CheckCaptionRBTag;
 		public override uint UAWeight => 2;
     }
 }

@@ -1,5 +1,5 @@
 using TagCheckGroup;
-using PdfLib.Matterhorn.Properties;
+using FENREZA.Matterhorn.Properties;
 using Roles;
 
 namespace RPTagChecks
@@ -11,12 +11,12 @@ namespace RPTagChecks
 	internal class RPTagCheck : TagConstraintRule
 	{
         public RPTagCheck()
-            : base(RoleName.Grade29, PdfLib.Matterhorn.Properties.Resources.CheckFailRPTagInvalidSyntax, CreateBuilder().Parent(RoleName.Grade26))
+            : base(RoleName.Grade29, FENREZA.Matterhorn.Properties.Resources.CheckFailRPTagInvalidSyntax, CreateBuilder().Parent(RoleName.Grade26))
         {
         }
 
         public override string Id => ResourceKeyProvider.StringLookup.GetMessage(unchecked(-985358134 + 179921555) ^ -805479595);
-        public override string Caption => PdfLib.Matterhorn.Properties.Resources.CheckCaptionRPTag;
+        public override string Caption => FENREZA.Matterhorn.Properties.Resources.CheckCaptionRPTag;
 		public override uint UAWeight => 2;
     }
 }

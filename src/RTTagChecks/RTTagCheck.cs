@@ -1,5 +1,5 @@
 using TagCheckGroup;
-using PdfLib.Matterhorn.Properties;
+using FENREZA.Matterhorn.Properties;
 using Roles;
 
 namespace RTTagChecks
@@ -10,12 +10,12 @@ namespace RTTagChecks
 	internal class RTTagCheck : TagConstraintRule
 	{
         public RTTagCheck()
-            : base(RoleName.Grade28, PdfLib.Matterhorn.Properties.Resources.CheckFailRTTagInvalidSyntax, CreateBuilder().Parent(RoleName.Grade26))
+            : base(RoleName.Grade28, FENREZA.Matterhorn.Properties.Resources.CheckFailRTTagInvalidSyntax, CreateBuilder().Parent(RoleName.Grade26))
         {
         }
 
         public override string Id => ResourceKeyProvider.StringLookup.GetMessage(-802159812 ^ -801940694);
-        public override string Caption => PdfLib.Matterhorn.Properties.Resources.CheckCaptionRTTag;
+        public override string Caption => FENREZA.Matterhorn.Properties.Resources.CheckCaptionRTTag;
 		public override uint UAWeight => 2;
     }
 }

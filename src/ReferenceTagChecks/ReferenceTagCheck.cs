@@ -1,5 +1,5 @@
 using Accessibility.Checks.TableCells;
-using PdfLib.Matterhorn.Properties;
+using FENREZA.Matterhorn.Properties;
 using Roles;
 
 namespace ReferenceTagChecks
@@ -11,12 +11,12 @@ namespace ReferenceTagChecks
 	internal class ReferenceTagCheck : TableCellScopeCheck
 	{
         public ReferenceTagCheck()
-            : base(RoleName.Grade21, PdfLib.Matterhorn.Properties.Resources.CheckWarnReferenceTagAsRoot, PdfLib.Matterhorn.Properties.Resources.CheckFailReferenceTagInvalidSyntax, PdfLib.Matterhorn.Properties.Resources.CheckWarnReferenceInappropriateUse, PdfLib.Matterhorn.Properties.Resources.CheckWarnReferenceInappropriateUse)
+            : base(RoleName.Grade21, FENREZA.Matterhorn.Properties.Resources.CheckWarnReferenceTagAsRoot, FENREZA.Matterhorn.Properties.Resources.CheckFailReferenceTagInvalidSyntax, FENREZA.Matterhorn.Properties.Resources.CheckWarnReferenceInappropriateUse, FENREZA.Matterhorn.Properties.Resources.CheckWarnReferenceInappropriateUse)
         {
         }
 
         public override string Id => ResourceKeyProvider.StringLookup.GetMessage(1690824579 ^ 149219440 ^ 1814056991);
-        public override string Caption => PdfLib.Matterhorn.Properties.Resources.CheckCaptionReferenceTag;
+        public override string Caption => FENREZA.Matterhorn.Properties.Resources.CheckCaptionReferenceTag;
 		public override uint UAWeight => 2;
     }
 }

@@ -1,5 +1,5 @@
 using Accessibility.Checks.TableCells;
-using PdfLib.Matterhorn.Properties;
+using FENREZA.Matterhorn.Properties;
 using Roles;
 
 namespace RubyTagChecks
@@ -11,12 +11,12 @@ namespace RubyTagChecks
 	internal class RubyTagCheck : TableCellScopeCheck
 	{
         public RubyTagCheck()
-            : base(RoleName.Grade26, PdfLib.Matterhorn.Properties.Resources.CheckWarnRubyTagAsRoot, PdfLib.Matterhorn.Properties.Resources.CheckFailRubyTagInvalidSyntax, PdfLib.Matterhorn.Properties.Resources.CheckWarnRubyInappropriateUse, PdfLib.Matterhorn.Properties.Resources.CheckWarnRubyInappropriateUse)
+            : base(RoleName.Grade26, FENREZA.Matterhorn.Properties.Resources.CheckWarnRubyTagAsRoot, FENREZA.Matterhorn.Properties.Resources.CheckFailRubyTagInvalidSyntax, FENREZA.Matterhorn.Properties.Resources.CheckWarnRubyInappropriateUse, FENREZA.Matterhorn.Properties.Resources.CheckWarnRubyInappropriateUse)
         {
         }
 
         public override string Id => ResourceKeyProvider.StringLookup.GetMessage(311347596 ^ 311267752);
-        public override string Caption => PdfLib.Matterhorn.Properties.Resources.CheckCaptionRubyTag;
+        public override string Caption => FENREZA.Matterhorn.Properties.Resources.CheckCaptionRubyTag;
 		public override uint UAWeight => 2;
     }
 }

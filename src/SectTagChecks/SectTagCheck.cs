@@ -1,5 +1,5 @@
 using Accessibility.Checks.FigureRoles;
-using PdfLib.Matterhorn.Properties;
+using FENREZA.Matterhorn.Properties;
 using Roles;
 
 namespace SectTagChecks
@@ -10,12 +10,12 @@ namespace SectTagChecks
 	internal class SectTagCheck : RoleMappedCheck
 	{
         public SectTagCheck()
-            : base(RoleName.Moderator, PdfLib.Matterhorn.Properties.Resources.CheckWarnSectTagAsRoot, PdfLib.Matterhorn.Properties.Resources.CheckFailSectTagInvalidSyntax, PdfLib.Matterhorn.Properties.Resources.CheckWarnSectInappropriateUse, PdfLib.Matterhorn.Properties.Resources.CheckWarnSectInappropriateUse)
+            : base(RoleName.Moderator, FENREZA.Matterhorn.Properties.Resources.CheckWarnSectTagAsRoot, FENREZA.Matterhorn.Properties.Resources.CheckFailSectTagInvalidSyntax, FENREZA.Matterhorn.Properties.Resources.CheckWarnSectInappropriateUse, FENREZA.Matterhorn.Properties.Resources.CheckWarnSectInappropriateUse)
         {
         }
 
         public override string Id => ResourceKeyProvider.StringLookup.GetMessage(1534115374 << 3 ^ -611931834);
-        public override string Caption => PdfLib.Matterhorn.Properties.Resources.CheckCaptionSectTag;
+        public override string Caption => FENREZA.Matterhorn.Properties.Resources.CheckCaptionSectTag;
 		public override uint UAWeight => 2;
     }
 }

@@ -1,5 +1,5 @@
 using Accessibility.Checks.TableCells;
-using PdfLib.Matterhorn.Properties;
+using FENREZA.Matterhorn.Properties;
 using Roles;
 
 namespace SpanTagChecks
@@ -11,12 +11,12 @@ namespace SpanTagChecks
 	internal class SpanTagCheck : TableCellScopeCheck
 	{
         public SpanTagCheck()
-            : base(RoleName.Tester, PdfLib.Matterhorn.Properties.Resources.CheckWarnSpanTagAsRoot, PdfLib.Matterhorn.Properties.Resources.CheckFailSpanTagInvalidSyntax, PdfLib.Matterhorn.Properties.Resources.CheckWarnSpanInappropriateUse, PdfLib.Matterhorn.Properties.Resources.CheckWarnSpanInappropriateUse)
+            : base(RoleName.Tester, FENREZA.Matterhorn.Properties.Resources.CheckWarnSpanTagAsRoot, FENREZA.Matterhorn.Properties.Resources.CheckFailSpanTagInvalidSyntax, FENREZA.Matterhorn.Properties.Resources.CheckWarnSpanInappropriateUse, FENREZA.Matterhorn.Properties.Resources.CheckWarnSpanInappropriateUse)
         {
         }
 
         public override string Id => ResourceKeyProvider.StringLookup.GetMessage(-730505182 ^ -730449814);
-        public override string Caption => PdfLib.Matterhorn.Properties.Resources.CheckCaptionSpanTag;
+        public override string Caption => FENREZA.Matterhorn.Properties.Resources.CheckCaptionSpanTag;
 		public override uint UAWeight => 2;
     }
 }

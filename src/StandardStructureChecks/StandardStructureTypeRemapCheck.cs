@@ -1,7 +1,7 @@
 using System.Globalization;
 using CheckVisitors;
 using SymbolNames;
-using PdfLib.Matterhorn.Properties;
+using FENREZA.Matterhorn.Properties;
 
 namespace StandardStructureChecks
 {
@@ -23,7 +23,7 @@ namespace StandardStructureChecks
 
 
 		public override string Id => ResourceKeyProvider.StringLookup.GetMessage(-620508039 ^ -98062408 ^ 556219291);
-		public override string Caption => PdfLib.Matterhorn.Properties.Resources.CheckCaptionStandardStructureTypeIsNotRemapped;
+		public override string Caption => FENREZA.Matterhorn.Properties.Resources.CheckCaptionStandardStructureTypeIsNotRemapped;
 		public override uint UAWeight => 2;
     }
 }

@@ -11,7 +11,7 @@ using SortedIntTrees;
 using StructureTrees;
 using Tagging;
 using Tree.Leaves;
-using PdfLib.Matterhorn.Properties;
+using FENREZA.Matterhorn.Properties;
 
 namespace StructuralParentTreeChecks
 {
@@ -164,7 +164,7 @@ namespace StructuralParentTreeChecks
 		#endregion
 
         public override string Id => ResourceKeyProvider.StringLookup.GetMessage(453529152 ^ 453711586);
-        public override string Caption => PdfLib.Matterhorn.Properties.Resources.CheckCaptionStructuralParentTree;
+        public override string Caption => FENREZA.Matterhorn.Properties.Resources.CheckCaptionStructuralParentTree;
 		public override uint UAWeight => 3;
     }
 }

@@ -6,7 +6,7 @@ using DocumentNodes;
 using Pdf.StructureTree;
 using StructureTrees;
 using Tagging;
-using PdfLib.Matterhorn.Properties;
+using FENREZA.Matterhorn.Properties;
 
 namespace StructureElementChecks
 {
@@ -69,7 +69,7 @@ namespace StructureElementChecks
 		}
 
         public override string Id => ResourceKeyProvider.StringLookup.GetMessage(165318450 ^ 165271548);
-        public override string Caption => PdfLib.Matterhorn.Properties.Resources.CheckCaptionStructureElementHasParentKey;
+        public override string Caption => FENREZA.Matterhorn.Properties.Resources.CheckCaptionStructureElementHasParentKey;
 		public override uint UAWeight => 3;
     }
 }

@@ -1,5 +1,5 @@
 using System;
-using UriCore;
+using UriParts;
 
 namespace UriParsing2
 {

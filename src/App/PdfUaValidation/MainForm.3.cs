@@ -184,7 +184,7 @@ namespace App.PdfUaValidation
 
         private void AddAnnotationToNode(string name, IPdfFile file, ConstraintHost host, ShapeBase shape, string title)
         {
-            TaggedElement element = FindTreeNodeByName(file.GetCatalog().Root, name);
+            TaggedElement element = FindTreeNodeByName(file.GetCatalog().GetStructureTree(), name);
             if (element == null)
             {
                 return;

@@ -133,18 +133,18 @@ namespace App.PdfUaValidation
             // iconCollection: the state pictures of the summary rows, by the state codes that
             // SyncRecords gives (0 warned, 1 failed, 2 incomplete, 10 passed, 11 terminated)
             // 
-            this.iconCollection.Add("check_disabled", "check_disabled", typeof(PAC.Properties.Resources));
+            this.iconCollection.Add("check_disabled", "check-disabled", typeof(PAC.Properties.Resources));
             this.iconCollection.Add("delete1", "delete1", typeof(PAC.Properties.Resources));
-            this.iconCollection.Add("sign_warning1", "sign_warning1", typeof(PAC.Properties.Resources));
-            this.iconCollection.Add("check_disabled_on_grey", "check_disabled_on_grey", typeof(PAC.Properties.Resources));
-            this.iconCollection.Add("delete_disabled", "delete_disabled", typeof(PAC.Properties.Resources));
-            this.iconCollection.Add("sign_forbidden", "sign_forbidden", typeof(PAC.Properties.Resources));
-            this.iconCollection.Add("sign_forbidden_disabled", "sign_forbidden_disabled", typeof(PAC.Properties.Resources));
-            this.iconCollection.Add("sign_forbidden_disabled_on_grey", "sign_forbidden_disabled_on_grey", typeof(PAC.Properties.Resources));
-            this.iconCollection.Add("sign_warning_disabled", "sign_warning_disabled", typeof(PAC.Properties.Resources));
-            this.iconCollection.Add("sign_warning_disabled_on_grey", "sign_warning_disabled_on_grey", typeof(PAC.Properties.Resources));
+            this.iconCollection.Add("sign_warning1", "sign-warning1", typeof(PAC.Properties.Resources));
+            this.iconCollection.Add("check_disabled_on_grey", "check-disabled-on-grey", typeof(PAC.Properties.Resources));
+            this.iconCollection.Add("delete_disabled", "delete-disabled", typeof(PAC.Properties.Resources));
+            this.iconCollection.Add("sign_forbidden", "sign-forbidden", typeof(PAC.Properties.Resources));
+            this.iconCollection.Add("sign_forbidden_disabled", "sign-forbidden-disabled", typeof(PAC.Properties.Resources));
+            this.iconCollection.Add("sign_forbidden_disabled_on_grey", "sign-forbidden-disabled-on-grey", typeof(PAC.Properties.Resources));
+            this.iconCollection.Add("sign_warning_disabled", "sign-warning-disabled", typeof(PAC.Properties.Resources));
+            this.iconCollection.Add("sign_warning_disabled_on_grey", "sign-warning-disabled-on-grey", typeof(PAC.Properties.Resources));
             this.iconCollection.Add("check2", "check2", typeof(PAC.Properties.Resources));
-            this.iconCollection.Add("program_error", "program_error", typeof(PAC.Properties.Resources));
+            this.iconCollection.Add("program_error", "program-error", typeof(PAC.Properties.Resources));
             // 
             // mainLayout
             // 

@@ -1,4 +1,4 @@
-namespace PdfLib.Matterhorn.Properties;
+namespace FENREZA.Matterhorn.Properties;
 
 using static AuthHolder;
 using static ResourceKeyProvider.StringLookup;
