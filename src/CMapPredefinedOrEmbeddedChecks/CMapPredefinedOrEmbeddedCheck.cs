@@ -30,7 +30,7 @@ internal class CMapPredefinedOrEmbeddedCheck : CheckVisitors.PdfCheckBase
         try {
             // The Encoding entry is read from the font descriptor dictionary, and a missing entry
             // is a fail.
-            Tree.Core.TreeNode encoding = font.Descriptor.GetDictionary().Get(CacheKey.Encoding);
+            Tree.Core.TreeNode encoding = font.Descriptor.GetRootRecord().GetChild(CacheKey.Encoding);
             if (encoding == null) {
                 FailOnContentObject(instruction, FENREZA.Matterhorn.Properties.Resources.CheckFailCMapPredefinedOrEmbedded);
             } else if (encoding is PdfName handle) {

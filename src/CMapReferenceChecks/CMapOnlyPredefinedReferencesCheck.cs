@@ -34,11 +34,11 @@ internal class CMapOnlyPredefinedReferencesCheck : CheckVisitors.PdfCheckBase
         try {
             // A non-stream Encoding, such as a name, gives null here and is not judged by this
             // check.
-            PdfStreams2.PdfEncodedStream embeddedCMap = font.Descriptor.GetDictionary().Get(CacheKey.Encoding) as PdfStreams2.PdfEncodedStream;
+            PdfStreams2.PdfEncodedStream embeddedCMap = font.Descriptor.GetRootRecord().GetChild(CacheKey.Encoding) as PdfStreams2.PdfEncodedStream;
             if (embeddedCMap == null) {
                 return;
             }
-            Tree.Core.TreeNode useCMap = embeddedCMap.GetStreamDictionary().Get(CacheKey.UseCMap);
+            Tree.Core.TreeNode useCMap = embeddedCMap.GetStreamDictionary().GetChild(CacheKey.UseCMap);
             // An embedded CMap without UseCMap references nothing and produces no result.
             if (useCMap == null) {
                 return;

@@ -29,7 +29,7 @@ internal class CharactersUnicodeMappableCheck : CheckVisitors.PdfCheckBase
         }
         string? unused;
         // Only the success of decoding matters. The decoded string is discarded.
-        if (instruction.GetHost().Font.ToUnicodeDecoding(instruction.Text.ToBytes(), out unused)) {
+        if (instruction.GetHost().Font.TryGlyphsToString(instruction.Text.ToBytes(), out unused)) {
             IncrementPassed();
         } else {
             FailOnContentObject(instruction, Resources.CheckFailCharactersUnicodeMappable);

@@ -141,7 +141,7 @@ namespace ContrastRules
                 {
                     // Each code is mapped by itself so whitespace glyphs can be skipped.
                     ByteNumber[] codes = new ByteNumber[] { text.Text.GetCodes()[i] };
-                    text.GetHost().Font.ToUnicode(codes, out var unicode);
+                    text.GetHost().Font.TryGlyphsToString(codes, out var unicode);
                     if (!String.IsNullOrWhiteSpace(unicode))
                     {
                         ConvexGeometry.ConvexPolygon glyph = text.GetGlyphGeometry(i);

@@ -91,7 +91,7 @@ namespace EmbeddedFontChecks
         private bool CheckType0(TreeNode obj4Font)
         {
             // Only the first descendant font is inspected.
-            TreeNode obj4Descendant = obj4Font.GetName(CacheKey.DescendantFonts).GetAt(0);
+            TreeNode obj4Descendant = obj4Font.GetName(CacheKey.DescendantFonts).GetChildAsOne(0);
             TreeNode fontDescriptor = obj4Descendant.GetNode(CacheKey.FontDescriptor);
             CacheKey subtype = obj4Descendant.GetDictionary(CacheKey.Subtype).Symbol;
             if (subtype == CacheKey.CIDFontType0)

@@ -27,13 +27,13 @@ namespace FontSupplementChecks
             return encodingStream.GetStreamDictionary()
                 .GetNode(CacheKey.CIDSystemInfo)
                 .GetBoolean(CacheKey.Supplement)
-                .AsInt();
+                .GetIntValue();
         }
 
         internal override int? ReadFromFontDictionary(TreeNode systemInfo)
         {
             return systemInfo.GetBoolean(CacheKey.Supplement)
-                .AsInt();
+                .GetIntValue();
         }
 
         internal override bool ValuesMatch(int? fontValue, int? dictionaryValue)

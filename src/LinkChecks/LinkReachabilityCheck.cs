@@ -6,6 +6,7 @@ using System.Threading.Tasks;
 using Annotations.Core;
 using Annotations.Link;
 using Annotations.Uri;
+using lkJNadRlhG4pSVw8iTg;
 using PdfTagging2;
 using Roles;
 using Tagging;
@@ -47,7 +48,7 @@ namespace LinkChecks
 									.FirstOrDefault(k => k is AnnotationHolder) as AnnotationHolder;
 			// Only the first annotation holder among the kids is examined.
 			if (annotationHolder != null &&
-				annotationHolder.CreateImplObject() is LinkAnnotation linkAnnotation &&
+				annotationHolder.GetAnnotation() is LinkAnnotation linkAnnotation &&
 				linkAnnotation.Action is UriAction uriAction)
 				_tasks.Add((CheckThatUriIsValidAsync(uriAction.URI, 2), linkAnnotation));
 		}

@@ -32,7 +32,7 @@ namespace NonSymbolicTTFontEncodingChecks
 					return;
 				}
 
-				ObjectTree.TreeNode fontDictionary = font.Descriptor.GetDictionary();
+				ObjectTree.TreeNode fontDictionary = font.Descriptor.GetRootRecord();
 
 				if ((fontDictionary.GetChild(CacheKey.Subtype) as PdfName)?.Symbol != CacheKey.TrueType)
 				{

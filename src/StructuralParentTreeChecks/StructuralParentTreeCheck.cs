@@ -74,7 +74,7 @@ namespace StructuralParentTreeChecks
 
 			// A BinaryLeaf under the key is treated the same as no entry. Only a sequence entry
 			// can hold per-MCID references, so any other node is invalid.
-			Tree.Core.TreeNode item = this.parentTree.Find(structParent);
+			Tree.Core.TreeNode item = this.parentTree.Lookup(structParent);
 			SequenceNode elem = item as SequenceNode;
 			if (item == null || item is BinaryLeaf)
 				ReportMissingEntry(node, structParent);	// entry missing
@@ -138,7 +138,7 @@ namespace StructuralParentTreeChecks
 			if (parentTree == null)
 				return;
 
-			Tree.Core.TreeNode obj = parentTree.Find(key);
+			Tree.Core.TreeNode obj = parentTree.Lookup(key);
 			ObjectTree.TreeNode item;
             if (obj != null)
                 item = obj as ObjectTree.TreeNode;

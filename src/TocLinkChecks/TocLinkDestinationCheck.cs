@@ -130,16 +130,16 @@ namespace TocLinkChecks
                     switch (destinationFoundInPdf.GetSource())
                     {
                         case PaddedElement paddedElement:
-                            linkTargetProps = (paddedElement.GetPaddingRight().Resolve().ToDouble(), ((PdfPage)paddedElement.Page.GetTag()).Index);
+                            linkTargetProps = (paddedElement.GetPaddingRight().Number.GetDoubleValue(), ((PdfPage)paddedElement.Page.GetTag()).Index);
                             break;
                         case ThresholdElement thresholdElement:
-                            linkTargetProps = (thresholdElement.ReadThresholdValue().Resolve().ToDouble(), ((PdfPage)thresholdElement.Page.GetTag()).Index);
+                            linkTargetProps = (thresholdElement.ReadThresholdValue().Number.GetDoubleValue(), ((PdfPage)thresholdElement.Page.GetTag()).Index);
                             break;
                         case BoxElement boxElement:
-                            linkTargetProps = (boxElement.GetBottom().Resolve().ToDouble(), ((PdfPage)boxElement.Page.GetTag()).Index);
+                            linkTargetProps = (boxElement.GetBottom().Number.GetDoubleValue(), ((PdfPage)boxElement.Page.GetTag()).Index);
                             break;
                         case NumericElement numericElement:
-                            linkTargetProps = (numericElement.ReadNumericValue().Resolve().ToDouble(), ((PdfPage)numericElement.Page.GetTag()).Index);
+                            linkTargetProps = (numericElement.ReadNumericValue().Number.GetDoubleValue(), ((PdfPage)numericElement.Page.GetTag()).Index);
                             break;
                         default:
                             // Page -1 matches no collected heading, so a destination of any other

@@ -38,7 +38,7 @@ namespace Type2FontCidToGidCheck
             {
                 // Only the first descendant font is read; a missing key or an empty array throws
                 // and lands in the catch.
-                var cidFont = curFont.Descriptor.GetFontDictionary().GetName(CacheKey.DescendantFonts).GetChildAsOne(0);
+                var cidFont = curFont.Descriptor.GetRootRecord().GetName(CacheKey.DescendantFonts).GetChildAsOne(0);
 
                 if (cidFont.GetDictionary(CacheKey.Subtype).Symbol != CacheKey.CIDFontType2)
                     return ;

@@ -32,14 +32,14 @@ namespace WritingModeChecks
             {
                 // The stream read here is parsed as a character map whose writing mode is compared
                 // with the stream dictionary's WMode.
-                var file2 = font.Descriptor.GetDictionary().Get(CacheKey.Encoding) as PdfEncodedStream;
+                var file2 = font.Descriptor.GetRootRecord().GetChild(CacheKey.Encoding) as PdfEncodedStream;
                 if (file2 == null)
                     return;
 
                 using (var file2StreamCopy = new ByteBuffer(file2.GetDecodedData()))
                 {
                     var file2dict = RecordParser.ReadDocument(file2StreamCopy);
-                    var file1dict = file2.GetStreamDictionary().Get(CacheKey.WMode) as PdfInteger;
+                    var file1dict = file2.GetStreamDictionary().GetChild(CacheKey.WMode) as PdfInteger;
                     // An absent WMode entry counts as 0, horizontal writing.
                     var file1Hmode = file1dict != null ? file1dict.GetIntValue() : 0;
                     var file2Hmode = file2dict.WritingMode;

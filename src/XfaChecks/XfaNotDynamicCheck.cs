@@ -19,7 +19,7 @@ namespace XfaChecks
         public override void OnAcroFormStart(FieldsWrapper context)
         {
             // The XFA entry may be a single stream or an array of alternating names and streams.
-            var obj = context.GetInner().GetDictionary().Get(CacheKey.XFA);
+            var obj = context.GetInner().GetRootRecord().GetChild(CacheKey.XFA);
 
             XmlDocument doc;
             // When XFA is neither a stream nor an array, the check records nothing.

@@ -69,7 +69,7 @@ namespace PdfAccessibility.FontGlyphNames
                     return;
                 }
 
-                TreeNode fontDictionary = font.Descriptor.GetDictionary();
+                TreeNode fontDictionary = font.Descriptor.GetRootRecord();
                 // Every link of this chain must hold; the first missing or wrongly typed entry
                 // ends the check for this font.
                 if (!((fontDictionary.GetChild(CacheKey.Subtype) as PdfName)?.Symbol == CacheKey.TrueType && (fontDictionary.GetChild(CacheKey.FontDescriptor) is TreeNode fontDescriptor) && (fontDescriptor.GetChild(CacheKey.Flags) is PdfInteger flags) && (flags.GetIntValue() & 0x20) != 0 && (fontDictionary.GetChild(CacheKey.Encoding) is TreeNode encoding) && (encoding.GetChild(CacheKey.Differences) is SequenceNode differences)))
@@ -86,7 +86,7 @@ namespace PdfAccessibility.FontGlyphNames
                         // A name passes only if each part split on '_' is in the glyph list, so a
                         // ligature name like "f_i" needs both "f" and "i" listed. Integer entries
                         // in Differences are codes and are skipped.
-                        if ((p = enumerator.Current as PdfName) != null && !p.Name.Split('_').All(dQkdEvZjtBMURcP7vAcH.AdobeGlyphList.ByName.ContainsKey))
+                        if ((p = enumerator.Current as PdfName) != null && !p.Name.Split('_').All(dQkdEvZjtBMURcP7vAcH.GlyphName.ByName.ContainsKey))
                         {
                             FailOnContentObject(a, Resources.CheckFailNonSymbolicTTFontContainsOnlyAdobeGlyphNames);
                             return;

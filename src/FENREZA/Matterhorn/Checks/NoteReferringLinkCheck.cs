@@ -135,16 +135,16 @@ internal class NoteReferringLinkCheck : CheckVisitors.PdfCheckBase
             switch( destinationObject )
             {
                 case PaddedElement paddedElement:
-                    (top, left, page) = (paddedElement.GetPaddingRight().GetPdfObject().GetDouble(), paddedElement.GetPaddingTop().GetPdfObject().GetDouble(), paddedElement.Page);
+                    (top, left, page) = (paddedElement.GetPaddingRight().Number.GetDoubleValue(), paddedElement.GetPaddingTop().Number.GetDoubleValue(), paddedElement.Page);
                     break;
                 case ThresholdElement thresholdElement:
-                    (top, left, page) = (thresholdElement.ReadThresholdValue().GetPdfObject().GetDouble(), 0, thresholdElement.Page);
+                    (top, left, page) = (thresholdElement.ReadThresholdValue().Number.GetDoubleValue(), 0, thresholdElement.Page);
                     break;
                 case BoxElement boxElement:
-                    (top, left, page) = (boxElement.GetBottom().GetPdfObject().GetDouble(), boxElement.GetLeft().GetPdfObject().GetDouble(), boxElement.Page);
+                    (top, left, page) = (boxElement.GetBottom().Number.GetDoubleValue(), boxElement.GetLeft().Number.GetDoubleValue(), boxElement.Page);
                     break;
                 case NumericElement numericElement:
-                    (top, left, page) = (numericElement.ReadNumericValue().GetPdfObject().GetDouble(), 0, numericElement.Page);
+                    (top, left, page) = (numericElement.ReadNumericValue().Number.GetDoubleValue(), 0, numericElement.Page);
                     break;
                 // int.MinValue marks an unknown destination kind and is rejected below.
                 default:
@@ -152,7 +152,7 @@ internal class NoteReferringLinkCheck : CheckVisitors.PdfCheckBase
                     break;
             }
 
-            var pageIndex = page == null ? -1 : PdfPage.Wrap( page, CurrentDocument.GetInstance() ).Index;
+            var pageIndex = page == null ? -1 : PdfPage.Wrap( page, CurrentDocument.GetCatalog() ).Index;
 
             if( top == int.MinValue || left == int.MinValue || pageIndex == -1 )
             {

@@ -20,7 +20,7 @@ internal class OutlinePresenceCheck : CheckVisitors.PdfCheckBase
 
     public override void OnDocumentStart()
     {
-        this.outlinesExist = CurrentDocument.GetInstance().Outlines?.First != null;
+        this.outlinesExist = CurrentDocument.GetCatalog().Outlines?.First != null;
     }
 
     public override void OnStructureElementStart( TaggedElement elem )
