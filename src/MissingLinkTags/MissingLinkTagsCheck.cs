@@ -29,7 +29,7 @@ namespace MissingLinkTags
         public override void OnDocumentStart()
         {
             // Loaded per document so lookups never use the previous document's structure.
-            documentDestinations = CurrentDocument.GetDestinations().Root;
+            documentDestinations = CurrentDocument.GetCatalog().GetStructureTree();
         }
 
         /// <summary>

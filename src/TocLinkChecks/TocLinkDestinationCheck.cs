@@ -107,7 +107,7 @@ namespace TocLinkChecks
             {
                 // A destination that resolves through the name table gets a warning and is not
                 // checked further against headings.
-                var (destinationFoundInPdf, targetFoundByName) = UtilFunctions.ResolveDestination(destinationForTocILink, CurrentDocument.GetCatalog().GetNames()?.GetDestinations());
+                var (destinationFoundInPdf, targetFoundByName) = UtilFunctions.ResolveDestination(destinationForTocILink, CurrentDocument.GetCatalog().GetNameDictionary()?.GetDestinations());
                 if (targetFoundByName)
                 {
                     WarnOnStructureElement(tocILinkStructureElement, FENREZA.Matterhorn.Properties.Resources.CheckWarnTOCILinkIsNamed);

@@ -91,7 +91,7 @@ internal class NoteReferringLinkCheck : CheckVisitors.PdfCheckBase
         var linkAnnotation = elem.Kids
             .Select( kid => kid as AnnotationHolder )
             .FirstOrDefault( kidMarkedObjectReference => kidMarkedObjectReference != null )?
-            .GetParentTreeValue() as LinkAnnotation;
+            .GetAnnotation() as LinkAnnotation;
 
         if( linkAnnotation == null )
         {
@@ -116,7 +116,7 @@ internal class NoteReferringLinkCheck : CheckVisitors.PdfCheckBase
 
         // Named destinations are resolved against the document's name tree; a null names
         // dictionary is passed through as null.
-        var destination = UtilFunctions.ResolveDestination( link.ResolveDestination(), CurrentDocument.GetInstance().GetNames()?.GetDestinations() ).Item1;
+        var destination = UtilFunctions.ResolveDestination( link.ResolveDestination(), CurrentDocument.GetCatalog().GetNameDictionary()?.GetDestinations() ).Item1;
         if( destination == null )
         {
             return;

@@ -28,7 +28,7 @@ namespace FENREZA.CheckerLib.Tests.Complex
                 return;
 
             // If the structure element is no figure or its layout provides a bounding box
-            if (!TagUtilsWrapper.IsFigure(structureElement) || structureElement.Owner?.Layout?.GetBBox() != null)
+            if (!TagUtilsWrapper.IsFigure(structureElement) || structureElement.Owner?.Layout?.GetBorder() != null)
                 IncrementPassed();
             else
                 FailOnStructureElement(structureElement, Properties.Resources.CheckFailFigureHasBBox);
