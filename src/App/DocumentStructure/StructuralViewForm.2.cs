@@ -46,9 +46,9 @@ namespace App.DocumentStructure
                     {
                         return findChildNode;
                     }
-                    string iD = o.get_Lang();
+                    string iD = o.StructureType;
                     TaggedElement structureElementProperties = childNode.Tag as TaggedElement;
-                    if (structureElementProperties != null && structureElementProperties.get_Lang().Equals(iD))
+                    if (structureElementProperties != null && structureElementProperties.StructureType.Equals(iD))
                     {
                         return childNode;
                     }
@@ -91,11 +91,11 @@ namespace App.DocumentStructure
                         var v = tag as TaggedElement;
                         if (v != null)
                         {
-                            var w = v.get_Lang();
+                            var w = v.StructureType;
                             var y = childNode.Tag as TaggedElement;
                             if (y != null)
                             {
-                                if (y.get_Lang().Equals(w))
+                                if (y.StructureType.Equals(w))
                                 {
                                     return childNode;
                                 }
@@ -137,11 +137,11 @@ namespace App.DocumentStructure
                     var structureElementProperties = tag as TaggedElement;
                     if (structureElementProperties != null)
                     {
-                        string iD = structureElementProperties.get_Lang();
+                        string iD = structureElementProperties.StructureType;
                         TaggedElement structureElementProperties2 = parentNode.Tag as TaggedElement;
                         if (structureElementProperties2 != null)
                         {
-                            if (structureElementProperties2.get_Lang().Equals(iD))
+                            if (structureElementProperties2.StructureType.Equals(iD))
                             {
                                 return parentNode;
                             }
@@ -172,13 +172,13 @@ namespace App.DocumentStructure
         {
             selectedNode = e.Node;
             ShowNodeProperties(e.Node);
-            InformationViewWebView();
+            StartBackgroundLoad();
         }
         private void OnTreeFocusChanged(object sender, FocusedNodeChangedEventArgs e)
         {
             selectedNode = e.Node;
             ShowNodeProperties(e.Node);
-            InformationViewWebView();
+            StartBackgroundLoad();
         }
         /// <summary>
         /// Rebuilds the detail panel from scratch for the focused node. BeginUpdate and EndUpdate
@@ -204,7 +204,7 @@ namespace App.DocumentStructure
 
                 string value = structure.Title == null ? "" : string.Concat(StringLookup.GetMessage(381242472 ^ 381243492), structure.Title.Replace(StringLookup.GetMessage(unchecked(-1878127470 - -1397295290) ^ -480835242), StringLookup.GetMessage(424695170 ^ 424692130)), StringLookup.GetMessage(-1426193205 ^ -1426188089));
                 detailTree.AppendNode(new object[] { PAC.Properties.Resources.StructuralView_UpdateProperties_Title, value }, elGeneral.Id);
-                string s,str = structure.get_Lang();
+                string s,str = structure.StructureType;
                 // Resolves the element's type to a reserved type. A reserved type is used as is. A
                 // custom type is followed through roleMap until it reaches a reserved type, a
                 // null, or its own starting type again. A type that is neither reserved nor mapped
@@ -233,8 +233,8 @@ namespace App.DocumentStructure
                 // empty quoted value.
                 detailTree.AppendNode(new object[] { PAC.Properties.Resources.StructuralView_UpdateProperties_Role, s != null ? string.Concat(StringLookup.GetMessage(-942206744 ^ -942207772), s, StringLookup.GetMessage(-751518312 ^ -371811986 ^ 987904250)) : "" }, elGeneral.Id);
                 detailTree.AppendNode(new object[] { PAC.Properties.Resources.StructuralView_AddMarkedContentproperties_Actual_Text, structure.ActualText != null ? string.Concat(StringLookup.GetMessage(-121138903 ^ -121139931), structure.ActualText.Replace(StringLookup.GetMessage(2146064048 >> 3 ^ 268261068), StringLookup.GetMessage(1193642720 >> 1 ^ 596826448)), StringLookup.GetMessage(-1699491323 ^ -358834610 ^ 1882148935)) : "" }, elGeneral.Id);
-                detailTree.AppendNode(new object[] { PAC.Properties.Resources.StructuralView_AddMarkedContentproperties_Alternate_Text, structure.get_Title() != null ? string.Concat(StringLookup.GetMessage(-288080864 ^ -288088020), structure.get_Title().Replace(StringLookup.GetMessage(~-1683444865 ^ 1683441818), StringLookup.GetMessage(1983680229 ^ 1983681221)), StringLookup.GetMessage(-276810977 ^ 1803341614 ^ -2063802307)) : "" }, elGeneral.Id);
-                detailTree.AppendNode(new object[] { PAC.Properties.Resources.StructuralView_AddMarkedContentproperties_Expansion_Text, structure.get_ActualText() != null ? string.Concat(StringLookup.GetMessage(-1515396042 ^ -1515390918), structure.get_ActualText().Replace(StringLookup.GetMessage(2049894217 - 1188222874 ^ 861672373), StringLookup.GetMessage(-468464247 + -1631632026 ^ -2100097329)), StringLookup.GetMessage(-2103121832 ^ -2103118764)) : "" }, elGeneral.Id);
+                detailTree.AppendNode(new object[] { PAC.Properties.Resources.StructuralView_AddMarkedContentproperties_Alternate_Text, structure.Alt != null ? string.Concat(StringLookup.GetMessage(-288080864 ^ -288088020), structure.Alt.Replace(StringLookup.GetMessage(~-1683444865 ^ 1683441818), StringLookup.GetMessage(1983680229 ^ 1983681221)), StringLookup.GetMessage(-276810977 ^ 1803341614 ^ -2063802307)) : "" }, elGeneral.Id);
+                detailTree.AppendNode(new object[] { PAC.Properties.Resources.StructuralView_AddMarkedContentproperties_Expansion_Text, structure.Expansion != null ? string.Concat(StringLookup.GetMessage(-1515396042 ^ -1515390918), structure.Expansion.Replace(StringLookup.GetMessage(2049894217 - 1188222874 ^ 861672373), StringLookup.GetMessage(-468464247 + -1631632026 ^ -2100097329)), StringLookup.GetMessage(-2103121832 ^ -2103118764)) : "" }, elGeneral.Id);
                 detailTree.AppendNode(new object[] { PAC.Properties.Resources.StructuralView_AddMarkedContentproperties_Language, structure.Lang != null ? string.Concat(StringLookup.GetMessage(2049894217 - 1188222874 ^ 861672355), structure.Lang.Replace(StringLookup.GetMessage(-(233158382) ^ -233155320), StringLookup.GetMessage(460237974 << 1 ^ 920470796)), StringLookup.GetMessage(1843487677 ^ 1843494833)) : "" }, elGeneral.Id);
                 elGeneral.Expanded = true;
                 // Opens the General group so the properties are visible without an extra click.
@@ -301,11 +301,11 @@ namespace App.DocumentStructure
                 // nothing.
                 if (linkAnnotation.Action != null && linkAnnotation.Action.Type == ObjectKind.Uri)
                 {
-                    TreeNode pdfNumber = ((UriAction)(object)linkAnnotation.Action).GetSource().GetRootRecord().Get(CacheKey.IsMap);
+                    TreeNode pdfNumber = ((UriAction)(object)linkAnnotation.Action).GetSource().GetRootRecord().GetChild(CacheKey.IsMap);
                     // The row shown depends on a boolean flag read from the action source's root
                     // record. A missing entry, or one that is not a pair, falls through to the
                     // second row.
-                    if (pdfNumber != null && pdfNumber.IsPair() && pdfNumber.AsPair().ReadBoolean())
+                    if (pdfNumber != null && pdfNumber.IsPair() && pdfNumber.AsPair().GetValue())
                     {
                         values = new object[] { StringLookup.GetMessage(-1294655053 ^ -1294647921), StringLookup.GetMessage(1534115374 << 3 ^ -611979974), StringLookup.GetMessage(unchecked(-985358134 + 179921555) ^ -805431059) };
                         detailTree.AppendNode(values, -1);

@@ -16,7 +16,7 @@ namespace App.DocumentStructure
         /// element has no owner. Each group is added only when its attribute object exists. Each
         /// row inside a group is added only when its property is non-null, except the table scope.
         /// </summary>
-        private void AddElementNodes(Tagging.TaggedElement element)
+        private void AddElementNodes(global::Tagging.TaggedElement element)
         {
             // An element without an owner shows no attribute root at all, not an empty one.
             if (element.Owner != null)
@@ -124,9 +124,9 @@ namespace App.DocumentStructure
 
                     // The bounding box is read twice, once for the null test and once for use, so
                     // the getter runs twice per element.
-                    if (element.Owner.Layout.MnDK23YtB4() != null)
+                    if (element.Owner.Layout.GetBorder() != null)
                     {
-                        var box = element.Owner.Layout.MnDK23YtB4();
+                        var box = element.Owner.Layout.GetBorder();
                         // Coordinates are joined in left, bottom, right, top order, with a
                         // separator message between each pair, so seven strings are needed. For a
                         // box of 10, 20, 300, 400 the value is those four numbers in that order,
@@ -377,7 +377,7 @@ namespace App.DocumentStructure
 
                     // The category is read through a method call rather than a property, but it is
                     // null-checked the same way.
-                    var category = element.Owner.PrintField.qsFKPH4MVH();
+                    var category = element.Owner.PrintField.GetCategory();
                     if (category != null)
                     {
                         string str;

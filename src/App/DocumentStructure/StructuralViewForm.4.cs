@@ -19,10 +19,15 @@ using Model;
 using PAC.Properties;
 using PdfTextLayout;
 using Tagging;
+using App.Pages;
+using LEsHKo9mCCE9LmIInUJ;
+using lkJNadRlhG4pSVw8iTg;
 using StringLookup = ResourceKeyProvider.StringLookup;
 
 namespace App.DocumentStructure
 {
+    using Point = System.Drawing.Point;
+
     internal partial class StructuralViewForm : XtraForm
     {
         /// <summary>
@@ -38,7 +43,7 @@ namespace App.DocumentStructure
                 StringLookup.GetMessage(-682392722 ^ -682385566) + tag + StringLookup.GetMessage(381242472 ^ 381243492),
                 StringLookup.GetMessage(-550927378 ^ -550919252)
             };
-            FIiSyWlmWm.AppendNode(list, -1);
+            detailTree.AppendNode(list, -1);
             string actual = p_tag.GetMarkedInfo().ActualText;
             object[] list2 =
             {
@@ -46,7 +51,7 @@ namespace App.DocumentStructure
                 (actual != null) ? StringLookup.GetMessage(unchecked(1390010318 - 1612481493) ^ -222476299) + actual.Replace(StringLookup.GetMessage(1252954643 ^ 1252953609), StringLookup.GetMessage(~88760738 ^ -88767875)) + StringLookup.GetMessage(947553829 ^ 947558953) : "",
                 (actual != null) ? StringLookup.GetMessage(418494475 ^ -1738726127 ^ -2136162984) : ""
             };
-            FIiSyWlmWm.AppendNode(list2, -1);
+            detailTree.AppendNode(list2, -1);
             string alt = p_tag.GetMarkedInfo().Alt;
             object[] list3 =
             {
@@ -54,15 +59,15 @@ namespace App.DocumentStructure
                 (alt != null) ? StringLookup.GetMessage(856053595 ^ 856050519) + alt.Replace(StringLookup.GetMessage(1726001831 ^ 1726000829), StringLookup.GetMessage(460237974 << 1 ^ 920470796)) + StringLookup.GetMessage(-1961573098 ^ -75512985 ^ 1886067325) : "",
                 (alt != null) ? StringLookup.GetMessage(1675660870 >> 3 ^ 209465738) : ""
             };
-            FIiSyWlmWm.AppendNode(list3, -1);
-            string expansion = p_tag.GetMarkedInfo().E;
+            detailTree.AppendNode(list3, -1);
+            string expansion = p_tag.GetMarkedInfo().Expansion;
             object[] list4 =
             {
                 Resources.StructuralView_AddMarkedContentproperties_Expansion_Text,
                 (expansion != null) ? StringLookup.GetMessage(-882737605 << 6 ^ -660630836) + expansion.Replace(StringLookup.GetMessage(-276810977 ^ 1803341614 ^ -2063802325), StringLookup.GetMessage(unchecked(19600124 + 673036581) ^ 692637697)) + StringLookup.GetMessage(-682392722 ^ -682385566) : "",
                 (expansion != null) ? StringLookup.GetMessage(819413927 ^ 819422181) : ""
             };
-            FIiSyWlmWm.AppendNode(list4, -1);
+            detailTree.AppendNode(list4, -1);
             string language = p_tag.GetMarkedInfo().Lang;
             object[] list5 =
             {
@@ -70,14 +75,14 @@ namespace App.DocumentStructure
                 (language != null) ? StringLookup.GetMessage(1878257406 ^ 1878258418) + language.Replace(StringLookup.GetMessage(947553829 ^ 947558975), StringLookup.GetMessage(-1383189143 ^ -1383192247)) + StringLookup.GetMessage(1690824579 ^ 149219440 ^ 1814240255) : "",
                 (language != null) ? StringLookup.GetMessage(1675660870 >> 3 ^ 209465738) : ""
             };
-            FIiSyWlmWm.AppendNode(list5, -1);
+            detailTree.AppendNode(list5, -1);
             // Artifact type and subtype rows are added only for artifacts that have marked info.
             // Other elements stop after the language row.
             if (!p_tag.IsArtifact() || p_tag.GetMarkedInfo() == null)
             {
                 return;
             }
-            ObjectTree.TreeNode attributes = p_tag.GetMarkedInfo().GetMetadata().GetDictionary();
+            ObjectTree.TreeNode attributes = p_tag.GetMarkedInfo().GetAttributeOwner().GetDictionary().AsGroup();
             string text = string.Empty;
             Tree.Core.TreeNode attributeObject = attributes.GetChild(CacheKey.Type);
             // Type is shown only when the entry is an indexed node. Otherwise the row is still
@@ -87,7 +92,7 @@ namespace App.DocumentStructure
                 text = attributeObject.AsIndexed().Name;
             }
             object[] list6 = { StringLookup.GetMessage(-1349093218 << 1 ^ 1596772702), text };
-            FIiSyWlmWm.AppendNode(list6, -1);
+            detailTree.AppendNode(list6, -1);
             string text2 = string.Empty;
             Tree.Core.TreeNode attributeObject2 = attributes.GetChild(CacheKey.Subtype);
             // Same rule as Type: a subtype that is absent or not indexed gives an empty row rather
@@ -97,14 +102,14 @@ namespace App.DocumentStructure
                 text2 = attributeObject2.AsIndexed().Name;
             }
             object[] list7 = { StringLookup.GetMessage(311347596 ^ 311355874), text2 };
-            FIiSyWlmWm.AppendNode(list7, -1);
+            detailTree.AppendNode(list7, -1);
         }
         private void OnPreviewPaint(object sender, PaintEventArgs e)
         {
             // SourceOver blends the cached page image over what is already painted, drawn from the
             // panel's top-left corner.
             e.Graphics.CompositingMode = CompositingMode.SourceOver;
-            e.Graphics.DrawImage(image, 0, 0);
+            e.Graphics.DrawImage(pageBitmap, 0, 0);
         }
         /// <summary>
         /// Unites the on-page bounds of every content item under p_node that lies on p_pageIndex.
@@ -113,7 +118,7 @@ namespace App.DocumentStructure
         private Region BuildElementRegion(TaggedElement p_node, int p_pageIndex, float p_renderingScale, float p_canvasHeight)
         {
             FilterList items = CollectPageGeometry(p_pageIndex, p_node);
-            TallComponents.PDF.Rasterizer.Rectangle value = meSSfD2CCq.GetPage(p_pageIndex).MediaBox;
+            TallComponents.PDF.Rasterizer.Rectangle value = context.GetPage(p_pageIndex).MediaBox;
             // A null MediaBox is treated as having its origin at (0,0). Otherwise its left and
             // bottom are subtracted so pages whose box does not start at the origin still line up
             // with the rendered image.
@@ -126,7 +131,7 @@ namespace App.DocumentStructure
             }
             Region region = new Region();
             region.MakeEmpty();
-            IEnumerator<ConvexGeometry.Element> enumerator = items.GetEnumerator();
+            IEnumerator<ConvexGeometry.ConvexPolygon> enumerator = items.GetEnumerator();
             try
             {
                 while (enumerator.MoveNext())
@@ -172,7 +177,7 @@ namespace App.DocumentStructure
                     MarkedContentRef value = current as MarkedContentRef;
                     if (value != null && value.Page.Index == p_pageIndex)
                     {
-                        MarkedContentElement structureElement = (MarkedContentElement)oFkSrEDfan.Pages[value.Page.Index].GetOwner().FindElement(value);
+                        MarkedContentElement structureElement = (MarkedContentElement)document.Pages[value.Page.Index].GetOwner().FindMarkedContent(value);
                         if (structureElement != null)
                         {
                             itemList.AddRange(CollectContainerGeometry(structureElement));
@@ -228,7 +233,7 @@ namespace App.DocumentStructure
         /// </summary>
         private Region GetHighlightRegion(object p_element, int p_pageIndex, float p_renderingScale, float p_canvasHeight)
         {
-            TallComponents.PDF.Rasterizer.Rectangle value = meSSfD2CCq.GetPage(p_pageIndex).MediaBox;
+            TallComponents.PDF.Rasterizer.Rectangle value = context.GetPage(p_pageIndex).MediaBox;
             float x = 0f;
             float y = 0f;
             if (value != null)
@@ -246,7 +251,7 @@ namespace App.DocumentStructure
             {
                 // This branch reads the shape from the focused tree node's Tag, not from
                 // p_element. Callers must pass the focused node's element here.
-                ShapeBase shape = (ShapeBase)WY5SgCi2u6.FocusedNode.Tag;
+                ShapeBase shape = (ShapeBase)pageTree.FocusedNode.Tag;
                 // Root info bounds take priority over structure bounds. If neither exists, the
                 // region is empty.
                 if (shape.GetRootInfo() != null)
@@ -402,17 +407,17 @@ namespace App.DocumentStructure
         {
             // Integer division centres the progress panel. Example: a container of 800x600 and a
             // panel of 200x50 give a location of (300, 275).
-            QS9SeuIDcA.Location = new Point(EK4SVsDGWg.Size.Width / 2 - QS9SeuIDcA.Size.Width / 2, EK4SVsDGWg.Size.Height / 2 - QS9SeuIDcA.Size.Height / 2);
+            progressPanel.Location = new Point(pagePanel.Size.Width / 2 - progressPanel.Size.Width / 2, pagePanel.Size.Height / 2 - progressPanel.Size.Height / 2);
         }
         private void StartBackgroundLoad()
         {
             // RunWorkerAsync throws while the worker is still busy, so a new load is started only
             // when the previous one has finished. It is also skipped when there is nothing to
             // load.
-            if (!i8HSYvIFeM.IsBusy && oPsSxXFpjS != null)
+            if (!loadWorker.IsBusy && selectedNode != null)
             {
-                QS9SeuIDcA.Show();
-                i8HSYvIFeM.RunWorkerAsync(oPsSxXFpjS);
+                progressPanel.Show();
+                loadWorker.RunWorkerAsync(selectedNode);
             }
         }
         private void OnTreeBeforeExpand(object sender, BeforeExpandEventArgs e)

@@ -67,13 +67,13 @@ namespace App.DocumentStructure
 							// only such a container can be mapped back to a structure kid and so
 							// to a page. A null result leaves the page index at -1 and nothing is
 							// drawn.
-							while (container != null && !(container.IsMarkedContent && container.AsReferenceable().GetMarkedInfo().MCID.HasValue && container.AsReferenceable().IsOwnedBy(oFkSrEDfan.GetCatalog().Root)))
+							while (container != null && !(container.IsMarkedContent && container.AsReferenceable().GetMarkedInfo().MCID.HasValue && container.AsReferenceable().IsOwnedBy(document.GetCatalog().GetStructureTree())))
 							{
 								container = container.GetParent();
 							}
 							if (container != null)
 							{
-								var kids = container.AsReferenceable().FindElement(oFkSrEDfan.GetCatalog().Root).Kids;
+								var kids = container.AsReferenceable().FindElement(document.GetCatalog().GetStructureTree()).Kids;
 								StructureKid kid = kids.GetKidByMCID(container.AsReferenceable().GetMarkedInfo().MCID.Value);
 								// Only a non-structural kid is a marked-content reference carrying
 								// a page, so only that case sets the page index.
@@ -97,13 +97,13 @@ namespace App.DocumentStructure
 							{
 								color = Color.FromArgb(128, 240, 126, 27);
 								ContentContainer container2 = markedElement;
-								while (container2 != null && !(container2.IsMarkedContent && container2.AsReferenceable().GetMarkedInfo().MCID.HasValue && container2.AsReferenceable().IsOwnedBy(oFkSrEDfan.GetCatalog().Root)))
+								while (container2 != null && !(container2.IsMarkedContent && container2.AsReferenceable().GetMarkedInfo().MCID.HasValue && container2.AsReferenceable().IsOwnedBy(document.GetCatalog().GetStructureTree())))
 								{
 									container2 = container2.GetParent();
 								}
 								if (container2 != null)
 								{
-									var kids2 = container2.AsReferenceable().FindElement(oFkSrEDfan.GetCatalog().Root).Kids;
+									var kids2 = container2.AsReferenceable().FindElement(document.GetCatalog().GetStructureTree()).Kids;
 									StructureKid kid2 = kids2.GetKidByMCID(container2.AsReferenceable().GetMarkedInfo().MCID.Value);
 									if (kid2.IsNonStructural())
 									{
@@ -140,7 +140,7 @@ namespace App.DocumentStructure
 									{
 										TaggedElement taggedElement = (TaggedElement)tag;
 										color = Color.FromArgb(128, 112, 160, 46);
-										num = WVYSwf0McM(taggedElement);
+										num = FindFirstPageIndex(taggedElement);
 									}
 								}
 							}
@@ -153,7 +153,7 @@ namespace App.DocumentStructure
 						// 24 pixels are kept free below the page for the page-number caption.
 						int num2 = pagePanel.Height - 24;
 						int width = pagePanel.Width;
-						Image image = context.te2ZyvxYp1(num);
+						Image image = context.GetBitmap(num);
 						if (image != null)
 						{
 							float num3 = (float)image.Width / (float)image.Height;
@@ -173,7 +173,7 @@ namespace App.DocumentStructure
 								num5 = num2 - 10;
 								num4 = num5 * num3;
 							}
-							float num6 = (float)context.MmnZmXDSHl(num);
+							float num6 = (float)context.GetPageHeight(num);
 							int num7 = (int)(((float)width - num4) / 2f);
 							int num8 = (int)(((float)num2 - num5) / 2f);
 							// Scale factor from page units to thumbnail pixels, based on the drawn
@@ -187,8 +187,8 @@ namespace App.DocumentStructure
 								{
 									if (tag is TaggedElement element)
 									{
-										region = bb0ScGtXTg(element, num, num9, num5);
-										string type = TagTreeHelper.ResolveRoleOrNull(element, oFkSrEDfan.GetCatalog().Root?.RoleMap);
+										region = BuildElementRegion(element, num, num9, num5);
+										string type = TagTreeHelper.ResolveRoleOrNull(element, document.GetCatalog().GetStructureTree()?.RoleMap);
 										// Form and Figure elements may list header ids whose
 										// targets, searched under the nearest Form ancestor, are
 										// shaded in the secondary colour.
@@ -197,22 +197,22 @@ namespace App.DocumentStructure
 											List<byte[]> list = TagTreeHelper.GetTableHeaders(element);
 											if (list.Count > 0)
 											{
-												TaggedElement formElement = TagTreeHelper.FindAncestorWithLabel(element, "Form", oFkSrEDfan.GetCatalog().Root?.RoleMap);
+												TaggedElement formElement = TagTreeHelper.FindAncestorWithLabel(element, "Form", document.GetCatalog().GetStructureTree()?.RoleMap);
 												foreach (byte[] obj2 in list)
 												{
 													TaggedElement target = TagTreeHelper.FindElementById(formElement, obj2);
-													int num10 = WVYSwf0McM(target);
+													int num10 = FindFirstPageIndex(target);
 													if (target != null && num10 != -1)
 													{
 														// The first related area starts the secondary region
 														// and later areas are unioned into it.
 														if (region2 == null)
 														{
-															region2 = bb0ScGtXTg(target, num10, num9, num5);
+															region2 = BuildElementRegion(target, num10, num9, num5);
 															continue;
 														}
 														Region region3 = region2;
-														Region reg = bb0ScGtXTg(target, num10, num9, num5);
+														Region reg = BuildElementRegion(target, num10, num9, num5);
 														region3.Union(reg);
 													}
 												}
@@ -222,22 +222,22 @@ namespace App.DocumentStructure
 										{
 											try
 											{
-												TaggedElement[] array = TagTreeHelper.GetRelatedCells(element, oFkSrEDfan.GetCatalog().Root?.RoleMap);
+												TaggedElement[] array = TagTreeHelper.GetRelatedCells(element, document.GetCatalog().GetStructureTree()?.RoleMap);
 												if (array != null)
 												{
 													TaggedElement[] array2 = array;
 													foreach (TaggedElement related in array2)
 													{
-														int num11 = WVYSwf0McM(related);
+														int num11 = FindFirstPageIndex(related);
 														if (num11 != -1)
 														{
 															if (region2 == null)
 															{
-																region2 = bb0ScGtXTg(related, num11, num9, num5);
+																region2 = BuildElementRegion(related, num11, num9, num5);
 																continue;
 															}
 															Region region4 = region2;
-															Region reg2 = bb0ScGtXTg(related, num11, num9, num5);
+															Region reg2 = BuildElementRegion(related, num11, num9, num5);
 															region4.Union(reg2);
 														}
 													}
@@ -250,7 +250,7 @@ namespace App.DocumentStructure
 									}
 									else
 									{
-										region = CiiSCwM49e(tag, num, num9, num5);
+										region = GetHighlightRegion(tag, num, num9, num5);
 									}
 								}
 								catch (PageException)
@@ -315,7 +315,7 @@ namespace App.DocumentStructure
 			Graphics graphics = pagePanel.CreateGraphics();
 			try
 			{
-				cxiSTBCIBE = new Bitmap(pagePanel.Width, pagePanel.Height, graphics);
+				pageBitmap = new Bitmap(pagePanel.Width, pagePanel.Height, graphics);
 			}
 			finally
 			{
@@ -324,8 +324,8 @@ namespace App.DocumentStructure
 					graphics.Dispose();
 				}
 			}
-			GCBSH56A3I();
-			WTTSG1m9JR();
+			CenterProgressPanel();
+			StartBackgroundLoad();
 		}
 
 		private void OnRenderCompleted(object a, RunWorkerCompletedEventArgs b)
@@ -334,15 +334,15 @@ namespace App.DocumentStructure
 			// The result is shown when it belongs to the current selection or when its size no
 			// longer matches the buffer, for example after a resize. Otherwise a newer request is
 			// started.
-			if (selectedNode.Tag == renderResult.Source || renderResult.Image2.Width != cxiSTBCIBE.Width || renderResult.Image2.Height != cxiSTBCIBE.Height)
+			if (selectedNode.Tag == renderResult.Source || renderResult.Image2.Width != pageBitmap.Width || renderResult.Image2.Height != pageBitmap.Height)
 			{
 				progressPanel.Show();
-				cxiSTBCIBE = renderResult.Image2;
+				pageBitmap = renderResult.Image2;
 				pagePanel.Invalidate();
 			}
 			else
 			{
-				WTTSG1m9JR();
+				StartBackgroundLoad();
 			}
 		}
 
@@ -360,7 +360,7 @@ namespace App.DocumentStructure
 						Cursor = Cursors.WaitCursor;
 						ProcessNodeContent(treeListHitInfo.Node);
 						pageTree.Update();
-						GcrSssDpjT(treeListHitInfo.Node);
+						ExpandTaggedNodes(treeListHitInfo.Node);
 						pageTree.Invalidate();
 						Cursor = Cursors.Default;
 					}

@@ -9,7 +9,7 @@ namespace App.DocumentStructure
     using DevExpress.XtraTreeList.Nodes;
     using TallComponents.PDF;
     using System.Text;
-    using Model;
+    using global::Model;
     using MarkedContentElements;
     using PdfTextLayout;
 
@@ -39,7 +39,7 @@ namespace App.DocumentStructure
                     MarkedContentElement element = (MarkedContentElement)(object)node;
                     // Descends only when the element holds no element found for this catalog
                     // entry; otherwise that whole subtree is left out.
-                    if (element.FindElement(oFkSrEDfan.GetCatalog().st9O9KK8UN6()) == null)
+                    if (element.FindElement(document.GetCatalog().GetStructureTree()) == null)
                         AddMarkedNodes(parentNode, element);
                 }
         }

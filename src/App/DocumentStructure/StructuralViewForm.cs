@@ -26,6 +26,8 @@ using lkJNadRlhG4pSVw8iTg;
 using Pdf.FormXObjects2;
 using PdfAnnotations2;
 using PdfPageCache;
+using PdfTextLayout;
+using MarkedContentElements;
 using PdfTextValues;
 using Tagging;
 using StructureTrees;
@@ -37,7 +39,7 @@ namespace App.DocumentStructure
     internal partial class StructuralViewForm : DevExpress.XtraEditors.XtraForm
     {
         private static readonly Dictionary<string, int> imageIndexes;
-        private readonly PDFDocument document;
+        private readonly IPdfFile document;
         private Dictionary<string, string> roleMap;
         private readonly PageCache context;
         private readonly object syncRoot = new object();
@@ -60,12 +62,13 @@ namespace App.DocumentStructure
         private TreeListColumn rolesKeyColumn;
         private TreeListColumn rolesValueColumn;
         private XtraTabControl detailTabs;
-        private XtraTabPage propertiesTab;
+        private XtraTabPage pagesTab;
         private XtraTabPage symbolsTab;
         private TreeList symbolTree;
         private TreeListColumn symbolNameColumn;
         private SvgImageCollection svgIcons;
         private SvgImageCollection svgIconsLarge;
+        private Bitmap pageBitmap;
 
         static StructuralViewForm()
         {
@@ -121,7 +124,7 @@ namespace App.DocumentStructure
             imageIndexes.Add(ResourceKeyProvider.StringLookup.GetMessage(-1299182049 ^ -1299180255), 48);
         }
 
-        public StructuralViewForm(PDFDocument pdfDocument, PageCache pageCache)
+        public StructuralViewForm(IPdfFile pdfDocument, PageCache pageCache)
         {
             // Required for Windows Form Designer support
             this.InitializeComponent();
@@ -135,7 +138,7 @@ namespace App.DocumentStructure
             try
             {
                 this.pageBitmap = new System.Drawing.Bitmap(this.pagePanel.Width, this.pagePanel.Height, graphics);
-                this.ResetProgress();
+                this.CenterProgressPanel();
             }
             finally
             {
@@ -151,7 +154,7 @@ namespace App.DocumentStructure
             this.LoadPages(pdfDocument);
         }
 
-        private void LoadPages(PDFDocument doc)
+        private void LoadPages(IPdfFile doc)
         {
             bool LockTaken = false;
             try
@@ -192,7 +195,7 @@ namespace App.DocumentStructure
             ExpandFirstChildNode();
         }
 
-        private void LoadStructure(PDFDocument doc)
+        private void LoadStructure(IPdfFile doc)
         {
             bool LockTaken = false;
             try
@@ -201,13 +204,13 @@ namespace App.DocumentStructure
 
                 // A document without a structure tree root leaves roleMap null and adds no
                 // structure or role nodes, but the focused-node check below still runs.
-                DocumentInfo tree = doc.GetCatalog().Root;
+                DocumentInfo tree = doc.GetCatalog().GetStructureTree();
 
                 if (tree != null)
                 {
                     if (tree.RoleMap != null)
                     {
-                        this.roleMap = tree.RoleMap.GetRoleMap();
+                        this.roleMap = tree.RoleMap.MapMemberNames();
                     }
                     else
                     {
@@ -260,7 +263,7 @@ namespace App.DocumentStructure
         /// null. Grouping elements become folder nodes, marked-content references become
         /// marked-content nodes, and placed kids become annotation nodes; any other kid is skipped.
         /// </summary>
-        private void AddStructureNodes(StructureKidList childs, TreeListNode parentNode)
+        private void AddStructureNodes(IKidCollection childs, TreeListNode parentNode)
         {
             this.pageTree.BeginUpdate();
             // Sorting and redraw are suspended for the whole batch, and both are always resumed
@@ -284,16 +287,16 @@ namespace App.DocumentStructure
                         // content stream. A stream whose tag is not a FormXObject yields no node.
                         if (mcr.GetStream() != null)
                         {
-                            FormXObject xObj = mcr.GetStream().GetDictionary().GetTag() as FormXObject;
+                            FormXObject xObj = mcr.GetStreamOwner() as FormXObject;
                             if (xObj != null)
                             {
-                                mc = xObj.GetContentStream().FindMarkedContent(mcr.ID);
+                                mc = xObj.GetContentStream().FindByMcid(mcr.ID);
                             }
                         }
                         else
                         {
                             // Get the MC Element in the content stream
-                            mc = this.document.Pages[mcr.Page.Index].GetContentStream().FindMarkedContent(mcr.ID);
+                            mc = this.document.Pages[mcr.Page.Index].GetOwner().FindMarkedContent(mcr.ID);
                         }
 
                         // A marked-content ID not found in its stream is skipped silently rather
@@ -370,14 +373,14 @@ namespace App.DocumentStructure
                             parWidgt = (ITreeNode)widgetAnnot;
                         }
 
-                        CacheKey subtype = parWidgt.Format.GetName().Symbol;
+                        CacheKey subtype = parWidgt.Format.Value.Symbol;
                         if (subtype == CacheKey.TX)
                         {
                             // Missing flags count as 0. With bit 65536 set, the text field gets
                             // icon 56 whatever bit 32768 holds. Otherwise bit 32768 picks 60 when
                             // set and 57 when clear. For example flags 98304 (65536 + 32768) give
                             // 56.
-                            int num2 = (parWidgt.Flags2 != null) ? parWidgt.Flags2.GetNumber().ToInt32() : 0;
+                            int num2 = (parWidgt.Flags2 != null) ? parWidgt.Flags2.GetInteger().GetIntValue() : 0;
                             if ((num2 & 65536) != 0)
                             {
                                 num = 56;
@@ -400,7 +403,7 @@ namespace App.DocumentStructure
                         {
                             // For choice fields, bit 131072 set gives icon 58, otherwise 59;
                             // missing flags count as 0 and give 59.
-                            if ((((parWidgt.Flags2 != null) ? parWidgt.Flags2.GetNumber().ToInt32() : 0) & 131072) != 0)
+                            if ((((parWidgt.Flags2 != null) ? parWidgt.Flags2.GetInteger().GetIntValue() : 0) & 131072) != 0)
                             {
                                 num = 58;
                             }
@@ -458,6 +461,90 @@ namespace App.DocumentStructure
             // The holder, not the annotation, is stored so that later lookups start from the
             // structure kid.
             treeListNode8.Tag = holder;
+        }
+
+        /// <summary>
+        /// Adds a node for a structure element, shown by its type with the icon of that type (or
+        /// of the type it is role-mapped to). Its kids are added when it is expanded.
+        /// </summary>
+        private void AddFolderNode(TaggedElement element, TreeListNode parentNode)
+        {
+            string type = element.StructureType;
+            int num;
+            if (!imageIndexes.TryGetValue(type, out num) && !(this.roleMap.TryGetValue(type, out string mapped) && imageIndexes.TryGetValue(mapped, out num)))
+            {
+                num = -1;
+            }
+            TreeListNode node = this.AddNode(new object[] { type }, parentNode, num);
+            node.Tag = element;
+            node.HasChildren = element.Kids.Count > 0;
+        }
+
+        /// <summary>
+        /// Adds a node for marked content, shown by its tag with the marked-content icon; the
+        /// content inside it is added when it is expanded.
+        /// </summary>
+        private void AddMarkedContentNode(MarkedContent2 content, TreeListNode parentNode)
+        {
+            MarkedContentElement element = (MarkedContentElement)content;
+            TreeListNode node = this.AddNode(new object[] { element.Tag }, parentNode, 49);
+            node.Tag = element;
+            node.HasChildren = true;
+        }
+
+        /// <summary>
+        /// Adds the content inside marked content: nested marked content as its own nodes, the
+        /// content of plain groups in their place, and each shape as a node of its own, text shown
+        /// by its characters.
+        /// </summary>
+        private void PopulateNodes(ContentContainer container, TreeListNode parentNode)
+        {
+            foreach (global::Model.ContentNode content in container)
+            {
+                if (content is MarkedContentElement marked)
+                {
+                    this.AddMarkedContentNode(marked, parentNode);
+                }
+                else if (content.HasChildren())
+                {
+                    this.PopulateNodes(content.AsContainer(), parentNode);
+                }
+                else if (content.HasResources())
+                {
+                    Elements2.ShapeBase shape = content.AsDisplayable();
+                    TreeListNode node = this.AddNode(new object[] { shape.HasColor() ? shape.GetColorState().UnicodeText : string.Empty }, parentNode, -1);
+                    node.Tag = shape;
+                }
+            }
+        }
+
+        /// <summary>
+        /// A root node of the structure tree takes its icon through AppendNode, a child node
+        /// through its state image, as the other nodes of the tree do.
+        /// </summary>
+        private TreeListNode AddNode(object[] values, TreeListNode parentNode, int stateImageIndex)
+        {
+            if (parentNode == null)
+            {
+                return this.pageTree.AppendNode(values, -1, -1, -1, stateImageIndex);
+            }
+            TreeListNode node = parentNode.Nodes.Add(values);
+            node.ImageIndex = -1;
+            node.SelectImageIndex = -1;
+            node.StateImageIndex = stateImageIndex;
+            return node;
+        }
+
+        /// <summary>
+        /// Opens the first node of the structure tree, so that the document's top element shows
+        /// its kids.
+        /// </summary>
+        private void ExpandFirstChildNode()
+        {
+            if (this.pageTree.Nodes.Count > 0)
+            {
+                this.pageTree.Nodes[0].Expanded = true;
+            }
         }
     }
 }

@@ -100,9 +100,8 @@ namespace App.DocumentStructure
             this.pageTree.OptionsView.ShowVertLines = false;
             this.pageTree.SvgImageCollection = this.svgIcons;
             this.pageTree.TreeLevelWidth = 24;
-            this.pageTree.BeforeExpand += new DevExpress.XtraTreeList.BeforeExpandEventHandler(this.OnPageTreeBeforeExpand);
+            this.pageTree.BeforeExpand += new DevExpress.XtraTreeList.BeforeExpandEventHandler(this.OnTreeBeforeExpand);
             this.pageTree.FocusedNodeChanged += new DevExpress.XtraTreeList.FocusedNodeChangedEventHandler(this.OnStructureFocusChanged);
-            this.pageTree.KeyDown += new System.Windows.Forms.KeyEventHandler(this.OnTreeKeyDown);
             this.pageTree.MouseDown += new System.Windows.Forms.MouseEventHandler(this.OnTreeMouseDown);
             // 
             // pageTreeColumn
@@ -265,7 +264,7 @@ namespace App.DocumentStructure
             this.pagePanel.Controls.Add(this.progressPanel);
             resources.ApplyResources(this.pagePanel, "EK4SVsDGWg");
             this.pagePanel.Name = "EK4SVsDGWg";
-            this.pagePanel.Paint += new System.Windows.Forms.PaintEventHandler(this.OnPagePanelPaint);
+            this.pagePanel.Paint += new System.Windows.Forms.PaintEventHandler(this.OnPreviewPaint);
             this.pagePanel.Resize += new System.EventHandler(this.OnPanelResize);
             // 
             // progressPanel
