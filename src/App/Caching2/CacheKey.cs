@@ -1123,7 +1123,7 @@ internal partial class CacheKey : IEquatable<CacheKey>
 
 	public static readonly CacheKey After = CreatePermanent(nameof(After));
 
-	public static readonly CacheKey AlphaIsShape = CreatePermanent(nameof(AlphaIsShape));
+	public static readonly CacheKey AlphaIsShape = CreatePermanent("AIS");
 
 	public static readonly CacheKey Alt = CreatePermanent(nameof(Alt));
 
@@ -1135,7 +1135,7 @@ internal partial class CacheKey : IEquatable<CacheKey>
 
 	public static readonly CacheKey Annot = CreatePermanent(nameof(Annot));
 
-	public static readonly CacheKey Annotation = CreatePermanent(nameof(Annotation));
+	public static readonly CacheKey Annotation = CreatePermanent("OBJR");
 
 	public static readonly CacheKey Annots = CreatePermanent(nameof(Annots));
 
@@ -1163,7 +1163,7 @@ internal partial class CacheKey : IEquatable<CacheKey>
 
 	public static readonly CacheKey BS = CreatePermanent(nameof(BS));
 
-	public static readonly CacheKey BTN = CreatePermanent(nameof(BTN));
+	public static readonly CacheKey BTN = CreatePermanent("Btn");
 
 	public static readonly CacheKey BackgroundColor = CreatePermanent(nameof(BackgroundColor));
 
@@ -1233,7 +1233,7 @@ internal partial class CacheKey : IEquatable<CacheKey>
 
 	public static readonly CacheKey CFM = CreatePermanent(nameof(CFM));
 
-	public static readonly CacheKey CH = CreatePermanent(nameof(CH));
+	public static readonly CacheKey CH = CreatePermanent("Ch");
 
 	public static readonly CacheKey CIDFontType0 = CreatePermanent(nameof(CIDFontType0));
 
@@ -1283,7 +1283,7 @@ internal partial class CacheKey : IEquatable<CacheKey>
 
 	public static readonly CacheKey Configs = CreatePermanent(nameof(Configs));
 
-	public static readonly CacheKey ContentReference = CreatePermanent(nameof(ContentReference));
+	public static readonly CacheKey ContentReference = CreatePermanent("MCR");
 
 	public static readonly CacheKey Contents = CreatePermanent(nameof(Contents));
 
@@ -1407,9 +1407,9 @@ internal partial class CacheKey : IEquatable<CacheKey>
 
 	public static readonly CacheKey EndIndent = CreatePermanent(nameof(EndIndent));
 
-	public static readonly CacheKey Entry = CreatePermanent(nameof(Entry));
+	public static readonly CacheKey Entry = CreatePermanent("DocMDP");
 
-	public static readonly CacheKey Expansion = CreatePermanent(nameof(Expansion));
+	public static readonly CacheKey Expansion = CreatePermanent("E");
 
 	public static readonly CacheKey Extends = CreatePermanent(nameof(Extends));
 
@@ -1433,7 +1433,7 @@ internal partial class CacheKey : IEquatable<CacheKey>
 
 	public static readonly CacheKey Filespec = CreatePermanent(nameof(Filespec));
 
-	public static readonly CacheKey FillAlpha = CreatePermanent(nameof(FillAlpha));
+	public static readonly CacheKey FillAlpha = CreatePermanent("ca");
 
 	public static readonly CacheKey Filter = CreatePermanent(nameof(Filter));
 
@@ -1451,7 +1451,7 @@ internal partial class CacheKey : IEquatable<CacheKey>
 
 	public static readonly CacheKey Flatness = CreatePermanent(nameof(Flatness));
 
-	public static readonly CacheKey FlatnessTolerance = CreatePermanent(nameof(FlatnessTolerance));
+	public static readonly CacheKey FlatnessTolerance = CreatePermanent("FL");
 
 	public static readonly CacheKey Font = CreatePermanent(nameof(Font));
 
@@ -1599,7 +1599,7 @@ internal partial class CacheKey : IEquatable<CacheKey>
 
 	public static readonly CacheKey Kids = CreatePermanent(nameof(Kids));
 
-	public static readonly CacheKey Kind = CreatePermanent(nameof(Kind));
+	public static readonly CacheKey Kind = CreatePermanent("ShadingType");
 
 	public static readonly CacheKey Knockout = CreatePermanent(nameof(Knockout));
 
@@ -1673,9 +1673,9 @@ internal partial class CacheKey : IEquatable<CacheKey>
 
 	public static readonly CacheKey Marked = CreatePermanent(nameof(Marked));
 
-	public static readonly CacheKey MarkedContentId = CreatePermanent(nameof(MarkedContentId));
+	public static readonly CacheKey MarkedContentId = CreatePermanent("MCID");
 
-	public static readonly CacheKey MarkedContentReference = CreatePermanent(nameof(MarkedContentReference));
+	public static readonly CacheKey MarkedContentReference = CreatePermanent("MCR");
 
 	public static readonly CacheKey MaxLen = CreatePermanent(nameof(MaxLen));
 
@@ -1707,11 +1707,11 @@ internal partial class CacheKey : IEquatable<CacheKey>
 
 	public static readonly CacheKey None = CreatePermanent(nameof(None));
 
-	public static readonly CacheKey NonstrokingAlpha = CreatePermanent(nameof(NonstrokingAlpha));
+	public static readonly CacheKey NonstrokingAlpha = CreatePermanent("ca");
 
 	public static readonly CacheKey Normal = CreatePermanent(nameof(Normal));
 
-	public static readonly CacheKey Note = CreatePermanent(nameof(Note));
+	public static readonly CacheKey Note = CreatePermanent("Text");
 
 	public static readonly CacheKey NumericKey = CreatePermanent(nameof(NumericKey));
 
@@ -1781,11 +1781,11 @@ internal partial class CacheKey : IEquatable<CacheKey>
 
 	public static readonly CacheKey Out = CreatePermanent("ASCIIHexDecode");
 
-	public static readonly CacheKey OverprintFill = CreatePermanent(nameof(OverprintFill));
+	public static readonly CacheKey OverprintFill = CreatePermanent("op");
 
 	public static readonly CacheKey OverprintMode = CreatePermanent(nameof(OverprintMode));
 
-	public static readonly CacheKey OverprintStroke = CreatePermanent(nameof(OverprintStroke));
+	public static readonly CacheKey OverprintStroke = CreatePermanent("OP");
 
 	public static readonly CacheKey OwnerEncryptionKey = CreatePermanent("OE");
 
@@ -1839,7 +1839,7 @@ internal partial class CacheKey : IEquatable<CacheKey>
 
 	public static readonly CacheKey Placement = CreatePermanent(nameof(Placement));
 
-	public static readonly CacheKey Plain = CreatePermanent(nameof(Plain));
+	public static readonly CacheKey Plain = CreatePermanent("FreeText");
 
 	public static readonly CacheKey PostScriptType = CreatePermanent(nameof(PostScriptType));
 
@@ -1909,7 +1909,7 @@ internal partial class CacheKey : IEquatable<CacheKey>
 
 	public static readonly CacheKey RunLengthDecode = CreatePermanent(nameof(RunLengthDecode));
 
-	public static readonly CacheKey SIG = CreatePermanent(nameof(SIG));
+	public static readonly CacheKey SIG = CreatePermanent("Sig");
 
 	public static readonly CacheKey SMask = CreatePermanent(nameof(SMask));
 
@@ -1921,7 +1921,7 @@ internal partial class CacheKey : IEquatable<CacheKey>
 
 	public static readonly CacheKey SeCZOCrpeFb = CreatePermanent("BaseFont");
 
-	public static readonly CacheKey Section = CreatePermanent(nameof(Section));
+	public static readonly CacheKey Section = CreatePermanent("Perms");
 
 	public static readonly CacheKey Sections = CreatePermanent("ExtGState");
 
@@ -1937,9 +1937,9 @@ internal partial class CacheKey : IEquatable<CacheKey>
 
 	public static readonly CacheKey Smoothness = CreatePermanent(nameof(Smoothness));
 
-	public static readonly CacheKey SmoothnessTolerance = CreatePermanent(nameof(SmoothnessTolerance));
+	public static readonly CacheKey SmoothnessTolerance = CreatePermanent("SM");
 
-	public static readonly CacheKey SoftMask = CreatePermanent(nameof(SoftMask));
+	public static readonly CacheKey SoftMask = CreatePermanent("SMask");
 
 	public static readonly CacheKey SoftMaskAlpha = CreatePermanent(nameof(SoftMaskAlpha));
 
@@ -1963,7 +1963,7 @@ internal partial class CacheKey : IEquatable<CacheKey>
 
 	public static readonly CacheKey StemV = CreatePermanent(nameof(StemV));
 
-	public static readonly CacheKey Stream = CreatePermanent(nameof(Stream));
+	public static readonly CacheKey Stream = CreatePermanent("Stm");
 
 	public static readonly CacheKey StreamFilter = CreatePermanent("StmF");
 
@@ -1971,15 +1971,15 @@ internal partial class CacheKey : IEquatable<CacheKey>
 
 	public static readonly CacheKey Stroke = CreatePermanent(nameof(Stroke));
 
-	public static readonly CacheKey StrokeAdjustment = CreatePermanent(nameof(StrokeAdjustment));
+	public static readonly CacheKey StrokeAdjustment = CreatePermanent("SA");
 
-	public static readonly CacheKey StrokeAlpha = CreatePermanent(nameof(StrokeAlpha));
+	public static readonly CacheKey StrokeAlpha = CreatePermanent("CA");
 
 	public static readonly CacheKey StructElem = CreatePermanent(nameof(StructElem));
 
 	public static readonly CacheKey StructTreeRoot = CreatePermanent(nameof(StructTreeRoot));
 
-	public static readonly CacheKey StructureElement = CreatePermanent(nameof(StructureElement));
+	public static readonly CacheKey StructureElement = CreatePermanent("StructElem");
 
 	public static readonly CacheKey Style = CreatePermanent(nameof(Style));
 
@@ -2007,7 +2007,7 @@ internal partial class CacheKey : IEquatable<CacheKey>
 
 	public static readonly CacheKey TU = CreatePermanent(nameof(TU));
 
-	public static readonly CacheKey TX = CreatePermanent(nameof(TX));
+	public static readonly CacheKey TX = CreatePermanent("Tx");
 
 	public static readonly CacheKey Table = CreatePermanent(nameof(Table));
 
