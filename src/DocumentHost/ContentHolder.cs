@@ -100,7 +100,7 @@ namespace DocumentHost
 				ItemList source = ContentStreamParser.ReadOperations(new ByteBuffer(data));
 				ContentTreeBuilder builder = new ContentTreeBuilder(Host().Resources, Host().StructParents);
 				OperatorInterpreter.GetInstance().Process(source, builder);
-				content = builder.Document;
+				content = builder.Document();
 				// Change notifications are forwarded only while the tree is loaded; Unload
 				// detaches this handler.
 				content.GetOwnerTree().ContentChanged += HandleContentChanged;

@@ -9,6 +9,7 @@ using Document.Handlers;
 using DocumentAccess;
 using DocumentCatalog;
 using FormFields;
+using FormWrappers;
 using MarkInfos;
 using Metadata;
 using Naming;
