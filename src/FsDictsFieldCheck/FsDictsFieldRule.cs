@@ -13,7 +13,7 @@ namespace FsDictsFieldCheck
         /// </summary>
         public override void OnDocumentStart()
         {
-            List<Tree.Core.TreeNode> listToExplore = new List<Tree.Core.TreeNode>() { (Tree.Core.TreeNode)CurrentDocument.GetDocument().GetParser().GetTrailer().Root };
+            List<Tree.Core.TreeNode> listToExplore = new List<Tree.Core.TreeNode>() { (Tree.Core.TreeNode)CurrentDocument.GetCatalog().GetPageRoot().GetDocument().Root };
             // Only indirect references are recorded, so cycles through references end; arrays and
             // dictionaries reached directly are walked each time they appear.
             HashSet<ObjectReference> setExplored = new HashSet<ObjectReference>();

@@ -483,12 +483,12 @@ partial class CheckRunner
     {
         try
         {
-            var annotations = pdPage.GetPage().GetAnnotations();
+            var annotations = pdPage.GetPage().GetPageFlags();
             if (annotations is not null)
             {
                 for (var i = 0; i < annotations.Count; i++)
                 {
-                    var annotation = annotations.GetAnnotation(i);
+                    var annotation = annotations.GetItem(i);
                     ForAllLeavesCatchingCheckExceptions(check => check.OnAnnotation(annotation));
                 }
             }

@@ -40,7 +40,7 @@ namespace PdfAccessibility.OptionalContentAutoState
     /// </summary>
     public override void OnDocumentStart()
     {
-      TreeNode ocProperties = CurrentDocument.GetDocument().GetFile().GetTrailer().Root.GetChild(CacheKey.OCProperties) as TreeNode;
+      TreeNode ocProperties = CurrentDocument.GetCatalog().GetPageRoot().GetDocument().Root.GetChild(CacheKey.OCProperties) as TreeNode;
       if (ocProperties == null)
       {
         return;

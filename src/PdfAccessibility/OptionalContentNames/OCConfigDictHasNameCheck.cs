@@ -12,7 +12,7 @@ namespace PdfAccessibility.OptionalContentNames
   {
     public override void OnDocumentStart()
     {
-      TreeNode ocProperties = CurrentDocument.GetDocument().GetFile().GetTrailer().Root.GetChild(CacheKey.OCProperties) as TreeNode;
+      TreeNode ocProperties = CurrentDocument.GetCatalog().GetPageRoot().GetDocument().Root.GetChild(CacheKey.OCProperties) as TreeNode;
 
       SequenceNode configs;
       // Without a non-empty Configs array nothing is checked, not even the default config.

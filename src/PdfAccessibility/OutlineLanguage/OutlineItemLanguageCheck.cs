@@ -36,7 +36,7 @@ namespace PdfAccessibility.OutlineLanguage
         /// </summary>
         public override void OnOutlineStart(OutlineNode a)
         {
-            if (string.IsNullOrEmpty(CurrentDocument.GetDocument().Lang))
+            if (string.IsNullOrEmpty(CurrentDocument.GetCatalog().Lang))
             {
                 AddFailure(Resources.CheckFailOutlineItemHasLanguage, -1, null, a);
             }
