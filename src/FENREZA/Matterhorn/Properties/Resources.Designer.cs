@@ -50,6 +50,14 @@ namespace FENREZA.Matterhorn.Properties
             }
         }
 
+        public static string CheckcontrastOfTextText
+        {
+            get
+            {
+                return ResourceManager.GetString("CheckcontrastOfTextText", resourceCulture);
+            }
+        }
+
         public static string CheckCaptionActualTextHasLanguage
         {
             get
