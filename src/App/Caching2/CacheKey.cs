@@ -1333,15 +1333,15 @@ internal partial class CacheKey : IEquatable<CacheKey>
 
 	public static readonly CacheKey DefaultConfig = CreatePermanent(nameof(DefaultConfig));
 
-	public static readonly CacheKey DefaultItem1 = CreatePermanent(nameof(DefaultItem1));
+	public static readonly CacheKey DefaultItem1 = CreatePermanent("PDF");
 
-	public static readonly CacheKey DefaultItem2 = CreatePermanent(nameof(DefaultItem2));
+	public static readonly CacheKey DefaultItem2 = CreatePermanent("Text");
 
-	public static readonly CacheKey DefaultItem3 = CreatePermanent(nameof(DefaultItem3));
+	public static readonly CacheKey DefaultItem3 = CreatePermanent("ImageB");
 
-	public static readonly CacheKey DefaultItem4 = CreatePermanent(nameof(DefaultItem4));
+	public static readonly CacheKey DefaultItem4 = CreatePermanent("ImageC");
 
-	public static readonly CacheKey DefaultItem5 = CreatePermanent(nameof(DefaultItem5));
+	public static readonly CacheKey DefaultItem5 = CreatePermanent("ImageI");
 
 	public static readonly CacheKey Desc = CreatePermanent(nameof(Desc));
 

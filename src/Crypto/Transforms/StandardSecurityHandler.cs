@@ -247,7 +247,7 @@ namespace Crypto.Transforms
                         array5[(int)b3] = (byte)(array[(int)b3] ^ b2);
                     }
                     byte[] array6 = new byte[array3.Length];
-                    r.InitializeKey(array5, 0, 16);
+                    r.InitializeKey(array5, 0, array5.Length);
                     r.Encrypt(array3, 0, array3.Length, array6, 0);
                     Array.Copy(array6, 0, array3, 0, array6.Length);
                 }

@@ -1,0 +1,41 @@
+using System;
+using System.Linq;
+using System.Text;
+using App.Caching2;
+using Crypto.Cipher;
+using Crypto.Keys;
+using PdfIntegers;
+using PdfNames;
+using PdfStrings;
+using Xunit;
+
+namespace Tests.Engine1;
+
+public class SecurityTests
+{
+    private static byte[] Hex(string hex) =>
+        Enumerable.Range(0, hex.Length / 2).Select(i => Convert.ToByte(hex.Substring(i * 2, 2), 16)).ToArray();
+
+    // An RC4 128-bit (V 2, R 3) encryption dictionary written with the PDF key names, as the
+    // reader finds it in a file: the security handler checks the empty user password against U
+    // and decrypts a string of object 7 with that object's key. The values were computed with
+    // the standard security handler's algorithms (owner password "owner").
+    [Fact]
+    public void Rc4EncryptedStringOfAnObjectDecryptsWithTheEmptyUserPassword()
+    {
+        var dictionary = new ObjectTree.TreeNode();
+        dictionary.SetChild(CacheKey.FromName("Filter"), new PdfName(CacheKey.FromName("Standard")));
+        dictionary.SetChild(CacheKey.FromName("V"), new PdfInteger(2));
+        dictionary.SetChild(CacheKey.FromName("R"), new PdfInteger(3));
+        dictionary.SetChild(CacheKey.FromName("Length"), new PdfInteger(128));
+        dictionary.SetChild(CacheKey.FromName("P"), new PdfInteger(-1028));
+        dictionary.SetChild(CacheKey.FromName("O"), new PdfString(Hex("566fa873ee33c797cd3b904fdadf814afa34df9a38f6ed41b984e2c6da2aa6f5")));
+        dictionary.SetChild(CacheKey.FromName("U"), new PdfString(Hex("eb6fe224acaea28cc9798e599041d89400000000000000000000000000000000")));
+        var fileId = Hex("101112131415161718191a1b1c1d1e1f");
+
+        using CipherTransform cipher = CipherTransform.Create(StreamDictionary.CreateFromPOS(dictionary), fileId);
+
+        var plain = cipher.EncryptBytes(Hex("430175c666b298d23093"), 7, 0);
+        Assert.Equal("Hello, PDF", Encoding.ASCII.GetString(plain));
+    }
+}
