@@ -51,8 +51,8 @@ namespace App.DocumentStructure
             foreach (ContentNode node in container)
                 if (node.HasChildren())
                     AppendNodeText(node.AsContainer(), builder);
-                else if (node.HasResources() && node.AsDisplayable().iCjO92ghBCE())
-                    builder.Append(node.AsDisplayable().GYOO97Z8Cic().UnicodeText);
+                else if (node.HasResources() && node.AsDisplayable().HasPath())
+                    builder.Append(node.AsDisplayable().GetColorState().UnicodeText);
                 else if (node.HasResources() && node.AsDisplayable().REVO9NFnu3j())
                     builder.Append(ResourceKeyProvider.StringLookup.GetMessage(8404));
                 else if (node.HasResources() && node.AsDisplayable().cZdOxTT03kA())

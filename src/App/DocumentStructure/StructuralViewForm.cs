@@ -512,7 +512,7 @@ namespace App.DocumentStructure
                 else if (content.HasResources())
                 {
                     Elements2.ShapeBase shape = content.AsDisplayable();
-                    TreeListNode node = this.AddNode(new object[] { shape.HasColor() ? shape.GetColorState().UnicodeText : string.Empty }, parentNode, -1);
+                    TreeListNode node = this.AddNode(new object[] { shape.HasPath() ? shape.GetColorState().UnicodeText : string.Empty }, parentNode, -1);
                     node.Tag = shape;
                 }
             }
