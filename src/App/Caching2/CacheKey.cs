@@ -1835,6 +1835,8 @@ internal partial class CacheKey : IEquatable<CacheKey>
 
 	public static readonly CacheKey Perceptual = CreatePermanent(nameof(Perceptual));
 
+	public static readonly CacheKey Pg = CreatePermanent(nameof(Pg));
+
 	public static readonly CacheKey PjtZpQraJ43 = CreatePermanent("WMode");
 
 	public static readonly CacheKey Placement = CreatePermanent(nameof(Placement));
