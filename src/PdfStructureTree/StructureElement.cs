@@ -139,7 +139,7 @@ namespace PdfStructureTree
             return MaxMarkedId();
         }
 
-        PdfTextLayout.ContentContainer ConstraintHost.GetOwner()
+        public PdfTextLayout.ContentContainer GetOwner()
         {
             return GetOwnerTree();
         }

@@ -1141,7 +1141,7 @@ internal partial class CacheKey : IEquatable<CacheKey>
 
 	public static readonly CacheKey ArEZhj5pb7o = CreatePermanent("DescendantFonts");
 
-	public static readonly CacheKey Aria = CreatePermanent(nameof(Aria));
+	public static readonly CacheKey Aria = CreatePermanent("PrintField");
 
 	public static readonly CacheKey ArtBox = CreatePermanent(nameof(ArtBox));
 
@@ -1834,6 +1834,8 @@ internal partial class CacheKey : IEquatable<CacheKey>
 	public static readonly CacheKey PatternType = CreatePermanent(nameof(PatternType));
 
 	public static readonly CacheKey Perceptual = CreatePermanent(nameof(Perceptual));
+
+	public static readonly CacheKey Pg = CreatePermanent(nameof(Pg));
 
 	public static readonly CacheKey PjtZpQraJ43 = CreatePermanent("WMode");
 
