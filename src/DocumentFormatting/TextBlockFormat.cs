@@ -137,7 +137,7 @@ namespace DocumentFormatting
         {
             get
             {
-                return GetStyle().StartIndent != null ? GetStyle().StartIndent.Number.ToDouble() : (double?)null;
+                return GetStyle().StartIndent != null ? GetStyle().StartIndent.Number.GetDoubleValue() : (double?)null;
             }
 
             set
@@ -150,7 +150,7 @@ namespace DocumentFormatting
         {
             get
             {
-                return GetStyle().EndIndent != null ? GetStyle().EndIndent.Number.ToDouble() : (double?)null;
+                return GetStyle().EndIndent != null ? GetStyle().EndIndent.Number.GetDoubleValue() : (double?)null;
             }
 
             set
@@ -163,7 +163,7 @@ namespace DocumentFormatting
         {
             get
             {
-                return GetStyle().TextIndent != null ? GetStyle().TextIndent.Number.ToDouble() : (double?)null;
+                return GetStyle().TextIndent != null ? GetStyle().TextIndent.Number.GetDoubleValue() : (double?)null;
             }
 
             set
@@ -635,7 +635,7 @@ namespace DocumentFormatting
                 }
                 else if ((object)GetStyle().Width is NumberNode)
                 {
-                    return ((NumberNode)(object)GetStyle().Width).Number.ToDouble();
+                    return ((NumberNode)(object)GetStyle().Width).Number.GetDoubleValue();
                 }
                 else
                 {
@@ -662,7 +662,7 @@ namespace DocumentFormatting
                 }
                 else if ((object)GetStyle().Height is NumberNode)
                 {
-                    return ((NumberNode)(object)GetStyle().Height).Number.ToDouble();
+                    return ((NumberNode)(object)GetStyle().Height).Number.GetDoubleValue();
                 }
                 else
                 {
@@ -680,7 +680,7 @@ namespace DocumentFormatting
         {
             get
             {
-                return GetStyle().SpaceBefore != null ? GetStyle().SpaceBefore.Number.ToDouble() : (double?)null;
+                return GetStyle().SpaceBefore != null ? GetStyle().SpaceBefore.Number.GetDoubleValue() : (double?)null;
             }
             set
             {
@@ -692,7 +692,7 @@ namespace DocumentFormatting
         {
             get
             {
-                return GetStyle().SpaceAfter != null ? GetStyle().SpaceAfter.Number.ToDouble() : (double?)null;
+                return GetStyle().SpaceAfter != null ? GetStyle().SpaceAfter.Number.GetDoubleValue() : (double?)null;
             }
             set
             {

@@ -49,7 +49,7 @@ namespace PdfToHtml
         {
             pdfPath = p;
             pdfFile = pdf;
-            roleMap = pdf.GetCatalog().Root?.RoleMap;
+            roleMap = pdf.GetCatalog().GetStructureTree()?.RoleMap;
             atts = new StringBuilder();
             textBuffer = new StringBuilder();
         }
@@ -77,8 +77,8 @@ namespace PdfToHtml
             WriteHeader();
             // A PDF without a structure root still produces a page, with only the header and
             // footer.
-            if (pdfFile.GetCatalog().Root != null)
-                WriteKids(pdfFile.GetCatalog().Root.Kids);
+            if (pdfFile.GetCatalog().GetStructureTree() != null)
+                WriteKids(pdfFile.GetCatalog().GetStructureTree().Kids);
             WriteFooter();
 
             // Build runs only after the whole tree is written, so slots reserved earlier by
@@ -187,7 +187,7 @@ namespace PdfToHtml
         /// text, and placed annotations become form or note text. A kid that matches none of the
         /// three is skipped without output.
         /// </summary>
-        private void WriteKids(StructureKidList kids)
+        private void WriteKids(IKidCollection kids)
         {
             foreach (StructureKid kid in kids)
             {
@@ -221,7 +221,7 @@ namespace PdfToHtml
             else if (TagTreeHelper.IsHeadingElement(elem, roleMap))
                 WriteHeadingElement(elem);
             else if (TagTreeHelper.IsListElement(elem, roleMap))
-                WriteList(elem);
+                WriteBlock(elem);
             else
                 WriteSection(elem);
         }
@@ -378,7 +378,7 @@ namespace PdfToHtml
         /// groups and walked recursively, so rows nested in them are flattened into one sequence.
         /// Any other child is dropped.
         /// </summary>
-        private void WriteTableRows(StructureKidList kids)
+        private void WriteTableRows(IKidCollection kids)
         {
             foreach (StructureKid kid in kids)
             {
@@ -410,7 +410,7 @@ namespace PdfToHtml
         /// Only the two cell roles become cells. The tag name written is the resolved role itself,
         /// and the last kid gets a different opening fragment from the others.
         /// </summary>
-        private void WriteTableCells(StructureKidList kids)
+        private void WriteTableCells(IKidCollection kids)
         {
             foreach (StructureKid kid in kids)
             {
@@ -493,7 +493,7 @@ namespace PdfToHtml
         /// List items get a labelled wrapper with their body. A child with the nested role is
         /// written as a full block, so sub-lists keep their own markup. Other roles are dropped.
         /// </summary>
-        private void WriteListItems(StructureKidList kids)
+        private void WriteListItems(IKidCollection kids)
         {
             foreach (StructureKid kid in kids)
             {
@@ -527,7 +527,7 @@ namespace PdfToHtml
         /// Label and body children get their own wrappers. Any other structure child falls back to
         /// WriteElement, and marked content inside an item is written as text.
         /// </summary>
-        private void WriteListItemKids(StructureKidList kids)
+        private void WriteListItemKids(IKidCollection kids)
         {
             foreach (StructureKid kid in kids)
             {
@@ -573,12 +573,12 @@ namespace PdfToHtml
             {
                 // A stream whose dictionary tag is not a form XObject leaves objectRef null, so
                 // the reference is silently skipped.
-                if (objRef.GetStream().GetDictionary().GetTag() is FormXObject fs)
-                    objectRef = fs.GetContentStream().FindMarkedContent(objRef.ID);
+                if (objRef.GetStreamOwner() is FormXObject fs)
+                    objectRef = ((ParentTrees.ConstraintHost)fs.GetContentStream()).FindMarkedContent(objRef.ID);
             }
             else
             {
-                objectRef = pdfFile.Pages[objRef.Page.Index].GetContent().FindMarkedContent(objRef.ID);
+                objectRef = pdfFile.Pages[objRef.Page.Index].GetOwner().FindMarkedContent(objRef.ID);
             }
             if (objectRef == null)
                 return;
@@ -601,7 +601,7 @@ namespace PdfToHtml
                 // A widget that is not itself a field takes its type, value and flags from its
                 // parent field.
                 ITreeNode field = widget is FormField ? (ITreeNode)widget : widget.Parent;
-                CacheKey fieldType = field.Format.AsName().Symbol;
+                CacheKey fieldType = field.Format.Value.Symbol;
                 TextBinding valueText = field.Value as TextBinding;
                 // Only text-string values are shown. Any other value type, such as a name for
                 // check boxes, gives an empty value.
@@ -630,7 +630,7 @@ namespace PdfToHtml
                 // 32768 marks a radio button. If neither is set, the field is a check box.
                 if (fieldType == CacheKey.Btn)
                 {
-                    int flags = field.Flags2 != null ? field.Flags2.AsInteger().ToInt32() : 0;
+                    int flags = field.Flags2 != null ? field.Flags2.GetInteger().GetIntValue() : 0;
                     if ((flags & 65536) != 0)
                     {
                         htmlFile.AppendFragment(Messages.GetMessage(~-1683444865 ^ 1683474958)).AppendFragment(label)
@@ -673,7 +673,7 @@ namespace PdfToHtml
                 }
                 if (fieldType == CacheKey.Ch)
                 {
-                    int flags = field.Flags2 != null ? field.Flags2.AsInteger().ToInt32() : 0;
+                    int flags = field.Flags2 != null ? field.Flags2.GetInteger().GetIntValue() : 0;
                     // Flag bit 131072 marks a combo box; without it the choice field is written as
                     // a list box.
                     htmlFile.AppendFragment((flags & 131072) != 0
@@ -888,9 +888,9 @@ namespace PdfToHtml
         /// </summary>
         private string RenderElementImage(TaggedElement elem)
         {
-            if (elem.Owner?.Layout?.GetBounds() != null)
+            if (elem.Owner?.Layout?.GetBorder() != null)
             {
-                Rectangle2 rect = elem.Owner.Layout.GetBounds();
+                Rectangle2 rect = elem.Owner.Layout.GetBorder();
 
                 float w = (float)Math.Abs(rect.GetRight() - rect.GetLeft());
                 float h = (float)Math.Abs(rect.GetTop() - rect.GetBottom());
@@ -976,6 +976,8 @@ namespace PdfToHtml
             /// Fragments are stored by index in a sorted dictionary, so output order follows the
             /// indices, not the order of the calls. This lets slots be reserved and filled later.
             /// </summary>
+            private readonly SortedDictionary<int, string> fragments;
+
             private int nextIndex;
 
             public HtmlWriter()

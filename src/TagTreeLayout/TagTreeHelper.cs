@@ -348,6 +348,15 @@ namespace TagTreeLayout {
 			return SectionTags.Contains(tag);
 		}
 
+		/// <summary>
+		/// True when every character after the first is a digit, so each of them parses as a
+		/// number, as the HTML preview reads them.
+		/// </summary>
+		public static bool IsNumberedLang(string tag)
+		{
+			return tag != null && tag.Length > 1 && tag.Skip(1).All(c => c >= '0' && c <= '9');
+		}
+
 		public static TaggedElement FindTopmostMatchingAncestor(TaggedElement element, SymbolFilter roleMap)
 		{
 			IDocumentHolder holder;

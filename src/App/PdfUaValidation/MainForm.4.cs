@@ -10,8 +10,8 @@ using DevExpress.Utils.Extensions;
 using DevExpress.XtraEditors;
 using Document.Holders;
 using DocumentAccess;
-using DocumentInfos;
-using ElementWrappers;
+using StructureTrees;
+using ActionWrappers;
 using FontModels;
 using LocalActions;
 using MarkedContentElements;
@@ -77,8 +77,8 @@ namespace App.PdfUaValidation
             host.ReleaseMcid(content.MCID);
             break;
           case AnnotationHolder annotationHolder:
-            AnnotationBase annotation = annotationHolder.GetTarget() as AnnotationBase;
-            annotationHolder.Page.GetAnnotations().Remove(annotation);
+            AnnotationBase annotation = annotationHolder.GetAnnotation() as AnnotationBase;
+            annotationHolder.Page.GetPageFlags().Remove(annotation);
             break;
         }
         context.Selected.Kids.RemoveKid(kid);
@@ -187,14 +187,14 @@ namespace App.PdfUaValidation
               formattedText.SetHost(new TextStyle(style));
               double num1 = 0.0;
               // Width before replacement, measured with the old font and text.
-              double num2 = formattedText.GetStructure().Measure().Width;
+              double num2 = formattedText.GetStructure().Bounds().Width;
               formattedText.GetHost().Font = font;
               ByteNumber[] glyphs;
               font.TryStringToGlyphs(text, out glyphs);
               formattedText.Text = new TextRunSet(glyphs);
               if (flag)
-                num1 = formattedText.GetStructure().Measure().Width - num2;
-              formattedText.GetMatrixState().E -= num1;
+                num1 = formattedText.GetStructure().Bounds().Width - num2;
+              formattedText.GetMatrixState().OffsetX -= num1;
             }
           }
         }
@@ -208,7 +208,7 @@ namespace App.PdfUaValidation
     /// </summary>
     private void BuildOutline(IDocumentAccess doc, bool ocgEnabled)
     {
-      PageObject page = doc.Pages.GetAt(0).GetPageObject();
+      PageObject page = doc.Pages[0].GetPageContent();
       OutlineGroup outlineGroup = new OutlineGroup(doc as PdfDocument);
       OutlineNode outlineNode = new OutlineNode(Resources.Template_H1_PAC_Test_Report_Outline_Prefix + Resources.Template_H1_PAC_Test_Report)
       {
@@ -238,6 +238,42 @@ namespace App.PdfUaValidation
       };
       element1.AppendChild(aboutNode);
       doc.Outlines = outlineGroup;
+    }
+
+    /// <summary>
+    /// The state RemoveStructureContent shares with its lookups: the element being removed and
+    /// the content tree its sections are taken from.
+    /// </summary>
+    private sealed class ContainerContext
+    {
+      public IDocumentHolder Selected;
+      public PdfTextLayout.ContentContainer Tree;
+
+      public ContentNode GetChild(int index) => Tree.GetChildAt(index);
+
+      public bool IsSelected(StructureKid kid) => kid == Selected;
+    }
+
+    /// <summary>
+    /// The marked content whose nodes RemoveStructureContent empties.
+    /// </summary>
+    private sealed class ElementHolder
+    {
+      public MarkedContentElement Element;
+
+      public void RemoveChild(ContentNode node) => Element.Remove(node);
+    }
+
+    /// <summary>
+    /// The structure tree RemoveLanguageSections looks its sections up in, by name.
+    /// </summary>
+    private sealed class FieldContext
+    {
+      public MainForm Owner;
+      public DocumentInfo Container;
+      public Func<string, TaggedElement> Lookup;
+
+      public TaggedElement FindItem(string name) => Owner.FindTreeNodeByName(Container, name);
     }
   }
 }

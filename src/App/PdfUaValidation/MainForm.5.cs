@@ -11,7 +11,7 @@ using Crypto.Core;
 using DevExpress.XtraEditors;
 using FontFile;
 using FontSubsetting2;
-using KvbdG0ZeVCQrpOPoB1Wj;
+using Buffers;
 using OpenTypeFonts;
 using PAC.Properties;
 
@@ -42,12 +42,12 @@ namespace App.PdfUaValidation
             var buffer = new ChunkedByteArray(r.LongLength);
             ChunkedByteArray.CopyFrom(r, 0, buffer, 0L, r.Length);
             var document = PageDocument.OpenStream(new ByteBuffer(buffer));
-            var page = document.Pages[0].GetContext();
-            var o = document.GetCatalog().GetDocumentInfo();
+            var page = document.Pages[0].GetOwner();
+            var o = document.GetCatalog().GetStructureTree();
             document.GetCatalog().Lang = Resources.Template_Language;
             // Creation date and title are set on every save, replacing whatever the template
             // carries.
-            document.GetCatalog().Info.SetCreationDate(DateTimeOffset.Now);
+            document.GetCatalog().Info.CreationDate = DateTimeOffset.Now;
             document.GetCatalog().Info.Title =
                 Resources.Template_H1_PAC_Test_Report_Outline_Prefix + Resources.Template_H1_PAC_Test_Report;
             document.GetCatalog().Info.Creator = Resources.Template_Creator;
@@ -121,7 +121,7 @@ namespace App.PdfUaValidation
             AddAnnotationToNode(ResourceKeyProvider.StringLookup.GetMessage(-1743864113 ^ -1743857229),
                 document, page, stamp,
                 GetCheckStatusText(a ? detailSummaryItem.Severity : errorIssues.Severity));
-            AddReportNotes(o, page, !a);
+            RemoveLanguageSections(o, page, !a);
             BuildOutline(document.GetCatalog(), a);
 
             // A failed save returns before the open step, so the viewer is never launched on a
