@@ -7,21 +7,21 @@ namespace ChildNodeExport
 	/// <summary>
 	/// Copies the nodes of an embedded XML metadata stream into the report element.
 	/// </summary>
-	internal class ChildNodeExporter : nGDrEhOp56YoQjc1Tm36.XmlNodeExporterBase<Metadata.MetadataStart>
+	internal class ChildNodeExporter : XmlWriting.XmlNodeExporterBase<Metadata.MetadataStart>
 	{
 		public ChildNodeExporter(Metadata.MetadataStart document) : base(document)
 		{
 		}
 
-		public override XmlElement ToXmlElement(XmlDocument document)
+		public override XmlElement BuildElement(XmlDocument document)
 		{
 			XmlElement xmlElement = SharedStateHolder08.Invoke(document, ResourceKeyProvider.StringLookup.GetMessage(-230858528 ^ -230922812), SharedStateHolder08.Instance);
 			// Missing source or missing XML data gives an empty element rather than an error.
-			if (GetSource() == null || GetSource().GetXmlData() == null)
+			if (Source() == null || Source().GetBytes() == null)
 			{
 				return xmlElement;
 			}
-			XmlDocument xmlDocument = LoadXmlDocument(GetSource().GetXmlData());
+			XmlDocument xmlDocument = LoadXmlDocument(Source().GetBytes());
 			IEnumerator enumerator = FilterHolder.Invoke(EngineHolder.Invoke(xmlDocument, EngineHolder.Instance), FilterHolder.Secondary);
 			try
 			{
@@ -55,7 +55,7 @@ namespace ChildNodeExport
 			// A null resolver stops the parser from fetching external DTDs or entities referenced
 			// by the embedded XML.
 			result.XmlResolver = null;
-			using (KvbdG0ZeVCQrpOPoB1Wj.ByteBuffer stream = new KvbdG0ZeVCQrpOPoB1Wj.ByteBuffer(xmlStream))
+			using (Buffers.ByteBuffer stream = new Buffers.ByteBuffer(xmlStream))
 			{
 				InstanceHolder35.Invoke(result, stream, InstanceHolder35.Slot1);
 			}

@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Xml;
 using Tagging;
-using lIABHrOp6ReFPgVGr222;
+using WriterFactories;
 
 namespace ElementExport
 {
@@ -10,23 +10,23 @@ namespace ElementExport
 	/// Serializes a tagged structure element: its language, a title attribute chosen by language,
 	/// and each kid through the exporter factory.
 	/// </summary>
-	internal class ElementExporter : j8cCsPOpvIRaODv8y1Q1.XmlExporterBase<TaggedElement>
+	internal class ElementExporter : TypedXmlWriting.XmlExporterBase<TaggedElement>
 	{
 		public ElementExporter(TaggedElement widgetsGroup) : base(widgetsGroup)
 		{
 		}
 
-		public override XmlElement ToXmlElement(XmlDocument document)
+		public override XmlElement BuildElement(XmlDocument document)
 		{
 			// Without a source an empty element is returned, built from a different name than the
 			// normal case.
-			if (GetSource() == null)
+			if (Source() == null)
 			{
 				return SharedStateHolder08.Invoke(document, ResourceKeyProvider.StringLookup.GetMessage(-1859469589 << 5 ^ 626436462), SharedStateHolder08.Instance);
 			}
 			ElementExporter.AttributeAppender appender = new ElementExporter.AttributeAppender();
 			appender.Element = SharedStateHolder08.Invoke(document, ResourceKeyProvider.StringLookup.GetMessage(unchecked(19600124 + 673036581) ^ 692644889), SharedStateHolder08.Instance);
-			XmlAttribute xmlAttribute = dO7Ho1OpujUavCEDYaFy.AttributeFactory.CreateAttribute(document, ResourceKeyProvider.StringLookup.GetMessage(2028619774 ^ 2028680164), GetSource().Lang);
+			XmlAttribute xmlAttribute = DocumentXml.AttributeFactory.CreateAttribute(document, ResourceKeyProvider.StringLookup.GetMessage(2028619774 ^ 2028680164), Source().Lang);
 			if (xmlAttribute != null)
 			{
 				InstanceHolder05.Invoke(ChildNodeAccessor.Invoke(appender.Element, ChildNodeAccessor.Instance), xmlAttribute, InstanceHolder05.Slot1);
@@ -35,15 +35,15 @@ namespace ElementExport
 			// is language then title.
 			List<XmlAttribute> list = this.CreateTitleAttributes(document);
 			list.ForEach(new Action<XmlAttribute>(appender.Append));
-			using (IEnumerator<YHrvAQaeS69vT5XShqo.StructureKid> enumerator = GetSource().Kids.GetEnumerator())
+			using (IEnumerator<YHrvAQaeS69vT5XShqo.StructureKid> enumerator = Source().Kids.GetEnumerator())
 			{
 				while (EnumeratorHelper.Invoke(enumerator, EnumeratorHelper.Instance))
 				{
 					YHrvAQaeS69vT5XShqo.StructureKid label = enumerator.Current;
 					// Each kid picks its own exporter, so nested structure is serialized
 					// recursively through the factory.
-					XmlBuilding.IXmlElementBuilder serializer = ExporterFactory.CreateExporter(label);
-					XmlElement newChild = serializer.ToXmlElement(document);
+					XmlBuilding.IXmlElementBuilder serializer = ExporterFactory.CreateWriter(label);
+					XmlElement newChild = serializer.BuildElement(document);
 					SharedStateHolder96.Invoke(appender.Element, newChild, SharedStateHolder96.Instance);
 				}
 			}
@@ -56,7 +56,7 @@ namespace ElementExport
 		/// </summary>
 		private List<XmlAttribute> CreateTitleAttributes(XmlDocument document)
 		{
-			string text = GetSource().Lang;
+			string text = Source().Lang;
 			if (StringEquality.Invoke(text, ResourceKeyProvider.StringLookup.GetMessage(unchecked(-(478528086)) ^ -478534410), StringEquality.Instance))
 			{
 				return this.CreatePrimaryTitleAttributes(document);
@@ -71,7 +71,7 @@ namespace ElementExport
 		private List<XmlAttribute> CreateSecondaryTitleAttributes(XmlDocument document)
 		{
 			List<XmlAttribute> list = new List<XmlAttribute>();
-			XmlAttribute item = dO7Ho1OpujUavCEDYaFy.AttributeFactory.CreateAttribute(document, ResourceKeyProvider.StringLookup.GetMessage(962029236 >> 1 ^ 480954236), GetSource().Title);
+			XmlAttribute item = DocumentXml.AttributeFactory.CreateAttribute(document, ResourceKeyProvider.StringLookup.GetMessage(962029236 >> 1 ^ 480954236), Source().Title);
 			if (item != null)
 			{
 				list.Add(item);
@@ -82,7 +82,7 @@ namespace ElementExport
 		private List<XmlAttribute> CreatePrimaryTitleAttributes(XmlDocument document)
 		{
 			List<XmlAttribute> list = new List<XmlAttribute>();
-			XmlAttribute item = dO7Ho1OpujUavCEDYaFy.AttributeFactory.CreateAttribute(document, ResourceKeyProvider.StringLookup.GetMessage(744561591 ^ 744517521), GetSource().Title);
+			XmlAttribute item = DocumentXml.AttributeFactory.CreateAttribute(document, ResourceKeyProvider.StringLookup.GetMessage(744561591 ^ 744517521), Source().Title);
 			if (item != null)
 			{
 				list.Add(item);

@@ -5,22 +5,22 @@ namespace OutlineExport
 	/// <summary>
 	/// Serializes the outline as nested elements that mirror its tree.
 	/// </summary>
-	internal class OutlineExporter : nGDrEhOp56YoQjc1Tm36.XmlNodeExporterBase<OutlineGroups.OutlineGroup>
+	internal class OutlineExporter : XmlWriting.XmlNodeExporterBase<OutlineGroups.OutlineGroup>
 	{
 		public OutlineExporter(OutlineGroups.OutlineGroup helpLinkSection) : base(helpLinkSection)
 		{
 		}
 
-		public override XmlElement ToXmlElement(XmlDocument document)
+		public override XmlElement BuildElement(XmlDocument document)
 		{
 			XmlElement xmlElement = SharedStateHolder08.Invoke(document, ResourceKeyProvider.StringLookup.GetMessage(706479875 << 3 ^ 1356938946), SharedStateHolder08.Instance);
-			if (GetSource() == null)
+			if (Source() == null)
 			{
 				return xmlElement;
 			}
 			// Siblings are walked through Next from First, so output order matches the outline
 			// order.
-			for (OutlineModel.OutlineNode helpLinkItem = GetSource().First; helpLinkItem != null; helpLinkItem = helpLinkItem.Next)
+			for (OutlineModel.OutlineNode helpLinkItem = Source().First; helpLinkItem != null; helpLinkItem = helpLinkItem.Next)
 			{
 				XmlElement newChild = CreateNodeElement(document, helpLinkItem);
 				SharedStateHolder96.Invoke(xmlElement, newChild, SharedStateHolder96.Instance);

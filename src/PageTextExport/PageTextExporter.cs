@@ -6,13 +6,13 @@ namespace PageTextExport
 	/// <summary>
 	/// Serializes the text of one marked-content reference as the text node of a new element.
 	/// </summary>
-	internal class PageTextExporter : j8cCsPOpvIRaODv8y1Q1.XmlExporterBase<LEsHKo9mCCE9LmIInUJ.MarkedContentRef>
+	internal class PageTextExporter : TypedXmlWriting.XmlExporterBase<LEsHKo9mCCE9LmIInUJ.MarkedContentRef>
 	{
 		public PageTextExporter(LEsHKo9mCCE9LmIInUJ.MarkedContentRef popup) : base(popup)
 		{
 		}
 
-		public override XmlElement ToXmlElement(XmlDocument document)
+		public override XmlElement BuildElement(XmlDocument document)
 		{
 			XmlElement xmlElement = SharedStateHolder08.Invoke(document, ResourceKeyProvider.StringLookup.GetMessage(1799185226 ^ 1799098620), SharedStateHolder08.Instance);
 			string text = GetMarkedContentText();
@@ -34,7 +34,7 @@ namespace PageTextExport
 			string result;
 			try
 			{
-				int? num = GetSource()?.Page?.Index;
+				int? num = Source()?.Page?.Index;
 				if (num == null)
 				{
 					result = null;
@@ -43,9 +43,9 @@ namespace PageTextExport
 				{
 					// A fresh page document is opened for each call and disposed before returning,
 					// so nothing read from it is used after this block.
-					using (PdfReport.PageDocument documentSnapshot = new PdfReport.PageDocument(GetSource().Document))
+					using (PdfReport.PageDocument documentSnapshot = new PdfReport.PageDocument(Source().Document))
 					{
-						ParentTrees.ConstraintHost pageSnapshot = documentSnapshot.Pages[num.Value].GetConstraintHost();
+						ParentTrees.ConstraintHost pageSnapshot = documentSnapshot.Pages[num.Value].GetOwner();
 						MarkedContentModel.MarkedContent2 tagSnapshot;
 						if (pageSnapshot == null)
 						{
@@ -53,7 +53,7 @@ namespace PageTextExport
 						}
 						else
 						{
-							MarkedContentModel.MarkedContent2 elementWithId = pageSnapshot.FindMarkedContent(GetSource().ID);
+							MarkedContentModel.MarkedContent2 elementWithId = pageSnapshot.FindMarkedContent(Source().ID);
 							tagSnapshot = elementWithId;
 						}
 						MarkedContentModel.MarkedContent2 tag = tagSnapshot;
