@@ -35,7 +35,7 @@ namespace Numerals
             // Keys are taken to be in ascending order. The loop keeps the last key not greater
             // than the page index, which is the start of the range that applies. With keys 0 and
             // 4, page 6 selects 4 and page 3 selects 0.
-            System.Collections.Generic.List<int> ulist = Keys();
+            System.Collections.Generic.List<int> ulist = Keys;
             // If every key is greater than the page index, num stays 0 and the lookup uses key 0.
             int num = 0;
             foreach (int num0 in ulist)
@@ -47,7 +47,7 @@ namespace Numerals
                 num = num0;
             }
 
-            Tree.Core.TreeNode list = Find(num);
+            Tree.Core.TreeNode list = Lookup(num);
 
             if (list != null && list.IsGroup() == true)
             {
@@ -72,7 +72,7 @@ namespace Numerals
                 {
                     // The stored start number replaces the implicit 1. With start 10 and offset 2
                     // the shown value is 12.
-                    num4 += num3.AsInteger().GetValue();
+                    num4 += num3.AsInteger().GetIntValue();
                 }
                 else
                 {
