@@ -210,6 +210,14 @@ namespace FENREZA.Matterhorn.Properties
             }
         }
 
+        public static string CheckcontrastOfTextText
+        {
+            get
+            {
+                return ResourceManager.GetString("CheckcontrastOfTextText", resourceCulture);
+            }
+        }
+
         public static string CheckCaptionCorrectLangAnnotations
         {
             get
