@@ -67,7 +67,7 @@ namespace App.Caching
             {
                 if (kid is AnnotationHolder annotationHolder)
                 {
-                    PdfAnnotation annotation = annotationHolder.GetAnnotation();
+                    PdfAnnotation annotation = annotationHolder.GetNativeElement() as PdfAnnotation;
                     // An annotation that cannot be resolved is skipped rather than reported.
                     if (annotation == null)
                     {
@@ -81,7 +81,7 @@ namespace App.Caching
                 }
                 else
                 {
-                    if (!(kid is MarkedContentRef markedContentRef) || !(markedContentRef.GetReference() is PdfStructureElement referencedElement))
+                    if (!(kid is MarkedContentRef markedContentRef) || !(markedContentRef.GetContent() is PdfStructureElement referencedElement))
                     {
                         continue;
                     }
