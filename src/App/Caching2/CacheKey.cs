@@ -1141,7 +1141,7 @@ internal partial class CacheKey : IEquatable<CacheKey>
 
 	public static readonly CacheKey ArEZhj5pb7o = CreatePermanent("DescendantFonts");
 
-	public static readonly CacheKey Aria = CreatePermanent(nameof(Aria));
+	public static readonly CacheKey Aria = CreatePermanent("PrintField");
 
 	public static readonly CacheKey ArtBox = CreatePermanent(nameof(ArtBox));
 

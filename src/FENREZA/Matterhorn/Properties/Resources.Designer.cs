@@ -50,6 +50,14 @@ namespace FENREZA.Matterhorn.Properties
             }
         }
 
+        public static string CheckcontrastOfTextText
+        {
+            get
+            {
+                return ResourceManager.GetString("CheckcontrastOfTextText", resourceCulture);
+            }
+        }
+
         public static string CheckCaptionActualTextHasLanguage
         {
             get
@@ -207,6 +215,14 @@ namespace FENREZA.Matterhorn.Properties
             get
             {
                 return ResourceManager.GetString("CheckCaptionContrastOfText", resourceCulture);
+            }
+        }
+
+        public static string CheckcontrastOfTextText
+        {
+            get
+            {
+                return ResourceManager.GetString("CheckcontrastOfTextText", resourceCulture);
             }
         }
 
