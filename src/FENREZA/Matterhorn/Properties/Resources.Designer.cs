@@ -218,6 +218,14 @@ namespace FENREZA.Matterhorn.Properties
             }
         }
 
+        public static string CheckcontrastOfTextText
+        {
+            get
+            {
+                return ResourceManager.GetString("CheckcontrastOfTextText", resourceCulture);
+            }
+        }
+
         public static string CheckCaptionCorrectLangAnnotations
         {
             get
