@@ -187,7 +187,7 @@ namespace Serialization.Decoding
                 return new PdfInteger((int)first.GetValue());
             }
             TypeValuePair keyword = NextToken();
-            if (keyword == null || keyword.Type != TypeValuePair.PairKind.Keyword || keyword.Type == TypeValuePair.PairKind.Keyword && StringEquality.Invoke((string)keyword.GetValue(), ResourceKeyProvider.StringLookup.GetMessage(-1046580420 ^ -1046567618), StringEquality.Instance))
+            if (keyword == null || keyword.Type != TypeValuePair.PairKind.Keyword || keyword.Type == TypeValuePair.PairKind.Keyword && !StringEquality.Invoke((string)keyword.GetValue(), ResourceKeyProvider.StringLookup.GetMessage(-1046580420 ^ -1046567618), StringEquality.Instance))
             {
                 StreamSeeker.Invoke(BaseStream, position, StreamSeeker.Instance);
                 return new PdfInteger((int)first.GetValue());
@@ -224,7 +224,7 @@ namespace Serialization.Decoding
             long position;
             // The third token must be a keyword. A keyword that matches the looked-up text is also
             // rejected here, before any content is read.
-            if (token.Type != TypeValuePair.PairKind.Keyword || token.Type == TypeValuePair.PairKind.Keyword && StringEquality.Invoke((string)token.GetValue(), ResourceKeyProvider.StringLookup.GetMessage(unchecked(-(1902922417)) ^ -1902992997), StringEquality.Instance))
+            if (token.Type != TypeValuePair.PairKind.Keyword || token.Type == TypeValuePair.PairKind.Keyword && !StringEquality.Invoke((string)token.GetValue(), ResourceKeyProvider.StringLookup.GetMessage(unchecked(-(1902922417)) ^ -1902992997), StringEquality.Instance))
             {
                 string message = ResourceKeyProvider.StringLookup.GetMessage(unchecked(471406048 + -275397487) ^ 196071087);
                 position = InstanceHolder40.Invoke(BaseStream, InstanceHolder40.Slot3);

@@ -1,0 +1,79 @@
+using System.IO;
+using System.Linq;
+using System.Text;
+using App.Document;
+using App.Rendering.Tree;
+using ContentInterpretation;
+using Elements2;
+using PdfContentParsing;
+using Serialization;
+using Tree.Numerics;
+using Xunit;
+
+namespace Tests.Content;
+
+public class ContentStreamTests
+{
+    // The operator names are hidden strings of the program: a content stream reads back only the
+    // names that the interpreter's table holds, so the streams here are written with those
+    // names, fetched through the same accessor and key as the table.
+    static string Op(int key) => ResourceKeyProvider.StringLookup.GetMessage(key);
+
+    static readonly string SaveState = Op(-144739191 << 6 ^ -673421394);
+    static readonly string RestoreState = Op(693332092 ^ 693264676);
+    static readonly string Concat = Op(-1699491323 ^ -358834610 ^ 1882067093);
+    static readonly string Rectangle = Op(1064995256 ^ 1065079944);
+    static readonly string Fill = Op(1675660870 >> 3 ^ 209534972);
+
+    static App.Items.ItemList Parse(string content) =>
+        ContentStreamParser.ReadOperations(new MemoryStream(Encoding.ASCII.GetBytes(content)));
+
+    // Operands gather until the operator that follows them, and each operation keeps its own.
+    [Fact]
+    public void OperandsGoToTheOperatorThatFollowsThem()
+    {
+        var operations = Parse($"{SaveState} 1 0 0 1 10 20.5 {Concat} {RestoreState}").ToList();
+
+        Assert.Equal(new[] { SaveState, Concat, RestoreState }, operations.Select(o => o.GetOperator()));
+        Assert.Empty(operations[0].GetOperands());
+        Assert.Equal(new[] { 1d, 0d, 0d, 1d, 10d, 20.5d },
+            operations[1].GetOperands().Select(o => ((NumericNode)o).GetDoubleValue()));
+    }
+
+    // A keyword that is no operator rejects the stream, and so do operands left without one.
+    [Fact]
+    public void UnknownOperatorsAndDanglingOperandsAreRejected()
+    {
+        Assert.ThrowsAny<System.Exception>(() => Parse("1 2 nosuchop"));
+        Assert.ThrowsAny<System.Exception>(() => Parse($"{SaveState} 1 2"));
+    }
+
+    // Painting after cm takes the matrix in force; Q brings back the one saved by q.
+    [Fact]
+    public void PathsArePaintedWithTheMatrixThatQAndQLeaveInForce()
+    {
+        var builder = new ContentTreeBuilder(new ObjectCache(), null);
+        OperatorInterpreter.GetInstance().Process(Parse(
+            $"{SaveState} 2 0 0 2 10 20 {Concat} 0 0 5 5 {Rectangle} {Fill} {RestoreState} " +
+            $"0 0 5 5 {Rectangle} {Fill}"), builder);
+
+        var shapes = builder.Document().GetOwnerTree().Cast<ShapeBase>().ToList();
+        Assert.Equal(2, shapes.Count);
+        Assert.Equal(new[] { 2d, 10d, 20d }, new[] { shapes[0].GetMatrixState().M11, shapes[0].GetMatrixState().OffsetX, shapes[0].GetMatrixState().OffsetY });
+        Assert.True(shapes[1].GetMatrixState().IsEqualTo(Geometry.Matrices.Matrix.CreateIdentity()));
+    }
+
+    // What the writer puts out for a page's operations parses back into the same operations.
+    [Fact]
+    public void WrittenContentReadsBackAsTheSameOperations()
+    {
+        var source = Parse($"{SaveState} 1 0 0 1 10 20 {Concat} 0 0 5 5 {Rectangle} {Fill} {RestoreState}");
+        var bytes = new MemoryStream();
+        OperatorInterpreter.GetInstance().Process(source, new ContentStreamWriter(bytes));
+
+        var read = ContentStreamParser.ReadOperations(new MemoryStream(bytes.ToArray())).ToList();
+        Assert.Equal(source.Select(o => o.GetOperator()), read.Select(o => o.GetOperator()));
+        Assert.Equal(new[] { 1d, 0d, 0d, 1d, 10d, 20d },
+            read[1].GetOperands().Select(o => ((NumericNode)o).GetDoubleValue()));
+    }
+}
