@@ -53,15 +53,15 @@ namespace App.DocumentStructure
                     AppendNodeText(node.AsContainer(), builder);
                 else if (node.HasResources() && node.AsDisplayable().HasPath())
                     builder.Append(node.AsDisplayable().GetColorState().UnicodeText);
-                else if (node.HasResources() && node.AsDisplayable().REVO9NFnu3j())
+                else if (node.HasResources() && node.AsDisplayable().IsGraphic())
                     builder.Append(ResourceKeyProvider.StringLookup.GetMessage(8404));
-                else if (node.HasResources() && node.AsDisplayable().cZdOxTT03kA())
+                else if (node.HasResources() && node.AsDisplayable().HasColor())
                     builder.Append(ResourceKeyProvider.StringLookup.GetMessage(8420));
-                else if (node.HasResources() && node.AsDisplayable().pULO9QxkscV())
+                else if (node.HasResources() && node.AsDisplayable().HasShading())
                     builder.Append(ResourceKeyProvider.StringLookup.GetMessage(8438));
-                else if (node.HasResources() && node.AsDisplayable().aprOxr259Rk())
+                else if (node.HasResources() && node.AsDisplayable().HasText())
                     builder.Append(ResourceKeyProvider.StringLookup.GetMessage(8460));
-                else if (node.HasResources() && node.AsDisplayable().VCMO9pHAoZe())
+                else if (node.HasResources() && node.AsDisplayable().HasForm())
                     builder.Append(ResourceKeyProvider.StringLookup.GetMessage(8476));
         }
 

@@ -57,6 +57,14 @@ namespace Pdf.Catalog
             set => GetRootRecord().SetChild(CacheKey.Dests, value?.GetDictionary());
         }
 
+        /// <summary>
+        /// The named destinations of the Dests tree, looked up by name; null when the tree is absent.
+        /// </summary>
+        public Store.GeometryStore GetDestinations()
+        {
+            return Dests == null ? null : Store.GeometryStore.FromSource(Dests);
+        }
+
          public PageTreeNode Appearances
          {
              get

@@ -21,7 +21,7 @@ namespace FENREZA.CheckerLib.Tests.Complex
 
             // Any form whose font resources hold an entry under CacheKey.Ref fails. Every other
             // form counts as one pass, so the pass count grows with each form visited.
-            if (formXObject.GetRenderer().GetContentsParentResources().GetContentsFontResources().GetEnumerator().GetContentsFontResourceByName(CacheKey.Ref) != null)
+            if (formXObject.GetRenderer().GetRawObject().Stream().GetStreamDictionary().GetChild(CacheKey.Ref) != null)
                 FailOnContentObject(formXObject, Properties.Resources.CheckFailDocuementContainsNoReferenceXObjects);
             else
                 IncrementPassed();
