@@ -50,14 +50,6 @@ namespace FENREZA.Matterhorn.Properties
             }
         }
 
-        public static string CheckcontrastOfTextText
-        {
-            get
-            {
-                return ResourceManager.GetString("CheckcontrastOfTextText", resourceCulture);
-            }
-        }
-
         public static string CheckCaptionActualTextHasLanguage
         {
             get
