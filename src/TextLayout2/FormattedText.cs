@@ -612,6 +612,14 @@ namespace TextLayout2
 
 
 		/// <summary>
+		/// The index that a value filter compares texts by: the text's place in the page's
+		/// content order (ContentNode.GetDocumentOrder), the one integer a text carries.
+		/// </summary>
+		public int GetColorIndex()
+		{
+			return GetDocumentOrder();
+		}
+		/// <summary>
 		/// Gets the length that an upright unit vector has after the font matrix is applied.
 		/// </summary>
 		/// <returns>The transformed length, in PDF Points.</returns>
