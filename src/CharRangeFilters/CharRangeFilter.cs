@@ -21,7 +21,7 @@ namespace CharRangeFilters
         /// </summary>
         public bool Matches(FormattedText text, int index)
         {
-            text.GetHost().Font.Decode(text.Text.GetCodes()[index], out var chars);
+            text.GetHost().Font.TryGlyphToChars(text.Text.GetCodes()[index], out var chars);
             string decoded = new string(chars);
             // Both bounds are inclusive; for 'a' to 'z', 'a' and 'z' match while 'A' does not.
             return decoded.Length == 1

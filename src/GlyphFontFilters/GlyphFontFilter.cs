@@ -18,7 +18,7 @@ namespace GlyphFontFilters
         /// </summary>
         public bool Matches(FormattedText text, int index)
         {
-            text.GetHost().Font.Decode(text.Text.GetCodes()[index], out var chars);
+            text.GetHost().Font.TryGlyphToChars(text.Text.GetCodes()[index], out var chars);
             string decoded = new string(chars);
             return string.Equals(decoded, expectedText);
         }
