@@ -8,6 +8,8 @@ namespace FontEncodings
     using Strings.Lookup;
     using Primitives;
     using dQkdEvZjtBMURcP7vAcH;
+    using System.Globalization;
+    using FENREZA.Core.Properties;
 
     internal abstract class FontEncoding
     {
@@ -50,6 +52,51 @@ namespace FontEncodings
         public static CharacterTables.SymbolTable GetZapfDingbatsEncoding()
         {
             return zapfDingbatsEncoding;
+        }
+
+        /// <summary>
+        /// The lines of FontResources.LatinEncodings split into their fields; the first names the
+        /// columns (name, unicode and the encodings).
+        /// </summary>
+        protected static string[][] ReadLatinEncodings()
+        {
+            string[] lines = FontResources.LatinEncodings.Split(new[] { '\r', '\n' }, StringSplitOptions.RemoveEmptyEntries);
+            string[][] rows = new string[lines.Length][];
+            for (int i = 0; i < lines.Length; i++)
+            {
+                rows[i] = lines[i].Split(new[] { ' ' }, StringSplitOptions.RemoveEmptyEntries);
+            }
+            return rows;
+        }
+
+        /// <summary>
+        /// The 256-entry vector from the codes of one encoding of FontResources.LatinEncodings to
+        /// those of another, both named as in its first line: each code of a glyph in the first
+        /// gives the glyph's first code in the second, or -1.
+        /// </summary>
+        protected static int[] ReadCodeTable(string from, string to)
+        {
+            string[][] rows = ReadLatinEncodings();
+            int source = Array.IndexOf(rows[0], from);
+            int target = Array.IndexOf(rows[0], to);
+            int[] vector = new int[256];
+            for (int i = 0; i < vector.Length; i++)
+            {
+                vector[i] = -1;
+            }
+            for (int r = 1; r < rows.Length; r++)
+            {
+                int code = int.Parse(rows[r][target].Split(',')[0], CultureInfo.InvariantCulture);
+                foreach (string field in rows[r][source].Split(','))
+                {
+                    int sourceCode = int.Parse(field, CultureInfo.InvariantCulture);
+                    if (sourceCode >= 0)
+                    {
+                        vector[sourceCode] = code;
+                    }
+                }
+            }
+            return vector;
         }
 
         /// <summary>

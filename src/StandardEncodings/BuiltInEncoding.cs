@@ -13,6 +13,16 @@ namespace StandardEncodings
         private static readonly int[] WinAnsiVector;
 
         /// <summary>
+        /// Fills the vectors from FontResources.LatinEncodings; this is StandardEncoding.
+        /// </summary>
+        static BuiltInEncoding()
+        {
+            StandardVector = ReadCodeTable("StandardEncoding", "PDFDocEncoding");
+            MacRomanVector = ReadCodeTable("StandardEncoding", "MacRomanEncoding");
+            WinAnsiVector = ReadCodeTable("StandardEncoding", "WinAnsiEncoding");
+        }
+
+        /// <summary>
         /// Codes at or above 256 and codes the table cannot map both give a single replacement
         /// character and false.
         /// </summary>

@@ -17,6 +17,34 @@ namespace StartupNs
         private static readonly char[] byteToChar;
 
         /// <summary>
+        /// Fills the tables from FontResources.LatinEncodings: this is PDFDocEncoding, and its codes
+        /// without a glyph read as the Latin-1 character of the same number.
+        /// </summary>
+        static CharacterClassifier()
+        {
+            glyphNames = new GlyphName[256];
+            byteToChar = new char[256];
+            for (int i = 0; i < 256; i++)
+            {
+                glyphNames[i] = GlyphName.GetUnknown();
+                byteToChar[i] = (char)i;
+            }
+            string[][] rows = ReadLatinEncodings();
+            int column = Array.IndexOf(rows[0], "PDFDocEncoding");
+            for (int r = 1; r < rows.Length; r++)
+            {
+                int code = int.Parse(rows[r][column], System.Globalization.CultureInfo.InvariantCulture);
+                glyphNames[code] = GlyphName.FromName(rows[r][0]);
+                byteToChar[code] = (char)int.Parse(rows[r][1], System.Globalization.NumberStyles.HexNumber, System.Globalization.CultureInfo.InvariantCulture);
+            }
+            builtInCodes = ReadCodeTable("PDFDocEncoding", "StandardEncoding");
+            macRomanCodes = ReadCodeTable("PDFDocEncoding", "MacRomanEncoding");
+            winAnsiCodes = ReadCodeTable("PDFDocEncoding", "WinAnsiEncoding");
+            charToByte = new System.Collections.Generic.Dictionary<char, byte>();
+            Initialize();
+        }
+
+        /// <summary>
         /// glyphCodes is null until this runs, so GetCode depends on it; charToByte is only filled
         /// here.
         /// </summary>

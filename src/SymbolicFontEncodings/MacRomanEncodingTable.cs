@@ -12,6 +12,16 @@ namespace SymbolicFontEncodings
         private static readonly int[] builtInCodes;
         private static readonly int[] winAnsiCodes;
 
+        /// <summary>
+        /// Fills the tables from FontResources.LatinEncodings.
+        /// </summary>
+        static MacRomanEncodingTable()
+        {
+            symbolCodes = ReadCodeTable("MacRomanEncoding", "PDFDocEncoding");
+            builtInCodes = ReadCodeTable("MacRomanEncoding", "StandardEncoding");
+            winAnsiCodes = ReadCodeTable("MacRomanEncoding", "WinAnsiEncoding");
+        }
+
         protected override int[] GetCodeTable(FontEncodings.FontEncoding encoding)
         {
             if (encoding == FontEncodings.FontEncoding.GetSymbolEncoding())

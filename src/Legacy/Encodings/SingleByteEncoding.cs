@@ -14,6 +14,16 @@ namespace Legacy.Encodings
 
         private static readonly int[] builtInCodes;
 
+        /// <summary>
+        /// Fills the tables from FontResources.LatinEncodings; this is WinAnsiEncoding.
+        /// </summary>
+        static SingleByteEncoding()
+        {
+            symbolCodes = ReadCodeTable("WinAnsiEncoding", "PDFDocEncoding");
+            macRomanCodes = ReadCodeTable("WinAnsiEncoding", "MacRomanEncoding");
+            builtInCodes = ReadCodeTable("WinAnsiEncoding", "StandardEncoding");
+        }
+
         internal SingleByteEncoding()
         {
         }

@@ -60,6 +60,15 @@ class FontResources {
     /// <summary>
     ///   Looks up a localized string.
     /// </summary>
+    internal static string LatinEncodings {
+        get {
+            return ResourceManager.GetString("LatinEncodings", resourceCulture);
+        }
+    }
+
+    /// <summary>
+    ///   Looks up a localized string.
+    /// </summary>
     internal static string StandardFontWidths {
         get {
             return ResourceManager.GetString("StandardFontWidths", resourceCulture);
