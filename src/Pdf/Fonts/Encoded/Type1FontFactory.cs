@@ -220,7 +220,7 @@ namespace Pdf.Fonts.Encoded
                         int translated = FontEncodings.FontEncoding.GetSymbolEncoding().TranslateCode(encoding, (ushort)symbolCode);
                         if (translated != -1)
                         {
-                            result[code] = metrics[code];
+                            result[code] = metrics[translated];
                             continue;
                         }
                     }
