@@ -2,6 +2,11 @@ namespace App.PdfUaValidation
 {
     internal partial class MainForm
     {
+        // The hidden columns that hold each summary row's state for the state-image handlers.
+        private DevExpress.XtraTreeList.Columns.TreeListColumn errorStateColumn;
+        private DevExpress.XtraTreeList.Columns.TreeListColumn warningStateColumn;
+        private DevExpress.XtraTreeList.Columns.TreeListColumn infoStateColumn;
+
         private void InitializeComponent()
         {
             this.components = new System.ComponentModel.Container();
@@ -78,16 +83,19 @@ namespace App.PdfUaValidation
             this.errorMessageColumn = new DevExpress.XtraTreeList.Columns.TreeListColumn();
             this.errorLineColumn = new DevExpress.XtraTreeList.Columns.TreeListColumn();
             this.errorSeverityColumn = new DevExpress.XtraTreeList.Columns.TreeListColumn();
+            this.errorStateColumn = new DevExpress.XtraTreeList.Columns.TreeListColumn();
             this.detailTree = new DevExpress.XtraTreeList.TreeList();
             this.warningCodeColumn = new DevExpress.XtraTreeList.Columns.TreeListColumn();
             this.warningMessageColumn = new DevExpress.XtraTreeList.Columns.TreeListColumn();
             this.warningLineColumn = new DevExpress.XtraTreeList.Columns.TreeListColumn();
             this.warningSeverityColumn = new DevExpress.XtraTreeList.Columns.TreeListColumn();
+            this.warningStateColumn = new DevExpress.XtraTreeList.Columns.TreeListColumn();
             this.footerTree = new DevExpress.XtraTreeList.TreeList();
             this.infoCodeColumn = new DevExpress.XtraTreeList.Columns.TreeListColumn();
             this.infoMessageColumn = new DevExpress.XtraTreeList.Columns.TreeListColumn();
             this.infoLineColumn = new DevExpress.XtraTreeList.Columns.TreeListColumn();
             this.infoSeverityColumn = new DevExpress.XtraTreeList.Columns.TreeListColumn();
+            this.infoStateColumn = new DevExpress.XtraTreeList.Columns.TreeListColumn();
             this.fileSizeCaption = new DevExpress.XtraEditors.LabelControl();
             this.pathCaption = new DevExpress.XtraEditors.LabelControl();
             this.detailsCaption = new DevExpress.XtraEditors.LabelControl();
@@ -655,7 +663,8 @@ namespace App.PdfUaValidation
             this.errorCodeColumn,
             this.errorMessageColumn,
             this.errorLineColumn,
-            this.errorSeverityColumn});
+            this.errorSeverityColumn,
+            this.errorStateColumn});
             this.errorTree.Name = "errorTree";
             this.errorTree.OptionsBehavior.Editable = false;
             this.errorTree.OptionsView.ShowIndicator = false;
@@ -686,6 +695,10 @@ namespace App.PdfUaValidation
             this.errorSeverityColumn.Name = "errorSeverityColumn";
             this.errorSeverityColumn.Visible = true;
             this.errorSeverityColumn.VisibleIndex = 3;
+            // The row's state, which the state-image handler reads by the column's name.
+            this.errorStateColumn.FieldName = "RecordState";
+            this.errorStateColumn.Name = ResourceKeyProvider.StringLookup.GetMessage(25530);
+            this.errorStateColumn.Visible = false;
             // 
             // detailTree: the WCAG summary
             // 
@@ -693,7 +706,8 @@ namespace App.PdfUaValidation
             this.warningCodeColumn,
             this.warningMessageColumn,
             this.warningLineColumn,
-            this.warningSeverityColumn});
+            this.warningSeverityColumn,
+            this.warningStateColumn});
             this.detailTree.Name = "detailTree";
             this.detailTree.OptionsBehavior.Editable = false;
             this.detailTree.OptionsView.ShowIndicator = false;
@@ -724,6 +738,10 @@ namespace App.PdfUaValidation
             this.warningSeverityColumn.Name = "warningSeverityColumn";
             this.warningSeverityColumn.Visible = true;
             this.warningSeverityColumn.VisibleIndex = 3;
+            // The row's state, which the state-image handler reads by the column's name.
+            this.warningStateColumn.FieldName = "RecordState";
+            this.warningStateColumn.Name = ResourceKeyProvider.StringLookup.GetMessage(25530);
+            this.warningStateColumn.Visible = false;
             // 
             // footerTree: the quality summary
             // 
@@ -731,7 +749,8 @@ namespace App.PdfUaValidation
             this.infoCodeColumn,
             this.infoMessageColumn,
             this.infoLineColumn,
-            this.infoSeverityColumn});
+            this.infoSeverityColumn,
+            this.infoStateColumn});
             this.footerTree.Name = "footerTree";
             this.footerTree.OptionsBehavior.Editable = false;
             this.footerTree.OptionsView.ShowIndicator = false;
@@ -762,6 +781,10 @@ namespace App.PdfUaValidation
             this.infoSeverityColumn.Name = "infoSeverityColumn";
             this.infoSeverityColumn.Visible = true;
             this.infoSeverityColumn.VisibleIndex = 3;
+            // The row's state, which the state-image handler reads by the column's name.
+            this.infoStateColumn.FieldName = "RecordState";
+            this.infoStateColumn.Name = ResourceKeyProvider.StringLookup.GetMessage(25530);
+            this.infoStateColumn.Visible = false;
             // 
             // the items of the three pages: the buttons and the summary in a row above the tree
             // 

@@ -25,6 +25,11 @@ namespace DevExpress.XtraTreeList.Columns
         /// </summary>
         public TreeListColumn this[string fieldName] => columns.Find(column => column.FieldName == fieldName);
 
+        /// <summary>
+        /// The column of that name, or null.
+        /// </summary>
+        public TreeListColumn ColumnByName(string name) => columns.Find(column => column.Name == name);
+
         public void Add(TreeListColumn column)
         {
             column.AbsoluteIndex = columns.Count;

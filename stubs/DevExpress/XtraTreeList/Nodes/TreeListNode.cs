@@ -91,7 +91,8 @@ namespace DevExpress.XtraTreeList.Nodes
             TreeListColumn target = column as TreeListColumn;
             if (column is string fieldName)
             {
-                target = tree.Columns[fieldName];
+                // A column is found by its field name, else by its own name.
+                target = tree.Columns[fieldName] ?? tree.Columns.ColumnByName(fieldName);
                 if (target == null && !(Data is IList))
                     return PropertyValue(fieldName);
             }
