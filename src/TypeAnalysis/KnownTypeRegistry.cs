@@ -43,7 +43,7 @@ namespace TypeAnalysis
         /// </summary>
         public static bool IsAwaitedCall(FontBase font)
         {
-            TreeNode fontDictionary = font.Descriptor.VvbOFcrJ7JJ();
+            TreeNode fontDictionary = font.Descriptor.GetRootRecord();
             // The `as` cast plus `?.` yields null both when the entry is absent and when it is not
             // a name.
             CacheKey subtype = (fontDictionary.GetChild(CacheKey.Subtype) as PdfName)?.Symbol;
