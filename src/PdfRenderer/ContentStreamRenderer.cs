@@ -1000,13 +1000,13 @@ namespace PdfRenderer
                         }
 
                         break;
-                    case DataSource.Fill:
+                    case DataSource.EoFill:
                         content.FillPath();
                         break;
-                    case DataSource.EoFill:
+                    case DataSource.Fill:
                         content.StrokePath();
                         break;
-                    case DataSource.FillStroke:
+                    case DataSource.EoFillStroke:
                         if (isPreviousMove)
                         {
                             content.BeginText();
@@ -1017,14 +1017,14 @@ namespace PdfRenderer
                         }
 
                         break;
-                    case DataSource.EoFillStroke:
+                    case DataSource.FillStroke:
                         if (isPreviousMove)
                         {
                             content.ClearClippingPath();
                         }
                         else
                         {
-                            content.FillAndStroke();
+                            content.Restore();
                         }
 
                         break;

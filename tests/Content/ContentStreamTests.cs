@@ -76,4 +76,19 @@ public class ContentStreamTests
         Assert.Equal(new[] { 1d, 0d, 0d, 1d, 10d, 20d },
             read[1].GetOperands().Select(o => ((NumericNode)o).GetDoubleValue()));
     }
+
+    // A page's content tree written back paints each path with the operator it was read with,
+    // so nonzero and even-odd fills (f, f*, B, B*) keep their rule.
+    [Fact]
+    public void PathsWrittenBackKeepTheirPaintOperator()
+    {
+        foreach (var paint in new[] { Fill, Op(962029236 >> 1 ^ 480964162), Op(2057200209 ^ 2057250643), Op(unchecked(-985358134 + 179921555) ^ -805347337) })
+        {
+            var builder = new ContentTreeBuilder(new ObjectCache(), null);
+            OperatorInterpreter.GetInstance().Process(Parse($"0 0 5 5 {Rectangle} {paint}"), builder);
+
+            var written = new PdfRenderer.ContentStreamRenderer().RenderPage(builder.Document(), Pdf.FormXObjects2.FormXObject.Create());
+            Assert.Equal(new[] { Rectangle, paint }, written.Select(o => o.GetOperator()));
+        }
+    }
 }
