@@ -83,6 +83,14 @@ internal class SortedIntNode : RangeTree<int>
         return new IntTreeNode();
     }
 
+    /// <summary>
+    /// Drops the change subscriptions on the tree before its document is written. This tree keeps
+    /// no subscriptions, so nothing is left to drop.
+    /// </summary>
+    public void ClearEvents()
+    {
+    }
+
     private class IntComparer : IComparer<int>
     {
         #region IComparer<int> Members
