@@ -91,4 +91,22 @@ public class ContentStreamTests
             Assert.Equal(new[] { Rectangle, paint }, written.Select(o => o.GetOperator()));
         }
     }
+
+    // The fill colour set by g, rg or k travels with the painted path and converts to RGB the
+    // way the contrast check reads it.
+    [Fact]
+    public void FillColoursSetByGrayRgbAndCmykOperatorsConvertToRgb()
+    {
+        var builder = new ContentTreeBuilder(new ObjectCache(), null);
+        OperatorInterpreter.GetInstance().Process(Parse(
+            $"0.5 {Op(118547707 ^ 118595907)} 0 0 5 5 {Rectangle} {Fill} " +
+            $"1 0 0 {Op(unchecked(-(478528086)) ^ -478453614)} 0 0 5 5 {Rectangle} {Fill} " +
+            $"0 0 0 1 {Op(165318450 ^ 165399266)} 0 0 5 5 {Rectangle} {Fill}"), builder);
+
+        var fills = builder.Document().GetOwnerTree().Cast<ShapeBase>()
+            .Select(s => s.GetAnnotationState().GetSecondaryCurve().PDF.ToRgb()).ToList();
+        Assert.Equal(new[] { 0.5, 0.5, 0.5 }, fills[0]);
+        Assert.Equal(new[] { 1d, 0d, 0d }, fills[1]);
+        Assert.Equal(new[] { 0d, 0d, 0d }, fills[2]);
+    }
 }
