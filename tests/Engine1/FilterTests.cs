@@ -13,20 +13,6 @@ namespace Tests.Engine1;
 
 public class FilterTests
 {
-    private static ChunkedByteArray Chunked(byte[] bytes)
-    {
-        var data = new ChunkedByteArray(bytes.LongLength);
-        ChunkedByteArray.CopyFrom(bytes, 0, data, 0L, bytes.Length);
-        return data;
-    }
-
-    private static byte[] Bytes(ChunkedByteArray data)
-    {
-        var bytes = new byte[data.Length];
-        ChunkedByteArray.CopyTo(data, 0L, bytes, 0, bytes.Length);
-        return bytes;
-    }
-
     private static byte[] AllByteValues()
     {
         var bytes = new byte[300];
@@ -46,13 +32,13 @@ public class FilterTests
     {
         using var filter = new Ascii85Filter();
         var text = Encoding.ASCII.GetBytes("87cURD]i,\n\"Ebo7~>");
-        Assert.Equal("Hello World", Encoding.ASCII.GetString(Bytes(filter.Decode(Chunked(text), 0, text.Length))));
+        Assert.Equal("Hello World", Encoding.ASCII.GetString(Chunks.Bytes(filter.Decode(Chunks.Of(text), 0, text.Length))));
         var zeros = Encoding.ASCII.GetBytes("z@:E^~>");
-        Assert.Equal(new byte[] { 0, 0, 0, 0, 97, 98, 99 }, Bytes(filter.Decode(Chunked(zeros), 0, zeros.Length)));
+        Assert.Equal(new byte[] { 0, 0, 0, 0, 97, 98, 99 }, Chunks.Bytes(filter.Decode(Chunks.Of(zeros), 0, zeros.Length)));
 
         var data = AllByteValues();
-        var encoded = filter.Encode(Chunked(data), 0, data.Length);
-        Assert.Equal(data, Bytes(filter.Decode(encoded, 0, encoded.Length)));
+        var encoded = filter.Encode(Chunks.Of(data), 0, data.Length);
+        Assert.Equal(data, Chunks.Bytes(filter.Decode(encoded, 0, encoded.Length)));
     }
 
     // ASCIIHex: digits of either case, whitespace between them, '>' ends the data and an odd
@@ -62,11 +48,11 @@ public class FilterTests
     {
         using var filter = new AsciiHexFilter();
         var text = Encoding.ASCII.GetBytes("48 65 6c6C\r\n6F7>");
-        Assert.Equal(new byte[] { 0x48, 0x65, 0x6C, 0x6C, 0x6F, 0x70 }, Bytes(filter.Decode(Chunked(text), 0, text.Length)));
+        Assert.Equal(new byte[] { 0x48, 0x65, 0x6C, 0x6C, 0x6F, 0x70 }, Chunks.Bytes(filter.Decode(Chunks.Of(text), 0, text.Length)));
 
         var data = AllByteValues();
-        var encoded = filter.Encode(Chunked(data), 0, data.Length);
-        Assert.Equal(data, Bytes(filter.Decode(encoded, 0, encoded.Length)));
+        var encoded = filter.Encode(Chunks.Of(data), 0, data.Length);
+        Assert.Equal(data, Chunks.Bytes(filter.Decode(encoded, 0, encoded.Length)));
     }
 
     // RC4 is the cipher of the standard security handler up to revision 4.
@@ -83,8 +69,8 @@ public class FilterTests
 
         var chunkedOut = new ChunkedByteArray((long)plain.Length);
         rc4.InitializeKey(key, 0, key.Length);
-        rc4.Encrypt(Chunked(cipher), 0, cipher.Length, chunkedOut, 0);
-        Assert.Equal(plain, Bytes(chunkedOut));
+        rc4.Encrypt(Chunks.Of(cipher), 0, cipher.Length, chunkedOut, 0);
+        Assert.Equal(plain, Chunks.Bytes(chunkedOut));
     }
 
     // Raw deflate data, as a stream that lost its zlib header, is read back by the project's

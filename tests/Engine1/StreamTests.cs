@@ -13,20 +13,6 @@ namespace Tests.Engine1;
 
 public class StreamTests
 {
-    private static ChunkedByteArray Chunked(byte[] bytes)
-    {
-        var data = new ChunkedByteArray(bytes.LongLength);
-        ChunkedByteArray.CopyFrom(bytes, 0, data, 0L, bytes.Length);
-        return data;
-    }
-
-    private static byte[] Bytes(ChunkedByteArray data)
-    {
-        var bytes = new byte[data.Length];
-        ChunkedByteArray.CopyTo(data, 0L, bytes, 0, bytes.Length);
-        return bytes;
-    }
-
     private static ObjectTree.TreeNode PredictorParameters(int predictor, int columns)
     {
         var parameters = new ObjectTree.TreeNode();
@@ -42,7 +28,7 @@ public class StreamTests
     public void FlateStreamWithPredictorDecodesWhatItEncoded()
     {
         var rows = Enumerable.Range(0, 400).SelectMany(i => new byte[] { 1, (byte)(i >> 8), (byte)i, 0 }).ToArray();
-        var written = new PdfEncodedStream(Chunked(rows), new DeclarationNode(ElementKind.tFTZ7Ipoe14, PredictorParameters(12, 4)));
+        var written = new PdfEncodedStream(Chunks.Of(rows), new DeclarationNode(ElementKind.tFTZ7Ipoe14, PredictorParameters(12, 4)));
         var dictionary = written.GetStreamDictionary();
         var encoded = written.GetEncodedData();
 
@@ -51,7 +37,7 @@ public class StreamTests
         Assert.True(encoded.Length < rows.Length / 4);
 
         var read = new PdfEncodedStream((ObjectTree.TreeNode)dictionary.Clone(), encoded, null);
-        Assert.Equal(rows, Bytes(read.GetDecodedData()));
+        Assert.Equal(rows, Chunks.Bytes(read.GetDecodedData()));
     }
 
     // With Predictor 15 each row names its own PNG filter (Sub, Up, Average, Paeth here); the
@@ -60,7 +46,7 @@ public class StreamTests
     public void PngRowsAreDecodedByTheFilterTypeEachRowNames()
     {
         var encoded = new byte[] { 1, 10, 10, 10, 2, 1, 2, 3, 3, 0, 248, 242, 4, 195, 156, 206 };
-        var decoded = StreamFilters2.Decode(Chunked(encoded), PredictorParameters(15, 3));
-        Assert.Equal(new byte[] { 10, 20, 30, 11, 22, 33, 5, 5, 5, 200, 100, 50 }, Bytes(decoded));
+        var decoded = StreamFilters2.Decode(Chunks.Of(encoded), PredictorParameters(15, 3));
+        Assert.Equal(new byte[] { 10, 20, 30, 11, 22, 33, 5, 5, 5, 200, 100, 50 }, Chunks.Bytes(decoded));
     }
 }
