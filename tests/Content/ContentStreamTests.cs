@@ -109,4 +109,23 @@ public class ContentStreamTests
         Assert.Equal(new[] { 1d, 0d, 0d }, fills[1]);
         Assert.Equal(new[] { 0d, 0d, 0d }, fills[2]);
     }
+
+    // Text shown with Tj in a BT block comes out as a text item carrying the shown characters,
+    // placed by Td.
+    [Fact]
+    public void TextShownInATextBlockIsExtracted()
+    {
+        var resources = new ObjectCache();
+        resources.SetPage(App.Caching2.CacheKey.FromName("F1"),
+            Pdf.Fonts.Encoded.Type1FontFactory.CreateFromBounds(App.Caching2.CacheKey.KZKZqwIiJs1, App.Caching2.CacheKey.i3iZpN0NH2H));
+        var builder = new ContentTreeBuilder(resources, null);
+        OperatorInterpreter.GetInstance().Process(Parse(
+            $"{Op(-944356776 ^ -944300394)} /F1 12 {Op(-288080864 ^ -288005708)} 10 20 {Op(819413927 ^ 819338795)} " +
+            $"(Hi) {Op(-1859469589 << 5 ^ 626426108)} {Op(1245591812 << 3 ^ 1374721320)}"), builder);
+
+        var text = Assert.IsType<TextLayout2.FormattedText>(Assert.Single(builder.Document().GetOwnerTree()));
+        Assert.Equal("Hi", text.UnicodeText);
+        Assert.Equal(10d, text.GetBaseTransform().OffsetX);
+        Assert.Equal(20d, text.GetBaseTransform().OffsetY);
+    }
 }
