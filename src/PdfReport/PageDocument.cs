@@ -415,6 +415,9 @@ namespace PdfReport
             // Only then is the structure tree committed and the file written.
             Refresh();
 
+            // Edited page content is written back into the pages' content streams.
+            ApplyChanges();
+
             // Flush changes to TX document (usually not needed, because caller will handle this)
             FlushStructureTree();
 
