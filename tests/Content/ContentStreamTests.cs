@@ -76,4 +76,56 @@ public class ContentStreamTests
         Assert.Equal(new[] { 1d, 0d, 0d, 1d, 10d, 20d },
             read[1].GetOperands().Select(o => ((NumericNode)o).GetDoubleValue()));
     }
+
+    // A page's content tree written back paints each path with the operator it was read with,
+    // so nonzero and even-odd fills (f, f*, B, B*) keep their rule.
+    [Fact]
+    public void PathsWrittenBackKeepTheirPaintOperator()
+    {
+        foreach (var paint in new[] { Fill, Op(962029236 >> 1 ^ 480964162), Op(2057200209 ^ 2057250643), Op(unchecked(-985358134 + 179921555) ^ -805347337) })
+        {
+            var builder = new ContentTreeBuilder(new ObjectCache(), null);
+            OperatorInterpreter.GetInstance().Process(Parse($"0 0 5 5 {Rectangle} {paint}"), builder);
+
+            var written = new PdfRenderer.ContentStreamRenderer().RenderPage(builder.Document(), Pdf.FormXObjects2.FormXObject.Create());
+            Assert.Equal(new[] { Rectangle, paint }, written.Select(o => o.GetOperator()));
+        }
+    }
+
+    // The fill colour set by g, rg or k travels with the painted path and converts to RGB the
+    // way the contrast check reads it.
+    [Fact]
+    public void FillColoursSetByGrayRgbAndCmykOperatorsConvertToRgb()
+    {
+        var builder = new ContentTreeBuilder(new ObjectCache(), null);
+        OperatorInterpreter.GetInstance().Process(Parse(
+            $"0.5 {Op(118547707 ^ 118595907)} 0 0 5 5 {Rectangle} {Fill} " +
+            $"1 0 0 {Op(unchecked(-(478528086)) ^ -478453614)} 0 0 5 5 {Rectangle} {Fill} " +
+            $"0 0 0 1 {Op(165318450 ^ 165399266)} 0 0 5 5 {Rectangle} {Fill}"), builder);
+
+        var fills = builder.Document().GetOwnerTree().Cast<ShapeBase>()
+            .Select(s => s.GetAnnotationState().GetSecondaryCurve().PDF.ToRgb()).ToList();
+        Assert.Equal(new[] { 0.5, 0.5, 0.5 }, fills[0]);
+        Assert.Equal(new[] { 1d, 0d, 0d }, fills[1]);
+        Assert.Equal(new[] { 0d, 0d, 0d }, fills[2]);
+    }
+
+    // Text shown with Tj in a BT block comes out as a text item carrying the shown characters,
+    // placed by Td.
+    [Fact]
+    public void TextShownInATextBlockIsExtracted()
+    {
+        var resources = new ObjectCache();
+        resources.SetPage(App.Caching2.CacheKey.FromName("F1"),
+            Pdf.Fonts.Encoded.Type1FontFactory.CreateFromBounds(App.Caching2.CacheKey.KZKZqwIiJs1, App.Caching2.CacheKey.i3iZpN0NH2H));
+        var builder = new ContentTreeBuilder(resources, null);
+        OperatorInterpreter.GetInstance().Process(Parse(
+            $"{Op(-944356776 ^ -944300394)} /F1 12 {Op(-288080864 ^ -288005708)} 10 20 {Op(819413927 ^ 819338795)} " +
+            $"(Hi) {Op(-1859469589 << 5 ^ 626426108)} {Op(1245591812 << 3 ^ 1374721320)}"), builder);
+
+        var text = Assert.IsType<TextLayout2.FormattedText>(Assert.Single(builder.Document().GetOwnerTree()));
+        Assert.Equal("Hi", text.UnicodeText);
+        Assert.Equal(10d, text.GetBaseTransform().OffsetX);
+        Assert.Equal(20d, text.GetBaseTransform().OffsetY);
+    }
 }
