@@ -514,7 +514,6 @@ namespace PdfXrefReading {
         private ObjectTree.TreeNode ReadTrailerDictionary() {
             ObjectTree.TreeNode dictionary =
                 ReadMap(true, 0U, 0U);
-            dictionary.Resolve();
             return dictionary;
         }
     }
