@@ -22,17 +22,20 @@ public class PageDocumentTests
     private static readonly string InUse = Keyword(2039380640 >> 4 ^ 127519108);
     private static readonly string Free = Keyword(1410695589 ^ 1410641809);
 
-    // A small PDF built as bytes: two pages (the second with its own crop box and rotation), an
-    // Info dictionary, and a cross-reference table with the objects' real offsets.
+    // A small PDF built as bytes: three pages, two of them under an inner page-tree node with its
+    // own media box, the last with its own boxes and rotation; an Info dictionary; and a
+    // cross-reference table with the objects' real offsets.
     private static byte[] TwoPagePdf()
     {
         var objects = new List<string>
         {
             $"<< /Type /Catalog /Pages 2 0 {Ref} >>",
-            $"<< /Type /Pages /Kids [3 0 {Ref} 4 0 {Ref}] /Count 2 /MediaBox [0 0 612 792] >>",
-            $"<< /Type /Page /Parent 2 0 {Ref} /Resources << >> >>",
+            $"<< /Type /Pages /Kids [6 0 {Ref} 4 0 {Ref}] /Count 3 /MediaBox [0 0 612 792] >>",
+            $"<< /Type /Page /Parent 6 0 {Ref} /Resources << >> >>",
             $"<< /Type /Page /Parent 2 0 {Ref} /MediaBox [0 0 842 595] /CropBox [10 20 410 320] /Rotate 450 /Resources << >> >>",
             "<< /Title (Quarterly Report) /Author (Ada Lovelace) /Subject (Numbers) /Keywords (pdf, test) /Creator (Tests) /Producer (Tests.DocModel) >>",
+            $"<< /Type /Pages /Parent 2 0 {Ref} /Kids [3 0 {Ref} 7 0 {Ref}] /Count 2 /MediaBox [0 0 500 700] >>",
+            $"<< /Type /Page /Parent 6 0 {Ref} /Resources << >> >>",
         };
         var text = new StringBuilder("%PDF-1.6\n");
         var offsets = new List<int>();
@@ -56,16 +59,18 @@ public class PageDocumentTests
     {
         using var document = PageDocument.OpenStream(new MemoryStream(TwoPagePdf()));
 
-        Assert.Equal(2, document.Pages.Count);
-        // The first page inherits the media box of the page tree.
-        Assert.Equal(612, document.Pages[0].MediaBox.Width, 6);
-        Assert.Equal(792, document.Pages[0].MediaBox.Height, 6);
+        Assert.Equal(3, document.Pages.Count);
+        // The pages under the inner node inherit its media box, not the root's.
+        Assert.Equal(500, document.Pages[0].MediaBox.Width, 6);
+        Assert.Equal(700, document.Pages[1].MediaBox.Height, 6);
         // Without a crop box of its own or inherited, the crop box is the media box.
-        Assert.Equal(792, document.Pages[0].CropBox.Height, 6);
-        Assert.Equal(842, document.Pages[1].MediaBox.Width, 6);
-        Assert.Equal(400, document.Pages[1].CropBox.Width, 6);
-        Assert.Equal(300, document.Pages[1].CropBox.Height, 6);
-        Assert.Equal(90, document.Pages[1].Rotate);
+        Assert.Equal(700, document.Pages[0].CropBox.Height, 6);
+        // The last page is found after the inner node's two pages and knows its place.
+        Assert.Equal(2, document.Pages[2].Index);
+        Assert.Equal(842, document.Pages[2].MediaBox.Width, 6);
+        Assert.Equal(400, document.Pages[2].CropBox.Width, 6);
+        Assert.Equal(300, document.Pages[2].CropBox.Height, 6);
+        Assert.Equal(90, document.Pages[2].Rotate);
 
         Assert.Equal("Quarterly Report", document.Title);
         Assert.Equal("Ada Lovelace", document.Author);
