@@ -25,22 +25,23 @@ internal static class TestPdf
 
     static readonly string[] Objects =
     {
-        "<< /Type /Catalog /Pages 2 0 R >>",
+        "<< /Type /Catalog /Pages 2 0 R{0} >>",
         "<< /Type /Pages /Kids [3 0 R] /Count 1 >>",
         "<< /Type /Page /Parent 2 0 R /MediaBox [0 0 612 792] >>",
     };
 
-    public static Stream Untagged()
+    /// <param name="catalogEntries">More entries of the catalog, e.g. " /Lang (en)".</param>
+    public static Stream Untagged(string catalogEntries = "")
     {
         var pdf = new StringBuilder("%PDF-1.7\n");
         var offsets = new List<int>();
         for (int i = 0; i < Objects.Length; i++)
         {
             offsets.Add(pdf.Length);
-            pdf.Append($"{i + 1} 0 {Obj}\n{Objects[i].Replace(" R", " " + Reference)}\n{EndObj}\n");
+            pdf.Append($"{i + 1} 0 {Obj}\n{Objects[i].Replace(" R", " " + Reference).Replace("{0}", catalogEntries)}\n{EndObj}\n");
         }
         for (int i = 0; i < Objects.Length; i++)
-            pdf.Append($"{i + 1} 0 obj\n{Objects[i]}\nendobj\n");
+            pdf.Append($"{i + 1} 0 obj\n{Objects[i].Replace("{0}", catalogEntries)}\nendobj\n");
         pdf.Append("trailer\n<< /Root 1 0 R >>\n");
         int xref = pdf.Length;
         pdf.Append($"{Xref}\n0 {Objects.Length + 1}\n0000000000 65535 {Free}\n");

@@ -1,0 +1,27 @@
+using System.Linq;
+using System.Threading;
+using System.Threading.Tasks;
+using IssueFactoryNs;
+using PdfLanguageChecks;
+using Xunit;
+
+namespace Tests.Checks;
+
+public class LanguageCheckTests
+{
+    // A three-letter primary tag passes when ISO 639-3 lists it, though no culture of the
+    // framework knows it, and fails when no list has it; neither stops the check on an error.
+    [Theory]
+    [InlineData("aaa", 1, 0)]
+    [InlineData("qqq", 0, 1)]
+    public async Task ThreeLetterLanguageTagsAreJudgedByTheLists(string tag, int passed, int failed)
+    {
+        using var all = CheckFactory.CreateNamed("", CheckFactory.CreateDefault());
+
+        await all.ExecuteChecksAsync(TestPdf.Untagged($" /Lang ({tag})"), CancellationToken.None);
+
+        Assert.Empty(all.Terminations);
+        var check = ValidationRunTests.Leaves(all).OfType<LanguageValidationCheck>().First(leaf => leaf.ShadowCheck == null);
+        Assert.Equal((passed, failed), (check.PassedCount, check.FailedCount));
+    }
+}
