@@ -103,7 +103,7 @@ namespace Asn1Encoding
                 + PadWithZeros(value.Minute, 2) + PadWithZeros(value.Second, 2));
             if (value.Offset == TimeSpan.Zero)
             {
-                ms2.Append("W");
+                ms2.Append("Z");
             }
             else
             {
