@@ -28,11 +28,12 @@ namespace App.PdfUaValidation
                 var summaryBlock = records.GetFlattenedNodes().ElementAt(i);
                 var record = records[i];
                 // Severity maps to a state code: Passed 10, Warned 0, Incomplete 2, Failed 1,
-                // Terminated 11. Any other severity throws, so a new CheckSeverity member needs a
-                // case here.
+                // Terminated 11; a set none of whose checks applied (NotApplicable) shows as Passed,
+                // as in the results in detail. Any other severity throws, so a new CheckSeverity
+                // member needs a case here.
                 record.RecordState = summaryBlock.Severity switch
                 {
-                    CheckSeverity.Passed => 10,
+                    CheckSeverity.Passed or CheckSeverity.NotApplicable => 10,
                     CheckSeverity.Warned => 0,
                     CheckSeverity.Incomplete => 2,
                     CheckSeverity.Failed => 1,
