@@ -336,7 +336,7 @@ namespace App.DocumentStructure
 			// started.
 			if (selectedNode.Tag == renderResult.Source || renderResult.Image2.Width != pageBitmap.Width || renderResult.Image2.Height != pageBitmap.Height)
 			{
-				progressPanel.Show();
+				progressPanel.Hide();
 				pageBitmap = renderResult.Image2;
 				pagePanel.Invalidate();
 			}
