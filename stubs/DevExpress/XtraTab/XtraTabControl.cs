@@ -20,6 +20,13 @@ namespace DevExpress.XtraTab
             }
         }
 
+        protected override void OnHandleCreated(System.EventArgs e)
+        {
+            base.OnHandleCreated(e);
+            foreach (TabPage page in TabPages)
+                (page as XtraTabPage)?.RecreateEarlyHandle();
+        }
+
         protected override void OnControlAdded(ControlEventArgs e)
         {
             base.OnControlAdded(e);

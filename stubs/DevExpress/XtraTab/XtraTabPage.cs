@@ -6,5 +6,14 @@ namespace DevExpress.XtraTab
 {
     public class XtraTabPage : TabPage
     {
+        /// <summary>
+        /// Makes the page's handle again when it was made before its tab control's (a window
+        /// that calls CreateGraphics on a page in its constructor): Mono never shows such a page.
+        /// </summary>
+        internal void RecreateEarlyHandle()
+        {
+            if (IsHandleCreated)
+                RecreateHandle();
+        }
     }
 }
