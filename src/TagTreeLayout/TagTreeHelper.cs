@@ -5,6 +5,7 @@ using System.Collections.Generic;
 using Annotations.Core;
 using App.Errors;
 using Document.Holders;
+using Document.Model;
 using Geometry6;
 using MarkedContentModel;
 using LEsHKo9mCCE9LmIInUJ;
@@ -154,7 +155,7 @@ namespace TagTreeLayout {
 			return text;
 		}
 
-		public static string ResolveRole(TaggedElement element, SymbolFilter roleMap)
+		public static string ResolveRole(IDocument element, SymbolFilter roleMap)
 		{
 			if (IsEmptyValue(element.Lang))
 			{
@@ -216,7 +217,7 @@ namespace TagTreeLayout {
 			return text == "Figure";
 		}
 
-		public static string FindMappedScope(TaggedElement element, SymbolFilter roleMap)
+		public static string FindMappedScope(IDocument element, SymbolFilter roleMap)
 		{
 			if (IsEmptyValue(element.Lang))
 			{
