@@ -194,7 +194,7 @@ namespace App.PdfUaValidation
             MarkedContentRef contentRef = (MarkedContentRef)(object)element.Kids[0];
             if (contentRef == null)
                 return;
-            host.GetShapes(contentRef.ID)?.Add(shape);
+            (host.FindMarkedContentById(contentRef.ID) as MarkedContentElements.MarkedContentElement)?.Add(shape);
         }
 
         private ShapeBase RenderPageSnapshot(ConstraintHost host, bool extendedLayout)
@@ -236,18 +236,18 @@ namespace App.PdfUaValidation
 
         private void CollectCharacters(SortedSet<FontSubsetting2.GlyphSubsetter.GlyphMapping> mappings, OpenTypeFont font, string[] texts)
         {
-            CharMapContainer.CharMapCollection charMaps = font.GetCharMaps();
-            var extendedTable = font.GetExtendedTable();
-            var subtable = charMaps.FindSubtable(3, (ushort)(extendedTable.Signature[0] == 4 || extendedTable.Signature[0] == 5 ? 0 : 10)) ??
-                    charMaps.FindSubtable(3, (ushort)(extendedTable.Signature[0] == 4 || extendedTable.Signature[0] == 5 ? 0 : 1)) ??
-                    charMaps.FindSubtable(3, 1);
+            CharMapContainer.CharMapCollection charMaps = font.CharacterMap;
+            var extendedTable = font.Os2;
+            var subtable = charMaps.GetSubtable(3, (ushort)(extendedTable.Signature[0] == 4 || extendedTable.Signature[0] == 5 ? 0 : 10)) ??
+                    charMaps.GetSubtable(3, (ushort)(extendedTable.Signature[0] == 4 || extendedTable.Signature[0] == 5 ? 0 : 1)) ??
+                    charMaps.GetSubtable(3, 1);
 
             foreach (var text in texts)
             {
                 for (var index = 0; index < text.Length; index++)
                 {
                     var character = text[index];
-                    var glyphId = subtable.GetGlyphId(character);
+                    var glyphId = subtable.GetGlyphIndex(character);
                     mappings.Add(new FontSubsetting2.GlyphSubsetter.GlyphMapping(glyphId, character));
                 }
             }
