@@ -1,0 +1,38 @@
+using System.IO;
+using System.Reflection;
+using DevExpress.XtraTreeList;
+using PdfReport;
+using PdfStatistics;
+using DevExpress.XtraTreeList.Nodes;
+using Xunit;
+
+namespace Tests.Ui;
+
+public class StatisticsTests
+{
+    // Job 8: the statistics count the structure elements by type, below their total, with the
+    // form fields and annotations after them.
+    [Fact]
+    public void StatisticsCountTheStructureElementsByType()
+    {
+        string path = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName() + ".pdf");
+        File.WriteAllBytes(path, Reports.TaggedPdf.Build(true, ("One", null), ("Two", null), ("Three", null)));
+        try
+        {
+            using (var document = PageDocument.OpenFile(path))
+            using (var form = new StatisticsForm(document))
+            {
+                var tree = (TreeList)typeof(StatisticsForm).GetField("statisticsTreeList", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form);
+                Assert.Equal(3, tree.Nodes.Count);
+                TreeListNode elements = tree.Nodes[0];
+                Assert.Equal(4, elements.GetValue(1));
+                Assert.Equal(new object[] { "Document", 1, "P", 3 },
+                    new[] { elements.Nodes[0].GetValue(0), elements.Nodes[0].GetValue(1), elements.Nodes[1].GetValue(0), elements.Nodes[1].GetValue(1) });
+            }
+        }
+        finally
+        {
+            File.Delete(path);
+        }
+    }
+}
