@@ -6,6 +6,9 @@ using Xunit;
 
 namespace Tests.Ui;
 
+// The windows are made one test at a time: Mono's windowing is not safe to drive from
+// several threads at once.
+[Collection("Windows")]
 public class ErrorFormTests
 {
     // Job 11: the error list shows every exception it is given, with its message and type, and

@@ -10,6 +10,7 @@ using Standard = AccessibilityChecker.StructuralViewForm.ConformanceStandard;
 
 namespace Tests.Ui;
 
+[Collection("Windows")]
 public class ResultsInDetailTests
 {
     // Job 3: the results in detail open on the summary row that was picked, as the main window

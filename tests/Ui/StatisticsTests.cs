@@ -8,6 +8,7 @@ using Xunit;
 
 namespace Tests.Ui;
 
+[Collection("Windows")]
 public class StatisticsTests
 {
     // Job 8: the statistics count the structure elements by type, below their total, with the

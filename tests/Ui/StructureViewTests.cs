@@ -8,6 +8,7 @@ using Xunit;
 
 namespace Tests.Ui;
 
+[Collection("Windows")]
 public class StructureViewTests
 {
     // Job 6: the logical structure view lists the document's structure tree, its first element
