@@ -1,0 +1,48 @@
+using System.IO;
+using System.Reflection;
+using System.Windows.Forms;
+using App.PdfUaValidation;
+using DevExpress.XtraEditors;
+using Xunit;
+
+namespace Tests.Ui;
+
+[Collection("Windows")]
+public class MainWindowTests
+{
+    private static T Field<T>(MainForm form, string name) =>
+        (T)typeof(MainForm).GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form);
+
+    // Job 12: the context menu of a document field holds the copy command alone, which puts the
+    // field's whole text on the clipboard.
+    [Fact]
+    public void CopyingAFieldPutsItsTextOnTheClipboard()
+    {
+        using (var form = new MainForm())
+        {
+            var title = Field<TextEdit>(form, "creatorEdit");
+            title.Text = "Annual report 2024";
+            Clipboard.SetText("something else");
+            title.ContextMenuStrip.Show(title, System.Drawing.Point.Empty);
+            var copy = (ToolStripItem)Assert.Single(title.ContextMenuStrip.Items);
+            copy.PerformClick();
+            title.ContextMenuStrip.Close();
+            Assert.Equal("Annual report 2024", Clipboard.GetText());
+        }
+    }
+
+    // Job 13: closing the window removes the temporary folder that the preview of the document
+    // was written to.
+    [Fact]
+    public void ClosingTheWindowRemovesTheTemporaryFolder()
+    {
+        string folder = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
+        Directory.CreateDirectory(folder);
+        File.WriteAllText(Path.Combine(folder, "preview.html"), "<html></html>");
+        var form = new MainForm();
+        typeof(MainForm).GetField("tempDirectory", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(form, folder);
+        form.Show();
+        form.Close();
+        Assert.False(Directory.Exists(folder));
+    }
+}
