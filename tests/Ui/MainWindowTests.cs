@@ -1,5 +1,6 @@
 using System.IO;
 using System.Reflection;
+using System.Threading.Tasks;
 using System.Windows.Forms;
 using App.PdfUaValidation;
 using DevExpress.XtraEditors;
@@ -12,6 +13,36 @@ public class MainWindowTests
 {
     private static T Field<T>(MainForm form, string name) =>
         (T)typeof(MainForm).GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form);
+
+    // Job 1: opening a file shows its page-1 picture and its document fields: file name,
+    // language, page count, and the no-tags text for a file without a structure tree.
+    [Fact]
+    public void OpeningAFileFillsTheDocumentFields()
+    {
+        string path = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName() + ".pdf");
+        using (var pdf = Tests.Checks.TestPdf.Untagged(" /Lang (de-CH)"))
+        using (var file = File.Create(path))
+            pdf.CopyTo(file);
+        var form = new MainForm();
+        try
+        {
+            form.Show();
+            var load = (Task)typeof(MainForm).GetMethod("LoadDocumentAsync", BindingFlags.NonPublic | BindingFlags.Instance)
+                .Invoke(form, new object[] { path, false });
+            while (!load.IsCompleted)
+                Application.DoEvents();
+            Assert.Equal(Path.GetFileName(path), Field<TextEdit>(form, "noteEdit").Text);
+            Assert.Equal("de-CH", Field<TextEdit>(form, "amountEdit").Text);
+            Assert.Equal("1", Field<TextEdit>(form, "countEdit").Text);
+            Assert.Equal(PAC.Properties.Resources.MainForm_ReadTagsCount__no_tags_, Field<TextEdit>(form, "authorEdit").Text);
+            Assert.NotNull(Field<PictureEdit>(form, "pictureLogo").Image);
+        }
+        finally
+        {
+            form.Close();
+            File.Delete(path);
+        }
+    }
 
     // Job 12: the context menu of a document field holds the copy command alone, which puts the
     // field's whole text on the clipboard.
