@@ -1,9 +1,11 @@
 using System.Collections.Generic;
+using System.IO;
 using System.Linq;
 using System.Threading;
 using System.Threading.Tasks;
 using IssueFactoryNs;
 using MarkedIsTrueChecks;
+using NonStandardStructureTypeChecks;
 using PAC.Validation;
 using ValidationReport;
 using Xunit;
@@ -34,6 +36,23 @@ public class ValidationRunTests
         var marked = Leaves(all).OfType<MarkedIsTrueCheck>().ToList();
         Assert.Equal(2, marked.Count);
         Assert.All(marked, check => Assert.Equal((0, 1), (check.PassedCount, check.FailedCount)));
+    }
+
+    // Job 2 over a tagged page: every check runs to its end and has a caption. The reserved
+    // structure types are hidden strings, so P is not reserved in this build and the remapping
+    // check fails on it with its message, read under the name that the resource accessor gives.
+    [Fact]
+    public async Task TaggedDocumentRunsEveryCheckToItsEnd()
+    {
+        using var all = CheckFactory.CreateNamed("", CheckFactory.CreateDefault(), CheckFactory.CreateExtended(), CheckFactory.CreateBasic());
+
+        await all.ExecuteChecksAsync(new MemoryStream(Reports.TaggedPdf.Build(true, ("Text", null))), CancellationToken.None);
+
+        Assert.Empty(all.Terminations);
+        Assert.All(Leaves(all), check => Assert.False(string.IsNullOrEmpty(check.Caption), check.Id));
+        var remapped = Leaves(all).OfType<NonStandardStructureTypeIsRemappedCheck>().First();
+        Assert.NotEqual(0, remapped.FailedCount);
+        Assert.All(remapped.Issues, issue => Assert.False(string.IsNullOrEmpty(issue.Caption)));
     }
 
     internal static IEnumerable<CheckResult> Leaves(CheckResult node)
