@@ -20,6 +20,7 @@ using TallComponents.PDF.Rasterizer;
 using UrlValidation;
 using ValidationReport;
 using VersionNumbers;
+using WaitForms;
 using WebViewHost;
 using YwM3BDvj1rkiBmEhBMN;
 
@@ -218,15 +219,20 @@ namespace App.PdfUaValidation
 		}
 
 		/// <summary>
-		/// Builds the HTML preview of the loaded document off the UI thread, then records its
-		/// folder and page for ShowPreviewForm and for the clean-up, and shows the page in an open
-		/// preview window. A preview finished after another document was loaded is deleted
-		/// instead.
+		/// Builds the HTML preview of the loaded document off the UI thread, with the preview wait
+		/// form shown meanwhile, then records its folder and page for ShowPreviewForm and for the
+		/// clean-up, and shows the page in an open preview window. A preview finished after another
+		/// document was loaded is deleted instead.
 		/// </summary>
 		private async Task LoadFileInBackground(IPdfFile pdf)
 		{
 			string path = filePath;
-			(string folder, string page) preview = await Task.Run(() => new PdfHtmlExporter(path, pdf).Export());
+			(string folder, string page) preview;
+			using (PreviewWaitForm waitForm = new PreviewWaitForm())
+			{
+				waitForm.Show(this);
+				preview = await Task.Run(() => new PdfHtmlExporter(path, pdf).Export());
+			}
 			lock (document2)
 			{
 				if (document2 != pdf)
