@@ -79,14 +79,15 @@ internal class SignalModel
         SetIsReversed(false);
         SetIsEnabled(false);
         SetLevel(default(Spans.OverprintMode));
-        // Each wrapper default is built around a name taken from CacheKey.None.
-        SetShape(new Objects.Wrappers.ObjectWrapper(Naming.NameWrapper.FromKey(App.Caching2.CacheKey.None)));
-        SetWindow(new LinkWrappers.LinkWrapper(Naming.NameWrapper.FromKey(App.Caching2.CacheKey.None)));
-        TransferFunction = new ResourceWrappers.ResourceWrapper(Naming.NameWrapper.FromKey(App.Caching2.CacheKey.None));
-        SetNoise(new PdfObjectWrappers.FunctionObjectWrapper(Naming.NameWrapper.FromKey(App.Caching2.CacheKey.None)));
-        // The sampler default alone is built from CacheKey.Normal and pairs it with a new matrix
-        // made by the parameterless constructor, not CreateIdentity.
-        SetSampler(new Keys.PairKey(new Expressions.SymbolReference(Naming.NameWrapper.FromKey(App.Caching2.CacheKey.Normal)), new Geometry.Matrices.Matrix()));
+        // Each wrapper default is built around the name Default, as a new ModelState's are, so
+        // a shape in the initial state writes no graphics-state dictionary.
+        SetShape(new Objects.Wrappers.ObjectWrapper(Naming.NameWrapper.FromKey(App.Caching2.CacheKey.Default)));
+        SetWindow(new LinkWrappers.LinkWrapper(Naming.NameWrapper.FromKey(App.Caching2.CacheKey.Default)));
+        TransferFunction = new ResourceWrappers.ResourceWrapper(Naming.NameWrapper.FromKey(App.Caching2.CacheKey.Default));
+        SetNoise(new PdfObjectWrappers.FunctionObjectWrapper(Naming.NameWrapper.FromKey(App.Caching2.CacheKey.Default)));
+        // The sampler (the soft mask) default alone is built from CacheKey.None and pairs it with
+        // a new matrix made by the parameterless constructor, not CreateIdentity.
+        SetSampler(new Keys.PairKey(new Expressions.SymbolReference(Naming.NameWrapper.FromKey(App.Caching2.CacheKey.None)), new Geometry.Matrices.Matrix()));
         SetGradient(new Objects.Arrays.PdfArray(default(Sizes.PdfTypeCode)));
         SetTolerance(1d);
         SetBandwidth(0d);
