@@ -163,7 +163,7 @@ namespace App.PdfUaValidation
                     position.Y -= 10d;
                 var builder = new ShapeImageBuilder();
                 var bounds = new Rectangle2(position, 25.65599, 25.65599);
-                return builder.CreateImageShape(host, bitmap, bounds.GetTopLeft(), bounds.GetBottomRight(), bounds.GetTopRight());
+                return builder.CreateImageShape(host, bitmap, bounds.GetBottomLeft(), bounds.GetBottomRight(), bounds.GetTopLeft());
             }
         }
 
@@ -231,7 +231,7 @@ namespace App.PdfUaValidation
 
             var builder = new ShapeImageBuilder();
             var bounds = new Rectangle2(left, top - displayHeight, left + displayWidth, top);
-            return builder.CreateImageShape(host, bitmap.ToBitmap(), bounds.GetTopLeft(), bounds.GetBottomRight(), bounds.GetTopRight());
+            return builder.CreateImageShape(host, bitmap.ToBitmap(), bounds.GetBottomLeft(), bounds.GetBottomRight(), bounds.GetTopLeft());
         }
 
         private void CollectCharacters(SortedSet<FontSubsetting2.GlyphSubsetter.GlyphMapping> mappings, OpenTypeFont font, string[] texts)
