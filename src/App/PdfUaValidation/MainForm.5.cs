@@ -66,11 +66,11 @@ namespace App.PdfUaValidation
             using var font = new OpenTypeFont(new FontReader(fileStream));
             var characters = new SortedSet<GlyphSubsetter.GlyphMapping>(
                 new GlyphSubsetter.GlyphMappingComparer());
-            // Only Item1 of each tuple is scanned for characters, so any other text drawn with
-            // this subset needs its glyphs to appear in Item1 somewhere.
+            // Item2 of each tuple is scanned for characters: it is the text that ApplyLabelValues
+            // draws with this subset.
             CollectCharacters(characters, font,
                 (from u in b
-                    select u.Item1).ToArray());
+                    select u.Item2).ToArray());
             var subset = GlyphSubsetter.CreateSubset(font, characters);
 
             using var fileStream2 = File.OpenRead(Path.Combine(dir,
@@ -80,7 +80,7 @@ namespace App.PdfUaValidation
                 new GlyphSubsetter.GlyphMappingComparer());
             CollectCharacters(characters2, font2,
                 (from u in d
-                    select u.Item1).ToArray());
+                    select u.Item2).ToArray());
             var subset2 = GlyphSubsetter.CreateSubset(font2, characters2);
 
             using var fileStream3 = File.OpenRead(Path.Combine(dir,
@@ -90,7 +90,7 @@ namespace App.PdfUaValidation
                 new GlyphSubsetter.GlyphMappingComparer());
             CollectCharacters(characters3, font3,
                 (from u in c
-                    select u.Item1).ToArray());
+                    select u.Item2).ToArray());
             var subset3 = GlyphSubsetter.CreateSubset(font3, characters3);
 
             using var fileStream4 = File.OpenRead(Path.Combine(dir,
@@ -100,7 +100,7 @@ namespace App.PdfUaValidation
                 new GlyphSubsetter.GlyphMappingComparer());
             CollectCharacters(characters4, font4,
                 (from u in e
-                    select u.Item1).ToArray());
+                    select u.Item2).ToArray());
             var subset4 = GlyphSubsetter.CreateSubset(font4, characters4);
 
             // Each collection must go with the subset built from its own texts: b/font, d/font2,
