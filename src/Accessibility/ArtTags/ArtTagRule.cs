@@ -25,7 +25,7 @@ namespace Accessibility.ArtTags
 
         private void EndStructElem(ITaggedNode elem)
         {
-            // Only elements whose mapped role is "VertBaseline" and that have no ActualText are
+            // Only elements whose mapped role is "Art" and that have no ActualText are
             // checked; all others produce no result at all.
             if (ArtTagNeedsRegion(elem) && elem.ActualText == null)
             {
@@ -93,7 +93,7 @@ namespace Accessibility.ArtTags
         private bool ArtTagNeedsRegion(ITaggedNode elem)
         {
             string type = TagAnalyzer.GetStandardRole(elem, artTagRoleMap);
-            if (type != null && type.Equals("VertBaseline"))
+            if (type != null && type.Equals("Art"))
             {
                 return true;
             }
