@@ -45,6 +45,7 @@ partial class CheckRunner
         // The document is serialized so the rasterizer works on the same content as the object
         // model.
         document.Save(tallComponentsStream);
+        tallComponentsStream.Seek(0, SeekOrigin.Begin);
         await CheckDocumentAsync(document, tallComponentsStream, checkTreeNode, cancellationToken)
             .ConfigureAwait(false);
     }
