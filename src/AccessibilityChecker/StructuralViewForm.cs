@@ -174,6 +174,7 @@ namespace AccessibilityChecker
 
       switch (issue.Severity)
       {
+        case CheckSeverity.Failed: index = 4; break;
         case CheckSeverity.Passed: index = 0; break;
         case CheckSeverity.Warned: index = 2; break;
         case CheckSeverity.Failed_Filtered: index = 1; break;
