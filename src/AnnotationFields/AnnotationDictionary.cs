@@ -30,8 +30,7 @@ namespace AnnotationFields {
 		}
 
 		/// <summary>
-		/// Reads the Widget entry but writes the WidgetEntry key, so a value set here is not read
-		/// back by the getter.
+		/// Reads and writes the Widget entry.
 		/// </summary>
 		public Numbers.NumberNode Widget {
 			get
@@ -39,7 +38,7 @@ namespace AnnotationFields {
 				Tree.Numerics.NumericNode d = this.GetRootRecord().GetNumber(App.Caching2.CacheKey.Widget); if (d != null) { return Numbers.NumberNode.CreateFromPOS(d); } return null;
 			}
 			set {
-				this.GetRootRecord().SetChild(App.Caching2.CacheKey.WidgetEntry, value?.GetDictionary());
+				this.GetRootRecord().SetChild(App.Caching2.CacheKey.Widget, value?.GetDictionary());
 			}
 		}
 
