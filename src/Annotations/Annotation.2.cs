@@ -140,18 +140,18 @@ namespace Annotations {
         }
 
         /// <summary>
-        /// Searches the whole subtree of the other annotation recursively, so deep nesting means
+        /// Searches the whole subtree of this annotation recursively, so deep nesting means
         /// deep recursion.
         /// </summary>
         public bool IsAncestorOf(Annotation other) {
-            if (!other.HasKids()) {
+            if (!HasKids()) {
                 return false;
             }
-            foreach (Annotation kid in other.AsObject()) {
-                if (kid == this) {
+            foreach (Annotation kid in AsObject()) {
+                if (kid == other) {
                     return true;
                 }
-                if (IsAncestorOf(kid)) {
+                if (kid.IsAncestorOf(other)) {
                     return true;
                 }
             }
