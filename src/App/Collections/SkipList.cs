@@ -85,16 +85,26 @@ namespace App.Collections
 		{
 			get
 			{
-				// FindExact returns null for an absent key, so reading a missing key fails here
-				// rather than throwing KeyNotFoundException.
+				// FindExact returns null for an absent key, so a missing key throws
+				// KeyNotFoundException here.
 				var node = this.FindExact(key);
+				if (node == null)
+				{
+					throw new KeyNotFoundException(String.Format(CultureInfo.InvariantCulture, "Item of type {0} with key={1} was not found.", typeof(TKey).ToString(), key.ToString()));
+				}
+
 				return node.Value;
 			}
 			set
 			{
-				// Updates an existing entry only; it never inserts, and a missing key fails the
-				// same way as the getter.
+				// Updates an existing entry, or inserts a new one when the key is missing.
 				var node = this.FindExact(key);
+				if (node == null)
+				{
+					this.Add(key, value);
+					return;
+				}
+
 				node.Value = value;
 			}
 		}
@@ -150,7 +160,13 @@ namespace App.Collections
 
 		public Boolean Remove(KeyValuePair<TKey, TValue> item)
 		{
-			// Matches by key alone; the item's value is not compared before removal.
+			// Matches by key and value; the entry is removed only when both agree.
+			TValue value;
+			if (!this.TryGetValue(item.Key, out value) || !EqualityComparer<TValue>.Default.Equals(value, item.Value))
+			{
+				return false;
+			}
+
 			return this.Remove(item.Key);
 		}
 
@@ -195,7 +211,10 @@ namespace App.Collections
 
 			public void CopyTo(TKey[] array, Int32 arrayIndex)
 			{
-				throw new Exception("is ReadOnly");
+				foreach (var pair in this.owner)
+				{
+					array[arrayIndex++] = pair.Key;
+				}
 			}
 
 			public void Add(TKey key)
@@ -232,19 +251,18 @@ namespace App.Collections
 		{
 			get
 			{
-				// Keyed by value, so duplicate values collapse to one entry; the result can hold
-				// fewer items than Count and is not in key order.
-				Dictionary<TValue, Boolean> distinct = new Dictionary<TValue, Boolean>();
+				// One item per entry, in ascending key order, so the result holds Count items.
+				List<TValue> values = new List<TValue>();
 				using (var enumerator = this.GetEnumerator())
 				{
 					while (enumerator.MoveNext())
 					{
 						var pair = enumerator.Current;
-						distinct[pair.Value] = true;
+						values.Add(pair.Value);
 					}
 				}
 
-				return distinct.Keys;
+				return values;
 			}
 		}
 
