@@ -14,6 +14,7 @@ using ObjectKinds;
 using PdfTextValues;
 using SymbolNames;
 using System;
+using System.Collections.Generic;
 using System.Text;
 using Tagging;
 using Tree.Core;
@@ -207,20 +208,20 @@ namespace App.DocumentStructure
                 string s,str = structure.StructureType;
                 // Resolves the element's type to a reserved type. A reserved type is used as is. A
                 // custom type is followed through roleMap until it reaches a reserved type, a
-                // null, or its own starting type again. A type that is neither reserved nor mapped
+                // null, an unmapped type, or a type already visited. A type that is neither reserved nor mapped
                 // shows as an empty role.
                 if (SymbolFilter.IsReserved(str)) { s = str; }
                 else 
                     if (roleMap.ContainsKey(str))
                 {
                     s = roleMap[str];
+                    var seen = new HashSet<string> { str };
                     while (s != null && !SymbolFilter.IsReserved(s))
                     {
                         // Stops the walk when a chain maps back to the starting type, for example
-                        // A to B to A. A cycle that does not pass back through the starting type,
-                        // or a chain that reaches a key missing from roleMap, is not stopped by
-                        // this check.
-                        if (s.Equals(str)) 
+                        // A to B to A, when it revisits any type already seen, or when it reaches
+                        // a key missing from roleMap.
+                        if (s.Equals(str) || !seen.Add(s) || !roleMap.ContainsKey(s)) 
                             break;
                         else 
                             s = roleMap[s];
