@@ -70,11 +70,13 @@ namespace App.PdfUaValidation
             MarkedContentElement content = (MarkedContentElement) host.FindMarkedContent(reference);
             holder.Element = content;
             if (holder.Element != null)
+            {
               ((IEnumerable<ContentNode>) holder.Element).ToList<ContentNode>().ForEach(new Action<ContentNode>(holder.RemoveChild));
-            ((IEnumerable<ContentNode>) content).ToList<ContentNode>().ForEach(new Action<ContentNode>(content.Remove));
-            // Release the MCID only after the content is emptied, so the number can be reused
-            // without stale operators left behind.
-            host.ReleaseMcid(content.MCID);
+              ((IEnumerable<ContentNode>) content).ToList<ContentNode>().ForEach(new Action<ContentNode>(content.Remove));
+              // Release the MCID only after the content is emptied, so the number can be reused
+              // without stale operators left behind.
+              host.ReleaseMcid(content.MCID);
+            }
             break;
           case AnnotationHolder annotationHolder:
             AnnotationBase annotation = annotationHolder.GetAnnotation() as AnnotationBase;
