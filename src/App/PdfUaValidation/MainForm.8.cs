@@ -103,12 +103,12 @@ namespace App.PdfUaValidation
             {
                 if(creatorEdit.ContainsFocus)
                 {
-                    Clipboard.SetText(creatorEdit.Text);
+                    if(!string.IsNullOrEmpty(creatorEdit.Text)) Clipboard.SetText(creatorEdit.Text);
                     return true;
                 }
                 else if(noteEdit.ContainsFocus)
                 {
-                    Clipboard.SetText(noteEdit.Text);
+                    if(!string.IsNullOrEmpty(noteEdit.Text)) Clipboard.SetText(noteEdit.Text);
                     return true;
                 }
             }
@@ -161,9 +161,14 @@ namespace App.PdfUaValidation
                 return;
             }
             // A point on the focused row is needed because RaiseNodeClick resolves the row by
-            // hit-testing a location; the row's top-left corner lies inside the row, so the hit
-            // test lands on that node.
-            Rectangle reference = tree.ViewInfo.RowsInfo[node].Bounds;
+            // hit-testing a location; the top-left corner of the row's data area lies inside a
+            // row cell, so the hit test lands on that node.
+            var rowInfo = tree.ViewInfo.RowsInfo[node];
+            if(rowInfo == null)
+            {
+                return;
+            }
+            Rectangle reference = rowInfo.DataBounds;
             // The button is None and clicks are zero because only the location is read downstream.
             MouseEventArgs args = new MouseEventArgs(MouseButtons.None, 0, reference.X, reference.Y, 0);
             RaiseNodeClick(args, tree, records, standard);

@@ -240,6 +240,8 @@ namespace DevExpress.XtraTreeList
             return new TreeListHitInfo(HitInfoType.Cell, node);
         }
 
+        internal int DataLeft(TreeListNode node) => RowsArea.Left + IndicatorWidth + Indent(node);
+
         internal Rectangle? GetRowBounds(TreeListNode node)
         {
             int row = VisibleRows.IndexOf(node);

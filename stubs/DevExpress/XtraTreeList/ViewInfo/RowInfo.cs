@@ -6,11 +6,15 @@ namespace DevExpress.XtraTreeList.ViewInfo
 {
     public class RowInfo
     {
-        internal RowInfo(Rectangle bounds)
+        internal RowInfo(Rectangle bounds, Rectangle dataBounds)
         {
             Bounds = bounds;
+            DataBounds = dataBounds;
         }
 
         public Rectangle Bounds { get; }
+
+        // The part of the row right of the indicator and the tree indent, where the cells are drawn.
+        public Rectangle DataBounds { get; }
     }
 }

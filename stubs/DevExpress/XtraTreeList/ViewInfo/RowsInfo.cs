@@ -13,6 +13,6 @@ namespace DevExpress.XtraTreeList.ViewInfo
             this.owner = owner;
         }
 
-        public RowInfo this[TreeListNode node] => owner.GetRowBounds(node) is System.Drawing.Rectangle bounds ? new RowInfo(bounds) : null;
+        public RowInfo this[TreeListNode node] => owner.GetRowBounds(node) is System.Drawing.Rectangle bounds ? new RowInfo(bounds, System.Drawing.Rectangle.FromLTRB(owner.DataLeft(node), bounds.Top, bounds.Right, bounds.Bottom)) : null;
     }
 }
