@@ -56,7 +56,7 @@ namespace App.Rendering.Shapes
 
         /// <summary>
         /// Multiplies the given matrix on the right of the current transform; the geometry cache is
-        /// not cleared here.
+        /// then cleared.
         /// </summary>
         public virtual void AppendTransform(AffineMatrix matrix)
         {
@@ -65,6 +65,7 @@ namespace App.Rendering.Shapes
                 this.transform = AffineMatrix.Identity();
             }
             this.transform *= matrix;
+            this.UpdateParents();
         }
 
         /// <summary>
