@@ -98,9 +98,11 @@ namespace App.Rendering.State
 
 		public void RestoreState()
 		{
-			// Nothing here guards against popping the bottom state. An unbalanced restore empties
-			// the stack, and the next Peek throws InvalidOperationException.
-			stateStack.Pop();
+			// The bottom state is never popped, so an unbalanced restore leaves it in place.
+			if (stateStack.Count > 1)
+			{
+				stateStack.Pop();
+			}
 		}
 
 		public void SetTextRise(double rise)
