@@ -466,7 +466,7 @@ namespace Archive
         private static ushort SearchRange(EntryGroup table)
         {
             int i = Log2(table.Count);
-            int result = i * 16;
+            int result = (int)Math.Pow(2, i) * 16;
             return (ushort)result;
         }
 
@@ -478,7 +478,7 @@ namespace Archive
         private static ushort EntrySelector(EntryGroup table)
         {
             int i = Log2(table.Count);
-            return (ushort)Math.Pow(2, i);
+            return (ushort)i;
         }
 
         /// 
@@ -499,7 +499,7 @@ namespace Archive
         private static int Log2(int k)
         {
             int i = 0;
-            for (; Math.Pow(2, i) < k; i++)
+            for (; Math.Pow(2, i) <= k; i++)
             {
             }
 
