@@ -50,12 +50,13 @@ namespace ArtifactedParagraphs
 
             double minXCoordinate = cropBox.GetLeft();
             double maxXCoordinate = cropBox.GetRight();
-            // The margin widens the region past the crop box instead of shrinking it, so text
-            // slightly outside the page still counts as body text.
+            // Y grows downwards here (GetTop is the smaller Y), so the margin shrinks the region
+            // inside the crop box, and text in the header and footer areas does not count as body
+            // text.
             double minYCoordinate = cropBox.GetBottom() - verticalMarginSize;
             double maxYCoordinate = cropBox.GetTop() + verticalMarginSize;
 
-            // The constructor takes left, top, right, bottom, so the larger Y value comes second.
+            // The constructor takes left, top, right, bottom, so the smaller Y value comes second.
             bodyRectangle = new Rectangle2(minXCoordinate, maxYCoordinate, maxXCoordinate, minYCoordinate);
         }
 
@@ -105,9 +106,8 @@ namespace ArtifactedParagraphs
 
             string structureElementRole = TagUtilsWrapper.GetStructureElementRole(structureElement, PdfRoleMap);
 
-            // Only target tags that have a title are kept, because their title supplies the
-            // rectangle used in the overlap test.
-            if (structureElement.Title == null || !targetTags.Any(t => t.Matches(structureElementRole)))
+            // Only target tags are kept; elements without a rectangle are skipped in the overlap test.
+            if (!targetTags.Any(t => t.Matches(structureElementRole)))
             {
                 return;
             }

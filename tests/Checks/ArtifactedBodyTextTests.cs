@@ -1,0 +1,72 @@
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Text;
+using System.Threading;
+using System.Threading.Tasks;
+using ArtifactedParagraphs;
+using IssueFactoryNs;
+using Xunit;
+
+namespace Tests.Checks;
+
+public class ArtifactedBodyTextTests
+{
+    static string Word(int key) => ResourceKeyProvider.StringLookup.GetMessage(key);
+
+    // A tagged page (as tests/Reports/TaggedPdf.cs writes it) with one paragraph, untitled, whose
+    // layout box spans heights 380 to 420, and the given artifacts, each a line of text at its
+    // height. The paragraph's type is the name the check looks for (a hidden string, so its
+    // placeholder); the artifact tag is the name that the content reader makes artifacts of
+    // (CacheKey.Ek1ZONjnWFR).
+    static Stream Page(params int[] artifactHeights)
+    {
+        string bdc = Word(1799185226 ^ 1799110648), emc = Word(165318450 ^ 165401548), bt = Word(-944356776 ^ -944300394),
+            tf = Word(-288080864 ^ -288005708), td = Word(819413927 ^ 819338795), tj = Word(-1859469589 << 5 ^ 626426108),
+            et = Word(1245591812 << 3 ^ 1374721320);
+        string Line(string tag, int y, string text) => $"/{tag} {bdc} {bt} /F1 12 {tf} 72 {y} {td} ({text}) {tj} {et} {emc}\n";
+        string content = Line("P <</MCID 0>>", 400, "Body") + string.Concat(artifactHeights.Select(y => Line("Ek1ZONjnWFR << >>", y, "Artifact")));
+        List<string> Objects(string r, string t, string stream) => new List<string>
+        {
+            $"<< /Type /Catalog /Pages 2 0 {r} /Lang (en) /StructTreeRoot 5 0 {r} /MarkInfo << /Marked {t} >> >>",
+            $"<< /Type /Pages /Kids [3 0 {r}] /Count 1 >>",
+            $"<< /Type /Page /Parent 2 0 {r} /MediaBox [0 0 595 842] /Resources << /Font << /F1 4 0 {r} >> >> /Contents 6 0 {r} /StructParents 0 >>",
+            "<< /Type /Font /Subtype /Type1 /BaseFont /Helvetica /Encoding /WinAnsiEncoding >>",
+            $"<< /Type /StructTreeRoot /K 7 0 {r} /ParentTree << /Nums [0 [8 0 {r}]] >> /ParentTreeNextKey 1 >>",
+            $"<< /Length {content.Length} >>\n{stream}\n{content}endstream",
+            $"<< /Type /StructElem /S /Document /P 5 0 {r} /K [8 0 {r}] >>",
+            $"<< /Type /StructElem /S /{(string)Roles.RoleName.Grade33} /P 7 0 {r} /Pg 3 0 {r} /K 0 /A << /O /Layout /BBox [60 380 300 420] >> >>",
+            "<< >>",
+        };
+        var pdf = new StringBuilder("%PDF-1.7\n");
+        pdf.Append(string.Concat(Objects("R", "true", "stream").Select((o, i) => $"{i + 1} 0 obj\n{o}\nendobj\n")));
+        pdf.Append("trailer\n<< /Root 1 0 R >>\n");
+        List<string> objects = Objects(Word(-1046580420 ^ -1046567618), Word(75780), Word(unchecked(-1349093218 << 1) ^ 1596843126));
+        var offsets = new List<int>();
+        for (int i = 0; i < objects.Count; i++)
+        {
+            offsets.Add(pdf.Length);
+            pdf.Append($"{i + 1} 0 {Word(unchecked(-(1902922417)) ^ -1902992997)}\n{objects[i]}\n{Word(unchecked(1534115374 << 3) ^ -612047774)}\n");
+        }
+        int xref = pdf.Length;
+        pdf.Append($"{Word(253858594 ^ -2024833641 ^ -2005940777)}\n0 {objects.Count + 1}\n0000000000 65535 {Word(1410695589 ^ 1410641809)} \n");
+        pdf.Append(string.Concat(offsets.Select(offset => $"{offset:D10} 00000 {Word(2039380640 >> 4 ^ 127519108)} \n")));
+        pdf.Append($"{Word(-682392722 ^ -682448734)}\n<< /Size {objects.Count + 1} /Root 1 0 {Word(-1046580420 ^ -1046567618)} /Info {objects.Count} 0 {Word(-1046580420 ^ -1046567618)} >>\nstartxref\n{xref}\n%%EOF\n");
+        return new MemoryStream(Encoding.ASCII.GetBytes(pdf.ToString()));
+    }
+
+    // Artifacted body text is judged against the paragraphs, also those without a title: text
+    // under a paragraph's box passes, text under none is warned about, and text in the page's
+    // header margin is no body text.
+    [Fact]
+    public async Task OnlyArtifactedTextInTheBodyRegionIsWarnedAbout()
+    {
+        using var all = CheckFactory.CreateNamed("", CheckFactory.CreateBasic());
+
+        await all.ExecuteChecksAsync(Page(830, 400, 200), CancellationToken.None);
+
+        Assert.Empty(all.Terminations);
+        var check = ValidationRunTests.Leaves(all).OfType<ArtifactedBodyParagraphsCheck>().First();
+        Assert.Equal((1, 1), (check.PassedCount, check.WarnedCount));
+    }
+}
