@@ -278,8 +278,8 @@ namespace CharStrings
         {
             byte c = device.ReadByte();
             byte d = device.ReadByte();
-            // Both bytes are combined as unsigned values, so the result lies in 0 to 65535.
-            int number = (c << 8) | d;
+            // The two bytes form a signed 16-bit value, so the result lies in -32768 to 32767.
+            int number = unchecked((short)((c << 8) | d));
             device.PushInt(number);
         }
 
