@@ -36,6 +36,6 @@ namespace ContentAccess {
 
 		/// <summary>Determines whether or not a value exists for the indicated key.</summary>
 		/// <param name="key">The key to search for.</param>
-		public bool ContainsKey(App.Caching2.CacheKey key) { return this.GetRootRecord().RemoveChild(key); }
+		public bool ContainsKey(App.Caching2.CacheKey key) { return this.GetRootRecord().GetChild(key) != null; }
 	}
 }
