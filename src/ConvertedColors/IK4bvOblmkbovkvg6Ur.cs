@@ -225,9 +225,9 @@ namespace LabColors
             PdfArrays3.PdfArrayBase whitePoint = calibrated.WhitePoint;
             Pdf.RangeValues.RangeValues2 range = calibrated.Range;
             double[] values = new double[3];
-            values[0] = Lightness * 100d;
-            values[1] = ChromaA * 200d - 100d;
-            values[2] = ChromaB * 200d - 100d;
+            values[0] = Lightness;
+            values[1] = ChromaA;
+            values[2] = ChromaB;
             double lightness = values[0];
             // a* is folded through both Range entries, with item 1 applied first and then item 0,
             // so the result ends up within the document's Range array [amin amax bmin bmax].
