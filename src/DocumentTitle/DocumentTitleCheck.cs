@@ -6,8 +6,8 @@ namespace DocumentTitle
 {
     class DocumentTitleCheck : CheckVisitors.PdfCheckBase
     {
-        private static readonly Regex windowsDrivePathRegex = new Regex(@"^[a-zA-Z]:\\(((?![<>:""/\\|?*]).)+((?<![ .])\\)?)*$", RegexOptions.CultureInvariant);
-        private static readonly Regex unixPathRegex = new Regex("^\\/|(\\/[a-zA-Z_0-9-]+)+$", RegexOptions.CultureInvariant);
+        private static readonly Regex windowsDrivePathRegex = new Regex(@"^[a-zA-Z]:\\(((?![<>:""/\\|?*]).)+(?<![ .])\\)*((?![<>:""/\\|?*]).)*$", RegexOptions.CultureInvariant);
+        private static readonly Regex unixPathRegex = new Regex("^(\\/|(\\/[a-zA-Z_0-9-]+)+)$", RegexOptions.CultureInvariant);
 
         #region Overrides
         public override string Id => ResourceKeyProvider.StringLookup.GetMessage(182672);
