@@ -49,9 +49,10 @@ namespace Elements2
 			{
 				scale = Matrix.CreateIdentity();
 			}
-			// Unlike SetMatrixState, this does not call PropagateChange, so a cached structure
-			// region keeps the old transform.
+			// Like SetMatrixState, this calls PropagateChange, so a cached structure
+			// region is rebuilt with the new transform.
 			scale *= matrix;
+			PropagateChange();
 		}
 
 		/// <summary>
