@@ -1,3 +1,4 @@
+using System.IO;
 using System.Linq;
 using System.Threading;
 using System.Threading.Tasks;
@@ -23,5 +24,18 @@ public class LanguageCheckTests
         Assert.Empty(all.Terminations);
         var check = ValidationRunTests.Leaves(all).OfType<LanguageValidationCheck>().First(leaf => leaf.ShadowCheck == null);
         Assert.Equal((passed, failed), (check.PassedCount, check.FailedCount));
+    }
+
+    // The expansion-text check counts the elements that have an expansion text (E): an element
+    // with an actual text alone is neither passed nor failed.
+    [Fact]
+    public async Task ExpansionTextCheckLeavesActualTextAlone()
+    {
+        using var all = CheckFactory.CreateNamed("", CheckFactory.CreateDefault());
+
+        await all.ExecuteChecksAsync(new MemoryStream(Reports.TaggedPdf.Build(true, ("Text", "Spoken"))), CancellationToken.None);
+
+        var check = ValidationRunTests.Leaves(all).OfType<FENREZA.CheckerLib.Tests.Complex.ExpansionTextLanguageCheck>().First();
+        Assert.Equal((0, 0), (check.PassedCount, check.FailedCount));
     }
 }

@@ -53,8 +53,8 @@ namespace FENREZA.CheckerLib.Tests.Complex
             // read.
             base.OnStructureElementStart(structureElement);
 
-            // Only structure elements with an actual text are checked
-            if (structureElement.ActualText == null)
+            // Only structure elements with an expansion text are checked
+            if (structureElement.Expansion == null)
                 return;
 
             // A document language, or a language on an enclosing element, gives a pass
