@@ -4,9 +4,14 @@ namespace FeatureRecords
 {
     internal class FeatureTable
     {
+        public uint Tag { get; }
+
+        public List<ushort> LookupIndices { get; }
+
         public FeatureTable(uint tag, FontFile.FontReader reader)
         {
-            tag = reader.ReadUInt16();
+            Tag = tag;
+            reader.ReadUInt16();
             ushort count = reader.ReadUInt16();
             List<ushort> list = new List<ushort>();
             for (int i = 0; i < count; i++)
@@ -14,6 +19,7 @@ namespace FeatureRecords
                 ushort item = reader.ReadUInt16();
                 list.Add(item);
             }
+            LookupIndices = list;
         }
     }
 }
