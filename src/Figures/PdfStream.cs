@@ -135,6 +135,7 @@ namespace Figures {
         }
 
         public override PdfCore.IElement Clone() {
+            this.Encode();
             return new PdfStream((PdfDictionaries.PdfDictionary)this.dictionary.Clone(), new DataModels.DataSource(this.encodedData), this.encryptor);
         }
 
@@ -155,7 +156,8 @@ namespace Figures {
             PdfFilters.PdfFilter[] fss = this.GetFilters();
             // When the first filter is Crypt, the filter chain handles encryption, so the
             // encryptor is skipped.
-            if (encryptor != null && fss != null && fss.Length > 0 && !object.ReferenceEquals(fss[0].Name, PdfNames.PdfName.Crypt)) {
+            bool crypt = fss != null && fss.Length > 0 && object.ReferenceEquals(fss[0].Name.Symbol, PdfNames.PdfName.Crypt.Symbol);
+            if (encryptor != null && !crypt) {
                 // The object and generation numbers come from the parent's key, so the parent must
                 // be indirect.
                 if (!this.Parent.IsIndirect()) {
@@ -170,7 +172,7 @@ namespace Figures {
             }
             this.dictionary.Write(outputStream);
             outputStream.Write(this.streamKeyword, 0, this.streamKeyword.Length);
-            outputStream.Write(bytes, 0L, this.encodedData.Length);
+            outputStream.Write(bytes, 0L, bytes.Length);
             outputStream.Write(this.endStreamKeyword, 0, this.endStreamKeyword.Length);
         }
 
@@ -276,7 +278,8 @@ namespace Figures {
                     bytes = Encode(bytes, filters[idx]);
                 }
             }
-            if (encryptor != null && filters != null && filters.Length > 0 && !object.ReferenceEquals(filters[0].Name, PdfNames.PdfName.Crypt)) {
+            bool crypt = filters != null && filters.Length > 0 && object.ReferenceEquals(filters[0].Name.Symbol, PdfNames.PdfName.Crypt.Symbol);
+            if (encryptor != null && !crypt) {
                 if (!this.Parent.IsIndirect()) {
                     throw new Exception(Localization.StringResources.GetString(46518));
                 }
@@ -329,7 +332,7 @@ namespace Figures {
                 PdfArrays.PdfArray elements = this.GetStreamDictionary().GetArray(PdfKeys.KeyNames.DecodeParms);
                 if (elements == null)
                     elements = this.GetStreamDictionary().GetArray(PdfKeys.KeyNames.DP);
-                // When DecodeParms is an array, each entry is expected to be a reference or null.
+                // When DecodeParms is an array, each entry is expected to be a dictionary, a reference or null.
                 // Any other entry throws.
                 PdfFilters.PdfFilter[] fss = new PdfFilters.PdfFilter[array.Count];
                 for (int idx = 0; idx < array.Count; idx++) {
@@ -337,9 +340,11 @@ namespace Figures {
                     if (elements == null) {
                         p = new PdfDictionaries.PdfDictionary();
                     } else if (elements.Get(idx).IsReference()) {
-                        elements.GetDictionary(idx);
+                        p = elements.GetDictionary(idx);
                     } else if (elements.Get(idx).IsNull()) {
                         p = new PdfDictionaries.PdfDictionary();
+                    } else if (elements.Get(idx).IsDictionary()) {
+                        p = elements.GetDictionary(idx);
                     } else {
                         throw new Exception(Localization.StringResources.GetString(46646));
                     }
@@ -358,6 +363,8 @@ namespace Figures {
         public void SetFilters(PdfFilters.PdfFilter[] filters) {
             // Is needed so we can reencode the stream if Encode is already called.
             DataModels.DataSource bytes = this.GetDecodedData();
+            if (bytes == null && this.encodedData != null)
+                throw new InvalidOperationException("The stream data could not be decoded, so its filters cannot be changed.");
             // No filters clears all three keys, which leaves the stream unfiltered.
             if (filters == null || filters.Length == 0) {
                 this.GetStreamDictionary().Set(PdfKeys.KeyNames.Filter, null);
