@@ -72,6 +72,7 @@ namespace FontCharacterMaps
                     for (int j = 0; j < elems; j++)
                     {
                         tmp[j] = reader.ReadUInt16();
+                        tmp[j] = tmp[j] == 0 ? (ushort)0 : (ushort)(tmp[j] + idDelta[i]);
                     }
                     AddGlyphArraySegment(StartCount[i], EndCount[i], tmp);
                     reader.Seek(tmpPos);
