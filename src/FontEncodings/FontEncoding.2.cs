@@ -122,6 +122,7 @@ namespace FontEncodings
                 throw new Exception(StringResources.GetString(64368));
             }
             byte[] array2 = new byte[characterCodes.Length];
+            int count = 0;
             for (int i = 0; i < characterCodes.Length; i++)
             {
                 ushort num = characterCodes[i];
@@ -129,10 +130,14 @@ namespace FontEncodings
                 {
                     throw new Exception(StringResources.GetString(64318));
                 }
-                // An unmapped -1 truncates to byte 255 here, so unmapped codes are not skipped in
-                // this overload.
-                array2[i] = (byte)array[(int)num];
+                // Unmapped codes (-1) are skipped in this overload.
+                if (array[(int)num] == -1)
+                {
+                    continue;
+                }
+                array2[count++] = (byte)array[(int)num];
             }
+            Array.Resize(ref array2, count);
             return GlyphList.BytesToUnicode(array2);
         }
 
@@ -141,7 +146,7 @@ namespace FontEncodings
             int num = this.MapCode(FontEncoding.GetGlyphList(), characterCode);
             if (num == -1)
             {
-                // Unmapped single codes give an empty string, unlike the array overload.
+                // Unmapped single codes give an empty string.
                 return "";
             }
             return GlyphList.ToUnicode((ushort)num);
