@@ -179,6 +179,7 @@ namespace FontEncodings
                 throw new Exception(ResourceKeyProvider.StringLookup.GetMessage(-682392722 ^ -682446782));
             }
             byte[] b = new byte[characterCodes.Length];
+            int count = 0;
             for (int i = 0; i < characterCodes.Length; i++)
             {
                 ushort code = characterCodes[i];
@@ -186,10 +187,15 @@ namespace FontEncodings
                 {
                     throw new Exception(ResourceKeyProvider.StringLookup.GetMessage(unchecked(-468464247 + -1631632026) ^ -2100158443));
                 }
-                // The int entry is truncated to a byte, so a -1 entry becomes 255 instead of being
-                // rejected.
-                b[i] = (byte)sourceVector[code];
+                // A -1 entry has no mapping and is skipped, as the single-code overload gives an
+                // empty string for it.
+                if (sourceVector[code] == -1)
+                {
+                    continue;
+                }
+                b[count++] = (byte)sourceVector[code];
             }
+            Array.Resize(ref b, count);
             return CharacterClassifier.BytesToString(b);
         }
 
