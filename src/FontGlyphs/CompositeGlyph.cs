@@ -128,8 +128,8 @@ namespace FontGlyphs
 
 
                 }
-                if (GetInstructions() != null && GetInstructions().Length > 0)
-                    length += (uint)((GetInstructions().Length) + 2);
+                if (WritesInstructions())
+                    length += (uint)((GetInstructions() == null ? 0 : GetInstructions().Length) + 2);
                 return length;
             }
         }
@@ -184,11 +184,20 @@ namespace FontGlyphs
                     writer.WriteInt16((short)(tuple.ScaleY * 16384));
                 }
             }
-            if (GetInstructions() != null && GetInstructions().Length > 0)
+            if (WritesInstructions())
             {
-                writer.WriteUInt16((ushort)GetInstructions().Length);
-                writer.WriteBytes(GetInstructions());
+                writer.WriteUInt16((ushort)(GetInstructions() == null ? 0 : GetInstructions().Length));
+                if (GetInstructions() != null)
+                    writer.WriteBytes(GetInstructions());
             }
+        }
+
+        private bool WritesInstructions()
+        {
+            foreach (ComponentTransform tuple in components)
+                if (BitHelper.GetBit(tuple.componentGlyph, 8))
+                    return true;
+            return GetInstructions() != null && GetInstructions().Length > 0;
         }
     }
 }
