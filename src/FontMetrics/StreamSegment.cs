@@ -157,17 +157,17 @@ namespace FontMetrics
 			get 
 			{
 				object[] array;
-				// Six operands are unboxed as int and widened to double.
+				// Six operands are converted to double, whether stored as integers or reals.
 				if (base.operandsByOperator.TryGetValue(MetadataKey.FontMatrix, out array))
 				{
 					return new double[]
 					{
-						(int)(array[0]),
-						(int)(array[1]),
-						(int)(array[2]),
-						(int)(array[3]),
-						(int)(array[4]),
-						(int)(array[5])
+						Convert.ToDouble(array[0]),
+						Convert.ToDouble(array[1]),
+						Convert.ToDouble(array[2]),
+						Convert.ToDouble(array[3]),
+						Convert.ToDouble(array[4]),
+						Convert.ToDouble(array[5])
 					};
 				}
 				// With the default 0.001 scale on both axes, 1000 units map to 1.0. For example, a
