@@ -73,9 +73,9 @@ class FontIndexer
 		{
 			try
 			{
-				// GetFiles returns files only, so the subfolder branch never runs and subfolders
-				// are not visited.
-				var files = Directory.GetFiles(folder);
+				// GetFileSystemEntries returns files and subfolders, so subfolders are visited
+				// when requested.
+				var files = Directory.GetFileSystemEntries(folder);
 				foreach (var file in files)
 				{
 					if (Directory.Exists(file) && includingSubfolders)
