@@ -678,8 +678,9 @@ namespace FontSubsetting
             }
             if ((format & 0x80) == 0x80)
             {
+                reader.GetDecoder().SetPosition(offset + length);
                 byte supplementCount = reader.GetDecoder().ReadByte();
-                length += 2 + 3 * supplementCount;
+                length += 1 + 3 * supplementCount;
             }
             reader.GetDecoder().SetPosition(offset);
             byte[] data = reader.GetDecoder().ReadBytes(length);
