@@ -105,17 +105,14 @@ namespace FontTables.Hmtx
         }
 
         /// <summary>
-        /// Trailing entries that share the final advance width are counted at 2 bytes each; for
-        /// example 10 entries with the last 3 repeating the width before them give 7 * 4 + 3 * 2 =
-        /// 34.
+        /// Every entry is counted as a full 4-byte pair, as Write writes it; for example 10
+        /// entries give 40.
         /// </summary>
         public override uint Length
         {
             get
             {
-                uint duplicateCount = CountTrailingDuplicates();
-                uint fullCount = (uint)(metrics.Count - (int)duplicateCount);
-                return fullCount * 4U + duplicateCount * 2U;
+                return (uint)metrics.Count * 4U;
             }
         }
 
@@ -143,8 +140,8 @@ namespace FontTables.Hmtx
         }
 
         /// <summary>
-        /// Writes every entry as a full 4-byte pair, so the byte count written is metrics.Count * 4
-        /// and can exceed Length when trailing widths repeat.
+        /// Writes every entry as a full 4-byte pair, so the byte count written is metrics.Count * 4,
+        /// as Length reports, and matches a header whose numberOfHMetrics is the entry count.
         /// </summary>
         public override void Write(Writing.FontWriter writer)
         {
