@@ -64,11 +64,11 @@ namespace Fonts.Post
 				for (i = 0; i < (int)this.numGlyphs; i++)
 				{
 					this.glyphNameIndex[i] = (int)endianReader.ReadUInt16();
-					// Indices 0 to 257 select a standard name; each larger index means one extra
-					// name is stored after the index array.
+					// Indices 0 to 257 select a standard name; larger indices select extra names
+					// stored after the index array, as many as the largest index needs.
 					if (this.glyphNameIndex[i] > 257)
 					{
-						extraCount++;
+						extraCount = Math.Max(extraCount, this.glyphNameIndex[i] - 257);
 					}
 				}
 				this.extraNames = new List<string>();
