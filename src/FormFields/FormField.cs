@@ -167,7 +167,7 @@ namespace FormFields
                 FormFields2.FormField parent = (FormFields2.FormField)GetDictionary();
                 KidCollection kids = parent.Kids;
                 int count = 0;
-                for (int i = 0; i < kids.Count; i++)
+                for (int i = 0; kids != null && i < kids.Count; i++)
                 {
                     DictionaryBase kid = kids[i];
                     // Only annotation kids count; kids of any other type are skipped.
@@ -233,7 +233,7 @@ namespace FormFields
             KidCollection kids = parent.Kids;
             // Every kid must print; one failing kid makes the whole field not printable. A field
             // with no kids counts as printable.
-            for (int i = 0; i < kids.Count; i++)
+            for (int i = 0; kids != null && i < kids.Count; i++)
             {
                 DictionaryBase kid = kids[i];
 
@@ -271,7 +271,7 @@ namespace FormFields
             {
                 FormFields2.FormField parent = (FormFields2.FormField)GetDictionary();
                 KidCollection kids = parent.Kids;
-                for (int i = 0; i < kids.Count; i++)
+                for (int i = 0; kids != null && i < kids.Count; i++)
                 {
                     DictionaryBase kid = kids[i];
                     if (kid is FormFields2.FormField)
