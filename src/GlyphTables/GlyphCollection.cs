@@ -77,7 +77,7 @@ namespace GlyphTables
                 {
                     if (item != null)
                     {
-                        total += item.Length;
+                        total += (item.Length + 3u) & ~3u;
                     }
                 }
                 return total;
