@@ -240,7 +240,7 @@ namespace Glyphs2
                     for (var k = 0; k < flags.Length; k++)
                     {
                         byte repeatCount = 0;
-                        while (k < flags.Length - 1 && flags[k] == flags[k + 1])
+                        while (k < flags.Length - 1 && flags[k] == flags[k + 1] && repeatCount < byte.MaxValue)
                         {
                             k++;
                             repeatCount++;
@@ -373,7 +373,7 @@ namespace Glyphs2
                 for (var k = 0; k < flags.Length; k++)
                 {
                     byte repeatCount = 0;
-                    while (k < flags.Length - 1 && flags[k] == flags[k + 1])
+                    while (k < flags.Length - 1 && flags[k] == flags[k + 1] && repeatCount < byte.MaxValue)
                     {
                         k++;
                         repeatCount++;
