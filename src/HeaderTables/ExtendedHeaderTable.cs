@@ -59,9 +59,9 @@ namespace HeaderTables
         /// </summary>
         public override uint Length {
             get {
-                // This checks equality while reading and writing check greater-than, so versions
-                // below 0x00005000 report 32 yet write only six bytes.
-                if (TableVersion == 0x00005000)
+                // This mirrors the greater-than check used while reading and writing, so versions
+                // at or below 0x00005000 report six bytes.
+                if (TableVersion <= 0x00005000)
                     return 6;
                 return 32;
             }
