@@ -1,3 +1,4 @@
+using System.Linq;
 using CheckVisitors;
 using Roles;
 using Tagging;
@@ -21,9 +22,9 @@ namespace HeadingChecks
         {
             base.OnStructureElementStart(element);
             string tag = TagUtilsWrapper.GetFinalStandardType(element, PdfRoleMap);
-            // Only the first element with a resolved standard type is judged; untyped elements are
-            // skipped, and once the flag is set every later element returns here.
-            if (tag == null || this._foundHeading)
+            // Only the first element whose resolved standard type is a heading is judged; untyped and
+            // non-heading elements are skipped, and once the flag is set every later element returns here.
+            if (tag == null || this._foundHeading || !RoleName.GetReaderRoles().Any(heading => heading.Matches(tag)))
             {
                 return;
             }
