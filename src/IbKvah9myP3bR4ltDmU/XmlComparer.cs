@@ -297,10 +297,10 @@ namespace IbKvah9myP3bR4ltDmU
 			{
 				result.ipxwbIqHRL(childResult.Differences);
 			}
-			// Child lists are compared only when both nodes have element, document or attribute
+			// Child lists are compared only when either node has element, document or attribute
 			// children. Otherwise the node values are compared instead, so a text-only element is
 			// judged by its value rather than by its text child nodes.
-			if (HasStructuralChildren(left) && HasStructuralChildren(right))
+			if (HasStructuralChildren(left) || HasStructuralChildren(right))
 			{
 				childResult = CompareNodeLists(jkcQkl1ZsSn48VFc0obJ.SEAvaTMRU0C(left, jkcQkl1ZsSn48VFc0obJ.R0Q1ZOKkoDD), jkcQkl1ZsSn48VFc0obJ.SEAvaTMRU0C(right, jkcQkl1ZsSn48VFc0obJ.R0Q1ZOKkoDD), options);
 				if (childResult.qZEwXIiY6c())
