@@ -61,6 +61,7 @@ namespace ImageEncoding
 				bitmap.Save(buffer, encoder, encoderParameters);
 				data = buffer.ToChunkedArray();
 			}
+			bitmap.Dispose();
 			// Length is the encoded JPEG byte count, taken only after saving into the buffer.
 			dictionary.AddChild(App.Caching2.CacheKey.Length, new PdfIntegers.PdfInteger((int)data.Length));
 			PdfStreams2.PdfEncodedStream stream = new PdfStreams2.PdfEncodedStream(data, dictionary);
