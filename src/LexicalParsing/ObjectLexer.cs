@@ -265,6 +265,10 @@ namespace LexicalParsing
                 bool atEnd = current == -1;
                 if (!atEnd && ObjectLexer.RegularChars[current])
                 {
+                    if (length == array.Length)
+                    {
+                        Array.Resize(ref array, array.Length * 2);
+                    }
                     array[length++] = (byte)current;
                 }
                 else
@@ -302,7 +306,7 @@ namespace LexicalParsing
         {
             bool hasDecimalPoint = false;
             bool negative = false;
-            int fraction = 0;
+            double fraction = 0;
             int whole = 0;
             int fractionDigits = 0;
             if (current != 43)
