@@ -104,9 +104,9 @@ namespace LinkTagChecks
             // When no text shape survives the trimming, each edge falls back to the whole
             // content's bounding box.
             var left = lefts.Count == 0 ? linkContent.c3kvdQ3WbFH().p3FEhJfAOn() : lefts.Min();
-            var right = rights.Count == 0 ? linkContent.c3kvdQ3WbFH().gibEswBMcN() : rights.Min();
+            var right = rights.Count == 0 ? linkContent.c3kvdQ3WbFH().gibEswBMcN() : rights.Max();
             var bottom = bottoms.Count == 0 ? linkContent.c3kvdQ3WbFH().GMREcPJavD() : bottoms.Min();
-            var top = tops.Count == 0 ? linkContent.c3kvdQ3WbFH().hvkEZsotG1() : tops.Min();
+            var top = tops.Count == 0 ? linkContent.c3kvdQ3WbFH().hvkEZsotG1() : tops.Max();
             return new BoundingBox(left, top, right, bottom);
         }
 
