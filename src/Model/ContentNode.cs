@@ -160,7 +160,7 @@ namespace Model
 				num += container.GetTotalNodeCountBefore(current) + 1;
 				current = container;
 			}
-			return num - 1;
+			return num;
 		}
 
 		/// <summary>
