@@ -6,8 +6,7 @@ using FENREZA.Matterhorn.Properties;
 namespace NoCircularMappingsChecks
 {
 	/// <summary>
-	/// Follows a mapping chain from a and fails when a name repeats before the chain reaches b or
-	/// ends.
+	/// Follows a mapping chain from a and fails when a name repeats before the chain ends.
 	/// </summary>
 	internal class NoCircularMappingsCheck : CheckVisitors.PdfCheckBase
 	{
@@ -31,9 +30,9 @@ namespace NoCircularMappingsChecks
 			{
 				list.Add(text);
 
-				// Reaching b or a name with no mapping ends the chain without a cycle; a repeated
+				// Reaching a name with no mapping ends the chain without a cycle; a repeated
 				// name exits the loop and fails.
-				if (string.Equals(text, b, StringComparison.Ordinal) || !dictionary.TryGetValue(text, out text))
+				if (!dictionary.TryGetValue(text, out text))
 				{
 					IncrementPassed();
 
