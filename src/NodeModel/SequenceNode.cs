@@ -164,6 +164,13 @@ namespace NodeModel
         public void Clear()
         {
             int count = _items.Count;
+            foreach (Tree.Core.TreeNode item in _items)
+            {
+                if (!item.IsContext())
+                {
+                    item.Parent = null;
+                }
+            }
             this._items.Clear();
             // Sends one change notice per former index, 0 to count-1, after the list is already
             // empty.
