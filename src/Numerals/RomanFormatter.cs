@@ -104,7 +104,7 @@ namespace Numerals
                     }
                     else if (Name.Equals(ResourceKeyProvider.StringLookup.GetMessage(unchecked(-945776409 - 1373226185) ^ 1975910922)))
                     {
-                        return romeNumString + ToLetters(num4);
+                        return romeNumString + ToLetters(num4).ToLower();
                     }
                     else
                     {
@@ -224,14 +224,14 @@ namespace Numerals
 
         /// <summary>
         /// Repeated-letter style. The index picks one of 26 letters and the count grows by one for
-        /// every further 26. So 0 gives one copy of the first letter, and 27 gives two copies of
+        /// every further 26. So 1 gives one copy of the first letter, and 28 gives two copies of
         /// the second.
         /// </summary>
         private static string ToLetters(int num)
         {
-            // A negative num gives a negative index here, and indexing the array then throws.
-            int index = num % 26;//从0-25
-            int num2 = num / 26 + 1;
+            // A num below 1 gives a negative index here, and indexing the array then throws.
+            int index = (num - 1) % 26;//从0-25
+            int num2 = (num - 1) / 26 + 1;
             return new string(letters[index], num2);
         }
     }
