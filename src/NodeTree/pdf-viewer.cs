@@ -112,12 +112,12 @@ namespace LinkWrappers
 			}
 			// Two name targets count as the same destination when their symbols match, even if
 			// they are different objects. Any other pairing falls back to reference equality of
-			// the wrappers themselves, so two distinct function-based links never compare equal.
+			// the targets, so two links to the same function compare equal.
 			if (first.Target() is NameWrapper && second.Target() is NameWrapper)
 			{
 				return (first.Target() as NameWrapper).Value.Symbol == (second.Target() as NameWrapper).Value.Symbol;
 			}
-			return first == second;
+			return first.Target() == second.Target();
 		}
 	}
 }

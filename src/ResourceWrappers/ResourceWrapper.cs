@@ -65,9 +65,9 @@ namespace ResourceWrappers
                 return ((NameWrapper)a.GetResource()).Value.Symbol == ((NameWrapper)b.GetResource()).Value.Symbol;
             }
 
-            // Any other pairing is compared by wrapper reference, so separate wrappers of equal
-            // functions are not the same.
-            return a == b;
+            // Any other pairing is compared by the wrapped object, so separate wrappers of the
+            // same function are the same.
+            return a.GetResource() == b.GetResource();
         }
     }
 }

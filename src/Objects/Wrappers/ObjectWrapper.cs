@@ -55,7 +55,7 @@ namespace Objects.Wrappers
 			{
 				return (a.WrappedObject() as NameWrapper).Value.Symbol == (b.WrappedObject() as NameWrapper).Value.Symbol;
 			}
-			return a == b;
+			return a.WrappedObject() == b.WrappedObject();
 		}
 
 	}
