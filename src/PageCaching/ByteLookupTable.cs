@@ -74,7 +74,11 @@ namespace PageCaching
 
 		public override List<uint> GetPositions(uint id)
 		{
-			// The id is cast to byte, so ids above 255 wrap; for example 257 looks up value 1.
+			// Ids outside the single-byte range have no positions.
+			if (id >= 256)
+			{
+				return new List<uint>();
+			}
 			if (positionsByValue.TryGetValue((byte)id, out var value))
 			{
 				return value;
