@@ -83,6 +83,12 @@ namespace PdfArcGeometry
                 return null;
             }
 
+            // Check the third point is the corner above the start
+            if (thirdPoint.X != start.X || thirdPoint.Y != secondPoint.Y)
+            {
+                return null;
+            }
+
             // Check the path returns to its start point
             if (fourthPoint.X != start.X || fourthPoint.Y != start.Y)
             {
