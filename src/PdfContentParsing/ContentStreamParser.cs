@@ -55,6 +55,7 @@ namespace PdfContentParsing
                     current = decoder.GetBaseStream().ReadByte();
 
 
+                bool followedByImage = false;
                 while (current != -1)
                 {
                     // 69 and 73 are the bytes of "E" and "I"; together they may be the EI operator
@@ -100,7 +101,10 @@ namespace PdfContentParsing
                                 // Null means the stream ended right after EI; otherwise the
                                 // operation already read during the check must not be lost.
                                 if (following != null)
+                                {
                                     operations.Add(following);
+                                    followedByImage = following.GetOperator() == "BI";
+                                }
                                 break;
                             }
                             catch (Exception)
@@ -122,6 +126,8 @@ namespace PdfContentParsing
                         current = decoder.GetBaseStream().ReadByte();
                     }
                 }
+                if (followedByImage)
+                    ReadInlineImage(decoder, operations);
             }
             finally
             {
