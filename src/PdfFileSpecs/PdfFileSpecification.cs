@@ -51,7 +51,7 @@ namespace PdfFileSpecs
             get
             {
                 // A missing or non-name Type entry yields null rather than an exception.
-                PdfName t = GetRootRecord().GetChild(CacheKey.Type).AsIndexed();
+                PdfName t = GetRootRecord().GetChild(CacheKey.Type)?.AsIndexed();
                 if (t == null)
                 {
                     return null;
@@ -75,7 +75,7 @@ namespace PdfFileSpecs
             {
                 // F is read through the general child lookup, while DOS, Mac and Unix use
                 // GetString; both paths return null when the entry is absent.
-                BlobNode s = GetRootRecord().GetChild(CacheKey.F).AsSlot();
+                BlobNode s = GetRootRecord().GetChild(CacheKey.F)?.AsSlot();
                 if (s == null)
                 {
                     return null;
@@ -162,7 +162,7 @@ namespace PdfFileSpecs
             {
                 // Only a dictionary is accepted here; any other object under EF is reported as
                 // null.
-                TreeNode d = GetRootRecord().GetChild(CacheKey.EF).AsGroup();
+                TreeNode d = GetRootRecord().GetChild(CacheKey.EF)?.AsGroup();
                 if (d == null)
                 {
                     return null;
@@ -184,7 +184,7 @@ namespace PdfFileSpecs
             get
             {
                 // As with EF, a non-dictionary RF entry reads as null.
-                TreeNode d = GetRootRecord().GetChild(CacheKey.RF).AsGroup();
+                TreeNode d = GetRootRecord().GetChild(CacheKey.RF)?.AsGroup();
                 if (d == null)
                 {
                     return null;
