@@ -197,7 +197,7 @@ namespace FontSubsetting2
             FontTables.Head.FontHeaderTable hhea = font.Head;
             FontTables.Hmtx.HorizontalMetricsTable wMtx = font.HorizontalMetrics;
             CharMapContainer.CharMapCollection post = font.CharacterMap;
-            CharMapTable.CharMapSubtable cmap = post.GetSubtable(3, 1);
+            CharMapTable.CharMapSubtable cmap = post.GetSubtable(3, 1) ?? post.GetSubtable(3, 0) ?? post.GetSubtable(3, 10);
             // There is one width entry for each code from FirstChar to LastChar inclusive. Codes
             // with no symbol get width 0, so the array stays aligned with the codes.
             for (int i = encoding.FirstChar; i <= encoding.LastChar; i++)
@@ -207,7 +207,8 @@ namespace FontSubsetting2
                 double width = 0.0;
                 if (glyphName != null)
                 {
-                    // The character's value is looked up in the (3, 1) subtable to get a glyph,
+                    // The character's value is looked up in the (3, 1) subtable, or the (3, 0) or
+                    // (3, 10) one when that is missing, to get a glyph,
                     // and that glyph's advance width is then scaled to 1000 units.
                     width = (wMtx.GetAdvanceWidth((ushort)cmap.GetGlyphIndex((ushort)glyphName.GetUnicode())) * 1000.0) / hhea.unitsPerEm;
                 }
@@ -405,6 +406,7 @@ namespace FontSubsetting2
         {
             NodeModel.SequenceNode wArray = new NodeModel.SequenceNode();
             Dictionary<uint, uint> glyphIds = GetGlyphMap(font);
+            OpenTypeFonts.OpenTypeFont subset = (OpenTypeFonts.OpenTypeFont)GetSubsetKey(font);
 
             bool isCff = font.IsCffFont();
 
@@ -427,14 +429,14 @@ namespace FontSubsetting2
 
                 uint oglyphId = cmap.GetGlyphIndex(glyph.GetUnicode());
                 // When qXmOOND0ZCj is false, the original glyph id is mapped to its subset id
-                // before the glyph name is looked up.
+                // before the glyph name is looked up in the subset.
                 if (!isCff)
                 {
                     oglyphId = glyphIds[oglyphId];
                 }
 
                 PdfIntegers.PdfInteger code = new PdfIntegers.PdfInteger(encoding.GetCode(glyph));
-                PdfNames.PdfName name = new PdfNames.PdfName(font.GetGlyphName(oglyphId));
+                PdfNames.PdfName name = new PdfNames.PdfName((isCff ? font : subset).GetGlyphName(oglyphId));
                 // Each entry is written as a code followed by a name, in the order GetExtraSymbols
                 // returns them.
                 wArray.Add(code);

@@ -217,13 +217,13 @@ namespace PdfFontEmbedding {
 
         /// <summary>
         /// One width per code from FirstChar to LastChar; codes with no character get 0. Reads the
-        /// (3, 1) cmap and does not check it for null.
+        /// (3, 1) cmap, or the (3, 0) or (3, 10) cmap when that one is missing.
         /// </summary>
         private static PdfArrays.PdfArray CreateSimpleWidths(igFtwSiDteoXa05oIqB.OpenTypeFont font, VCEestvIuxJ0YZXQlQ.SimpleFontEncoding encoding) {
             PdfArrays.PdfArray widths = new PdfArrays.PdfArray();
             jXmSj624ZkMlWUZJcfp.RS1EA02Wa9Ht4TdfY1P header = font.Vqv80kW7xKP();
             er9JHt2VIHJO01T8VGK.Y5tpmV202VbyX3CsHTv metrics = font.KN480u2aL4n();
-            ogXyUjPH6RklEpbrN6m.BMWopAPRwlonJU9BB05 cmap = font.T3v80vi1ijE().lDT8m2hOq2o(3, 1);
+            ogXyUjPH6RklEpbrN6m.BMWopAPRwlonJU9BB05 cmap = font.T3v80vi1ijE().lDT8m2hOq2o(3, 1) ?? font.T3v80vi1ijE().lDT8m2hOq2o(3, 0) ?? font.T3v80vi1ijE().lDT8m2hOq2o(3, 10);
             for (int code = encoding.FirstChar; code <= encoding.LastChar; code++) {
                 JIVIKmPs38miJI7VgBZ.lINspcPYaZE45seuCxu character = encoding.A7sK3sGrhk((byte)code);
 
@@ -411,6 +411,7 @@ namespace PdfFontEmbedding {
         private static PdfArrays.PdfArray CreateDifferences(VCEestvIuxJ0YZXQlQ.SimpleFontEncoding encoding, igFtwSiDteoXa05oIqB.OpenTypeFont font) {
             PdfArrays.PdfArray differences = new PdfArrays.PdfArray();
             Dictionary<uint, uint> glyphMap = GetGlyphMap(font);
+            igFtwSiDteoXa05oIqB.OpenTypeFont subset = (igFtwSiDteoXa05oIqB.OpenTypeFont)GetResolvedFontId(font);
             bool isCff = font.QeS8AiIdEZY();
             foreach (JIVIKmPs38miJI7VgBZ.lINspcPYaZE45seuCxu character in encoding.JHtKNmFFaf()) {
                 sKF7jUPu9sji45CI6Lu.mBw4xFPUxHRbaJgsTU7 cmapTable = font.T3v80vi1ijE();
@@ -429,7 +430,7 @@ namespace PdfFontEmbedding {
                     glyphId = glyphMap[glyphId];
                 }
 
-                PdfNameObjects.DictEntry glyphName = new PdfNameObjects.DictEntry(font.v9EWbKuWkfi(glyphId));
+                PdfNameObjects.DictEntry glyphName = new PdfNameObjects.DictEntry((isCff ? font : subset).v9EWbKuWkfi(glyphId));
                 PdfNumbers.IMarkup code = new PdfNumbers.IMarkup(encoding.MI5Kx89nss(character));
 
                 differences.EqjbM5fcUx(code);
