@@ -354,7 +354,13 @@ namespace PdfFontEncodings {
 						'\uFFFD'
 					};
 				}
-				int num2 = int.Parse(a.Substring(1), NumberStyles.HexNumber, CultureInfo.InvariantCulture);
+				int num2;
+				if (!int.TryParse(a.Substring(1), NumberStyles.HexNumber, CultureInfo.InvariantCulture, out num2)) {
+					return new char[]
+					{
+						'\uFFFD'
+					};
+				}
 				return new char[]
 				{
 					(char)num2
@@ -452,7 +458,7 @@ namespace PdfFontEncodings {
 				i++;
 			}
 			StringBuilder stringBuilder = new StringBuilder();
-			stringBuilder.Append("/CIDInit /ProcSet findresource begin\n12 dict begin\n");
+			stringBuilder.Append("/CIDInit /ProcSet findresource begin\n12 dict begin\nbegincmap\n1 begincodespacerange\n<00> <FF>\nendcodespacerange\n");
 			List<List<PdfTextEncoding.CMapEntry>> list4 = new List<List<PdfTextEncoding.CMapEntry>>();
 			// A bfchar block may list at most 100 mappings, so the entries are split into runs of
 			// 100; with 256 codes this gives blocks of 100, 100 and 56.
@@ -471,7 +477,7 @@ namespace PdfFontEncodings {
 					foreach (byte by in entry.GetUnicodeBytes()) {
 						stringBuilder.Append(by.ToString(ResourceKeyProvider.StringLookup.GetMessage(~-1683444865 ^ 1683462482), CultureInfo.InvariantCulture));
 					}
-					stringBuilder.Append("> >\n");
+					stringBuilder.Append(">\n");
 				}
 				stringBuilder.Append("endbfchar\n");
 			}
