@@ -22,6 +22,10 @@ namespace PdfFunctionCore.Exponential
                     startValues[i] = start.GetArray().GetChildAsSix(i).GetDoubleValue();
                 }
             }
+            else
+            {
+                startValues = new double[] { 0.0 };
+            }
 
             FunctionArrays.FunctionArray end = function.EndColor;
             if (end != null)
@@ -31,6 +35,10 @@ namespace PdfFunctionCore.Exponential
                 {
                     endValues[i] = end.GetArray().GetChildAsSix(i).GetDoubleValue();
                 }
+            }
+            else
+            {
+                endValues = new double[] { 1.0 };
             }
         }
 
