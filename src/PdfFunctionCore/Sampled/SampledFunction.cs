@@ -88,7 +88,7 @@ namespace PdfFunctionCore.Sampled
                     {
                         int lowSample = samples[lower * outputCount + j];
                         int highSample = samples[upper * outputCount + j];
-                        double x = (lowSample + highSample) / 2.0;
+                        double x = lowSample + (highSample - lowSample) * (position - lower);
                         x = Interpolate(x, 0.0, (float)FolderHolder.Invoke(2.0, bitsPerSample,
                             FolderHolder.Slot4) - 1f, decode[2 * j], decode[2 * j + 1]);
                         x = FolderHolder.Invoke(FolderHolder.Invoke(x, range[2 * j], FolderHolder.Slot6),
