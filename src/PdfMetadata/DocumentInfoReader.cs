@@ -147,7 +147,7 @@ namespace PdfMetadata
             DateTimeOffset d = a.Info?
                 .GetModDate() ?? DateTimeOffset.MinValue;
             DateTimeOffset e = ReadXmpModificationDate(a) ?? DateTimeOffset.MinValue;
-            if (e < d)
+            if (e > d)
             {
                 return b ?? c;
             }
@@ -165,7 +165,7 @@ namespace PdfMetadata
             DateTimeOffset d = a.Info?
                 .GetModDate() ?? DateTimeOffset.MinValue;
             DateTimeOffset e = ReadXmpModificationDate(a) ?? DateTimeOffset.MinValue;
-            if (e < d)
+            if (e > d)
             {
                 return  b ?? c;
             }
