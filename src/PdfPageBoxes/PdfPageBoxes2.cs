@@ -11,8 +11,8 @@ namespace PdfPageBoxes {
    internal class PdfPageBoxes2 : DictionaryBase {
 
       /// <summary>
-      /// Each wrapper owns its own boxes node, created in the constructor, and all four box
-      /// properties read and write that node.
+      /// Each wrapper uses the wrapped dictionary as its boxes node, set in the constructor,
+      /// and all four box properties read and write that node.
       /// </summary>
       private readonly ObjectTree.TreeNode boxes;
 
@@ -22,7 +22,7 @@ namespace PdfPageBoxes {
       /// <param name="dict"></param>
       /// <returns></returns>
       internal static PdfPageBoxes2 CreateFromPOS(ObjectTree.TreeNode dict) {
-         // The wrapper is cached on dict, so its boxes node lasts as long as that cached wrapper.
+         // The wrapper is cached on dict, and its boxes node is dict itself.
          if (dict.GetAnnotation() == null) {
             dict.SetAnnotation(new PdfPageBoxes2(dict));
          }
@@ -31,9 +31,9 @@ namespace PdfPageBoxes {
 
 
       private PdfPageBoxes2(ObjectTree.TreeNode dict) {
-         // boxes is created before SetDictionary and starts empty, so every box reads as null
-         // until it is assigned.
-         boxes = new ObjectTree.TreeNode();
+         // boxes is the wrapped dictionary itself, so boxes already present in it are read and
+         // assigned boxes are stored in it.
+         boxes = dict;
          SetDictionary(dict);
       }
 
@@ -43,8 +43,7 @@ namespace PdfPageBoxes {
       /// </summary>
       public AnnotationDictionary CropBox {
          get {
-            // The CropBox getter returns null until the entry has been set through this same
-            // wrapper.
+            // The CropBox getter returns null when the wrapped dictionary has no CropBox entry.
             ObjectTree.TreeNode dict = boxes.GetNode(CacheKey.CropBox);
             if (dict is not null) {
                return AnnotationDictionary.CreateFromPOS(dict);
