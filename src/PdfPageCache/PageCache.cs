@@ -104,7 +104,7 @@ namespace PdfPageCache
 				}
 				// Ring-buffer lookup: entries end just before _head, so index 0 is the oldest of
 				// Count entries.
-				int num = (_head - Count + index) % Capacity;
+				int num = ((_head - Count + index) % Capacity + Capacity) % Capacity;
 				return _entries[num];
 			}
 			set
