@@ -38,7 +38,7 @@ namespace PdfPages2 {
          // BorderColour entries are added.
          PdfPage annotation = CreateFromPOS(new ObjectTree.TreeNode());
          annotation.Type = NameWrapper.FromKey(CacheKey.Annot);
-         annotation.Subtype = NameWrapper.FromKey(CacheKey.Square);
+         annotation.Subtype = NameWrapper.FromKey(CacheKey.Widget);
          annotation.Rect = rect;
          annotation.GetRootRecord().GetOrCreateContext();
          annotation.Format = NameWrapper.FromKey(CacheKey.Btn);
