@@ -103,7 +103,7 @@ namespace PdfReader
             ParsedToken token = ReadToken();
             if (token.Type == ParsedToken.PdfTokenType.Command)
             {
-                if (((string)token.GetValue()).Equals("trailer", StringComparison.Ordinal))
+                if (((string)token.GetValue()).Equals("xref", StringComparison.Ordinal))
                 {
                     return ReadXrefTable();
                 }
@@ -183,7 +183,7 @@ namespace PdfReader
             {
                 throw new Exception("Entry /" + Syntax.CMapSymbolKind.W.Name + " should be of type array");
             }
-            Collections2.PdfArray widthsArray = (Collections2.PdfArray)(object)widthsValue;
+            Collections2.PdfArray widthsArray = widthsValue.AsArray();
             if (widthsArray.Count != 3)
             {
                 throw new Exception("Entry /" + Syntax.CMapSymbolKind.W.Name + " should have three elements");
