@@ -149,11 +149,13 @@ internal partial class PdfEncodedStream : Tree.Core.TreeNode
 
    public override Tree.Core.TreeNode Clone()
    {
+      Encode();
       return new PdfEncodedStream((ObjectTree.TreeNode)GetStreamDictionary().Clone(), new ChunkedByteArray(encodedData), securityHandler);
    }
 
    public override Tree.Core.TreeNode DeepCopy()
    {
+      Encode();
       return new PdfEncodedStream((ObjectTree.TreeNode)GetStreamDictionary().Clone(), new ChunkedByteArray(encodedData), securityHandler);
    }
    
@@ -179,9 +181,9 @@ internal partial class PdfEncodedStream : Tree.Core.TreeNode
 
       GetStreamDictionary().Write(a);
       a.Write(header, 0, header.Length);
-      // The length comes from encodedData while the bytes may be the encrypted copy, so the two
-      // must stay the same size.
-      a.Write(data, 0, encodedData.Length);
+      // The bytes may be the copy the security handler returned, whose size can differ, so the
+      // length is taken from them.
+      a.Write(data, 0, data.Length);
       a.Write(footer, 0, footer.Length);
    }
 
