@@ -627,7 +627,7 @@ namespace PdfTextLayout
             // into this container before it is itself dissolved into its parent.
             if (recursive)
             {
-                using (IEnumerator<ContentNode> enumerator = GetEnumerator())
+                using (IEnumerator<ContentNode> enumerator = new List<ContentNode>(children).GetEnumerator())
                 {
                     while (enumerator.MoveNext())
                     {
