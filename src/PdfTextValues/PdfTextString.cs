@@ -121,7 +121,7 @@ namespace PdfTextValues
                     {
                         // Each unit is decoded alone, so a surrogate pair is appended as two
                         // halves that still form the right character in the string.
-                        builder.Append(Encoding.BigEndianUnicode.GetString(a, i, 2));
+                        builder.Append((char)((a[i] << 8) | a[i + 1]));
                     }
                 }
             }
