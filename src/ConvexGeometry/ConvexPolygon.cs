@@ -103,6 +103,7 @@ namespace ConvexGeometry
         public void ExportTo(Matrix matrix)
         {
             matrix.TransformPoints(Vertices());
+            _regionsCache = null;
         }
 
         /// <summary>
@@ -451,6 +452,10 @@ namespace ConvexGeometry
             if (Intersects(other))
             {
                 Rectangle2 plRect = other.Bounds();
+                if (plRect == null || Bounds() == null)
+                {
+                    return false;
+                }
                 double halfArea = (plRect.Height * plRect.Width) / 2.0;
 
                 Rectangle2 plRect2 = Bounds().Combine(plRect);
@@ -757,7 +762,7 @@ namespace ConvexGeometry
 
         public override int GetHashCode()
         {
-            return Vertices().GetHashCode();
+            return Vertices().Length;
         }
 
         /// <summary>

@@ -69,6 +69,7 @@ namespace PolygonGeometry
 		public void WriteTo(AffineMatrix matrix)
 		{
 			matrix.vsBv64aW5E(vertices);
+			bounds = null;
 		}
 
 		/// <summary>
@@ -394,6 +395,10 @@ namespace PolygonGeometry
 			if (Overlaps(other))
 			{
 				BoundingBox otherBounds = other.Bounds();
+				if (otherBounds == null || Bounds() == null)
+				{
+					return false;
+				}
 				double halfArea = otherBounds.Height * otherBounds.Width / 2.0;
 				BoundingBox overlap = Bounds().QDo3PnigGI(otherBounds);
 				if (overlap != null && overlap.Width * overlap.Height > halfArea)
@@ -675,7 +680,7 @@ namespace PolygonGeometry
 
 		public override int GetHashCode()
 		{
-			return vertices.GetHashCode();
+			return vertices.Length;
 		}
 
 		public static bool operator ==(Polygon left, Polygon right)
