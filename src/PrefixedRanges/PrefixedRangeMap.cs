@@ -78,9 +78,9 @@ namespace PrefixedRanges
 
 		public bool TryMapFromOutput(uint output, out ByteNumber code) {
 			if (outputStart <= output && output <= outputEnd) {
-				// Rebuilt code takes the prefix width, two bytes, e.g. prefix 0x4E00, low 0x20:
-				// output 0x4E05 gives code 0x0025.
-				code = new ByteNumber(output - outputStart + lowValue, GetPrefixBytes().GetByteCount());
+				// Rebuilt code takes the range width, e.g. prefix 0x4E00, one-byte low 0x20:
+				// output 0x4E05 gives code 0x25.
+				code = new ByteNumber(output - outputStart + lowValue, GetLowBytes().GetByteCount());
 				return true;
 			}
 			code = new ByteNumber(output, 2);
