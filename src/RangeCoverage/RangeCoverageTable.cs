@@ -59,6 +59,10 @@ namespace RangeCoverage
 
             public bool MoveNext()
             {
+                if (rangeIndex >= owner.ranges.Length)
+                {
+                    return false;
+                }
                 offset++;
                 int span = owner.ranges[rangeIndex].EndGlyph - owner.ranges[rangeIndex].StartGlyph;
                 if (offset > span)
