@@ -221,25 +221,25 @@ namespace RangeIndexing
                 for (int i = 0; i < count; i++)
                     patches.Add(node.GetKidAt(i));
 
-                while (node.Count > 0)
-                    node.RemoveKidAt(0);
-
                 try
                 {
                     patches.Sort(new NodeComparer(KeyComparer));
                 }
-                catch (OverlapException)
+                catch (InvalidOperationException e) when (e.InnerException is OverlapException)
                 {
                     Rebalance();
                     AddNew(key, value);
                     return;
                 }
 
+                while (node.Count > 0)
+                    node.RemoveKidAt(0);
+
                 for (int i = 0; i < count; i++)
                     node.AddKid(patches[i]);
 
                 // A key below every range widens the first child downward.
-                if (KeyComparer.Compare(key, patches[0].Key) == -1)
+                if (KeyComparer.Compare(key, patches[0].Key) < 0)
                 {
                     ExtendRange(patches[0], key);
                     InsertInto(patches[0], key, value);
@@ -247,7 +247,7 @@ namespace RangeIndexing
                 }
 
                 // A key above every range widens the last child upward.
-                if (KeyComparer.Compare(key, patches[patches.Count - 1].Value) == 1)
+                if (KeyComparer.Compare(key, patches[patches.Count - 1].Value) > 0)
                 {
                     ExtendRange(patches[patches.Count - 1], key);
                     InsertInto(patches[patches.Count - 1], key, value);
@@ -261,7 +261,7 @@ namespace RangeIndexing
 
                 foreach (TreeNode<TKey> patch in patches)
                 {
-                    bool belowPatch = KeyComparer.Compare(key, patch.Key) == -1;
+                    bool belowPatch = KeyComparer.Compare(key, patch.Key) < 0;
 
                     if (belowPatch && kidInRange != null)
                     {
@@ -329,7 +329,7 @@ namespace RangeIndexing
                 // binary search in Find.
                 for (int i = 0; i < node.Capacity; i++)
                 {
-                    if (KeyComparer.Compare(key, node.GetPairAt(i).Key) == -1)
+                    if (KeyComparer.Compare(key, node.GetPairAt(i).Key) < 0)
                     {
                         node.InsertPairAt(i, new KeyValuePair<TKey, TreeNode>(key, value));
                         return;
@@ -354,10 +354,10 @@ namespace RangeIndexing
             int isLowerThanLowerLimit = KeyComparer.Compare(key, node.Key);
             int isHigherThanUpperLimit = KeyComparer.Compare(key, node.Value);
 
-            if (isLowerThanLowerLimit == -1)
+            if (isLowerThanLowerLimit < 0)
                 node.Key = key;
 
-            if (isHigherThanUpperLimit == 1)
+            if (isHigherThanUpperLimit > 0)
                 node.Value = key;
         }
 
