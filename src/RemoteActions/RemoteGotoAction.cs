@@ -64,9 +64,9 @@ namespace RemoteActions
     {
       get
       {
-        // F is read through GetRequiredChild, unlike D, and the node is then treated as a group.
-        Tree.Core.TreeNode node = this.GetRootRecord().GetRequiredChild(CacheKey.F);
-        return node == null ? (PdfFileSpecification) null : PdfFileSpecification.CreateFromPOS(node.AsGroup());
+        // F is read through GetChild, like D; a string specification gives null, and any other node is treated as a group.
+        Tree.Core.TreeNode node = this.GetRootRecord().GetChild(CacheKey.F);
+        return node == null || node.IsSlot() ? (PdfFileSpecification) null : PdfFileSpecification.CreateFromPOS(node.AsGroup());
       }
       set => this.GetRootRecord().SetChild(CacheKey.F, value?.GetDictionary());
     }
