@@ -206,9 +206,11 @@ namespace ResourceArchive
                 foreach (FileEntry entry in entries)
                     size += (uint)entry.Data.Length;
 
-                // The tag block adds its 2-byte count and 4 bytes for each tag record.
+                // The tag block adds its 2-byte count, 4 bytes for each tag record and the encoded tag strings.
                 if (nameEntries.Count > 0)
                     size += 2 + (uint)nameEntries.Count * 4;
+                foreach (NameEntry nameEntry in nameEntries)
+                    size += (uint)ByteEncoding.Encode(GlyphHolder.Resolve(GlyphHolder.Slot3), nameEntry.Name2, ByteEncoding.Handler).Length;
 
                 return size;
             }
