@@ -121,11 +121,20 @@ namespace Geometry.Curves
 			}
 
 			// Leading coefficient of that quadratic; zero would divide by zero below, so such axes
-			// add no extrema.
+			// are solved as linear.
 			var quadVal = p0 - 3 * p1 + 3 * p2 - p3;
 			if (quadVal == 0)
 			{
 				//linear, not quadratic
+				var linVal = p0 - 2 * p1 + p2;
+				if (linVal != 0)
+				{
+					var t_lin = (p0 - p1) / (2 * linVal);
+					if (0 <= t_lin && t_lin <= 1)
+					{
+						points.AddLast(t_lin);
+					}
+				}
 				return;
 			}
 
