@@ -198,11 +198,12 @@ namespace TaggedStructure
 			string role = roleMap[element.Lang];
 			// The loop stops as soon as a standard role is reached, so a map entry that rewrites a
 			// standard name is not followed.
+			HashSet<string> visited = new HashSet<string> { element.Lang };
 			while (!IsPlaceholderRole(role) && roleMap.ContainsKey(role))
 			{
-				// An entry that maps a name to itself ends the walk on that name instead of
-				// looping forever.
-				if (string.Equals(roleMap[role], role, StringComparison.Ordinal))
+				// An entry that maps a name to itself, or a chain that comes back to a name already
+				// seen, ends the walk on that name instead of looping forever.
+				if (string.Equals(roleMap[role], role, StringComparison.Ordinal) || !visited.Add(role))
 				{
 					return role;
 				}
@@ -266,11 +267,12 @@ namespace TaggedStructure
 			// The first mapped value counts only if it passes the pattern. Later names along the
 			// chain replace it whenever they pass too.
 			string result = IsValidTagName(role) ? role : null;
+			HashSet<string> visited = new HashSet<string> { element.Lang };
 			while (roleMap.ContainsKey(role))
 			{
-				// If the chain comes back to the first mapped value, the map has a cycle, and the
-				// whole resolution is treated as having no result.
-				if (string.Equals(roleMap[role], roleMap[element.Lang], StringComparison.Ordinal))
+				// If the chain comes back to the first mapped value or to any name already passed,
+				// the map has a cycle, and the whole resolution is treated as having no result.
+				if (string.Equals(roleMap[role], roleMap[element.Lang], StringComparison.Ordinal) || !visited.Add(role))
 				{
 					return null;
 				}
@@ -595,9 +597,11 @@ namespace TaggedStructure
 					TaggedElement next = FindNextInKidsWithIndex(parentElement, index, filter, out nextIndex);
 					if (next == null)
 					{
-						// The caller's index is passed on unchanged to the parent level, so there
-						// it is read as a position in the grandparent's kids.
-						return FindNextSiblingWithIndex(index, parentElement, filter, out foundIndex);
+						// The parent's own position among the grandparent's kids is passed on, so
+						// the search resumes after the parent.
+						IDocumentHolder grandParent = parentElement.Parent;
+						int parentIndex = grandParent is StructureElement ? ((StructureElement)grandParent).Kids.IndexOf(parentElement) : ((TaggedElement)grandParent).Kids.IndexOf(parentElement);
+						return FindNextSiblingWithIndex(parentIndex, parentElement, filter, out foundIndex);
 					}
 					foundIndex = nextIndex;
 					return next;
@@ -851,9 +855,9 @@ namespace TaggedStructure
 				if (kid.IsNonStructural())
 				{
 					MarkedContentRef contentRef = (MarkedContentRef)kid;
-					// Marked content is read here without a null-page fallback, unlike annotations
-					// just below.
-					if (firstPage == contentRef.Page.Index)
+					// Marked content without a page falls back to the element's page.
+					IPageObject page = contentRef.Page ?? element.Page;
+					if (firstPage == page.Index)
 					{
 						continue;
 					}
@@ -960,9 +964,10 @@ namespace TaggedStructure
 				else if (kid.IsNonStructural())
 				{
 					MarkedContentRef contentRef = (MarkedContentRef)kid;
-					if (contentRef.Page.Index == pageIndex)
+					IPageObject page = contentRef.Page ?? element.Page;
+					if (page.Index == pageIndex)
 					{
-						MarkedContent2 markedContent = GetElementBox(contentRef, document);
+						MarkedContent2 markedContent = contentRef.Page != null || contentRef.GetStreamOwner() != null ? GetElementBox(contentRef, document) : document.Pages[page.Index].GetOwner().FindMarkedContent(contentRef.ID);
 						if (markedContent != null)
 						{
 							// The marked content's own rectangle is used when it has one.

@@ -112,6 +112,22 @@ public class StructureTreeTests
         Assert.Same(loop, root.GetElement(page, 2));
         Assert.Null(root.GetElement(page, 3));
     }
+    // A role map chain that runs into a cycle not passing through the element's own type
+    // (Loop to Round to Twist and back to Round) ends instead of being walked for ever.
+    [Fact]
+    public void RoleChainEndsOnACycle()
+    {
+        var root = Indirect(Dict(("Type", Name("StructTreeRoot")),
+            ("RoleMap", Dict(("Loop", Name("Round")), ("Round", Name("Twist")), ("Twist", Name("Round"))))));
+        var loop = Indirect(Dict(("Type", Name("StructElem")), ("S", Name("Loop")), ("P", root)));
+        root.SetChild(CacheKey.FromName("K"), Array(loop));
+        var tree = Pdf.StructureTree.StructureElement.Wrap(DocumentTree.CreateFromPOS(root), null);
+        var element = (TaggedElement)tree.Kids[0];
+
+        var walk = System.Threading.Tasks.Task.Run(() => TaggedStructure.StructureTreeHelper.GetValidRole(element, element.Root.RoleMap));
+        Assert.True(walk.Wait(5000));
+        Assert.Null(walk.Result);
+    }
     // Layout attributes come from the classes named by C (looked up in the class map) and from
     // the element's own A entry, which wins; the attribute views pick the object of their owner.
     [Fact]
