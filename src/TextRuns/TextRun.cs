@@ -125,8 +125,11 @@ namespace TextRuns
                 if (collection.ContainsId(pieces[pieceIndex]))
                 {
                     TextRun existing = (TextRun)collection.GetById(pieces[pieceIndex]);
-                    lastRun = lastRun.Union(existing);
+                    TextRun partRun = lastRun;
+                    lastRun = partRun.Union(existing);
+                    partRun.Dispose();
                     collection.RemoveItem(collection.GetById(pieces[pieceIndex]));
+                    existing.Dispose();
                 }
 
                 // Union returns null when it has no characters to hold, and then nothing is added.
