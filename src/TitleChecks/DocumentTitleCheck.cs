@@ -15,11 +15,11 @@ namespace TitleChecks
         /// </summary>
         private static readonly Regex sProducerWordRegex = new Regex(@"(Muhimbi PDF Converter|TallComponents PDFRasterizer)", RegexOptions.CultureInvariant);
         /// <summary>
-        /// This pattern needs a lowercase drive letter, a colon and a backslash at the start, then
-        /// folders with no reserved characters. For example "c:\docs\report" matches, but
-        /// "C:\docs\report" and "report" do not.
+        /// This pattern needs a drive letter of either case, a colon and a backslash at the start, then
+        /// folders with no reserved characters. For example "c:\docs\report" and "C:\docs\report"
+        /// match, but "report" does not.
         /// </summary>
-        private static readonly Regex sFilenameOrPathRegex = new Regex(@"^[a-z]:\\(?:[^\\/:*?""<>|\r\n]+\\)*[^\\/:*?""<>|\r\n]*$", RegexOptions.CultureInvariant);
+        private static readonly Regex sFilenameOrPathRegex = new Regex(@"^[a-zA-Z]:\\(?:[^\\/:*?""<>|\r\n]+\\)*[^\\/:*?""<>|\r\n]*$", RegexOptions.CultureInvariant);
         public override void OnDocumentStart()
         {
             // An empty or whitespace-only title produces neither a pass nor a fail here, so no
