@@ -111,9 +111,9 @@ namespace Transcoding
         /// <returns>True if succeeded otherwise false.</returns>
         public bool TryToUInt32(Codec.CodeUnit text, out uint code)
         {
-            // codeMappings is indexed by the same length that passed the code-space check, so a
-            // length that has ranges but no mappings makes this lookup throw.
-            if (IsInCodeSpace(text))
+            // codeMappings is indexed by the same length that passed the code-space check; a
+            // length that has ranges but no mappings falls through to the fallback.
+            if (IsInCodeSpace(text) && codeMappings.ContainsKey(text.GetLength()))
                 foreach (Codes.CodeMapping mapping in codeMappings[text.GetLength()])
                     if (mapping.DQ58TmDA2a8(text))
                         return mapping.X5l8T13BFta(text, out code);
