@@ -415,12 +415,12 @@ internal abstract class TreeNode
 	public TreeNode GetRoot()
 	{
 		// Starts from the parent and skips over reference nodes; a null parent, or running past
-		// the top through references, throws NullReferenceException.
+		// the top through references, returns this node.
 		TreeNode node = Parent;
-		while (node.IsContext())
+		while (node != null && node.IsContext())
 		{
 			node = node.Parent;
 		}
-		return node;
+		return node ?? this;
 	}
 }
