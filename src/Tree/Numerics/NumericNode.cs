@@ -193,9 +193,9 @@ internal abstract class NumericNode : TreeNode
 
     public bool IsEqualTo(NumericNode other)
     {
-        // The choice of comparison depends only on this node, so an integer compared with real 2.5
-        // reads the real's integer value, and a.Equals(b) can differ from b.Equals(a) and from ==.
-        if (!IsInteger())
+        // A real on either side makes the comparison use doubles, so an integer compared with real
+        // 2.5 is not equal to it, and a.Equals(b) agrees with b.Equals(a) and with ==.
+        if (!IsInteger() || !other.IsInteger())
         {
             return other.GetDoubleValue() == GetDoubleValue();
         }
