@@ -422,11 +422,17 @@ formatter);
 
                 case
 Traversal.TraversalOrder.LevelOrder:
-                    this
-.GetEnumerator()
-.ForEach()
-.ForEach(node =>
-stringBuilder.Append(formatter(node)).Append(Environment.NewLine));
+                    var queue = new Queue<TreeNode<T>>();
+                    queue.Enqueue(this);
+                    while (queue.Count > 0)
+                    {
+                        var current = queue.Dequeue();
+                        stringBuilder.Append(formatter(current)).Append(Environment.NewLine);
+                        for (var child = current.FirstChild(); child != null; child = child.NextSibling())
+                        {
+                            queue.Enqueue(child);
+                        }
+                    }
                     break;
             }
 
