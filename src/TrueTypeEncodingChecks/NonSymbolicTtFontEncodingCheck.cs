@@ -71,13 +71,11 @@ namespace TrueTypeEncodingChecks
 										{
 											ReportFailure(new CaptionedMessages.CaptionedMessage(IssueSeverity.Error, Assets.Matterhorn.Properties.Resources.CheckFailNonSymbolicTTFontContainsEncoding, pageIndex, text.GetBoundingBox(), text));
 										}
-										ReportPass();
 									}
 									else
 									{
 										ReportFailure(new CaptionedMessages.CaptionedMessage(IssueSeverity.Error, Assets.Matterhorn.Properties.Resources.CheckFailNonSymbolicTTFontContainsEncoding, pageIndex, text.GetBoundingBox(), text));
 									}
-									ReportPass();
 								}
 							}
 						}
