@@ -88,10 +88,11 @@ namespace TypedElements
 
             set
             {
-                // After the removal, the same typed index names the next element, so the new value
-                // takes the old one's place.
+                // The raw position is taken before the removal, so the new value takes the old
+                // one's place.
+                var pacz = GetArrayIndex(index);
                 RemoveItem(index);
-                InsertItem(index, value);
+                GetArray().Insert(pacz, value.GetDictionary());
             }
         }
     }
