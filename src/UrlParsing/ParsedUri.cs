@@ -172,11 +172,15 @@ namespace UrlParsing
                 int hostIndex = a.IndexOf(hostName, StringComparison.CurrentCulture);
                 string userInfo = a.Substring(0, hostIndex);
                 TryParseUserInfo(userInfo, out userName, out userPassword);
-                // Skips one separator character after the host; if the host ends the string this
-                // Substring call throws, as the start index is past the end.
-                string portText = a.Substring(hostIndex + hostName.Length + 1);
-                // As above, a failed parse leaves the port 0 rather than -1.
-                int.TryParse(portText, out portNumber);
+                // Skips one separator character after the host; if the host ends the string no
+                // port text follows and the port stays -1.
+                int portStart = hostIndex + hostName.Length + 1;
+                if (portStart <= a.Length)
+                {
+                    string portText = a.Substring(portStart);
+                    // As above, a failed parse leaves the port 0 rather than -1.
+                    int.TryParse(portText, out portNumber);
+                }
             }
             return !string.IsNullOrEmpty(userName) || !string.IsNullOrEmpty(userPassword) || hostName != null || portNumber != -1;
         }
