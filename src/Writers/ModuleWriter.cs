@@ -64,7 +64,7 @@ namespace Writers
 			}
 			byte[] header = Encoding.ASCII.GetBytes("%PDF-1.4\n");
 			byte[] objectStart = Encoding.ASCII.GetBytes("\n");
-			byte[] objectEnd = Encoding.ASCII.GetBytes("\r");
+			byte[] objectEnd = Encoding.ASCII.GetBytes("\nendobj\n");
 			stream.Write(header, 0, header.Length);
 			// Four bytes above 127 followed by CR LF come straight after the header line.
 			stream.WriteByte(226);
@@ -85,7 +85,7 @@ namespace Writers
 				offsets.Add(stream.Position);
 				Encoding encoding = Encoding.ASCII;
 				value = objectNumbers[item];
-				byte[] objectHeader = encoding.GetBytes(value.ToString() + " 0 R\n");
+				byte[] objectHeader = encoding.GetBytes(value.ToString() + " 0 obj\n");
 				stream.Write(objectHeader, 0, objectHeader.Length);
 				stream.Write(objectStart, 0, objectStart.Length);
 				item.GetTarget().Write(this);
