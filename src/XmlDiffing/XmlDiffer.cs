@@ -334,8 +334,8 @@ namespace XmlDiffing
                 result.AddDifferences(attributeDifferences.Differences);
             }
 
-            // Compare child nodes if both nodes have structural children
-            if (HasStructuralChildren(expected) && HasStructuralChildren(actual))
+            // Compare child nodes if either node has structural children
+            if (HasStructuralChildren(expected) || HasStructuralChildren(actual))
             {
                 var nodeDifferences = CompareNodeLists(expected.ChildNodes, actual.ChildNodes, options);
                 if (nodeDifferences.HasDifferences())
@@ -345,11 +345,10 @@ namespace XmlDiffing
             }
             else 
             {
-                // Value is not null-coalesced here. Enabled normalisation is called on whatever
-                // Value returns, including null for elements, so the outcome for null depends on
-                // NormalizeText.
-                string valueE = expected.Value;
-                string valueA = actual.Value;
+                // Nodes without a Value, such as elements, fall back to their inner text. Enabled
+                // normalisation is called on the resulting text.
+                string valueE = expected.Value ?? expected.InnerText;
+                string valueA = actual.Value ?? actual.InnerText;
                 // A null options object, or one that is disabled, means values are compared
                 // exactly. Enabled options normalise both sides before the ordinal comparison, and
                 // the diff then shows the normalised text.
