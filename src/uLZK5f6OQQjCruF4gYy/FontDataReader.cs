@@ -24,10 +24,10 @@ namespace uLZK5f6OQQjCruF4gYy
 		}
 
 		/// <summary>
-		/// The FileStream opened here is owned by this reader, and this class never closes it.
+		/// The file is read whole into memory here, so no file handle stays open.
 		/// </summary>
 		public FontDataReader(string path)
-			: this(new FileStream(path, FileMode.Open, FileAccess.Read))
+			: this(File.ReadAllBytes(path))
 		{
 		}
 
