@@ -84,7 +84,7 @@ internal class DocumentTree : NodeBase, IDisposable
 	{
 		get
 		{
-			PdfName name = GetRootRecord().GetDictionary(CacheKey.Type);
+			PdfName name = GetRootRecord().GetName(CacheKey.Type);
 			if (name != null)
 				return NameWrapper.CreateFromPOS(name);
 			return null;
@@ -136,7 +136,7 @@ internal class DocumentTree : NodeBase, IDisposable
 	{
 		get
 		{
-			PdfInteger number = GetRootRecord().GetBoolean(CacheKey.ParentTreeNextKey);
+			PdfInteger number = GetRootRecord().GetInteger(CacheKey.ParentTreeNextKey);
 			// The cast makes this a reference null check on the node rather than a comparison of
 			// values.
 			if ((NumericNode)number != null)

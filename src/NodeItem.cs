@@ -27,7 +27,7 @@ internal class NodeItem : DictionaryBase
 		{
 			// Only certain owners have a specialised class, most do not
 			ObjectTree.TreeNode dict = o.AsGroup();
-			PdfName owner = dict.GetDictionary(CacheKey.O);
+			PdfName owner = dict.GetName(CacheKey.O);
 			// An attribute dictionary must name its owner; without O a PageException is thrown.
 			if (owner == null)
 				throw new PageException(ResourceKeyProvider.StringLookup.GetMessage((2039380640 >> 4) ^ 127517050));

@@ -37,7 +37,7 @@ namespace Accessibility
 		{
 			get
 			{
-				PdfNames.PdfName a = GetRootRecord().GetDictionary(App.Caching2.CacheKey.Role);
+				PdfNames.PdfName a = GetRootRecord().GetName(App.Caching2.CacheKey.Role);
 				if (a != null)
 				{
 					return Naming.NameWrapper.CreateFromPOS(a);
@@ -53,7 +53,7 @@ namespace Accessibility
 		/// </summary>
 		public Naming.NameWrapper GetLabel()
 		{
-			PdfNames.PdfName a = GetRootRecord().GetDictionary(App.Caching2.CacheKey.Label);
+			PdfNames.PdfName a = GetRootRecord().GetName(App.Caching2.CacheKey.Label);
 			if (a != null)
 			{
 				return Naming.NameWrapper.CreateFromPOS(a);

@@ -22,7 +22,7 @@ namespace AnnotationFields {
 		public RgbObjects.RgbColor Contents {
 			get
 			{
-				NodeModel.SequenceNode d = this.GetRootRecord().GetName(App.Caching2.CacheKey.Contents); if (d != null) { return RgbObjects.RgbColor.CreateFromPOS(d); } return null;
+				NodeModel.SequenceNode d = this.GetRootRecord().GetArray(App.Caching2.CacheKey.Contents); if (d != null) { return RgbObjects.RgbColor.CreateFromPOS(d); } return null;
 			}
 			set {
 				this.GetRootRecord().SetChild(App.Caching2.CacheKey.Contents, value?.GetDictionary());
@@ -48,7 +48,7 @@ namespace AnnotationFields {
 		public Naming.NameWrapper Subtype {
 			get
 			{
-				PdfNames.PdfName d = this.GetRootRecord().GetDictionary(App.Caching2.CacheKey.Tertiary); if (d != null) { return Naming.NameWrapper.CreateFromPOS(d); } return null;
+				PdfNames.PdfName d = this.GetRootRecord().GetName(App.Caching2.CacheKey.Tertiary); if (d != null) { return Naming.NameWrapper.CreateFromPOS(d); } return null;
 			}
 			set {
 				this.GetRootRecord().SetChild(App.Caching2.CacheKey.Tertiary, value?.GetDictionary());
@@ -58,7 +58,7 @@ namespace AnnotationFields {
 		public Arrays.NumberArray Data {
 			get
 			{
-				NodeModel.SequenceNode d = this.GetRootRecord().GetName(App.Caching2.CacheKey.Data); if (d != null) { return Arrays.NumberArray.CreateFromPOS(d); } return null;
+				NodeModel.SequenceNode d = this.GetRootRecord().GetArray(App.Caching2.CacheKey.Data); if (d != null) { return Arrays.NumberArray.CreateFromPOS(d); } return null;
 			}
 			set {
 				this.GetRootRecord().SetChild(App.Caching2.CacheKey.Data, value?.GetDictionary());

@@ -29,7 +29,7 @@ namespace Annotations
         {
             if (dict.GetAnnotation() == null)
             {
-                var subtype = dict.GetDictionary(CacheKey.Subtype);
+                var subtype = dict.GetName(CacheKey.Subtype);
                 if (subtype == null) throw new Exception(ResourceKeyProvider.StringLookup.GetMessage(72794));
 
                 if (subtype.Symbol == CacheKey.Link)
@@ -39,7 +39,7 @@ namespace Annotations
                 // the generic annotation wrapper instead.
                 if (subtype.Symbol == CacheKey.Widget)
                 {
-                    var parent = dict.AsGroup().GetDictionary(CacheKey.Parent);
+                    var parent = dict.AsGroup().GetName(CacheKey.Parent);
                     if (parent == null) return PdfAnnotations2.PdfAnnotation.CreateFromPOS(dict);
                     return FormField.CreateFromPOS(dict.AsGroup());
                 }
@@ -76,7 +76,7 @@ namespace Annotations
         {
             get
             {
-                var element = GetRootRecord().GetDictionary(CacheKey.Type);
+                var element = GetRootRecord().GetName(CacheKey.Type);
                 if (element != null) return NameWrapper.CreateFromPOS(element);
                 return null;
             }
@@ -89,7 +89,7 @@ namespace Annotations
         {
             get
             {
-                var element = GetRootRecord().GetDictionary(CacheKey.Subtype);
+                var element = GetRootRecord().GetName(CacheKey.Subtype);
                 if (element != null) return NameWrapper.CreateFromPOS(element);
                 return null;
             }
@@ -100,7 +100,7 @@ namespace Annotations
         {
             get
             {
-                var element = GetRootRecord().GetName(CacheKey.Rect);
+                var element = GetRootRecord().GetArray(CacheKey.Rect);
                 if (element != null) return TransformMatrix.CreateFromPOS(element);
                 return null;
             }
@@ -126,7 +126,7 @@ namespace Annotations
         {
             get
             {
-                var element = GetRootRecord().GetBoolean(CacheKey.StructParent);
+                var element = GetRootRecord().GetInteger(CacheKey.StructParent);
                 if (!(element == null)) return PdfIntegerNumber.CreateFromPOS(element);
                 return null;
             }
@@ -140,7 +140,7 @@ namespace Annotations
         {
             get
             {
-                var element = GetRootRecord().GetBoolean(CacheKey.F);
+                var element = GetRootRecord().GetInteger(CacheKey.F);
                 if (!(element == null)) return PdfIntegerNumber.CreateFromPOS(element);
                 return null;
             }

@@ -74,7 +74,7 @@ namespace BookmarkBase {
         /// </summary>
         public PdfIntegerNumber Count {
             get {
-                PdfInteger integer = this.GetRootRecord().GetBoolean(CacheKey.Count);
+                PdfInteger integer = this.GetRootRecord().GetInteger(CacheKey.Count);
                 PdfIntegerNumber result;
                 if (integer != null) {
                     result = PdfIntegerNumber.CreateFromPOS(integer);

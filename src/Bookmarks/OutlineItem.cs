@@ -138,7 +138,7 @@ namespace Bookmarks {
         /// </summary>
         public RgbColor Color {
             get {
-                SequenceNode sequence = this.GetRootRecord().GetName(CacheKey.C);
+                SequenceNode sequence = this.GetRootRecord().GetArray(CacheKey.C);
                 RgbColor result;
                 if (sequence != null) {
                     result = RgbColor.CreateFromPOS(sequence);
@@ -157,7 +157,7 @@ namespace Bookmarks {
         /// </summary>
         public PdfIntegerNumber Flags {
             get {
-                PdfInteger integer = this.GetRootRecord().GetBoolean(CacheKey.F);
+                PdfInteger integer = this.GetRootRecord().GetInteger(CacheKey.F);
                 PdfIntegerNumber result;
                 if (integer != null) {
                     result = PdfIntegerNumber.CreateFromPOS(integer);

@@ -63,7 +63,7 @@ namespace BoxedPageElements
         public Numbers.NumberNode GetLeft()
         {
             Tree.Numerics.NumericNode item = 
-                AsChildList().GetChildAsSix(2);
+                AsChildList().GetNumberChild(2);
             if (item != null)
             {
                 return Numbers.NumberNode.CreateFromPOS(item);
@@ -84,7 +84,7 @@ namespace BoxedPageElements
         public Numbers.NumberNode GetTop()
         {
             Tree.Numerics.NumericNode item = 
-                AsChildList().GetChildAsSix(3);
+                AsChildList().GetNumberChild(3);
             if (item != null)
             {
                 return Numbers.NumberNode.CreateFromPOS(item);
@@ -102,7 +102,7 @@ namespace BoxedPageElements
         public Numbers.NumberNode GetRight()
         {
             Tree.Numerics.NumericNode item = 
-                AsChildList().GetChildAsSix(4);
+                AsChildList().GetNumberChild(4);
             if (item != null)
             {
                 return Numbers.NumberNode.CreateFromPOS(item);
@@ -120,7 +120,7 @@ namespace BoxedPageElements
         public Numbers.NumberNode GetBottom()
         {
             Tree.Numerics.NumericNode item = 
-                AsChildList().GetChildAsSix(5);
+                AsChildList().GetNumberChild(5);
             if (item != null)
             {
                 return Numbers.NumberNode.CreateFromPOS(item);

@@ -94,9 +94,9 @@ namespace ChoiceFieldModels
         {
             get
             {
-                // MaxLen is fetched through GetBoolean; the NumericNode cast makes the null test
+                // MaxLen is fetched through GetInteger; the NumericNode cast makes the null test
                 // use that type's equality, and a missing entry gives null.
-                PdfInteger maxLength = GetRootRecord().GetBoolean(CacheKey.MaxLen);
+                PdfInteger maxLength = GetRootRecord().GetInteger(CacheKey.MaxLen);
                 if (!((NumericNode)maxLength == null))
                 {
                     return PdfIntegerNumber.CreateFromPOS(maxLength);

@@ -28,7 +28,7 @@ namespace CompositeFonts
         {
             get
             {
-                PdfName name = GetRootRecord().GetDictionary(CacheKey.Type);
+                PdfName name = GetRootRecord().GetName(CacheKey.Type);
                 if (name != null)
                     return NameWrapper.CreateFromPOS(name);
                 return null;
@@ -43,7 +43,7 @@ namespace CompositeFonts
         {
             get
             {
-                PdfName name = GetRootRecord().GetDictionary(CacheKey.Subtype);
+                PdfName name = GetRootRecord().GetName(CacheKey.Subtype);
                 if (name != null)
                     return NameWrapper.CreateFromPOS(name);
                 return null;
@@ -58,7 +58,7 @@ namespace CompositeFonts
         {
             get
             {
-                PdfName name = GetRootRecord().GetDictionary(CacheKey.BaseFont);
+                PdfName name = GetRootRecord().GetName(CacheKey.BaseFont);
                 if (name != null)
                     return NameWrapper.CreateFromPOS(name);
                 return null;
@@ -89,12 +89,12 @@ namespace CompositeFonts
         }
 
         /// <summary>
-        /// Only the first element of DescendantFonts is read; GetName returns a null-checked result
-        /// elsewhere, but here a missing array is not checked before GetChildAsOne.
+        /// Only the first element of DescendantFonts is read; GetArray returns a null-checked result
+        /// elsewhere, but here a missing array is not checked before GetDictionaryChild.
         /// </summary>
         public PdfCidFont GetDescendantFont()
         {
-            TreeNode node = GetRootRecord().GetName(CacheKey.DescendantFonts).GetChildAsOne(0);
+            TreeNode node = GetRootRecord().GetArray(CacheKey.DescendantFonts).GetDictionaryChild(0);
             if (node != null)
                 return PdfCidFont.CreateFromPOS(node);
             return null;
@@ -105,7 +105,7 @@ namespace CompositeFonts
         /// </summary>
         public void SetDescendantFont(PdfCidFont a)
         {
-            GetRootRecord().GetName(CacheKey.DescendantFonts).SetChild(0, a?.GetDictionary());
+            GetRootRecord().GetArray(CacheKey.DescendantFonts).SetChild(0, a?.GetDictionary());
         }
 
         /// <summary>
@@ -115,7 +115,7 @@ namespace CompositeFonts
         {
             get
             {
-                PdfEncodedStream stream = GetRootRecord().GetNull(CacheKey.ToUnicode);
+                PdfEncodedStream stream = GetRootRecord().GetStream(CacheKey.ToUnicode);
                 if (stream != null)
                     return StreamContent.CreateFromPOS(stream);
                 return null;

@@ -231,9 +231,9 @@ namespace LabColors
             double lightness = values[0];
             // a* is folded through both Range entries, with item 1 applied first and then item 0,
             // so the result ends up within the document's Range array [amin amax bmin bmax].
-            double chromaA = FolderHolder.Invoke(FolderHolder.Invoke(values[1], range.GetArray().GetChildAsSix(1).GetDoubleValue(), FolderHolder.Slot5), range.GetArray().GetChildAsSix(0).GetDoubleValue(), FolderHolder.Slot6);
+            double chromaA = FolderHolder.Invoke(FolderHolder.Invoke(values[1], range.GetArray().GetNumberChild(1).GetDoubleValue(), FolderHolder.Slot5), range.GetArray().GetNumberChild(0).GetDoubleValue(), FolderHolder.Slot6);
             // b* uses Range items 3 and 2 in the same way as a* uses items 1 and 0.
-            double chromaB = FolderHolder.Invoke(FolderHolder.Invoke(values[2], range.GetArray().GetChildAsSix(3).GetDoubleValue(), FolderHolder.Slot5), range.GetArray().GetChildAsSix(2).GetDoubleValue(), FolderHolder.Slot6);
+            double chromaB = FolderHolder.Invoke(FolderHolder.Invoke(values[2], range.GetArray().GetNumberChild(3).GetDoubleValue(), FolderHolder.Slot5), range.GetArray().GetNumberChild(2).GetDoubleValue(), FolderHolder.Slot6);
             // Standard CIE L*a*b* to XYZ step: fy comes from L* alone, a* shifts fx and b* shifts
             // fz. Example: L*=50, a*=0, b*=0 gives fx=fy=fz=66/116≈0.569.
             double fx = (lightness + 16d) / 116d + chromaA / 500d;
@@ -241,9 +241,9 @@ namespace LabColors
             double fz = (lightness + 16d) / 116d - chromaB / 200d;
             // Each f value is run through the inverse curve and scaled by the matching white-point
             // entry (X, Y, Z). The result is XYZ, not RGB.
-            double xValue = InverseLabCurve(fx) * whitePoint.GetArray().GetChildAsSix(0).GetDoubleValue();
-            double yValue = InverseLabCurve(fy) * whitePoint.GetArray().GetChildAsSix(1).GetDoubleValue();
-            double zValue = InverseLabCurve(fz) * whitePoint.GetArray().GetChildAsSix(2).GetDoubleValue();
+            double xValue = InverseLabCurve(fx) * whitePoint.GetArray().GetNumberChild(0).GetDoubleValue();
+            double yValue = InverseLabCurve(fy) * whitePoint.GetArray().GetNumberChild(1).GetDoubleValue();
+            double zValue = InverseLabCurve(fz) * whitePoint.GetArray().GetNumberChild(2).GetDoubleValue();
             return new double[] { xValue, yValue, zValue };
         }
         private static double InverseLabCurve(double value)

@@ -36,7 +36,7 @@ namespace DifferencesEncodings
             {
                 if (GetDictionary().IsIndexed())
                     return NameWrapper.CreateFromPOS(GetDictionary().AsIndexed());
-                PdfName name = GetDictionary().AsGroup().GetDictionary(CacheKey.BaseEncoding);
+                PdfName name = GetDictionary().AsGroup().GetName(CacheKey.BaseEncoding);
                 if (name != null)
                     return NameWrapper.CreateFromPOS(name);
                 return null;
@@ -52,7 +52,7 @@ namespace DifferencesEncodings
             {
                 if (GetDictionary().IsIndexed())
                     return null;
-                SequenceNode array = GetDictionary().AsGroup().GetName(CacheKey.Differences);
+                SequenceNode array = GetDictionary().AsGroup().GetArray(CacheKey.Differences);
                 if (array != null)
                     return PdfArray.CreateFromPOS(array);
                 return null;

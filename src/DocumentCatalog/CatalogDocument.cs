@@ -67,7 +67,7 @@ namespace DocumentCatalog {
 		public Naming.NameWrapper Type {
 			get
 			{
-				PdfNames.PdfName r = this.GetRootRecord().GetDictionary(App.Caching2.CacheKey.Type);
+				PdfNames.PdfName r = this.GetRootRecord().GetName(App.Caching2.CacheKey.Type);
 				if (r != null) { return Naming.NameWrapper.CreateFromPOS(r); } return null;
 			}
 			set {
@@ -79,7 +79,7 @@ namespace DocumentCatalog {
 		public Naming.NameWrapper Version {
 			get
 			{
-				PdfNames.PdfName r = this.GetRootRecord().GetDictionary(App.Caching2.CacheKey.Version);
+				PdfNames.PdfName r = this.GetRootRecord().GetName(App.Caching2.CacheKey.Version);
 				if (r != null) { return Naming.NameWrapper.CreateFromPOS(r); } return null;
 			}
 			set {
@@ -115,7 +115,7 @@ namespace DocumentCatalog {
 		public Naming.NameWrapper PageMode {
 			get
 			{
-				PdfNames.PdfName r = this.GetRootRecord().GetDictionary(App.Caching2.CacheKey.PageMode);
+				PdfNames.PdfName r = this.GetRootRecord().GetName(App.Caching2.CacheKey.PageMode);
 				if (r != null) { return Naming.NameWrapper.CreateFromPOS(r); } return null;
 			}
 			set {
@@ -127,7 +127,7 @@ namespace DocumentCatalog {
 		public Naming.NameWrapper PageLayout {
 			get
 			{
-				PdfNames.PdfName r = this.GetRootRecord().GetDictionary(App.Caching2.CacheKey.PageLayout);
+				PdfNames.PdfName r = this.GetRootRecord().GetName(App.Caching2.CacheKey.PageLayout);
 				if (r != null) { return Naming.NameWrapper.CreateFromPOS(r); } return null;
 			}
 			set {
@@ -194,7 +194,7 @@ namespace DocumentCatalog {
 			{
 				// The metadata entry is read as an encoded stream rather than a plain dictionary
 				// node.
-				PdfStreams2.PdfEncodedStream r = this.GetRootRecord().GetNull(App.Caching2.CacheKey.Metadata);
+				PdfStreams2.PdfEncodedStream r = this.GetRootRecord().GetStream(App.Caching2.CacheKey.Metadata);
 				if (r != null) { return Pdf.Streams.EmbeddedFileStream.CreateFromPOS(r); } return null;
 			}
 			set {

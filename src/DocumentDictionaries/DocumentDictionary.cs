@@ -31,7 +31,7 @@ namespace DocumentDictionaries
         {
             get
             {
-                PdfNames.PdfName item = this.GetRootRecord().GetDictionary(App.Caching2.CacheKey.BaseVersion);
+                PdfNames.PdfName item = this.GetRootRecord().GetName(App.Caching2.CacheKey.BaseVersion);
                 if (item != null)
                 {
                     return Naming.NameWrapper.CreateFromPOS(item);
@@ -53,7 +53,7 @@ namespace DocumentDictionaries
         {
             get
             {
-                PdfIntegers.PdfInteger item = this.GetRootRecord().GetBoolean(App.Caching2.CacheKey.ExtensionLevel);
+                PdfIntegers.PdfInteger item = this.GetRootRecord().GetInteger(App.Caching2.CacheKey.ExtensionLevel);
                 if (item != null)
                 {
                     return PdfIntegers2.PdfIntegerNumber.CreateFromPOS(item);

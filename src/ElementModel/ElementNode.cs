@@ -27,7 +27,7 @@ namespace ElementModel
 				}
 				// For a stream node, Kind is read from the stream's own dictionary.
 				ObjectTree.TreeNode dict = (!o.IsKeyed()) ? o.AsGroup() : o.AsKeyed().GetStreamDictionary();
-				PdfIntegers.PdfInteger name = dict.GetBoolean(App.Caching2.CacheKey.Kind);
+				PdfIntegers.PdfInteger name = dict.GetInteger(App.Caching2.CacheKey.Kind);
 				if (name == null)
 				{
 					throw new System.Exception(ResourceKeyProvider.StringLookup.GetMessage(1410695589 ^ 1410638887));
@@ -64,7 +64,7 @@ namespace ElementModel
 		{
 			get
 			{
-				NodeModel.SequenceNode array = GetStore().GetName(App.Caching2.CacheKey.BBox);
+				NodeModel.SequenceNode array = GetStore().GetArray(App.Caching2.CacheKey.BBox);
 				if (array != null)
 				{
 					return PdfGeometry.TransformMatrix.CreateFromPOS(array);

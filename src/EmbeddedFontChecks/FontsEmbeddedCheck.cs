@@ -68,7 +68,7 @@ namespace EmbeddedFontChecks
         private bool IsFontEmbedded(FontBase font)
         {
             TreeNode obj4Font = font.Descriptor.GetRootRecord();
-            CacheKey subtype = obj4Font.GetDictionary(CacheKey.Subtype).Symbol;
+            CacheKey subtype = obj4Font.GetName(CacheKey.Subtype).Symbol;
             if (subtype == CacheKey.Type0)
             {
                 return this.CheckType0(obj4Font);
@@ -91,9 +91,9 @@ namespace EmbeddedFontChecks
         private bool CheckType0(TreeNode obj4Font)
         {
             // Only the first descendant font is inspected.
-            TreeNode obj4Descendant = obj4Font.GetName(CacheKey.DescendantFonts).GetChildAsOne(0);
+            TreeNode obj4Descendant = obj4Font.GetArray(CacheKey.DescendantFonts).GetDictionaryChild(0);
             TreeNode fontDescriptor = obj4Descendant.GetNode(CacheKey.FontDescriptor);
-            CacheKey subtype = obj4Descendant.GetDictionary(CacheKey.Subtype).Symbol;
+            CacheKey subtype = obj4Descendant.GetName(CacheKey.Subtype).Symbol;
             if (subtype == CacheKey.CIDFontType0)
             {
                 Tree.Core.TreeNode fontFile3 = fontDescriptor.GetChild(CacheKey.FontFile3);

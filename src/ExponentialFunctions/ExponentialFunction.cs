@@ -60,7 +60,7 @@ namespace ExponentialFunctions
             {
                 // Returns null when C0 is absent, so callers must handle the missing entry
                 // themselves.
-                SequenceNode array = GetDictionary6().GetName(CacheKey.C0);
+                SequenceNode array = GetDictionary6().GetArray(CacheKey.C0);
                 if (array != null)
                     return FunctionArray.CreateFromPOS(array);
                 return null;
@@ -77,7 +77,7 @@ namespace ExponentialFunctions
             get
             {
                 // Returns null when C1 is absent, like C0.
-                SequenceNode array = GetDictionary6().GetName(CacheKey.C1);
+                SequenceNode array = GetDictionary6().GetArray(CacheKey.C1);
                 if (array != null)
                     return FunctionArray.CreateFromPOS(array);
                 return null;

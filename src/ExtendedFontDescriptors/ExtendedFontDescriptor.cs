@@ -58,7 +58,7 @@ namespace ExtendedFontDescriptors
 		{
 			get
 			{
-				var a = GetRootRecord().GetDictionary(CacheKey.Type);
+				var a = GetRootRecord().GetName(CacheKey.Type);
 				return (a != null) ?
 					NameWrapper.CreateFromPOS(a)
 					: null;

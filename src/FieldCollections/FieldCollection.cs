@@ -32,7 +32,7 @@ namespace FieldCollections {
     public Model3.PdfObject this[int index] {
       get {
         // The element must resolve to a dictionary for the FT and Subtype checks to work.
-        TreeNode field = this.GetArray().GetChildAsOne(index);
+        TreeNode field = this.GetArray().GetDictionaryChild(index);
         bool hasFieldType = field.GetChild(CacheKey.FT) != null;
         bool hasSubtype = field.GetChild(CacheKey.Subtype) != null;
         // The non-short-circuit & still evaluates both flags, which are already computed. FT with

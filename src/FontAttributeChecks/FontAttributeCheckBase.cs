@@ -69,7 +69,7 @@ namespace FontAttributeChecks
 
                 // Only the first descendant font is compared; a missing entry throws and is
                 // swallowed like any other failure to read.
-                TreeNode systemInfo = fontDictionary.GetName(CacheKey.DescendantFonts).GetChildAsOne(0).GetNode(CacheKey.CIDSystemInfo);
+                TreeNode systemInfo = fontDictionary.GetArray(CacheKey.DescendantFonts).GetDictionaryChild(0).GetNode(CacheKey.CIDSystemInfo);
                 TValue dictionaryValue = this.ReadFromFontDictionary(systemInfo);
                 if (this.ValuesMatch(programValue, dictionaryValue))
                 {

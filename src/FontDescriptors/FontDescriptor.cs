@@ -48,7 +48,7 @@ namespace FontDescriptors
 			get
 			{
 				// A missing key gives null rather than an empty name wrapper.
-				var a = GetRootRecord().GetDictionary(CacheKey.FontName);
+				var a = GetRootRecord().GetName(CacheKey.FontName);
 				return (a != null) ?
 					NameWrapper.CreateFromPOS(a)
 					: null;
@@ -80,7 +80,7 @@ namespace FontDescriptors
 		{
 			get
 			{
-				var a = GetRootRecord().GetDictionary(CacheKey.FontStretch);
+				var a = GetRootRecord().GetName(CacheKey.FontStretch);
 				return (a != null) ?
 					NameWrapper.CreateFromPOS(a)
 					: null;
@@ -110,7 +110,7 @@ namespace FontDescriptors
 		{
 			get
 			{
-				var a = GetRootRecord().GetBoolean(CacheKey.Flags);
+				var a = GetRootRecord().GetInteger(CacheKey.Flags);
 				return (a != null) ?
 					PdfIntegerNumber.CreateFromPOS(a)
 					: null;
@@ -125,7 +125,7 @@ namespace FontDescriptors
 		{
 			get
 			{
-				var a = GetRootRecord().GetName(CacheKey.FontBBox);
+				var a = GetRootRecord().GetArray(CacheKey.FontBBox);
 				return (a != null) ?
 					TransformMatrix.CreateFromPOS(a)
 					: null;
@@ -309,7 +309,7 @@ namespace FontDescriptors
 		{
 			get
 			{
-				var a = GetRootRecord().GetNull(CacheKey.FontFile);
+				var a = GetRootRecord().GetStream(CacheKey.FontFile);
 				return (a != null) ?
 					FontFileStream.CreateFromPOS(a)
 					: null;
@@ -324,7 +324,7 @@ namespace FontDescriptors
 		{
 			get
 			{
-				var a = GetRootRecord().GetNull(CacheKey.FontFile2);
+				var a = GetRootRecord().GetStream(CacheKey.FontFile2);
 				return (a != null) ?
 					FontFileStream.CreateFromPOS(a)
 					: null;
@@ -339,7 +339,7 @@ namespace FontDescriptors
 		{
 			get
 			{
-				var a = GetRootRecord().GetNull(CacheKey.FontFile3);
+				var a = GetRootRecord().GetStream(CacheKey.FontFile3);
 				return (a != null) ?
 					FontFileStream.CreateFromPOS(a)
 					: null;

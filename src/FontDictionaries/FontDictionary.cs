@@ -19,7 +19,7 @@ namespace FontDictionaries
         {
             get
             {
-                PdfInteger integer = GetRootRecord().GetBoolean(CacheKey.FirstChar);
+                PdfInteger integer = GetRootRecord().GetInteger(CacheKey.FirstChar);
                 if (integer != null)
                     return PdfIntegerNumber.CreateFromPOS(integer);
                 return null;
@@ -34,7 +34,7 @@ namespace FontDictionaries
         {
             get
             {
-                PdfInteger integer = GetRootRecord().GetBoolean(CacheKey.LastChar);
+                PdfInteger integer = GetRootRecord().GetInteger(CacheKey.LastChar);
                 if (integer != null)
                     return PdfIntegerNumber.CreateFromPOS(integer);
                 return null;
@@ -53,7 +53,7 @@ namespace FontDictionaries
         {
             get
             {
-                SequenceNode array = GetRootRecord().GetName(CacheKey.Widths);
+                SequenceNode array = GetRootRecord().GetArray(CacheKey.Widths);
                 if (array != null)
                     return WidthsArray.CreateFromPOS(array);
                 return null;

@@ -26,13 +26,13 @@ namespace FontSupplementChecks
         {
             return encodingStream.GetStreamDictionary()
                 .GetNode(CacheKey.CIDSystemInfo)
-                .GetBoolean(CacheKey.Supplement)
+                .GetInteger(CacheKey.Supplement)
                 .GetIntValue();
         }
 
         internal override int? ReadFromFontDictionary(TreeNode systemInfo)
         {
-            return systemInfo.GetBoolean(CacheKey.Supplement)
+            return systemInfo.GetInteger(CacheKey.Supplement)
                 .GetIntValue();
         }
 

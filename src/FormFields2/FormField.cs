@@ -13,7 +13,7 @@ namespace FormFields2 {
     /// </summary>
     public static FormField CreateFromPOS(ObjectTree.TreeNode o) {
       if (o.GetAnnotation() == null) {
-        PdfNames.PdfName fieldType = (PdfNames.PdfName)o.GetDictionary(App.Caching2.CacheKey.FT);
+        PdfNames.PdfName fieldType = (PdfNames.PdfName)o.GetName(App.Caching2.CacheKey.FT);
         // A dictionary without FT is handed to the value factory rather than a field factory.
         if (fieldType == null) return PdfFieldValues.PdfFieldValue.CreateFromPOS(o); 
         else if (fieldType.Symbol == App.Caching2.CacheKey.Tx) return PdfFormFields.PdfFormField.CreateFromPOS(o); 
@@ -31,7 +31,7 @@ namespace FormFields2 {
       get {
         // FT is inheritable: when this dictionary lacks it, the value comes from the nearest
         // ancestor that has it, and is null if none does.
-        PdfNames.PdfName fieldType = this.GetRootRecord().GetDictionary(App.Caching2.CacheKey.FT);
+        PdfNames.PdfName fieldType = this.GetRootRecord().GetName(App.Caching2.CacheKey.FT);
         if (fieldType != null) return Naming.NameWrapper.CreateFromPOS(fieldType);
         return this.Parent?.Format;
       }
@@ -50,7 +50,7 @@ namespace FormFields2 {
     public KidCollections.KidCollection Kids {
       get {
         // Returns null rather than an empty collection when there is no Kids array.
-        NodeModel.SequenceNode kids = this.GetRootRecord().GetName(App.Caching2.CacheKey.Kids);
+        NodeModel.SequenceNode kids = this.GetRootRecord().GetArray(App.Caching2.CacheKey.Kids);
         if (kids != null) return KidCollections.KidCollection.CreateFromPOS(kids);
         return null;
       }
@@ -84,7 +84,7 @@ namespace FormFields2 {
       get { 
         // Ff is read as an integer bit set; a missing entry yields null here, while the factories
         // treat it as zero.
-        PdfIntegers.PdfInteger flags = this.GetRootRecord().GetBoolean(App.Caching2.CacheKey.Ff);
+        PdfIntegers.PdfInteger flags = this.GetRootRecord().GetInteger(App.Caching2.CacheKey.Ff);
         if (flags != null) return PdfIntegers2.PdfIntegerNumber.CreateFromPOS(flags);
         return null;
       }

@@ -40,7 +40,7 @@ namespace FormFields3
         {
             if (dict.GetAnnotation() == null)
             {
-                PdfName pdfName = dict.GetDictionary(CacheKey.FT);
+                PdfName pdfName = dict.GetName(CacheKey.FT);
                 TreeNode parentNode = dict.GetNode(CacheKey.Parent);
                 if (pdfName == null)
                 {
@@ -93,7 +93,7 @@ namespace FormFields3
         {
             get
             {
-                PdfName name = GetRootRecord().GetDictionary(CacheKey.FT);
+                PdfName name = GetRootRecord().GetName(CacheKey.FT);
                 if (name != null)
                 {
                     return NameWrapper.CreateFromPOS(name);
@@ -162,9 +162,9 @@ namespace FormFields3
         {
             get
             {
-                // Ff is fetched through GetBoolean but treated as an integer; the cast to
+                // Ff is fetched through GetInteger; the cast to
                 // NumericNode makes the null test use that type's equality.
-                PdfInteger flags = GetRootRecord().GetBoolean(CacheKey.Ff);
+                PdfInteger flags = GetRootRecord().GetInteger(CacheKey.Ff);
                 if (!((NumericNode)flags == null))
                 {
                     return PdfIntegerNumber.CreateFromPOS(flags);

@@ -64,7 +64,7 @@ namespace Formatting
 		{
 			get
 			{
-				PdfName name = GetRootRecord().GetDictionary(CacheKey.Placement);
+				PdfName name = GetRootRecord().GetName(CacheKey.Placement);
 				if (name != null)
 				{
 					return NameWrapper.CreateFromPOS(name);
@@ -81,7 +81,7 @@ namespace Formatting
 		{
 			get
 			{
-				PdfName name = GetRootRecord().GetDictionary(CacheKey.WritingMode);
+				PdfName name = GetRootRecord().GetName(CacheKey.WritingMode);
 				if (name != null)
 				{
 					return NameWrapper.CreateFromPOS(name);
@@ -102,7 +102,7 @@ namespace Formatting
 		{
 			get
 			{
-				SequenceNode sequence = GetRootRecord().GetName(CacheKey.BackgroundColor);
+				SequenceNode sequence = GetRootRecord().GetArray(CacheKey.BackgroundColor);
 				if (sequence != null)
 				{
 					return RgbColor.CreateFromPOS(sequence);
@@ -119,7 +119,7 @@ namespace Formatting
 		{
 			get
 			{
-				SequenceNode sequence = GetRootRecord().GetName(CacheKey.BorderColor);
+				SequenceNode sequence = GetRootRecord().GetArray(CacheKey.BorderColor);
 				if (sequence != null)
 				{
 					return RgbColor.CreateFromPOS(sequence);
@@ -136,7 +136,7 @@ namespace Formatting
 		{
 			get
 			{
-				SequenceNode sequence = GetRootRecord().GetName(CacheKey.Color);
+				SequenceNode sequence = GetRootRecord().GetArray(CacheKey.Color);
 				if (sequence != null)
 				{
 					return RgbColor.CreateFromPOS(sequence);
@@ -335,7 +335,7 @@ namespace Formatting
 		{
 			get
 			{
-				PdfName name = GetRootRecord().GetDictionary(CacheKey.TextAlign);
+				PdfName name = GetRootRecord().GetName(CacheKey.TextAlign);
 				if (name != null)
 				{
 					return NameWrapper.CreateFromPOS(name);
@@ -356,7 +356,7 @@ namespace Formatting
 		{
 			get
 			{
-				SequenceNode sequence = GetRootRecord().GetName(CacheKey.BBox);
+				SequenceNode sequence = GetRootRecord().GetArray(CacheKey.BBox);
 				if (sequence != null)
 				{
 					return TransformMatrix.CreateFromPOS(sequence);
@@ -430,7 +430,7 @@ namespace Formatting
 		{
 			get
 			{
-				PdfName name = GetRootRecord().GetDictionary(CacheKey.BlockAlign);
+				PdfName name = GetRootRecord().GetName(CacheKey.BlockAlign);
 				if (name != null)
 				{
 					return NameWrapper.CreateFromPOS(name);
@@ -447,7 +447,7 @@ namespace Formatting
 		{
 			get
 			{
-				PdfName name = GetRootRecord().GetDictionary(CacheKey.InlineAlign);
+				PdfName name = GetRootRecord().GetName(CacheKey.InlineAlign);
 				if (name != null)
 				{
 					return NameWrapper.CreateFromPOS(name);
@@ -571,7 +571,7 @@ namespace Formatting
 		{
 			get
 			{
-				SequenceNode sequence = GetRootRecord().GetName(CacheKey.TextDecorationColor);
+				SequenceNode sequence = GetRootRecord().GetArray(CacheKey.TextDecorationColor);
 				if (sequence != null)
 				{
 					return RgbColor.CreateFromPOS(sequence);
@@ -608,7 +608,7 @@ namespace Formatting
 		{
 			get
 			{
-				PdfName name = GetRootRecord().GetDictionary(CacheKey.TextDecorationType);
+				PdfName name = GetRootRecord().GetName(CacheKey.TextDecorationType);
 				if (name != null)
 				{
 					return NameWrapper.CreateFromPOS(name);
@@ -625,7 +625,7 @@ namespace Formatting
 		{
 			get
 			{
-				PdfName name = GetRootRecord().GetDictionary(CacheKey.RubyAlign);
+				PdfName name = GetRootRecord().GetName(CacheKey.RubyAlign);
 				if (name != null)
 				{
 					return NameWrapper.CreateFromPOS(name);
@@ -642,7 +642,7 @@ namespace Formatting
 		{
 			get
 			{
-				PdfName name = GetRootRecord().GetDictionary(CacheKey.RubyPosition);
+				PdfName name = GetRootRecord().GetName(CacheKey.RubyPosition);
 				if (name != null)
 				{
 					return NameWrapper.CreateFromPOS(name);
@@ -663,7 +663,7 @@ namespace Formatting
 		{
 			get
 			{
-				PdfName name = GetRootRecord().GetDictionary(CacheKey.GlyphOrientationVertical);
+				PdfName name = GetRootRecord().GetName(CacheKey.GlyphOrientationVertical);
 				if (name != null)
 				{
 					return NameWrapper.CreateFromPOS(name);

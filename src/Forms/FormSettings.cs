@@ -51,7 +51,7 @@ namespace Forms
       get
       {
         // Returns null when the key is absent; callers must handle a missing Fields entry.
-        NodeModel.SequenceNode node = this.GetRootRecord().GetName(CacheKey.Fields);
+        NodeModel.SequenceNode node = this.GetRootRecord().GetArray(CacheKey.Fields);
         return node == null ? (KidCollection) null : KidCollection.CreateFromPOS(node);
       }
       // Assigning null passes null to SetChild, which is how the entry is cleared.
@@ -62,7 +62,7 @@ namespace Forms
     {
       get
       {
-        BooleanNodes.BooleanNode node = this.GetRootRecord().GetStream(CacheKey.NeedAppearances);
+        BooleanNodes.BooleanNode node = this.GetRootRecord().GetBoolean(CacheKey.NeedAppearances);
         return node == null ? (PdfBooleanObject) null : PdfBooleanObject.CreateFromPOS(node);
       }
       set => this.GetRootRecord().SetChild(CacheKey.NeedAppearances, value?.GetDictionary());
@@ -72,7 +72,7 @@ namespace Forms
     {
       get
       {
-        PdfInteger node = this.GetRootRecord().GetBoolean(CacheKey.SigFlags);
+        PdfInteger node = this.GetRootRecord().GetInteger(CacheKey.SigFlags);
         // The cast to NumericNode makes this a null check on the node; an absent entry gives null,
         // not zero.
         return !((NumericNode) node == (NumericNode) null) ? PdfIntegerNumber.CreateFromPOS(node) : (PdfIntegerNumber) null;
@@ -106,7 +106,7 @@ namespace Forms
       {
         // Q is read the same way as SigFlags: an absent entry gives null instead of a default
         // number.
-        PdfInteger node = this.GetRootRecord().GetBoolean(CacheKey.Q);
+        PdfInteger node = this.GetRootRecord().GetInteger(CacheKey.Q);
         return !((NumericNode) node == (NumericNode) null) ? PdfIntegerNumber.CreateFromPOS(node) : (PdfIntegerNumber) null;
       }
       set => this.GetRootRecord().SetChild(CacheKey.Q, value?.GetInteger());

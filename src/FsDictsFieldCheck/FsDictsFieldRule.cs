@@ -78,7 +78,7 @@ namespace FsDictsFieldCheck
 
         private IEnumerable<Tree.Core.TreeNode> ExxploreDictionary(ObjectTree.TreeNode dictionary)
         {
-            var type = dictionary.GetDictionary(CacheKey.Type);
+            var type = dictionary.GetName(CacheKey.Type);
             // Only Filespec dictionaries holding the looked-up key are checked; other Filespec
             // dictionaries are walked but not judged.
             if (type != null && type.Symbol == CacheKey.Filespec && dictionary.GetChild(CacheKey.FromName(ResourceKeyProvider.StringLookup.GetMessage(64280))) != null)

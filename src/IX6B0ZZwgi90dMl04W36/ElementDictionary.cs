@@ -29,7 +29,7 @@ namespace IX6B0ZZwgi90dMl04W36 {
 
 		public ParameterElement Element {
 			get {
-				SequenceNode a = GetRootRecord().GetName(CacheKey.ElementKey);
+				SequenceNode a = GetRootRecord().GetArray(CacheKey.ElementKey);
 				if (a != null) {
 					return ParameterElement.CreateFromPOS(a);
 				}

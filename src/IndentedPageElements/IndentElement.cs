@@ -53,7 +53,7 @@ namespace IndentedPageElements
         public Numbers.NumberNode GetIndent()
         {
             Tree.Numerics.NumericNode item = 
-                AsChildList().GetChildAsSix(2);
+                AsChildList().GetNumberChild(2);
             if (item != null)
             {
                 return Numbers.NumberNode.CreateFromPOS(item);

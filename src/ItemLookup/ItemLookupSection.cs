@@ -25,7 +25,7 @@ namespace ItemLookup
 		/// </summary>
 		public Naming.NameWrapper LookupItem(App.Caching2.CacheKey key)
 		{
-			PdfNames.PdfName array = GetRootRecord().GetDictionary(key);
+			PdfNames.PdfName array = GetRootRecord().GetName(key);
 			if (array != null)
 			{
 				return Naming.NameWrapper.CreateFromPOS(array);

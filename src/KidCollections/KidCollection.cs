@@ -59,7 +59,7 @@ namespace KidCollections {
         // is wrapped as a merged field-widget; without FT it is a plain annotation. A kid without
         // Subtype is a non-terminal field.
         if (kid.GetChild(CacheKey.Subtype) != null) {
-          if (kid.GetDictionary(CacheKey.Subtype).Symbol == CacheKey.Widget) {
+          if (kid.GetName(CacheKey.Subtype).Symbol == CacheKey.Widget) {
             if (kid.GetChild(CacheKey.FT) != null) return FormFields3.FormField.CreateFromPOS(kid); else return PdfAnnotations2.PdfAnnotation.CreateFromPOS(kid);
           } else throw new App.Errors.PageException(ResourceKeyProvider.StringLookup.GetMessage(856053595 ^ 856115645));
         }

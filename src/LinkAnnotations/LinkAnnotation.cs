@@ -75,7 +75,7 @@ namespace LinkAnnotations
         {
             get
             {
-                var element = GetRootRecord().GetDictionary(CacheKey.H);
+                var element = GetRootRecord().GetName(CacheKey.H);
                 if (element != null) return NameWrapper.CreateFromPOS(element);
                 return null;
             }

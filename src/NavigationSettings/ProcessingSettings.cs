@@ -39,12 +39,12 @@ namespace NavigationSettings {
 		}
 
 		/// <summary>
-		/// Supplement is fetched through GetBoolean, which here yields a PdfInteger node.
+		/// Supplement is fetched through GetInteger, which yields a PdfInteger node.
 		/// </summary>
 		public PdfIntegers2.PdfIntegerNumber Supplement {
 			get
 			{
-				PdfIntegers.PdfInteger d = this.GetRootRecord().GetBoolean(App.Caching2.CacheKey.Supplement);
+				PdfIntegers.PdfInteger d = this.GetRootRecord().GetInteger(App.Caching2.CacheKey.Supplement);
 				if (d != null) { return PdfIntegers2.PdfIntegerNumber.CreateFromPOS(d); } return null;
 			}
 			set {

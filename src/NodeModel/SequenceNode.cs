@@ -280,47 +280,47 @@ namespace NodeModel
             return (BooleanNodes.BooleanNode)GetChild(index);
         }
 
-        public ObjectTree.TreeNode GetChildAsOne(int index)
+        public ObjectTree.TreeNode GetDictionaryChild(int index)
         {
             return (ObjectTree.TreeNode)GetChild(index);
         }
 
-        public HexData.HexString GetChildAsTwo(int index)
+        public HexData.HexString GetHexStringChild(int index)
         {
             return (HexData.HexString)GetChild(index);
         }
 
-        public PdfIntegers.PdfInteger GetChildAsThree(int index)
+        public PdfIntegers.PdfInteger GetIntegerChild(int index)
         {
             return (PdfIntegers.PdfInteger)GetChild(index);
         }
 
-        public PdfStrings.PdfString GetChildAsFour(int index)
+        public PdfStrings.PdfString GetLiteralStringChild(int index)
         {
             return (PdfStrings.PdfString)GetChild(index);
         }
 
-        public PdfNames.PdfName GetChildAsFive(int index)
+        public PdfNames.PdfName GetNameChild(int index)
         {
             return (PdfNames.PdfName)GetChild(index);
         }
 
-        public Tree.Numerics.NumericNode GetChildAsSix(int index)
+        public Tree.Numerics.NumericNode GetNumberChild(int index)
         {
             return (Tree.Numerics.NumericNode)GetChild(index);
         }
 
-        public PdfNumeric.PdfReal GetChildAsSeven(int index)
+        public PdfNumeric.PdfReal GetRealChild(int index)
         {
             return (PdfNumeric.PdfReal)GetChild(index);
         }
 
-        public PdfStreams2.PdfEncodedStream GetChildAsEight(int index)
+        public PdfStreams2.PdfEncodedStream GetStreamChild(int index)
         {
             return (PdfStreams2.PdfEncodedStream)GetChild(index);
         }
 
-        public Payloads.BlobNode GetChildAsNine(int index)
+        public Payloads.BlobNode GetStringChild(int index)
         {
             return (Payloads.BlobNode)GetChild(index);
         }

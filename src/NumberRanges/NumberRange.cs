@@ -33,7 +33,7 @@ namespace NumberRanges
             get
             {
                 // get index 0
-                var token = GetArray().GetChildAsThree(0);
+                var token = GetArray().GetIntegerChild(0);
                 // An absent entry gives null.
                 return token != null ? PdfIntegers2.PdfIntegerNumber.CreateFromPOS(token) : null;
             }
@@ -48,7 +48,7 @@ namespace NumberRanges
             get
             {
                 // get index 1
-                var token = GetArray().GetChildAsThree(1);
+                var token = GetArray().GetIntegerChild(1);
                 return token != null ? PdfIntegers2.PdfIntegerNumber.CreateFromPOS(token) : null;
             }
             set

@@ -112,23 +112,23 @@ namespace ObjectTree
 
         public NumericNode GetNumber(CacheKey k) => (NumericNode)this.GetChild(k);
 
-        public PdfInteger GetBoolean(CacheKey k) => (PdfInteger)this.GetChild(k);
+        public PdfInteger GetInteger(CacheKey k) => (PdfInteger)this.GetChild(k);
 
-        public PdfNumeric.PdfReal GetArray(CacheKey k) => (PdfNumeric.PdfReal)this.GetChild(k);
+        public PdfNumeric.PdfReal GetReal(CacheKey k) => (PdfNumeric.PdfReal)this.GetChild(k);
 
-        public NodeModel.SequenceNode GetName(CacheKey k) => (NodeModel.SequenceNode)this.GetChild(k);
+        public NodeModel.SequenceNode GetArray(CacheKey k) => (NodeModel.SequenceNode)this.GetChild(k);
 
         public TreeNode GetNode(CacheKey k) => (TreeNode)this.GetChild(k);
 
-        public PdfName GetDictionary(CacheKey k) => (PdfName)this.GetChild(k);
+        public PdfName GetName(CacheKey k) => (PdfName)this.GetChild(k);
 
-        public BooleanNodes.BooleanNode GetStream(CacheKey k) => (BooleanNodes.BooleanNode)this.GetChild(k);
+        public BooleanNodes.BooleanNode GetBoolean(CacheKey k) => (BooleanNodes.BooleanNode)this.GetChild(k);
 
-        public PdfString GetReference(CacheKey k) => (PdfString)this.GetChild(k);
+        public PdfString GetLiteralString(CacheKey k) => (PdfString)this.GetChild(k);
 
         public BlobNode GetString(CacheKey k) => (BlobNode)this.GetChild(k);
 
-        public PdfStreams2.PdfEncodedStream GetNull(CacheKey k) => (PdfStreams2.PdfEncodedStream)this.GetChild(k);
+        public PdfStreams2.PdfEncodedStream GetStream(CacheKey k) => (PdfStreams2.PdfEncodedStream)this.GetChild(k);
 
         public override bool IsGroup() => true;
 

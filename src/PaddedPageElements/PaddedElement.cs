@@ -56,7 +56,7 @@ namespace PaddedPageElements
         public Numbers.NumberNode GetPaddingTop()
         {
             Tree.Numerics.NumericNode item = 
-                AsChildList().GetChildAsSix(2);
+                AsChildList().GetNumberChild(2);
             if (item != null)
             {
                 return Numbers.NumberNode.CreateFromPOS(item);
@@ -74,7 +74,7 @@ namespace PaddedPageElements
         public Numbers.NumberNode GetPaddingRight()
         {
             Tree.Numerics.NumericNode item = 
-                AsChildList().GetChildAsSix(3);
+                AsChildList().GetNumberChild(3);
             if (item != null)
             {
                 return Numbers.NumberNode.CreateFromPOS(item);
@@ -92,7 +92,7 @@ namespace PaddedPageElements
         public Numbers.NumberNode GetPaddingBottom()
         {
             Tree.Numerics.NumericNode item = 
-                AsChildList().GetChildAsSix(4);
+                AsChildList().GetNumberChild(4);
             if (item != null)
             {
                 return Numbers.NumberNode.CreateFromPOS(item);

@@ -85,7 +85,7 @@ namespace PageCaching
                 return node;
             }
 
-            var extends = _key.GetStreamDictionary().GetNull(CacheKey.Extends);
+            var extends = _key.GetStreamDictionary().GetStream(CacheKey.Extends);
             if (extends != null)
             {
                 var extendsReader = GetOrCreate(extends, _info);

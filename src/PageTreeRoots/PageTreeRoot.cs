@@ -29,7 +29,7 @@ namespace PageTreeRoots
             get
             {
                 // get /Kids
-                var array = GetRootRecord().GetName(App.Caching2.CacheKey.Kids);
+                var array = GetRootRecord().GetArray(App.Caching2.CacheKey.Kids);
                 // Children are wrapped as PageTreeRootList, so each kid also goes through the
                 // context setup.
                 return array != null ? PageTreeRootLists.PageTreeRootList.CreateFromPOS(array) : null;
@@ -45,7 +45,7 @@ namespace PageTreeRoots
             get
             {
                 // get /Limits
-                var array = GetRootRecord().GetName(App.Caching2.CacheKey.Limits);
+                var array = GetRootRecord().GetArray(App.Caching2.CacheKey.Limits);
                 // Limits come back as integer bounds in a NumberRange, not as string ranges.
                 return array != null ? NumberRanges.NumberRange.CreateFromPOS(array) : null;
             }
@@ -60,7 +60,7 @@ namespace PageTreeRoots
             get
             {
                 // get /Nums
-                var array = GetRootRecord().GetName(App.Caching2.CacheKey.Nums);
+                var array = GetRootRecord().GetArray(App.Caching2.CacheKey.Nums);
                 // A missing /Nums entry gives null.
                 return array != null ? NumberLists.NumberList.CreateFromPOS(array) : null;
             }

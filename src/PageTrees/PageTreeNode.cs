@@ -28,7 +28,7 @@ namespace PageTrees
             get
             {
                 // get /Kids
-                var array = GetRootRecord().GetName(App.Caching2.CacheKey.Kids);
+                var array = GetRootRecord().GetArray(App.Caching2.CacheKey.Kids);
                 // The child array is wrapped through its own cache, so repeated reads return the
                 // same list wrapper.
                 return array != null ? PageNodeLists.PageNodeList.CreateFromPOS(array) : null;
@@ -44,7 +44,7 @@ namespace PageTrees
             get
             {
                 // get /Limits
-                var array = GetRootRecord().GetName(App.Caching2.CacheKey.Limits);
+                var array = GetRootRecord().GetArray(App.Caching2.CacheKey.Limits);
                 // Limits come back as a Range2 over the same array, not as a copy.
                 return array != null ? Ranges.Range2.CreateFromPOS(array) : null;
             }
@@ -59,7 +59,7 @@ namespace PageTrees
             get
             {
                 // get /Names
-                var array = GetRootRecord().GetName(App.Caching2.CacheKey.Names);
+                var array = GetRootRecord().GetArray(App.Caching2.CacheKey.Names);
                 // A missing /Names entry gives null, not an empty list.
                 return array != null ? NameLists.NameList.CreateFromPOS(array) : null;
             }

@@ -53,7 +53,7 @@ namespace PdfAnnotations {
       public NameWrapper ObjectType {
          get {
             // Backed by the Tertiary key; null when it is absent.
-            PdfName name = GetRootRecord().GetDictionary(CacheKey.Tertiary);
+            PdfName name = GetRootRecord().GetName(CacheKey.Tertiary);
             if (name != null) {
                return NameWrapper.CreateFromPOS(name);
             }
@@ -68,7 +68,7 @@ namespace PdfAnnotations {
       public NumberArray ColorValues {
          get {
             // Backed by the D entry; null when it is absent.
-            NodeModel.SequenceNode arr = GetRootRecord().GetName(CacheKey.D);
+            NodeModel.SequenceNode arr = GetRootRecord().GetArray(CacheKey.D);
             if (arr != null) {
                return NumberArray.CreateFromPOS(arr);
             }

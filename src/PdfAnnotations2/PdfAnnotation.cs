@@ -98,7 +98,7 @@ namespace PdfAnnotations2
             get
             {
                 // The H entry is read as a name, not a dictionary of border settings.
-                PdfName name = GetRootRecord().GetDictionary(CacheKey.H);
+                PdfName name = GetRootRecord().GetName(CacheKey.H);
                 if (name != null)
                 {
                     return NameWrapper.CreateFromPOS(name);

@@ -40,7 +40,7 @@ namespace PdfArrays2
         public NumberNode GetSecond()
         {
             // Element 1 is read as a number; absent gives null.
-            NumericNode node = GetArray().GetChildAsSix(1);
+            NumericNode node = GetArray().GetNumberChild(1);
             return node == null ? null : NumberNode.CreateFromPOS(node);
         }
 

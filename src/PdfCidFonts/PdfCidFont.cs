@@ -31,7 +31,7 @@ namespace PdfCidFonts
                 throw new NullReferenceException();
             }
             // A dictionary without Subtype cannot be classified and throws.
-            PdfName subtype = dictionary.GetDictionary(CacheKey.Subtype);
+            PdfName subtype = dictionary.GetName(CacheKey.Subtype);
             if (subtype == null)
             {
                 throw new Exception(ResourceKeyProvider.StringLookup.GetMessage(2039380640 >> 4 ^ 127531140));
@@ -68,7 +68,7 @@ namespace PdfCidFonts
             get
             {
                 // Returns null when BaseFont is absent, so callers must handle a missing name.
-                PdfName name = GetRootRecord().GetDictionary(CacheKey.BaseFont);
+                PdfName name = GetRootRecord().GetName(CacheKey.BaseFont);
                 if (name != null)
                 {
                     return NameWrapper.CreateFromPOS(name);
@@ -135,7 +135,7 @@ namespace PdfCidFonts
             {
                 // DW is read as an integer; when absent this returns null and leaves the fallback
                 // width to the caller.
-                PdfInteger number = GetRootRecord().GetBoolean(CacheKey.DW);
+                PdfInteger number = GetRootRecord().GetInteger(CacheKey.DW);
                 if (number != null)
                 {
                     return PdfIntegerNumber.CreateFromPOS(number);
@@ -158,7 +158,7 @@ namespace PdfCidFonts
             {
                 // W is read as an array; an absent entry yields null, so every glyph then takes
                 // the default width.
-                NodeModel.SequenceNode array = GetRootRecord().GetName(CacheKey.W);
+                NodeModel.SequenceNode array = GetRootRecord().GetArray(CacheKey.W);
                 if (array != null)
                 {
                     return ArrayElements.ArrayElementObject.CreateFromPOS(array);
@@ -180,7 +180,7 @@ namespace PdfCidFonts
             get
             {
                 // DW2 is read as an array and is null when absent.
-                NodeModel.SequenceNode array = GetRootRecord().GetName(CacheKey.DW2);
+                NodeModel.SequenceNode array = GetRootRecord().GetArray(CacheKey.DW2);
                 if (array != null)
                 {
                     return ArrayObjects.ArrayObject.CreateFromPOS(array);
@@ -202,7 +202,7 @@ namespace PdfCidFonts
             get
             {
                 // W2 is read as an array and is null when absent, leaving vertical metrics to DW2.
-                NodeModel.SequenceNode array = GetRootRecord().GetName(CacheKey.W2);
+                NodeModel.SequenceNode array = GetRootRecord().GetArray(CacheKey.W2);
                 if (array != null)
                 {
                     return ArrayValues.ArrayValueObject.CreateFromPOS(array);

@@ -33,7 +33,7 @@ namespace PdfDictionaries
         {
             get
             {
-                PdfNames.PdfName val = GetRootRecord().GetDictionary(App.Caching2.CacheKey.Type);
+                PdfNames.PdfName val = GetRootRecord().GetName(App.Caching2.CacheKey.Type);
                 if (val != null)
                 {
                     return NameWrapper.CreateFromPOS(val);

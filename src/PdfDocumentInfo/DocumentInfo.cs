@@ -185,7 +185,7 @@ namespace PdfDocumentInfo
             {
                 // Read as a name rather than a string; an entry of any other kind comes back as
                 // null.
-                PdfNames.PdfName val = GetRootRecord().GetDictionary(App.Caching2.CacheKey.Trapped);
+                PdfNames.PdfName val = GetRootRecord().GetName(App.Caching2.CacheKey.Trapped);
                 if (val != null)
                 {
                     return NameWrapper.CreateFromPOS(val);

@@ -30,7 +30,7 @@ namespace PdfFontBases
             }
             // The font kind is chosen only from Subtype; a missing Subtype or one not listed below
             // throws rather than returning a generic font.
-            PdfName subtype = dictionary.GetDictionary(CacheKey.Subtype);
+            PdfName subtype = dictionary.GetName(CacheKey.Subtype);
             if (subtype == null)
             {
                 throw new Exception("SplitDictionary misses filter.");
@@ -99,7 +99,7 @@ namespace PdfFontBases
             get
             {
                 // Reads only a stream entry; absent or non-stream ToUnicode reads as null.
-                PdfStreams2.PdfEncodedStream stream = GetRootRecord().GetNull(CacheKey.ToUnicode);
+                PdfStreams2.PdfEncodedStream stream = GetRootRecord().GetStream(CacheKey.ToUnicode);
                 if (stream != null)
                 {
                     return StreamAdapter.CreateFromPOS(stream);

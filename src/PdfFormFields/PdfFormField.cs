@@ -131,7 +131,7 @@ namespace PdfFormFields
             get
             {
                 // An absent MaxLen reads as null, meaning no length limit is stored.
-                PdfInteger number = GetRootRecord().GetBoolean(CacheKey.MaxLen);
+                PdfInteger number = GetRootRecord().GetInteger(CacheKey.MaxLen);
                 if (number != null)
                 {
                     return PdfIntegerNumber.CreateFromPOS(number);

@@ -40,7 +40,7 @@ namespace PdfFunctionCore
             RangeArrays.RangeArray rangeArray;
             for (int i = 0; i < domainValues.Count; i++)
             {
-                domain[i] = domainValues.GetChildAsSix(i).GetDoubleValue();
+                domain[i] = domainValues.GetNumberChild(i).GetDoubleValue();
             }
 
             rangeArray = function.Range;
@@ -49,7 +49,7 @@ namespace PdfFunctionCore
                 range = new double[rangeArray.GetArray().Count];
                 for (int i = 0; i < rangeArray.GetArray().Count; i++)
                 {
-                    range[i] = rangeArray.GetArray().GetChildAsSix(i).GetDoubleValue();
+                    range[i] = rangeArray.GetArray().GetNumberChild(i).GetDoubleValue();
                 }
             }
         }

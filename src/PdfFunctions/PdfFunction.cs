@@ -32,7 +32,7 @@ namespace PdfFunctions
                 // A stream keeps its entries in its stream dictionary, so the FunctionType lookup
                 // must go there rather than to the stream node itself.
                 ObjectTree.TreeNode dict = o.IsGroup() ? o.AsGroup() : o.AsKeyed().GetStreamDictionary();
-                PdfInteger t = dict.GetBoolean(CacheKey.FunctionType);
+                PdfInteger t = dict.GetInteger(CacheKey.FunctionType);
                 // A missing FunctionType cannot be dispatched, so it fails here instead of
                 // returning null.
                 if (t == null)
@@ -68,7 +68,7 @@ namespace PdfFunctions
             // Returns null when Domain is absent; a caller must check before use.
             get
             {
-                SequenceNode array = GetFunctionDictionary().GetName(CacheKey.Domain);
+                SequenceNode array = GetFunctionDictionary().GetArray(CacheKey.Domain);
                 if (array != null)
                     return DomainArray.CreateFromPOS(array);
                 return null;
@@ -84,7 +84,7 @@ namespace PdfFunctions
         {
             get
             {
-                SequenceNode array = GetFunctionDictionary().GetName(CacheKey.Range);
+                SequenceNode array = GetFunctionDictionary().GetArray(CacheKey.Range);
                 if (array != null)
                     return RangeArray.CreateFromPOS(array);
                 return null;
@@ -99,7 +99,7 @@ namespace PdfFunctions
         {
             get
             {
-                PdfInteger t = GetFunctionDictionary().GetBoolean(CacheKey.FunctionType);
+                PdfInteger t = GetFunctionDictionary().GetInteger(CacheKey.FunctionType);
                 if (t != null)
                     return PdfIntegerNumber.CreateFromPOS(t);
                 return null;

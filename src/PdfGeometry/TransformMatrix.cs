@@ -9,7 +9,7 @@ namespace PdfGeometry
 		public Numbers.NumberNode GetA()
 		{
 			// Each getter wraps the entry at its index, so the array needs at least four entries.
-			return Numbers.NumberNode.CreateFromPOS(GetArray().GetChildAsSix(0));
+			return Numbers.NumberNode.CreateFromPOS(GetArray().GetNumberChild(0));
 		}
 
 		[System.Runtime.CompilerServices.SpecialName]
@@ -22,7 +22,7 @@ namespace PdfGeometry
 		[System.Runtime.CompilerServices.SpecialName]
 		public Numbers.NumberNode GetB()
 		{
-			return Numbers.NumberNode.CreateFromPOS(GetArray().GetChildAsSix(1));
+			return Numbers.NumberNode.CreateFromPOS(GetArray().GetNumberChild(1));
 		}
 
 		[System.Runtime.CompilerServices.SpecialName]
@@ -34,7 +34,7 @@ namespace PdfGeometry
 		[System.Runtime.CompilerServices.SpecialName]
 		public Numbers.NumberNode GetC()
 		{
-			return Numbers.NumberNode.CreateFromPOS(GetArray().GetChildAsSix(2));
+			return Numbers.NumberNode.CreateFromPOS(GetArray().GetNumberChild(2));
 		}
 
 		[System.Runtime.CompilerServices.SpecialName]
@@ -46,7 +46,7 @@ namespace PdfGeometry
 		[System.Runtime.CompilerServices.SpecialName]
 		public Numbers.NumberNode GetD()
 		{
-			return Numbers.NumberNode.CreateFromPOS(GetArray().GetChildAsSix(3));
+			return Numbers.NumberNode.CreateFromPOS(GetArray().GetNumberChild(3));
 		}
 
 		[System.Runtime.CompilerServices.SpecialName]

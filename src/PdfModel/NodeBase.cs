@@ -50,7 +50,7 @@ namespace PdfModel
 
 			// A missing Type is treated like StructElem, so only an explicit StructTreeRoot
 			// selects the root class and any other Type throws.
-			PdfName Type = dict.GetDictionary(CacheKey.Type);
+			PdfName Type = dict.GetName(CacheKey.Type);
 			// If Type is undefined, it is treated as a structure element
 			if (Type == null || Type.Symbol == CacheKey.StructElem)
 				return StructureElement.CreateFromPOS(dict);
@@ -206,7 +206,7 @@ namespace PdfModel
 
 			if (current.IsList())
 			{
-				SequenceNode kids = GetRootRecord().GetName(CacheKey.K);
+				SequenceNode kids = GetRootRecord().GetArray(CacheKey.K);
 				if (index < 0 || index > kids.Count - 1)
 					throw new ArgumentOutOfRangeException();
 				// Replaces the entry in place, so the count does not change.

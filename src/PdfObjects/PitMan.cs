@@ -147,7 +147,7 @@ namespace RgbObjects
             {
                 // Index 0 holds red, 1 green and 2 blue; a shorter array leaves the higher
                 // components without a child to read.
-                return NumberNode.CreateFromPOS(GetArray().GetChildAsSix(0));
+                return NumberNode.CreateFromPOS(GetArray().GetNumberChild(0));
             }
             set
             {
@@ -164,7 +164,7 @@ namespace RgbObjects
         {
             get
             {
-                return NumberNode.CreateFromPOS(GetArray().GetChildAsSix(1));
+                return NumberNode.CreateFromPOS(GetArray().GetNumberChild(1));
             }
             set
             {
@@ -179,7 +179,7 @@ namespace RgbObjects
         {
             get
             {
-                return NumberNode.CreateFromPOS(GetArray().GetChildAsSix(2));
+                return NumberNode.CreateFromPOS(GetArray().GetNumberChild(2));
             }
             set
             {
@@ -204,7 +204,7 @@ namespace ColorSpaces2
                 SequenceNode array = obj.AsList();
                 // The first element of a colour-space array is its family name; the branches below
                 // dispatch on it and any other name throws.
-                PdfName name = array.GetChildAsFive(0);
+                PdfName name = array.GetNameChild(0);
                 CacheKey keyword = name.Symbol;
                 if (keyword == CacheKey.CalGray)
                 {
@@ -363,13 +363,13 @@ namespace CalGrayModel
             {
                 // Element 1 of a calibrated colour-space array is its parameter dictionary; when
                 // it is absent, every entry read here returns null instead of throwing.
-                ObjectTree.TreeNode dictionary = BackingArray().GetChildAsOne(1);
+                ObjectTree.TreeNode dictionary = BackingArray().GetDictionaryChild(1);
                 if (dictionary == null)
                 {
                     return null;
                 }
                 // An absent WhitePoint entry yields null, so callers must handle a missing value.
-                SequenceNode tmp = dictionary.GetName(CacheKey.WhitePoint);
+                SequenceNode tmp = dictionary.GetArray(CacheKey.WhitePoint);
                 if (tmp == null)
                 {
                     return null;
@@ -382,7 +382,7 @@ namespace CalGrayModel
         {
             get
             {
-                ObjectTree.TreeNode dictionary = BackingArray().GetChildAsOne(1);
+                ObjectTree.TreeNode dictionary = BackingArray().GetDictionaryChild(1);
                 if (dictionary == null)
                 {
                     return null;
@@ -427,12 +427,12 @@ namespace CalRgbModel
         {
             get
             {
-                ObjectTree.TreeNode dictionary = BackingArray().GetChildAsOne(1);
+                ObjectTree.TreeNode dictionary = BackingArray().GetDictionaryChild(1);
                 if (dictionary == null)
                 {
                     return null;
                 }
-                SequenceNode tmp = dictionary.GetName(CacheKey.WhitePoint);
+                SequenceNode tmp = dictionary.GetArray(CacheKey.WhitePoint);
                 if (tmp == null)
                 {
                     return null;
@@ -447,14 +447,14 @@ namespace CalRgbModel
             {
                 // Each getter rereads the dictionary from the backing array, so a change to
                 // element 1 is seen on the next read.
-                ObjectTree.TreeNode dictionary = BackingArray().GetChildAsOne(1);
+                ObjectTree.TreeNode dictionary = BackingArray().GetDictionaryChild(1);
                 if (dictionary == null)
                 {
                     return null;
                 }
                 // CalRgb Gamma is read as an array, one value per component; a missing entry
                 // yields null.
-                SequenceNode tmp = dictionary.GetName(CacheKey.Gamma);
+                SequenceNode tmp = dictionary.GetArray(CacheKey.Gamma);
                 if (tmp == null)
                 {
                     return null;
@@ -467,14 +467,14 @@ namespace CalRgbModel
         {
             get
             {
-                ObjectTree.TreeNode dictionary = BackingArray().GetChildAsOne(1);
+                ObjectTree.TreeNode dictionary = BackingArray().GetDictionaryChild(1);
                 if (dictionary == null)
                 {
                     return null;
                 }
                 // Matrix is read as an array from the same parameter dictionary; a missing entry
                 // yields null.
-                SequenceNode tmp = dictionary.GetName(CacheKey.Matrix);
+                SequenceNode tmp = dictionary.GetArray(CacheKey.Matrix);
                 if (tmp == null)
                 {
                     return null;
@@ -493,7 +493,7 @@ namespace ColorSpaceModels
         {
             // The family name at element 0 picks the concrete subclass; any family outside these
             // four throws with that name in the message.
-            PdfName name = array.GetChildAsFive(0);
+            PdfName name = array.GetNameChild(0);
             if (name.Symbol == CacheKey.CalGray)
             {
                 return CalGraySpace.CreateFromPOS(array);

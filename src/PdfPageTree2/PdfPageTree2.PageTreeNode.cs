@@ -44,7 +44,7 @@ namespace PdfPageTree2
         {
             get
             {
-                PdfNames.PdfName name = GetRootRecord().GetDictionary(App.Caching2.CacheKey.Type);
+                PdfNames.PdfName name = GetRootRecord().GetName(App.Caching2.CacheKey.Type);
                 if (name != null)
                 {
                     Naming.NameWrapper wrapper = Naming.NameWrapper.CreateFromPOS(name);
@@ -80,7 +80,7 @@ namespace PdfPageTree2
         {
             get
             {
-                NodeModel.SequenceNode sequence = GetRootRecord().GetName(App.Caching2.CacheKey.Kids);
+                NodeModel.SequenceNode sequence = GetRootRecord().GetArray(App.Caching2.CacheKey.Kids);
                 if (sequence != null)
                 {
                     PdfTagging.StructKidList kids = PdfTagging.StructKidList.CreateFromPOS(sequence);
@@ -97,8 +97,8 @@ namespace PdfPageTree2
         {
             get
             {
-                // Count is read through GetBoolean, which here returns a PdfInteger.
-                PdfIntegers.PdfInteger integer = GetRootRecord().GetBoolean(App.Caching2.CacheKey.Count);
+                // Count is read through GetInteger, which returns a PdfInteger.
+                PdfIntegers.PdfInteger integer = GetRootRecord().GetInteger(App.Caching2.CacheKey.Count);
                 if (integer != null)
                 {
                     PdfIntegers2.PdfIntegerNumber number = PdfIntegers2.PdfIntegerNumber.CreateFromPOS(integer);
@@ -136,7 +136,7 @@ namespace PdfPageTree2
         {
             get
             {
-                NodeModel.SequenceNode sequence = GetRootRecord().GetName(App.Caching2.CacheKey.MediaBox);
+                NodeModel.SequenceNode sequence = GetRootRecord().GetArray(App.Caching2.CacheKey.MediaBox);
                 if (sequence != null)
                 {
                     PdfGeometry.TransformMatrix box = PdfGeometry.TransformMatrix.CreateFromPOS(sequence);
@@ -153,7 +153,7 @@ namespace PdfPageTree2
         {
             get
             {
-                NodeModel.SequenceNode sequence = GetRootRecord().GetName(App.Caching2.CacheKey.CropBox);
+                NodeModel.SequenceNode sequence = GetRootRecord().GetArray(App.Caching2.CacheKey.CropBox);
                 if (sequence != null)
                 {
                     PdfGeometry.TransformMatrix box = PdfGeometry.TransformMatrix.CreateFromPOS(sequence);
@@ -170,7 +170,7 @@ namespace PdfPageTree2
         {
             get
             {
-                PdfIntegers.PdfInteger integer = GetRootRecord().GetBoolean(App.Caching2.CacheKey.Rotate);
+                PdfIntegers.PdfInteger integer = GetRootRecord().GetInteger(App.Caching2.CacheKey.Rotate);
                 if (integer != null)
                 {
                     PdfIntegers2.PdfIntegerNumber number = PdfIntegers2.PdfIntegerNumber.CreateFromPOS(integer);

@@ -46,7 +46,7 @@ namespace PdfPages
         {
             get
             {
-                PdfNames.PdfName name = GetRootRecord().GetDictionary(App.Caching2.CacheKey.Type);
+                PdfNames.PdfName name = GetRootRecord().GetName(App.Caching2.CacheKey.Type);
                 if (name != null)
                 {
                     Naming.NameWrapper wrapper = Naming.NameWrapper.CreateFromPOS(name);
@@ -114,7 +114,7 @@ namespace PdfPages
         {
             get
             {
-                NodeModel.SequenceNode sequence = GetRootRecord().GetName(App.Caching2.CacheKey.MediaBox);
+                NodeModel.SequenceNode sequence = GetRootRecord().GetArray(App.Caching2.CacheKey.MediaBox);
                 if (sequence != null)
                 {
                     PdfGeometry.TransformMatrix box = PdfGeometry.TransformMatrix.CreateFromPOS(sequence);
@@ -131,7 +131,7 @@ namespace PdfPages
         {
             get
             {
-                NodeModel.SequenceNode sequence = GetRootRecord().GetName(App.Caching2.CacheKey.CropBox);
+                NodeModel.SequenceNode sequence = GetRootRecord().GetArray(App.Caching2.CacheKey.CropBox);
                 if (sequence != null)
                 {
                     PdfGeometry.TransformMatrix box = PdfGeometry.TransformMatrix.CreateFromPOS(sequence);
@@ -148,7 +148,7 @@ namespace PdfPages
         {
             get
             {
-                NodeModel.SequenceNode sequence = GetRootRecord().GetName(App.Caching2.CacheKey.BleedBox);
+                NodeModel.SequenceNode sequence = GetRootRecord().GetArray(App.Caching2.CacheKey.BleedBox);
                 if (sequence != null)
                 {
                     PdfGeometry.TransformMatrix box = PdfGeometry.TransformMatrix.CreateFromPOS(sequence);
@@ -165,7 +165,7 @@ namespace PdfPages
         {
             get
             {
-                NodeModel.SequenceNode sequence = GetRootRecord().GetName(App.Caching2.CacheKey.TrimBox);
+                NodeModel.SequenceNode sequence = GetRootRecord().GetArray(App.Caching2.CacheKey.TrimBox);
                 if (sequence != null)
                 {
                     PdfGeometry.TransformMatrix box = PdfGeometry.TransformMatrix.CreateFromPOS(sequence);
@@ -182,7 +182,7 @@ namespace PdfPages
         {
             get
             {
-                NodeModel.SequenceNode sequence = GetRootRecord().GetName(App.Caching2.CacheKey.ArtBox);
+                NodeModel.SequenceNode sequence = GetRootRecord().GetArray(App.Caching2.CacheKey.ArtBox);
                 if (sequence != null)
                 {
                     PdfGeometry.TransformMatrix box = PdfGeometry.TransformMatrix.CreateFromPOS(sequence);
@@ -273,8 +273,8 @@ namespace PdfPages
         {
             get
             {
-                // Rotate is read through GetBoolean, which here returns a PdfInteger.
-                PdfIntegers.PdfInteger integer = GetRootRecord().GetBoolean(App.Caching2.CacheKey.Rotate);
+                // Rotate is read through GetInteger, which returns a PdfInteger.
+                PdfIntegers.PdfInteger integer = GetRootRecord().GetInteger(App.Caching2.CacheKey.Rotate);
                 if (integer != null)
                 {
                     PdfIntegers2.PdfIntegerNumber number = PdfIntegers2.PdfIntegerNumber.CreateFromPOS(integer);
@@ -291,8 +291,8 @@ namespace PdfPages
         {
             get
             {
-                // StructParents is read the same way as Rotate, through GetBoolean.
-                PdfIntegers.PdfInteger integer = GetRootRecord().GetBoolean(App.Caching2.CacheKey.StructParents);
+                // StructParents is read the same way as Rotate, through GetInteger.
+                PdfIntegers.PdfInteger integer = GetRootRecord().GetInteger(App.Caching2.CacheKey.StructParents);
                 if (integer != null)
                 {
                     PdfIntegers2.PdfIntegerNumber number = PdfIntegers2.PdfIntegerNumber.CreateFromPOS(integer);
@@ -309,7 +309,7 @@ namespace PdfPages
         {
             get
             {
-                NodeModel.SequenceNode sequence = GetRootRecord().GetName(App.Caching2.CacheKey.Annots);
+                NodeModel.SequenceNode sequence = GetRootRecord().GetArray(App.Caching2.CacheKey.Annots);
                 if (sequence != null)
                 {
                     AnnotationCollections.AnnotationArray annotations = AnnotationCollections.AnnotationArray.CreateFromPOS(sequence);
@@ -326,7 +326,7 @@ namespace PdfPages
         {
             get
             {
-                PdfNames.PdfName name = GetRootRecord().GetDictionary(App.Caching2.CacheKey.Tabs);
+                PdfNames.PdfName name = GetRootRecord().GetName(App.Caching2.CacheKey.Tabs);
                 if (name != null)
                 {
                     Naming.NameWrapper wrapper = Naming.NameWrapper.CreateFromPOS(name);

@@ -101,7 +101,7 @@ namespace PdfPages2 {
       public PdfIntegerNumber MaxLen {
          get {
             // Returns null when the MaxLen entry is absent.
-            PdfInteger nums = GetRootRecord().GetBoolean(CacheKey.MaxLen);
+            PdfInteger nums = GetRootRecord().GetInteger(CacheKey.MaxLen);
             if (nums != null) {
                return PdfIntegerNumber.CreateFromPOS(nums);
             }

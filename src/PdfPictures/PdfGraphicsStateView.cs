@@ -62,8 +62,8 @@ namespace PdfPictures
         {
             get
             {
-                // GetBoolean returns the integer entry here; absence gives a null property value.
-                PdfInteger integer = GetStream().GetStreamDictionary().GetBoolean(CacheKey.Width);
+                // GetInteger returns the integer entry; absence gives a null property value.
+                PdfInteger integer = GetStream().GetStreamDictionary().GetInteger(CacheKey.Width);
                 return (NumericNode)integer == null ? null : PdfIntegerNumber.CreateFromPOS(integer);
             }
 
@@ -77,7 +77,7 @@ namespace PdfPictures
         {
             get
             {
-                PdfInteger integer = GetStream().GetStreamDictionary().GetBoolean(CacheKey.Height);
+                PdfInteger integer = GetStream().GetStreamDictionary().GetInteger(CacheKey.Height);
                 return (NumericNode)integer == null ? null : PdfIntegerNumber.CreateFromPOS(integer);
             }
 

@@ -66,9 +66,9 @@ namespace PdfShapes
         {
             get
             {
-                // Despite its name, GetBoolean here returns the integer entry; the cast to
+                // GetInteger returns the integer entry; the cast to
                 // NumericNode is only for the null check.
-                PdfInteger integer = BackingStream().GetStreamDictionary().GetBoolean(CacheKey.Width);
+                PdfInteger integer = BackingStream().GetStreamDictionary().GetInteger(CacheKey.Width);
                 return (NumericNode)integer == null ? null : PdfIntegerNumber.CreateFromPOS(integer);
             }
 
@@ -82,7 +82,7 @@ namespace PdfShapes
         {
             get
             {
-                PdfInteger integer = BackingStream().GetStreamDictionary().GetBoolean(CacheKey.Height);
+                PdfInteger integer = BackingStream().GetStreamDictionary().GetInteger(CacheKey.Height);
                 return (NumericNode)integer == null ? null : PdfIntegerNumber.CreateFromPOS(integer);
             }
 
@@ -100,7 +100,7 @@ namespace PdfShapes
         {
             get
             {
-                PdfInteger integer = BackingStream().GetStreamDictionary().GetBoolean(CacheKey.Width2);
+                PdfInteger integer = BackingStream().GetStreamDictionary().GetInteger(CacheKey.Width2);
                 return (NumericNode)integer == null ? null : PdfIntegerNumber.CreateFromPOS(integer);
             }
 
@@ -114,7 +114,7 @@ namespace PdfShapes
         {
             get
             {
-                PdfInteger integer = BackingStream().GetStreamDictionary().GetBoolean(CacheKey.Height2);
+                PdfInteger integer = BackingStream().GetStreamDictionary().GetInteger(CacheKey.Height2);
                 return (NumericNode)integer == null ? null : PdfIntegerNumber.CreateFromPOS(integer);
             }
 

@@ -407,7 +407,7 @@ internal partial class PdfEncodedStream : Tree.Core.TreeNode
       {
          // more filters
          var names = filter.AsList();
-         var parametersArray = GetStreamDictionary().GetName(CacheKey.DecodeParms) ?? GetStreamDictionary().GetName(CacheKey.DecodeParmsAlias);
+         var parametersArray = GetStreamDictionary().GetArray(CacheKey.DecodeParms) ?? GetStreamDictionary().GetArray(CacheKey.DecodeParmsAlias);
          var result = new DeclarationNode[names.Count];
          // Each filter takes the parameter entry at the same index; a missing array or a leaf
          // element gives empty parameters.
@@ -420,7 +420,7 @@ internal partial class PdfEncodedStream : Tree.Core.TreeNode
             }
             else if (parametersArray.GetChild(i).IsGroup())
             {
-               parameters = parametersArray.GetChildAsOne(i);
+               parameters = parametersArray.GetDictionaryChild(i);
             }
             else if (parametersArray.GetChild(i).IsLeafNode())
             {
@@ -431,7 +431,7 @@ internal partial class PdfEncodedStream : Tree.Core.TreeNode
                throw new Exception("Unexpected params array element!");
             }
            
-            result[i] = new DeclarationNode(new ElementKind(names.GetChildAsFive(i).Symbol), parameters, securityHandler);
+            result[i] = new DeclarationNode(new ElementKind(names.GetNameChild(i).Symbol), parameters, securityHandler);
          }
 
          return result;

@@ -67,7 +67,7 @@ namespace PdfStructure
 		{
 			get
 			{
-				PdfNames.PdfName o = GetRootRecord().GetDictionary(App.Caching2.CacheKey.Type);
+				PdfNames.PdfName o = GetRootRecord().GetName(App.Caching2.CacheKey.Type);
 				if ( o != null )
 				{
 					return Naming.NameWrapper.CreateFromPOS(o);
@@ -81,7 +81,7 @@ namespace PdfStructure
 		{
 			get
 			{
-				PdfNames.PdfName o = GetRootRecord().GetDictionary(App.Caching2.CacheKey.Tertiary);
+				PdfNames.PdfName o = GetRootRecord().GetName(App.Caching2.CacheKey.Tertiary);
 				if ( o != null )
 				{
 					return Naming.NameWrapper.CreateFromPOS(o);
@@ -148,7 +148,7 @@ namespace PdfStructure
 			if ( a.IsGroup() )
 			{
 				ObjectTree.TreeNode o = a.AsGroup();
-				PdfNames.PdfName p = o.GetDictionary(App.Caching2.CacheKey.Type);
+				PdfNames.PdfName p = o.GetName(App.Caching2.CacheKey.Type);
 				// A missing Type counts as a structure element, so groups without a Type entry
 				// still appear as nested elements.
 				if  ( p == null || p.Symbol == App.Caching2.CacheKey.StructureElement)

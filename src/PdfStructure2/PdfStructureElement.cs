@@ -48,7 +48,7 @@ namespace PdfStructure2
         {
             get
             {
-                PdfName name = GetRootRecord().GetDictionary(CacheKey.Type);
+                PdfName name = GetRootRecord().GetName(CacheKey.Type);
                 return name == null ? null : NameWrapper.CreateFromPOS(name);
             }
 
@@ -78,12 +78,12 @@ namespace PdfStructure2
             {
                 // The Stream entry is looked up as an encoded stream; when it is missing, null is
                 // returned.
-                PdfStreams2.PdfEncodedStream stream = GetRootRecord().GetNull(CacheKey.Stream);
+                PdfStreams2.PdfEncodedStream stream = GetRootRecord().GetStream(CacheKey.Stream);
                 if (stream == null)
                 {
                     return null;
                 }
-                PdfName subtype = stream.GetStreamDictionary().GetDictionary(CacheKey.Subtype);
+                PdfName subtype = stream.GetStreamDictionary().GetName(CacheKey.Subtype);
                 // Only a stream whose Subtype is the form type is returned; any other subtype, or
                 // a missing one, gives null even though the entry exists.
                 if (subtype != null && subtype.Symbol == CacheKey.FormType)
@@ -104,8 +104,8 @@ namespace PdfStructure2
         {
             get
             {
-                // GetBoolean returns the integer MCID entry; absent yields null.
-                PdfInteger integer = GetRootRecord().GetBoolean(CacheKey.MarkedContentId);
+                // GetInteger returns the integer MCID entry; absent yields null.
+                PdfInteger integer = GetRootRecord().GetInteger(CacheKey.MarkedContentId);
                 return (NumericNode)integer == null ? null : PdfIntegerObject.CreateFromPOS(integer);
             }
 

@@ -11,7 +11,7 @@ namespace PdfStructureAttributes
 			get
 			{
 				// A present MCID is wrapped as an integer view.
-				PdfIntegers.PdfInteger mcid = GetRootRecord().GetBoolean(App.Caching2.CacheKey.MCID);
+				PdfIntegers.PdfInteger mcid = GetRootRecord().GetInteger(App.Caching2.CacheKey.MCID);
 				if (!((Tree.Numerics.NumericNode)mcid == (Tree.Numerics.NumericNode)null))
 				{
 					return PdfIntegers2.PdfIntegerNumber.CreateFromPOS(mcid);

@@ -37,7 +37,7 @@ namespace PdfStructureBase
 					}
 					dictionary = node.AsKeyed().GetStreamDictionary();
 				}
-				PdfIntegers.PdfInteger patternType = dictionary.GetBoolean(App.Caching2.CacheKey.PatternType);
+				PdfIntegers.PdfInteger patternType = dictionary.GetInteger(App.Caching2.CacheKey.PatternType);
 				// A missing PatternType throws rather than guessing a kind.
 				if ((Tree.Numerics.NumericNode)patternType == (Tree.Numerics.NumericNode)null)
 				{

@@ -16,7 +16,7 @@ namespace PdfStructureStream
 		{
 			get
 			{
-				PdfIntegers.PdfInteger paintType = GetStream().GetStreamDictionary().GetBoolean(App.Caching2.CacheKey.PaintType);
+				PdfIntegers.PdfInteger paintType = GetStream().GetStreamDictionary().GetInteger(App.Caching2.CacheKey.PaintType);
 				if (!((Tree.Numerics.NumericNode)paintType == (Tree.Numerics.NumericNode)null))
 				{
 					return PdfIntegers2.PdfIntegerNumber.CreateFromPOS(paintType);

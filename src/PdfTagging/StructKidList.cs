@@ -12,7 +12,7 @@ namespace PdfTagging
 			ObjectTree.TreeNode node = GetArray().GetChild(index).AsGroup();
 			// The Type entry picks the wrapper; any other type, including a missing one, falls
 			// through to the exception.
-			App.Caching2.CacheKey type = node.GetDictionary(App.Caching2.CacheKey.Type).Symbol;
+			App.Caching2.CacheKey type = node.GetName(App.Caching2.CacheKey.Type).Symbol;
 			if (type == App.Caching2.CacheKey.Pages)
 			{
 				return PdfPageTree2.PageTreeNode.CreateFromPOS(node);

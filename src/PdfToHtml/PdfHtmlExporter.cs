@@ -726,7 +726,7 @@ namespace PdfToHtml
                 {
                     // The widget's position in the parent's Kids array picks the matching Opt
                     // entry. For example, the third kid maps to Opt index 2.
-                    int index = parent.GetName(CacheKey.Kids).IndexOf(dict);
+                    int index = parent.GetArray(CacheKey.Kids).IndexOf(dict);
                     Tree.Core.TreeNode option = options.AsList().GetChild(index);
                     if (option != null && option.IsSlot())
                         return PdfTextString.Wrap(TextBinding.FromBytes(option.AsSlot().GetData())).GetText();

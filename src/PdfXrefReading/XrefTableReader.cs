@@ -178,7 +178,7 @@ namespace PdfXrefReading {
                 CacheKey.XRefStm) != null)
             {
                 BaseStream.Position =
-                    trailer.GetBoolean(
+                    trailer.GetInteger(
                             CacheKey.XRefStm)
                         .GetIntValue();
                 section.XRefStm = ReadXrefStream(true);
@@ -188,7 +188,7 @@ namespace PdfXrefReading {
                 CacheKey.Prev) != null)
             {
                 long prevOffset =
-                    trailer.GetBoolean(
+                    trailer.GetInteger(
                             CacheKey.Prev)
                         .GetIntValue();
                 if (visitedSections.Add(prevOffset)) {
@@ -267,11 +267,11 @@ namespace PdfXrefReading {
                             unchecked(-714990286 + 2100243715) ^ 1385195301)));
 
             int[] numArray = new int[3] {
-                widthList.GetChildAsThree(0)
+                widthList.GetIntegerChild(0)
                 .GetIntValue(),
-                widthList.GetChildAsThree(1)
+                widthList.GetIntegerChild(1)
                 .GetIntValue(),
-                widthList.GetChildAsThree(2)
+                widthList.GetIntegerChild(2)
                 .GetIntValue()
             };
             int[] numArray1 =
@@ -335,7 +335,7 @@ namespace PdfXrefReading {
                 dictionary.GetChild(CacheKey.Prev).IsInteger())
             {
                 long prevOffset =
-                    dictionary.GetBoolean(
+                    dictionary.GetInteger(
                             CacheKey.Prev)
                         .GetIntValue();
                 if (visitedSections.Add(prevOffset)) {
@@ -379,7 +379,7 @@ namespace PdfXrefReading {
             if (indexNode == null)
                 return new int[2] {
                     0, dictionary
-                        .GetBoolean(
+                        .GetInteger(
                             CacheKey.Size)
                     .GetIntValue()
                 };

@@ -205,7 +205,7 @@ namespace PropertyCaching
 			}
 			// Border entries are read as encoded streams, unlike most other sections, which are
 			// read as dictionaries.
-			PdfStreams2.PdfEncodedStream o = dict.GetNull(key);
+			PdfStreams2.PdfEncodedStream o = dict.GetStream(key);
 			if (o != null)
 			{
 				return Dom.Nodes.DomNode.CreateFromPOS(o);
@@ -274,12 +274,12 @@ namespace PropertyCaching
 		public Naming.NameWrapper GetItem(int index)
 		{
 			// The item list is an array, so lookup is by position rather than by key.
-			NodeModel.SequenceNode o = GetRootRecord().GetName(App.Caching2.CacheKey.Items);
+			NodeModel.SequenceNode o = GetRootRecord().GetArray(App.Caching2.CacheKey.Items);
 			if (o == null)
 			{
 				return null;
 			}
-			PdfNames.PdfName o2 = o.GetChildAsFive(index);
+			PdfNames.PdfName o2 = o.GetNameChild(index);
 			if (o2 != null)
 			{
 				return Naming.NameWrapper.CreateFromPOS(o2);
@@ -292,7 +292,7 @@ namespace PropertyCaching
 		/// </summary>
 		public void AddItem(Naming.NameWrapper value)
 		{
-			NodeModel.SequenceNode a = GetRootRecord().GetName(App.Caching2.CacheKey.Items);
+			NodeModel.SequenceNode a = GetRootRecord().GetArray(App.Caching2.CacheKey.Items);
 			if (a == null)
 			{
 				a = new NodeModel.SequenceNode();
@@ -303,7 +303,7 @@ namespace PropertyCaching
 
 		public void ClearItems()
 		{
-			NodeModel.SequenceNode a = GetRootRecord().GetName(App.Caching2.CacheKey.Items);
+			NodeModel.SequenceNode a = GetRootRecord().GetArray(App.Caching2.CacheKey.Items);
 			if (a != null)
 			{
 				a.Clear();
@@ -315,7 +315,7 @@ namespace PropertyCaching
 		/// </summary>
 		public int GetItemCount()
 		{
-			NodeModel.SequenceNode array = GetRootRecord().GetName(App.Caching2.CacheKey.Items);
+			NodeModel.SequenceNode array = GetRootRecord().GetArray(App.Caching2.CacheKey.Items);
 			if (array == null)
 			{
 				return 0;

@@ -36,7 +36,7 @@ namespace Ranges
             get
             {
                 // get index 0
-                var token = GetArray().GetChildAsNine(0);
+                var token = GetArray().GetStringChild(0);
                 // A missing entry at index 0 gives null rather than a wrapper.
                 return token != null ? App.Text.TextBinding.CreateFromPOS(token) : null;
             }
@@ -51,7 +51,7 @@ namespace Ranges
             get
             {
                 // get index 1
-                var token = GetArray().GetChildAsNine(1);
+                var token = GetArray().GetStringChild(1);
                 return token != null ? App.Text.TextBinding.CreateFromPOS(token) : null;
             }
             set

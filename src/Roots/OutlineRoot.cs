@@ -39,7 +39,7 @@ namespace Roots {
         /// </summary>
         public NameWrapper Type {
             get {
-                PdfName name = this.GetRootRecord().GetDictionary(CacheKey.Type);
+                PdfName name = this.GetRootRecord().GetName(CacheKey.Type);
                 NameWrapper result;
                 if (name != null) {
                     result = NameWrapper.CreateFromPOS(name);

@@ -63,7 +63,7 @@ namespace SampledFunctions
             {
                 // Sampled function entries live in the stream dictionary, not on the stream node,
                 // so every property goes through GetStreamDictionary.
-                SequenceNode array = GetDictionary3().GetStreamDictionary().GetName(CacheKey.Size);
+                SequenceNode array = GetDictionary3().GetStreamDictionary().GetArray(CacheKey.Size);
                 if (array != null)
                     return SizeArray.CreateFromPOS(array);
                 return null;
@@ -81,7 +81,7 @@ namespace SampledFunctions
             {
                 // BitsPerSample is fetched with the same integer lookup used for FunctionType; a
                 // missing entry gives null.
-                PdfInteger number = GetDictionary3().GetStreamDictionary().GetBoolean(CacheKey.BitsPerSample);
+                PdfInteger number = GetDictionary3().GetStreamDictionary().GetInteger(CacheKey.BitsPerSample);
                 if (number != null)
                     return PdfIntegerNumber.CreateFromPOS(number);
                 return null;
@@ -97,7 +97,7 @@ namespace SampledFunctions
             get
             {
                 // A missing Order entry gives null rather than a default interpolation order.
-                PdfInteger number = GetDictionary3().GetStreamDictionary().GetBoolean(CacheKey.Order);
+                PdfInteger number = GetDictionary3().GetStreamDictionary().GetInteger(CacheKey.Order);
                 if (number != null)
                     return PdfIntegerNumber.CreateFromPOS(number);
                 return null;
@@ -114,7 +114,7 @@ namespace SampledFunctions
             {
                 // Returns null when Encode is absent, so callers must supply any default
                 // themselves.
-                SequenceNode array = GetDictionary3().GetStreamDictionary().GetName(CacheKey.Encode);
+                SequenceNode array = GetDictionary3().GetStreamDictionary().GetArray(CacheKey.Encode);
                 if (array != null)
                     return EncodeArray.CreateFromPOS(array);
                 return null;
@@ -131,7 +131,7 @@ namespace SampledFunctions
             {
                 // Returns null when Decode is absent, so callers must supply any default
                 // themselves.
-                SequenceNode array = GetDictionary3().GetStreamDictionary().GetName(CacheKey.Decode);
+                SequenceNode array = GetDictionary3().GetStreamDictionary().GetArray(CacheKey.Decode);
                 if (array != null)
                     return DecodeArray.CreateFromPOS(array);
                 return null;

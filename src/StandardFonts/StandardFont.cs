@@ -44,7 +44,7 @@ namespace StandardFonts
         {
             get
             {
-                PdfName name = GetRootRecord().GetDictionary(CacheKey.BaseFont);
+                PdfName name = GetRootRecord().GetName(CacheKey.BaseFont);
                 if (name != null)
                     return NameWrapper.CreateFromPOS(name);
                 return null;

@@ -172,7 +172,7 @@ internal class SymbolFilter
 		ObjectTree.TreeNode root = GetHost().GetRootRecord();
 		foreach (CacheKey item in root.GetKeys())
 		{
-			names.Add(item.Name, root.GetDictionary(item).Name);
+			names.Add(item.Name, root.GetName(item).Name);
 		}
 		return names;
 	}

@@ -84,7 +84,7 @@ namespace TextFields
         {
             get
             {
-                var element = GetRootRecord().GetBoolean(CacheKey.MaxLen);
+                var element = GetRootRecord().GetInteger(CacheKey.MaxLen);
                 if (!(element == null)) return PdfIntegerNumber.CreateFromPOS(element);
                 return null;
             }

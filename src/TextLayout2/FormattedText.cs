@@ -329,13 +329,13 @@ namespace TextLayout2
 			ascendedHeightExtended=-1;
 			bottomOffsetExtended=-1;
 			TreeNode fontDescriptor = fontDictionary.GetNode(CacheKey.FontDescriptor);
-			PdfName subtype = fontDictionary.GetDictionary(CacheKey.Subtype);
+			PdfName subtype = fontDictionary.GetName(CacheKey.Subtype);
 			if(fontDescriptor!=null&&TryGetAscentOrDescent(fontDescriptor, subtype, out ascendedHeightExtended, out bottomOffsetExtended))
 			{
 				return true;
 			}
 
-			SequenceNode descendantFonts = fontDictionary.GetName(CacheKey.DescendantFonts);
+			SequenceNode descendantFonts = fontDictionary.GetArray(CacheKey.DescendantFonts);
 			if(descendantFonts!=null&&TryGetAscentOrDescentFromDescendantFonts(descendantFonts, out ascendedHeightExtended, out bottomOffsetExtended))
 			{
 				return true;
@@ -390,7 +390,7 @@ namespace TextLayout2
 			}
 			try
 			{
-				PdfEncodedStream file = fontDescriptor.GetNull(fileKey);
+				PdfEncodedStream file = fontDescriptor.GetStream(fileKey);
 				ByteBuffer buffer = new ByteBuffer(file.GetDecodedData());
 				using(FontReader reader = new FontReader(buffer))
 				using(OpenTypeFont font = new OpenTypeFont(reader))
@@ -437,7 +437,7 @@ namespace TextLayout2
 				TreeNode fontDictionary;
 				for(int i = 0; i<count; i++)
 				{
-					fontDictionary=array.GetChildAsOne(i);
+					fontDictionary=array.GetDictionaryChild(i);
 					if(fontDictionary!=null&&TryGetUnicodeBBox(fontDictionary, out ascendedHeightExtended, out bottomOffsetExtended))
 					{
 						return true;

@@ -81,7 +81,7 @@ namespace TreeStorage
             this.reader = new ArchiveReader(stream);
             // Id, Root and Info come from the trailer dictionary; any of them is null if absent or
             // of another type.
-            this.Id = this.reader.GetRootNode().GetName(CacheKey.Id);
+            this.Id = this.reader.GetRootNode().GetArray(CacheKey.Id);
             this.Root = this.reader.GetRootNode().GetNode(CacheKey.Root2);
             this.Info = this.reader.GetRootNode().GetNode(CacheKey.Info);
         }

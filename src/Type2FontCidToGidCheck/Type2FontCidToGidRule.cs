@@ -38,9 +38,9 @@ namespace Type2FontCidToGidCheck
             {
                 // Only the first descendant font is read; a missing key or an empty array throws
                 // and lands in the catch.
-                var cidFont = curFont.Descriptor.GetRootRecord().GetName(CacheKey.DescendantFonts).GetChildAsOne(0);
+                var cidFont = curFont.Descriptor.GetRootRecord().GetArray(CacheKey.DescendantFonts).GetDictionaryChild(0);
 
-                if (cidFont.GetDictionary(CacheKey.Subtype).Symbol != CacheKey.CIDFontType2)
+                if (cidFont.GetName(CacheKey.Subtype).Symbol != CacheKey.CIDFontType2)
                     return ;
 
                 var cidToGidMap = cidFont.GetChild(CacheKey.CIDToGIDMap);

@@ -28,7 +28,7 @@ namespace Type3Fonts
         {
             get
             {
-                SequenceNode array = GetRootRecord().GetName(CacheKey.FontBBox);
+                SequenceNode array = GetRootRecord().GetArray(CacheKey.FontBBox);
                 if (array != null)
                     return PdfGeometry.TransformMatrix.CreateFromPOS(array);
                 return null;
@@ -43,7 +43,7 @@ namespace Type3Fonts
         {
             get
             {
-                SequenceNode array = GetRootRecord().GetName(CacheKey.FontMatrix);
+                SequenceNode array = GetRootRecord().GetArray(CacheKey.FontMatrix);
                 if (array != null)
                     return Pdf.Geometry.TransformMatrix.CreateFromPOS(array);
                 return null;

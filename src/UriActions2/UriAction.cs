@@ -57,7 +57,7 @@ namespace UriActions2
       get
       {
         // An absent IsMap entry gives null, not false.
-        BooleanNodes.BooleanNode node = this.GetRootRecord().GetStream(CacheKey.IsMap);
+        BooleanNodes.BooleanNode node = this.GetRootRecord().GetBoolean(CacheKey.IsMap);
         return node == null ? (PdfBooleanObject) null : PdfBooleanObject.CreateFromPOS(node);
       }
       set => this.GetRootRecord().SetChild(CacheKey.IsMap, value?.GetBoolean());

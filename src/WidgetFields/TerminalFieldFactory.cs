@@ -7,7 +7,7 @@ namespace WidgetFields {
   abstract class TerminalFieldFactory: FormField {
     internal static TerminalFieldFactory CreateFromPOS(TreeNode dict) {
       // A missing Ff counts as 0, which leads to a TextField.
-      PdfIntegers.PdfInteger rect = dict.GetBoolean(CacheKey.Ff);
+      PdfIntegers.PdfInteger rect = dict.GetInteger(CacheKey.Ff);
       Int32 fl = rect == null ? 0 : rect.GetIntValue();
       // Bit 65536 is tested first, so it wins over bit 32768: Ff = 98304 gives a push button.
       // Flags 0 give a TextField and 32768 gives a RadioField. The final throw cannot be reached,

@@ -62,7 +62,7 @@ namespace lkJNadRlhG4pSVw8iTg
         public object GetAnnotation()
         {
             ObjectTree.TreeNode target = reference.GetDictionary().AsGroup().GetNode(CacheKey.Obj);
-            if (target == null || target.GetDictionary(CacheKey.Subtype) == null)
+            if (target == null || target.GetName(CacheKey.Subtype) == null)
             {
                 return null;
             }

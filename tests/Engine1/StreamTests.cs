@@ -32,8 +32,8 @@ public class StreamTests
         var dictionary = written.GetStreamDictionary();
         var encoded = written.GetEncodedData();
 
-        Assert.Equal("FlateDecode", dictionary.GetDictionary(CacheKey.FromName("Filter")).Name);
-        Assert.Equal((int)encoded.Length, dictionary.GetBoolean(CacheKey.FromName("Length")).GetIntValue());
+        Assert.Equal("FlateDecode", dictionary.GetName(CacheKey.FromName("Filter")).Name);
+        Assert.Equal((int)encoded.Length, dictionary.GetInteger(CacheKey.FromName("Length")).GetIntValue());
         Assert.True(encoded.Length < rows.Length / 4);
 
         var read = new PdfEncodedStream((ObjectTree.TreeNode)dictionary.Clone(), encoded, null);

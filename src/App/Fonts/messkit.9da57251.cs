@@ -130,7 +130,7 @@ namespace App.Fonts
                 // Entry i of the Widths array belongs to code FirstChar + i, so subtracting
                 // FirstChar gives the array index; with FirstChar 32, code 65 reads entry 33.
                 // Widths are in thousandths of text space, so 500 becomes 0.5.
-                glyphWidths[code] = widths.GetChildAsSix(code - firstChar.GetIntValue()).GetDoubleValue() / 1000.0;
+                glyphWidths[code] = widths.GetNumberChild(code - firstChar.GetIntValue()).GetDoubleValue() / 1000.0;
             }
 
             // Only codes past LastChar get the missing width here; with LastChar 126 the fill

@@ -47,7 +47,7 @@ namespace App.Settings2
             {
                 // An absent entry yields null rather than a wrapper, and assigning null removes
                 // the entry.
-                PdfName a = this.GetRootRecord().GetDictionary(CacheKey.Tertiary);
+                PdfName a = this.GetRootRecord().GetName(CacheKey.Tertiary);
                 if (a != null)
                 {
                     return NameWrapper.CreateFromPOS(a);

@@ -40,7 +40,7 @@ base.SetDictionary (a);
 public SequenceArrays.SequenceArray Functions {
 get {
 NodeModel.SequenceNode  a = GetDictionary4 ()
-    .GetName (App.Caching2.CacheKey.Functions);
+    .GetArray (App.Caching2.CacheKey.Functions);
 if (a != null)
 return SequenceArrays.SequenceArray.CreateFromPOS (a);
 return null; 
@@ -59,7 +59,7 @@ GetDictionary4 ()
 public tx2y6NZviI6XyiFce76e.BoundsArray Bounds {
 get {
 NodeModel.SequenceNode  a = GetDictionary4 ()
-    .GetName (App.Caching2.CacheKey.Bounds);
+    .GetArray (App.Caching2.CacheKey.Bounds);
 if (a != null)
 return tx2y6NZviI6XyiFce76e.BoundsArray.CreateFromPOS (a);
 return null; 
@@ -77,7 +77,7 @@ GetDictionary4 ()
 public EncodeArrays.EncodeArray Encode {
 get {
 NodeModel.SequenceNode  a = GetDictionary4 ()
-    .GetName (App.Caching2.CacheKey.Encode);
+    .GetArray (App.Caching2.CacheKey.Encode);
 if (a != null)
 return EncodeArrays.EncodeArray.CreateFromPOS (a);
 return null; 
@@ -182,7 +182,7 @@ throw new System.NullReferenceException ();
 if (o.IsGroup () || o.IsKeyed ())
 {
 ObjectTree.TreeNode a = o.IsGroup () ? o.AsGroup () : o.AsKeyed ().GetStreamDictionary ();
-PdfIntegers.PdfInteger b = a.GetBoolean (App.Caching2.CacheKey.HalftoneType);
+PdfIntegers.PdfInteger b = a.GetInteger (App.Caching2.CacheKey.HalftoneType);
 if (b == null)
 throw new System.Exception (ResourceKeyProvider.StringLookup.GetMessage (1625504749 ^ 1625430465));
 
@@ -367,7 +367,7 @@ GetDictionary2 ()
 public PdfBooleans.PdfBooleanObject AccurateScreens {
 get {
 BooleanNodes.BooleanNode a = GetDictionary2 ()
-.GetStream (App.Caching2.CacheKey.AccurateScreens);
+.GetBoolean (App.Caching2.CacheKey.AccurateScreens);
 if (a != null)
 return PdfBooleans.PdfBooleanObject.CreateFromPOS (a);
 return null; 
@@ -456,7 +456,7 @@ public PdfIntegers2.PdfIntegerNumber Xsquare {
 get {
 PdfIntegers.PdfInteger a = GetStream ()
 .GetStreamDictionary ()
-.GetBoolean (App.Caching2.CacheKey.Xsquare);
+.GetInteger (App.Caching2.CacheKey.Xsquare);
 if (a != null)
 return PdfIntegers2.PdfIntegerNumber.CreateFromPOS (a);
 return null; 
@@ -473,7 +473,7 @@ public PdfIntegers2.PdfIntegerNumber Ysquare {
 get {
 PdfIntegers.PdfInteger a = GetStream ()
 .GetStreamDictionary ()
-.GetBoolean (App.Caching2.CacheKey.Ysquare);
+.GetInteger (App.Caching2.CacheKey.Ysquare);
 if (a != null)
 return PdfIntegers2.PdfIntegerNumber.CreateFromPOS (a);
 return null; 

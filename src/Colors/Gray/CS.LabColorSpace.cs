@@ -29,9 +29,9 @@ namespace Colors.Gray
 			var whitePoint = calGray.WhitePoint;
 			var gamma = calGray.Gamma;
 
-			var whiteX = whitePoint.GetArray().GetChildAsSix(0).GetDoubleValue();
-			var whiteY = whitePoint.GetArray().GetChildAsSix(1).GetDoubleValue();
-			var whiteZ = whitePoint.GetArray().GetChildAsSix(2).GetDoubleValue();
+			var whiteX = whitePoint.GetArray().GetNumberChild(0).GetDoubleValue();
+			var whiteY = whitePoint.GetArray().GetNumberChild(1).GetDoubleValue();
+			var whiteZ = whitePoint.GetArray().GetNumberChild(2).GetDoubleValue();
 
 			// A missing Gamma is treated as 1, so the level is the gray value itself.
 			var exponent = gamma != null ? gamma.Number.GetDoubleValue() : 1;

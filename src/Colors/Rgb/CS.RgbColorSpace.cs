@@ -34,13 +34,13 @@ namespace Colors.Rgb
 			var matrix = calRgb.Matrix;
 
 			// Index 0 of both gamma and white point applies to red, 1 to green and 2 to blue.
-			var red = FolderHolder.Invoke(Red, gamma.GetArray().GetChildAsSix(0).GetDoubleValue(), FolderHolder.Slot4) * whitePoint.GetArray().GetChildAsSix(0).GetDoubleValue();
-			var green = FolderHolder.Invoke(Green, gamma.GetArray().GetChildAsSix(1).GetDoubleValue(), FolderHolder.Slot4) * whitePoint.GetArray().GetChildAsSix(1).GetDoubleValue();
-			var blue = FolderHolder.Invoke(Blue, gamma.GetArray().GetChildAsSix(2).GetDoubleValue(), FolderHolder.Slot4) * whitePoint.GetArray().GetChildAsSix(2).GetDoubleValue();
+			var red = FolderHolder.Invoke(Red, gamma.GetArray().GetNumberChild(0).GetDoubleValue(), FolderHolder.Slot4) * whitePoint.GetArray().GetNumberChild(0).GetDoubleValue();
+			var green = FolderHolder.Invoke(Green, gamma.GetArray().GetNumberChild(1).GetDoubleValue(), FolderHolder.Slot4) * whitePoint.GetArray().GetNumberChild(1).GetDoubleValue();
+			var blue = FolderHolder.Invoke(Blue, gamma.GetArray().GetNumberChild(2).GetDoubleValue(), FolderHolder.Slot4) * whitePoint.GetArray().GetNumberChild(2).GetDoubleValue();
 
-			var x = red * matrix.GetArray().GetChildAsSix(0).GetDoubleValue() + green * matrix.GetArray().GetChildAsSix(1).GetDoubleValue() + blue * matrix.GetArray().GetChildAsSix(2).GetDoubleValue();
-			var y = red * matrix.GetArray().GetChildAsSix(3).GetDoubleValue() + green * matrix.GetArray().GetChildAsSix(4).GetDoubleValue() + blue * matrix.GetArray().GetChildAsSix(5).GetDoubleValue();
-			var z = red * matrix.GetArray().GetChildAsSix(6).GetDoubleValue() + green * matrix.GetArray().GetChildAsSix(7).GetDoubleValue() + blue * matrix.GetArray().GetChildAsSix(8).GetDoubleValue();
+			var x = red * matrix.GetArray().GetNumberChild(0).GetDoubleValue() + green * matrix.GetArray().GetNumberChild(1).GetDoubleValue() + blue * matrix.GetArray().GetNumberChild(2).GetDoubleValue();
+			var y = red * matrix.GetArray().GetNumberChild(3).GetDoubleValue() + green * matrix.GetArray().GetNumberChild(4).GetDoubleValue() + blue * matrix.GetArray().GetNumberChild(5).GetDoubleValue();
+			var z = red * matrix.GetArray().GetNumberChild(6).GetDoubleValue() + green * matrix.GetArray().GetNumberChild(7).GetDoubleValue() + blue * matrix.GetArray().GetNumberChild(8).GetDoubleValue();
 
 			return new double[] { x, y, z };
 		}

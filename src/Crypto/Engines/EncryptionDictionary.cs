@@ -94,7 +94,7 @@ namespace Crypto.Engines
         {
             get
             {
-                return GetRootRecord().GetBoolean(App.Caching2.CacheKey.Primary);
+                return GetRootRecord().GetInteger(App.Caching2.CacheKey.Primary);
             }
             set
             {
@@ -108,7 +108,7 @@ namespace Crypto.Engines
             {
                 // Read through the stream accessor while typed as a boolean node; an absent entry
                 // gives null, not false.
-                return GetRootRecord().GetStream(App.Caching2.CacheKey.EncryptMetadata);
+                return GetRootRecord().GetBoolean(App.Caching2.CacheKey.EncryptMetadata);
             }
             set
             {

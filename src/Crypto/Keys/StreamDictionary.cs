@@ -26,7 +26,7 @@ namespace Crypto.Keys
         {
             get
             {
-                PdfNames.PdfName val = GetRootRecord().GetDictionary(App.Caching2.CacheKey.Filter);
+                PdfNames.PdfName val = GetRootRecord().GetName(App.Caching2.CacheKey.Filter);
                 if (val != null)
                 {
                     return NameWrapper.CreateFromPOS(val);
@@ -43,7 +43,7 @@ namespace Crypto.Keys
         {
             get
             {
-                PdfNames.PdfName val = GetRootRecord().GetDictionary(App.Caching2.CacheKey.SubFilter);
+                PdfNames.PdfName val = GetRootRecord().GetName(App.Caching2.CacheKey.SubFilter);
                 if (val != null)
                 {
                     return NameWrapper.CreateFromPOS(val);
@@ -62,7 +62,7 @@ namespace Crypto.Keys
             {
                 // Read through the same accessor that Length and the encryption permissions use,
                 // so all three share one lookup path for numeric entries.
-                NumericNode val = GetRootRecord().GetBoolean(App.Caching2.CacheKey.Version);
+                NumericNode val = GetRootRecord().GetInteger(App.Caching2.CacheKey.Version);
                 if (val != null)
                 {
                     return NumberNode.CreateFromPOS(val);
@@ -79,7 +79,7 @@ namespace Crypto.Keys
         {
             get
             {
-                PdfInteger val = GetRootRecord().GetBoolean(App.Caching2.CacheKey.Length);
+                PdfInteger val = GetRootRecord().GetInteger(App.Caching2.CacheKey.Length);
                 if (val != null)
                 {
                     return PdfIntegerNumber.CreateFromPOS(val);
@@ -121,7 +121,7 @@ namespace Crypto.Keys
         {
             get
             {
-                return GetRootRecord().GetDictionary(App.Caching2.CacheKey.StreamFilter);
+                return GetRootRecord().GetName(App.Caching2.CacheKey.StreamFilter);
             }
             set
             {
@@ -133,7 +133,7 @@ namespace Crypto.Keys
         {
             get
             {
-                return GetRootRecord().GetDictionary(App.Caching2.CacheKey.StringFilter);
+                return GetRootRecord().GetName(App.Caching2.CacheKey.StringFilter);
             }
             set
             {
@@ -145,7 +145,7 @@ namespace Crypto.Keys
         {
             get
             {
-                return GetRootRecord().GetDictionary(App.Caching2.CacheKey.EmbeddedFilter);
+                return GetRootRecord().GetName(App.Caching2.CacheKey.EmbeddedFilter);
             }
             set
             {

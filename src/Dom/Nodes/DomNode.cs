@@ -16,7 +16,7 @@ namespace Dom.Nodes
 		/// </summary>
 		internal static DomNode CreateFromPOS(PdfStreams2.PdfEncodedStream stream)
 		{
-			PdfNames.PdfName a = stream.GetStreamDictionary().GetDictionary(App.Caching2.CacheKey.Subtype);
+			PdfNames.PdfName a = stream.GetStreamDictionary().GetName(App.Caching2.CacheKey.Subtype);
 			if (a.Symbol == App.Caching2.CacheKey.ImageType)
 			{
 				return Pdf.DirectObjects.DirectObject.CreateFromPOS(stream);

@@ -37,7 +37,7 @@ namespace Editor.ListNumbering
 		{
 			get
 			{
-				PdfNames.PdfName a = GetRootRecord().GetDictionary(App.Caching2.CacheKey.ListNumbering);
+				PdfNames.PdfName a = GetRootRecord().GetName(App.Caching2.CacheKey.ListNumbering);
 				if (a != null)
 				{
 					return Naming.NameWrapper.CreateFromPOS(a);

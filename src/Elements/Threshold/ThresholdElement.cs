@@ -41,7 +41,7 @@ namespace Elements.Threshold {
 		[SpecialName]
 		public NumberNode ReadThresholdValue() {
 			// Missing or non-numeric index 2 reads as null.
-			NumericNode a = AsChildList().GetChildAsSix(2);
+			NumericNode a = AsChildList().GetNumberChild(2);
 			if (!(a == null)) {
 				return NumberNode.CreateFromPOS(a);
 			}

@@ -108,7 +108,7 @@ internal class BoundedFunction : ColorSpaceBase
 			return 0.0;
 		}
 		// Entries are stored as pairs, lower bound first: component 2 reads entries 4 and 5.
-		return range.GetChildAsSix(index * 2).GetDoubleValue();
+		return range.GetNumberChild(index * 2).GetDoubleValue();
 	}
 
 	public double UpperBound(int index)
@@ -122,7 +122,7 @@ internal class BoundedFunction : ColorSpaceBase
 		{
 			return 1.0;
 		}
-		return range.GetChildAsSix(index * 2 + 1).GetDoubleValue();
+		return range.GetNumberChild(index * 2 + 1).GetDoubleValue();
 	}
 
 	public override bool IsHsvSpace()

@@ -39,7 +39,7 @@ namespace Html.Table
 		{
 			get
 			{
-				PdfNames.PdfName a = GetRootRecord().GetDictionary(App.Caching2.CacheKey.Scope);
+				PdfNames.PdfName a = GetRootRecord().GetName(App.Caching2.CacheKey.Scope);
 				if (a != null)
 				{
 					return Naming.NameWrapper.CreateFromPOS(a);
@@ -57,7 +57,7 @@ namespace Html.Table
 		{
 			get
 			{
-				PdfIntegers.PdfInteger a = GetRootRecord().GetBoolean(App.Caching2.CacheKey.RowSpan);
+				PdfIntegers.PdfInteger a = GetRootRecord().GetInteger(App.Caching2.CacheKey.RowSpan);
 				if (a != null)
 				{
 					return PdfIntegers2.PdfIntegerNumber.CreateFromPOS(a);
@@ -73,7 +73,7 @@ namespace Html.Table
 		{
 			get
 			{
-				PdfIntegers.PdfInteger a = GetRootRecord().GetBoolean(App.Caching2.CacheKey.ColSpan);
+				PdfIntegers.PdfInteger a = GetRootRecord().GetInteger(App.Caching2.CacheKey.ColSpan);
 				if (a != null)
 				{
 					return PdfIntegers2.PdfIntegerNumber.CreateFromPOS(a);
@@ -91,7 +91,7 @@ namespace Html.Table
 		{
 			get
 			{
-				NodeModel.SequenceNode a = GetRootRecord().GetName(App.Caching2.CacheKey.Headers);
+				NodeModel.SequenceNode a = GetRootRecord().GetArray(App.Caching2.CacheKey.Headers);
 				if (a != null)
 				{
 					return HeaderCollection.CreateFromPOS(a);

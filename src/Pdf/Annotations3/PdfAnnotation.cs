@@ -50,7 +50,7 @@ namespace Pdf.Annotations3
             get
             {
                 // Returns null when Type is absent rather than a default name.
-                PdfName o = GetRootRecord().GetDictionary(CacheKey.Type);
+                PdfName o = GetRootRecord().GetName(CacheKey.Type);
                 if (o != null)
                 {
                     return NameWrapper.CreateFromPOS(o);

@@ -39,8 +39,8 @@ namespace Pdf.Calibrated
         {
             get
             {
-                TreeNode dict = this.BackingArray().GetChildAsOne(1);
-                SequenceNode array = dict.GetName(CacheKey.Range);
+                TreeNode dict = this.BackingArray().GetDictionaryChild(1);
+                SequenceNode array = dict.GetArray(CacheKey.Range);
 
                 if (array != null)
                     return RangeValues2.CreateFromPOS(array);
@@ -48,7 +48,7 @@ namespace Pdf.Calibrated
             }
             set
             {
-                this.BackingArray().GetChildAsOne(1).SetChild(CacheKey.Range, value?.GetDictionary());
+                this.BackingArray().GetDictionaryChild(1).SetChild(CacheKey.Range, value?.GetDictionary());
             }
         }
         /// <summary>
@@ -58,10 +58,10 @@ namespace Pdf.Calibrated
         {
             get
             {
-                TreeNode dict = this.BackingArray().GetChildAsOne(1);
+                TreeNode dict = this.BackingArray().GetDictionaryChild(1);
                 if (dict == null)
                     return null;
-                SequenceNode array = dict.GetName(CacheKey.WhitePoint);
+                SequenceNode array = dict.GetArray(CacheKey.WhitePoint);
                 if (array == null)
                     return null;
                 return PdfArrayBase.CreateFromPOS(array);

@@ -33,8 +33,8 @@ namespace Pdf.FontSettings
         {
             get
             {
-                // GetChildAsOne is the accessor that yields a TreeNode for the font slot.
-                TreeNode dictionary = GetArray().GetChildAsOne(0);
+                // GetDictionaryChild is the accessor that yields a TreeNode for the font slot.
+                TreeNode dictionary = GetArray().GetDictionaryChild(0);
                 if (dictionary != null)
                 {
                     return PdfFontBase.CreateFromPOS(dictionary);
@@ -57,8 +57,8 @@ namespace Pdf.FontSettings
         {
             get
             {
-                // GetChildAsSix is the accessor that yields a NumericNode for the size slot.
-                NumericNode number = GetArray().GetChildAsSix(1);
+                // GetNumberChild is the accessor that yields a NumericNode for the size slot.
+                NumericNode number = GetArray().GetNumberChild(1);
                 if (number != null)
                 {
                     return NumberNode.CreateFromPOS(number);

@@ -94,7 +94,7 @@ namespace Pdf.FormXObjects
             get
             {
                 // Null unless the entry is an array node.
-                return Stream().GetStreamDictionary().GetName(CacheKey.BBox) is NodeModel.SequenceNode a
+                return Stream().GetStreamDictionary().GetArray(CacheKey.BBox) is NodeModel.SequenceNode a
                     ? PdfGeometry.TransformMatrix.CreateFromPOS(a)
                     : null;
             }
@@ -107,7 +107,7 @@ namespace Pdf.FormXObjects
         {
             get
             {
-                return Stream().GetStreamDictionary().GetName(CacheKey.Matrix) is NodeModel.SequenceNode a
+                return Stream().GetStreamDictionary().GetArray(CacheKey.Matrix) is NodeModel.SequenceNode a
                     ? Pdf.Geometry.TransformMatrix.CreateFromPOS(a)
                     : null;
             }
@@ -121,7 +121,7 @@ namespace Pdf.FormXObjects
             get
             {
                 // A missing or non-integer entry yields null rather than zero.
-                PdfInteger a = Stream().GetStreamDictionary().GetBoolean(CacheKey.StructParents);
+                PdfInteger a = Stream().GetStreamDictionary().GetInteger(CacheKey.StructParents);
                 return a != null
                     ? PdfIntegerNumber.CreateFromPOS(a)
                     : null;
@@ -135,7 +135,7 @@ namespace Pdf.FormXObjects
         {
             get
             {
-                PdfInteger a = Stream().GetStreamDictionary().GetBoolean(CacheKey.StructParent);
+                PdfInteger a = Stream().GetStreamDictionary().GetInteger(CacheKey.StructParent);
                 return a != null
                     ? PdfIntegerNumber.CreateFromPOS(a)
                     : null;

@@ -47,39 +47,39 @@ namespace Pdf.Geometry
 
         public NumericNode ScaleX
         {
-            // Reading an index beyond the stored elements depends on GetChildAsSix; a short array
+            // Reading an index beyond the stored elements depends on GetNumberChild; a short array
             // from a file is not padded here.
-            get => GetArray().GetChildAsSix(0);
+            get => GetArray().GetNumberChild(0);
             set => GetArray().SetChild(0, value);
         }
 
         public NumericNode ShearY
         {
-            get => GetArray().GetChildAsSix(1);
+            get => GetArray().GetNumberChild(1);
             set => GetArray().SetChild(1, value);
         }
 
         public NumericNode ShearX
         {
-            get => GetArray().GetChildAsSix(2);
+            get => GetArray().GetNumberChild(2);
             set => GetArray().SetChild(2, value);
         }
 
         public NumericNode ScaleY
         {
-            get => GetArray().GetChildAsSix(3);
+            get => GetArray().GetNumberChild(3);
             set => GetArray().SetChild(3, value);
         }
 
         public NumericNode TranslateX
         {
-            get => GetArray().GetChildAsSix(4);
+            get => GetArray().GetNumberChild(4);
             set => GetArray().SetChild(4, value);
         }
 
         public NumericNode TranslateY
         {
-            get => GetArray().GetChildAsSix(5);
+            get => GetArray().GetNumberChild(5);
             set => GetArray().SetChild(5, value);
         }
     }

@@ -64,11 +64,9 @@ namespace Pdf.GraphicsState
         {
             get
             {
-                // The typed lookups are paired with return types rather than with their method
-                // names. GetDictionary yields a name, GetNumber a number, GetBoolean an integer,
-                // GetName an array and GetStream a boolean. Keep these pairings when adding
-                // entries.
-                PdfName name = GetRootRecord().GetDictionary(CacheKey.Type);
+                // Each typed lookup yields the type it names: GetName a name, GetNumber a number,
+                // GetInteger an integer, GetArray an array and GetBoolean a boolean.
+                PdfName name = GetRootRecord().GetName(CacheKey.Type);
                 if (name != null)
                 {
                     return NameWrapper.CreateFromPOS(name);
@@ -111,8 +109,8 @@ namespace Pdf.GraphicsState
             get
             {
                 // LineCap, LineJoin and OverprintMode are integers, so they are read through
-                // GetBoolean, which returns PdfInteger.
-                PdfInteger integer = GetRootRecord().GetBoolean(CacheKey.LineCap);
+                // GetInteger, which returns PdfInteger.
+                PdfInteger integer = GetRootRecord().GetInteger(CacheKey.LineCap);
                 if (integer != null)
                 {
                     return PdfIntegerNumber.CreateFromPOS(integer);
@@ -133,7 +131,7 @@ namespace Pdf.GraphicsState
         {
             get
             {
-                PdfInteger integer = GetRootRecord().GetBoolean(CacheKey.LineJoin);
+                PdfInteger integer = GetRootRecord().GetInteger(CacheKey.LineJoin);
                 if (integer != null)
                 {
                     return PdfIntegerNumber.CreateFromPOS(integer);
@@ -173,8 +171,8 @@ namespace Pdf.GraphicsState
         {
             get
             {
-                // The dash pattern is an array, read through GetName, which returns SequenceNode.
-                SequenceNode array = GetRootRecord().GetName(CacheKey.DashPattern);
+                // The dash pattern is an array, read through GetArray, which returns SequenceNode.
+                SequenceNode array = GetRootRecord().GetArray(CacheKey.DashPattern);
                 if (array != null)
                 {
                     return PdfPairArray.CreateFromPOS(array);
@@ -195,7 +193,7 @@ namespace Pdf.GraphicsState
         {
             get
             {
-                PdfName name = GetRootRecord().GetDictionary(CacheKey.RenderingIntent);
+                PdfName name = GetRootRecord().GetName(CacheKey.RenderingIntent);
                 if (name != null)
                 {
                     return NameWrapper.CreateFromPOS(name);
@@ -216,8 +214,8 @@ namespace Pdf.GraphicsState
         {
             get
             {
-                // Boolean entries are read through GetStream, which returns BooleanNode.
-                BooleanNode flag = GetRootRecord().GetStream(CacheKey.OverprintStroke);
+                // Boolean entries are read through GetBoolean, which returns BooleanNode.
+                BooleanNode flag = GetRootRecord().GetBoolean(CacheKey.OverprintStroke);
                 if (flag != null)
                 {
                     return PdfBooleanObject.CreateFromPOS(flag);
@@ -238,7 +236,7 @@ namespace Pdf.GraphicsState
         {
             get
             {
-                BooleanNode flag = GetRootRecord().GetStream(CacheKey.OverprintFill);
+                BooleanNode flag = GetRootRecord().GetBoolean(CacheKey.OverprintFill);
                 if (flag != null)
                 {
                     return PdfBooleanObject.CreateFromPOS(flag);
@@ -259,7 +257,7 @@ namespace Pdf.GraphicsState
         {
             get
             {
-                PdfInteger integer = GetRootRecord().GetBoolean(CacheKey.OverprintMode);
+                PdfInteger integer = GetRootRecord().GetInteger(CacheKey.OverprintMode);
                 if (integer != null)
                 {
                     return PdfIntegerNumber.CreateFromPOS(integer);
@@ -281,7 +279,7 @@ namespace Pdf.GraphicsState
             get
             {
                 // The font entry is an array holding a font and a size, wrapped by FontSetting.
-                SequenceNode array = GetRootRecord().GetName(CacheKey.Font);
+                SequenceNode array = GetRootRecord().GetArray(CacheKey.Font);
                 if (array != null)
                 {
                     return FontSetting.CreateFromPOS(array);
@@ -453,7 +451,7 @@ namespace Pdf.GraphicsState
         {
             get
             {
-                BooleanNode flag = GetRootRecord().GetStream(CacheKey.StrokeAdjustment);
+                BooleanNode flag = GetRootRecord().GetBoolean(CacheKey.StrokeAdjustment);
                 if (flag != null)
                 {
                     return PdfBooleanObject.CreateFromPOS(flag);
@@ -569,7 +567,7 @@ namespace Pdf.GraphicsState
         {
             get
             {
-                BooleanNode flag = GetRootRecord().GetStream(CacheKey.AlphaIsShape);
+                BooleanNode flag = GetRootRecord().GetBoolean(CacheKey.AlphaIsShape);
                 if (flag != null)
                 {
                     return PdfBooleanObject.CreateFromPOS(flag);
@@ -590,7 +588,7 @@ namespace Pdf.GraphicsState
         {
             get
             {
-                BooleanNode flag = GetRootRecord().GetStream(CacheKey.TextKnockout);
+                BooleanNode flag = GetRootRecord().GetBoolean(CacheKey.TextKnockout);
                 if (flag != null)
                 {
                     return PdfBooleanObject.CreateFromPOS(flag);

@@ -44,7 +44,7 @@ namespace Pdf.Indexed
         [System.Runtime.CompilerServices.SpecialName]
         public PdfIntegerNumber GetLookupTable()
         {
-            PdfInteger table = this.GetDictionary().AsList().GetChildAsThree(2);
+            PdfInteger table = this.GetDictionary().AsList().GetIntegerChild(2);
             if (table == null)
                 return null;
             PdfIntegerNumber lookupTable = PdfIntegerNumber.CreateFromPOS(table);

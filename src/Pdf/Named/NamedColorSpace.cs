@@ -40,7 +40,7 @@ namespace Pdf.Named
         {
             get
             {
-                PdfName name = this.GetDictionary().AsList().GetChildAsFive(1);
+                PdfName name = this.GetDictionary().AsList().GetNameChild(1);
                 if (name == null)
                     return null;
                 return NameWrapper.CreateFromPOS(name);

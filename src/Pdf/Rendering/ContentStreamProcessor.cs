@@ -936,15 +936,15 @@ namespace Pdf.Rendering
             {
                 if (key == CacheKey.BitsPerComponent || key == CacheKey.BPC)
                 {
-                    bitsPerComponent = inlineImageParameters.GetBoolean(key);
+                    bitsPerComponent = inlineImageParameters.GetInteger(key);
                 }
                 else if (key == CacheKey.Height || key == CacheKey.H)
                 {
-                    height = inlineImageParameters.GetBoolean(key);
+                    height = inlineImageParameters.GetInteger(key);
                 }
                 else if (key == CacheKey.Width || key == CacheKey.W)
                 {
-                    width = inlineImageParameters.GetBoolean(key);
+                    width = inlineImageParameters.GetInteger(key);
                 }
                 else if (key == CacheKey.ColorSpace || key == CacheKey.CS)
                 {
@@ -952,7 +952,7 @@ namespace Pdf.Rendering
                 }
                 else if (key == CacheKey.Decode || key == CacheKey.D)
                 {
-                    decode = inlineImageParameters.GetName(key);
+                    decode = inlineImageParameters.GetArray(key);
                 }
                 else if (key == CacheKey.Filter || key == CacheKey.F)
                 {
@@ -964,15 +964,15 @@ namespace Pdf.Rendering
                 }
                 else if (key == CacheKey.Intent)
                 {
-                    intent = inlineImageParameters.GetDictionary(key);
+                    intent = inlineImageParameters.GetName(key);
                 }
                 else if (key == CacheKey.ImageMask || key == CacheKey.IM)
                 {
-                    imageMask = inlineImageParameters.GetStream(key);
+                    imageMask = inlineImageParameters.GetBoolean(key);
                 }
                 else if (key == CacheKey.Interpolate || key == CacheKey.I)
                 {
-                    interpolate = inlineImageParameters.GetStream(key);
+                    interpolate = inlineImageParameters.GetBoolean(key);
                 }
             }
             // The collection state is cleared before any color-space lookup that may throw. A

@@ -66,7 +66,7 @@ namespace Pdf.Security
         {
             get
             {
-                PdfName name = GetRootRecord().GetDictionary(CacheKey.Type);
+                PdfName name = GetRootRecord().GetName(CacheKey.Type);
                 if (name != null)
                     return NameWrapper.CreateFromPOS(name);
                 return null;
@@ -83,7 +83,7 @@ namespace Pdf.Security
         {
             get
             {
-                PdfName name = GetRootRecord().GetDictionary(CacheKey.CFM);
+                PdfName name = GetRootRecord().GetName(CacheKey.CFM);
                 if (name != null)
                     return NameWrapper.CreateFromPOS(name);
                 return null;
@@ -97,7 +97,7 @@ namespace Pdf.Security
         {
             get
             {
-                PdfName name = GetRootRecord().GetDictionary(CacheKey.AuthEvent);
+                PdfName name = GetRootRecord().GetName(CacheKey.AuthEvent);
                 if (name != null)
                     return NameWrapper.CreateFromPOS(name);
                 return null;
@@ -114,7 +114,7 @@ namespace Pdf.Security
         {
             get
             {
-                PdfInteger length = GetRootRecord().GetBoolean(CacheKey.Length);
+                PdfInteger length = GetRootRecord().GetInteger(CacheKey.Length);
                 if (length != null)
                     return PdfIntegerNumber.CreateFromPOS(length);
                 return null;

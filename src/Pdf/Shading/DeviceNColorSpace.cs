@@ -45,14 +45,14 @@ namespace Pdf.Shading
             {
                 // Element 1 must exist and carry a stream dictionary; no null check guards this
                 // chain.
-                SequenceNode rangeArray = this.BackingArray().GetChildAsEight(1).GetStreamDictionary().GetName(CacheKey.Range);
+                SequenceNode rangeArray = this.BackingArray().GetStreamChild(1).GetStreamDictionary().GetArray(CacheKey.Range);
                 if (rangeArray == null)
                     return null;
                 return RangeArray.CreateFromPOS(rangeArray);
             }
             set
             {
-                this.BackingArray().GetChildAsEight(1).GetStreamDictionary().SetChild(CacheKey.Range, value?.GetDictionary());
+                this.BackingArray().GetStreamChild(1).GetStreamDictionary().SetChild(CacheKey.Range, value?.GetDictionary());
             }
         }
 
@@ -64,14 +64,14 @@ namespace Pdf.Shading
         {
             get
             {
-                PdfInteger count = this.BackingArray().GetChildAsEight(1).GetStreamDictionary().GetBoolean(CacheKey.N);
+                PdfInteger count = this.BackingArray().GetStreamChild(1).GetStreamDictionary().GetInteger(CacheKey.N);
                 if (count == null)
                     return null;
                 return PdfIntegerNumber.CreateFromPOS(count);
             }
             set
             {
-                this.BackingArray().GetChildAsEight(1).GetStreamDictionary().SetChild(CacheKey.N, value?.GetDictionary());
+                this.BackingArray().GetStreamChild(1).GetStreamDictionary().SetChild(CacheKey.N, value?.GetDictionary());
             }
         }
 
@@ -82,7 +82,7 @@ namespace Pdf.Shading
         {
             get
             {
-                Tree.Core.TreeNode alternate = this.BackingArray().GetChildAsEight(1).GetStreamDictionary().GetChild(CacheKey.Alternate);
+                Tree.Core.TreeNode alternate = this.BackingArray().GetStreamChild(1).GetStreamDictionary().GetChild(CacheKey.Alternate);
                 if (alternate == null)
                     return null;
                 return PdfDirectObject.CreateFromPOS(alternate);

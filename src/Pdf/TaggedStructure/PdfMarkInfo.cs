@@ -40,8 +40,8 @@ namespace Pdf.TaggedStructure
         {
             get
             {
-                // GetStream here yields the boolean node for the key; a missing entry gives null.
-                BooleanNode uo = GetRootRecord().GetStream(CacheKey.Marked);
+                // GetBoolean yields the boolean node for the key; a missing entry gives null.
+                BooleanNode uo = GetRootRecord().GetBoolean(CacheKey.Marked);
                 if (uo != null)
                 {
                     return PdfBooleanObject.CreateFromPOS(uo);
@@ -58,7 +58,7 @@ namespace Pdf.TaggedStructure
         {
             get
             {
-                BooleanNode uo = GetRootRecord().GetStream(CacheKey.UserProperties);
+                BooleanNode uo = GetRootRecord().GetBoolean(CacheKey.UserProperties);
                 if (uo != null)
                 {
                     return PdfBooleanObject.CreateFromPOS(uo);
@@ -74,7 +74,7 @@ namespace Pdf.TaggedStructure
          {
              get
              {
-                 BooleanNode uo = GetRootRecord().GetStream(CacheKey.Suspects);
+                 BooleanNode uo = GetRootRecord().GetBoolean(CacheKey.Suspects);
                  if (uo != null)
                  {
                      return PdfBooleanObject.CreateFromPOS(uo);

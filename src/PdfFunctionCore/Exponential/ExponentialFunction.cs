@@ -19,7 +19,7 @@ namespace PdfFunctionCore.Exponential
                 startValues = new double[start.GetArray().Count];
                 for (int i = 0; i < start.GetArray().Count; i++)
                 {
-                    startValues[i] = start.GetArray().GetChildAsSix(i).GetDoubleValue();
+                    startValues[i] = start.GetArray().GetNumberChild(i).GetDoubleValue();
                 }
             }
             else
@@ -33,7 +33,7 @@ namespace PdfFunctionCore.Exponential
                 endValues = new double[end.GetArray().Count];
                 for (int i = 0; i < end.GetArray().Count; i++)
                 {
-                    endValues[i] = end.GetArray().GetChildAsSix(i).GetDoubleValue();
+                    endValues[i] = end.GetArray().GetNumberChild(i).GetDoubleValue();
                 }
             }
             else

@@ -24,7 +24,7 @@ namespace PdfFunctionCore.Sampled
             DecodeArrays.DecodeArray decodeArray;
             for (int i = 0; i < sizeValues.Count; i++)
             {
-                sizes[i] = sizeValues.GetChildAsThree(i).GetIntValue();
+                sizes[i] = sizeValues.GetIntegerChild(i).GetIntValue();
             }
 
             bitsPerSample = function.BitsPerSample.GetInteger().GetIntValue();
@@ -34,7 +34,7 @@ namespace PdfFunctionCore.Sampled
             {
                 for (int i = 0; i < sizes.Length * 2; i++)
                 {
-                    encode[i] = encodeArray.GetArray().GetChildAsSix(i).GetDoubleValue();
+                    encode[i] = encodeArray.GetArray().GetNumberChild(i).GetDoubleValue();
                 }
             }
             else
@@ -52,7 +52,7 @@ namespace PdfFunctionCore.Sampled
             {
                 for (int o = 0; o < range.Length; o++)
                 {
-                    decode[o] = decodeArray.GetArray().GetChildAsSix(o).GetDoubleValue();
+                    decode[o] = decodeArray.GetArray().GetNumberChild(o).GetDoubleValue();
                 }
             }
             else

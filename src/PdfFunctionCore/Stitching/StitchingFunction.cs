@@ -20,7 +20,7 @@ namespace PdfFunctionCore.Stitching
                 bounds = new double[boundsArray.GetArray().Count];
                 for (int e = 0; e < boundsArray.GetArray().Count; e++)
                 {
-                    bounds[e] = boundsArray.GetArray().GetChildAsSix(e).GetDoubleValue();
+                    bounds[e] = boundsArray.GetArray().GetNumberChild(e).GetDoubleValue();
                 }
             }
 
@@ -30,7 +30,7 @@ namespace PdfFunctionCore.Stitching
                 encode = new double[encodeArray.GetArray().Count];
                 for (int i = 0; i < encodeArray.GetArray().Count; i++)
                 {
-                    encode[i] = encodeArray.GetArray().GetChildAsSix(i).GetDoubleValue();
+                    encode[i] = encodeArray.GetArray().GetNumberChild(i).GetDoubleValue();
                 }
             }
 

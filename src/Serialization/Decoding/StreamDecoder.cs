@@ -259,7 +259,7 @@ namespace Serialization.Decoding
                 // The position just after the keyword. The data is read from here once the line
                 // ending has been checked.
                 long dataStart = InstanceHolder40.Invoke(BaseStream, InstanceHolder40.Slot3);
-                PdfInteger length = dictionary.GetBoolean(CacheKey.Length);
+                PdfInteger length = dictionary.GetInteger(CacheKey.Length);
                 if ((NumericNode)length == (NumericNode)null)
                 {
                     throw new PageException(ResourceKeyProvider.StringLookup.GetMessage(unchecked(1874089797 ^ 1874150107)));

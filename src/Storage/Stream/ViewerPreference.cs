@@ -95,7 +95,7 @@ namespace Viewer.Window
 		{
 			get
 			{
-				BooleanNodes.BooleanNode a = GetRootRecord().GetStream(App.Caching2.CacheKey.HideToolbar);
+				BooleanNodes.BooleanNode a = GetRootRecord().GetBoolean(App.Caching2.CacheKey.HideToolbar);
 				if (a != null)
 				{
 					return PdfBooleans.PdfBooleanObject.CreateFromPOS(a);
@@ -111,7 +111,7 @@ namespace Viewer.Window
 		{
 			get
 			{
-				BooleanNodes.BooleanNode a = GetRootRecord().GetStream(App.Caching2.CacheKey.HideMenubar);
+				BooleanNodes.BooleanNode a = GetRootRecord().GetBoolean(App.Caching2.CacheKey.HideMenubar);
 				if (a != null)
 				{
 					return PdfBooleans.PdfBooleanObject.CreateFromPOS(a);
@@ -126,7 +126,7 @@ namespace Viewer.Window
 		{
 			get
 			{
-				BooleanNodes.BooleanNode a = GetRootRecord().GetStream(App.Caching2.CacheKey.HideWindowUI);
+				BooleanNodes.BooleanNode a = GetRootRecord().GetBoolean(App.Caching2.CacheKey.HideWindowUI);
 				if (a != null)
 				{
 					return PdfBooleans.PdfBooleanObject.CreateFromPOS(a);
@@ -141,7 +141,7 @@ namespace Viewer.Window
 		{
 			get
 			{
-				BooleanNodes.BooleanNode a = GetRootRecord().GetStream(App.Caching2.CacheKey.FitWindow);
+				BooleanNodes.BooleanNode a = GetRootRecord().GetBoolean(App.Caching2.CacheKey.FitWindow);
 				if (a != null)
 				{
 					return PdfBooleans.PdfBooleanObject.CreateFromPOS(a);
@@ -156,7 +156,7 @@ namespace Viewer.Window
 		{
 			get
 			{
-				BooleanNodes.BooleanNode a = GetRootRecord().GetStream(App.Caching2.CacheKey.CenterWindow);
+				BooleanNodes.BooleanNode a = GetRootRecord().GetBoolean(App.Caching2.CacheKey.CenterWindow);
 				if (a != null)
 				{
 					return PdfBooleans.PdfBooleanObject.CreateFromPOS(a);
@@ -171,7 +171,7 @@ namespace Viewer.Window
 		{
 			get
 			{
-				BooleanNodes.BooleanNode a = GetRootRecord().GetStream(App.Caching2.CacheKey.DisplayDocTitle);
+				BooleanNodes.BooleanNode a = GetRootRecord().GetBoolean(App.Caching2.CacheKey.DisplayDocTitle);
 				if (a != null)
 				{
 					return PdfBooleans.PdfBooleanObject.CreateFromPOS(a);
@@ -190,7 +190,7 @@ namespace Viewer.Window
 		{
 			get
 			{
-				PdfNames.PdfName a = GetRootRecord().GetDictionary(App.Caching2.CacheKey.NonFullScreenPageMode);
+				PdfNames.PdfName a = GetRootRecord().GetName(App.Caching2.CacheKey.NonFullScreenPageMode);
 				if (a != null)
 				{
 					return Naming.NameWrapper.CreateFromPOS(a);

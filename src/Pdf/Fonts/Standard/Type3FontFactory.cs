@@ -67,7 +67,7 @@ namespace Pdf.Fonts.Standard
 
             for (int code = firstChar.GetIntValue(); code <= (int)lastChar; code++)
             {
-                glyphWidths[code] = widths.GetChildAsSix(code - firstChar.GetIntValue()).GetDoubleValue() / 1000d;
+                glyphWidths[code] = widths.GetNumberChild(code - firstChar.GetIntValue()).GetDoubleValue() / 1000d;
             }
 
             for (int code = lastChar.GetIntValue() + 1; code < 256; code++)

@@ -37,7 +37,7 @@ namespace Pdf.Security.Standard
         {
             get
             {
-                BooleanNode encryptMetadata = GetRootRecord().GetStream(CacheKey.EncryptMetadata);
+                BooleanNode encryptMetadata = GetRootRecord().GetBoolean(CacheKey.EncryptMetadata);
                 if (encryptMetadata != null)
                     return PdfBooleanObject.CreateFromPOS(encryptMetadata);
                 return null;
