@@ -7,7 +7,7 @@ namespace Tests.Checks;
 
 public class FieldWithoutKidsTests
 {
-    // Job 2 over a form whose text field has neither kids nor a widget of its own: the field is
+    // Validation over a form whose text field has neither kids nor a widget of its own: the field is
     // terminal and no check stops on an error.
     [Fact]
     public async Task FieldWithoutKidsIsTerminal()

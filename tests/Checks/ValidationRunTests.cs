@@ -14,7 +14,7 @@ namespace Tests.Checks;
 
 public class ValidationRunTests
 {
-    // Job 2: the three roots the main window builds run together over one file. An untagged page
+    // The three roots the main window builds run together over one file. An untagged page
     // has no MarkInfo, metadata or title, so the PDF/UA and WCAG sets fail, the quality set warns
     // of the missing headings, and no check stops on an error.
     [Fact]
@@ -38,7 +38,7 @@ public class ValidationRunTests
         Assert.All(marked, check => Assert.Equal((0, 1), (check.PassedCount, check.FailedCount)));
     }
 
-    // Job 2 over a tagged page: every check runs to its end and has a caption. The reserved
+    // Validation over a tagged page: every check runs to its end and has a caption. The reserved
     // structure types are hidden strings, so P is not reserved in this build and the remapping
     // check fails on it with its message, read under the name that the resource accessor gives.
     [Fact]

@@ -40,7 +40,7 @@ public class HtmlPreviewTests : IDisposable
         }
     }
 
-    // Job 7: the preview of a tagged page holds the text of each tagged paragraph, in the order of
+    // The preview of a tagged page holds the text of each tagged paragraph, in the order of
     // the structure tree, each in its own element.
     [Fact]
     public void PreviewGivesTheTextOfEachStructureElementInOrder()

@@ -36,7 +36,7 @@ public class ReportTemplateTests
     private static object Call(MainForm form, string name, params object[] args) =>
         typeof(MainForm).GetMethod(name, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, args);
 
-    // Job 4: the PDF/UA template is given the language, title and creation date the report sets,
+    // The PDF/UA template is given the language, title and creation date the report sets,
     // a row's value is written in the row's element with a subset of a report font beside the
     // program, the other languages' sections are removed, and the report is written to a file.
     [Fact]
@@ -79,7 +79,7 @@ public class ReportTemplateTests
         }
     }
 
-    // Job 5: the WCAG report's outline, the heading entry, open on its three section entries.
+    // The WCAG report's outline, the heading entry, open on its three section entries.
     [Fact]
     public void ReportOutlineHasTheHeadingAndItsThreeSections()
     {

@@ -16,7 +16,7 @@ public class DialogTests
         control.Width > 0 && control.Height > 0
         && (control.Parent == null || control.Parent.ClientRectangle.Contains(control.Bounds) && Seen(control.Parent));
 
-    // Job 9: the dialog shows its accept button, and accepting the language that was already
+    // The dialog shows its accept button, and accepting the language that was already
     // chosen closes the dialog without storing anything or restarting the program.
     [Fact]
     public void AcceptingTheSameLanguageOnlyClosesTheDialog()
@@ -31,7 +31,7 @@ public class DialogTests
         }
     }
 
-    // Job 10: the about dialog shows the program's version.
+    // The about dialog shows the program's version.
     [Fact]
     public void AboutShowsTheProgramVersion()
     {

@@ -11,7 +11,7 @@ namespace Tests.Ui;
 [Collection("Windows")]
 public class ErrorFormTests
 {
-    // Job 11: the error list shows every exception it is given, with its message and type, and
+    // The error list shows every exception it is given, with its message and type, and
     // the single-error form shows the message that says what failed above its exception.
     [Fact]
     public void ErrorListShowsEachExceptionItIsGiven()

@@ -14,7 +14,7 @@ public class MainWindowTests
     private static T Field<T>(MainForm form, string name) =>
         (T)typeof(MainForm).GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form);
 
-    // Job 1: opening a file shows its page-1 picture and its document fields: file name,
+    // Opening a file shows its page-1 picture and its document fields: file name,
     // language, page count, and the no-tags text for a file without a structure tree.
     [Fact]
     public void OpeningAFileFillsTheDocumentFields()
@@ -44,7 +44,7 @@ public class MainWindowTests
         }
     }
 
-    // Job 12: the context menu of a document field holds the copy command alone, which puts the
+    // The context menu of a document field holds the copy command alone, which puts the
     // field's whole text on the clipboard.
     [Fact]
     public void CopyingAFieldPutsItsTextOnTheClipboard()
@@ -62,7 +62,7 @@ public class MainWindowTests
         }
     }
 
-    // Job 13: closing the window removes the temporary folder that the preview of the document
+    // Closing the window removes the temporary folder that the preview of the document
     // was written to.
     [Fact]
     public void ClosingTheWindowRemovesTheTemporaryFolder()

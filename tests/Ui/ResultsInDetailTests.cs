@@ -13,7 +13,7 @@ namespace Tests.Ui;
 [Collection("Windows")]
 public class ResultsInDetailTests
 {
-    // Job 3: the results in detail open on the summary row that was picked, as the main window
+    // The results in detail open on the summary row that was picked, as the main window
     // asks for it: that row has the focus and is expanded, under the expanded set it belongs to,
     // while the other two sets stay collapsed.
     [Fact]

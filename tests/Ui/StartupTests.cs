@@ -12,7 +12,7 @@ namespace Tests.Ui;
 [Collection("Windows")]
 public class StartupTests
 {
-    // Job 0: started with a culture argument, the program runs in that culture and shows the main
+    // Started with a culture argument, the program runs in that culture and shows the main
     // window.
     [Fact]
     public void StartRunsInTheGivenCultureAndShowsTheMainWindow()

@@ -11,7 +11,7 @@ namespace Tests.Ui;
 [Collection("Windows")]
 public class StatisticsTests
 {
-    // Job 8: the statistics tree, on screen, counts the structure elements by type, below their
+    // The statistics tree, on screen, counts the structure elements by type, below their
     // total, with the form fields and annotations after them.
     [Fact]
     public void StatisticsCountTheStructureElementsByType()

@@ -14,7 +14,7 @@ namespace Tests.Ui;
 [Collection("Windows")]
 public class StructureRoleMapTests
 {
-    // Job 6: an element whose type maps to a type that the role map does not hold shows that
+    // An element whose type maps to a type that the role map does not hold shows that
     // type as its role in the properties, rather than failing.
     [Fact]
     public void RoleChainEndingOutsideTheMapShowsItsLastType()

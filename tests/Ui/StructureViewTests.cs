@@ -11,7 +11,7 @@ namespace Tests.Ui;
 [Collection("Windows")]
 public class StructureViewTests
 {
-    // Job 6: the logical structure view lists the document's structure tree, its first element
+    // The logical structure view lists the document's structure tree, its first element
     // opened on the elements below it.
     [Fact]
     public void StructureViewListsTheStructureElements()
