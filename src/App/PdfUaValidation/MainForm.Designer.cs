@@ -223,14 +223,14 @@ namespace App.PdfUaValidation
             resources.ApplyResources(this.buttonOpen, "buttonOpen");
             this.buttonOpen.Enabled = false;
             this.buttonOpen.Name = "buttonOpen";
-            this.buttonOpen.Click += new System.EventHandler(this.OnStructuralViewClick2);
+            this.buttonOpen.Click += new System.EventHandler(this.OnStructuralViewClick);
             // 
             // buttonSearch: the screen reader preview
             // 
             resources.ApplyResources(this.buttonSearch, "buttonSearch");
             this.buttonSearch.Enabled = false;
             this.buttonSearch.Name = "buttonSearch";
-            this.buttonSearch.Click += new System.EventHandler(this.OnStructuralViewClick);
+            this.buttonSearch.Click += new System.EventHandler(this.OnPreviewClick);
             // 
             // buttonHelp: the statistics
             // 
@@ -643,7 +643,7 @@ namespace App.PdfUaValidation
             resources.ApplyResources(this.buttonExpandAll, "buttonExpandAll");
             this.buttonExpandAll.Enabled = false;
             this.buttonExpandAll.Name = "buttonExpandAll";
-            this.buttonExpandAll.Click += new System.EventHandler(this.LoadTemplateLists);
+            this.buttonExpandAll.Click += new System.EventHandler(this.SavePdfUaReport);
             resources.ApplyResources(this.buttonPrevious, "buttonPrevious");
             this.buttonPrevious.Enabled = false;
             this.buttonPrevious.Name = "buttonPrevious";
@@ -651,7 +651,7 @@ namespace App.PdfUaValidation
             resources.ApplyResources(this.buttonCollapseAll, "buttonCollapseAll");
             this.buttonCollapseAll.Enabled = false;
             this.buttonCollapseAll.Name = "buttonCollapseAll";
-            this.buttonCollapseAll.Click += new System.EventHandler(this.BuildTemplateLists);
+            this.buttonCollapseAll.Click += new System.EventHandler(this.SaveWcagReport);
             resources.ApplyResources(this.buttonNext, "buttonNext");
             this.buttonNext.Enabled = false;
             this.buttonNext.Name = "buttonNext";

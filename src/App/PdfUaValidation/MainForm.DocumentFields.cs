@@ -215,7 +215,7 @@ namespace App.PdfUaValidation
             ShowReport(AccessibilityChecker.StructuralViewForm.ConformanceStandard.PdfUa, errorIssues.Id);
         }
 
-        void OnStructuralViewClick2(object sender, EventArgs e)
+        void OnStructuralViewClick(object sender, EventArgs e)
         {
             Cursor.Current = Cursors.WaitCursor;
             try

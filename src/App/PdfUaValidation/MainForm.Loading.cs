@@ -90,8 +90,8 @@ namespace App.PdfUaValidation
 					{
 						try
 						{
-							pageTree?.Close();
-							pageTree = null;
+							previewForm?.Close();
+							previewForm = null;
 							ResetControlStates(true);
 							TryDeleteTempFolder(tempDirectory);
 							IPdfFile loadedDocument = PageDocument.OpenFile(filePath);
@@ -243,7 +243,7 @@ namespace App.PdfUaValidation
 				tempDirectory = preview.folder;
 				previewUri = new Uri(preview.page);
 			}
-			pageTree?.NavigateTo(previewUri);
+			previewForm?.NavigateTo(previewUri);
 		}
 
 		/// <summary>

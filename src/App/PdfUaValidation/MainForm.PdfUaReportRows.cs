@@ -8,7 +8,7 @@ namespace App.PdfUaValidation
         /// inside each list is the order they are handed on, so inserting or moving a row shifts
         /// every row after it.
         /// </summary>
-        private void LoadTemplateLists(object sender, System.EventArgs e)
+        private void SavePdfUaReport(object sender, System.EventArgs e)
         {
             System.Collections.Generic.List<(string, string, bool, int)> headings = new System.Collections.Generic.List<(string, string, bool, int)>();
             headings.Add((ResourceKeyProvider.StringLookup.GetMessage(-550927378 ^ -550902706), PAC.Properties.Resources.Template_H2_Document, false, 0));

@@ -21,22 +21,22 @@ namespace App.PdfUaValidation
 {
     internal partial class MainForm : XtraForm
     {
-        private void SaveReports(bool a,
-            IReadOnlyCollection<(string, string, bool, int)> b,
-            IReadOnlyCollection<(string, string, bool, int)> c,
-            IReadOnlyCollection<(string, string, bool, int)> d,
-            IReadOnlyCollection<(string, string, bool, int)> e)
+        private void SaveReports(bool wcag,
+            IReadOnlyCollection<(string, string, bool, int)> headings,
+            IReadOnlyCollection<(string, string, bool, int)> labels,
+            IReadOnlyCollection<(string, string, bool, int)> descriptions,
+            IReadOnlyCollection<(string, string, bool, int)> titles)
         {
             var name = Path.GetFileNameWithoutExtension(filePath);
             var t = Path.GetDirectoryName(filePath);
             saveFileDialog.InitialDirectory = t;
-            saveFileDialog.FileName = name + (a
+            saveFileDialog.FileName = name + (wcag
                 ? ResourceKeyProvider.StringLookup.GetMessage(-1231480386 ^ 1104931805 ^ -146631553)
                 : ResourceKeyProvider.StringLookup.GetMessage(-1902922417 ^ -1902915397));
             // If the dialog is cancelled, nothing is built or written.
             if (saveFileDialog.ShowDialog(this) != DialogResult.OK)
                 return;
-            var r = a ? Resources.PAC_report_WCAG_2023 : Resources.PAC_report_PDF_UA_2023;
+            var r = wcag ? Resources.PAC_report_WCAG_2023 : Resources.PAC_report_PDF_UA_2023;
             // The document is opened over a copy of the template bytes in a chunked buffer sized
             // from the resource length.
             var buffer = new ChunkedByteArray(r.LongLength);
@@ -69,7 +69,7 @@ namespace App.PdfUaValidation
             // Item2 of each tuple is scanned for characters: it is the text that ApplyLabelValues
             // draws with this subset.
             CollectCharacters(characters, font,
-                (from u in b
+                (from u in headings
                     select u.Item2).ToArray());
             var subset = GlyphSubsetter.CreateSubset(font, characters);
 
@@ -79,7 +79,7 @@ namespace App.PdfUaValidation
             var characters2 = new SortedSet<GlyphSubsetter.GlyphMapping>(
                 new GlyphSubsetter.GlyphMappingComparer());
             CollectCharacters(characters2, font2,
-                (from u in d
+                (from u in descriptions
                     select u.Item2).ToArray());
             var subset2 = GlyphSubsetter.CreateSubset(font2, characters2);
 
@@ -89,7 +89,7 @@ namespace App.PdfUaValidation
             var characters3 = new SortedSet<GlyphSubsetter.GlyphMapping>(
                 new GlyphSubsetter.GlyphMappingComparer());
             CollectCharacters(characters3, font3,
-                (from u in c
+                (from u in labels
                     select u.Item2).ToArray());
             var subset3 = GlyphSubsetter.CreateSubset(font3, characters3);
 
@@ -99,30 +99,30 @@ namespace App.PdfUaValidation
             var characters4 = new SortedSet<GlyphSubsetter.GlyphMapping>(
                 new GlyphSubsetter.GlyphMappingComparer());
             CollectCharacters(characters4, font4,
-                (from u in e
+                (from u in titles
                     select u.Item2).ToArray());
             var subset4 = GlyphSubsetter.CreateSubset(font4, characters4);
 
-            // Each collection must go with the subset built from its own texts: b/font, d/font2,
-            // c/font3, e/font4. A mismatched pair would leave glyphs missing from the embedded
-            // font.
-            ApplyLabelValues(b, o, page, subset);
-            ApplyLabelValues(d, o, page, subset2);
-            ApplyLabelValues(c, o, page, subset3);
-            ApplyLabelValues(e, o, page, subset4);
+            // Each collection must go with the subset built from its own texts: headings/font,
+            // descriptions/font2, labels/font3, titles/font4. A mismatched pair would leave glyphs
+            // missing from the embedded font.
+            ApplyLabelValues(headings, o, page, subset);
+            ApplyLabelValues(descriptions, o, page, subset2);
+            ApplyLabelValues(labels, o, page, subset3);
+            ApplyLabelValues(titles, o, page, subset4);
             // The snapshot is taken after all label values are written, so the preview shows the
             // filled-in report.
-            var image = RenderPageSnapshot(page, a);
+            var image = RenderPageSnapshot(page, wcag);
             AddAnnotationToNode(ResourceKeyProvider.StringLookup.GetMessage(2049894217 - 1188222874 ^ 861694181),
                 document, page, image, Resources.Template_Document_Preview_Alt_Text);
             // Flag a chooses which severity drives the stamp, and the same severity supplies the
             // stamp's alternate text below.
-            var stamp = RenderStatusStamp(page, a ? detailSummaryItem.Severity : errorIssues.Severity, a);
+            var stamp = RenderStatusStamp(page, wcag ? detailSummaryItem.Severity : errorIssues.Severity, wcag);
             AddAnnotationToNode(ResourceKeyProvider.StringLookup.GetMessage(-1743864113 ^ -1743857229),
                 document, page, stamp,
-                GetCheckStatusText(a ? detailSummaryItem.Severity : errorIssues.Severity));
-            RemoveLanguageSections(o, page, !a);
-            BuildOutline(document.GetCatalog(), a);
+                GetCheckStatusText(wcag ? detailSummaryItem.Severity : errorIssues.Severity));
+            RemoveLanguageSections(o, page, !wcag);
+            BuildOutline(document.GetCatalog(), wcag);
 
             // A failed save returns before the open step, so the viewer is never launched on a
             // missing or partial file.

@@ -38,7 +38,7 @@ namespace App.PdfUaValidation
 {
     internal partial class MainForm : XtraForm
     {
-        private void OnStructuralViewClick(object sender, EventArgs e)
+        private void OnPreviewClick(object sender, EventArgs e)
         {
             Cursor.Current = Cursors.WaitCursor;
             try
@@ -86,23 +86,23 @@ namespace App.PdfUaValidation
                         return;
                     }
                 }
-                OnStructuralViewClick(sender, e);
+                OnPreviewClick(sender, e);
             }
         }
 
         private void ShowPreviewForm()
         {
-            if (pageTree == null)
-                pageTree = new WebViewForm();
-            pageTree.Text = string.Format(PAC.Properties.Resources.WindowCaptionPreview, Path.GetFileName(filePath));
-            pageTree.NavigateTo(previewUri);
-            pageTree.ShowDialog(this);
+            if (previewForm == null)
+                previewForm = new WebViewForm();
+            previewForm.Text = string.Format(PAC.Properties.Resources.WindowCaptionPreview, Path.GetFileName(filePath));
+            previewForm.NavigateTo(previewUri);
+            previewForm.ShowDialog(this);
             lock (document2)
             {
                 if (previewUri != null)
                     return;
-                pageTree.Close();
-                pageTree = null;
+                previewForm.Close();
+                previewForm = null;
             }
         }
 

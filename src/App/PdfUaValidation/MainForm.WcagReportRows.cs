@@ -14,7 +14,7 @@ internal partial class MainForm
 	/// flag, and a level. Nothing is saved until all four lists are complete, so any exception
 	/// raised while reading the form controls or the detail tree stops the save.
 	/// </summary>
-	private void BuildTemplateLists(object sender, EventArgs e)
+	private void SaveWcagReport(object sender, EventArgs e)
 	{
 		// These rows carry the fixed headings and column labels of the report body. Only the
 		// passed, warned and failed column rows set the third field to true. Every row here has

@@ -39,7 +39,7 @@ namespace App.PdfUaValidation
 
         private Uri previewUri;
 
-        private WebViewForm pageTree;
+        private WebViewForm previewForm;
 
         private readonly object syncLock;
 
