@@ -176,7 +176,7 @@ internal partial class PdfEncodedStream : Tree.Core.TreeNode
          // in the low 32 bits.
          var objectNumber = (uint)(((ObjectReference)Parent).GetObjectNumber() >> 32);
          uint generation = (uint)((ObjectReference)Parent).GetObjectNumber();
-         data = securityHandler.EncryptBlock(data, objectNumber, generation);
+         data = securityHandler.DecryptBlock(data, objectNumber, generation);
       }
 
       GetStreamDictionary().Write(a);
@@ -253,7 +253,7 @@ internal partial class PdfEncodedStream : Tree.Core.TreeNode
 
                var objectNumber = (uint)(((ObjectReference)Parent).GetObjectNumber() >> 32);
                uint generation = (uint)((ObjectReference)Parent).GetObjectNumber();
-               decodedData = securityHandler.EncryptBlock(decodedData, objectNumber, generation);
+               decodedData = securityHandler.DecryptBlock(decodedData, objectNumber, generation);
             }
 
             if (filters != null)
@@ -338,7 +338,7 @@ internal partial class PdfEncodedStream : Tree.Core.TreeNode
 
          var objectNumber = (uint)(((ObjectReference)Parent).GetObjectNumber() >> 32);
          uint  generation = (uint)((ObjectReference)Parent).GetObjectNumber();
-         data = securityHandler.DecryptBlock(data, objectNumber, generation);
+         data = securityHandler.EncryptBlock(data, objectNumber, generation);
       }
 
       SetEncodedData(data);

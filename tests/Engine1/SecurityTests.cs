@@ -35,7 +35,7 @@ public class SecurityTests
 
         using CipherTransform cipher = CipherTransform.Create(StreamDictionary.CreateFromPOS(dictionary), fileId);
 
-        var plain = cipher.EncryptBytes(Hex("430175c666b298d23093"), 7, 0);
+        var plain = cipher.DecryptBytes(Hex("430175c666b298d23093"), 7, 0);
         Assert.Equal("Hello, PDF", Encoding.ASCII.GetString(plain));
     }
 }

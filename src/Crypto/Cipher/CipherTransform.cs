@@ -8,14 +8,14 @@ namespace Crypto.Cipher
     /// </summary>
     internal abstract class CipherTransform : IDisposable
     {
-        public abstract Crypto.Core.ChunkedByteArray EncryptBlock(Crypto.Core.ChunkedByteArray data, uint objectNumber, uint generationNumber);
         public abstract Crypto.Core.ChunkedByteArray DecryptBlock(Crypto.Core.ChunkedByteArray data, uint objectNumber, uint generationNumber);
-        public abstract byte[] EncryptBytes(
+        public abstract Crypto.Core.ChunkedByteArray EncryptBlock(Crypto.Core.ChunkedByteArray data, uint objectNumber, uint generationNumber);
+        public abstract byte[] DecryptBytes(
             byte[] data,
             uint objectNumber,
             uint generationNumber
         );
-        public abstract byte[] DecryptBytes(
+        public abstract byte[] EncryptBytes(
             byte[] data,
             uint objectNumber,
             uint generationNumber

@@ -336,7 +336,7 @@ namespace Crypto.Transforms
             return result;
         }
 
-        public override byte[] EncryptBytes(byte[] data, uint objectNumber, uint generation)
+        public override byte[] DecryptBytes(byte[] data, uint objectNumber, uint generation)
         {
             if (version == 5)
             {
@@ -360,7 +360,7 @@ namespace Crypto.Transforms
             return ProcessBytes(data, 0, data.Length, array, array2, flag);
         }
 
-        public override ChunkedByteArray EncryptBlock(ChunkedByteArray data, uint objectNumber, uint generation)
+        public override ChunkedByteArray DecryptBlock(ChunkedByteArray data, uint objectNumber, uint generation)
         {
             if (version == 5)
             {
@@ -408,12 +408,12 @@ namespace Crypto.Transforms
                 return result;
             }
         }
-        public override ChunkedByteArray DecryptBlock(ChunkedByteArray data, uint objectNumber, uint generation)
+        public override ChunkedByteArray EncryptBlock(ChunkedByteArray data, uint objectNumber, uint generation)
         {
             throw new NotImplementedException();
         }
 
-        public override byte[] DecryptBytes(byte[] data, uint objectNumber, uint generation)
+        public override byte[] EncryptBytes(byte[] data, uint objectNumber, uint generation)
         {
             throw new NotImplementedException();
         }

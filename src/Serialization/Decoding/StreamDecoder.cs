@@ -134,9 +134,9 @@ namespace Serialization.Decoding
                 case TypeValuePair.PairKind.String:
                     // Literal strings go through the context whenever one is set, whatever the
                     // decrypt argument says. Hex strings also need decrypt to be true.
-                    return new PdfString(CryptoContext != null ? CryptoContext.EncryptBytes((byte[])token.GetValue(), objectNumber, generation) : (byte[])token.GetValue());
+                    return new PdfString(CryptoContext != null ? CryptoContext.DecryptBytes((byte[])token.GetValue(), objectNumber, generation) : (byte[])token.GetValue());
                 case TypeValuePair.PairKind.HexString:
-                    return new HexString(CryptoContext != null & decrypt ? CryptoContext.EncryptBytes((byte[])token.GetValue(), objectNumber, generation) : (byte[])token.GetValue());
+                    return new HexString(CryptoContext != null & decrypt ? CryptoContext.DecryptBytes((byte[])token.GetValue(), objectNumber, generation) : (byte[])token.GetValue());
                 case TypeValuePair.PairKind.ArrayStart:
                     return ReadArray(objectNumber, generation);
                 case TypeValuePair.PairKind.DictionaryStart:
