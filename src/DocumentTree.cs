@@ -12,7 +12,7 @@ using PdfIntegers2;
 using PdfModel;
 using PdfNames;
 using PdfStructure;
-using SKQvoRZkLlMbRU18kD4y;
+using KidKinds;
 using System;
 using Tree.Numerics;
 

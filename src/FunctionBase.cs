@@ -100,12 +100,12 @@ Functions
 	/// <summary>
 	/// Builds an evaluable instance with no input supplied.
 	/// </summary>
-	public abstract ayOo3abn8CFOErH6sd2.dUfSxpIzeedftDaNuiu CreateZeroInputFunction();
+	public abstract ColorValues.dUfSxpIzeedftDaNuiu CreateZeroInputFunction();
 	/// <summary>
 	/// Builds an evaluable instance for the given inputs; implementations may reject an input count
 	/// they do not take.
 	/// </summary>
-	public abstract ayOo3abn8CFOErH6sd2.dUfSxpIzeedftDaNuiu CreateFunction(double[] inputs);
+	public abstract ColorValues.dUfSxpIzeedftDaNuiu CreateFunction(double[] inputs);
 	public abstract int GetInputCount();
 	public virtual bool IsLinear()
 	{

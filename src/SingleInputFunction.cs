@@ -19,7 +19,7 @@ SingleInputFunctions
 	/// <summary>
 	/// With no input given, the value 0 stands in as the single input.
 	/// </summary>
-	public override ayOo3abn8CFOErH6sd2.dUfSxpIzeedftDaNuiu
+	public override ColorValues.dUfSxpIzeedftDaNuiu
 	CreateZeroInputFunction()
 	{
 	    return new qot9Afb3UYiSmx0AbyG.vEYIe2boFx9VMHqyOtv(0, this);
@@ -28,7 +28,7 @@ SingleInputFunctions
 	/// <summary>
 	/// Exactly one input is accepted; any other count throws with the count in the message.
 	/// </summary>
-	public override ayOo3abn8CFOErH6sd2.dUfSxpIzeedftDaNuiu
+	public override ColorValues.dUfSxpIzeedftDaNuiu
 	CreateFunction(double[] inputs)
 	{
 	    if (inputs.Length != 1)

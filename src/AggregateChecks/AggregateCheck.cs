@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using IndexedSequences;
-using ItgW0aOH4oArJi4yBONj;
+using CheckGroups;
 using Scoring;
 using ValidationReport;
 

@@ -3,7 +3,7 @@ using System.Linq;
 using Roles;
 using Tagging;
 using StructureTrees;
-using YHrvAQaeS69vT5XShqo;
+using StructureKids;
 
 namespace AltTextChecks2
 {

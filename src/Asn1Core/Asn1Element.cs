@@ -13,7 +13,7 @@ namespace Asn1Core
         /// </summary>
         protected readonly ElementBase Source;
 
-        public abstract DdpbydM6KsK3QJikwRF.ShapeType Type
+        public abstract ShapeTypes.ShapeType Type
         {
             get;
         }

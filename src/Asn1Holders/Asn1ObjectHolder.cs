@@ -1,4 +1,4 @@
-using IX6B0ZZwgi90dMl04W36;
+using ElementDictionaries;
 using Spatial;
 
 namespace Asn1Holders

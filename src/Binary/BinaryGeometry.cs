@@ -36,9 +36,9 @@ namespace Binary
         public StringObject Value()
             => (StringObject) this.GetSource();
 
-        public override DdpbydM6KsK3QJikwRF.ShapeType Type
+        public override ShapeTypes.ShapeType Type
         {
-            get => DdpbydM6KsK3QJikwRF.ShapeType.Binary;
+            get => ShapeTypes.ShapeType.Binary;
         }
     }
 }

@@ -1,5 +1,5 @@
 using System.Runtime.CompilerServices;
-using dQkdEvZjtBMURcP7vAcH;
+using StandardGlyphNames;
 using CustomFontEncodings;
 using Runtime;
 using System.Collections.Generic;

@@ -16,9 +16,9 @@ using Geometry.Matrices;
 using Geometry4;
 using Geometry6;
 using IssueSets;
-using ItgW0aOH4oArJi4yBONj;
+using CheckGroups;
 using MarkedContentModel;
-using lI0hlmOosQqQNxhKK6hA;
+using ExpressionFunctions;
 using MarkInfos;
 using Metadata;
 using OutlineGroups;
@@ -26,7 +26,7 @@ using OutlineModel;
 using PAC.Validation;
 using PathShapes;
 using Pdf.Annotations2;
-using ripSPKBNWdR8aQGt3Vf;
+using PageWrappers;
 using Shapes;
 using Shapes3;
 using StructureTreeNodes;
@@ -43,7 +43,7 @@ using ValidationReport;
 using ViewerPreferences;
 using XmlDocumentLoading;
 using XmlExport;
-using YwM3BDvj1rkiBmEhBMN;
+using PdfFiles;
 
 namespace CheckVisitors
 {

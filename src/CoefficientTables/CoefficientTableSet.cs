@@ -1,7 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Globalization;
-using dQkdEvZjtBMURcP7vAcH;
+using StandardGlyphNames;
 using FENREZA.Core.Properties;
 
 namespace CoefficientTables;

@@ -2,7 +2,7 @@ namespace Collection
 {
     using System;
     using System.Runtime.CompilerServices;
-    using rT9ReXrjR4HVjehrQ8m;
+    using GeometryKinds;
     using Spatial;
 
     internal class CollectionGeometry : Geometry7

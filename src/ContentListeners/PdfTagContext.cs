@@ -6,9 +6,9 @@ namespace ContentListeners
 	/// </summary>
 	internal interface PdfTagContext : IssueSets.IdentifiedNode, ValidationReport.CheckResult, System.Collections.Generic.IEnumerable<ValidationReport.CheckResult>, System.Collections.IEnumerable, System.IDisposable
 	{
-		YwM3BDvj1rkiBmEhBMN.IPdfFile CurrentDocument { get; set; }
+		PdfFiles.IPdfFile CurrentDocument { get; set; }
 
-		ripSPKBNWdR8aQGt3Vf.IPageWrapper CurrentPage { get; set; }
+		PageWrappers.IPageWrapper CurrentPage { get; set; }
 
 		SymbolNames.SymbolFilter PdfRoleMap { get; set; }
 

@@ -1,7 +1,7 @@
 using Geometry.Matrices;
 using Geometry4;
 using Geometry6;
-using NFSu5J5M5hrsgswk5dr;
+using PointLocations;
 using ReferencePairs;
 using System;
 using System.Collections.Generic;

@@ -1,7 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Text;
-using dQkdEvZjtBMURcP7vAcH;
+using StandardGlyphNames;
 using FontEncodings;
 
 namespace CustomFontEncodings

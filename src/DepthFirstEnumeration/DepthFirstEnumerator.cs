@@ -1,8 +1,8 @@
 using System;
 using System.Collections.Generic;
-using JHMUuYajNviw64Rxqqb;
+using StructureKidCollections;
 using Tagging;
-using YHrvAQaeS69vT5XShqo;
+using StructureKids;
 
 namespace DepthFirstEnumeration
 {

@@ -3,7 +3,7 @@ using System.Linq;
 using Document.Model;
 using Geometry6;
 using MarkedContentModel;
-using LEsHKo9mCCE9LmIInUJ;
+using MarkedContentRefs;
 using Pdf.StructureTree;
 using PlacementTypes;
 using Roles;
@@ -13,9 +13,9 @@ using TagUtilities;
 using TaggedStructure;
 using Tagging;
 using StructureTrees;
-using YwM3BDvj1rkiBmEhBMN;
-using lI0hlmOosQqQNxhKK6hA;
-using lkJNadRlhG4pSVw8iTg;
+using PdfFiles;
+using ExpressionFunctions;
+using AnnotationHolders;
 namespace DocumentServiceBridge {
     /// <summary>
     /// Implements IDocumentService by forwarding each member to one StructureTreeHelper query; the

@@ -35,11 +35,11 @@ namespace ElementExport
 			// is language then title.
 			List<XmlAttribute> list = this.CreateTitleAttributes(document);
 			list.ForEach(new Action<XmlAttribute>(appender.Append));
-			using (IEnumerator<YHrvAQaeS69vT5XShqo.StructureKid> enumerator = Source().Kids.GetEnumerator())
+			using (IEnumerator<StructureKids.StructureKid> enumerator = Source().Kids.GetEnumerator())
 			{
 				while (EnumeratorHelper.Invoke(enumerator, EnumeratorHelper.Instance))
 				{
-					YHrvAQaeS69vT5XShqo.StructureKid label = enumerator.Current;
+					StructureKids.StructureKid label = enumerator.Current;
 					// Each kid picks its own exporter, so nested structure is serialized
 					// recursively through the factory.
 					XmlBuilding.IXmlElementBuilder serializer = ExporterFactory.CreateWriter(label);

@@ -1,5 +1,5 @@
 using System;
-using uLZK5f6OQQjCruF4gYy;
+using FontDataReaders;
 using XNHchNPVAPjppVMr13R;
 
 namespace ExtendedHeaders

@@ -7,7 +7,7 @@ namespace FontEncodings
     using StartupNs;
     using Strings.Lookup;
     using Primitives;
-    using dQkdEvZjtBMURcP7vAcH;
+    using StandardGlyphNames;
     using System.Globalization;
     using FENREZA.Core.Properties;
 

@@ -1,7 +1,7 @@
 using System;
 using App.Caching2;
 using FontAttributeChecks;
-using p7W48lOHGQZXv0jENEme;
+using CheckKeys;
 using ObjectTree;
 using Payloads;
 using PdfNames;

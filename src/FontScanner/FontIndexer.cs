@@ -8,7 +8,7 @@ using System.Text;
 using OpenTypeFonts;
 using FontRecords;
 using TextExtraction2;
-using wVfRgNZiF5ZKT9DrluU8;
+using DefaultFontSources;
 using Archive;
 
 /// <summary>
@@ -25,7 +25,7 @@ class FontIndexer
 			new Dictionary
 			<string, List<FontRecords.FontEntry>>();
 		this.fontSource =
-			new wVfRgNZiF5ZKT9DrluU8.DefaultFontSource();
+			new DefaultFontSources.DefaultFontSource();
 	}
 
 	public FontIndexer(

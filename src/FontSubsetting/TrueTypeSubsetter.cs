@@ -7,7 +7,7 @@ using System.IO;
 using OpenTypeFonts;
 using IndexedFormat;
 using GlyphNaming;
-using gBJm24ZiIH7EVm1p4Ar5;
+using CmapSubtables;
 using FontMetrics;
 using IndexTables;
 using Fonts.Post;
@@ -30,7 +30,7 @@ using Exceptions;
 using ReaderErrors;
 using CharStrings;
 using CharStringAnalysis;
-using SH1DFBON5hMKjqQRUQwN;
+using PrivateDicts;
 #endregion
 namespace FontSubsetting
 {

@@ -16,14 +16,14 @@ namespace FontSubsetting2
         {
             // This replaces both caches with new empty ones. Any subset or glyph map built earlier
             // is dropped and will be rebuilt on the next GetSubsetFont call.
-            EncodingCache = new Dictionary<gBJm24ZiIH7EVm1p4Ar5.CmapSubtable, gBJm24ZiIH7EVm1p4Ar5.CmapSubtable>();
-            GlyphIdsCache = new Dictionary<gBJm24ZiIH7EVm1p4Ar5.CmapSubtable, Dictionary<uint, uint>>();
+            EncodingCache = new Dictionary<CmapSubtables.CmapSubtable, CmapSubtables.CmapSubtable>();
+            GlyphIdsCache = new Dictionary<CmapSubtables.CmapSubtable, Dictionary<uint, uint>>();
         }
 
-        private static Dictionary<gBJm24ZiIH7EVm1p4Ar5.CmapSubtable, gBJm24ZiIH7EVm1p4Ar5.CmapSubtable> EncodingCache;
-        private static Dictionary<gBJm24ZiIH7EVm1p4Ar5.CmapSubtable, Dictionary<uint, uint>> GlyphIdsCache;
+        private static Dictionary<CmapSubtables.CmapSubtable, CmapSubtables.CmapSubtable> EncodingCache;
+        private static Dictionary<CmapSubtables.CmapSubtable, Dictionary<uint, uint>> GlyphIdsCache;
 
-        public static FontModels.FontBase CreateSubset(gBJm24ZiIH7EVm1p4Ar5.CmapSubtable font, SortedSet<GlyphMapping> usedUnicodes)
+        public static FontModels.FontBase CreateSubset(CmapSubtables.CmapSubtable font, SortedSet<GlyphMapping> usedUnicodes)
         {
             switch (font.GetFormat())
             {
@@ -63,7 +63,7 @@ namespace FontSubsetting2
             {
                 // One character that FindAllByCodeUnit cannot find is enough to rule out the
                 // single-byte path.
-                if (dQkdEvZjtBMURcP7vAcH.GlyphName.FindAllByCodeUnit(usedUnicode.UnicodeValue) == null)
+                if (StandardGlyphNames.GlyphName.FindAllByCodeUnit(usedUnicode.UnicodeValue) == null)
                 {
                     return false;
                 }
@@ -236,7 +236,7 @@ namespace FontSubsetting2
 
         private static PdfStreams2.PdfEncodedStream GetFlags(OpenTypeFonts.OpenTypeFont font, SortedSet<GlyphMapping> usedGlyph, bool includeDW)
         {
-            gBJm24ZiIH7EVm1p4Ar5.CmapSubtable encoding = GetSubsetFont(font, usedGlyph);
+            CmapSubtables.CmapSubtable encoding = GetSubsetFont(font, usedGlyph);
             // The buffer starts with a capacity of 65536 bytes.
             Buffers.ByteBuffer outStream = new Buffers.ByteBuffer(65536);
             Writing.FontWriter indirectWriter = new Writing.FontWriter(outStream);
@@ -446,9 +446,9 @@ namespace FontSubsetting2
             return wArray;
         }
 
-        public static gBJm24ZiIH7EVm1p4Ar5.CmapSubtable GetSubsetFont(OpenTypeFonts.OpenTypeFont font, SortedSet<GlyphMapping> usedGlyphs)
+        public static CmapSubtables.CmapSubtable GetSubsetFont(OpenTypeFonts.OpenTypeFont font, SortedSet<GlyphMapping> usedGlyphs)
         {
-            gBJm24ZiIH7EVm1p4Ar5.CmapSubtable encoding;
+            CmapSubtables.CmapSubtable encoding;
             // The cache is keyed only by font, so the subset built for the first set of used
             // glyphs is reused for every later call on the same font until ResetCaches runs.
             // Glyphs added by later calls are not in the cached subset.
@@ -472,7 +472,7 @@ namespace FontSubsetting2
             return encoding;
         }
 
-        public static Dictionary<uint, uint> GetGlyphMap(gBJm24ZiIH7EVm1p4Ar5.CmapSubtable font)
+        public static Dictionary<uint, uint> GetGlyphMap(CmapSubtables.CmapSubtable font)
         {
             Dictionary<uint, uint> glyphIds;
             if (!GlyphIdsCache.TryGetValue(font, out glyphIds))
@@ -482,9 +482,9 @@ namespace FontSubsetting2
             return glyphIds;
         }
 
-        public static gBJm24ZiIH7EVm1p4Ar5.CmapSubtable GetSubsetKey(gBJm24ZiIH7EVm1p4Ar5.CmapSubtable encoding)
+        public static CmapSubtables.CmapSubtable GetSubsetKey(CmapSubtables.CmapSubtable encoding)
         {
-            gBJm24ZiIH7EVm1p4Ar5.CmapSubtable realFont;
+            CmapSubtables.CmapSubtable realFont;
             if (!EncodingCache.TryGetValue(encoding, out realFont))
             {
                 throw new Exception(ResourceKeyProvider.StringLookup.GetMessage(311347596 ^ 311347396));
@@ -574,8 +574,8 @@ namespace FontSubsetting2
         static GlyphSubsetter()
         {
             Runtime.StartupController.Initialize();
-            EncodingCache = new Dictionary<gBJm24ZiIH7EVm1p4Ar5.CmapSubtable, gBJm24ZiIH7EVm1p4Ar5.CmapSubtable>();
-            GlyphIdsCache = new Dictionary<gBJm24ZiIH7EVm1p4Ar5.CmapSubtable, Dictionary<uint, uint>>();
+            EncodingCache = new Dictionary<CmapSubtables.CmapSubtable, CmapSubtables.CmapSubtable>();
+            GlyphIdsCache = new Dictionary<CmapSubtables.CmapSubtable, Dictionary<uint, uint>>();
         }
 
         internal struct GlyphMapping

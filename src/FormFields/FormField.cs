@@ -10,7 +10,7 @@ using FormFieldCollections;
 using KidCollections;
 using PdfAnnotations2;
 using PdfTextValues;
-using YNGgd6IX81nZ486YR0J;
+using TextAlignments;
 
 namespace FormFields
 {

@@ -45,13 +45,13 @@ namespace Formatting
         /// <summary>
         /// Gets the rectangle (BBox) wholly enclosing all content in this element. The interpretation of this attribute depends on the element type.
         /// </summary>
-        public GvtM6KJT5QgaKDKPhTF.Lfay5NJCadpWafLGleJ GetBoundingBox()
+        public RectangleObjects.Lfay5NJCadpWafLGleJ GetBoundingBox()
         {
             // An unset bounding box reads as null rather than as an empty rectangle.
             if (this.GetPropertyBag().BBox != null)
             {
                 // A fresh wrapper is built around the stored value on each call.
-                return GvtM6KJT5QgaKDKPhTF.Lfay5NJCadpWafLGleJ.Wrap(this.GetPropertyBag().BBox);
+                return RectangleObjects.Lfay5NJCadpWafLGleJ.Wrap(this.GetPropertyBag().BBox);
             }
 
             return null;
@@ -60,7 +60,7 @@ namespace Formatting
         /// <summary>
         /// Sets the rectangle (BBox) wholly enclosing all content in this element.
         /// </summary>
-        public void SetBoundingBox(GvtM6KJT5QgaKDKPhTF.Lfay5NJCadpWafLGleJ box)
+        public void SetBoundingBox(RectangleObjects.Lfay5NJCadpWafLGleJ box)
         {
             // Passing null clears the attribute. Otherwise only the core object of the box is
             // stored, not the wrapper passed in.

@@ -2,7 +2,7 @@ namespace GlyphNames
 {
     using System;
     using System.Text;
-    using dQkdEvZjtBMURcP7vAcH;
+    using StandardGlyphNames;
 
     internal class GlyphNameConverter
     {

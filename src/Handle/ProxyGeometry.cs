@@ -35,9 +35,9 @@ namespace Handle
         public NameObject Handle()
             => (NameObject) this.GetSource();
 
-        public override DdpbydM6KsK3QJikwRF.ShapeType Type
+        public override ShapeTypes.ShapeType Type
         {
-            get => DdpbydM6KsK3QJikwRF.ShapeType.Proxy;
+            get => ShapeTypes.ShapeType.Proxy;
         }
     }
 }

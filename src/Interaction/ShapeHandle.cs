@@ -1,5 +1,5 @@
 using Shapes;
-using QytNFrH0i9aKO24WgD8;
+using ContentNodeLists;
 
 namespace Interaction
 {

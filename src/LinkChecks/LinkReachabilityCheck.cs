@@ -6,7 +6,7 @@ using System.Threading.Tasks;
 using Annotations.Core;
 using Annotations.Link;
 using Annotations.Uri;
-using lkJNadRlhG4pSVw8iTg;
+using AnnotationHolders;
 using PdfTagging2;
 using Roles;
 using Tagging;

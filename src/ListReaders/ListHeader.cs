@@ -7,7 +7,7 @@ namespace ListReaders
 	/// </summary>
 	internal class ListHeader
 	{
-		public ListHeader(uint requestID, uLZK5f6OQQjCruF4gYy.FontDataReader source)
+		public ListHeader(uint requestID, FontDataReaders.FontDataReader source)
 		{
 			ushort count = default(ushort);
 			id = requestID;

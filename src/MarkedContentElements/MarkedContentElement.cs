@@ -1,7 +1,7 @@
 using Tagging;
 using PdfTextLayout;
 using MarkedContentModel;
-using QytNFrH0i9aKO24WgD8;
+using ContentNodeLists;
 using System.Diagnostics;
 using System.Collections.Generic;
 using Model;

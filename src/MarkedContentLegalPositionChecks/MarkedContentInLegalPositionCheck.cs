@@ -3,10 +3,10 @@ using System.Collections.Generic;
 using System.Linq;
 using FENREZA.Matterhorn.Properties;
 using MarkedContentModel;
-using LEsHKo9mCCE9LmIInUJ;
+using MarkedContentRefs;
 using Roles;
 using Tagging;
-using YHrvAQaeS69vT5XShqo;
+using StructureKids;
 
 namespace MarkedContentLegalPositionChecks
 {

@@ -1,5 +1,5 @@
 using System;
-using LEsHKo9mCCE9LmIInUJ;
+using MarkedContentRefs;
 using Pdf.FormXObjects2;
 using PdfStructureTree;
 using DocumentHost;

@@ -2,7 +2,7 @@ using System.Runtime.CompilerServices;
 using PdfTextLayout;
 using Model;
 using ObjectWrappers;
-using QytNFrH0i9aKO24WgD8;
+using ContentNodeLists;
 using FilterCollections;
 
 namespace Markup

@@ -8,7 +8,7 @@ using Geometry6;
 using StructureNodes;
 using Constraints;
 using ParentTrees;
-using QytNFrH0i9aKO24WgD8;
+using ContentNodeLists;
 using TextRuns;
 using Elements2;
 using Interaction;

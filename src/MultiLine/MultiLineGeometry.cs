@@ -1,7 +1,7 @@
 namespace MultiLine
 {
     using System.Runtime.CompilerServices;
-    using rT9ReXrjR4HVjehrQ8m;
+    using GeometryKinds;
     using Spatial;
 
     internal class MultiLineGeometry : Geometry7

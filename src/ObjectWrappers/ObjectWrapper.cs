@@ -5,7 +5,7 @@ using StructureNodes;
 using Model;
 using Constraints;
 using ParentTrees;
-using QytNFrH0i9aKO24WgD8;
+using ContentNodeLists;
 using TextRuns;
 using Elements2;
 using Markup;

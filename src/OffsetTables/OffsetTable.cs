@@ -1,4 +1,4 @@
-using uLZK5f6OQQjCruF4gYy;
+using FontDataReaders;
 
 namespace OffsetTables
 {

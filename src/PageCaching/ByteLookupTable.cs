@@ -6,7 +6,7 @@ namespace PageCaching
 	{
 		private readonly Dictionary<byte, List<uint>> positionsByValue;
 
-		public ByteLookupTable(uLZK5f6OQQjCruF4gYy.FontDataReader source, ushort platformID, ushort encodingID)
+		public ByteLookupTable(FontDataReaders.FontDataReader source, ushort platformID, ushort encodingID)
 			: base(0, platformID, encodingID)
 		{
 			// The table always covers 256 entries, one per byte value, so GetValue can index any

@@ -1,5 +1,5 @@
 using PageEvents;
-using ripSPKBNWdR8aQGt3Vf;
+using PageWrappers;
 using System;
 using System.Collections;
 using System.Collections.Generic;

@@ -6,9 +6,9 @@ namespace PageTextExport
 	/// <summary>
 	/// Serializes the text of one marked-content reference as the text node of a new element.
 	/// </summary>
-	internal class PageTextExporter : TypedXmlWriting.XmlExporterBase<LEsHKo9mCCE9LmIInUJ.MarkedContentRef>
+	internal class PageTextExporter : TypedXmlWriting.XmlExporterBase<MarkedContentRefs.MarkedContentRef>
 	{
-		public PageTextExporter(LEsHKo9mCCE9LmIInUJ.MarkedContentRef popup) : base(popup)
+		public PageTextExporter(MarkedContentRefs.MarkedContentRef popup) : base(popup)
 		{
 		}
 

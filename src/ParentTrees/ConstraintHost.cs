@@ -16,7 +16,7 @@ namespace ParentTrees
 		/// <summary>
 		/// Looks up by reference, where GetMarkedContent looks up by MCID.
 		/// </summary>
-		MarkedContentModel.MarkedContent2 FindMarkedContent(LEsHKo9mCCE9LmIInUJ.MarkedContentRef reference);
+		MarkedContentModel.MarkedContent2 FindMarkedContent(MarkedContentRefs.MarkedContentRef reference);
 
 		void SetKey(int key);
 

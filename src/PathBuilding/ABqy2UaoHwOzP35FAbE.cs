@@ -22,7 +22,7 @@ using ParentTrees;
 using Geometry.Matrices;
 using NodeSets;
 using FilterCollections;
-using QytNFrH0i9aKO24WgD8;
+using ContentNodeLists;
 using Documents;
 using Forms;
 using PdfDocuments2;

@@ -7,7 +7,7 @@ using Model;
 using ObjectWrappers;
 using PdfTextLayout;
 using ParentTrees;
-using QytNFrH0i9aKO24WgD8;
+using ContentNodeLists;
 using TextRuns;
 
 namespace PdfContentSet

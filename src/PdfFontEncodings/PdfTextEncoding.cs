@@ -6,7 +6,7 @@ using System.Globalization;
 using DifferencesEncodings;
 using NamedEncodings;
 using Crypto.Core;
-using dQkdEvZjtBMURcP7vAcH;
+using StandardGlyphNames;
 using Reflection.EnumNames;
 using PdfNames;
 using FontEncodings;

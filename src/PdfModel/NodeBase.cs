@@ -4,12 +4,12 @@ using Model3;
 using Naming;
 using NodeModel;
 using NodeVisiting;
-using SKQvoRZkLlMbRU18kD4y;
+using KidKinds;
 using PdfArrays3;
 using PdfNames;
 using Pdf.Attributes;
 using PdfStructure;
-using SKQvoRZkLlMbRU18kD4y;
+using KidKinds;
 using System;
 using TypedElements;
 

@@ -1,6 +1,6 @@
 using System;
 using System.Runtime.CompilerServices;
-using d7sUySOWaftTjwQJAln;
+using FormXObjectViews;
 using HandleModel;
 using iMuurcI3HaWTjeTxpkC;
 using jukOBXIneRLAOvrMW4W;

@@ -11,9 +11,9 @@ using FormFieldCollections;
 using SymbolNames;
 using Tagging;
 using TagTreeLayout;
-using YHrvAQaeS69vT5XShqo;
-using YNGgd6IX81nZ486YR0J;
-using FyNMaQviedjegEx9fyk = YwM3BDvj1rkiBmEhBMN.IPdfFile;
+using StructureKids;
+using TextAlignments;
+using FyNMaQviedjegEx9fyk = PdfFiles.IPdfFile;
 
 
 namespace PdfStatistics

@@ -3,7 +3,7 @@ using System.Text;
 
 namespace PdfStructure
 {
-	internal class StructureElement : PdfModel.NodeBase, SKQvoRZkLlMbRU18kD4y.IPdfFlags, System.IDisposable
+	internal class StructureElement : PdfModel.NodeBase, KidKinds.IPdfFlags, System.IDisposable
 	{
 		/// <summary>
 		/// Returns the one wrapper cached on the node's annotation, so repeated calls for the same
@@ -139,7 +139,7 @@ namespace PdfStructure
 		/// ContentReference and Annotation groups get their own wrappers. Any other type, and any
 		/// non-integer non-group entry, throws.
 		/// </summary>
-		override protected SKQvoRZkLlMbRU18kD4y.IPdfFlags CreateItem(Tree.Core.TreeNode a)
+		override protected KidKinds.IPdfFlags CreateItem(Tree.Core.TreeNode a)
 		{
 			if ( a.IsInteger())
 			{
@@ -241,19 +241,19 @@ namespace PdfStructure
 		/// Reports this element as an array to IPdfFlags consumers, since its items are its
 		/// children.
 		/// </summary>
-		bool SKQvoRZkLlMbRU18kD4y.IPdfFlags.IsArray()
+		bool KidKinds.IPdfFlags.IsArray()
 		{
 			return true;
 		}
-		bool SKQvoRZkLlMbRU18kD4y.IPdfFlags.IsDictionary()
+		bool KidKinds.IPdfFlags.IsDictionary()
 		{
 			return false;
 		}
-		bool SKQvoRZkLlMbRU18kD4y.IPdfFlags.IsName()
+		bool KidKinds.IPdfFlags.IsName()
 		{
 			return false;
 		}
-		bool SKQvoRZkLlMbRU18kD4y.IPdfFlags.IsInteger()
+		bool KidKinds.IPdfFlags.IsInteger()
 		{
 			return false;
 		}

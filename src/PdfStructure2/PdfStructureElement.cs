@@ -7,7 +7,7 @@ using Pdf.Primitives;
 using PdfIntegers;
 using PdfNames;
 using PdfPages;
-using SKQvoRZkLlMbRU18kD4y;
+using KidKinds;
 using Tree.Numerics;
 
 namespace PdfStructure2

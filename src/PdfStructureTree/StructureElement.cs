@@ -1,6 +1,6 @@
 using System;
 using System.Collections.Generic;
-using LEsHKo9mCCE9LmIInUJ;
+using MarkedContentRefs;
 using Model;
 using ParentTrees;
 
@@ -58,7 +58,7 @@ namespace PdfStructureTree
             // Each marked-content ID may be registered only once per element.
             if (m_parentsTree.Contains(parent_id))
             {
-                throw new k0XuRSsb2YmRklYXb9e.DuplicateMcidException(parent_id);
+                throw new McidExceptions.DuplicateMcidException(parent_id);
             }
             else
             {

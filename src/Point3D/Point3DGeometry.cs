@@ -1,7 +1,7 @@
 namespace Point3D
 {
     using System.Runtime.CompilerServices;
-    using rT9ReXrjR4HVjehrQ8m;
+    using GeometryKinds;
     using Spatial;
 
     internal class Point3DGeometry : Geometry7

@@ -25,7 +25,7 @@ namespace PreflightChecks
 			AddCheck(new Accessibility.Checks.TocItem.TocItemTagCheck());
 			AddCheck(new IndexTagCheck.IndexTagRule());
 			AddCheck(new PrivateTagChecks.PrivateTagCheck());
-			AddCheck(new GmvRiJO1xOEn3K9hT33s.CheckHTag());
+			AddCheck(new HTagChecks.CheckHTag());
 			AddCheck(new H1TagCheck.H1TagRule());
 			AddCheck(new H2TagCheck.H2TagRule());
 			AddCheck(new H3TagCheck.H3TagRule());

@@ -5,9 +5,9 @@ namespace PropertyValueExport
 	/// <summary>
 	/// Writes the annotation holder's value, converted to text, as a single attribute.
 	/// </summary>
-	internal class PropertyValueExporter : TypedXmlWriting.XmlExporterBase<lkJNadRlhG4pSVw8iTg.AnnotationHolder>
+	internal class PropertyValueExporter : TypedXmlWriting.XmlExporterBase<AnnotationHolders.AnnotationHolder>
 	{
-		public PropertyValueExporter(lkJNadRlhG4pSVw8iTg.AnnotationHolder popupElement) : base(popupElement)
+		public PropertyValueExporter(AnnotationHolders.AnnotationHolder popupElement) : base(popupElement)
 		{
 		}
 
@@ -15,7 +15,7 @@ namespace PropertyValueExport
 		{
 			XmlElement xmlElement = SharedStateHolder08.Invoke(document, ResourceKeyProvider.StringLookup.GetMessage(-1231480386 ^ 1104931805 ^ -146570847), SharedStateHolder08.Instance);
 			string name = ResourceKeyProvider.StringLookup.GetMessage(-999663717 ^ -999611305);
-			lkJNadRlhG4pSVw8iTg.AnnotationHolder source = Source();
+			AnnotationHolders.AnnotationHolder source = Source();
 			object rawValue = source?.GetReferencedObject();
 			// A null source or null value yields a null attribute value; the factory may then
 			// return no attribute, and the element stays bare.

@@ -2,7 +2,7 @@ using System;
 using System.IO;
 using FontMetrics;
 using IndexTables;
-using SH1DFBON5hMKjqQRUQwN;
+using PrivateDicts;
 using ValueDecoding;
 using Fonts.Cff;
 using Fonts.Dict;
@@ -30,7 +30,7 @@ namespace IndexedFormat
         private StringResolver stringTable;
         private OffsetTable trailingOffsets;
         private FontMetrics.StreamSegment[] segments;
-        private SH1DFBON5hMKjqQRUQwN.PrivateDict[] privateDicts;
+        private PrivateDicts.PrivateDict[] privateDicts;
         private OffsetTable[] offsetTables;
         private OffsetTable[] nestedOffsetTables;
         private Fonts.Cff.Charset[] charsets;
@@ -90,13 +90,13 @@ namespace IndexedFormat
             return secondaryOffsets;
         }
 
-        public SH1DFBON5hMKjqQRUQwN.PrivateDict GetMetadataProperties(int a)
+        public PrivateDicts.PrivateDict GetMetadataProperties(int a)
         {
             if (privateDicts[a] == null)
             {
                 FontMetrics.StreamSegment b = GetStreamSegment(a);
                 GetDecoder().SetPosition(b.FontSubIndex());
-                privateDicts[a] = new SH1DFBON5hMKjqQRUQwN.PrivateDict(this, b.FontIndex());
+                privateDicts[a] = new PrivateDicts.PrivateDict(this, b.FontIndex());
             }
             return privateDicts[a];
         }
@@ -125,7 +125,7 @@ namespace IndexedFormat
         {
             if (nestedOffsetTables[a] == null)
             {
-                SH1DFBON5hMKjqQRUQwN.PrivateDict b = GetMetadataProperties(a);
+                PrivateDicts.PrivateDict b = GetMetadataProperties(a);
                 if (b.GetNullableIntA().HasValue == false)
                 {
                     nestedOffsetTables[a] = null;
@@ -150,7 +150,7 @@ namespace IndexedFormat
             ReadTrailingOffsets();
             segments = new FontMetrics.StreamSegment[GetEntryCount()];
             offsetTables = new OffsetTable[GetEntryCount()];
-            privateDicts = new SH1DFBON5hMKjqQRUQwN.PrivateDict[GetEntryCount()];
+            privateDicts = new PrivateDicts.PrivateDict[GetEntryCount()];
             nestedOffsetTables = new OffsetTable[GetEntryCount()];
             charsets = new Fonts.Cff.Charset[GetEntryCount()];
         }
@@ -360,7 +360,7 @@ namespace IndexTables
     }
 }
 
-namespace SH1DFBON5hMKjqQRUQwN
+namespace PrivateDicts
 {
     partial class PrivateDict : DictReader
     {

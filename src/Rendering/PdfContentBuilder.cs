@@ -431,19 +431,19 @@ namespace Rendering
         /// <summary>
         /// The operands are the numeric components of the value set, converted by ToOperands.
         /// </summary>
-        public void ShowTextElements(ayOo3abn8CFOErH6sd2.dUfSxpIzeedftDaNuiu values)
+        public void ShowTextElements(ColorValues.dUfSxpIzeedftDaNuiu values)
         {
             contentWriter.FIH8HdxkViA(new Operation(Localization.StringResources.iomkOb79isa(75220), ToOperands(values)));
         }
 
-        public void MoveAndShowText(ayOo3abn8CFOErH6sd2.dUfSxpIzeedftDaNuiu values)
+        public void MoveAndShowText(ColorValues.dUfSxpIzeedftDaNuiu values)
         {
             contentWriter.FIH8HdxkViA(new Operation(Localization.StringResources.iomkOb79isa(75236), ToOperands(values)));
         }
         /// <summary>
         /// The name always comes last, after the numeric operands built from the values.
         /// </summary>
-        public void AddNamedArrayItem(ayOo3abn8CFOErH6sd2.dUfSxpIzeedftDaNuiu values, PdfNameObjects.DictEntry name)
+        public void AddNamedArrayItem(ColorValues.dUfSxpIzeedftDaNuiu values, PdfNameObjects.DictEntry name)
         {
             PdfRefs.ObjectBase[] operands = ToOperands(values);
             // With no numeric operands the name is the only operand. The general branch would give
@@ -460,12 +460,12 @@ namespace Rendering
             contentWriter.FIH8HdxkViA(new Operation(Localization.StringResources.iomkOb79isa(75236), allOperands));
         }
 
-        public void ShowPositioned(ayOo3abn8CFOErH6sd2.dUfSxpIzeedftDaNuiu values)
+        public void ShowPositioned(ColorValues.dUfSxpIzeedftDaNuiu values)
         {
             contentWriter.FIH8HdxkViA(new Operation(Localization.StringResources.iomkOb79isa(75228), ToOperands(values)));
         }
 
-        public void ShowSpacedText(ayOo3abn8CFOErH6sd2.dUfSxpIzeedftDaNuiu values)
+        public void ShowSpacedText(ColorValues.dUfSxpIzeedftDaNuiu values)
         {
             contentWriter.FIH8HdxkViA(new Operation(Localization.StringResources.iomkOb79isa(75246), ToOperands(values)));
         }
@@ -474,7 +474,7 @@ namespace Rendering
         /// Same layout as AddNamedArrayItem: numeric operands first, then the name last. The empty
         /// case takes the same shortcut.
         /// </summary>
-        public void AppendSequenceOperand(ayOo3abn8CFOErH6sd2.dUfSxpIzeedftDaNuiu values, PdfNameObjects.DictEntry name)
+        public void AppendSequenceOperand(ColorValues.dUfSxpIzeedftDaNuiu values, PdfNameObjects.DictEntry name)
         {
             PdfRefs.ObjectBase[] operands = ToOperands(values);
             if (operands.Length == 0)
@@ -492,7 +492,7 @@ namespace Rendering
         /// Converts every component of the value set through ToNumber, in index order. A set with
         /// no components gives an empty operand array.
         /// </summary>
-        private static PdfRefs.ObjectBase[] ToOperands(ayOo3abn8CFOErH6sd2.dUfSxpIzeedftDaNuiu values)
+        private static PdfRefs.ObjectBase[] ToOperands(ColorValues.dUfSxpIzeedftDaNuiu values)
         {
             var operands = new PdfRefs.ObjectBase[values.ComponentCount()];
             for (var i = 0; i < values.ComponentCount(); i++)

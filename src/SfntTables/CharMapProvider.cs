@@ -8,18 +8,18 @@ abstract class CharMapProvider
 	/// Only the TrueType format is handled; every other format throws NotSupportedException.
 	/// </summary>
 	public static CharMapProvider CreateProvider(
-		gBJm24ZiIH7EVm1p4Ar5.CmapSubtable subtable)
+		CmapSubtables.CmapSubtable subtable)
 	{
 		return subtable.GetFormat() switch
 		{
-			KAPT9sZDh6BmHIkBvVXU.CmapFormat.TrueType =>
+			CmapFormats.CmapFormat.TrueType =>
 				new FontSubsetting.TrueTypeSubsetter(
 					(OpenTypeFonts.OpenTypeFont) (object) subtable),
 			_ => throw new System.NotSupportedException()
 		};
 	}
 
-	public abstract gBJm24ZiIH7EVm1p4Ar5.CmapSubtable BuildGlyphMap(
+	public abstract CmapSubtables.CmapSubtable BuildGlyphMap(
 		SortedSet<uint> p0);
 
 	public abstract Dictionary<uint, uint> GetCharacterMap();

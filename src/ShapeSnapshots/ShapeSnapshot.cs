@@ -1,6 +1,6 @@
 using System.Runtime.CompilerServices;
 using FilterCollections;
-using QytNFrH0i9aKO24WgD8;
+using ContentNodeLists;
 using Runtime;
 using Shapes3;
 using ToggleFlags;

@@ -83,12 +83,12 @@ namespace Spatial
         public ParameterElement Context()
             => (ParameterElement) this.GetSource();
 
-        public override DdpbydM6KsK3QJikwRF.ShapeType Type
+        public override ShapeTypes.ShapeType Type
         {
-            get => DdpbydM6KsK3QJikwRF.ShapeType.Geometry;
+            get => ShapeTypes.ShapeType.Geometry;
         }
 
         [SpecialName]
-        public abstract rT9ReXrjR4HVjehrQ8m.GeometryKind Kind();
+        public abstract GeometryKinds.GeometryKind Kind();
     }
 }

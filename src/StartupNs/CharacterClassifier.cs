@@ -1,5 +1,5 @@
 using System;
-using dQkdEvZjtBMURcP7vAcH;
+using StandardGlyphNames;
 using Primitives;
 using FontEncodings;
 

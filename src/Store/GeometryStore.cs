@@ -9,7 +9,7 @@ namespace Store
     using PageTrees;
     using Spatial;
     using Elements.Parameters;
-    using IX6B0ZZwgi90dMl04W36;
+    using ElementDictionaries;
 
     /// <summary>
     /// Looks up named targets in a tree keyed by byte strings.

@@ -1,10 +1,10 @@
 using System;
 using System.Collections.Generic;
-using lkJNadRlhG4pSVw8iTg;
+using AnnotationHolders;
 using Annotations.Core;
 using CheckVisitors;
 using DocumentNodes;
-using LEsHKo9mCCE9LmIInUJ;
+using MarkedContentRefs;
 using NodeModel;
 using PageObjects2;
 using SortedIntTrees;

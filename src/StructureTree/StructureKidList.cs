@@ -6,17 +6,17 @@ using App.Errors;
 using DepthFirstEnumeration;
 using Document.Events;
 using Document.Holders;
-using JHMUuYajNviw64Rxqqb;
-using LEsHKo9mCCE9LmIInUJ;
-using lkJNadRlhG4pSVw8iTg;
+using StructureKidCollections;
+using MarkedContentRefs;
+using AnnotationHolders;
 using Pdf.Annotations3;
 using Pdf.Primitives;
 using PdfPageTree;
 using PdfPages;
 using PdfStructure2;
-using SKQvoRZkLlMbRU18kD4y;
+using KidKinds;
 using Tagging;
-using YHrvAQaeS69vT5XShqo;
+using StructureKids;
 
 namespace StructureTree
 {

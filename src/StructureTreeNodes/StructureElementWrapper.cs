@@ -1,12 +1,12 @@
 using System;
-using dWKeg1vz2xmR66ITR3M;
+using ResourceContentStates;
 using ContentState;
 using Elements2;
 using Filtering;
 using Geometry6;
 using IntMatching;
 using PdfContentSet;
-using QytNFrH0i9aKO24WgD8;
+using ContentNodeLists;
 using Selection;
 using StructureTreeNodes;
 

@@ -14,21 +14,21 @@ namespace StructureUtilities
 
 		Document.Holders.IDocumentHolder GetParent(ContentListeners.PdfTagContext context, Tagging.TaggedElement element);
 
-		Crypto.Cipher.CipherTransform GetAccessibilityPermissions(YwM3BDvj1rkiBmEhBMN.IPdfFile document);
+		Crypto.Cipher.CipherTransform GetAccessibilityPermissions(PdfFiles.IPdfFile document);
 
-		Tagging.TaggedElement GetStructElemForAnnot(Annotations.Core.AnnotationBase annotation, YwM3BDvj1rkiBmEhBMN.IPdfFile document);
+		Tagging.TaggedElement GetStructElemForAnnot(Annotations.Core.AnnotationBase annotation, PdfFiles.IPdfFile document);
 
-		bool HasDocumentLanguage(YwM3BDvj1rkiBmEhBMN.IPdfFile document);
+		bool HasDocumentLanguage(PdfFiles.IPdfFile document);
 
 		bool HaveMcidInCurrentOrParent(MarkedContentElements.MarkedContentElement element);
 
-		Tagging.TaggedElement FindStructureElement(FormFields.FormField field, YwM3BDvj1rkiBmEhBMN.IPdfFile document);
+		Tagging.TaggedElement FindStructureElement(FormFields.FormField field, PdfFiles.IPdfFile document);
 
 		bool IntersectsCropBox(App.Geometry.Rectangle2 outer, Geometry6.Rectangle2 inner);
 
 		int GetSimilarity(string first, string second);
 
-		bool HaveMcidInCurrentOrParent(Tagging.TaggedElement element, ripSPKBNWdR8aQGt3Vf.IPageWrapper page);
+		bool HaveMcidInCurrentOrParent(Tagging.TaggedElement element, PageWrappers.IPageWrapper page);
 
 		bool HasActualText(Tagging.TaggedElement element);
 

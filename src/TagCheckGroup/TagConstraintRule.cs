@@ -1,7 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using lI0hlmOosQqQNxhKK6hA;
+using ExpressionFunctions;
 using Roles;
 using SymbolNames;
 using Tagging;

@@ -8,15 +8,15 @@ using Document.Holders;
 using Document.Model;
 using Geometry6;
 using MarkedContentModel;
-using LEsHKo9mCCE9LmIInUJ;
-using lkJNadRlhG4pSVw8iTg;
+using MarkedContentRefs;
+using AnnotationHolders;
 using PageObjects2;
 using Pdf.StructureTree;
 using PdfPageTree;
 using SymbolNames;
 using Tagging;
 using App.Pages;
-using YHrvAQaeS69vT5XShqo;
+using StructureKids;
 
 using StringLookup = ResourceKeyProvider.StringLookup;
 

@@ -2,7 +2,7 @@ using Document.Model;
 using Geometry6;
 using SymbolNames;
 using Tagging;
-using YwM3BDvj1rkiBmEhBMN;
+using PdfFiles;
 
 namespace TagUtilities
 {

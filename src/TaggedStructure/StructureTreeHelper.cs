@@ -10,8 +10,8 @@ using Document.Model;
 using DocumentHost;
 using Geometry6;
 using MarkedContentModel;
-using LEsHKo9mCCE9LmIInUJ;
-using lkJNadRlhG4pSVw8iTg;
+using MarkedContentRefs;
+using AnnotationHolders;
 using PageObjects2;
 using Pdf.FormXObjects2;
 using Pdf.StructureTree;
@@ -19,7 +19,7 @@ using PdfPageTree;
 using SymbolNames;
 using Tagging;
 using StructureTrees;
-using YHrvAQaeS69vT5XShqo;
+using StructureKids;
 
 namespace TaggedStructure
 {
@@ -942,7 +942,7 @@ namespace TaggedStructure
 		/// coordinates. Null means nothing on that page has a box. Content on other pages is
 		/// ignored.
 		/// </summary>
-		public static Rectangle2 GetBoundingBox(TaggedElement element, int pageIndex, YwM3BDvj1rkiBmEhBMN.IPdfFile document)
+		public static Rectangle2 GetBoundingBox(TaggedElement element, int pageIndex, PdfFiles.IPdfFile document)
 		{
 			if (element == null)
 			{
@@ -1022,7 +1022,7 @@ namespace TaggedStructure
 		/// form XObject is searched within that form. Any other kind of content stream throws
 		/// NotSupportedException.
 		/// </summary>
-		public static MarkedContent2 GetElementBox(MarkedContentRef contentRef, YwM3BDvj1rkiBmEhBMN.IPdfFile document)
+		public static MarkedContent2 GetElementBox(MarkedContentRef contentRef, PdfFiles.IPdfFile document)
 		{
 			if (contentRef == null)
 			{
@@ -1137,7 +1137,7 @@ namespace TaggedStructure
 			return roleNames;
 		}
 
-		private static void CollectRoleNamesInto(JHMUuYajNviw64Rxqqb.IKidCollection kids, HashSet<string> roleNames)
+		private static void CollectRoleNamesInto(StructureKidCollections.IKidCollection kids, HashSet<string> roleNames)
 		{
 			foreach (StructureKid kid in kids)
 			{

@@ -1,6 +1,6 @@
 using System.Text;
-using StructureKid = YHrvAQaeS69vT5XShqo.StructureKid;
-using MarkedContentRef = LEsHKo9mCCE9LmIInUJ.MarkedContentRef;
+using StructureKid = StructureKids.StructureKid;
+using MarkedContentRef = MarkedContentRefs.MarkedContentRef;
 using TaggedElement = Tagging.TaggedElement;
 using PageDocument = PdfReport.PageDocument;
 

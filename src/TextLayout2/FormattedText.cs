@@ -14,7 +14,7 @@ using FontTables.Head;
 using Geometry.Matrices;
 using Geometry4;
 using IntMatching;
-using KLnG2FBfGZWf6AE0VKR;
+using MeasureModes;
 using Buffers;
 using NodeModel;
 using NodeSets;

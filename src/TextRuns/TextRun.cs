@@ -7,7 +7,7 @@ namespace TextRuns
     using PdfContentSet;
     using PdfTextLayout;
     using Primitives;
-    using QytNFrH0i9aKO24WgD8;
+    using ContentNodeLists;
     using Rendering.Text;
     using ShapeSplitting;
     using System;

@@ -5,7 +5,7 @@ using FontModels;
 using ObjectTree;
 using PdfNames;
 using Tree.Numerics;
-using p7W48lOHGQZXv0jENEme;
+using CheckKeys;
 
 namespace TypeAnalysis
 {

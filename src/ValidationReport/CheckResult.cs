@@ -4,7 +4,7 @@ using System.IO;
 using System.Collections;
 using System.Collections.Generic;
 using System.Threading;
-using YwM3BDvj1rkiBmEhBMN;
+using PdfFiles;
 using System.Threading.Tasks;
 
 namespace ValidationReport

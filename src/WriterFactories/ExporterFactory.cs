@@ -1,9 +1,9 @@
 using DocumentNodes;
 using XmlBuilding;
 using PageTextExport;
-using LEsHKo9mCCE9LmIInUJ;
+using MarkedContentRefs;
 using PropertyValueExport;
-using lkJNadRlhG4pSVw8iTg;
+using AnnotationHolders;
 using ElementExport;
 using Tagging;
 

@@ -3,7 +3,7 @@ using System.IO;
 using System.Threading;
 using System.Threading.Tasks;
 using ValidationReport;
-using YwM3BDvj1rkiBmEhBMN;
+using PdfFiles;
 
 namespace Accessibility.Checks;
 

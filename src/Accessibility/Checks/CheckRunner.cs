@@ -6,7 +6,7 @@ using App.Errors;
 using ContrastRules;
 using FormFieldCollections;
 using FormWrappers;
-using JHMUuYajNviw64Rxqqb;
+using StructureKidCollections;
 using MarkedContentElements;
 using MarkInfos;
 using Metadata;
@@ -14,7 +14,7 @@ using Model;
 using OutlineGroups;
 using OutlineModel;
 using PageCollections;
-using ripSPKBNWdR8aQGt3Vf;
+using PageWrappers;
 using Roles;
 using Shapes3;
 using StructureTrees;
@@ -23,7 +23,7 @@ using TaggedStructure;
 using Tagging;
 using ValidationReport;
 using ViewerPreferences;
-using YwM3BDvj1rkiBmEhBMN;
+using PdfFiles;
 using PdfCheck = ContentListeners.PdfTagContext;
 
 #nullable enable

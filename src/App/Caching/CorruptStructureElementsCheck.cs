@@ -5,12 +5,12 @@ using PdfNames;
 using App.Caching2;
 using ObjectTree;
 using StructureTrees;
-using YHrvAQaeS69vT5XShqo;
+using StructureKids;
 using Pdf.StructureTree;
 using Tagging;
 using Document.Holders;
-using lkJNadRlhG4pSVw8iTg;
-using LEsHKo9mCCE9LmIInUJ;
+using AnnotationHolders;
+using MarkedContentRefs;
 using PdfStructure2;
 using Pdf.Annotations3;
 

@@ -20,8 +20,8 @@ using PAC.Properties;
 using PdfTextLayout;
 using Tagging;
 using App.Pages;
-using LEsHKo9mCCE9LmIInUJ;
-using lkJNadRlhG4pSVw8iTg;
+using MarkedContentRefs;
+using AnnotationHolders;
 using StringLookup = ResourceKeyProvider.StringLookup;
 
 namespace App.DocumentStructure

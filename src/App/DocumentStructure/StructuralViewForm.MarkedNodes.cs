@@ -1,6 +1,6 @@
 namespace App.DocumentStructure
 {
-    using YwM3BDvj1rkiBmEhBMN;
+    using PdfFiles;
     using System.Drawing.Drawing2D;
     using System.Windows.Forms;
     using DevExpress.XtraEditors;

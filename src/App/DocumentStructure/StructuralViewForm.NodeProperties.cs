@@ -1,4 +1,4 @@
-using lkJNadRlhG4pSVw8iTg;
+using AnnotationHolders;
 using AnnotationKinds;
 using Annotations.Core;
 using Annotations.Link;

@@ -19,10 +19,10 @@ using App.Errors;
 using App.Text;
 using Document.Tree;
 using FormFields3;
-using JHMUuYajNviw64Rxqqb;
+using StructureKidCollections;
 using MarkedContentModel;
-using LEsHKo9mCCE9LmIInUJ;
-using lkJNadRlhG4pSVw8iTg;
+using MarkedContentRefs;
+using AnnotationHolders;
 using Pdf.FormXObjects2;
 using PdfAnnotations2;
 using PdfPageCache;
@@ -31,8 +31,8 @@ using MarkedContentElements;
 using PdfTextValues;
 using Tagging;
 using StructureTrees;
-using YHrvAQaeS69vT5XShqo;
-using YwM3BDvj1rkiBmEhBMN;
+using StructureKids;
+using PdfFiles;
 
 namespace App.DocumentStructure
 {

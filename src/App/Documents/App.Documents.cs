@@ -9,7 +9,7 @@ namespace App.Documents
     /// Wraps a page list and caches one wrapper per index, so repeated lookups return the same
     /// object and its edits.
     /// </summary>
-    internal class PageCollection : PageTreeNodes.PdfObjectBase, PageCollections.IPageCollection, IEnumerable<ripSPKBNWdR8aQGt3Vf.IPageWrapper>, IEnumerable, IDisposable
+    internal class PageCollection : PageTreeNodes.PdfObjectBase, PageCollections.IPageCollection, IEnumerable<PageWrappers.IPageWrapper>, IEnumerable, IDisposable
     {
         public event PageEvents.PageEventHandler PageChanged;
 
@@ -43,7 +43,7 @@ namespace App.Documents
             RemoveChild(page);
         }
 
-        public ripSPKBNWdR8aQGt3Vf.IPageWrapper this[int index]
+        public PageWrappers.IPageWrapper this[int index]
         {
             get
             {
@@ -71,9 +71,9 @@ namespace App.Documents
             PageChanged?.Invoke(this, page);
         }
 
-        public IEnumerator<ripSPKBNWdR8aQGt3Vf.IPageWrapper> GetEnumerator()
+        public IEnumerator<PageWrappers.IPageWrapper> GetEnumerator()
         {
-            return new bcecRIAud4ebq3hUdxP.PageEnumerator(this);
+            return new PageEnumerators.PageEnumerator(this);
         }
 
         IEnumerator IEnumerable.GetEnumerator()

@@ -6,7 +6,7 @@ namespace App.Pages
     /// Parses page content lazily in Reset and keeps box edits in local copies; ApplyChanges writes
     /// both back to the page object.
     /// </summary>
-    internal class PageWrapper : PageTreeNodes.PdfObjectBase, ripSPKBNWdR8aQGt3Vf.IPageWrapper, IDisposable
+    internal class PageWrapper : PageTreeNodes.PdfObjectBase, PageWrappers.IPageWrapper, IDisposable
     {
         public event PageHandlers.PageHandler ContentChanged;
 

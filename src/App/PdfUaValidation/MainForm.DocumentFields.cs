@@ -90,10 +90,10 @@ namespace App.PdfUaValidation
         /// <summary>
         /// Recursive, so the call depth grows with how deeply the structure tree is nested.
         /// </summary>
-        int CountTags(JHMUuYajNviw64Rxqqb.IKidCollection kids)
+        int CountTags(StructureKidCollections.IKidCollection kids)
         {
             int n = 0;
-            foreach (YHrvAQaeS69vT5XShqo.StructureKid k in kids)
+            foreach (StructureKids.StructureKid k in kids)
             {
                 // Only grouping kids are counted or descended into; every other kid adds nothing,
                 // and an empty collection yields 0.

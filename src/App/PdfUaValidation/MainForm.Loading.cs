@@ -22,7 +22,7 @@ using ValidationReport;
 using VersionNumbers;
 using WaitForms;
 using WebViewHost;
-using YwM3BDvj1rkiBmEhBMN;
+using PdfFiles;
 
 namespace App.PdfUaValidation
 {

@@ -19,7 +19,7 @@ using ErrorDialog;
 using Geometry4;
 using Geometry6;
 using ImageEncoding;
-using LEsHKo9mCCE9LmIInUJ;
+using MarkedContentRefs;
 using Microsoft.Web.WebView2.Core;
 using OpenTypeFonts;
 using PAC.Validation;
@@ -32,7 +32,7 @@ using Tagging;
 using TallComponents.PDF.Rasterizer;
 using StructureTrees;
 using WebViewHost;
-using YwM3BDvj1rkiBmEhBMN;
+using PdfFiles;
 
 namespace App.PdfUaValidation
 {

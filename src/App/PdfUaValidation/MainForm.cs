@@ -21,7 +21,7 @@ using PdfPageCache;
 using StartupApp;
 using TallComponents.PDF.Rasterizer;
 using WebViewHost;
-using YwM3BDvj1rkiBmEhBMN;
+using PdfFiles;
 
 namespace App.PdfUaValidation
 {

@@ -56,12 +56,12 @@ GetDictionary4 ()
 /// Reads and writes the Bounds entry of the underlying dictionary, with null meaning the entry is
 /// absent.
 /// </summary>
-public tx2y6NZviI6XyiFce76e.BoundsArray Bounds {
+public BoundsArrays.BoundsArray Bounds {
 get {
 NodeModel.SequenceNode  a = GetDictionary4 ()
     .GetArray (App.Caching2.CacheKey.Bounds);
 if (a != null)
-return tx2y6NZviI6XyiFce76e.BoundsArray.CreateFromPOS (a);
+return BoundsArrays.BoundsArray.CreateFromPOS (a);
 return null; 
 } 
 set {

@@ -22,7 +22,7 @@ namespace App.SymbolCoding
 
         private SortedSet<byte> usedCodes;
 
-        private h1fRb2ZiDlGsMS9rhSrf.SymbolSequence pendingSymbols;
+        private SymbolSequences.SymbolSequence pendingSymbols;
 
         private CharCodeMap.CharCodeEntry[] extraSymbols;
 
@@ -35,7 +35,7 @@ namespace App.SymbolCoding
             {
                 throw new ArgumentException("The number of characters in the font subset must be less than 256.");
             }
-            SetPendingSymbols(new h1fRb2ZiDlGsMS9rhSrf.SymbolSequence());
+            SetPendingSymbols(new SymbolSequences.SymbolSequence());
             foreach (FontSubsetting2.GlyphSubsetter.GlyphMapping glyph in glyphs)
             {
                 uint unicode = glyph.UnicodeValue;
@@ -180,12 +180,12 @@ namespace App.SymbolCoding
             }
         }
 
-        public h1fRb2ZiDlGsMS9rhSrf.SymbolSequence GetPendingSymbols()
+        public SymbolSequences.SymbolSequence GetPendingSymbols()
         {
             return pendingSymbols;
         }
 
-        private void SetPendingSymbols(h1fRb2ZiDlGsMS9rhSrf.SymbolSequence value)
+        private void SetPendingSymbols(SymbolSequences.SymbolSequence value)
         {
             pendingSymbols = value;
         }

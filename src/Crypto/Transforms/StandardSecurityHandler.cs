@@ -94,7 +94,7 @@ namespace Crypto.Transforms
                     keyLength = 32;
                     break;
                 default:
-                    throw new EA9FyAZki81fffLeVWKh.NotSupportedFeatureException("Revision " + version + " of security handler not implemented");
+                    throw new ProcessingExceptions.NotSupportedFeatureException("Revision " + version + " of security handler not implemented");
             }
             if (version != 5 && (keyLength < 5 || keyLength > 16))
                 throw new Exception("Unsupported key length " + keyLength * 8 + " for security handler");

@@ -1,4 +1,4 @@
-using JHMUuYajNviw64Rxqqb;
+using StructureKidCollections;
 
 namespace Document.Events
 {

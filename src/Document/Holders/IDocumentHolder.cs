@@ -1,5 +1,5 @@
 using DocumentAccess;
-using JHMUuYajNviw64Rxqqb;
+using StructureKidCollections;
 
 namespace Document.Holders
 {

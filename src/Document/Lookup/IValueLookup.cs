@@ -1,4 +1,4 @@
-using p7W48lOHGQZXv0jENEme;
+using CheckKeys;
 using FontModels;
 
 namespace Document.Lookup

@@ -4,7 +4,7 @@ using Naming;
 using App.Caching2;
 using PdfNames;
 using PdfPages;
-using SKQvoRZkLlMbRU18kD4y;
+using KidKinds;
 using Model3;
 
 namespace Pdf.Annotations3

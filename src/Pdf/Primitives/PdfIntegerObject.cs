@@ -1,5 +1,5 @@
 using PdfIntegers2;
-using SKQvoRZkLlMbRU18kD4y;
+using KidKinds;
 using PdfIntegers;
 
 namespace Pdf.Primitives

@@ -24,7 +24,7 @@ using Tree.Core;
 using Pdf.Attributes;
 using StructureTrees;
 using IdTrees;
-using YHrvAQaeS69vT5XShqo;
+using StructureKids;
 
 namespace Pdf.StructureTree
 {
@@ -32,7 +32,7 @@ namespace Pdf.StructureTree
     {
         private SortedIntNode parentTree;
         private readonly DocumentTree root;
-        private readonly JHMUuYajNviw64Rxqqb.IKidCollection kids;
+        private readonly StructureKidCollections.IKidCollection kids;
 
 		/// <summary>
 		/// Reuses the wrapper cached in the tree's tag, so one DocumentTree maps to one
@@ -289,7 +289,7 @@ namespace Pdf.StructureTree
             return null;
         }
 
-        public JHMUuYajNviw64Rxqqb.IKidCollection Kids
+        public StructureKidCollections.IKidCollection Kids
         {
             get
             {
@@ -315,7 +315,7 @@ namespace Pdf.StructureTree
         /// Walks the kids depth-first and inserts every grouping kid with an ID; non-grouping kids
         /// and their subtrees are skipped.
         /// </summary>
-        private void CollectIds(JHMUuYajNviw64Rxqqb.IKidCollection children)
+        private void CollectIds(StructureKidCollections.IKidCollection children)
         {
             foreach (StructureKid kid in children)
             {

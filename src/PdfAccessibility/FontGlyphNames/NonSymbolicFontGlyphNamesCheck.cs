@@ -86,7 +86,7 @@ namespace PdfAccessibility.FontGlyphNames
                         // A name passes only if each part split on '_' is in the glyph list, so a
                         // ligature name like "f_i" needs both "f" and "i" listed. Integer entries
                         // in Differences are codes and are skipped.
-                        if ((p = enumerator.Current as PdfName) != null && !p.Name.Split('_').All(dQkdEvZjtBMURcP7vAcH.GlyphName.ByName.ContainsKey))
+                        if ((p = enumerator.Current as PdfName) != null && !p.Name.Split('_').All(StandardGlyphNames.GlyphName.ByName.ContainsKey))
                         {
                             FailOnContentObject(a, Resources.CheckFailNonSymbolicTTFontContainsOnlyAdobeGlyphNames);
                             return;

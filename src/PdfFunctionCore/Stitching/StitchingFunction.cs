@@ -12,7 +12,7 @@ namespace PdfFunctionCore.Stitching
             : base(function)
         {
             typeCode = 3;
-            tx2y6NZviI6XyiFce76e.BoundsArray boundsArray = function.Bounds;
+            BoundsArrays.BoundsArray boundsArray = function.Bounds;
             EncodeArrays.EncodeArray encodeArray;
             SequenceArrays.SequenceArray functionArray;
             if (boundsArray != null)

@@ -1,4 +1,4 @@
-using CustomFontEncodings;using dQkdEvZjtBMURcP7vAcH;using System.Collections.Generic;
+using CustomFontEncodings;using StandardGlyphNames;using System.Collections.Generic;
 
 namespace Strings.Lookup {
 /// <summary>
@@ -12,12 +12,12 @@ internal class StringLookupTable : SymbolTableBase {
  /// entry shifts the code of every entry after it. Unused codes must keep a placeholder entry built
  /// from an empty name, so that later entries stay in place.
  /// </summary>
- private static readonly dQkdEvZjtBMURcP7vAcH.GlyphName[] entries;
+ private static readonly StandardGlyphNames.GlyphName[] entries;
  /// <summary>
  /// Reverse map from name to code, filled only from entries that are not unknown. It must be
  /// rebuilt from entries, never edited on its own, or the two maps stop agreeing.
  /// </summary>
- private static readonly Dictionary<dQkdEvZjtBMURcP7vAcH.GlyphName,ushort> indexByKey;
+ private static readonly Dictionary<StandardGlyphNames.GlyphName,ushort> indexByKey;
 /// <summary>
 /// Runs once, before the first use of the type. If anything here throws, the type fails to
 /// initialise and stays unusable for the rest of the process, and every later access raises the
@@ -33,7 +33,7 @@ Runtime.StartupController.Initialize();
 // arithmetic overflows outside it, stops the file from compiling. Each non-empty name comes from a
 // keyed message lookup, so an entry's text is whatever that key resolves to at run time. Two slots
 // that resolve to the same name are a problem for the reverse map below.
-entries=unchecked(new dQkdEvZjtBMURcP7vAcH.GlyphName[]{
+entries=unchecked(new StandardGlyphNames.GlyphName[]{
 GlyphName.FromName(""),GlyphName.FromName(""),GlyphName.FromName(""),GlyphName.FromName(""),GlyphName.FromName(""),GlyphName.FromName(""),GlyphName.FromName(""),GlyphName.FromName(""),
 GlyphName.FromName(""),GlyphName.FromName(""),GlyphName.FromName(""),GlyphName.FromName(""),GlyphName.FromName(""),GlyphName.FromName(""),GlyphName.FromName(""),GlyphName.FromName(""),
 GlyphName.FromName(""),GlyphName.FromName(""),GlyphName.FromName(""),GlyphName.FromName(""),GlyphName.FromName(""),GlyphName.FromName(""),GlyphName.FromName(""),GlyphName.FromName(""),

@@ -1,6 +1,6 @@
 using Document.Lookup;
 using FontModels;
-using p7W48lOHGQZXv0jENEme;
+using CheckKeys;
 using TypeAnalysis;
 
 namespace TaggedPdf.Adapters;

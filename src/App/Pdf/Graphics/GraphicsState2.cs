@@ -14,7 +14,7 @@ using PdfBooleans;
 using PdfFunctions;
 using PdfIntegers2;
 using PdfObjectWrappers;
-using Q9M25NTzS77JGJYLfpF;
+using FontSettingWrappers;
 using ResourceWrappers;
 using Values;
 

@@ -1,7 +1,7 @@
 namespace FENREZA.Matterhorn.Checks;
 
 using FENREZA.Matterhorn.Properties;
-using lkJNadRlhG4pSVw8iTg;
+using AnnotationHolders;
 using Annotations.Link;
 using Annotations.Text;
 using BoxedPageElements;

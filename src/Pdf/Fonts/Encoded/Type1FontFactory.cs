@@ -206,14 +206,14 @@ namespace Pdf.Fonts.Encoded
             boundingBox = new Geometry6.Rectangle2(bbox.GetA().Number.GetDoubleValue() / 1000d, bbox.GetB().Number.GetDoubleValue() / 1000d, bbox.GetC().Number.GetDoubleValue() / 1000d, bbox.GetD().Number.GetDoubleValue() / 1000d);
         }
 
-        private double[] BuildWidths(double[] metrics, FontEncodings.FontEncoding encoding, Dictionary<dQkdEvZjtBMURcP7vAcH.GlyphName, double> overrides)
+        private double[] BuildWidths(double[] metrics, FontEncodings.FontEncoding encoding, Dictionary<StandardGlyphNames.GlyphName, double> overrides)
         {
             double[] result = new double[256];
             for (ushort code = 0; code < 256; code++)
             {
                 if (GetGlyphList() != null && GetGlyphList().HasValue(code))
                 {
-                    dQkdEvZjtBMURcP7vAcH.GlyphName glyph = dQkdEvZjtBMURcP7vAcH.GlyphName.FromName(GetGlyphList().GetName(code));
+                    StandardGlyphNames.GlyphName glyph = StandardGlyphNames.GlyphName.FromName(GetGlyphList().GetName(code));
                     int symbolCode = StartupNs.CharacterClassifier.GetCode(glyph);
                     if (symbolCode != -1)
                     {
@@ -239,7 +239,7 @@ namespace Pdf.Fonts.Encoded
                     int mapped = Encoding.TranslateCode(encoding, code);
                     if (mapped == -1)
                     {
-                        dQkdEvZjtBMURcP7vAcH.GlyphName glyphName = Encoding.GetGlyphName(code);
+                        StandardGlyphNames.GlyphName glyphName = Encoding.GetGlyphName(code);
                         if (overrides.ContainsKey(glyphName))
                         {
                             result[code] = overrides[glyphName];

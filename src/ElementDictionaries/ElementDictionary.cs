@@ -1,0 +1,44 @@
+using App.Caching2;
+using DictionaryBases;
+using Elements.Parameters;
+using NodeModel;
+
+namespace ElementDictionaries {
+	/// <summary>
+	/// Holds one parameter element under the element key; the wrapper is cached on the node's
+	/// annotation.
+	/// </summary>
+	internal class ElementDictionary : DictionaryBase {
+		internal static ElementDictionary CreateFromPOS(ObjectTree.TreeNode pos) {
+			if (pos.GetAnnotation() == null) {
+				pos.SetAnnotation(new ElementDictionary(pos));
+			}
+			return (ElementDictionary)(object)pos.GetAnnotation();
+		}
+
+		private ElementDictionary(ObjectTree.TreeNode a) {
+			SetDictionary(a);
+			GetRootRecord().SetAnnotation(this);
+		}
+
+		public static ElementDictionary CreateForElement(ParameterElement a) {
+			// Fresh node, so the constructor's annotation write succeeds before the element is
+			// set.
+			return new ElementDictionary(new ObjectTree.TreeNode()){Element = a};
+		}
+
+		public ParameterElement Element {
+			get {
+				SequenceNode a = GetRootRecord().GetArray(CacheKey.ElementKey);
+				if (a != null) {
+					return ParameterElement.CreateFromPOS(a);
+				}
+				return null;
+			}
+			set {
+				// Assigning null passes a null child, so the entry is cleared rather than written.
+				GetDictionary().AsGroup().SetChild(CacheKey.ElementKey, value?.GetDictionary());
+			}
+		}
+	}
+}

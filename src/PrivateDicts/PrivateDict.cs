@@ -1,0 +1,19 @@
+using Fonts.Dict;
+using IndexedFormat;
+
+namespace PrivateDicts
+{
+    /// <summary>
+    /// The Private DICT of a compact font: the hinting values its getters read.
+    /// </summary>
+    partial class PrivateDict : DictReader
+    {
+        /// <summary>
+        /// Reads the Private DICT of length bytes at the decoder's position.
+        /// </summary>
+        public PrivateDict(IndexedFileReader reader, long length)
+            : base(reader.GetDecoder(), length)
+        {
+        }
+    }
+}
