@@ -359,7 +359,7 @@ namespace TagCheckGroup {
         /// ToBuilder on that set continues the same chain.
         /// </summary>
         protected static IConstraintBuilder CreateBuilder() => new ConstraintBuilder(new List<IConstraint>(), negate: false);
-        protected static IConstraintSet AllOf(params IConstraintSet[] constraints) => new ConstraintSet(new List<IConstraint>()).Or(constraints);
+        protected static IConstraintSet AnyOf(params IConstraintSet[] constraints) => new ConstraintSet(new List<IConstraint>()).Or(constraints);
         #endregion
 
         #region EvaluateTagIds

@@ -3,7 +3,7 @@ using ConvexGeometry;
 using Geometry.Matrices;
 using Geometry4;
 using Geometry6;
-using NFSu5J5M5hrsgswk5dr;
+using PointLocations;
 using Xunit;
 
 namespace Tests.DocModel;

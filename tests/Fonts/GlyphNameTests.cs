@@ -1,4 +1,4 @@
-using dQkdEvZjtBMURcP7vAcH;
+using StandardGlyphNames;
 using Xunit;
 
 namespace Tests.Fonts;

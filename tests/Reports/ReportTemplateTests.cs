@@ -16,7 +16,7 @@ using PAC.Properties;
 using ParentTrees;
 using PdfReport;
 using ResourceKeyProvider;
-using YwM3BDvj1rkiBmEhBMN;
+using PdfFiles;
 using Xunit;
 
 namespace Tests.Reports;

@@ -1,6 +1,6 @@
 using System.Collections.Generic;
 using App.Caching2;
-using LEsHKo9mCCE9LmIInUJ;
+using MarkedContentRefs;
 using NodeModel;
 using PdfIntegers;
 using PdfNames;

@@ -2109,8 +2109,6 @@ internal partial class CacheKey : IEquatable<CacheKey>
 
 	public static readonly CacheKey Widget = CreatePermanent(nameof(Widget));
 
-	public static readonly CacheKey WidgetEntry = CreatePermanent(nameof(WidgetEntry));
-
 	public static readonly CacheKey Width = CreatePermanent(nameof(Width));
 
 	public static readonly CacheKey Width2 = CreatePermanent("Width");

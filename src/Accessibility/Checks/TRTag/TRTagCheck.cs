@@ -10,7 +10,7 @@ namespace Accessibility.Checks.TRTag
     internal class TRTagCheck : TagConstraintRule
     {
         public TRTagCheck()
-            : base(RoleName.Grade13, Resources.CheckFailTRTagInvalidSyntax, AllOf(CreateBuilder().Parent(RoleName.Grade12), CreateBuilder().Parent(RoleName.Grade16), CreateBuilder().Parent(RoleName.Grade17), CreateBuilder().Parent(RoleName.Grade18)))
+            : base(RoleName.Grade13, Resources.CheckFailTRTagInvalidSyntax, AnyOf(CreateBuilder().Parent(RoleName.Grade12), CreateBuilder().Parent(RoleName.Grade16), CreateBuilder().Parent(RoleName.Grade17), CreateBuilder().Parent(RoleName.Grade18)))
         {
         }
 
