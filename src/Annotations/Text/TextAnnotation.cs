@@ -48,7 +48,7 @@ namespace Annotations.Text
             // returning null.
             if( action.D == null )
             {
-                throw new kSffxPA0bseUhkSPVTb.I8GT6FBzTrPimuL2FAQ(
+                throw new ActionExceptions.MissingActionEntryException(
                     ResourceKeyProvider.StringLookup.GetMessage( -1364795475 ^ -1364827227 ),
                     ResourceKeyProvider.StringLookup.GetMessage( 1197844854 ^ 1197828892 ) );
             }
