@@ -13,7 +13,7 @@ namespace MarkInfos
         /// <summary>
         /// One wrapper per dictionary, kept in its tag.
         /// </summary>
-        public static MarkInfo n4uRW5d7Ns(PdfMarkInfo dictionary)
+        public static MarkInfo CreateFromPOS(PdfMarkInfo dictionary)
         {
             if (dictionary.GetTag() == null)
             {
@@ -27,7 +27,7 @@ namespace MarkInfos
             this.dictionary = dictionary;
         }
 
-        public PdfMarkInfo RDER3r9SfN()
+        public PdfMarkInfo GetDictionary()
         {
             return dictionary;
         }

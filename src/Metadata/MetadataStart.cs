@@ -13,7 +13,7 @@ namespace Metadata
         /// <summary>
         /// One wrapper per stream, kept in its tag.
         /// </summary>
-        public static MetadataStart EHfReLN2Sa(EmbeddedFileStream stream)
+        public static MetadataStart CreateFromPOS(EmbeddedFileStream stream)
         {
             if (stream.GetTag() == null)
             {
@@ -27,7 +27,7 @@ namespace Metadata
             this.stream = stream;
         }
 
-        public EmbeddedFileStream v2ZRjQJHMA()
+        public EmbeddedFileStream GetStream()
         {
             return stream;
         }

@@ -321,7 +321,7 @@ namespace PdfDocuments2
 			get
 			{
 				if (GetPageRoot().Catalog.MarkInfo != null)
-					return MarkInfo.n4uRW5d7Ns(GetPageRoot().Catalog.MarkInfo);
+					return MarkInfo.CreateFromPOS(GetPageRoot().Catalog.MarkInfo);
 
 				return null;
 			}
@@ -329,7 +329,7 @@ namespace PdfDocuments2
 			{
 				// Unlike AcroForm, no back-reference is set on the wrapper; null removes the
 				// entry.
-				GetPageRoot().Catalog.MarkInfo = value?.RDER3r9SfN();
+				GetPageRoot().Catalog.MarkInfo = value?.GetDictionary();
 			}
 		}
 
@@ -434,13 +434,13 @@ namespace PdfDocuments2
 			get
 			{
 				if (GetPageRoot().Catalog.Metadata != null)
-					return MetadataStart.EHfReLN2Sa(GetPageRoot().Catalog.Metadata);
+					return MetadataStart.CreateFromPOS(GetPageRoot().Catalog.Metadata);
 
 				return null;
 			}
 			set
 			{
-				GetPageRoot().Catalog.Metadata = value?.v2ZRjQJHMA();
+				GetPageRoot().Catalog.Metadata = value?.GetStream();
 			}
 		}
 
