@@ -83,7 +83,7 @@ namespace FontMetrics
 		public string Trademark()
 		{
 			object[] array;
-			if (base.operandsByOperator.TryGetValue(MetadataKey.Trademark, out array))
+			if (base.operandsByOperator.TryGetValue(MetadataKey.Copyright, out array))
 			{
 				return this.strings.GetString((int)(array[0]));
 			}
@@ -222,7 +222,7 @@ namespace FontMetrics
 		public double ZoneOffset()
 		{
 			object[] array;
-			if (base.operandsByOperator.TryGetValue(MetadataKey.ZoneOffset, out array))
+			if (base.operandsByOperator.TryGetValue(MetadataKey.StrokeWidth, out array))
 			{
 				return (double)(array[0]);
 			}
@@ -249,7 +249,7 @@ namespace FontMetrics
 		public int StdHorizontalWidth()
 		{
 			object[] array;
-			if (base.operandsByOperator.TryGetValue(MetadataKey.StdHorizontalWidth, out array))
+			if (base.operandsByOperator.TryGetValue(MetadataKey.Charset, out array))
 			{
 				return (int)(array[0]);
 			}
@@ -271,7 +271,7 @@ namespace FontMetrics
 		public int StdVerticalWidth()
 		{
 			object[] array;
-			if (base.operandsByOperator.TryGetValue(MetadataKey.StdVerticalWidth, out array))
+			if (base.operandsByOperator.TryGetValue(MetadataKey.SyntheticBase, out array))
 			{
 				return (int)(array[0]);
 			}
@@ -281,7 +281,7 @@ namespace FontMetrics
 		public int FontIndex()
 		{
 			object[] array;
-			if (base.operandsByOperator.TryGetValue(MetadataKey.FontIndex, out array))
+			if (base.operandsByOperator.TryGetValue(MetadataKey.Private, out array))
 			{
 				return (int)(array[0]);
 			}
@@ -291,9 +291,9 @@ namespace FontMetrics
 		public int FontSubIndex()
 		{
 			object[] array;
-			// Shares the FontIndex entry and reads its second operand, so that entry needs at
+			// Shares the Private entry and reads its second operand, so that entry needs at
 			// least two operands.
-			if (base.operandsByOperator.TryGetValue(MetadataKey.FontIndex, out array))
+			if (base.operandsByOperator.TryGetValue(MetadataKey.Private, out array))
 			{
 				return (int)(array[1]);
 			}
@@ -303,7 +303,7 @@ namespace FontMetrics
 		public int EncodingOffset()
 		{
 			object[] array;
-			if (base.operandsByOperator.TryGetValue(MetadataKey.EncodingOffset, out array))
+			if (base.operandsByOperator.TryGetValue(MetadataKey.CharStrings, out array))
 			{
 				return (int)(array[0]);
 			}
@@ -314,7 +314,7 @@ namespace FontMetrics
 		public string Comment()
 		{
 			object[] array;
-			if (base.operandsByOperator.TryGetValue(MetadataKey.Comment, out array))
+			if (base.operandsByOperator.TryGetValue(MetadataKey.PostScript, out array))
 			{
 				return this.strings.GetString((int)(array[0]));
 			}
@@ -324,7 +324,7 @@ namespace FontMetrics
 		public string Description()
 		{
 			object[] array;
-			if (base.operandsByOperator.TryGetValue(MetadataKey.Description, out array))
+			if (base.operandsByOperator.TryGetValue(MetadataKey.BaseFontName, out array))
 			{
 				return this.strings.GetString((int)(array[0]));
 			}
@@ -334,7 +334,7 @@ namespace FontMetrics
 		public int[] CumulativeWidths()
 		{
 			object[] array;
-			if (base.operandsByOperator.TryGetValue(MetadataKey.CumulativeWidths, out array))
+			if (base.operandsByOperator.TryGetValue(MetadataKey.BaseFontBlend, out array))
 			{
 				// Operands are deltas and each output is the running total. For example, 10, 5, 3
 				// becomes 10, 15, 18. An empty operand list fails at index 0.
@@ -391,7 +391,7 @@ namespace FontMetrics
 		public int Ascent()
 		{
 			object[] array;
-			if (base.operandsByOperator.TryGetValue(MetadataKey.Ascent, out array))
+			if (base.operandsByOperator.TryGetValue(MetadataKey.CidFontVersion, out array))
 			{
 				return (int)(array[0]);
 			}
@@ -401,7 +401,7 @@ namespace FontMetrics
 		public int Descent()
 		{
 			object[] array;
-			if (base.operandsByOperator.TryGetValue(MetadataKey.Descent, out array))
+			if (base.operandsByOperator.TryGetValue(MetadataKey.CidFontRevision, out array))
 			{
 				return (int)(array[0]);
 			}
@@ -411,7 +411,7 @@ namespace FontMetrics
 		public int Leading()
 		{
 			object[] array;
-			if (base.operandsByOperator.TryGetValue(MetadataKey.Leading, out array))
+			if (base.operandsByOperator.TryGetValue(MetadataKey.CidFontType, out array))
 			{
 				return (int)(array[0]);
 			}
@@ -421,7 +421,7 @@ namespace FontMetrics
 		public int MissingWidth()
 		{
 			object[] array;
-			if (base.operandsByOperator.TryGetValue(MetadataKey.MissingWidth, out array))
+			if (base.operandsByOperator.TryGetValue(MetadataKey.CidCount, out array))
 			{
 				return (int)(array[0]);
 			}
@@ -432,7 +432,7 @@ namespace FontMetrics
 		public int XHeight()
 		{
 			object[] array;
-			if (base.operandsByOperator.TryGetValue(MetadataKey.XHeight, out array))
+			if (base.operandsByOperator.TryGetValue(MetadataKey.UidBase, out array))
 			{
 				return (int)(array[0]);
 			}
@@ -444,7 +444,7 @@ namespace FontMetrics
 		public int StemV()
 		{
 			object[] array;
-			if (base.operandsByOperator.TryGetValue(MetadataKey.StemV, out array))
+			if (base.operandsByOperator.TryGetValue(MetadataKey.FDArray, out array))
 			{
 				return (int)(array[0]);
 			}
@@ -454,7 +454,7 @@ namespace FontMetrics
 		public int StemH()
 		{
 			object[] array;
-			if (base.operandsByOperator.TryGetValue(MetadataKey.StemH, out array))
+			if (base.operandsByOperator.TryGetValue(MetadataKey.FDSelect, out array))
 			{
 				return (int)(array[0]);
 			}
