@@ -80,7 +80,7 @@ namespace FontMetrics
 			return null;
 		}
 		[System.Runtime.CompilerServices.SpecialName]
-		public string Trademark()
+		public string Copyright()
 		{
 			object[] array;
 			if (base.operandsByOperator.TryGetValue(MetadataKey.Copyright, out array))
@@ -219,7 +219,7 @@ namespace FontMetrics
 			}
 		}
 		[System.Runtime.CompilerServices.SpecialName]
-		public double ZoneOffset()
+		public double StrokeWidth()
 		{
 			object[] array;
 			if (base.operandsByOperator.TryGetValue(MetadataKey.StrokeWidth, out array))
@@ -246,7 +246,7 @@ namespace FontMetrics
 			return null;
 		}
 		[System.Runtime.CompilerServices.SpecialName]
-		public int StdHorizontalWidth()
+		public int CharsetOffset()
 		{
 			object[] array;
 			if (base.operandsByOperator.TryGetValue(MetadataKey.Charset, out array))
@@ -268,7 +268,7 @@ namespace FontMetrics
 			}
 		}
 		[System.Runtime.CompilerServices.SpecialName]
-		public int StdVerticalWidth()
+		public int SyntheticBase()
 		{
 			object[] array;
 			if (base.operandsByOperator.TryGetValue(MetadataKey.SyntheticBase, out array))
@@ -278,7 +278,7 @@ namespace FontMetrics
 			return 0;
 		}
 		[System.Runtime.CompilerServices.SpecialName]
-		public int FontIndex()
+		public int PrivateSize()
 		{
 			object[] array;
 			if (base.operandsByOperator.TryGetValue(MetadataKey.Private, out array))
@@ -288,7 +288,7 @@ namespace FontMetrics
 			return 0;
 		}
 		[System.Runtime.CompilerServices.SpecialName]
-		public int FontSubIndex()
+		public int PrivateOffset()
 		{
 			object[] array;
 			// Shares the Private entry and reads its second operand, so that entry needs at
@@ -300,7 +300,7 @@ namespace FontMetrics
 			return 0;
 		}
 		[System.Runtime.CompilerServices.SpecialName]
-		public int EncodingOffset()
+		public int CharStringsOffset()
 		{
 			object[] array;
 			if (base.operandsByOperator.TryGetValue(MetadataKey.CharStrings, out array))
@@ -311,7 +311,7 @@ namespace FontMetrics
 			return -1;
 		}
 		[System.Runtime.CompilerServices.SpecialName]
-		public string Comment()
+		public string PostScript()
 		{
 			object[] array;
 			if (base.operandsByOperator.TryGetValue(MetadataKey.PostScript, out array))
@@ -321,7 +321,7 @@ namespace FontMetrics
 			return null;
 		}
 		[System.Runtime.CompilerServices.SpecialName]
-		public string Description()
+		public string BaseFontName()
 		{
 			object[] array;
 			if (base.operandsByOperator.TryGetValue(MetadataKey.BaseFontName, out array))
@@ -331,7 +331,7 @@ namespace FontMetrics
 			return null;
 		}
 		[System.Runtime.CompilerServices.SpecialName]
-		public int[] CumulativeWidths()
+		public int[] BaseFontBlend()
 		{
 			object[] array;
 			if (base.operandsByOperator.TryGetValue(MetadataKey.BaseFontBlend, out array))
@@ -388,7 +388,7 @@ namespace FontMetrics
 			}
 		}
 		[System.Runtime.CompilerServices.SpecialName]
-		public int Ascent()
+		public int CidFontVersion()
 		{
 			object[] array;
 			if (base.operandsByOperator.TryGetValue(MetadataKey.CidFontVersion, out array))
@@ -398,7 +398,7 @@ namespace FontMetrics
 			return 0;
 		}
 		[System.Runtime.CompilerServices.SpecialName]
-		public int Descent()
+		public int CidFontRevision()
 		{
 			object[] array;
 			if (base.operandsByOperator.TryGetValue(MetadataKey.CidFontRevision, out array))
@@ -408,7 +408,7 @@ namespace FontMetrics
 			return 0;
 		}
 		[System.Runtime.CompilerServices.SpecialName]
-		public int Leading()
+		public int CidFontType()
 		{
 			object[] array;
 			if (base.operandsByOperator.TryGetValue(MetadataKey.CidFontType, out array))
@@ -418,30 +418,30 @@ namespace FontMetrics
 			return 0;
 		}
 		[System.Runtime.CompilerServices.SpecialName]
-		public int MissingWidth()
+		public int CidCount()
 		{
 			object[] array;
 			if (base.operandsByOperator.TryGetValue(MetadataKey.CidCount, out array))
 			{
 				return (int)(array[0]);
 			}
-			// Fallback width when the entry is absent.
+			// Fallback count when the entry is absent.
 			return 8720;
 		}
 		[System.Runtime.CompilerServices.SpecialName]
-		public int XHeight()
+		public int UidBase()
 		{
 			object[] array;
 			if (base.operandsByOperator.TryGetValue(MetadataKey.UidBase, out array))
 			{
 				return (int)(array[0]);
 			}
-			// -1 marks the value as absent, unlike Ascent, Descent and Leading, which fall back to
-			// 0.
+			// -1 marks the value as absent, unlike CidFontVersion, CidFontRevision and CidFontType,
+			// which fall back to 0.
 			return -1;
 		}
 		[System.Runtime.CompilerServices.SpecialName]
-		public int StemV()
+		public int FDArrayOffset()
 		{
 			object[] array;
 			if (base.operandsByOperator.TryGetValue(MetadataKey.FDArray, out array))
@@ -451,7 +451,7 @@ namespace FontMetrics
 			return -1;
 		}
 		[System.Runtime.CompilerServices.SpecialName]
-		public int StemH()
+		public int FDSelectOffset()
 		{
 			object[] array;
 			if (base.operandsByOperator.TryGetValue(MetadataKey.FDSelect, out array))

@@ -228,7 +228,7 @@ namespace FontSubsetting
                 int privateSize = (int) cff.GetMetadataProperties(0).Size;
                 // Charset values 0 to 2 and encoding values 0 and 1 name predefined tables, not
                 // offsets. They are left as they are and add no size.
-                if (cff.GetStreamSegment(0).StdHorizontalWidth() != 0 && cff.GetStreamSegment(0).StdHorizontalWidth() != 1 && cff.GetStreamSegment(0).StdHorizontalWidth() != 2)
+                if (cff.GetStreamSegment(0).CharsetOffset() != 0 && cff.GetStreamSegment(0).CharsetOffset() != 1 && cff.GetStreamSegment(0).CharsetOffset() != 2)
                 {
                     topDictSize += 5 - cff.GetStreamSegment(0).GetCharsetOffset();
                 }
@@ -403,7 +403,7 @@ namespace FontSubsetting
                             if (op == 15)
                             {
                                 // Predefined charsets keep their original operand.
-                                if (topDict.StdHorizontalWidth() == 0 || topDict.StdHorizontalWidth() == 1 || topDict.StdHorizontalWidth() == 2)
+                                if (topDict.CharsetOffset() == 0 || topDict.CharsetOffset() == 1 || topDict.CharsetOffset() == 2)
                                 {
                                     foreach (byte[] operand in operands)
                                     {
@@ -598,7 +598,7 @@ namespace FontSubsetting
             StreamSegment topDict = reader.GetStreamSegment(0);
             OffsetTable charStrings = reader.GetOffsetTable(0);
             int glyphCount = charStrings.Count;
-            int offset = topDict.StdHorizontalWidth();
+            int offset = topDict.CharsetOffset();
             if (offset == 0 || offset == 1 || offset == 2)
             {
                 return Array.Empty<byte>();

@@ -79,7 +79,7 @@ namespace IndexedFormat
             if (offsetTables[a] == null)
             {
                 FontMetrics.StreamSegment b = GetStreamSegment(a);
-                GetDecoder().SetPosition(b.EncodingOffset());
+                GetDecoder().SetPosition(b.CharStringsOffset());
                 offsetTables[a] = new OffsetTable(GetDecoder());
             }
             return offsetTables[a];
@@ -95,8 +95,8 @@ namespace IndexedFormat
             if (privateDicts[a] == null)
             {
                 FontMetrics.StreamSegment b = GetStreamSegment(a);
-                GetDecoder().SetPosition(b.FontSubIndex());
-                privateDicts[a] = new PrivateDicts.PrivateDict(this, b.FontIndex());
+                GetDecoder().SetPosition(b.PrivateOffset());
+                privateDicts[a] = new PrivateDicts.PrivateDict(this, b.PrivateSize());
             }
             return privateDicts[a];
         }

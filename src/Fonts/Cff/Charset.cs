@@ -26,7 +26,7 @@ namespace Fonts.Cff
 
 			Int32 glyphCount = offsets.Count;
 
-			Int32 charsetOffset = segment.StdHorizontalWidth();
+			Int32 charsetOffset = segment.CharsetOffset();
 
 			if (charsetOffset == 0)
 			{
