@@ -230,20 +230,20 @@ namespace FontSubsetting
                 // offsets. They are left as they are and add no size.
                 if (cff.GetStreamSegment(0).CharsetOffset() != 0 && cff.GetStreamSegment(0).CharsetOffset() != 1 && cff.GetStreamSegment(0).CharsetOffset() != 2)
                 {
-                    topDictSize += 5 - cff.GetStreamSegment(0).GetCharsetOffset();
+                    topDictSize += 5 - cff.GetStreamSegment(0).GetCharsetOperandSize();
                 }
                 if (cff.GetStreamSegment(0).Encoding != 0 && cff.GetStreamSegment(0).Encoding != 1)
                 {
-                    topDictSize += 5 - cff.GetStreamSegment(0).GetEncodingOffset();
+                    topDictSize += 5 - cff.GetStreamSegment(0).GetEncodingOperandSize();
                 }
-                topDictSize += 5 - cff.GetStreamSegment(0).GetCharStringsOffset();
-                topDictSize += 5 - cff.GetStreamSegment(0).GetPrivateSize();
-                topDictSize += 5 - cff.GetStreamSegment(0).GetPrivateOffset();
+                topDictSize += 5 - cff.GetStreamSegment(0).GetCharStringsOperandSize();
+                topDictSize += 5 - cff.GetStreamSegment(0).GetPrivateSizeOperandSize();
+                topDictSize += 5 - cff.GetStreamSegment(0).GetPrivateOffsetOperandSize();
                 // The Subrs offset is rewritten only when the Private DICT has one; it is relative
                 // to the Private DICT start.
-                if (cff.GetMetadataProperties(0).GetSubrsOffset() > 0)
+                if (cff.GetMetadataProperties(0).GetSubrsOperandSize() > 0)
                 {
-                    privateSize += 5 - cff.GetMetadataProperties(0).GetSubrsOffset();
+                    privateSize += 5 - cff.GetMetadataProperties(0).GetSubrsOperandSize();
                 }
                 int encodingOffset = header.Length + nameIndex.Length + topDictSize + stringIndex.Length + globalSubrs.Length;
                 int charsetOffset = encodingOffset + encoding.Length;

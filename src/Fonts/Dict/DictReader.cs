@@ -22,12 +22,12 @@ namespace Fonts.Dict
 		private Int64 offset;
 		private Int64 size;
 
-		private Int32 subrsOffset;
-		private Int32 encodingOffset;
-		private Int32 charsetOffset;
-		private Int32 charStringsOffset;
-		private Int32 privateOffset;
-		private Int32 privateSize;
+		private Int32 subrsOperandSize;
+		private Int32 encodingOperandSize;
+		private Int32 charsetOperandSize;
+		private Int32 charStringsOperandSize;
+		private Int32 privateOffsetOperandSize;
+		private Int32 privateSizeOperandSize;
 
 		/// <summary>
 		/// Fills the operator tables from the codes the keys carry; a slot with no key stays 0.
@@ -59,11 +59,11 @@ namespace Fonts.Dict
 			SetOffset(reader.GetPosition());
 			Size = length;
 
-			SetSubrsOffset(0);
-			SetEncodingOffset(0);
-			SetCharsetOffset(0);
-			SetCharStringsOffset(0);
-			SetPrivateOffset(0);
+			SetSubrsOperandSize(0);
+			SetEncodingOperandSize(0);
+			SetCharsetOperandSize(0);
+			SetCharStringsOperandSize(0);
+			SetPrivateOffsetOperandSize(0);
 
 			while (reader.GetPosition() < GetOffset() + length)
 			{
@@ -82,40 +82,40 @@ namespace Fonts.Dict
 			private set => size = value; }
 
 		[System.Runtime.CompilerServices.SpecialName]
-		internal Int32 GetSubrsOffset() { return subrsOffset; }
+		internal Int32 GetSubrsOperandSize() { return subrsOperandSize; }
 
 		[System.Runtime.CompilerServices.SpecialName]
-		private void SetSubrsOffset(Int32 value) { subrsOffset = value; }
+		private void SetSubrsOperandSize(Int32 value) { subrsOperandSize = value; }
 
 		[System.Runtime.CompilerServices.SpecialName]
-		internal Int32 GetEncodingOffset() { return encodingOffset; }
+		internal Int32 GetEncodingOperandSize() { return encodingOperandSize; }
 
 		[System.Runtime.CompilerServices.SpecialName]
-		private void SetEncodingOffset(Int32 value) { encodingOffset = value; }
+		private void SetEncodingOperandSize(Int32 value) { encodingOperandSize = value; }
 
 		[System.Runtime.CompilerServices.SpecialName]
-		internal Int32 GetCharsetOffset() { return charsetOffset; }
+		internal Int32 GetCharsetOperandSize() { return charsetOperandSize; }
 
 		[System.Runtime.CompilerServices.SpecialName]
-		private void SetCharsetOffset(Int32 value) { charsetOffset = value; }
+		private void SetCharsetOperandSize(Int32 value) { charsetOperandSize = value; }
 
 		[System.Runtime.CompilerServices.SpecialName]
-		internal Int32 GetCharStringsOffset() { return charStringsOffset; }
+		internal Int32 GetCharStringsOperandSize() { return charStringsOperandSize; }
 
 		[System.Runtime.CompilerServices.SpecialName]
-		private void SetCharStringsOffset(Int32 value) { charStringsOffset = value; }
+		private void SetCharStringsOperandSize(Int32 value) { charStringsOperandSize = value; }
 
 		[System.Runtime.CompilerServices.SpecialName]
-		internal Int32 GetPrivateOffset() { return privateOffset; }
+		internal Int32 GetPrivateOffsetOperandSize() { return privateOffsetOperandSize; }
 
 		[System.Runtime.CompilerServices.SpecialName]
-		private void SetPrivateOffset(Int32 value) { privateOffset = value; }
+		private void SetPrivateOffsetOperandSize(Int32 value) { privateOffsetOperandSize = value; }
 
 		[System.Runtime.CompilerServices.SpecialName]
-		internal Int32 GetPrivateSize() { return privateSize; }
+		internal Int32 GetPrivateSizeOperandSize() { return privateSizeOperandSize; }
 
 		[System.Runtime.CompilerServices.SpecialName]
-		private void SetPrivateSize(Int32 value) { privateSize = value; }
+		private void SetPrivateSizeOperandSize(Int32 value) { privateSizeOperandSize = value; }
 
 		[System.Runtime.CompilerServices.SpecialName]
 		public MetadataKey[] GetOperatorKeys()
@@ -263,24 +263,24 @@ namespace Fonts.Dict
 					{
 						if (lead == 19) // Subrs
 						{
-							SetSubrsOffset(operandSizes[0]);
+							SetSubrsOperandSize(operandSizes[0]);
 						}
 						else if (lead == 15) // charset
 						{
-							SetCharsetOffset(operandSizes[0]);
+							SetCharsetOperandSize(operandSizes[0]);
 						}
 						else if (lead == 16) // Encoding
 						{
-							SetEncodingOffset(operandSizes[0]);
+							SetEncodingOperandSize(operandSizes[0]);
 						}
 						else if (lead == 17) // CharStrings
 						{
-							SetCharStringsOffset(operandSizes[0]);
+							SetCharStringsOperandSize(operandSizes[0]);
 						}
 						else if (lead == 18) // Private
 						{
-							SetPrivateSize(operandSizes[0]);
-							SetPrivateOffset(operandSizes[1]);
+							SetPrivateSizeOperandSize(operandSizes[0]);
+							SetPrivateOffsetOperandSize(operandSizes[1]);
 						}
 
 						return new DictEntry(oneByteOperators[lead], operands.ToArray());
