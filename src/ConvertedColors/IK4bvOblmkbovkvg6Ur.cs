@@ -221,7 +221,7 @@ namespace LabColors
         }
         public override double[] GetOutputValues()
         {
-            Pdf.Calibrated.CalibratedColorSpace calibrated = (Pdf.Calibrated.CalibratedColorSpace)colorSpaceValue.GetSource();
+            Pdf.Calibrated.LabColorSpace calibrated = (Pdf.Calibrated.LabColorSpace)colorSpaceValue.GetSource();
             PdfArrays3.PdfArrayBase whitePoint = calibrated.WhitePoint;
             Pdf.RangeValues.RangeValues2 range = calibrated.Range;
             double[] values = new double[3];
@@ -669,7 +669,7 @@ namespace GrayscaleSpaces
 {
     internal class GrayscaleSpace : ColorSpaces.ColorSpaceBase
     {
-        internal GrayscaleSpace(ColorSpaceModels.ColorSpace2 colorSpace)
+        internal GrayscaleSpace(ColorSpaceModels.CieBasedColorSpace colorSpace)
         : base(colorSpace)
         {
         }
@@ -704,7 +704,7 @@ namespace ThreeChannelSpaces
 {
     internal class ThreeChannelSpace : ColorSpaces.ColorSpaceBase
     {
-        public ThreeChannelSpace(ColorSpaceModels.ColorSpace2 colorSpace)
+        public ThreeChannelSpace(ColorSpaceModels.CieBasedColorSpace colorSpace)
         : base(colorSpace)
         {
         }

@@ -19,7 +19,7 @@ namespace FunctionExpressions
         /// The alternate space and function are both built from the same source as the base, so
         /// they are set before the object is used.
         /// </summary>
-        public UnaryFunction(NamedColorSpace a):base(a)
+        public UnaryFunction(DeviceNColorSpace a):base(a)
         {
             SetAlternate((ColorSpaceBase.FromSource(a.Alternate)));
             SetUnit((FunctionBase.Create(a.GetPrimaryColorSpace())));

@@ -208,21 +208,21 @@ namespace ColorSpaces2
                 CacheKey keyword = name.Symbol;
                 if (keyword == CacheKey.CalGray)
                 {
-                    // CalGray, CalRgb, Lab and ICCBased go through the ColorSpace2 factory, which
+                    // CalGray, CalRgb, Lab and ICCBased go through the CieBasedColorSpace factory, which
                     // repeats the same dispatch on the first element.
-                    return ColorSpace2.CreateFromPOS(array);
+                    return CieBasedColorSpace.CreateFromPOS(array);
                 }
                 if (keyword == CacheKey.CalRgb)
                 {
-                    return ColorSpace2.CreateFromPOS(array);
+                    return CieBasedColorSpace.CreateFromPOS(array);
                 }
                 if (keyword == CacheKey.Lab)
                 {
-                    return CalibratedColorSpace.CreateFromPOS(array);
+                    return LabColorSpace.CreateFromPOS(array);
                 }
                 if (keyword == CacheKey.IccBased)
                 {
-                    return DeviceNColorSpace.CreateFromPOS(array);
+                    return IccBasedColorSpace.CreateFromPOS(array);
                 }
                 if (keyword == CacheKey.Indexed)
                 {
@@ -230,7 +230,7 @@ namespace ColorSpaces2
                 }
                 if (keyword == CacheKey.DeviceN)
                 {
-                    return Pdf.Named.NamedColorSpace.CreateFromPOS(array);
+                    return Pdf.Named.DeviceNColorSpace.CreateFromPOS(array);
                 }
                 if (keyword == CacheKey.Separation)
                 {
@@ -240,7 +240,7 @@ namespace ColorSpaces2
                 // to the same wrapper type.
                 if (keyword == CacheKey.Pattern)
                 {
-                    return IccColorSpace.CreateFromPOS(array);
+                    return PatternColorSpace.CreateFromPOS(array);
                 }
                 throw new Exception(HeapHolder.Format(InstanceHolder24.GetText(InstanceHolder24.Slot1), ResourceKeyProvider.StringLookup.GetMessage(73086), keyword.Name, HeapHolder.Instance));
             }
@@ -252,19 +252,19 @@ namespace ColorSpaces2
                 // the name node itself.
                 if (keyword == CacheKey.DeviceGray)
                 {
-                    return NamedSpaces.NamedColorSpace.CreateFromPOS(name);
+                    return NamedSpaces.DeviceColorSpace.CreateFromPOS(name);
                 }
                 if (keyword == CacheKey.DeviceRgb)
                 {
-                    return NamedSpaces.NamedColorSpace.CreateFromPOS(name);
+                    return NamedSpaces.DeviceColorSpace.CreateFromPOS(name);
                 }
                 if (keyword == CacheKey.DeviceCmyk)
                 {
-                    return NamedSpaces.NamedColorSpace.CreateFromPOS(name);
+                    return NamedSpaces.DeviceColorSpace.CreateFromPOS(name);
                 }
                 if (keyword == CacheKey.Pattern)
                 {
-                    return IccColorSpace.CreateFromPOS(name);
+                    return PatternColorSpace.CreateFromPOS(name);
                 }
                 throw new Exception(HeapHolder.Format(InstanceHolder24.GetText(InstanceHolder24.Slot1), ResourceKeyProvider.StringLookup.GetMessage(73086), keyword.Name, HeapHolder.Instance));
             }
@@ -290,14 +290,14 @@ namespace ColorSpaces2
         /// The As methods cast without checking, so calling one on the wrong subclass throws
         /// InvalidCastException; check with the matching Is method first.
         /// </summary>
-        public ColorSpace2 AsColorSpace()
+        public CieBasedColorSpace AsColorSpace()
         {
-            return (ColorSpace2)this;
+            return (CieBasedColorSpace)this;
         }
 
-        public NamedSpaces.NamedColorSpace AsNamedColorSpace()
+        public NamedSpaces.DeviceColorSpace AsNamedColorSpace()
         {
-            return (NamedSpaces.NamedColorSpace)this;
+            return (NamedSpaces.DeviceColorSpace)this;
         }
 
         public SeparationSpace AsSeparation()
@@ -310,24 +310,24 @@ namespace ColorSpaces2
             return (IndexedColorSpace)this;
         }
 
-        public IccColorSpace AsLab()
+        public PatternColorSpace AsLab()
         {
-            return (IccColorSpace)this;
+            return (PatternColorSpace)this;
         }
 
-        public Pdf.Named.NamedColorSpace AsIccBased()
+        public Pdf.Named.DeviceNColorSpace AsIccBased()
         {
-            return (Pdf.Named.NamedColorSpace)this;
+            return (Pdf.Named.DeviceNColorSpace)this;
         }
 
-        public CalibratedColorSpace AsDeviceN()
+        public LabColorSpace AsDeviceN()
         {
-            return (CalibratedColorSpace)this;
+            return (LabColorSpace)this;
         }
 
-        public DeviceNColorSpace AsCalRgb()
+        public IccBasedColorSpace AsCalRgb()
         {
-            return (DeviceNColorSpace)this;
+            return (IccBasedColorSpace)this;
         }
 
         protected PdfDirectObject() { }
@@ -336,7 +336,7 @@ namespace ColorSpaces2
 
 namespace CalGrayModel
 {
-    internal class CalGraySpace : ColorSpace2
+    internal class CalGraySpace : CieBasedColorSpace
     {
         internal static new CalGraySpace CreateFromPOS(SequenceNode array)
         {
@@ -402,7 +402,7 @@ namespace CalGrayModel
 
 namespace CalRgbModel
 {
-    internal class CalRgbSpace : ColorSpace2
+    internal class CalRgbSpace : CieBasedColorSpace
     {
         internal static new CalRgbSpace CreateFromPOS(SequenceNode array)
         {
@@ -487,9 +487,9 @@ namespace CalRgbModel
 
 namespace ColorSpaceModels
 {
-    internal abstract class ColorSpace2 : PdfDirectObject
+    internal abstract class CieBasedColorSpace : PdfDirectObject
     {
-        internal static ColorSpace2 CreateFromPOS(SequenceNode array)
+        internal static CieBasedColorSpace CreateFromPOS(SequenceNode array)
         {
             // The family name at element 0 picks the concrete subclass; any family outside these
             // four throws with that name in the message.
@@ -504,11 +504,11 @@ namespace ColorSpaceModels
             }
             if (name.Symbol == CacheKey.Lab)
             {
-                return CalibratedColorSpace.CreateFromPOS(array);
+                return LabColorSpace.CreateFromPOS(array);
             }
             if (name.Symbol == CacheKey.IccBased)
             {
-                return DeviceNColorSpace.CreateFromPOS(array);
+                return IccBasedColorSpace.CreateFromPOS(array);
             }
             throw new Exception(HeapHolder.Format(InstanceHolder24.GetText(InstanceHolder24.Slot1), ResourceKeyProvider.StringLookup.GetMessage(73220), name.Name, HeapHolder.Instance));
         }
@@ -543,28 +543,28 @@ namespace ColorSpaceModels
             SetDictionary(a);
         }
 
-        protected ColorSpace2() { }
+        protected CieBasedColorSpace() { }
     }
 }
 
 namespace NamedSpaces
 {
-    internal class NamedColorSpace : PdfDirectObject
+    internal class DeviceColorSpace : PdfDirectObject
     {
         /// <summary>
-        /// Named colour spaces are cached on the name node, so each distinct name node has exactly
+        /// Device colour spaces are cached on the name node, so each distinct name node has exactly
         /// one wrapper.
         /// </summary>
-        internal static NamedColorSpace CreateFromPOS(PdfName name)
+        internal static DeviceColorSpace CreateFromPOS(PdfName name)
         {
             if (name.GetAnnotation() == null)
             {
-                name.SetAnnotation(new NamedColorSpace(name));
+                name.SetAnnotation(new DeviceColorSpace(name));
             }
-            return (NamedColorSpace)name.GetAnnotation();
+            return (DeviceColorSpace)name.GetAnnotation();
         }
 
-        private NamedColorSpace(PdfName a)
+        private DeviceColorSpace(PdfName a)
         {
             SetDictionary(a);
         }

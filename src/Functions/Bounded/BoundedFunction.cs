@@ -17,7 +17,7 @@ internal class BoundedFunction : ColorSpaceBase
 {
 	private ColorSpaceBase inner;
 
-	public BoundedFunction(DeviceNColorSpace colorSpace)
+	public BoundedFunction(IccBasedColorSpace colorSpace)
 		: base(colorSpace)
 	{
 		StartupController.Initialize();

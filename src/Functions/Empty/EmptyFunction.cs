@@ -16,7 +16,7 @@ namespace Functions.Empty;
 /// </summary>
 internal class EmptyFunction : ColorSpaceBase
 {
-	internal EmptyFunction(IccColorSpace colorSpace)
+	internal EmptyFunction(PatternColorSpace colorSpace)
 		: base(colorSpace)
 	{
 		StartupController.Initialize();
@@ -25,7 +25,7 @@ internal class EmptyFunction : ColorSpaceBase
 	public static EmptyFunction Instance()
 	{
 		// A fresh default source is created on each call, so this returns a new object every time.
-		IccColorSpace colorSpace = IccColorSpace.CreateDefault();
+		PatternColorSpace colorSpace = PatternColorSpace.CreateDefault();
 		return new EmptyFunction(colorSpace);
 	}
 

@@ -13,7 +13,7 @@ namespace Functions.Range;
 /// </summary>
 internal class RangeFunction : ColorSpaceBase
 {
-	public RangeFunction(CalibratedColorSpace colorSpace)
+	public RangeFunction(LabColorSpace colorSpace)
 		: base(colorSpace)
 	{
 		StartupController.Initialize();

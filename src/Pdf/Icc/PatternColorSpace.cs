@@ -13,28 +13,28 @@ using System;
 
 namespace Pdf.Icc
 {
-    internal class IccColorSpace : PdfDirectObject
+    internal class PatternColorSpace : PdfDirectObject
     {
         /// <summary>
         /// Accepts any tree node; the constructor rejects nodes that are neither indexed nor
         /// list-shaped.
         /// </summary>
-        internal static IccColorSpace CreateFromPOS(Tree.Core.TreeNode o)
+        internal static PatternColorSpace CreateFromPOS(Tree.Core.TreeNode o)
         {
             if (o.GetAnnotation() == null)
-                o.SetAnnotation(new IccColorSpace(o));
-            return (IccColorSpace)(object)o.GetAnnotation();
+                o.SetAnnotation(new PatternColorSpace(o));
+            return (PatternColorSpace)(object)o.GetAnnotation();
         }
         /// <summary>
         /// Builds an array holding only the IccBased name and does not cache the wrapper on it.
         /// </summary>
-        public static IccColorSpace CreateDefault()
+        public static PatternColorSpace CreateDefault()
         {
             SequenceNode array = new SequenceNode();
             array.Add(new PdfName(CacheKey.IccBased));
-            return new IccColorSpace(array);
+            return new PatternColorSpace(array);
         }
-        private IccColorSpace(Tree.Core.TreeNode node) : base()
+        private PatternColorSpace(Tree.Core.TreeNode node) : base()
         {
             // Only indexed or list nodes are accepted; anything else throws with a looked-up
             // message.

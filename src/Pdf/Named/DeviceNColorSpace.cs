@@ -11,19 +11,19 @@ using NodeModel;
 
 namespace Pdf.Named
 {
-    internal class NamedColorSpace : PdfDirectObject
+    internal class DeviceNColorSpace : PdfDirectObject
     {
         /// <summary>
         /// Cached per node in its annotation slot.
         /// </summary>
-        internal static NamedColorSpace CreateFromPOS(SequenceNode array)
+        internal static DeviceNColorSpace CreateFromPOS(SequenceNode array)
         {
             if (array.GetAnnotation() == null)
-                array.SetAnnotation(new NamedColorSpace(array));
-            return (NamedColorSpace)(object)array.GetAnnotation();
+                array.SetAnnotation(new DeviceNColorSpace(array));
+            return (DeviceNColorSpace)(object)array.GetAnnotation();
         }
 
-        private NamedColorSpace(SequenceNode array) : base()
+        private DeviceNColorSpace(SequenceNode array) : base()
         {
             this.SetDictionary(array);
         }

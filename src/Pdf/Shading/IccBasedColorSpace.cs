@@ -15,16 +15,16 @@ using PdfText;
 
 namespace Pdf.Shading
 {
-    internal class DeviceNColorSpace : ColorSpace2
+    internal class IccBasedColorSpace : CieBasedColorSpace
     {
-        internal static ColorSpace2 CreateFromPOS(SequenceNode array)
+        internal static CieBasedColorSpace CreateFromPOS(SequenceNode array)
         {
             if (array.GetAnnotation() == null)
-                array.SetAnnotation(new DeviceNColorSpace(array));
-            return (DeviceNColorSpace)(object)array.GetAnnotation();
+                array.SetAnnotation(new IccBasedColorSpace(array));
+            return (IccBasedColorSpace)(object)array.GetAnnotation();
         }
 
-        private DeviceNColorSpace(SequenceNode array) : base()
+        private IccBasedColorSpace(SequenceNode array) : base()
         {
             this.SetDictionary(array);
         }

@@ -9,19 +9,19 @@ using System;
 
 namespace Pdf.Calibrated
 {
-    internal class CalibratedColorSpace : ColorSpace2
+    internal class LabColorSpace : CieBasedColorSpace
     {
         /// <summary>
         /// Cached per node, so callers holding the wrapper share state for that array.
         /// </summary>
-        internal static CalibratedColorSpace CreateFromPOS(SequenceNode array)
+        internal static LabColorSpace CreateFromPOS(SequenceNode array)
         {
             if (array.GetAnnotation() == null)
-                array.SetAnnotation(new CalibratedColorSpace(array));
-            return (CalibratedColorSpace)(object)array.GetAnnotation();
+                array.SetAnnotation(new LabColorSpace(array));
+            return (LabColorSpace)(object)array.GetAnnotation();
         }
 
-        private CalibratedColorSpace(SequenceNode array) : base()
+        private LabColorSpace(SequenceNode array) : base()
         {
             this.SetDictionary(array);
         }
