@@ -462,9 +462,9 @@ namespace ColorSpaces
         {
             // Device names map to shared singleton spaces. Any other name throws, with the name
             // included in the message.
-            if (colorSpaceObject.IsNamed())
+            if (colorSpaceObject.IsDevice())
             {
-                App.Caching2.CacheKey name = colorSpaceObject.AsNamedColorSpace().NameObject().Symbol;
+                App.Caching2.CacheKey name = colorSpaceObject.AsDevice().NameObject().Symbol;
                 if (name == App.Caching2.CacheKey.DeviceRgb)
                 {
                     return Functions.Vector.Vector3Function.Instance();
@@ -481,24 +481,24 @@ namespace ColorSpaces
             }
             // The family name picks the space class. Unknown families throw with the family text,
             // or null when there is no family.
-            if (colorSpaceObject.IsColorSpace())
+            if (colorSpaceObject.IsCieBased())
             {
-                App.Caching2.CacheKey family = colorSpaceObject.AsColorSpace().Name.Value.Symbol;
+                App.Caching2.CacheKey family = colorSpaceObject.AsCieBased().Name.Value.Symbol;
                 if (family == App.Caching2.CacheKey.CalGray)
                 {
-                    return new GrayscaleSpaces.GrayscaleSpace(colorSpaceObject.AsColorSpace());
+                    return new GrayscaleSpaces.GrayscaleSpace(colorSpaceObject.AsCieBased());
                 }
                 if (family == App.Caching2.CacheKey.CalRgb)
                 {
-                    return new ThreeChannelSpaces.ThreeChannelSpace(colorSpaceObject.AsColorSpace());
+                    return new ThreeChannelSpaces.ThreeChannelSpace(colorSpaceObject.AsCieBased());
                 }
                 if (family == App.Caching2.CacheKey.Lab)
                 {
-                    return new Functions.Range.RangeFunction(colorSpaceObject.AsDeviceN());
+                    return new Functions.Range.RangeFunction(colorSpaceObject.AsLab());
                 }
                 if (family == App.Caching2.CacheKey.IccBased)
                 {
-                    return new Functions.Bounded.BoundedFunction(colorSpaceObject.AsCalRgb());
+                    return new Functions.Bounded.BoundedFunction(colorSpaceObject.AsIccBased());
                 }
                 string message = ResourceKeyProvider.StringLookup.GetMessage(-768082205 ^ -768132065);
                 App.Caching2.CacheKey key = family;
@@ -517,17 +517,17 @@ namespace ColorSpaces
             {
                 return new Functions.Variable.VariableSetFunction(colorSpaceObject.AsSeparation());
             }
-            if (colorSpaceObject.IsPalette())
+            if (colorSpaceObject.IsIndexed())
             {
                 return new Functions.Image.ImageFunction(colorSpaceObject.AsIndexed());
             }
-            if (colorSpaceObject.IsIndexed())
+            if (colorSpaceObject.IsPattern())
             {
-                return new Functions.Empty.EmptyFunction(colorSpaceObject.AsLab());
+                return new Functions.Empty.EmptyFunction(colorSpaceObject.AsPattern());
             }
-            if (colorSpaceObject.IsLab())
+            if (colorSpaceObject.IsDeviceN())
             {
-                return new FunctionExpressions.UnaryFunction(colorSpaceObject.AsIccBased());
+                return new FunctionExpressions.UnaryFunction(colorSpaceObject.AsDeviceN());
             }
             // Objects that match no known kind end here and throw.
             string unknownMessage = ResourceKeyProvider.StringLookup.GetMessage(1495409660 ^ 1495457998);

@@ -275,27 +275,27 @@ namespace ColorSpaces2
         /// Every type test returns false here; each subclass overrides only the test that matches
         /// itself.
         /// </summary>
-        public virtual bool IsColorSpace() { return false; }
-        public virtual bool IsNamed() { return false; }
+        public virtual bool IsCieBased() { return false; }
+        public virtual bool IsDevice() { return false; }
         public virtual bool IsSeparation() { return false; }
-        public virtual bool IsPalette() { return false; }
         public virtual bool IsIndexed() { return false; }
-        public virtual bool IsLab() { return false; }
+        public virtual bool IsPattern() { return false; }
+        public virtual bool IsDeviceN() { return false; }
         public virtual bool IsCalGray() { return false; }
         public virtual bool IsCalRgb() { return false; }
-        public virtual bool IsDeviceN() { return false; }
-        public virtual bool IsDeviceRgb() { return false; }
+        public virtual bool IsIccBased() { return false; }
+        public virtual bool IsLab() { return false; }
 
         /// <summary>
         /// The As methods cast without checking, so calling one on the wrong subclass throws
         /// InvalidCastException; check with the matching Is method first.
         /// </summary>
-        public CieBasedColorSpace AsColorSpace()
+        public CieBasedColorSpace AsCieBased()
         {
             return (CieBasedColorSpace)this;
         }
 
-        public NamedSpaces.DeviceColorSpace AsNamedColorSpace()
+        public NamedSpaces.DeviceColorSpace AsDevice()
         {
             return (NamedSpaces.DeviceColorSpace)this;
         }
@@ -310,22 +310,22 @@ namespace ColorSpaces2
             return (IndexedColorSpace)this;
         }
 
-        public PatternColorSpace AsLab()
+        public PatternColorSpace AsPattern()
         {
             return (PatternColorSpace)this;
         }
 
-        public Pdf.Named.DeviceNColorSpace AsIccBased()
+        public Pdf.Named.DeviceNColorSpace AsDeviceN()
         {
             return (Pdf.Named.DeviceNColorSpace)this;
         }
 
-        public LabColorSpace AsDeviceN()
+        public LabColorSpace AsLab()
         {
             return (LabColorSpace)this;
         }
 
-        public IccBasedColorSpace AsCalRgb()
+        public IccBasedColorSpace AsIccBased()
         {
             return (IccBasedColorSpace)this;
         }
@@ -513,7 +513,7 @@ namespace ColorSpaceModels
             throw new Exception(HeapHolder.Format(InstanceHolder24.GetText(InstanceHolder24.Slot1), ResourceKeyProvider.StringLookup.GetMessage(73220), name.Name, HeapHolder.Instance));
         }
 
-        public override bool IsColorSpace()
+        public override bool IsCieBased()
         {
             return true;
         }
@@ -583,7 +583,7 @@ namespace NamedSpaces
             SetDictionary(a);
         }
 
-        public override bool IsNamed()
+        public override bool IsDevice()
         {
             return true;
         }

@@ -54,7 +54,7 @@ internal class BoundedFunction : ColorSpaceBase
 	{
 		// Blank values start at zero and are clamped, so a range whose lower bound exceeds zero
 		// lifts them to that bound.
-		double[] values = new double[(int)GetSource().AsCalRgb().ComponentCount.GetInteger()];
+		double[] values = new double[(int)GetSource().AsIccBased().ComponentCount.GetInteger()];
 		for (int i = 0; i < values.Length; i++)
 		{
 			values[i] = Clamp(i, values[i]);
@@ -64,9 +64,9 @@ internal class BoundedFunction : ColorSpaceBase
 
 	public override ColorModel CreateFromComponents(double[] components)
 	{
-		if (components.Length != (int)GetSource().AsCalRgb().ComponentCount.GetInteger())
+		if (components.Length != (int)GetSource().AsIccBased().ComponentCount.GetInteger())
 		{
-			throw new Exception(HeaderHolder.Invoke(ResourceKeyProvider.StringLookup.GetMessage(959750396 ^ 959735164), (object)GetSource().AsCalRgb().ComponentCount.GetInteger().GetIntValue(), (object)components.Length, HeaderHolder.Secondary));
+			throw new Exception(HeaderHolder.Invoke(ResourceKeyProvider.StringLookup.GetMessage(959750396 ^ 959735164), (object)GetSource().AsIccBased().ComponentCount.GetInteger().GetIntValue(), (object)components.Length, HeaderHolder.Secondary));
 		}
 		for (int i = 0; i < components.Length; i++)
 		{
@@ -78,7 +78,7 @@ internal class BoundedFunction : ColorSpaceBase
 
 	public override int GetComponentCount()
 	{
-		return source.AsCalRgb().ComponentCount.GetInteger().GetIntValue();
+		return source.AsIccBased().ComponentCount.GetInteger().GetIntValue();
 	}
 
 	internal double Clamp(int index, double value)
@@ -96,14 +96,14 @@ internal class BoundedFunction : ColorSpaceBase
 
 	public double LowerBound(int index)
 	{
-		if (index >= (int)GetSource().AsCalRgb().ComponentCount.GetInteger() || index < 0)
+		if (index >= (int)GetSource().AsIccBased().ComponentCount.GetInteger() || index < 0)
 		{
 			throw new Exception(ResourceKeyProvider.StringLookup.GetMessage(unchecked(-714990286 + 2100243715) ^ 1385271269));
 		}
-		NodeModel.SequenceNode range = GetSource().AsCalRgb().Range?.GetArray();
+		NodeModel.SequenceNode range = GetSource().AsIccBased().Range?.GetArray();
 		// Range is used only when it holds exactly two entries per component; otherwise bounds
 		// default to 0.0 and 1.0.
-		if (range == null || range.Count != 2 * (int)GetSource().AsCalRgb().ComponentCount.GetInteger())
+		if (range == null || range.Count != 2 * (int)GetSource().AsIccBased().ComponentCount.GetInteger())
 		{
 			return 0.0;
 		}
@@ -113,12 +113,12 @@ internal class BoundedFunction : ColorSpaceBase
 
 	public double UpperBound(int index)
 	{
-		if (index >= (int)GetSource().AsCalRgb().ComponentCount.GetInteger() || index < 0)
+		if (index >= (int)GetSource().AsIccBased().ComponentCount.GetInteger() || index < 0)
 		{
 			throw new Exception(ResourceKeyProvider.StringLookup.GetMessage(357414664 ^ 357397208));
 		}
-		NodeModel.SequenceNode range = GetSource().AsCalRgb().Range?.GetArray();
-		if (range == null || range.Count != 2 * (int)GetSource().AsCalRgb().ComponentCount.GetInteger())
+		NodeModel.SequenceNode range = GetSource().AsIccBased().Range?.GetArray();
+		if (range == null || range.Count != 2 * (int)GetSource().AsIccBased().ComponentCount.GetInteger())
 		{
 			return 1.0;
 		}

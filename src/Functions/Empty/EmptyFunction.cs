@@ -65,9 +65,9 @@ internal class EmptyFunction : ColorSpaceBase
 	public ColorSpaceBase Inner()
 	{
 		// Returns null when the source names no further space.
-		if (source.AsLab().GetNextSpace() != null)
+		if (source.AsPattern().GetNextSpace() != null)
 		{
-			return ColorSpaceBase.FromSource(source.AsLab().GetNextSpace());
+			return ColorSpaceBase.FromSource(source.AsPattern().GetNextSpace());
 		}
 		return null;
 	}

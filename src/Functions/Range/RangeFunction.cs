@@ -69,7 +69,7 @@ internal class RangeFunction : ColorSpaceBase
 
 	public double LowerFirst()
 	{
-		NodeModel.SequenceNode range = GetSource().AsDeviceN().Range.GetArray();
+		NodeModel.SequenceNode range = GetSource().AsLab().Range.GetArray();
 		// Range is honoured only with exactly four numeric-checked entries; each bound falls back
 		// on its own to -100 or 100.
 		if (range != null && range.Count == 4 && range.GetChild(0).IsNumeric())
@@ -81,7 +81,7 @@ internal class RangeFunction : ColorSpaceBase
 
 	public double UpperFirst()
 	{
-		NodeModel.SequenceNode range = GetSource().AsDeviceN().Range.GetArray();
+		NodeModel.SequenceNode range = GetSource().AsLab().Range.GetArray();
 		if (range != null && range.Count == 4 && range.GetChild(1).IsNumeric())
 		{
 			return range.GetChild(1).AsNumeric().GetDoubleValue();
@@ -91,7 +91,7 @@ internal class RangeFunction : ColorSpaceBase
 
 	public double LowerSecond()
 	{
-		NodeModel.SequenceNode range = GetSource().AsDeviceN().Range.GetArray();
+		NodeModel.SequenceNode range = GetSource().AsLab().Range.GetArray();
 		if (range != null && range.Count == 4 && range.GetChild(2).IsNumeric())
 		{
 			return range.GetChild(2).AsNumeric().GetDoubleValue();
@@ -101,7 +101,7 @@ internal class RangeFunction : ColorSpaceBase
 
 	public double UpperSecond()
 	{
-		NodeModel.SequenceNode range = GetSource().AsDeviceN().Range.GetArray();
+		NodeModel.SequenceNode range = GetSource().AsLab().Range.GetArray();
 		if (range != null && range.Count == 4 && range.GetChild(3).IsNumeric())
 		{
 			return range.GetChild(3).AsNumeric().GetDoubleValue();

@@ -27,7 +27,7 @@ namespace Pdf.Calibrated
         }
 
         [System.Runtime.CompilerServices.SpecialName]
-        public override bool IsDeviceRgb()
+        public override bool IsLab()
         {
             return true;
         }

@@ -59,7 +59,7 @@ namespace Pdf.Icc
         }
 
         [System.Runtime.CompilerServices.SpecialName]
-        public override bool IsIndexed()
+        public override bool IsPattern()
         {
             return true;
         }

@@ -28,7 +28,7 @@ namespace Pdf.Indexed
         }
 
         [System.Runtime.CompilerServices.SpecialName]
-        public override bool IsPalette()
+        public override bool IsIndexed()
         {
             return true;
         }

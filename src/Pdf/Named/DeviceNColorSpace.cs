@@ -29,7 +29,7 @@ namespace Pdf.Named
         }
 
         [System.Runtime.CompilerServices.SpecialName]
-        public override bool IsLab()
+        public override bool IsDeviceN()
         {
             return true;
         }

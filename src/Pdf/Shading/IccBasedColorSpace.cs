@@ -30,7 +30,7 @@ namespace Pdf.Shading
         }
 
         [System.Runtime.CompilerServices.SpecialName]
-        public override bool IsDeviceN()
+        public override bool IsIccBased()
         {
             return true;
         }
