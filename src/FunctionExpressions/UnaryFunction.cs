@@ -22,7 +22,7 @@ namespace FunctionExpressions
         public UnaryFunction(DeviceNColorSpace a):base(a)
         {
             SetAlternate((ColorSpaceBase.FromSource(a.Alternate)));
-            SetUnit((FunctionBase.Create(a.GetPrimaryColorSpace())));
+            SetUnit((FunctionBase.Create(a.GetTintTransform())));
         }
 
         /// <summary>

@@ -65,9 +65,9 @@ internal class EmptyFunction : ColorSpaceBase
 	public ColorSpaceBase Inner()
 	{
 		// Returns null when the source names no further space.
-		if (source.AsPattern().GetNextSpace() != null)
+		if (source.AsPattern().GetUnderlyingSpace() != null)
 		{
-			return ColorSpaceBase.FromSource(source.AsPattern().GetNextSpace());
+			return ColorSpaceBase.FromSource(source.AsPattern().GetUnderlyingSpace());
 		}
 		return null;
 	}

@@ -44,7 +44,7 @@ namespace Pdf.Icc
         }
 
         [System.Runtime.CompilerServices.SpecialName]
-        public PdfDirectObject GetNextSpace()
+        public PdfDirectObject GetUnderlyingSpace()
         {
             // An indexed node has no second element, so this returns null.
             if (this.GetDictionary().IsIndexed())

@@ -42,13 +42,13 @@ namespace Pdf.Indexed
             return baseSpace;
         }
         [System.Runtime.CompilerServices.SpecialName]
-        public PdfIntegerNumber GetLookupTable()
+        public PdfIntegerNumber GetHighValue()
         {
-            PdfInteger table = this.GetDictionary().AsList().GetIntegerChild(2);
-            if (table == null)
+            PdfInteger hival = this.GetDictionary().AsList().GetIntegerChild(2);
+            if (hival == null)
                 return null;
-            PdfIntegerNumber lookupTable = PdfIntegerNumber.CreateFromPOS(table);
-            return lookupTable;
+            PdfIntegerNumber highValue = PdfIntegerNumber.CreateFromPOS(hival);
+            return highValue;
         }
         [System.Runtime.CompilerServices.SpecialName]
         public PdfObject GetLookupData()

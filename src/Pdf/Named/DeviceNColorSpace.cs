@@ -64,7 +64,7 @@ namespace Pdf.Named
             }
         }
         [System.Runtime.CompilerServices.SpecialName]
-        public PdfFunction GetPrimaryColorSpace()
+        public PdfFunction GetTintTransform()
         {
             // Element 3 of the array, wrapped as a function; null when absent.
             Tree.Core.TreeNode node = this.GetDictionary().AsList().GetChild(3);
