@@ -453,12 +453,12 @@ namespace ColorSpaces
 {
     internal abstract class ColorSpaceBase
     {
-        protected ColorSpaces2.PdfDirectObject source;
+        protected ColorSpaces2.ColorSpaceObject source;
         public abstract Colors.Models.ColorModel CreateBlank();
         public abstract Colors.Models.ColorModel CreateFromComponents(double[] values);
         [System.Runtime.CompilerServices.SpecialName]
         public abstract int GetComponentCount();
-        internal static ColorSpaceBase FromSource(ColorSpaces2.PdfDirectObject colorSpaceObject)
+        internal static ColorSpaceBase FromSource(ColorSpaces2.ColorSpaceObject colorSpaceObject)
         {
             // Device names map to shared singleton spaces. Any other name throws, with the name
             // included in the message.
@@ -531,7 +531,7 @@ namespace ColorSpaces
             }
             // Objects that match no known kind end here and throw.
             string unknownMessage = ResourceKeyProvider.StringLookup.GetMessage(1495409660 ^ 1495457998);
-            ColorSpaces2.PdfDirectObject unknown = colorSpaceObject;
+            ColorSpaces2.ColorSpaceObject unknown = colorSpaceObject;
             string sourceText;
             if (colorSpaceObject == null)
             {
@@ -546,12 +546,12 @@ namespace ColorSpaces
         protected ColorSpaceBase()
         {
         }
-        protected ColorSpaceBase(ColorSpaces2.PdfDirectObject sourceObject)
+        protected ColorSpaceBase(ColorSpaces2.ColorSpaceObject sourceObject)
         {
             source = sourceObject;
         }
         [System.Runtime.CompilerServices.SpecialName]
-        public ColorSpaces2.PdfDirectObject GetSource()
+        public ColorSpaces2.ColorSpaceObject GetSource()
         {
             return source;
         }

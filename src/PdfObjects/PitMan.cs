@@ -191,13 +191,13 @@ namespace RgbObjects
 
 namespace ColorSpaces2
 {
-    internal abstract class PdfDirectObject : PdfObject
+    internal abstract class ColorSpaceObject : PdfObject
     {
         /// <summary>
         /// Array colour spaces are resolved by their first element and single-name colour spaces by
         /// the name itself; a node that is neither throws.
         /// </summary>
-        internal static PdfDirectObject CreateFromPOS(TreeNode obj)
+        internal static ColorSpaceObject CreateFromPOS(TreeNode obj)
         {
             if (obj.IsList())
             {
@@ -330,7 +330,7 @@ namespace ColorSpaces2
             return (IccBasedColorSpace)this;
         }
 
-        protected PdfDirectObject() { }
+        protected ColorSpaceObject() { }
     }
 }
 
@@ -487,7 +487,7 @@ namespace CalRgbModel
 
 namespace ColorSpaceModels
 {
-    internal abstract class CieBasedColorSpace : PdfDirectObject
+    internal abstract class CieBasedColorSpace : ColorSpaceObject
     {
         internal static CieBasedColorSpace CreateFromPOS(SequenceNode array)
         {
@@ -549,7 +549,7 @@ namespace ColorSpaceModels
 
 namespace NamedSpaces
 {
-    internal class DeviceColorSpace : PdfDirectObject
+    internal class DeviceColorSpace : ColorSpaceObject
     {
         /// <summary>
         /// Device colour spaces are cached on the name node, so each distinct name node has exactly
@@ -592,7 +592,7 @@ namespace NamedSpaces
 
 namespace SeparationModels
 {
-    internal class SeparationSpace : PdfDirectObject
+    internal class SeparationSpace : ColorSpaceObject
     {
         internal static SeparationSpace CreateFromPOS(SequenceNode array)
         {
@@ -644,7 +644,7 @@ namespace SeparationModels
             SetDictionary(a);
         }
 
-        public PdfDirectObject Alternate
+        public ColorSpaceObject Alternate
         {
             get
             {
@@ -653,7 +653,7 @@ namespace SeparationModels
                 TreeNode node = GetDictionary().AsList().GetChild(2);
                 if (node != null)
                 {
-                    return PdfDirectObject.CreateFromPOS(node);
+                    return ColorSpaceObject.CreateFromPOS(node);
                 }
                 return null;
             }

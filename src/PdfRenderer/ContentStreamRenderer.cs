@@ -2206,7 +2206,7 @@ namespace PdfRenderer
 
                         page.Resources.SetAnnotation(resource.Symbol,
                             ColorSpaceBase.FromSource(
-                                (PdfDirectObject)curColorSpace.ColorSpace.GetSource()
+                                (ColorSpaceObject)curColorSpace.ColorSpace.GetSource()
                                     .GetNext()));
                     }
 

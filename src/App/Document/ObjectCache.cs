@@ -160,7 +160,7 @@ namespace App.Document
             }
             else
             {
-                PdfDirectObject style = GetDocument().GetStyle(key);
+                ColorSpaceObject style = GetDocument().GetStyle(key);
                 if (style == null)
                 {
                     return null;

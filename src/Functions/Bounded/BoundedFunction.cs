@@ -21,7 +21,7 @@ internal class BoundedFunction : ColorSpaceBase
 		: base(colorSpace)
 	{
 		StartupController.Initialize();
-		PdfDirectObject alternate = colorSpace.Alternate;
+		ColorSpaceObject alternate = colorSpace.Alternate;
 		if (alternate != null)
 		{
 			SetInner(ColorSpaceBase.FromSource(alternate));

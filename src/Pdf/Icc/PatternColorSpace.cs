@@ -13,7 +13,7 @@ using System;
 
 namespace Pdf.Icc
 {
-    internal class PatternColorSpace : PdfDirectObject
+    internal class PatternColorSpace : ColorSpaceObject
     {
         /// <summary>
         /// Accepts any tree node; the constructor rejects nodes that are neither indexed nor
@@ -44,7 +44,7 @@ namespace Pdf.Icc
         }
 
         [System.Runtime.CompilerServices.SpecialName]
-        public PdfDirectObject GetUnderlyingSpace()
+        public ColorSpaceObject GetUnderlyingSpace()
         {
             // An indexed node has no second element, so this returns null.
             if (this.GetDictionary().IsIndexed())
@@ -55,7 +55,7 @@ namespace Pdf.Icc
             Tree.Core.TreeNode node = this.GetDictionary().AsList().GetChild(1);
             if (node == null)
                 return null;
-            return PdfDirectObject.CreateFromPOS(node);
+            return ColorSpaceObject.CreateFromPOS(node);
         }
 
         [System.Runtime.CompilerServices.SpecialName]

@@ -10,7 +10,7 @@ using NodeModel;
 
 namespace Pdf.Indexed
 {
-    internal class IndexedColorSpace : PdfDirectObject
+    internal class IndexedColorSpace : ColorSpaceObject
     {
         /// <summary>
         /// One wrapper per array node, cached in its annotation slot.
@@ -33,12 +33,12 @@ namespace Pdf.Indexed
             return true;
         }
         [System.Runtime.CompilerServices.SpecialName]
-        public PdfDirectObject GetBaseSpace()
+        public ColorSpaceObject GetBaseSpace()
         {
             TreeNode baseNode = this.GetDictionary().AsList().GetChild(1);
             if (baseNode == null)
                 return null;
-            PdfDirectObject baseSpace = PdfDirectObject.CreateFromPOS(baseNode);
+            ColorSpaceObject baseSpace = ColorSpaceObject.CreateFromPOS(baseNode);
             return baseSpace;
         }
         [System.Runtime.CompilerServices.SpecialName]

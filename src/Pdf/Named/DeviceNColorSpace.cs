@@ -11,7 +11,7 @@ using NodeModel;
 
 namespace Pdf.Named
 {
-    internal class DeviceNColorSpace : PdfDirectObject
+    internal class DeviceNColorSpace : ColorSpaceObject
     {
         /// <summary>
         /// Cached per node in its annotation slot.
@@ -52,7 +52,7 @@ namespace Pdf.Named
                 this.GetDictionary().AsList().SetChild(1, value == null ? new BinaryLeaf() : value.GetDictionary());
             }
         }
-        public PdfDirectObject Alternate
+        public ColorSpaceObject Alternate
         {
             get
             {
@@ -60,7 +60,7 @@ namespace Pdf.Named
                 Tree.Core.TreeNode node = this.GetDictionary().AsList().GetChild(2);
                 if (node == null)
                     return null;
-                return PdfDirectObject.CreateFromPOS(node);
+                return ColorSpaceObject.CreateFromPOS(node);
             }
         }
         [System.Runtime.CompilerServices.SpecialName]

@@ -152,7 +152,7 @@ namespace Pdf.Rendering
             // exist in the resources, or this throws with the name in the message.
             if (name.Symbol == CacheKey.DeviceGray || name.Symbol == CacheKey.DeviceRGB || name.Symbol == CacheKey.DeviceCMYK || name.Symbol == CacheKey.Pattern)
             {
-                Renderer.SetStrokeColorSpace(ColorSpaceBase.FromSource(PdfDirectObject.CreateFromPOS(name)).CreateBlank());
+                Renderer.SetStrokeColorSpace(ColorSpaceBase.FromSource(ColorSpaceObject.CreateFromPOS(name)).CreateBlank());
                 return;
             }
             ColorSpaceBase colorSpace = Resources.GetAnnotation(name.Symbol);
@@ -181,7 +181,7 @@ namespace Pdf.Rendering
         {
             if (name.Symbol == CacheKey.DeviceGray || name.Symbol == CacheKey.DeviceRGB || name.Symbol == CacheKey.DeviceCMYK || name.Symbol == CacheKey.Pattern)
             {
-                Renderer.SetFillColorSpace(ColorSpaceBase.FromSource(PdfDirectObject.CreateFromPOS(name)).CreateBlank());
+                Renderer.SetFillColorSpace(ColorSpaceBase.FromSource(ColorSpaceObject.CreateFromPOS(name)).CreateBlank());
                 return;
             }
             ColorSpaceBase colorSpace = Resources.GetAnnotation(name.Symbol);

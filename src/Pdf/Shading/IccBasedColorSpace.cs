@@ -78,14 +78,14 @@ namespace Pdf.Shading
         /// <summary>
         /// Read-only; the alternate space is wrapped generically whatever its kind.
         /// </summary>
-        public PdfDirectObject Alternate
+        public ColorSpaceObject Alternate
         {
             get
             {
                 Tree.Core.TreeNode alternate = this.BackingArray().GetStreamChild(1).GetStreamDictionary().GetChild(CacheKey.Alternate);
                 if (alternate == null)
                     return null;
-                return PdfDirectObject.CreateFromPOS(alternate);
+                return ColorSpaceObject.CreateFromPOS(alternate);
             }
         }
     }
