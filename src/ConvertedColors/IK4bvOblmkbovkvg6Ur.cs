@@ -221,7 +221,7 @@ namespace LabColors
         }
         public override double[] GetOutputValues()
         {
-            Pdf.Calibrated.LabColorSpace calibrated = (Pdf.Calibrated.LabColorSpace)colorSpaceValue.GetSource();
+            Pdf.Lab.LabColorSpace calibrated = (Pdf.Lab.LabColorSpace)colorSpaceValue.GetSource();
             PdfArrays3.PdfArrayBase whitePoint = calibrated.WhitePoint;
             Pdf.RangeValues.RangeValues2 range = calibrated.Range;
             double[] values = new double[3];
@@ -453,12 +453,12 @@ namespace ColorSpaces
 {
     internal abstract class ColorSpaceBase
     {
-        protected ColorSpaces2.ColorSpaceObject source;
+        protected ColorSpaceObjects.ColorSpaceObject source;
         public abstract Colors.Models.ColorModel CreateBlank();
         public abstract Colors.Models.ColorModel CreateFromComponents(double[] values);
         [System.Runtime.CompilerServices.SpecialName]
         public abstract int GetComponentCount();
-        internal static ColorSpaceBase FromSource(ColorSpaces2.ColorSpaceObject colorSpaceObject)
+        internal static ColorSpaceBase FromSource(ColorSpaceObjects.ColorSpaceObject colorSpaceObject)
         {
             // Device names map to shared singleton spaces. Any other name throws, with the name
             // included in the message.
@@ -531,7 +531,7 @@ namespace ColorSpaces
             }
             // Objects that match no known kind end here and throw.
             string unknownMessage = ResourceKeyProvider.StringLookup.GetMessage(1495409660 ^ 1495457998);
-            ColorSpaces2.ColorSpaceObject unknown = colorSpaceObject;
+            ColorSpaceObjects.ColorSpaceObject unknown = colorSpaceObject;
             string sourceText;
             if (colorSpaceObject == null)
             {
@@ -546,12 +546,12 @@ namespace ColorSpaces
         protected ColorSpaceBase()
         {
         }
-        protected ColorSpaceBase(ColorSpaces2.ColorSpaceObject sourceObject)
+        protected ColorSpaceBase(ColorSpaceObjects.ColorSpaceObject sourceObject)
         {
             source = sourceObject;
         }
         [System.Runtime.CompilerServices.SpecialName]
-        public ColorSpaces2.ColorSpaceObject GetSource()
+        public ColorSpaceObjects.ColorSpaceObject GetSource()
         {
             return source;
         }

@@ -2,7 +2,7 @@ using System;
 using ColorSpaces;
 using Colors.Models;
 using GrayscaleColors;
-using Pdf.Named;
+using Pdf.DeviceN;
 using PdfFunctionCore;
 
 namespace FunctionExpressions

@@ -3,17 +3,17 @@ using App.Caching2;
 using CalGrayModel;
 using CalRgbModel;
 using ColorSpaceModels;
-using ColorSpaces2;
+using ColorSpaceObjects;
 using Model3;
 using NameObjects2;
 using Naming;
 using NodeModel;
 using Numbers;
-using Pdf.Calibrated;
+using Pdf.Lab;
 using Pdf.Colors;
-using Pdf.Icc;
+using Pdf.Pattern;
 using Pdf.Indexed;
-using Pdf.Shading;
+using Pdf.IccBased;
 using PdfArrays3;
 using PdfFunctions;
 using PdfNames;
@@ -189,7 +189,7 @@ namespace RgbObjects
     }
 }
 
-namespace ColorSpaces2
+namespace ColorSpaceObjects
 {
     internal abstract class ColorSpaceObject : PdfObject
     {
@@ -230,7 +230,7 @@ namespace ColorSpaces2
                 }
                 if (keyword == CacheKey.DeviceN)
                 {
-                    return Pdf.Named.DeviceNColorSpace.CreateFromPOS(array);
+                    return Pdf.DeviceN.DeviceNColorSpace.CreateFromPOS(array);
                 }
                 if (keyword == CacheKey.Separation)
                 {
@@ -315,9 +315,9 @@ namespace ColorSpaces2
             return (PatternColorSpace)this;
         }
 
-        public Pdf.Named.DeviceNColorSpace AsDeviceN()
+        public Pdf.DeviceN.DeviceNColorSpace AsDeviceN()
         {
-            return (Pdf.Named.DeviceNColorSpace)this;
+            return (Pdf.DeviceN.DeviceNColorSpace)this;
         }
 
         public LabColorSpace AsLab()

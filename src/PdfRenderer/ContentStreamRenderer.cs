@@ -13,7 +13,7 @@ using Colors.Cmyk;
 using Colors.Luminance;
 using Colors.Models;
 using ColorSpaces;
-using ColorSpaces2;
+using ColorSpaceObjects;
 using DataSources;
 using Elements;
 using Elements2;

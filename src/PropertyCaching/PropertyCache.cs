@@ -83,7 +83,7 @@ namespace PropertyCaching
 			}
 		}
 
-		public ColorSpaces2.ColorSpaceObject GetStyle(App.Caching2.CacheKey key)
+		public ColorSpaceObjects.ColorSpaceObject GetStyle(App.Caching2.CacheKey key)
 		{
 			ObjectTree.TreeNode dict = GetRootRecord().GetNode(App.Caching2.CacheKey.Styles);
 			if (dict == null)
@@ -93,12 +93,12 @@ namespace PropertyCaching
 			Tree.Core.TreeNode o = dict.GetChild(key);
 			if (o != null)
 			{
-				return ColorSpaces2.ColorSpaceObject.CreateFromPOS(o);
+				return ColorSpaceObjects.ColorSpaceObject.CreateFromPOS(o);
 			}
 			return null;
 		}
 
-		public void SetStyle(App.Caching2.CacheKey key, ColorSpaces2.ColorSpaceObject value)
+		public void SetStyle(App.Caching2.CacheKey key, ColorSpaceObjects.ColorSpaceObject value)
 		{
 			ObjectTree.TreeNode dict = GetRootRecord().GetNode(App.Caching2.CacheKey.Styles);
 			if (dict == null)

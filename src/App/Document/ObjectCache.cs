@@ -4,7 +4,7 @@ using App.Caching2;
 using App.Pdf.Graphics;
 using App.Tagging;
 using ColorSpaces;
-using ColorSpaces2;
+using ColorSpaceObjects;
 using Dom.Nodes;
 using FontModels;
 using Naming;

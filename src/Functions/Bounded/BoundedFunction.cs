@@ -1,8 +1,8 @@
 using System;
 using ColorSpaces;
-using ColorSpaces2;
+using ColorSpaceObjects;
 using Colors.Models;
-using Pdf.Shading;
+using Pdf.IccBased;
 using PdfIntegers2;
 using Runtime;
 using TransformedColors;

@@ -1,7 +1,7 @@
 using System;
 using ColorSpaces;
 using Colors.Models;
-using Pdf.Icc;
+using Pdf.Pattern;
 using PatternColors;
 using PdfStructureDict;
 using PdfStructureStream;

@@ -2,7 +2,7 @@ using System;
 using ColorSpaces;
 using Colors.Models;
 using LabColors;
-using Pdf.Calibrated;
+using Pdf.Lab;
 using Runtime;
 
 namespace Functions.Range;

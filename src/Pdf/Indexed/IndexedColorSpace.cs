@@ -1,7 +1,7 @@
 using Pdf.Indexed;
 using PdfIntegers2;
 using Model3;
-using ColorSpaces2;
+using ColorSpaceObjects;
 using Tree.Core;
 using PdfIntegers;
 using App.Text;

@@ -9,7 +9,7 @@ using App.Rendering.State;
 using BooleanNodes;
 using ColorRendering;
 using ColorSpaces;
-using ColorSpaces2;
+using ColorSpaceObjects;
 using Colors.Cmyk;
 using Colors.Luminance;
 using Constraints;

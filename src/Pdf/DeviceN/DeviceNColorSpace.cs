@@ -1,5 +1,5 @@
-using Pdf.Named;
-using ColorSpaces2;
+using Pdf.DeviceN;
+using ColorSpaceObjects;
 using Naming;
 using PdfFunctions;
 using ObjectTree;
@@ -9,7 +9,7 @@ using PdfNames;
 using Tree.Leaves;
 using NodeModel;
 
-namespace Pdf.Named
+namespace Pdf.DeviceN
 {
     internal class DeviceNColorSpace : ColorSpaceObject
     {

@@ -1,7 +1,7 @@
-using Pdf.Icc;
+using Pdf.Pattern;
 using PdfIntegers2;
 using Model3;
-using ColorSpaces2;
+using ColorSpaceObjects;
 using ObjectTree;
 using Tree.Core;
 using PdfIntegers;
@@ -11,7 +11,7 @@ using Tree.Leaves;
 using NodeModel;
 using System;
 
-namespace Pdf.Icc
+namespace Pdf.Pattern
 {
     internal class PatternColorSpace : ColorSpaceObject
     {

@@ -1,5 +1,5 @@
 using ColorSpaceModels;
-using Pdf.Calibrated;
+using Pdf.Lab;
 using Pdf.RangeValues;
 using PdfArrays3;
 using App.Caching2;
@@ -7,7 +7,7 @@ using ObjectTree;
 using NodeModel;
 using System;
 
-namespace Pdf.Calibrated
+namespace Pdf.Lab
 {
     internal class LabColorSpace : CieBasedColorSpace
     {

@@ -1,4 +1,4 @@
-using Pdf.Shading;
+using Pdf.IccBased;
 using ColorSpaceModels;
 using Pdf.Ranges;
 using PdfArrays3;
@@ -9,11 +9,11 @@ using PdfIntegers2;
 using PdfIntegers;
 using ObjectTree;
 using Tree.Core;
-using ColorSpaces2;
+using ColorSpaceObjects;
 using System;
 using PdfText;
 
-namespace Pdf.Shading
+namespace Pdf.IccBased
 {
     internal class IccBasedColorSpace : CieBasedColorSpace
     {
