@@ -8,7 +8,7 @@ using PdfFunctionCore;
 namespace FunctionExpressions
 {
     /// <summary>
-    /// Single-component colour space that keeps the alternate space and tint function of the named
+    /// Single-component colour space that keeps the alternate space and tint function of the DeviceN
     /// colour space it wraps.
     /// </summary>
     internal class UnaryFunction:ColorSpaceBase
