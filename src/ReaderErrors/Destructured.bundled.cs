@@ -126,14 +126,14 @@ namespace IndexedFormat
             if (nestedOffsetTables[a] == null)
             {
                 PrivateDicts.PrivateDict b = GetMetadataProperties(a);
-                if (b.GetNullableIntA().HasValue == false)
+                if (b.SubrsOffset().HasValue == false)
                 {
                     nestedOffsetTables[a] = null;
                 }
                 else
                 {
 
-                    long c = b.GetOffset() + b.GetNullableIntA().Value;
+                    long c = b.GetOffset() + b.SubrsOffset().Value;
                     GetDecoder().SetPosition(c);
                     nestedOffsetTables[a] = new OffsetTable(GetDecoder());
                 }
@@ -364,7 +364,7 @@ namespace PrivateDicts
 {
     partial class PrivateDict : DictReader
     {
-        public int[] GetIntSumsA()
+        public int[] BlueValues()
         {
             object[] a;
             if (operandsByOperator.TryGetValue(MetadataKey.BlueValues, out a))
@@ -380,7 +380,7 @@ namespace PrivateDicts
             return null;
         }
 
-        public int[] GetIntSumsB()
+        public int[] OtherBlues()
         {
             object[] a;
             if (operandsByOperator.TryGetValue(MetadataKey.OtherBlues, out a))
@@ -397,7 +397,7 @@ namespace PrivateDicts
             return null;
         }
 
-        public int[] GetIntSumsC()
+        public int[] FamilyBlues()
         {
             object[] a;
             if (operandsByOperator.TryGetValue(MetadataKey.FamilyBlues, out a))
@@ -414,7 +414,7 @@ namespace PrivateDicts
             return null;
         }
 
-        public int[] GetIntSumsD()
+        public int[] FamilyOtherBlues()
         {
             object[] a;
             if (operandsByOperator.TryGetValue(MetadataKey.FamilyOtherBlues, out a))
@@ -431,7 +431,7 @@ namespace PrivateDicts
             return null;
         }
 
-        public double GetDoubleValueA()
+        public double BlueScale()
         {
             object[] a;
             if (operandsByOperator.TryGetValue(MetadataKey.BlueScale, out a))
@@ -441,7 +441,7 @@ namespace PrivateDicts
             return 0.039625;
         }
 
-        public int GetIntValueA()
+        public int BlueShift()
         {
             object[] a;
             if (operandsByOperator.TryGetValue(MetadataKey.BlueShift, out a))
@@ -452,7 +452,7 @@ namespace PrivateDicts
             return 7;
         }
 
-        public int GetIntValueB()
+        public int BlueFuzz()
         {
             object[] a;
             if (operandsByOperator.TryGetValue(MetadataKey.BlueFuzz, out a))
@@ -461,7 +461,7 @@ namespace PrivateDicts
             }
             return 1;
         }
-        public double? GetNullableDoubleA()
+        public double? StdHW()
         {
             object[] a;
             if (operandsByOperator.TryGetValue(MetadataKey.StdHW, out a))
@@ -470,7 +470,7 @@ namespace PrivateDicts
             }
             return null;
         }
-        public double? GetNullableDoubleB()
+        public double? StdVW()
         {
             object[] a;
             if (operandsByOperator.TryGetValue(MetadataKey.StdVW, out a))
@@ -479,7 +479,7 @@ namespace PrivateDicts
             }
             return null;
         }
-        public double[] GetDoubleArrayA()
+        public double[] StemSnapH()
         {
             object[] a;
             if (operandsByOperator.TryGetValue(MetadataKey.StemSnapH, out a))
@@ -496,7 +496,7 @@ namespace PrivateDicts
             return null;
         }
 
-        public double[] GetDoubleArrayB()
+        public double[] StemSnapV()
         {
             object[] a;
             if (operandsByOperator.TryGetValue(MetadataKey.StemSnapV, out a))
@@ -513,7 +513,7 @@ namespace PrivateDicts
             return null;
         }
 
-        public bool HasEnabledFlag()
+        public bool ForceBold()
         {
             object[] a;
             if (operandsByOperator.TryGetValue(MetadataKey.ForceBold, out a))
@@ -523,7 +523,7 @@ namespace PrivateDicts
             return false;
         }
 
-        public int GetIntValueC()
+        public int LanguageGroup()
         {
             object[] a;
             if (operandsByOperator.TryGetValue(MetadataKey.LanguageGroup, out a))
@@ -532,7 +532,7 @@ namespace PrivateDicts
             }
             return 0;
         }
-        public double GetDoubleValueB()
+        public double ExpansionFactor()
         {
             object[] a;
             if (operandsByOperator.TryGetValue(MetadataKey.ExpansionFactor, out a))
@@ -542,7 +542,7 @@ namespace PrivateDicts
             return 0.06;
         }
 
-        public int GetIntValueD()
+        public int InitialRandomSeed()
         {
             object[] a;
             if (operandsByOperator.TryGetValue(MetadataKey.InitialRandomSeed, out a))
@@ -552,7 +552,7 @@ namespace PrivateDicts
             return 0;
         }
 
-        public int? GetNullableIntA()
+        public int? SubrsOffset()
         {
             object[] a;
             if (operandsByOperator.TryGetValue(MetadataKey.Subrs, out a))
@@ -561,7 +561,7 @@ namespace PrivateDicts
             }
             return null;
         }
-        public double GetDoubleValueC()
+        public double DefaultWidthX()
         {
             object[] a;
             if (operandsByOperator.TryGetValue(MetadataKey.DefaultWidthX, out a))
@@ -571,7 +571,7 @@ namespace PrivateDicts
             return 0;
         }
 
-        public double GetDoubleValueD()
+        public double NominalWidthX()
         {
             object[] a;
             if (operandsByOperator.TryGetValue(MetadataKey.NominalWidthX, out a))
