@@ -175,7 +175,7 @@ namespace DocumentRecords
 			App.Caching2.CacheKey key = a.GetOperands()[0].AsIndexed().Symbol;
 			// Only the name and writing-mode keys are stored. Other keys are type-checked on the
 			// first operand only and then ignored.
-			if (key == App.Caching2.CacheKey.HesZh2OqJqQ)
+			if (key == App.Caching2.CacheKey.CMapName)
 			{
 				CheckOperandType(a, 1, typeof(PdfNames.PdfName));
 				c.Name = a.GetOperands()[1].AsIndexed().Name;

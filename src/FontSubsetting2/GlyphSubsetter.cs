@@ -269,7 +269,7 @@ namespace FontSubsetting2
             }
             else
             {
-                fontFileStream.GetStreamDictionary().SetChild(App.Caching2.CacheKey.XfJZl4Bb62k, new PdfIntegers.PdfInteger((int)outStream.Length));
+                fontFileStream.GetStreamDictionary().SetChild(App.Caching2.CacheKey.Length1, new PdfIntegers.PdfInteger((int)outStream.Length));
             }
             return fontFileStream;
         }

@@ -480,22 +480,22 @@ namespace PdfDocuments2
 
 				CacheKey symbol = GetPageRoot().Catalog.PageLayout.Value.Symbol;
 
-				if (symbol == CacheKey.vgLZNAQMbva)
+				if (symbol == CacheKey.SinglePage)
 					return PageLayoutKind.SinglePage;
 
-				if (symbol == CacheKey.IlaZ2pE2CTX)
+				if (symbol == CacheKey.OneColumn)
 					return PageLayoutKind.OneColumn;
 
-				if (symbol == CacheKey.K0QZQdZQfZU)
+				if (symbol == CacheKey.TwoPageLeft)
 					return PageLayoutKind.TwoPageLeft;
 
-				if (symbol == CacheKey.na0ZQbDNbKX)
+				if (symbol == CacheKey.TwoPageRight)
 					return PageLayoutKind.TwoPageRight;
 
-				if (symbol == CacheKey.UTfZQEeIvof)
+				if (symbol == CacheKey.TwoColumnLeft)
 					return PageLayoutKind.TwoColumnLeft;
 
-				if (symbol == CacheKey.LXOZQrcjhIZ)
+				if (symbol == CacheKey.TwoColumnRight)
 					return PageLayoutKind.TwoColumnRight;
 
 				return null;
@@ -510,22 +510,22 @@ namespace PdfDocuments2
 						GetPageRoot().Catalog.PageLayout = null;
 						return;
 					case PageLayoutKind.SinglePage:
-						GetPageRoot().Catalog.PageLayout = NameWrapper.CreateFromPOS(new PdfName(CacheKey.vgLZNAQMbva));
+						GetPageRoot().Catalog.PageLayout = NameWrapper.CreateFromPOS(new PdfName(CacheKey.SinglePage));
 						return;
 					case PageLayoutKind.OneColumn:
-						GetPageRoot().Catalog.PageLayout = NameWrapper.CreateFromPOS(new PdfName(CacheKey.IlaZ2pE2CTX));
+						GetPageRoot().Catalog.PageLayout = NameWrapper.CreateFromPOS(new PdfName(CacheKey.OneColumn));
 						return;
 					case PageLayoutKind.TwoPageLeft:
-						GetPageRoot().Catalog.PageLayout = NameWrapper.CreateFromPOS(new PdfName(CacheKey.K0QZQdZQfZU));
+						GetPageRoot().Catalog.PageLayout = NameWrapper.CreateFromPOS(new PdfName(CacheKey.TwoPageLeft));
 						return;
 					case PageLayoutKind.TwoPageRight:
-						GetPageRoot().Catalog.PageLayout = NameWrapper.CreateFromPOS(new PdfName(CacheKey.na0ZQbDNbKX));
+						GetPageRoot().Catalog.PageLayout = NameWrapper.CreateFromPOS(new PdfName(CacheKey.TwoPageRight));
 						return;
 					case PageLayoutKind.TwoColumnLeft:
-						GetPageRoot().Catalog.PageLayout = NameWrapper.CreateFromPOS(new PdfName(CacheKey.UTfZQEeIvof));
+						GetPageRoot().Catalog.PageLayout = NameWrapper.CreateFromPOS(new PdfName(CacheKey.TwoColumnLeft));
 						return;
 					case PageLayoutKind.TwoColumnRight:
-						GetPageRoot().Catalog.PageLayout = NameWrapper.CreateFromPOS(new PdfName(CacheKey.LXOZQrcjhIZ));
+						GetPageRoot().Catalog.PageLayout = NameWrapper.CreateFromPOS(new PdfName(CacheKey.TwoColumnRight));
 						return;
 				}
 			}
@@ -547,7 +547,7 @@ namespace PdfDocuments2
 
 				CacheKey symbol = GetPageRoot().Catalog.PageMode.Value.Symbol;
 
-				if (symbol == CacheKey.EBBZqN3ZjTG)
+				if (symbol == CacheKey.FullScreen)
 					return PageModeKind.FullScreen;
 
 				if (symbol == CacheKey.Attachments2)
@@ -577,7 +577,7 @@ namespace PdfDocuments2
 						GetPageRoot().Catalog.PageMode = null;
 						return;
 					case PageModeKind.FullScreen:
-						GetPageRoot().Catalog.PageMode = NameWrapper.CreateFromPOS(new PdfName(CacheKey.EBBZqN3ZjTG));
+						GetPageRoot().Catalog.PageMode = NameWrapper.CreateFromPOS(new PdfName(CacheKey.FullScreen));
 						return;
 					case PageModeKind.UseAttachments:
 						GetPageRoot().Catalog.PageMode = NameWrapper.CreateFromPOS(new PdfName(CacheKey.Attachments2));

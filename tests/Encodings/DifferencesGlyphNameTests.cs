@@ -24,7 +24,7 @@ public class DifferencesGlyphNameTests
         var font = new TreeNode();
         font.SetChild(CacheKey.Type, new PdfName(CacheKey.Font));
         font.SetChild(CacheKey.Subtype, new PdfName(CacheKey.Type1));
-        font.SetChild(CacheKey.BaseFont, new PdfName(CacheKey.KZKZqwIiJs1));
+        font.SetChild(CacheKey.BaseFont, new PdfName(CacheKey.Helvetica));
         font.SetChild(CacheKey.Encoding, encoding);
         font.GetOrCreateContext();
 

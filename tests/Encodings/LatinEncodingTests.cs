@@ -28,7 +28,7 @@ public class LatinEncodingTests
     [Fact]
     public void NonEmbeddedHelveticaWithWinAnsiGivesItsWidths()
     {
-        var helvetica = Type1FontFactory.CreateFromBounds(CacheKey.KZKZqwIiJs1, CacheKey.WinAnsiEncoding);
+        var helvetica = Type1FontFactory.CreateFromBounds(CacheKey.Helvetica, CacheKey.WinAnsiEncoding);
         Assert.Equal(0.556, helvetica.GetWidth(0xE9), 3); // eacute
         Assert.Equal(0.191, helvetica.GetWidth(0x27), 3); // quotesingle, 0xA9 in StandardEncoding
         Assert.Equal(0.222, helvetica.GetWidth(0x92), 3); // quoteright, 0x27 in StandardEncoding
@@ -47,7 +47,7 @@ public class LatinEncodingTests
         var font = new TreeNode();
         font.SetChild(CacheKey.Type, new PdfName(CacheKey.Font));
         font.SetChild(CacheKey.Subtype, new PdfName(CacheKey.Type1));
-        font.SetChild(CacheKey.BaseFont, new PdfName(CacheKey.KZKZqwIiJs1));
+        font.SetChild(CacheKey.BaseFont, new PdfName(CacheKey.Helvetica));
         font.SetChild(CacheKey.Encoding, encoding);
         font.GetOrCreateContext();
 

@@ -11,7 +11,7 @@ public class StandardFontWidthTests
     [Fact]
     public void NonEmbeddedHelveticaGivesItsWidths()
     {
-        var helvetica = Type1FontFactory.CreateFromBounds(CacheKey.KZKZqwIiJs1, CacheKey.StandardEncoding);
+        var helvetica = Type1FontFactory.CreateFromBounds(CacheKey.Helvetica, CacheKey.StandardEncoding);
         Assert.Equal(0.667, helvetica.GetWidth('A'), 3);
         Assert.Equal(0.278, helvetica.GetWidth(' '), 3);
     }

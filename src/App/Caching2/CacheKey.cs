@@ -1215,7 +1215,7 @@ internal partial class CacheKey : IEquatable<CacheKey>
 
 	public static readonly CacheKey Brushes = CreatePermanent("Pattern");
 
-	public static readonly CacheKey BtGZlaKEmoX = CreatePermanent("LowerAlpha");
+	public static readonly CacheKey LowerAlpha = CreatePermanent("LowerAlpha");
 
 	public static readonly CacheKey Btn = CreatePermanent(nameof(Btn));
 
@@ -1297,7 +1297,7 @@ internal partial class CacheKey : IEquatable<CacheKey>
 
 	public static readonly CacheKey CryptFilters = CreatePermanent(nameof(CryptFilters));
 
-	public static readonly CacheKey CweZ2QdLvX2 = CreatePermanent("on");
+	public static readonly CacheKey on = CreatePermanent("on");
 
 	public static readonly CacheKey D = CreatePermanent(nameof(D));
 
@@ -1375,9 +1375,9 @@ internal partial class CacheKey : IEquatable<CacheKey>
 
 	public static readonly CacheKey E = CreatePermanent(nameof(E));
 
-	public static readonly CacheKey E9vZQ41AZ0r = CreatePermanent("Times-Italic");
+	public static readonly CacheKey TimesItalic = CreatePermanent("Times-Italic");
 
-	public static readonly CacheKey EBBZqN3ZjTG = CreatePermanent("FullScreen");
+	public static readonly CacheKey FullScreen = CreatePermanent("FullScreen");
 
 	public static readonly CacheKey EF = CreatePermanent(nameof(EF));
 
@@ -1419,7 +1419,7 @@ internal partial class CacheKey : IEquatable<CacheKey>
 
 	public static readonly CacheKey F = CreatePermanent(nameof(F));
 
-	public static readonly CacheKey FFlZhamqpZm = CreatePermanent("Courier-Oblique");
+	public static readonly CacheKey CourierOblique = CreatePermanent("Courier-Oblique");
 
 	public static readonly CacheKey FT = CreatePermanent(nameof(FT));
 
@@ -1491,7 +1491,7 @@ internal partial class CacheKey : IEquatable<CacheKey>
 
 	public static readonly CacheKey G4rZ2I2SuTM = CreatePermanent("Perceptual");
 
-	public static readonly CacheKey GTdZ2iGZxdp = CreatePermanent("rb");
+	public static readonly CacheKey rb = CreatePermanent("rb");
 
 	public static readonly CacheKey Gamma = CreatePermanent(nameof(Gamma));
 
@@ -1519,7 +1519,7 @@ internal partial class CacheKey : IEquatable<CacheKey>
 
 	public static readonly CacheKey Height2 = CreatePermanent("Height");
 
-	public static readonly CacheKey HesZh2OqJqQ = CreatePermanent("CMapName");
+	public static readonly CacheKey CMapName = CreatePermanent("CMapName");
 
 	public static readonly CacheKey HideMenubar = CreatePermanent(nameof(HideMenubar));
 
@@ -1547,7 +1547,7 @@ internal partial class CacheKey : IEquatable<CacheKey>
 
 	public static readonly CacheKey IdentityV = CreatePermanent("Identity-V");
 
-	public static readonly CacheKey IlaZ2pE2CTX = CreatePermanent("OneColumn");
+	public static readonly CacheKey OneColumn = CreatePermanent("OneColumn");
 
 	public static readonly CacheKey Image = CreatePermanent(nameof(Image));
 
@@ -1591,9 +1591,9 @@ internal partial class CacheKey : IEquatable<CacheKey>
 
 	public static readonly CacheKey K = CreatePermanent(nameof(K));
 
-	public static readonly CacheKey K0QZQdZQfZU = CreatePermanent("TwoPageLeft");
+	public static readonly CacheKey TwoPageLeft = CreatePermanent("TwoPageLeft");
 
-	public static readonly CacheKey KZKZqwIiJs1 = CreatePermanent("Helvetica");
+	public static readonly CacheKey Helvetica = CreatePermanent("Helvetica");
 
 	public static readonly CacheKey Keywords = CreatePermanent(nameof(Keywords));
 
@@ -1603,11 +1603,11 @@ internal partial class CacheKey : IEquatable<CacheKey>
 
 	public static readonly CacheKey Knockout = CreatePermanent(nameof(Knockout));
 
-	public static readonly CacheKey KxbZqHsK2WO = CreatePermanent("Helvetica-Bold");
+	public static readonly CacheKey HelveticaBold = CreatePermanent("Helvetica-Bold");
 
-	public static readonly CacheKey LNCZlDv0PKH = CreatePermanent("Name");
+	public static readonly CacheKey NameKey = CreatePermanent("Name");
 
-	public static readonly CacheKey LXOZQrcjhIZ = CreatePermanent("TwoColumnRight");
+	public static readonly CacheKey TwoColumnRight = CreatePermanent("TwoColumnRight");
 
 	public static readonly CacheKey LZW = CreatePermanent(nameof(LZW));
 
@@ -1723,9 +1723,9 @@ internal partial class CacheKey : IEquatable<CacheKey>
 
 	public static readonly CacheKey OCProperties = CreatePermanent(nameof(OCProperties));
 
-	public static readonly CacheKey OGXZhz4BRW1 = CreatePermanent("Disc");
+	public static readonly CacheKey Disc = CreatePermanent("Disc");
 
-	public static readonly CacheKey OJmZqGApm6p = CreatePermanent("Helvetica-BoldOblique");
+	public static readonly CacheKey HelveticaBoldOblique = CreatePermanent("Helvetica-BoldOblique");
 
 	public static readonly CacheKey Obj = CreatePermanent(nameof(Obj));
 
@@ -1795,9 +1795,9 @@ internal partial class CacheKey : IEquatable<CacheKey>
 
 	public static readonly CacheKey P4JZSJtWKch = CreatePermanent("FontName");
 
-	public static readonly CacheKey PTrZQ6m9mhO = CreatePermanent("UpperAlpha");
+	public static readonly CacheKey UpperAlpha = CreatePermanent("UpperAlpha");
 
-	public static readonly CacheKey PY0ZQ5X5xyS = CreatePermanent("Times-Roman");
+	public static readonly CacheKey TimesRoman = CreatePermanent("Times-Roman");
 
 	public static readonly CacheKey PaddedKey = CreatePermanent(nameof(PaddedKey));
 
@@ -1851,7 +1851,7 @@ internal partial class CacheKey : IEquatable<CacheKey>
 
 	public static readonly CacheKey Producer = CreatePermanent(nameof(Producer));
 
-	public static readonly CacheKey PwsZhvMTAnb = CreatePermanent("Courier");
+	public static readonly CacheKey Courier = CreatePermanent("Courier");
 
 	public static readonly CacheKey Q = CreatePermanent(nameof(Q));
 
@@ -1915,7 +1915,7 @@ internal partial class CacheKey : IEquatable<CacheKey>
 
 	public static readonly CacheKey SMask = CreatePermanent(nameof(SMask));
 
-	public static readonly CacheKey SOkZhBAVV7j = CreatePermanent("Courier-Bold");
+	public static readonly CacheKey CourierBold = CreatePermanent("Courier-Bold");
 
 	public static readonly CacheKey Saturation = CreatePermanent(nameof(Saturation));
 
@@ -2071,7 +2071,7 @@ internal partial class CacheKey : IEquatable<CacheKey>
 
 	public static readonly CacheKey URLS = CreatePermanent(nameof(URLS));
 
-	public static readonly CacheKey UTfZQEeIvof = CreatePermanent("TwoColumnLeft");
+	public static readonly CacheKey TwoColumnLeft = CreatePermanent("TwoColumnLeft");
 
 	public static readonly CacheKey UndercolorRemoval = CreatePermanent("UCR");
 
@@ -2079,7 +2079,7 @@ internal partial class CacheKey : IEquatable<CacheKey>
 
 	public static readonly CacheKey Unix = CreatePermanent(nameof(Unix));
 
-	public static readonly CacheKey UoPZQcGgARO = CreatePermanent("Times-BoldItalic");
+	public static readonly CacheKey TimesBoldItalic = CreatePermanent("Times-BoldItalic");
 
 	public static readonly CacheKey UseCMap = CreatePermanent(nameof(UseCMap));
 
@@ -2091,7 +2091,7 @@ internal partial class CacheKey : IEquatable<CacheKey>
 
 	public static readonly CacheKey V = CreatePermanent(nameof(V));
 
-	public static readonly CacheKey VCgZN7ltSQV = CreatePermanent("Column");
+	public static readonly CacheKey Column = CreatePermanent("Column");
 
 	public static readonly CacheKey Version = CreatePermanent("V");
 
@@ -2133,11 +2133,11 @@ internal partial class CacheKey : IEquatable<CacheKey>
 
 	public static readonly CacheKey XRefStm = CreatePermanent(nameof(XRefStm));
 
-	public static readonly CacheKey XfJZl4Bb62k = CreatePermanent("Length1");
+	public static readonly CacheKey Length1 = CreatePermanent("Length1");
 
 	public static readonly CacheKey Xsquare = CreatePermanent(nameof(Xsquare));
 
-	public static readonly CacheKey Y5yZpWkkhX8 = CreatePermanent("ZapfDingbats");
+	public static readonly CacheKey ZapfDingbats = CreatePermanent("ZapfDingbats");
 
 	public static readonly CacheKey YkPZSUTUNHr = CreatePermanent("FontDescriptor");
 
@@ -2145,11 +2145,11 @@ internal partial class CacheKey : IEquatable<CacheKey>
 
 	public static readonly CacheKey Zero = CreatePermanent(nameof(Zero));
 
-	public static readonly CacheKey a6lZQuHpFqj = CreatePermanent("tv");
+	public static readonly CacheKey tv = CreatePermanent("tv");
 
 	public static readonly CacheKey aoMZhLl0G0G = CreatePermanent("Differences");
 
-	public static readonly CacheKey covZlJysZVV = CreatePermanent("neutral");
+	public static readonly CacheKey neutral = CreatePermanent("neutral");
 
 	public static readonly CacheKey div = CreatePermanent(nameof(div));
 
@@ -2163,7 +2163,7 @@ internal partial class CacheKey : IEquatable<CacheKey>
 
 	public static readonly CacheKey hPjZS8UtIN8 = CreatePermanent("DW");
 
-	public static readonly CacheKey hmoZ2NKBoyw = CreatePermanent("off");
+	public static readonly CacheKey off = CreatePermanent("off");
 
 	public static readonly CacheKey i3CZOpX0nn8 = CreatePermanent("Ascent");
 
@@ -2173,7 +2173,7 @@ internal partial class CacheKey : IEquatable<CacheKey>
 
 	public static readonly CacheKey ikhZNuuSFv1 = CreatePermanent("Size");
 
-	public static readonly CacheKey jZ4ZhA8kr0y = CreatePermanent("Courier-BoldOblique");
+	public static readonly CacheKey CourierBoldOblique = CreatePermanent("Courier-BoldOblique");
 
 	public static readonly CacheKey k4WZNJGST2S = CreatePermanent("Supplement");
 
@@ -2181,25 +2181,25 @@ internal partial class CacheKey : IEquatable<CacheKey>
 
 	public static readonly CacheKey kEEZS9Z9wMG = CreatePermanent("First");
 
-	public static readonly CacheKey kSSZl1baBsc = CreatePermanent("LowerRoman");
+	public static readonly CacheKey LowerRoman = CreatePermanent("LowerRoman");
 
-	public static readonly CacheKey klVZNziEB13 = CreatePermanent("Symbol");
+	public static readonly CacheKey Symbol = CreatePermanent("Symbol");
 
 	public static readonly CacheKey kv5ZNFBYRBW = CreatePermanent("StemV");
 
 	public static readonly CacheKey lLZZNf8afAd = CreatePermanent("Square");
 
-	public static readonly CacheKey ltRZQtxdbH6 = CreatePermanent("Times-Bold");
+	public static readonly CacheKey TimesBold = CreatePermanent("Times-Bold");
 
 	public static readonly CacheKey mNcZQfYHdHK = CreatePermanent("Type");
 
-	public static readonly CacheKey mXVZqWrGQKZ = CreatePermanent("Helvetica-Oblique");
+	public static readonly CacheKey HelveticaOblique = CreatePermanent("Helvetica-Oblique");
 
 	public static readonly CacheKey myKZhDYMofv = CreatePermanent("Descent");
 
 	public static readonly CacheKey nYgZhSsKj9m = CreatePermanent("CIDToGIDMap");
 
-	public static readonly CacheKey na0ZQbDNbKX = CreatePermanent("TwoPageRight");
+	public static readonly CacheKey TwoPageRight = CreatePermanent("TwoPageRight");
 
 	public static readonly CacheKey oGRZSR99tZR = CreatePermanent("FirstChar");
 
@@ -2207,15 +2207,15 @@ internal partial class CacheKey : IEquatable<CacheKey>
 
 	public static readonly CacheKey pBZZQxO3cDi = CreatePermanent("MMType1");
 
-	public static readonly CacheKey pGyZhqoC0UT = CreatePermanent("Circle");
+	public static readonly CacheKey Circle = CreatePermanent("Circle");
 
-	public static readonly CacheKey qIHZhnIa3F8 = CreatePermanent("Decimal");
+	public static readonly CacheKey Decimal = CreatePermanent("Decimal");
 
 	public static readonly CacheKey qaEZNG7fCLG = CreatePermanent("Saturation");
 
 	public static readonly CacheKey qftZQGKS9ET = CreatePermanent("ToUnicode");
 
-	public static readonly CacheKey rDmZOV5qRMb = CreatePermanent("cb");
+	public static readonly CacheKey cb = CreatePermanent("cb");
 
 	public static readonly CacheKey s7WZQTD89Lw = CreatePermanent("Type0");
 
@@ -2227,15 +2227,15 @@ internal partial class CacheKey : IEquatable<CacheKey>
 
 	public static readonly CacheKey tw5Z2PAvsV2 = CreatePermanent("Registry");
 
-	public static readonly CacheKey u07Zh5Agt01 = CreatePermanent("Row");
+	public static readonly CacheKey Row = CreatePermanent("Row");
 
-	public static readonly CacheKey u37ZOMcl8SO = CreatePermanent("Both");
+	public static readonly CacheKey Both = CreatePermanent("Both");
 
-	public static readonly CacheKey uyKZ2fUsIDn = CreatePermanent("pb");
+	public static readonly CacheKey pb = CreatePermanent("pb");
 
-	public static readonly CacheKey v5SZQKrrBm9 = CreatePermanent("UpperRoman");
+	public static readonly CacheKey UpperRoman = CreatePermanent("UpperRoman");
 
-	public static readonly CacheKey vgLZNAQMbva = CreatePermanent("SinglePage");
+	public static readonly CacheKey SinglePage = CreatePermanent("SinglePage");
 
 	/// <summary>
 	/// Decodes the bytes as ASCII. Bytes above 127 do not round-trip and come back as '?', so use

@@ -38,28 +38,28 @@ namespace Document.Lists {
                 if (symbol == CacheKey.J8RZ20PibSm) {
                     return ListNumbering2.None;
                 }
-                if (symbol == CacheKey.OGXZhz4BRW1) {
+                if (symbol == CacheKey.Disc) {
                     return ListNumbering2.Disc;
                 }
-                if (symbol == CacheKey.pGyZhqoC0UT) {
+                if (symbol == CacheKey.Circle) {
                     return ListNumbering2.Circle;
                 }
                 if (symbol == CacheKey.lLZZNf8afAd) {
                     return ListNumbering2.Square;
                 }
-                if (symbol == CacheKey.qIHZhnIa3F8) {
+                if (symbol == CacheKey.Decimal) {
                     return ListNumbering2.Decimal;
                 }
-                if (symbol == CacheKey.v5SZQKrrBm9) {
+                if (symbol == CacheKey.UpperRoman) {
                     return ListNumbering2.UpperRoman;
                 }
-                if (symbol == CacheKey.kSSZl1baBsc) {
+                if (symbol == CacheKey.LowerRoman) {
                     return ListNumbering2.LowerRoman;
                 }
-                if (symbol == CacheKey.PTrZQ6m9mhO) {
+                if (symbol == CacheKey.UpperAlpha) {
                     return ListNumbering2.UpperAlpha;
                 }
-                if (symbol == CacheKey.BtGZlaKEmoX) {
+                if (symbol == CacheKey.LowerAlpha) {
                     return ListNumbering2.LowerAlpha;
                 }
                 // A stored name matching none of the nine known keys is treated as an error rather
@@ -83,28 +83,28 @@ namespace Document.Lists {
                     GetSettings().ListNumbering = NameWrapper.FromKey(CacheKey.J8RZ20PibSm);
                     break;
                 case ListNumbering2.Disc:
-                    GetSettings().ListNumbering = NameWrapper.FromKey(CacheKey.OGXZhz4BRW1);
+                    GetSettings().ListNumbering = NameWrapper.FromKey(CacheKey.Disc);
                     break;
                 case ListNumbering2.Circle:
-                    GetSettings().ListNumbering = NameWrapper.FromKey(CacheKey.pGyZhqoC0UT);
+                    GetSettings().ListNumbering = NameWrapper.FromKey(CacheKey.Circle);
                     break;
                 case ListNumbering2.Square:
                     GetSettings().ListNumbering = NameWrapper.FromKey(CacheKey.lLZZNf8afAd);
                     break;
                 case ListNumbering2.Decimal:
-                    GetSettings().ListNumbering = NameWrapper.FromKey(CacheKey.qIHZhnIa3F8);
+                    GetSettings().ListNumbering = NameWrapper.FromKey(CacheKey.Decimal);
                     break;
                 case ListNumbering2.UpperRoman:
-                    GetSettings().ListNumbering = NameWrapper.FromKey(CacheKey.v5SZQKrrBm9);
+                    GetSettings().ListNumbering = NameWrapper.FromKey(CacheKey.UpperRoman);
                     break;
                 case ListNumbering2.LowerRoman:
-                    GetSettings().ListNumbering = NameWrapper.FromKey(CacheKey.kSSZl1baBsc);
+                    GetSettings().ListNumbering = NameWrapper.FromKey(CacheKey.LowerRoman);
                     break;
                 case ListNumbering2.UpperAlpha:
-                    GetSettings().ListNumbering = NameWrapper.FromKey(CacheKey.PTrZQ6m9mhO);
+                    GetSettings().ListNumbering = NameWrapper.FromKey(CacheKey.UpperAlpha);
                     break;
                 case ListNumbering2.LowerAlpha:
-                    GetSettings().ListNumbering = NameWrapper.FromKey(CacheKey.BtGZlaKEmoX);
+                    GetSettings().ListNumbering = NameWrapper.FromKey(CacheKey.LowerAlpha);
                     break;
                 }
             }

@@ -35,16 +35,16 @@ namespace Document.Roles {
                     return null;
                 }
                 CacheKey symbol = GetAttributes().Role.Value.Symbol;
-                if (symbol == CacheKey.GTdZ2iGZxdp) {
+                if (symbol == CacheKey.rb) {
                     return PrintRole.RadioButton;
                 }
-                if (symbol == CacheKey.rDmZOV5qRMb) {
+                if (symbol == CacheKey.cb) {
                     return PrintRole.CheckBox;
                 }
-                if (symbol == CacheKey.uyKZ2fUsIDn) {
+                if (symbol == CacheKey.pb) {
                     return PrintRole.PushButton;
                 }
-                if (symbol == CacheKey.a6lZQuHpFqj) {
+                if (symbol == CacheKey.tv) {
                     return PrintRole.TextValue;
                 }
                 // Any other stored role name throws instead of being ignored.
@@ -61,16 +61,16 @@ namespace Document.Roles {
                 }
                 switch (value.Value) {
                 case PrintRole.RadioButton:
-                    GetAttributes().Role = NameWrapper.FromKey(CacheKey.GTdZ2iGZxdp);
+                    GetAttributes().Role = NameWrapper.FromKey(CacheKey.rb);
                     break;
                 case PrintRole.CheckBox:
-                    GetAttributes().Role = NameWrapper.FromKey(CacheKey.rDmZOV5qRMb);
+                    GetAttributes().Role = NameWrapper.FromKey(CacheKey.cb);
                     break;
                 case PrintRole.PushButton:
-                    GetAttributes().Role = NameWrapper.FromKey(CacheKey.uyKZ2fUsIDn);
+                    GetAttributes().Role = NameWrapper.FromKey(CacheKey.pb);
                     break;
                 case PrintRole.TextValue:
-                    GetAttributes().Role = NameWrapper.FromKey(CacheKey.a6lZQuHpFqj);
+                    GetAttributes().Role = NameWrapper.FromKey(CacheKey.tv);
                     break;
                 }
             }
@@ -84,13 +84,13 @@ namespace Document.Roles {
                 return null;
             }
             CacheKey symbol = GetAttributes().GetLabel().Value.Symbol;
-            if (symbol == CacheKey.CweZ2QdLvX2) {
+            if (symbol == CacheKey.on) {
                 return CategoryKind.On;
             }
-            if (symbol == CacheKey.hmoZ2NKBoyw) {
+            if (symbol == CacheKey.off) {
                 return CategoryKind.Off;
             }
-            if (symbol == CacheKey.covZlJysZVV) {
+            if (symbol == CacheKey.neutral) {
                 return CategoryKind.Neutral;
             }
             string message = ResourceKeyProvider.StringLookup.GetMessage(59024);
@@ -108,13 +108,13 @@ namespace Document.Roles {
             }
             switch (category.Value) {
             case CategoryKind.On:
-                GetAttributes().SetLabel(NameWrapper.FromKey(CacheKey.CweZ2QdLvX2));
+                GetAttributes().SetLabel(NameWrapper.FromKey(CacheKey.on));
                 break;
             case CategoryKind.Off:
-                GetAttributes().SetLabel(NameWrapper.FromKey(CacheKey.hmoZ2NKBoyw));
+                GetAttributes().SetLabel(NameWrapper.FromKey(CacheKey.off));
                 break;
             case CategoryKind.Neutral:
-                GetAttributes().SetLabel(NameWrapper.FromKey(CacheKey.covZlJysZVV));
+                GetAttributes().SetLabel(NameWrapper.FromKey(CacheKey.neutral));
                 break;
             }
         }

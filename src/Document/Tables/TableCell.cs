@@ -105,13 +105,13 @@ namespace Document.Tables {
                     return TableScope.None;
                 }
                 CacheKey symbol = GetCellAttributes().Scope.Value.Symbol;
-                if (symbol == CacheKey.VCgZN7ltSQV) {
+                if (symbol == CacheKey.Column) {
                     return TableScope.Column;
                 }
-                if (symbol == CacheKey.u07Zh5Agt01) {
+                if (symbol == CacheKey.Row) {
                     return TableScope.Row;
                 }
-                if (symbol == CacheKey.u37ZOMcl8SO) {
+                if (symbol == CacheKey.Both) {
                     return TableScope.Both;
                 }
                 // A stored scope name other than the three known ones throws on read.
@@ -126,13 +126,13 @@ namespace Document.Tables {
                 default:
                     return;
                 case TableScope.Column:
-                    GetCellAttributes().Scope = NameWrapper.FromKey(CacheKey.VCgZN7ltSQV);
+                    GetCellAttributes().Scope = NameWrapper.FromKey(CacheKey.Column);
                     return;
                 case TableScope.Row:
-                    GetCellAttributes().Scope = NameWrapper.FromKey(CacheKey.u07Zh5Agt01);
+                    GetCellAttributes().Scope = NameWrapper.FromKey(CacheKey.Row);
                     return;
                 case TableScope.Both:
-                    GetCellAttributes().Scope = NameWrapper.FromKey(CacheKey.u37ZOMcl8SO);
+                    GetCellAttributes().Scope = NameWrapper.FromKey(CacheKey.Both);
                     return;
                 case TableScope.None:
                     GetCellAttributes().Scope = null;

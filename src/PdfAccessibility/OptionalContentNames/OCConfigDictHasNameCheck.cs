@@ -26,7 +26,7 @@ namespace PdfAccessibility.OptionalContentNames
       byte[] array;
       // The default config must carry a Name with at least one byte; a missing default config
       // fails too.
-      if ((dict = ocProperties.GetChild(CacheKey.DefaultConfig) as TreeNode) != null && (name = dict.GetChild(CacheKey.LNCZlDv0PKH) as BlobNode) != null && (array = name.GetData()) != null && array.Length != 0)
+      if ((dict = ocProperties.GetChild(CacheKey.DefaultConfig) as TreeNode) != null && (name = dict.GetChild(CacheKey.NameKey) as BlobNode) != null && (array = name.GetData()) != null && array.Length != 0)
       {
         IncrementPassed();
       }
@@ -39,7 +39,7 @@ namespace PdfAccessibility.OptionalContentNames
       // so two unnamed entries give two failures.
       foreach (TreeNode item in configs.Cast<TreeNode>())
       {
-        if ((name = item.GetChild(CacheKey.LNCZlDv0PKH) as BlobNode) != null)
+        if ((name = item.GetChild(CacheKey.NameKey) as BlobNode) != null)
         {
           byte[] array2 = name.GetData();
           if (array2 != null && array2.Length != 0)

@@ -58,98 +58,98 @@ namespace Pdf.Fonts.Encoded
                 throw new Exception(ResourceKeyProvider.StringLookup.GetMessage(-2037967027 ^ -2037922073));
             }
 
-            if (ToStandardName(name).Symbol == App.Caching2.CacheKey.KZKZqwIiJs1)
+            if (ToStandardName(name).Symbol == App.Caching2.CacheKey.Helvetica)
             {
                 glyphWidths = BuildWidths(CoefficientTables.CoefficientTableSet.Coefficients8, FontEncodings.FontEncoding.GetBuiltInEncoding(), CoefficientTables.CoefficientTableSet.CoefficientsByCategory8);
                 boundingBox = new Geometry6.Rectangle2(-0.166, -0.225, 1, 0.931);
                 return;
             }
 
-            if (ToStandardName(name).Symbol == App.Caching2.CacheKey.mXVZqWrGQKZ)
+            if (ToStandardName(name).Symbol == App.Caching2.CacheKey.HelveticaOblique)
             {
                 glyphWidths = BuildWidths(CoefficientTables.CoefficientTableSet.Coefficients7, FontEncodings.FontEncoding.GetBuiltInEncoding(), CoefficientTables.CoefficientTableSet.CoefficientsByCategory7);
                 boundingBox = new Geometry6.Rectangle2(-0.17, -0.225, 1.116, 0.931);
                 return;
             }
 
-            if (ToStandardName(name).Symbol == App.Caching2.CacheKey.KxbZqHsK2WO)
+            if (ToStandardName(name).Symbol == App.Caching2.CacheKey.HelveticaBold)
             {
                 glyphWidths = BuildWidths(CoefficientTables.CoefficientTableSet.Coefficients5, FontEncodings.FontEncoding.GetBuiltInEncoding(), CoefficientTables.CoefficientTableSet.CoefficientsByCategory5);
                 boundingBox = new Geometry6.Rectangle2(-0.17, -0.228, 1.003, 0.962);
                 return;
             }
 
-            if (ToStandardName(name).Symbol == App.Caching2.CacheKey.OJmZqGApm6p)
+            if (ToStandardName(name).Symbol == App.Caching2.CacheKey.HelveticaBoldOblique)
             {
                 glyphWidths = BuildWidths(CoefficientTables.CoefficientTableSet.Coefficients6, FontEncodings.FontEncoding.GetBuiltInEncoding(), CoefficientTables.CoefficientTableSet.CoefficientsByCategory6);
                 boundingBox = new Geometry6.Rectangle2(-0.174, -0.228, 1.114, 0.962);
                 return;
             }
 
-            if (ToStandardName(name).Symbol == App.Caching2.CacheKey.PwsZhvMTAnb)
+            if (ToStandardName(name).Symbol == App.Caching2.CacheKey.Courier)
             {
                 glyphWidths = BuildWidths(CoefficientTables.CoefficientTableSet.Coefficients4, FontEncodings.FontEncoding.GetBuiltInEncoding(), CoefficientTables.CoefficientTableSet.CoefficientsByCategory4);
                 boundingBox = new Geometry6.Rectangle2(-0.023, -0.25, 0.715, 0.805);
                 return;
             }
 
-            if (ToStandardName(name).Symbol == App.Caching2.CacheKey.SOkZhBAVV7j)
+            if (ToStandardName(name).Symbol == App.Caching2.CacheKey.CourierBold)
             {
                 glyphWidths = BuildWidths(CoefficientTables.CoefficientTableSet.Coefficients1, FontEncodings.FontEncoding.GetBuiltInEncoding(), CoefficientTables.CoefficientTableSet.CoefficientsByCategory1);
                 boundingBox = new Geometry6.Rectangle2(-0.113, -0.25, 0.749, 0.801);
                 return;
             }
 
-            if (ToStandardName(name).Symbol == App.Caching2.CacheKey.jZ4ZhA8kr0y)
+            if (ToStandardName(name).Symbol == App.Caching2.CacheKey.CourierBoldOblique)
             {
                 glyphWidths = BuildWidths(CoefficientTables.CoefficientTableSet.Coefficients2, FontEncodings.FontEncoding.GetBuiltInEncoding(), CoefficientTables.CoefficientTableSet.CoefficientsByCategory2);
                 boundingBox = new Geometry6.Rectangle2(-0.057, -0.25, 0.869, 0.801);
                 return;
             }
 
-            if (ToStandardName(name).Symbol == App.Caching2.CacheKey.FFlZhamqpZm)
+            if (ToStandardName(name).Symbol == App.Caching2.CacheKey.CourierOblique)
             {
                 glyphWidths = BuildWidths(CoefficientTables.CoefficientTableSet.Coefficients3, FontEncodings.FontEncoding.GetBuiltInEncoding(), CoefficientTables.CoefficientTableSet.CoefficientsByCategory3);
                 boundingBox = new Geometry6.Rectangle2(-0.027, -0.25, 0.849, 0.805);
                 return;
             }
 
-            if (ToStandardName(name).Symbol == App.Caching2.CacheKey.ltRZQtxdbH6)
+            if (ToStandardName(name).Symbol == App.Caching2.CacheKey.TimesBold)
             {
                 glyphWidths = BuildWidths(CoefficientTables.CoefficientTableSet.Coefficients10, FontEncodings.FontEncoding.GetBuiltInEncoding(), CoefficientTables.CoefficientTableSet.CoefficientsByCategory10);
                 boundingBox = new Geometry6.Rectangle2(-0.168, -0.218, 1, 0.935);
                 return;
             }
 
-            if (ToStandardName(name).Symbol == App.Caching2.CacheKey.UoPZQcGgARO)
+            if (ToStandardName(name).Symbol == App.Caching2.CacheKey.TimesBoldItalic)
             {
                 glyphWidths = BuildWidths(CoefficientTables.CoefficientTableSet.Coefficients11, FontEncodings.FontEncoding.GetBuiltInEncoding(), CoefficientTables.CoefficientTableSet.CoefficientsByCategory11);
                 boundingBox = new Geometry6.Rectangle2(-0.2, -0.218, 0.996, 0.921);
                 return;
             }
 
-            if (ToStandardName(name).Symbol == App.Caching2.CacheKey.E9vZQ41AZ0r)
+            if (ToStandardName(name).Symbol == App.Caching2.CacheKey.TimesItalic)
             {
                 glyphWidths = BuildWidths(CoefficientTables.CoefficientTableSet.Coefficients12, FontEncodings.FontEncoding.GetBuiltInEncoding(), CoefficientTables.CoefficientTableSet.CoefficientsByCategory12);
                 boundingBox = new Geometry6.Rectangle2(-0.169, -0.217, 1.01, 0.883);
                 return;
             }
 
-            if (ToStandardName(name).Symbol == App.Caching2.CacheKey.PY0ZQ5X5xyS)
+            if (ToStandardName(name).Symbol == App.Caching2.CacheKey.TimesRoman)
             {
                 glyphWidths = BuildWidths(CoefficientTables.CoefficientTableSet.Coefficients13, FontEncodings.FontEncoding.GetBuiltInEncoding(), CoefficientTables.CoefficientTableSet.CoefficientsByCategory13);
                 boundingBox = new Geometry6.Rectangle2(-0.168, -0.218, 1, 0.898);
                 return;
             }
 
-            if (ToStandardName(name).Symbol == App.Caching2.CacheKey.klVZNziEB13)
+            if (ToStandardName(name).Symbol == App.Caching2.CacheKey.Symbol)
             {
                 glyphWidths = BuildWidths(CoefficientTables.CoefficientTableSet.Coefficients9, FontEncodings.FontEncoding.GetStandardEncoding(), CoefficientTables.CoefficientTableSet.CoefficientsByCategory9);
                 boundingBox = new Geometry6.Rectangle2(-0.18, -0.293, 1.09, 1.01);
                 return;
             }
 
-            if (ToStandardName(name).Symbol == App.Caching2.CacheKey.Y5yZpWkkhX8)
+            if (ToStandardName(name).Symbol == App.Caching2.CacheKey.ZapfDingbats)
             {
                 glyphWidths = BuildWidths(CoefficientTables.CoefficientTableSet.Coefficients14, FontEncodings.FontEncoding.GetZapfDingbatsEncoding(), CoefficientTables.CoefficientTableSet.CoefficientsByCategory14);
                 boundingBox = new Geometry6.Rectangle2(-0.001, -0.143, 0.981, 0.82);
@@ -281,72 +281,72 @@ namespace Pdf.Fonts.Encoded
         protected override FontEncodings.FontEncoding GetFallbackEncoding()
         {
             PdfNames.PdfName name = ((StandardFonts.StandardFont)(object)fontDescriptor).BaseFont.Value;
-            if (name.Symbol == App.Caching2.CacheKey.Y5yZpWkkhX8)
+            if (name.Symbol == App.Caching2.CacheKey.ZapfDingbats)
             {
                 return FontEncodings.FontEncoding.GetZapfDingbatsEncoding();
             }
 
-            if (name.Symbol == App.Caching2.CacheKey.klVZNziEB13)
+            if (name.Symbol == App.Caching2.CacheKey.Symbol)
             {
                 return FontEncodings.FontEncoding.GetStandardEncoding();
             }
 
-            if (ToStandardName(name).Symbol == App.Caching2.CacheKey.KZKZqwIiJs1)
+            if (ToStandardName(name).Symbol == App.Caching2.CacheKey.Helvetica)
             {
                 return FontEncodings.FontEncoding.GetBuiltInEncoding();
             }
 
-            if (ToStandardName(name).Symbol == App.Caching2.CacheKey.mXVZqWrGQKZ)
+            if (ToStandardName(name).Symbol == App.Caching2.CacheKey.HelveticaOblique)
             {
                 return FontEncodings.FontEncoding.GetBuiltInEncoding();
             }
 
-            if (ToStandardName(name).Symbol == App.Caching2.CacheKey.KxbZqHsK2WO)
+            if (ToStandardName(name).Symbol == App.Caching2.CacheKey.HelveticaBold)
             {
                 return FontEncodings.FontEncoding.GetBuiltInEncoding();
             }
 
-            if (ToStandardName(name).Symbol == App.Caching2.CacheKey.OJmZqGApm6p)
+            if (ToStandardName(name).Symbol == App.Caching2.CacheKey.HelveticaBoldOblique)
             {
                 return FontEncodings.FontEncoding.GetBuiltInEncoding();
             }
 
-            if (ToStandardName(name).Symbol == App.Caching2.CacheKey.PwsZhvMTAnb)
+            if (ToStandardName(name).Symbol == App.Caching2.CacheKey.Courier)
             {
                 return FontEncodings.FontEncoding.GetBuiltInEncoding();
             }
 
-            if (ToStandardName(name).Symbol == App.Caching2.CacheKey.SOkZhBAVV7j)
+            if (ToStandardName(name).Symbol == App.Caching2.CacheKey.CourierBold)
             {
                 return FontEncodings.FontEncoding.GetBuiltInEncoding();
             }
 
-            if (ToStandardName(name).Symbol == App.Caching2.CacheKey.jZ4ZhA8kr0y)
+            if (ToStandardName(name).Symbol == App.Caching2.CacheKey.CourierBoldOblique)
             {
                 return FontEncodings.FontEncoding.GetBuiltInEncoding();
             }
 
-            if (ToStandardName(name).Symbol == App.Caching2.CacheKey.FFlZhamqpZm)
+            if (ToStandardName(name).Symbol == App.Caching2.CacheKey.CourierOblique)
             {
                 return FontEncodings.FontEncoding.GetBuiltInEncoding();
             }
 
-            if (ToStandardName(name).Symbol == App.Caching2.CacheKey.ltRZQtxdbH6)
+            if (ToStandardName(name).Symbol == App.Caching2.CacheKey.TimesBold)
             {
                 return FontEncodings.FontEncoding.GetBuiltInEncoding();
             }
 
-            if (ToStandardName(name).Symbol == App.Caching2.CacheKey.UoPZQcGgARO)
+            if (ToStandardName(name).Symbol == App.Caching2.CacheKey.TimesBoldItalic)
             {
                 return FontEncodings.FontEncoding.GetBuiltInEncoding();
             }
 
-            if (ToStandardName(name).Symbol == App.Caching2.CacheKey.E9vZQ41AZ0r)
+            if (ToStandardName(name).Symbol == App.Caching2.CacheKey.TimesItalic)
             {
                 return FontEncodings.FontEncoding.GetBuiltInEncoding();
             }
 
-            if (ToStandardName(name).Symbol == App.Caching2.CacheKey.PY0ZQ5X5xyS)
+            if (ToStandardName(name).Symbol == App.Caching2.CacheKey.TimesRoman)
             {
                 return FontEncodings.FontEncoding.GetBuiltInEncoding();
             }

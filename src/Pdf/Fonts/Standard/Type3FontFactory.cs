@@ -87,12 +87,12 @@ namespace Pdf.Fonts.Standard
         protected override FontEncodings.FontEncoding GetFallbackEncoding()
         {
             PdfNames.PdfName name = ((StandardFonts.StandardFont)(object)fontDescriptor).BaseFont.Value;
-            if (name.Symbol == App.Caching2.CacheKey.Y5yZpWkkhX8)
+            if (name.Symbol == App.Caching2.CacheKey.ZapfDingbats)
             {
                 return FontEncodings.FontEncoding.GetZapfDingbatsEncoding();
             }
 
-            if (name.Symbol == App.Caching2.CacheKey.klVZNziEB13)
+            if (name.Symbol == App.Caching2.CacheKey.Symbol)
             {
                 return FontEncodings.FontEncoding.GetStandardEncoding();
             }
