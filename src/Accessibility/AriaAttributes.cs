@@ -25,7 +25,7 @@ namespace Accessibility
 		{
 			ObjectTree.TreeNode dict = new ObjectTree.TreeNode();
 			// The Type entry marks a fresh dictionary as an ARIA attribute object.
-			dict.AddChild(App.Caching2.CacheKey.Type, new PdfNames.PdfName(App.Caching2.CacheKey.Aria));
+			dict.AddChild(App.Caching2.CacheKey.Type, new PdfNames.PdfName(App.Caching2.CacheKey.PrintField));
 			return CreateFromPOS(dict);
 		}
 

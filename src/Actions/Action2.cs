@@ -23,7 +23,7 @@ namespace Actions
       if (o.GetAnnotation() == null)
       {
         // A dictionary without an S entry cannot be typed and raises PageException.
-        PdfName actionType = o.GetName(CacheKey.Tertiary) ?? throw new PageException(ResourceKeyProvider.StringLookup.GetMessage(-751518312 ^ -371811986 ^ 987969764));
+        PdfName actionType = o.GetName(CacheKey.S) ?? throw new PageException(ResourceKeyProvider.StringLookup.GetMessage(-751518312 ^ -371811986 ^ 987969764));
         string name = actionType.Symbol.Name;
         // Ordinal comparison, so the action names must match exactly, case included.
         if (name.Equals(ResourceKeyProvider.StringLookup.GetMessage(-334706618 ^ -334636836), StringComparison.Ordinal))
@@ -60,11 +60,11 @@ namespace Actions
     {
       get
       {
-        PdfName node = this.GetRootRecord().GetName(CacheKey.Tertiary);
+        PdfName node = this.GetRootRecord().GetName(CacheKey.S);
         return node == null ? (NameWrapper) null : NameWrapper.CreateFromPOS(node);
       }
       // Writing S after the first wrap does not change the subclass already cached on the node.
-      set => this.GetRootRecord().SetChild(CacheKey.Tertiary, value?.Value);
+      set => this.GetRootRecord().SetChild(CacheKey.S, value?.Value);
     }
   }
 }

@@ -43,15 +43,15 @@ namespace AnnotationFields {
 		}
 
 		/// <summary>
-		/// Stored under the Tertiary key; a null value is passed straight to SetChild.
+		/// Stored under the S key; a null value is passed straight to SetChild.
 		/// </summary>
 		public Naming.NameWrapper Subtype {
 			get
 			{
-				PdfNames.PdfName d = this.GetRootRecord().GetName(App.Caching2.CacheKey.Tertiary); if (d != null) { return Naming.NameWrapper.CreateFromPOS(d); } return null;
+				PdfNames.PdfName d = this.GetRootRecord().GetName(App.Caching2.CacheKey.S); if (d != null) { return Naming.NameWrapper.CreateFromPOS(d); } return null;
 			}
 			set {
-				this.GetRootRecord().SetChild(App.Caching2.CacheKey.Tertiary, value?.GetDictionary());
+				this.GetRootRecord().SetChild(App.Caching2.CacheKey.S, value?.GetDictionary());
 			}
 		}
 

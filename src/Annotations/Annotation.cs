@@ -44,7 +44,7 @@ namespace Annotations
                     return FormField.CreateFromPOS(dict.AsGroup());
                 }
 
-                if (subtype.Symbol == CacheKey.Plain)
+                if (subtype.Symbol == CacheKey.FreeText)
                     return PlainAnnotation.CreateFromPOS(dict);
 
                 if (subtype.Symbol == CacheKey.Shape)

@@ -1,7 +1,7 @@
 namespace ElementModel
 {
 	/// <summary>
-	/// Base of seven element kinds; the Kind entry selects the concrete class.
+	/// Base of seven element kinds; the ShadingType entry selects the concrete class.
 	/// </summary>
 	internal abstract class ElementNode : Model3.PdfObject
 	{
@@ -25,15 +25,15 @@ namespace ElementModel
 				{
 					throw new System.Exception(ResourceKeyProvider.StringLookup.GetMessage(unchecked(-750021935 + 925023051) ^ 175074172));
 				}
-				// For a stream node, Kind is read from the stream's own dictionary.
+				// For a stream node, ShadingType is read from the stream's own dictionary.
 				ObjectTree.TreeNode dict = (!o.IsKeyed()) ? o.AsGroup() : o.AsKeyed().GetStreamDictionary();
-				PdfIntegers.PdfInteger name = dict.GetInteger(App.Caching2.CacheKey.Kind);
+				PdfIntegers.PdfInteger name = dict.GetInteger(App.Caching2.CacheKey.ShadingType);
 				if (name == null)
 				{
 					throw new System.Exception(ResourceKeyProvider.StringLookup.GetMessage(1410695589 ^ 1410638887));
 				}
 				int i = name.GetIntValue();
-				// Kinds 1 to 3 wrap a dictionary and 4 to 7 wrap a stream, so a Kind that does not
+				// Kinds 1 to 3 wrap a dictionary and 4 to 7 wrap a stream, so a ShadingType that does not
 				// match the node's shape reaches the wrong cast.
 				switch (i)
 				{
@@ -52,7 +52,7 @@ namespace ElementModel
 				case 7:
 					return App.Audio.AudioBinding.CreateFromPOS(o.AsKeyed());
 				}
-				// Any Kind outside 1 to 7 throws with the value in the message.
+				// Any ShadingType outside 1 to 7 throws with the value in the message.
 				string message = ResourceKeyProvider.StringLookup.GetMessage(-144739191 << 6 ^ -673446014);
 				int name2 = name.GetIntValue();
 				throw new System.Exception(SingletonHolder101.CreateBandTemplate(message, SingletonHolder095.Invoke(ref name2, SingletonHolder095.Instance2), SingletonHolder101.Instance4));

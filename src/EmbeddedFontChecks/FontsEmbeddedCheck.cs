@@ -127,7 +127,7 @@ namespace EmbeddedFontChecks
 
         private bool CheckType3(TreeNode obj4Font)
         {
-            TreeNode resources = obj4Font.GetNode(CacheKey.Resources2);
+            TreeNode resources = obj4Font.GetNode(CacheKey.Resources);
             TreeNode fonts = resources?.GetNode(CacheKey.Font);
             // A Type3 font with no font resources has nothing to embed and passes.
             if (fonts == null)

@@ -434,7 +434,7 @@ namespace ViewerPreferences
 				if (Dictionary().NonFullScreenPageMode != null)
 				{
 					CacheKey symbol = Dictionary().NonFullScreenPageMode.Value.Symbol;
-					if (symbol == CacheKey.None2)
+					if (symbol == CacheKey.UseNone)
 					{
 						return NonFullScreenMode.UseNone;
 					}
@@ -442,15 +442,15 @@ namespace ViewerPreferences
 					{
 						return NonFullScreenMode.UseOutlines;
 					}
-					if (symbol == CacheKey.Thumbnails)
+					if (symbol == CacheKey.UseThumbs)
 					{
 						return NonFullScreenMode.UseThumbs;
 					}
-					if (symbol == CacheKey.OptionalContent2)
+					if (symbol == CacheKey.UseOC)
 					{
 						return NonFullScreenMode.UseOC;
 					}
-					if (symbol == CacheKey.Attachments2)
+					if (symbol == CacheKey.UseAttachments)
 					{
 						return NonFullScreenMode.UseAttachments;
 					}
@@ -474,19 +474,19 @@ namespace ViewerPreferences
 					switch (value.GetValueOrDefault())
 					{
 					case NonFullScreenMode.UseNone:
-						Dictionary().NonFullScreenPageMode = NameWrapper.FromKey(CacheKey.None2);
+						Dictionary().NonFullScreenPageMode = NameWrapper.FromKey(CacheKey.UseNone);
 						return;
 					case NonFullScreenMode.UseOutlines:
 						Dictionary().NonFullScreenPageMode = NameWrapper.FromKey(CacheKey.Outlines);
 						return;
 					case NonFullScreenMode.UseThumbs:
-						Dictionary().NonFullScreenPageMode = NameWrapper.FromKey(CacheKey.Thumbnails);
+						Dictionary().NonFullScreenPageMode = NameWrapper.FromKey(CacheKey.UseThumbs);
 						return;
 					case NonFullScreenMode.UseOC:
-						Dictionary().NonFullScreenPageMode = NameWrapper.FromKey(CacheKey.OptionalContent2);
+						Dictionary().NonFullScreenPageMode = NameWrapper.FromKey(CacheKey.UseOC);
 						return;
 					case NonFullScreenMode.UseAttachments:
-						Dictionary().NonFullScreenPageMode = NameWrapper.FromKey(CacheKey.Attachments2);
+						Dictionary().NonFullScreenPageMode = NameWrapper.FromKey(CacheKey.UseAttachments);
 						return;
 					}
 				}

@@ -79,7 +79,7 @@ namespace Numerals
                     // Without a start number, numbering begins at 1, so offset 0 becomes 1.
                     num4++; //不存在系数，直接加 1
                 }
-                Tree.Core.TreeNode type = obj.GetChild(App.Caching2.CacheKey.Tertiary);
+                Tree.Core.TreeNode type = obj.GetChild(App.Caching2.CacheKey.S);
                 if (type != null && type.IsIndexed())
                 {
                     PdfNames.PdfName typeElement = type.AsIndexed();

@@ -52,15 +52,15 @@ namespace PdfAnnotations {
 
       public NameWrapper ObjectType {
          get {
-            // Backed by the Tertiary key; null when it is absent.
-            PdfName name = GetRootRecord().GetName(CacheKey.Tertiary);
+            // Backed by the S key; null when it is absent.
+            PdfName name = GetRootRecord().GetName(CacheKey.S);
             if (name != null) {
                return NameWrapper.CreateFromPOS(name);
             }
             return null;
          }
          set {
-            GetRootRecord().SetChild(CacheKey.Tertiary, value?.Value);
+            GetRootRecord().SetChild(CacheKey.S, value?.Value);
          }
       }
 

@@ -62,7 +62,7 @@ namespace PdfDocuments
             // The catalog's Type and Pages must be set after the tree exists, because Catalog
             // reads its Root.
             document = TreeStorage.TreeDocument.Create();
-            Catalog.Type = Naming.NameWrapper.FromKey(App.Caching2.CacheKey.CatalogType);
+            Catalog.Type = Naming.NameWrapper.FromKey(App.Caching2.CacheKey.Catalog);
             Catalog.Pages = PdfPageTree2.PageTreeNode.CreateRoot();
         }
 

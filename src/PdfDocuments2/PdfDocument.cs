@@ -550,19 +550,19 @@ namespace PdfDocuments2
 				if (symbol == CacheKey.FullScreen)
 					return PageModeKind.FullScreen;
 
-				if (symbol == CacheKey.Attachments2)
+				if (symbol == CacheKey.UseAttachments)
 					return PageModeKind.UseAttachments;
 
-				if (symbol == CacheKey.None2)
+				if (symbol == CacheKey.UseNone)
 					return PageModeKind.UseNone;
 
-				if (symbol == CacheKey.OptionalContent2)
+				if (symbol == CacheKey.UseOC)
 					return PageModeKind.UseOptionalContent;
 
 				if (symbol == CacheKey.Outlines)
 					return PageModeKind.UseOutlines;
 
-				if (symbol == CacheKey.Thumbnails)
+				if (symbol == CacheKey.UseThumbs)
 					return PageModeKind.UseThumbs;
 
 				return null;
@@ -580,19 +580,19 @@ namespace PdfDocuments2
 						GetPageRoot().Catalog.PageMode = NameWrapper.CreateFromPOS(new PdfName(CacheKey.FullScreen));
 						return;
 					case PageModeKind.UseAttachments:
-						GetPageRoot().Catalog.PageMode = NameWrapper.CreateFromPOS(new PdfName(CacheKey.Attachments2));
+						GetPageRoot().Catalog.PageMode = NameWrapper.CreateFromPOS(new PdfName(CacheKey.UseAttachments));
 						return;
 					case PageModeKind.UseNone:
-						GetPageRoot().Catalog.PageMode = NameWrapper.CreateFromPOS(new PdfName(CacheKey.None2));
+						GetPageRoot().Catalog.PageMode = NameWrapper.CreateFromPOS(new PdfName(CacheKey.UseNone));
 						return;
 					case PageModeKind.UseOptionalContent:
-						GetPageRoot().Catalog.PageMode = NameWrapper.CreateFromPOS(new PdfName(CacheKey.OptionalContent2));
+						GetPageRoot().Catalog.PageMode = NameWrapper.CreateFromPOS(new PdfName(CacheKey.UseOC));
 						return;
 					case PageModeKind.UseOutlines:
 						GetPageRoot().Catalog.PageMode = NameWrapper.CreateFromPOS(new PdfName(CacheKey.Outlines));
 						return;
 					case PageModeKind.UseThumbs:
-						GetPageRoot().Catalog.PageMode = NameWrapper.CreateFromPOS(new PdfName(CacheKey.Thumbnails));
+						GetPageRoot().Catalog.PageMode = NameWrapper.CreateFromPOS(new PdfName(CacheKey.UseThumbs));
 						return;
 				}
 			}

@@ -275,7 +275,7 @@ namespace PdfPageTree
 				return global::TabOrders.TabOrder.None;
 			}
 			global::App.Caching2.CacheKey symbol = this.GetPageContent().Tabs.Value.Symbol;
-			if (symbol == global::App.Caching2.CacheKey.Revision)
+			if (symbol == global::App.Caching2.CacheKey.R)
 			{
 				return global::TabOrders.TabOrder.Row;
 			}
@@ -283,7 +283,7 @@ namespace PdfPageTree
 			{
 				return global::TabOrders.TabOrder.Column;
 			}
-			if (symbol == global::App.Caching2.CacheKey.Tertiary)
+			if (symbol == global::App.Caching2.CacheKey.S)
 			{
 				return global::TabOrders.TabOrder.Structure;
 			}
@@ -312,10 +312,10 @@ namespace PdfPageTree
 				this.GetPageContent().Tabs = null;
 				return;
 			case global::TabOrders.TabOrder.Row:
-				this.GetPageContent().Tabs = global::Naming.NameWrapper.FromKey(global::App.Caching2.CacheKey.Revision);
+				this.GetPageContent().Tabs = global::Naming.NameWrapper.FromKey(global::App.Caching2.CacheKey.R);
 				return;
 			case global::TabOrders.TabOrder.Structure:
-				this.GetPageContent().Tabs = global::Naming.NameWrapper.FromKey(global::App.Caching2.CacheKey.Tertiary);
+				this.GetPageContent().Tabs = global::Naming.NameWrapper.FromKey(global::App.Caching2.CacheKey.S);
 				return;
 			case global::TabOrders.TabOrder.Annotations:
 				this.GetPageContent().Tabs = global::Naming.NameWrapper.FromKey(global::App.Caching2.CacheKey.Quaternary);

@@ -119,7 +119,7 @@ namespace PdfPageTree2
         {
             get
             {
-                ObjectTree.TreeNode node = GetRootRecord().GetNode(App.Caching2.CacheKey.Resources2);
+                ObjectTree.TreeNode node = GetRootRecord().GetNode(App.Caching2.CacheKey.Resources);
                 if (node != null)
                 {
                     PropertyCaching.PropertyCache resources = PropertyCaching.PropertyCache.CreateFromPOS(node);
@@ -129,7 +129,7 @@ namespace PdfPageTree2
             }
             set
             {
-                GetRootRecord().SetChild(App.Caching2.CacheKey.Resources2, value?.GetDictionary());
+                GetRootRecord().SetChild(App.Caching2.CacheKey.Resources, value?.GetDictionary());
             }
         }
         public PdfGeometry.TransformMatrix MediaBox

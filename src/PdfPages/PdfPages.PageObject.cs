@@ -97,7 +97,7 @@ namespace PdfPages
         {
             get
             {
-                ObjectTree.TreeNode node = GetRootRecord().GetNode(App.Caching2.CacheKey.Resources2);
+                ObjectTree.TreeNode node = GetRootRecord().GetNode(App.Caching2.CacheKey.Resources);
                 if (node != null)
                 {
                     PropertyCaching.PropertyCache resources = PropertyCaching.PropertyCache.CreateFromPOS(node);
@@ -107,7 +107,7 @@ namespace PdfPages
             }
             set
             {
-                GetRootRecord().SetChild(App.Caching2.CacheKey.Resources2, value?.GetDictionary());
+                GetRootRecord().SetChild(App.Caching2.CacheKey.Resources, value?.GetDictionary());
             }
         }
         public PdfGeometry.TransformMatrix MediaBox

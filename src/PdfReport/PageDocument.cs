@@ -312,7 +312,7 @@ namespace PdfReport
                 TreeNode group = new TreeNode();
                 group.AddChild(CacheKey.Isolated, new BooleanNode(false));
                 group.AddChild(CacheKey.Knockout, new BooleanNode(false));
-                group.AddChild(CacheKey.Tertiary, new PdfName(StringLookup.GetMessage(47788)));
+                group.AddChild(CacheKey.S, new PdfName(StringLookup.GetMessage(47788)));
                 group.AddChild(CacheKey.ColorSpace, new PdfName(StringLookup.GetMessage(47816)));
                 streamDictionary.AddChild(CacheKey.Group, group);
 

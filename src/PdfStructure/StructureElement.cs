@@ -81,14 +81,14 @@ namespace PdfStructure
 		{
 			get
 			{
-				PdfNames.PdfName o = GetRootRecord().GetName(App.Caching2.CacheKey.Tertiary);
+				PdfNames.PdfName o = GetRootRecord().GetName(App.Caching2.CacheKey.S);
 				if ( o != null )
 				{
 					return Naming.NameWrapper.CreateFromPOS(o);
 				}
 				return null;
 			} set {
-				GetRootRecord().SetChild( App.Caching2.CacheKey.Tertiary, value?.GetDictionary());
+				GetRootRecord().SetChild( App.Caching2.CacheKey.S, value?.GetDictionary());
 			}
         }
 		public PdfModel.NodeBase Parent

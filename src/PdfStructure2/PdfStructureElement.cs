@@ -76,9 +76,9 @@ namespace PdfStructure2
         {
             get
             {
-                // The Stream entry is looked up as an encoded stream; when it is missing, null is
+                // The Stm entry is looked up as an encoded stream; when it is missing, null is
                 // returned.
-                PdfStreams2.PdfEncodedStream stream = GetRootRecord().GetStream(CacheKey.Stream);
+                PdfStreams2.PdfEncodedStream stream = GetRootRecord().GetStream(CacheKey.Stm);
                 if (stream == null)
                 {
                     return null;
@@ -86,7 +86,7 @@ namespace PdfStructure2
                 PdfName subtype = stream.GetStreamDictionary().GetName(CacheKey.Subtype);
                 // Only a stream whose Subtype is the form type is returned; any other subtype, or
                 // a missing one, gives null even though the entry exists.
-                if (subtype != null && subtype.Symbol == CacheKey.FormType)
+                if (subtype != null && subtype.Symbol == CacheKey.Form)
                 {
                     return FormXObject.CreateFromPOS(stream);
                 }
@@ -96,7 +96,7 @@ namespace PdfStructure2
             set
             {
                 // The setter stores any stream node, unlike the getter, which filters by subtype.
-                GetRootRecord().SetChild(CacheKey.Stream, value?.GetDictionary());
+                GetRootRecord().SetChild(CacheKey.Stm, value?.GetDictionary());
             }
         }
 

@@ -237,7 +237,7 @@ internal class PdfFileWriter : IPdfVisitor, IByteSink
             trailer.AddChild(CacheKey.Id, idNode);
         }
         rootReference.Accept(this);
-        trailer.AddChild(CacheKey.Root2, rootReference);
+        trailer.AddChild(CacheKey.Root, rootReference);
         // The size entry counts the objects plus object 0.
         trailer.AddChild(CacheKey.ikhZNuuSFv1, new PdfInteger(orderedReferences.Count + 1));
     }

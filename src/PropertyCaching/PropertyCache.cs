@@ -41,7 +41,7 @@ namespace PropertyCaching
 		/// </summary>
 		public Pdf.GraphicsState.GraphicsState2 GetSection(App.Caching2.CacheKey key)
 		{
-			ObjectTree.TreeNode dict = GetRootRecord().GetNode(App.Caching2.CacheKey.Sections);
+			ObjectTree.TreeNode dict = GetRootRecord().GetNode(App.Caching2.CacheKey.ExtGState);
 			if (dict == null)
 			{
 				return null;
@@ -60,11 +60,11 @@ namespace PropertyCaching
 		/// </summary>
 		public void SetSection(App.Caching2.CacheKey key, Pdf.GraphicsState.GraphicsState2 value)
 		{
-			ObjectTree.TreeNode dict = GetRootRecord().GetNode(App.Caching2.CacheKey.Sections);
+			ObjectTree.TreeNode dict = GetRootRecord().GetNode(App.Caching2.CacheKey.ExtGState);
 			if (dict == null)
 			{
 				dict = new ObjectTree.TreeNode();
-				GetRootRecord().SetChild(App.Caching2.CacheKey.Sections, dict);
+				GetRootRecord().SetChild(App.Caching2.CacheKey.ExtGState, dict);
 			}
 			// A null value throws here, because its dictionary is read before storing.
 			dict.SetChild(key, value.GetDictionary());
@@ -76,7 +76,7 @@ namespace PropertyCaching
 		/// </summary>
 		public void ClearSection()
 		{
-			ObjectTree.TreeNode dict = GetRootRecord().GetNode(App.Caching2.CacheKey.Sections);
+			ObjectTree.TreeNode dict = GetRootRecord().GetNode(App.Caching2.CacheKey.ExtGState);
 			if (dict != null)
 			{
 				dict.ClearChildren();
@@ -160,7 +160,7 @@ namespace PropertyCaching
 
 		public ElementModel.ElementNode GetFont(App.Caching2.CacheKey key)
 		{
-			ObjectTree.TreeNode dict = GetRootRecord().GetNode(App.Caching2.CacheKey.Fonts);
+			ObjectTree.TreeNode dict = GetRootRecord().GetNode(App.Caching2.CacheKey.Shading);
 			if (dict == null)
 			{
 				return null;
@@ -175,11 +175,11 @@ namespace PropertyCaching
 
 		public void SetFont(App.Caching2.CacheKey key, ElementModel.ElementNode value)
 		{
-			ObjectTree.TreeNode dict = GetRootRecord().GetNode(App.Caching2.CacheKey.Fonts);
+			ObjectTree.TreeNode dict = GetRootRecord().GetNode(App.Caching2.CacheKey.Shading);
 			if (dict == null)
 			{
 				dict = new ObjectTree.TreeNode();
-				GetRootRecord().SetChild(App.Caching2.CacheKey.Fonts, dict);
+				GetRootRecord().SetChild(App.Caching2.CacheKey.Shading, dict);
 			}
 			// GetOrCreateContext is called for its effect before storing; the dictionary itself is
 			// what gets stored.
@@ -189,7 +189,7 @@ namespace PropertyCaching
 
 		public void ClearFont()
 		{
-			ObjectTree.TreeNode dict = GetRootRecord().GetNode(App.Caching2.CacheKey.Fonts);
+			ObjectTree.TreeNode dict = GetRootRecord().GetNode(App.Caching2.CacheKey.Shading);
 			if (dict != null)
 			{
 				dict.ClearChildren();
@@ -274,7 +274,7 @@ namespace PropertyCaching
 		public Naming.NameWrapper GetItem(int index)
 		{
 			// The item list is an array, so lookup is by position rather than by key.
-			NodeModel.SequenceNode o = GetRootRecord().GetArray(App.Caching2.CacheKey.Items);
+			NodeModel.SequenceNode o = GetRootRecord().GetArray(App.Caching2.CacheKey.ProcSet);
 			if (o == null)
 			{
 				return null;
@@ -292,18 +292,18 @@ namespace PropertyCaching
 		/// </summary>
 		public void AddItem(Naming.NameWrapper value)
 		{
-			NodeModel.SequenceNode a = GetRootRecord().GetArray(App.Caching2.CacheKey.Items);
+			NodeModel.SequenceNode a = GetRootRecord().GetArray(App.Caching2.CacheKey.ProcSet);
 			if (a == null)
 			{
 				a = new NodeModel.SequenceNode();
-				GetRootRecord().SetChild(App.Caching2.CacheKey.Items, a);
+				GetRootRecord().SetChild(App.Caching2.CacheKey.ProcSet, a);
 			}
 			a.Add(value.GetDictionary());
 		}
 
 		public void ClearItems()
 		{
-			NodeModel.SequenceNode a = GetRootRecord().GetArray(App.Caching2.CacheKey.Items);
+			NodeModel.SequenceNode a = GetRootRecord().GetArray(App.Caching2.CacheKey.ProcSet);
 			if (a != null)
 			{
 				a.Clear();
@@ -315,7 +315,7 @@ namespace PropertyCaching
 		/// </summary>
 		public int GetItemCount()
 		{
-			NodeModel.SequenceNode array = GetRootRecord().GetArray(App.Caching2.CacheKey.Items);
+			NodeModel.SequenceNode array = GetRootRecord().GetArray(App.Caching2.CacheKey.ProcSet);
 			if (array == null)
 			{
 				return 0;
@@ -325,7 +325,7 @@ namespace PropertyCaching
 
 		public PdfStructureAttributes.StructAttributes GetTag(App.Caching2.CacheKey key)
 		{
-			ObjectTree.TreeNode dict = GetRootRecord().GetNode(App.Caching2.CacheKey.Tags);
+			ObjectTree.TreeNode dict = GetRootRecord().GetNode(App.Caching2.CacheKey.Properties);
 			if (dict == null)
 			{
 				return null;
@@ -340,18 +340,18 @@ namespace PropertyCaching
 
 		public void SetTag(App.Caching2.CacheKey key, PdfStructureAttributes.StructAttributes value)
 		{
-			ObjectTree.TreeNode dict = GetRootRecord().GetNode(App.Caching2.CacheKey.Tags);
+			ObjectTree.TreeNode dict = GetRootRecord().GetNode(App.Caching2.CacheKey.Properties);
 			if (dict == null)
 			{
 				dict = new ObjectTree.TreeNode();
-				GetRootRecord().SetChild(App.Caching2.CacheKey.Tags, dict);
+				GetRootRecord().SetChild(App.Caching2.CacheKey.Properties, dict);
 			}
 			dict.SetChild(key, value.GetDictionary());
 		}
 
 		public void ClearTag()
 		{
-			ObjectTree.TreeNode dict = GetRootRecord().GetNode(App.Caching2.CacheKey.Tags);
+			ObjectTree.TreeNode dict = GetRootRecord().GetNode(App.Caching2.CacheKey.Properties);
 			if (dict != null)
 			{
 				dict.ClearChildren();

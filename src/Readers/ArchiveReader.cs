@@ -167,13 +167,13 @@ namespace Readers
             }
             Crypto.Cipher.CipherTransform cipher = Crypto.Cipher.CipherTransform.Create(Crypto.Keys.StreamDictionary.CreateFromPOS(encryptNode),
        firstId.AsSlot().GetData());
-            ObjectTree.TreeNode rootNode = a.GetNode(App.Caching2.CacheKey.Root2);
-            ObjectTree.TreeNode sectionNode = rootNode.GetNode(App.Caching2.CacheKey.Section);
+            ObjectTree.TreeNode rootNode = a.GetNode(App.Caching2.CacheKey.Root);
+            ObjectTree.TreeNode sectionNode = rootNode.GetNode(App.Caching2.CacheKey.Perms);
             // When the entry object is present and came through a reference, its number and
             // generation are stored on the cipher, split the same way as reference keys.
             if (sectionNode != null)
             {
-                ObjectTree.TreeNode entryNode = sectionNode.GetNode(App.Caching2.CacheKey.Entry);
+                ObjectTree.TreeNode entryNode = sectionNode.GetNode(App.Caching2.CacheKey.DocMDP);
                 if (entryNode != null)
                 {
                     PdfReferences.ObjectReference reference = entryNode.Parent as PdfReferences.ObjectReference;

@@ -44,7 +44,7 @@ namespace Symbols
 			Ref = new ElementKind(CacheKey.Ref);
 			Out = new ElementKind(CacheKey.Out);
 			Params = new ElementKind(CacheKey.Params);
-			This = new ElementKind(CacheKey.This);
+			This = new ElementKind(CacheKey.Crypt);
 			// The kinds that new streams are created with all compress with Flate, the one codec
 			// that the codec factory maps tFTZ7Ipoe14 to.
 			tFTZ7Ipoe14 = new ElementKind(CacheKey.FlateDecode);

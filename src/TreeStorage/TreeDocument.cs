@@ -82,7 +82,7 @@ namespace TreeStorage
             // Id, Root and Info come from the trailer dictionary; any of them is null if absent or
             // of another type.
             this.Id = this.reader.GetRootNode().GetArray(CacheKey.Id);
-            this.Root = this.reader.GetRootNode().GetNode(CacheKey.Root2);
+            this.Root = this.reader.GetRootNode().GetNode(CacheKey.Root);
             this.Info = this.reader.GetRootNode().GetNode(CacheKey.Info);
         }
 

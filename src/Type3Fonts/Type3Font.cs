@@ -73,20 +73,20 @@ namespace Type3Fonts
         }
 
         /// <summary>
-        /// Stored under the Resources2 key; null if the entry is absent.
+        /// Stored under the Resources key; null if the entry is absent.
         /// </summary>
         public PropertyCache Resources
         {
             get
             {
-                TreeNode node = GetRootRecord().GetNode(CacheKey.Resources2);
+                TreeNode node = GetRootRecord().GetNode(CacheKey.Resources);
                 if (node != null)
                     return PropertyCache.CreateFromPOS(node);
                 return null;
             }
             set
             {
-                GetRootRecord().SetChild(CacheKey.Resources2, value?.GetDictionary());
+                GetRootRecord().SetChild(CacheKey.Resources, value?.GetDictionary());
             }
         }
     }

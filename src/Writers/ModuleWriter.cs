@@ -114,7 +114,7 @@ namespace Writers
 			trailer.AddChild(CacheKey.Size, new PdfInteger(objectNumbers.Count + 1));
 			if (root != null)
 			{
-				trailer.AddChild(CacheKey.Root2, root);
+				trailer.AddChild(CacheKey.Root, root);
 			}
 			if (id != null)
 			{

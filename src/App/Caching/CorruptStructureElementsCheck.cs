@@ -57,7 +57,7 @@ namespace App.Caching
             {
                 FailOnStructureElement(structureElement, Resources.CheckFailStructureHasCorruptElementsInvalidStructureElementType);
             }
-            if (structureElement.GetMetadata().GetRootRecord().GetChild(CacheKey.Tertiary) == null)
+            if (structureElement.GetMetadata().GetRootRecord().GetChild(CacheKey.S) == null)
             {
                 FailOnStructureElement(structureElement, Resources.CheckFailStructureHasCorruptElementsStructureTypeMissing);
             }

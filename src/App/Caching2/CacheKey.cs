@@ -423,7 +423,7 @@ internal partial class CacheKey : IEquatable<CacheKey>
 
 	public static readonly CacheKey Name202;
 
-	public static readonly CacheKey FormType = CreatePermanent("Form");
+	public static readonly CacheKey Form = CreatePermanent("Form");
 
 	public static readonly CacheKey Name204;
 
@@ -793,7 +793,7 @@ internal partial class CacheKey : IEquatable<CacheKey>
 
 	public static readonly CacheKey Name387;
 
-	public static readonly CacheKey Resources2 = CreatePermanent("Resources");
+	public static readonly CacheKey Resources = CreatePermanent("Resources");
 
 	public static readonly CacheKey Name389;
 
@@ -811,7 +811,7 @@ internal partial class CacheKey : IEquatable<CacheKey>
 
 	public static readonly CacheKey Name396;
 
-	public static readonly CacheKey Root2 = CreatePermanent("Root");
+	public static readonly CacheKey Root = CreatePermanent("Root");
 
 	public static readonly CacheKey Name398;
 
@@ -829,7 +829,7 @@ internal partial class CacheKey : IEquatable<CacheKey>
 
 	public static readonly CacheKey Name405;
 
-	public static readonly CacheKey Tertiary = CreatePermanent("S");
+	public static readonly CacheKey S = CreatePermanent("S");
 
 	public static readonly CacheKey Name407;
 
@@ -1027,17 +1027,17 @@ internal partial class CacheKey : IEquatable<CacheKey>
 
 	public static readonly CacheKey Name504;
 
-	public static readonly CacheKey Attachments2 = CreatePermanent("UseAttachments");
+	public static readonly CacheKey UseAttachments = CreatePermanent("UseAttachments");
 
 	public static readonly CacheKey Name506;
 
-	public static readonly CacheKey None2 = CreatePermanent("UseNone");
+	public static readonly CacheKey UseNone = CreatePermanent("UseNone");
 
-	public static readonly CacheKey OptionalContent2 = CreatePermanent("UseOC");
+	public static readonly CacheKey UseOC = CreatePermanent("UseOC");
 
 	public static readonly CacheKey Outlines = CreatePermanent(nameof(Outlines));
 
-	public static readonly CacheKey Thumbnails = CreatePermanent("UseThumbs");
+	public static readonly CacheKey UseThumbs = CreatePermanent("UseThumbs");
 
 	public static readonly CacheKey Name511;
 
@@ -1123,7 +1123,7 @@ internal partial class CacheKey : IEquatable<CacheKey>
 
 	public static readonly CacheKey After = CreatePermanent(nameof(After));
 
-	public static readonly CacheKey AlphaIsShape = CreatePermanent("AIS");
+	public static readonly CacheKey AIS = CreatePermanent("AIS");
 
 	public static readonly CacheKey Alt = CreatePermanent(nameof(Alt));
 
@@ -1141,7 +1141,7 @@ internal partial class CacheKey : IEquatable<CacheKey>
 
 	public static readonly CacheKey ArEZhj5pb7o = CreatePermanent("DescendantFonts");
 
-	public static readonly CacheKey Aria = CreatePermanent("PrintField");
+	public static readonly CacheKey PrintField = CreatePermanent("PrintField");
 
 	public static readonly CacheKey ArtBox = CreatePermanent(nameof(ArtBox));
 
@@ -1181,9 +1181,9 @@ internal partial class CacheKey : IEquatable<CacheKey>
 
 	public static readonly CacheKey BitsPerSample = CreatePermanent(nameof(BitsPerSample));
 
-	public static readonly CacheKey BlackGeneration = CreatePermanent("BG");
+	public static readonly CacheKey BG = CreatePermanent("BG");
 
-	public static readonly CacheKey BlackGeneration2 = CreatePermanent("BG2");
+	public static readonly CacheKey BG2 = CreatePermanent("BG2");
 
 	public static readonly CacheKey BleedBox = CreatePermanent(nameof(BleedBox));
 
@@ -1253,7 +1253,7 @@ internal partial class CacheKey : IEquatable<CacheKey>
 
 	public static readonly CacheKey CapHeight = CreatePermanent(nameof(CapHeight));
 
-	public static readonly CacheKey CatalogType = CreatePermanent("Catalog");
+	public static readonly CacheKey Catalog = CreatePermanent("Catalog");
 
 	public static readonly CacheKey Center = CreatePermanent(nameof(Center));
 
@@ -1333,15 +1333,15 @@ internal partial class CacheKey : IEquatable<CacheKey>
 
 	public static readonly CacheKey DefaultConfig = CreatePermanent(nameof(DefaultConfig));
 
-	public static readonly CacheKey DefaultItem1 = CreatePermanent("PDF");
+	public static readonly CacheKey PDF = CreatePermanent("PDF");
 
-	public static readonly CacheKey DefaultItem2 = CreatePermanent("Text");
+	public static readonly CacheKey Text = CreatePermanent("Text");
 
-	public static readonly CacheKey DefaultItem3 = CreatePermanent("ImageB");
+	public static readonly CacheKey ImageB = CreatePermanent("ImageB");
 
-	public static readonly CacheKey DefaultItem4 = CreatePermanent("ImageC");
+	public static readonly CacheKey ImageC = CreatePermanent("ImageC");
 
-	public static readonly CacheKey DefaultItem5 = CreatePermanent("ImageI");
+	public static readonly CacheKey ImageI = CreatePermanent("ImageI");
 
 	public static readonly CacheKey Desc = CreatePermanent(nameof(Desc));
 
@@ -1391,7 +1391,7 @@ internal partial class CacheKey : IEquatable<CacheKey>
 
 	public static readonly CacheKey EmbeddedFiles = CreatePermanent(nameof(EmbeddedFiles));
 
-	public static readonly CacheKey EmbeddedFilter = CreatePermanent("EFF");
+	public static readonly CacheKey EFF = CreatePermanent("EFF");
 
 	public static readonly CacheKey Empty = CreatePermanent(nameof(Empty));
 
@@ -1407,7 +1407,7 @@ internal partial class CacheKey : IEquatable<CacheKey>
 
 	public static readonly CacheKey EndIndent = CreatePermanent(nameof(EndIndent));
 
-	public static readonly CacheKey Entry = CreatePermanent("DocMDP");
+	public static readonly CacheKey DocMDP = CreatePermanent("DocMDP");
 
 	public static readonly CacheKey Expansion = CreatePermanent("E");
 
@@ -1433,7 +1433,7 @@ internal partial class CacheKey : IEquatable<CacheKey>
 
 	public static readonly CacheKey Filespec = CreatePermanent(nameof(Filespec));
 
-	public static readonly CacheKey FillAlpha = CreatePermanent("ca");
+	public static readonly CacheKey ca = CreatePermanent("ca");
 
 	public static readonly CacheKey Filter = CreatePermanent(nameof(Filter));
 
@@ -1451,7 +1451,7 @@ internal partial class CacheKey : IEquatable<CacheKey>
 
 	public static readonly CacheKey Flatness = CreatePermanent(nameof(Flatness));
 
-	public static readonly CacheKey FlatnessTolerance = CreatePermanent("FL");
+	public static readonly CacheKey FL = CreatePermanent("FL");
 
 	public static readonly CacheKey Font = CreatePermanent(nameof(Font));
 
@@ -1477,7 +1477,7 @@ internal partial class CacheKey : IEquatable<CacheKey>
 
 	public static readonly CacheKey FontWeight = CreatePermanent(nameof(FontWeight));
 
-	public static readonly CacheKey Fonts = CreatePermanent("Shading");
+	public static readonly CacheKey Shading = CreatePermanent("Shading");
 
 	public static readonly CacheKey Frequency = CreatePermanent(nameof(Frequency));
 
@@ -1579,7 +1579,7 @@ internal partial class CacheKey : IEquatable<CacheKey>
 
 	public static readonly CacheKey ItemKey = CreatePermanent(nameof(ItemKey));
 
-	public static readonly CacheKey Items = CreatePermanent("ProcSet");
+	public static readonly CacheKey ProcSet = CreatePermanent("ProcSet");
 
 	public static readonly CacheKey IvFZQILcDRm = CreatePermanent("Type1");
 
@@ -1599,7 +1599,7 @@ internal partial class CacheKey : IEquatable<CacheKey>
 
 	public static readonly CacheKey Kids = CreatePermanent(nameof(Kids));
 
-	public static readonly CacheKey Kind = CreatePermanent("ShadingType");
+	public static readonly CacheKey ShadingType = CreatePermanent("ShadingType");
 
 	public static readonly CacheKey Knockout = CreatePermanent(nameof(Knockout));
 
@@ -1781,13 +1781,13 @@ internal partial class CacheKey : IEquatable<CacheKey>
 
 	public static readonly CacheKey Out = CreatePermanent("ASCIIHexDecode");
 
-	public static readonly CacheKey OverprintFill = CreatePermanent("op");
+	public static readonly CacheKey op = CreatePermanent("op");
 
 	public static readonly CacheKey OverprintMode = CreatePermanent(nameof(OverprintMode));
 
-	public static readonly CacheKey OverprintStroke = CreatePermanent("OP");
+	public static readonly CacheKey OP = CreatePermanent("OP");
 
-	public static readonly CacheKey OwnerEncryptionKey = CreatePermanent("OE");
+	public static readonly CacheKey OE = CreatePermanent("OE");
 
 	public static readonly CacheKey OwnerKey = CreatePermanent("O");
 
@@ -1841,7 +1841,7 @@ internal partial class CacheKey : IEquatable<CacheKey>
 
 	public static readonly CacheKey Placement = CreatePermanent(nameof(Placement));
 
-	public static readonly CacheKey Plain = CreatePermanent("FreeText");
+	public static readonly CacheKey FreeText = CreatePermanent("FreeText");
 
 	public static readonly CacheKey PostScriptType = CreatePermanent(nameof(PostScriptType));
 
@@ -1891,7 +1891,7 @@ internal partial class CacheKey : IEquatable<CacheKey>
 
 	public static readonly CacheKey Renditions = CreatePermanent(nameof(Renditions));
 
-	public static readonly CacheKey Revision = CreatePermanent("R");
+	public static readonly CacheKey R = CreatePermanent("R");
 
 	public static readonly CacheKey RhZZhZ3r0QV = CreatePermanent("CIDFontType2");
 
@@ -1923,9 +1923,9 @@ internal partial class CacheKey : IEquatable<CacheKey>
 
 	public static readonly CacheKey SeCZOCrpeFb = CreatePermanent("BaseFont");
 
-	public static readonly CacheKey Section = CreatePermanent("Perms");
+	public static readonly CacheKey Perms = CreatePermanent("Perms");
 
-	public static readonly CacheKey Sections = CreatePermanent("ExtGState");
+	public static readonly CacheKey ExtGState = CreatePermanent("ExtGState");
 
 	public static readonly CacheKey Separation = CreatePermanent(nameof(Separation));
 
@@ -1939,7 +1939,7 @@ internal partial class CacheKey : IEquatable<CacheKey>
 
 	public static readonly CacheKey Smoothness = CreatePermanent(nameof(Smoothness));
 
-	public static readonly CacheKey SmoothnessTolerance = CreatePermanent("SM");
+	public static readonly CacheKey SM = CreatePermanent("SM");
 
 	public static readonly CacheKey SoftMask = CreatePermanent("SMask");
 
@@ -1965,17 +1965,17 @@ internal partial class CacheKey : IEquatable<CacheKey>
 
 	public static readonly CacheKey StemV = CreatePermanent(nameof(StemV));
 
-	public static readonly CacheKey Stream = CreatePermanent("Stm");
+	public static readonly CacheKey Stm = CreatePermanent("Stm");
 
-	public static readonly CacheKey StreamFilter = CreatePermanent("StmF");
+	public static readonly CacheKey StmF = CreatePermanent("StmF");
 
-	public static readonly CacheKey StringFilter = CreatePermanent("StrF");
+	public static readonly CacheKey StrF = CreatePermanent("StrF");
 
 	public static readonly CacheKey Stroke = CreatePermanent(nameof(Stroke));
 
-	public static readonly CacheKey StrokeAdjustment = CreatePermanent("SA");
+	public static readonly CacheKey SA = CreatePermanent("SA");
 
-	public static readonly CacheKey StrokeAlpha = CreatePermanent("CA");
+	public static readonly CacheKey CA = CreatePermanent("CA");
 
 	public static readonly CacheKey StructElem = CreatePermanent(nameof(StructElem));
 
@@ -2015,7 +2015,7 @@ internal partial class CacheKey : IEquatable<CacheKey>
 
 	public static readonly CacheKey Tabs = CreatePermanent(nameof(Tabs));
 
-	public static readonly CacheKey Tags = CreatePermanent("Properties");
+	public static readonly CacheKey Properties = CreatePermanent("Properties");
 
 	public static readonly CacheKey TargetKey = CreatePermanent(nameof(TargetKey));
 
@@ -2035,7 +2035,7 @@ internal partial class CacheKey : IEquatable<CacheKey>
 
 	public static readonly CacheKey TextKnockout = CreatePermanent(nameof(TextKnockout));
 
-	public static readonly CacheKey This = CreatePermanent("Crypt");
+	public static readonly CacheKey Crypt = CreatePermanent("Crypt");
 
 	public static readonly CacheKey ThresholdKey = CreatePermanent(nameof(ThresholdKey));
 
@@ -2045,9 +2045,9 @@ internal partial class CacheKey : IEquatable<CacheKey>
 
 	public static readonly CacheKey Transfer = CreatePermanent(nameof(Transfer));
 
-	public static readonly CacheKey TransferFunction = CreatePermanent("TR");
+	public static readonly CacheKey TR = CreatePermanent("TR");
 
-	public static readonly CacheKey TransferFunction2 = CreatePermanent("TR2");
+	public static readonly CacheKey TR2 = CreatePermanent("TR2");
 
 	public static readonly CacheKey Trapped = CreatePermanent(nameof(Trapped));
 
@@ -2073,9 +2073,9 @@ internal partial class CacheKey : IEquatable<CacheKey>
 
 	public static readonly CacheKey TwoColumnLeft = CreatePermanent("TwoColumnLeft");
 
-	public static readonly CacheKey UndercolorRemoval = CreatePermanent("UCR");
+	public static readonly CacheKey UCR = CreatePermanent("UCR");
 
-	public static readonly CacheKey UndercolorRemoval2 = CreatePermanent("UCR2");
+	public static readonly CacheKey UCR2 = CreatePermanent("UCR2");
 
 	public static readonly CacheKey Unix = CreatePermanent(nameof(Unix));
 
@@ -2083,9 +2083,9 @@ internal partial class CacheKey : IEquatable<CacheKey>
 
 	public static readonly CacheKey UseCMap = CreatePermanent(nameof(UseCMap));
 
-	public static readonly CacheKey UserEncryptionKey = CreatePermanent("UE");
+	public static readonly CacheKey UE = CreatePermanent("UE");
 
-	public static readonly CacheKey UserKey = CreatePermanent("U");
+	public static readonly CacheKey U = CreatePermanent("U");
 
 	public static readonly CacheKey UserProperties = CreatePermanent(nameof(UserProperties));
 

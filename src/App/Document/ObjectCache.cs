@@ -69,11 +69,11 @@ namespace App.Document
             _structureDictionary = new Dictionary<CacheKey, StructureElement>();
             _fontDictionary = new Dictionary<CacheKey, GraphicsState2>();
             _document = PropertyCache.CreateEmpty();
-            GetDocument().AddItem(NameWrapper.FromKey(CacheKey.DefaultItem1));
-            GetDocument().AddItem(NameWrapper.FromKey(CacheKey.DefaultItem2));
-            GetDocument().AddItem(NameWrapper.FromKey(CacheKey.DefaultItem3));
-            GetDocument().AddItem(NameWrapper.FromKey(CacheKey.DefaultItem4));
-            GetDocument().AddItem(NameWrapper.FromKey(CacheKey.DefaultItem5));
+            GetDocument().AddItem(NameWrapper.FromKey(CacheKey.PDF));
+            GetDocument().AddItem(NameWrapper.FromKey(CacheKey.Text));
+            GetDocument().AddItem(NameWrapper.FromKey(CacheKey.ImageB));
+            GetDocument().AddItem(NameWrapper.FromKey(CacheKey.ImageC));
+            GetDocument().AddItem(NameWrapper.FromKey(CacheKey.ImageI));
         }
 
         public PropertyCache GetDocument()

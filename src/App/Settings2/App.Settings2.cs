@@ -47,7 +47,7 @@ namespace App.Settings2
             {
                 // An absent entry yields null rather than a wrapper, and assigning null removes
                 // the entry.
-                PdfName a = this.GetRootRecord().GetName(CacheKey.Tertiary);
+                PdfName a = this.GetRootRecord().GetName(CacheKey.S);
                 if (a != null)
                 {
                     return NameWrapper.CreateFromPOS(a);
@@ -56,7 +56,7 @@ namespace App.Settings2
             }
             set
             {
-                this.GetRootRecord().SetChild(CacheKey.Tertiary, (value == null) ? null : value.GetDictionary());
+                this.GetRootRecord().SetChild(CacheKey.S, (value == null) ? null : value.GetDictionary());
             }
         }
 

@@ -119,7 +119,7 @@ internal abstract class ObjectBase : DictionaryBases.DictionaryBase
 
 {
 /// <summary>
-/// The node must be a group whose Tertiary entry is a name equal to Reference, and every other
+/// The node must be a group whose S entry is a name equal to Reference, and every other
 /// shape throws.
 /// </summary>
 internal static ObjectBase CreateFromPOS (Tree.Core.TreeNode o)
@@ -132,7 +132,7 @@ throw new System.Exception (ResourceKeyProvider.StringLookup.GetMessage (3113475
 
 ObjectTree.TreeNode a = o.AsGroup ();
 
-Tree.Core.TreeNode b = a.GetChild (App.Caching2.CacheKey.Tertiary);
+Tree.Core.TreeNode b = a.GetChild (App.Caching2.CacheKey.S);
 if (b == null)
 throw new System.Exception (ResourceKeyProvider.StringLookup.GetMessage (-802159812 ^ -802085948));
 
@@ -140,7 +140,7 @@ if (!b.IsIndexed ())
 throw new System.Exception (ResourceKeyProvider.StringLookup.GetMessage (-2103121832 ^ -2103064320));
 
 PdfNames.PdfName c = b.AsIndexed ();
-// Reference is the only Tertiary value accepted here.
+// Reference is the only S value accepted here.
 if (c.Symbol == App.Caching2.CacheKey.Reference)
 return Dom.Reference.ElementReference.CreateFromPOS (a);
 throw new System.Exception (ResourceKeyProvider.StringLookup.GetMessage (-230858528 ^ -230932192));
@@ -382,7 +382,7 @@ GetDictionary2 ()
 public Model3.PdfObject TransferFunction {
 get {
 Tree.Core.TreeNode a = GetDictionary2 ()
-.GetChild (App.Caching2.CacheKey.TransferFunction);
+.GetChild (App.Caching2.CacheKey.TR);
 if (a == null)
 return null;
 // A transfer function given as the Identity name is wrapped as a name, and any other value goes to
@@ -393,7 +393,7 @@ return PdfFunctions.PdfFunction.CreateFromPOS (a);
 } 
 set {
 GetDictionary2 ()
-.SetChild (App.Caching2.CacheKey.TransferFunction, value?.GetDictionary ());
+.SetChild (App.Caching2.CacheKey.TR, value?.GetDictionary ());
 } 
 }
 } 
@@ -490,7 +490,7 @@ public Model3.PdfObject TransferFunction {
 get {
 Tree.Core.TreeNode a = GetStream ()
 .GetStreamDictionary ()
-.GetChild (App.Caching2.CacheKey.TransferFunction);
+.GetChild (App.Caching2.CacheKey.TR);
 if (a == null)
 return null;
 // As in the dictionary form, only the Identity name bypasses the function factory.
@@ -501,7 +501,7 @@ return PdfFunctions.PdfFunction.CreateFromPOS (a);
 set {
 GetStream ()
 .GetStreamDictionary ()
-.SetChild (App.Caching2.CacheKey.TransferFunction, value?.GetDictionary ());
+.SetChild (App.Caching2.CacheKey.TR, value?.GetDictionary ());
 } 
 }
 } 

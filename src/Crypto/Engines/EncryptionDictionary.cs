@@ -30,11 +30,11 @@ namespace Crypto.Engines
         {
             get
             {
-                return GetRootRecord().GetNumber(App.Caching2.CacheKey.Revision);
+                return GetRootRecord().GetNumber(App.Caching2.CacheKey.R);
             }
             set
             {
-                GetRootRecord().SetChild(App.Caching2.CacheKey.Revision, value);
+                GetRootRecord().SetChild(App.Caching2.CacheKey.R, value);
             }
         }
 
@@ -54,11 +54,11 @@ namespace Crypto.Engines
         {
             get
             {
-                return GetRootRecord().GetString(App.Caching2.CacheKey.OwnerEncryptionKey);
+                return GetRootRecord().GetString(App.Caching2.CacheKey.OE);
             }
             set
             {
-                GetRootRecord().SetChild(App.Caching2.CacheKey.OwnerEncryptionKey, value);
+                GetRootRecord().SetChild(App.Caching2.CacheKey.OE, value);
             }
         }
 
@@ -66,11 +66,11 @@ namespace Crypto.Engines
         {
             get
             {
-                return GetRootRecord().GetString(App.Caching2.CacheKey.UserKey);
+                return GetRootRecord().GetString(App.Caching2.CacheKey.U);
             }
             set
             {
-                GetRootRecord().SetChild(App.Caching2.CacheKey.UserKey, value);
+                GetRootRecord().SetChild(App.Caching2.CacheKey.U, value);
             }
         }
 
@@ -78,11 +78,11 @@ namespace Crypto.Engines
         {
             get
             {
-                return GetRootRecord().GetString(App.Caching2.CacheKey.UserEncryptionKey);
+                return GetRootRecord().GetString(App.Caching2.CacheKey.UE);
             }
             set
             {
-                GetRootRecord().SetChild(App.Caching2.CacheKey.UserEncryptionKey, value);
+                GetRootRecord().SetChild(App.Caching2.CacheKey.UE, value);
             }
         }
 

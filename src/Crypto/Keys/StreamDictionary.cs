@@ -121,11 +121,11 @@ namespace Crypto.Keys
         {
             get
             {
-                return GetRootRecord().GetName(App.Caching2.CacheKey.StreamFilter);
+                return GetRootRecord().GetName(App.Caching2.CacheKey.StmF);
             }
             set
             {
-                GetRootRecord().SetChild(App.Caching2.CacheKey.StreamFilter, value);
+                GetRootRecord().SetChild(App.Caching2.CacheKey.StmF, value);
             }
         }
 
@@ -133,11 +133,11 @@ namespace Crypto.Keys
         {
             get
             {
-                return GetRootRecord().GetName(App.Caching2.CacheKey.StringFilter);
+                return GetRootRecord().GetName(App.Caching2.CacheKey.StrF);
             }
             set
             {
-                GetRootRecord().SetChild(App.Caching2.CacheKey.StringFilter, value);
+                GetRootRecord().SetChild(App.Caching2.CacheKey.StrF, value);
             }
         }
 
@@ -145,11 +145,11 @@ namespace Crypto.Keys
         {
             get
             {
-                return GetRootRecord().GetName(App.Caching2.CacheKey.EmbeddedFilter);
+                return GetRootRecord().GetName(App.Caching2.CacheKey.EFF);
             }
             set
             {
-                GetRootRecord().SetChild(App.Caching2.CacheKey.EmbeddedFilter, value);
+                GetRootRecord().SetChild(App.Caching2.CacheKey.EFF, value);
             }
         }
 

@@ -22,7 +22,7 @@ namespace Dom.Nodes
 				return Pdf.DirectObjects.DirectObject.CreateFromPOS(stream);
 			}
 
-			if (a.Symbol == App.Caching2.CacheKey.FormType)
+			if (a.Symbol == App.Caching2.CacheKey.Form)
 			{
 				return Pdf.FormXObjects.FormXObject.CreateFromPOS(stream);
 			}

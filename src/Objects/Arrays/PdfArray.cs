@@ -99,7 +99,7 @@ namespace Objects.Arrays
 			case PdfTypeCode._Stroke:
 				return CacheKey.Stroke;
 			case PdfTypeCode.StrokeAlpha:
-				return CacheKey.StrokeAlpha;
+				return CacheKey.CA;
 			case PdfTypeCode.NonstrokingAlpha:
 				return CacheKey.NonstrokingAlpha;
 			case PdfTypeCode.MiterLimit:

@@ -37,7 +37,7 @@ internal class NodeItem : DictionaryBase
 				return TableCellAttributes.CreateFromPOS(dict);
 			if (owner.Symbol == CacheKey.List)
 				return ListSettings.CreateFromPOS(dict);
-			if (owner.Symbol == CacheKey.Aria)
+			if (owner.Symbol == CacheKey.PrintField)
 				return AriaAttributes.CreateFromPOS(dict);
 			// Owners with no specialised class get a plain NodeItem.
 			return new NodeItem(o.AsGroup());

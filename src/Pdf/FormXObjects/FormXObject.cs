@@ -36,7 +36,7 @@ namespace Pdf.FormXObjects
             stream.GetStreamDictionary().AddChild(
                 CacheKey.Subtype,
                 new PdfNames.PdfName(
-                    CacheKey.FormType));
+                    CacheKey.Form));
 
             // Four zeros give a degenerate box, so nothing drawn is visible until BBox is set.
             var bbox = new NodeModel.SequenceNode();
@@ -49,7 +49,7 @@ namespace Pdf.FormXObjects
                 bbox);
 
             stream.GetStreamDictionary().AddChild(
-                CacheKey.Resources2,
+                CacheKey.Resources,
                 new ObjectTree.TreeNode());
 
             return CreateFromPOS(stream);
@@ -63,14 +63,14 @@ namespace Pdf.FormXObjects
             {
                 // Returns null when the entry is missing or not a dictionary node, and does not
                 // create one.
-                return Stream().GetStreamDictionary().GetNode(CacheKey.Resources2) is ObjectTree.TreeNode a
+                return Stream().GetStreamDictionary().GetNode(CacheKey.Resources) is ObjectTree.TreeNode a
                     ? PropertyCache.CreateFromPOS(a)
                     : null;
             }
             set
 			{
 				// Assigning null passes null to SetChild for the resources entry.
-				Stream().GetStreamDictionary().SetChild(CacheKey.Resources2, value?.GetDictionary());
+				Stream().GetStreamDictionary().SetChild(CacheKey.Resources, value?.GetDictionary());
 			}
         }
 
