@@ -53,7 +53,7 @@ namespace Annotations
                 if (subtype.Symbol == CacheKey.Stamp)
                     return StampAnnotation.CreateFromPOS(dict);
 
-                if (subtype.Symbol == CacheKey.Note)
+                if (subtype.Symbol == CacheKey.Text)
                     return NoteAnnotation.CreateFromPOS(dict);
 
                 // Unrecognised subtypes fall back to the base class, which is cached here because

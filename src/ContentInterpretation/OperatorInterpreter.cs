@@ -1024,19 +1024,19 @@ internal class OperatorInterpreter : IContentProcessor
 	/// </summary>
 	private static RenderingIntent ToRenderingIntent(PdfName name)
 	{
-		if (name.Symbol == CacheKey.C7nZ2LyrcIY)
+		if (name.Symbol == CacheKey.RelativeColorimetric)
 		{
 			return RenderingIntent.RelativeColorimetric;
 		}
-		if (name.Symbol == CacheKey.BPdZZYwcjTC)
+		if (name.Symbol == CacheKey.AbsoluteColorimetric)
 		{
 			return RenderingIntent.AbsoluteColorimetric;
 		}
-		if (name.Symbol == CacheKey.qaEZNG7fCLG)
+		if (name.Symbol == CacheKey.Saturation)
 		{
 			return RenderingIntent.Saturation;
 		}
-		if (name.Symbol == CacheKey.G4rZ2I2SuTM)
+		if (name.Symbol == CacheKey.Perceptual)
 		{
 			return RenderingIntent.Perceptual;
 		}

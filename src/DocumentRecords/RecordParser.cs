@@ -180,7 +180,7 @@ namespace DocumentRecords
 				CheckOperandType(a, 1, typeof(PdfNames.PdfName));
 				c.Name = a.GetOperands()[1].AsIndexed().Name;
 			}
-			else if (key == App.Caching2.CacheKey.PjtZpQraJ43)
+			else if (key == App.Caching2.CacheKey.WMode)
 			{
 				CheckOperandType(a, 1, typeof(Tree.Numerics.NumericNode));
 				c.WritingMode = a.GetOperands()[1].AsNumeric().GetIntValue();

@@ -75,14 +75,14 @@ namespace FontSubsetting2
         {
             // Build the Type0 font dictionary.
             ObjectTree.TreeNode fontDict = new ObjectTree.TreeNode();
-            fontDict.SetChild(App.Caching2.CacheKey.mNcZQfYHdHK, new PdfNames.PdfName(App.Caching2.CacheKey.hJFZSjyM3bF));
-            fontDict.SetChild(App.Caching2.CacheKey.Subtype, new PdfNames.PdfName(App.Caching2.CacheKey.s7WZQTD89Lw));
-            fontDict.SetChild(App.Caching2.CacheKey.SeCZOCrpeFb, new PdfNames.PdfName(ResourceKeyProvider.StringLookup.GetMessage(-768082205 ^ -768082427) + font.FontName));
-            fontDict.SetChild(App.Caching2.CacheKey.oHfZSa8SoAV, new PdfNames.PdfName(App.Caching2.CacheKey.FeJZqR8FJ0r));
+            fontDict.SetChild(App.Caching2.CacheKey.Type, new PdfNames.PdfName(App.Caching2.CacheKey.Font));
+            fontDict.SetChild(App.Caching2.CacheKey.Subtype, new PdfNames.PdfName(App.Caching2.CacheKey.Type0));
+            fontDict.SetChild(App.Caching2.CacheKey.BaseFont, new PdfNames.PdfName(ResourceKeyProvider.StringLookup.GetMessage(-768082205 ^ -768082427) + font.FontName));
+            fontDict.SetChild(App.Caching2.CacheKey.Encoding, new PdfNames.PdfName(App.Caching2.CacheKey.IdentityH));
             // The descriptors must be built before the ToUnicode map. Building them calls
             // GetFlags, which fills the glyph-id cache that BuildToUnicodeCMap reads.
-            fontDict.SetChild(App.Caching2.CacheKey.ArEZhj5pb7o, BuildCIDFontDescriptors(font, usedUnicodes));
-            fontDict.SetChild(App.Caching2.CacheKey.qftZQGKS9ET, BuildToUnicodeCMap(font, usedUnicodes));
+            fontDict.SetChild(App.Caching2.CacheKey.DescendantFonts, BuildCIDFontDescriptors(font, usedUnicodes));
+            fontDict.SetChild(App.Caching2.CacheKey.ToUnicode, BuildToUnicodeCMap(font, usedUnicodes));
             return FontModels.FontBase.FromDescriptor(PdfFontBases.PdfFontBase.CreateFromPOS(fontDict));
         }
 
@@ -90,26 +90,26 @@ namespace FontSubsetting2
         {
             NodeModel.SequenceNode fontDescriptors = new NodeModel.SequenceNode();
             ObjectTree.TreeNode fontDesc = new ObjectTree.TreeNode();
-            fontDesc.SetChild(App.Caching2.CacheKey.mNcZQfYHdHK, new PdfNames.PdfName(App.Caching2.CacheKey.hJFZSjyM3bF));
+            fontDesc.SetChild(App.Caching2.CacheKey.Type, new PdfNames.PdfName(App.Caching2.CacheKey.Font));
 
             if (font.IsCffFont())
             {
-                fontDesc.SetChild(App.Caching2.CacheKey.Subtype, new PdfNames.PdfName(App.Caching2.CacheKey.sLPZh0ca3Ql));
+                fontDesc.SetChild(App.Caching2.CacheKey.Subtype, new PdfNames.PdfName(App.Caching2.CacheKey.CIDFontType0));
             }
             else
             {
-                fontDesc.SetChild(App.Caching2.CacheKey.Subtype, new PdfNames.PdfName(App.Caching2.CacheKey.RhZZhZ3r0QV));
+                fontDesc.SetChild(App.Caching2.CacheKey.Subtype, new PdfNames.PdfName(App.Caching2.CacheKey.CIDFontType2));
             }
 
-            fontDesc.SetChild(App.Caching2.CacheKey.SeCZOCrpeFb, new PdfNames.PdfName(ResourceKeyProvider.StringLookup.GetMessage(-1515396042 ^ -1515395888) + font.FontName));
-            fontDesc.SetChild(App.Caching2.CacheKey.QblZhh8rnWs, GetDefaultCIDFontDictionary());
+            fontDesc.SetChild(App.Caching2.CacheKey.BaseFont, new PdfNames.PdfName(ResourceKeyProvider.StringLookup.GetMessage(-1515396042 ^ -1515395888) + font.FontName));
+            fontDesc.SetChild(App.Caching2.CacheKey.CIDSystemInfo, GetDefaultCIDFontDictionary());
             // Passing true tells GetFlags to pick the stream subtype used for composite fonts.
-            fontDesc.SetChild(App.Caching2.CacheKey.YkPZSUTUNHr, BuildFontMetrics(font, usedUnicodes, true));
-            fontDesc.SetChild(App.Caching2.CacheKey.iAKZp09rUVy, BuildFontMetricsData(font, usedUnicodes));
+            fontDesc.SetChild(App.Caching2.CacheKey.FontDescriptor, BuildFontMetrics(font, usedUnicodes, true));
+            fontDesc.SetChild(App.Caching2.CacheKey.W, BuildFontMetricsData(font, usedUnicodes));
             // This writes the fixed value 1000, which matches the 1000-unit scale used for the
             // widths.
-            fontDesc.SetChild(App.Caching2.CacheKey.hPjZS8UtIN8, new PdfIntegers.PdfInteger(1000));
-            fontDesc.SetChild(App.Caching2.CacheKey.nYgZhSsKj9m, new PdfNames.PdfName(App.Caching2.CacheKey.MI5Zq9JPynF));
+            fontDesc.SetChild(App.Caching2.CacheKey.DW, new PdfIntegers.PdfInteger(1000));
+            fontDesc.SetChild(App.Caching2.CacheKey.CIDToGIDMap, new PdfNames.PdfName(App.Caching2.CacheKey.Identity));
 
             fontDescriptors.Add(fontDesc);
             return fontDescriptors;
@@ -169,9 +169,9 @@ namespace FontSubsetting2
         private static ObjectTree.TreeNode GetDefaultCIDFontDictionary()
         {
             ObjectTree.TreeNode defFont = new ObjectTree.TreeNode();
-            defFont.SetChild(App.Caching2.CacheKey.tw5Z2PAvsV2, new PdfStrings.PdfString(Encoding.ASCII.GetBytes(ResourceKeyProvider.StringLookup.GetMessage(unchecked(-1878127470 - -1397295290) ^ -480832076))));
-            defFont.SetChild(App.Caching2.CacheKey.IF3Z24KusBk, new PdfStrings.PdfString(Encoding.ASCII.GetBytes(ResourceKeyProvider.StringLookup.GetMessage(1874089797 ^ 1874089539))));
-            defFont.SetChild(App.Caching2.CacheKey.k4WZNJGST2S, new PdfIntegers.PdfInteger(0));
+            defFont.SetChild(App.Caching2.CacheKey.Registry, new PdfStrings.PdfString(Encoding.ASCII.GetBytes(ResourceKeyProvider.StringLookup.GetMessage(unchecked(-1878127470 - -1397295290) ^ -480832076))));
+            defFont.SetChild(App.Caching2.CacheKey.Ordering, new PdfStrings.PdfString(Encoding.ASCII.GetBytes(ResourceKeyProvider.StringLookup.GetMessage(1874089797 ^ 1874089539))));
+            defFont.SetChild(App.Caching2.CacheKey.Supplement, new PdfIntegers.PdfInteger(0));
             return defFont;
         }
 
@@ -180,14 +180,14 @@ namespace FontSubsetting2
         {
             // Build the simple font dictionary.
             ObjectTree.TreeNode fontDict = new ObjectTree.TreeNode();
-            fontDict.SetChild(App.Caching2.CacheKey.mNcZQfYHdHK, new PdfNames.PdfName(App.Caching2.CacheKey.hJFZSjyM3bF));
-            fontDict.SetChild(App.Caching2.CacheKey.Subtype, new PdfNames.PdfName(font.IsCffFont() ? App.Caching2.CacheKey.IvFZQILcDRm : App.Caching2.CacheKey.HFjZQAsG1SJ));
-            fontDict.SetChild(App.Caching2.CacheKey.SeCZOCrpeFb, new PdfNames.PdfName(ResourceKeyProvider.StringLookup.GetMessage(unchecked(-882225382 + -308846967) ^ -1191072443) + font.FontName));
-            fontDict.SetChild(App.Caching2.CacheKey.YkPZSUTUNHr, BuildFontMetrics(font, usedUnicodes, false));
-            fontDict.SetChild(App.Caching2.CacheKey.oHfZSa8SoAV, BuildType1FontDescriptors(encoding, font));
-            fontDict.SetChild(App.Caching2.CacheKey.oGRZSR99tZR, new PdfIntegers.PdfInteger(encoding.FirstChar));
-            fontDict.SetChild(App.Caching2.CacheKey.grcZlp4vnZK, new PdfIntegers.PdfInteger(encoding.LastChar));
-            fontDict.SetChild(App.Caching2.CacheKey.sSqZp2e1Bum, BuildType1WidthArray(font, encoding));
+            fontDict.SetChild(App.Caching2.CacheKey.Type, new PdfNames.PdfName(App.Caching2.CacheKey.Font));
+            fontDict.SetChild(App.Caching2.CacheKey.Subtype, new PdfNames.PdfName(font.IsCffFont() ? App.Caching2.CacheKey.Type1 : App.Caching2.CacheKey.TrueType));
+            fontDict.SetChild(App.Caching2.CacheKey.BaseFont, new PdfNames.PdfName(ResourceKeyProvider.StringLookup.GetMessage(unchecked(-882225382 + -308846967) ^ -1191072443) + font.FontName));
+            fontDict.SetChild(App.Caching2.CacheKey.FontDescriptor, BuildFontMetrics(font, usedUnicodes, false));
+            fontDict.SetChild(App.Caching2.CacheKey.Encoding, BuildType1FontDescriptors(encoding, font));
+            fontDict.SetChild(App.Caching2.CacheKey.FirstChar, new PdfIntegers.PdfInteger(encoding.FirstChar));
+            fontDict.SetChild(App.Caching2.CacheKey.LastChar, new PdfIntegers.PdfInteger(encoding.LastChar));
+            fontDict.SetChild(App.Caching2.CacheKey.Widths, BuildType1WidthArray(font, encoding));
             return FontModels.FontBase.FromDescriptor(PdfFontBases.PdfFontBase.CreateFromPOS(fontDict));
         }
 
@@ -221,16 +221,16 @@ namespace FontSubsetting2
         private static PdfReferences.ObjectReference BuildFontMetrics(OpenTypeFonts.OpenTypeFont font, SortedSet<GlyphMapping> usedGlyphs, bool includeDW)
         {
             ObjectTree.TreeNode fontMetrics = new ObjectTree.TreeNode();
-            fontMetrics.SetChild(App.Caching2.CacheKey.mNcZQfYHdHK, new PdfNames.PdfName(App.Caching2.CacheKey.YkPZSUTUNHr));
-            fontMetrics.SetChild(App.Caching2.CacheKey.P4JZSJtWKch, new PdfNames.PdfName(ResourceKeyProvider.StringLookup.GetMessage(-942206744 ^ -942206962) + font.FontName));
-            fontMetrics.SetChild(App.Caching2.CacheKey.R5YZSe00nQs, GetAverageGlypWidth(font, usedGlyphs));
-            fontMetrics.SetChild(App.Caching2.CacheKey.MJiZSDtb3fl, GetFontBoundingBox(font));
-            fontMetrics.SetChild(App.Caching2.CacheKey.gtNZlZrqtHB, GetItalicAngle(font));
-            fontMetrics.SetChild(App.Caching2.CacheKey.i3CZOpX0nn8, GetAscent(font));
-            fontMetrics.SetChild(App.Caching2.CacheKey.myKZhDYMofv, GetDescent(font));
-            fontMetrics.SetChild(App.Caching2.CacheKey.ATUZOXmmR9N, GetCapHeight(font));
-            fontMetrics.SetChild(App.Caching2.CacheKey.kv5ZNFBYRBW, new PdfIntegers.PdfInteger(80));
-            fontMetrics.SetChild(font.IsCffFont() ? App.Caching2.CacheKey.LhhZqZlxZuw : App.Caching2.CacheKey.TDeZq05mvRA, GetFlags(font, usedGlyphs, includeDW));
+            fontMetrics.SetChild(App.Caching2.CacheKey.Type, new PdfNames.PdfName(App.Caching2.CacheKey.FontDescriptor));
+            fontMetrics.SetChild(App.Caching2.CacheKey.FontName, new PdfNames.PdfName(ResourceKeyProvider.StringLookup.GetMessage(-942206744 ^ -942206962) + font.FontName));
+            fontMetrics.SetChild(App.Caching2.CacheKey.AvgWidth, GetAverageGlypWidth(font, usedGlyphs));
+            fontMetrics.SetChild(App.Caching2.CacheKey.FontBBox, GetFontBoundingBox(font));
+            fontMetrics.SetChild(App.Caching2.CacheKey.ItalicAngle, GetItalicAngle(font));
+            fontMetrics.SetChild(App.Caching2.CacheKey.Ascent, GetAscent(font));
+            fontMetrics.SetChild(App.Caching2.CacheKey.Descent, GetDescent(font));
+            fontMetrics.SetChild(App.Caching2.CacheKey.CapHeight, GetCapHeight(font));
+            fontMetrics.SetChild(App.Caching2.CacheKey.StemV, new PdfIntegers.PdfInteger(80));
+            fontMetrics.SetChild(font.IsCffFont() ? App.Caching2.CacheKey.FontFile3 : App.Caching2.CacheKey.FontFile2, GetFlags(font, usedGlyphs, includeDW));
             return fontMetrics.GetOrCreateContext();
         }
 
@@ -394,12 +394,12 @@ namespace FontSubsetting2
             if (encoding.IsExtraSymbolsEnabled())
             {
                 ObjectTree.TreeNode wDict1 = new ObjectTree.TreeNode();
-                wDict1.SetChild(App.Caching2.CacheKey.RLEZO5oiZOa, new PdfNames.PdfName(App.Caching2.CacheKey.i3iZpN0NH2H));
-                wDict1.SetChild(App.Caching2.CacheKey.aoMZhLl0G0G, BuildType1FontDifferences(encoding, font));
+                wDict1.SetChild(App.Caching2.CacheKey.BaseEncoding, new PdfNames.PdfName(App.Caching2.CacheKey.WinAnsiEncoding));
+                wDict1.SetChild(App.Caching2.CacheKey.Differences, BuildType1FontDifferences(encoding, font));
                 return wDict1;
             }
 
-            return new PdfNames.PdfName(App.Caching2.CacheKey.i3iZpN0NH2H);
+            return new PdfNames.PdfName(App.Caching2.CacheKey.WinAnsiEncoding);
         }
 
         private static NodeModel.SequenceNode BuildType1FontDifferences(App.SymbolCoding.SymbolCodeTable encoding, OpenTypeFonts.OpenTypeFont font)

@@ -80,13 +80,13 @@ namespace Model2
 			SetLocked(false);
 			SetEnabled(false);
 			SetSpan(default(OverprintMode));
-			SetExtent(new ObjectWrapper(NameWrapper.FromKey(CacheKey.Fi1ZhgRyJ8i)));
-			SetBuffer(new LinkWrapper(NameWrapper.FromKey(CacheKey.Fi1ZhgRyJ8i)));
-			SetLabel(new ResourceWrapper(NameWrapper.FromKey(CacheKey.Fi1ZhgRyJ8i)));
-			SetTag(new FunctionObjectWrapper(NameWrapper.FromKey(CacheKey.Fi1ZhgRyJ8i)));
+			SetExtent(new ObjectWrapper(NameWrapper.FromKey(CacheKey.Default)));
+			SetBuffer(new LinkWrapper(NameWrapper.FromKey(CacheKey.Default)));
+			SetLabel(new ResourceWrapper(NameWrapper.FromKey(CacheKey.Default)));
+			SetTag(new FunctionObjectWrapper(NameWrapper.FromKey(CacheKey.Default)));
 			// The owner key pairs a symbol reference with a default Matrix, unlike the other
 			// linked resources, which only wrap a name.
-			SetOwner(new PairKey(new SymbolReference(NameWrapper.FromKey(CacheKey.J8RZ20PibSm)), new Matrix()));
+			SetOwner(new PairKey(new SymbolReference(NameWrapper.FromKey(CacheKey.None)), new Matrix()));
 			SetHandle(new PdfArray(default(PdfTypeCode)));
 			SetMinimum(1.0);
 			SetThreshold(0.0);

@@ -50,7 +50,7 @@ namespace ObjectStreams
             // The stored offset is relative to the first object, so the dictionary value is added
             // to turn it into a position within the decoded data.
             return _objectOffsets[index, 1] + GetStreamDictionary()
-                .GetBoolean(CacheKey.kEEZS9Z9wMG).Q7dOgigcUfd();
+                .GetBoolean(CacheKey.First).Q7dOgigcUfd();
         }
 
         private void ReadObjectOffsets()
@@ -58,7 +58,7 @@ namespace ObjectStreams
             // The header holds count pairs of integers, each an object number followed by its
             // offset.
             int count = GetStreamDictionary()
-                .GetBoolean(CacheKey.e2vZljAA86n).Q7dOgigcUfd();
+                .GetBoolean(CacheKey.N).Q7dOgigcUfd();
             if (count < 0)
             {
                 throw new Exception(ResourceKeyProvider.StringLookup.GetMessage(424695170 ^ 424756944));

@@ -218,7 +218,7 @@ internal class EmbeddedFontAdapter : FontBase {
         } else if (IsFontSpecificEncoding()) {
             NameContent nameEncoding = (NameContent)((CompositeFont)fontDescriptor).Encoding!;
             CacheKey symbol = nameEncoding.GetDictionary().AsIndexed().Symbol;
-            if (symbol != CacheKey.FeJZqR8FJ0r && symbol != CacheKey.sIbZqnwqeRH) {
+            if (symbol != CacheKey.IdentityH && symbol != CacheKey.IdentityV) {
                 string registry = GraphHolder.Decode2(GlyphHolder.IqHOmc6U8O5(GlyphHolder.Slot1), cidFont.CIDSystemInfo.Registry.Buffer().GetData(), GraphHolder.Secondary);
                  
                 string ordering = GraphHolder.Decode2(GlyphHolder.IqHOmc6U8O5(GlyphHolder.Slot1),
@@ -275,7 +275,7 @@ internal class EmbeddedFontAdapter : FontBase {
         } else if (IsFontSpecificEncoding()) {
             NameContent nameEncoding = (NameContent)((CompositeFont)fontDescriptor).Encoding!;
             CacheKey symbol = nameEncoding.GetDictionary().AsIndexed().Symbol;
-            if (symbol != CacheKey.FeJZqR8FJ0r && symbol != CacheKey.sIbZqnwqeRH) {
+            if (symbol != CacheKey.IdentityH && symbol != CacheKey.IdentityV) {
                
                 string registry = GraphHolder.Decode2(GlyphHolder.IqHOmc6U8O5(GlyphHolder.Slot1), cidFont.CIDSystemInfo.Registry.Buffer().GetData(), GraphHolder.Secondary);
                 string ordering = GraphHolder.Decode2(GlyphHolder.IqHOmc6U8O5(GlyphHolder.Slot1),
@@ -375,7 +375,7 @@ internal class EmbeddedFontAdapter : FontBase {
         } else if (IsFontSpecificEncoding()) {
             NameContent nameEncoding = (NameContent)((CompositeFont)fontDescriptor).Encoding!;
             CacheKey symbol = nameEncoding.GetDictionary().AsIndexed().Symbol;
-            if (symbol != CacheKey.FeJZqR8FJ0r && symbol != CacheKey.sIbZqnwqeRH) {
+            if (symbol != CacheKey.IdentityH && symbol != CacheKey.IdentityV) {
                 string registry = GraphHolder.Decode2(GlyphHolder.IqHOmc6U8O5(GlyphHolder.Slot1), cidFont.CIDSystemInfo.Registry.Buffer().GetData(), GraphHolder.Secondary);
                 string ordering = GraphHolder.Decode2(GlyphHolder.IqHOmc6U8O5(GlyphHolder.Slot1),
                                                       cidFont.CIDSystemInfo.Ordering.Buffer().GetData(),
@@ -424,7 +424,7 @@ internal class EmbeddedFontAdapter : FontBase {
         } else if (IsFontSpecificEncoding()) {
             NameContent nameEncoding = (NameContent)((CompositeFont)fontDescriptor).Encoding!;
             CacheKey symbol = nameEncoding.GetDictionary().AsIndexed().Symbol;
-            if (symbol != CacheKey.FeJZqR8FJ0r && symbol != CacheKey.sIbZqnwqeRH) {
+            if (symbol != CacheKey.IdentityH && symbol != CacheKey.IdentityV) {
                 string registry = GraphHolder.Decode2(GlyphHolder.IqHOmc6U8O5(GlyphHolder.Slot1), cidFont.CIDSystemInfo.Registry.Buffer().GetData(), GraphHolder.Secondary);
                 string ordering = GraphHolder.Decode2(GlyphHolder.IqHOmc6U8O5(GlyphHolder.Slot1),
                                                       cidFont.CIDSystemInfo.Ordering.Buffer().GetData(),

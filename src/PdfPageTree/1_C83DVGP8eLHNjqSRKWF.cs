@@ -279,7 +279,7 @@ namespace PdfPageTree
 			{
 				return global::TabOrders.TabOrder.Row;
 			}
-			if (symbol == global::App.Caching2.CacheKey.Secondary)
+			if (symbol == global::App.Caching2.CacheKey.C)
 			{
 				return global::TabOrders.TabOrder.Column;
 			}
@@ -287,11 +287,11 @@ namespace PdfPageTree
 			{
 				return global::TabOrders.TabOrder.Structure;
 			}
-			if (symbol == global::App.Caching2.CacheKey.Quaternary)
+			if (symbol == global::App.Caching2.CacheKey.A)
 			{
 				return global::TabOrders.TabOrder.Annotations;
 			}
-			if (symbol == global::App.Caching2.CacheKey.Quinary)
+			if (symbol == global::App.Caching2.CacheKey.W)
 			{
 				return global::TabOrders.TabOrder.Widgets;
 			}
@@ -306,7 +306,7 @@ namespace PdfPageTree
 			default:
 				return;
 			case global::TabOrders.TabOrder.Column:
-				this.GetPageContent().Tabs = global::Naming.NameWrapper.FromKey(global::App.Caching2.CacheKey.Secondary);
+				this.GetPageContent().Tabs = global::Naming.NameWrapper.FromKey(global::App.Caching2.CacheKey.C);
 				return;
 			case global::TabOrders.TabOrder.None:
 				this.GetPageContent().Tabs = null;
@@ -318,10 +318,10 @@ namespace PdfPageTree
 				this.GetPageContent().Tabs = global::Naming.NameWrapper.FromKey(global::App.Caching2.CacheKey.S);
 				return;
 			case global::TabOrders.TabOrder.Annotations:
-				this.GetPageContent().Tabs = global::Naming.NameWrapper.FromKey(global::App.Caching2.CacheKey.Quaternary);
+				this.GetPageContent().Tabs = global::Naming.NameWrapper.FromKey(global::App.Caching2.CacheKey.A);
 				return;
 			case global::TabOrders.TabOrder.Widgets:
-				this.GetPageContent().Tabs = global::Naming.NameWrapper.FromKey(global::App.Caching2.CacheKey.Quinary);
+				this.GetPageContent().Tabs = global::Naming.NameWrapper.FromKey(global::App.Caching2.CacheKey.W);
 				return;
 			}
 		}

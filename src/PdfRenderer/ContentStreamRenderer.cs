@@ -2056,7 +2056,7 @@ namespace PdfRenderer
                 // coordinate space. Its stored matrix is applied before the dictionary is
                 // referenced.
                 if (soft == null
-                    || soft.Symbol != CacheKey.J8RZ20PibSm)
+                    || soft.Symbol != CacheKey.None)
                 {
                     ApplyMatrix(a.GetOwner().Label);
                 }
@@ -2189,7 +2189,7 @@ namespace PdfRenderer
                     {
                         resource = new
                             PdfName(
-                                CacheKey.FyCZ2ryPnNo);
+                                CacheKey.Pattern);
                     }
                     else if (
                         !colorSpaceBaseResources.TryGetValue(

@@ -93,20 +93,20 @@ namespace PdfShapes
         }
 
         /// <summary>
-        /// Width2 and Height2 are read and written exactly like Width and Height, each under its
-        /// own key.
+        /// Width2 and Height2 are read and written exactly like Width and Height, under the same
+        /// Width and Height keys.
         /// </summary>
         public PdfIntegerNumber Width2
         {
             get
             {
-                PdfInteger integer = BackingStream().GetStreamDictionary().GetInteger(CacheKey.Width2);
+                PdfInteger integer = BackingStream().GetStreamDictionary().GetInteger(CacheKey.Width);
                 return (NumericNode)integer == null ? null : PdfIntegerNumber.CreateFromPOS(integer);
             }
 
             set
             {
-                BackingStream().GetStreamDictionary().SetChild(CacheKey.Width2, value?.GetDictionary());
+                BackingStream().GetStreamDictionary().SetChild(CacheKey.Width, value?.GetDictionary());
             }
         }
 
@@ -114,13 +114,13 @@ namespace PdfShapes
         {
             get
             {
-                PdfInteger integer = BackingStream().GetStreamDictionary().GetInteger(CacheKey.Height2);
+                PdfInteger integer = BackingStream().GetStreamDictionary().GetInteger(CacheKey.Height);
                 return (NumericNode)integer == null ? null : PdfIntegerNumber.CreateFromPOS(integer);
             }
 
             set
             {
-                BackingStream().GetStreamDictionary().SetChild(CacheKey.Height2, value?.GetDictionary());
+                BackingStream().GetStreamDictionary().SetChild(CacheKey.Height, value?.GetDictionary());
             }
         }
 

@@ -399,7 +399,7 @@ internal partial class PdfEncodedStream : Tree.Core.TreeNode
       if (filter.IsIndexed())
       {
          // single filter
-         var parameters = GetStreamDictionary().GetNode(CacheKey.DecodeParms) ?? GetStreamDictionary().GetNode(CacheKey.DecodeParmsAlias);
+         var parameters = GetStreamDictionary().GetNode(CacheKey.DecodeParms) ?? GetStreamDictionary().GetNode(CacheKey.DP);
          return [new DeclarationNode(new ElementKind(filter.AsIndexed().Symbol), parameters, securityHandler)];
       }
 
@@ -407,7 +407,7 @@ internal partial class PdfEncodedStream : Tree.Core.TreeNode
       {
          // more filters
          var names = filter.AsList();
-         var parametersArray = GetStreamDictionary().GetArray(CacheKey.DecodeParms) ?? GetStreamDictionary().GetArray(CacheKey.DecodeParmsAlias);
+         var parametersArray = GetStreamDictionary().GetArray(CacheKey.DecodeParms) ?? GetStreamDictionary().GetArray(CacheKey.DP);
          var result = new DeclarationNode[names.Count];
          // Each filter takes the parameter entry at the same index; a missing array or a leaf
          // element gives empty parameters.
@@ -453,18 +453,18 @@ internal partial class PdfEncodedStream : Tree.Core.TreeNode
       {
          GetStreamDictionary().SetChild(CacheKey.Filter, null);
          GetStreamDictionary().SetChild(CacheKey.DecodeParms, null);
-         GetStreamDictionary().SetChild(CacheKey.DecodeParmsAlias, null);
+         GetStreamDictionary().SetChild(CacheKey.DP, null);
       }
       else if (filters.Length == 1)
       {
          GetStreamDictionary().SetChild(CacheKey.Filter, new PdfName(filters[0].Name.Symbol));
          GetStreamDictionary().SetChild(CacheKey.DecodeParms, filters[0].GetValue());
-         GetStreamDictionary().SetChild(CacheKey.DecodeParmsAlias, null);
+         GetStreamDictionary().SetChild(CacheKey.DP, null);
       }
       else
       {
          // The alias is cleared so only one parameter entry describes the filters.
-         GetStreamDictionary().SetChild(CacheKey.DecodeParmsAlias, null);
+         GetStreamDictionary().SetChild(CacheKey.DP, null);
 
          var names = new SequenceNode();
          var parameters = new SequenceNode();

@@ -33,11 +33,11 @@ namespace PdfStructure
 			// Subscribes to changes on the dictionary. Dispose removes this subscription, so
 			// Dispose must run before the wrapper is dropped.
 			GetRootRecord().Changed += new DictionaryHandlers.DictionaryHandler(OnDictionaryChanged);
-			// Only listens to Children when it is present and is a list. If it is absent here,
+			// Only listens to K when it is present and is a list. If it is absent here,
 			// OnDictionaryChanged attaches the listener once it is set.
-			if ( GetRootRecord().GetChild(App.Caching2.CacheKey.Children) != null && GetRootRecord().GetChild(App.Caching2.CacheKey.Children).IsList())
+			if ( GetRootRecord().GetChild(App.Caching2.CacheKey.K) != null && GetRootRecord().GetChild(App.Caching2.CacheKey.K).IsList())
 			{
-				GetRootRecord().GetChild(App.Caching2.CacheKey.Children).AsList().AddChangedHandler( new ArrayHandlers.ListChangeListener(OnListChanged));
+				GetRootRecord().GetChild(App.Caching2.CacheKey.K).AsList().AddChangedHandler( new ArrayHandlers.ListChangeListener(OnListChanged));
 			}
 		}
 
@@ -50,16 +50,16 @@ namespace PdfStructure
 		}
 		
 		/// <summary>
-		/// Only a change to the Children entry matters here. Changes to other keys raise no
+		/// Only a change to the K entry matters here. Changes to other keys raise no
 		/// notification from this handler.
 		/// </summary>
 		private void OnDictionaryChanged(ObjectTree.TreeNode a, App.Caching2.CacheKey b)
 		{
-			if ( b == App.Caching2.CacheKey.Children )
+			if ( b == App.Caching2.CacheKey.K )
 			{
-				// If Children was replaced by a new list, listen to that list so later edits to it
+				// If K was replaced by a new list, listen to that list so later edits to it
 				// still raise OnChanged.
-				if ( GetRootRecord().GetChild(App.Caching2.CacheKey.Children) != null && GetRootRecord().GetChild(App.Caching2.CacheKey.Children).IsList()) { GetRootRecord().GetChild(App.Caching2.CacheKey.Children).AsList().AddChangedHandler( new ArrayHandlers.ListChangeListener(OnListChanged)); }
+				if ( GetRootRecord().GetChild(App.Caching2.CacheKey.K) != null && GetRootRecord().GetChild(App.Caching2.CacheKey.K).IsList()) { GetRootRecord().GetChild(App.Caching2.CacheKey.K).AsList().AddChangedHandler( new ArrayHandlers.ListChangeListener(OnListChanged)); }
 				OnChanged();
 			}
 		}
@@ -95,14 +95,14 @@ namespace PdfStructure
 		{
 			get
 			{
-				ObjectTree.TreeNode o = GetRootRecord().GetNode(App.Caching2.CacheKey.Primary);
+				ObjectTree.TreeNode o = GetRootRecord().GetNode(App.Caching2.CacheKey.P);
 				if ( o != null )
 				{
 					return PdfModel.NodeBase.CreateFromPOS(o);
 				}
 				return null;
 			} set {
-				GetRootRecord().SetChild( App.Caching2.CacheKey.Primary, value?.GetDictionary());
+				GetRootRecord().SetChild( App.Caching2.CacheKey.P, value?.GetDictionary());
 			}
         }
 		public App.Text.TextBinding ID
@@ -135,8 +135,8 @@ namespace PdfStructure
         }
 		/// <summary>
 		/// Maps one entry of the children list to a typed item. An integer becomes an integer
-		/// object. A group with no Type, or with Type StructureElement, becomes a nested element.
-		/// ContentReference and Annotation groups get their own wrappers. Any other type, and any
+		/// object. A group with no Type, or with Type StructElem, becomes a nested element.
+		/// MCR and OBJR groups get their own wrappers. Any other type, and any
 		/// non-integer non-group entry, throws.
 		/// </summary>
 		override protected KidKinds.IPdfFlags CreateItem(Tree.Core.TreeNode a)
@@ -151,15 +151,15 @@ namespace PdfStructure
 				PdfNames.PdfName p = o.GetName(App.Caching2.CacheKey.Type);
 				// A missing Type counts as a structure element, so groups without a Type entry
 				// still appear as nested elements.
-				if  ( p == null || p.Symbol == App.Caching2.CacheKey.StructureElement)
+				if  ( p == null || p.Symbol == App.Caching2.CacheKey.StructElem)
 				{
 					return CreateFromPOS(o);
 				}
-				if ( p.Symbol == App.Caching2.CacheKey.ContentReference )
+				if ( p.Symbol == App.Caching2.CacheKey.MCR )
 				{
 					return PdfStructure2.PdfStructureElement.CreateFromPOS(o);
 				}
-				if ( p.Symbol == App.Caching2.CacheKey.Annotation  )
+				if ( p.Symbol == App.Caching2.CacheKey.OBJR  )
 				{
 					return Pdf.Annotations3.PdfAnnotation.CreateFromPOS(o);
 				}
@@ -199,14 +199,14 @@ namespace PdfStructure
 		{
 			get
 			{
-				Payloads.BlobNode o = GetRootRecord().GetString(App.Caching2.CacheKey.Expansion);
+				Payloads.BlobNode o = GetRootRecord().GetString(App.Caching2.CacheKey.E);
 				if ( o != null )
 				{
 					return App.Text.TextBinding.CreateFromPOS(o);
 				}
 				return null;
 			} set {
-				GetRootRecord().SetChild( App.Caching2.CacheKey.Expansion, value?.GetDictionary());
+				GetRootRecord().SetChild( App.Caching2.CacheKey.E, value?.GetDictionary());
 			}
         }
 		public App.Text.TextBinding ActualText
@@ -263,9 +263,9 @@ namespace PdfStructure
 			// Removal with a new delegate works for the event because delegates with the same
 			// target and method compare equal.
 			GetRootRecord().Changed -= new DictionaryHandlers.DictionaryHandler(OnDictionaryChanged);
-			if ( GetRootRecord().GetChild(App.Caching2.CacheKey.Children) != null && GetRootRecord().GetChild(App.Caching2.CacheKey.Children).IsList())
+			if ( GetRootRecord().GetChild(App.Caching2.CacheKey.K) != null && GetRootRecord().GetChild(App.Caching2.CacheKey.K).IsList())
 			{
-				GetRootRecord().GetChild(App.Caching2.CacheKey.Children).AsList().RemoveChangedHandler( new ArrayHandlers.ListChangeListener(OnListChanged));
+				GetRootRecord().GetChild(App.Caching2.CacheKey.K).AsList().RemoveChangedHandler( new ArrayHandlers.ListChangeListener(OnListChanged));
 			}
 			SharedStateHolder77.Invoke(this, SharedStateHolder77.Secondary);
 		}

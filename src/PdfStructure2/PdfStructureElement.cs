@@ -35,7 +35,7 @@ namespace PdfStructure2
         {
             ObjectTree.TreeNode dictionary = new ObjectTree.TreeNode();
             PdfStructureElement element = CreateFromPOS(dictionary);
-            element.Type = NameWrapper.FromKey(CacheKey.MarkedContentReference);
+            element.Type = NameWrapper.FromKey(CacheKey.MCR);
             return element;
         }
 
@@ -105,13 +105,13 @@ namespace PdfStructure2
             get
             {
                 // GetInteger returns the integer MCID entry; absent yields null.
-                PdfInteger integer = GetRootRecord().GetInteger(CacheKey.MarkedContentId);
+                PdfInteger integer = GetRootRecord().GetInteger(CacheKey.MCID);
                 return (NumericNode)integer == null ? null : PdfIntegerObject.CreateFromPOS(integer);
             }
 
             set
             {
-                GetRootRecord().SetChild(CacheKey.MarkedContentId, value?.GetDictionary());
+                GetRootRecord().SetChild(CacheKey.MCID, value?.GetDictionary());
             }
         }
 

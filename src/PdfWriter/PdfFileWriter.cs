@@ -239,7 +239,7 @@ internal class PdfFileWriter : IPdfVisitor, IByteSink
         rootReference.Accept(this);
         trailer.AddChild(CacheKey.Root, rootReference);
         // The size entry counts the objects plus object 0.
-        trailer.AddChild(CacheKey.ikhZNuuSFv1, new PdfInteger(orderedReferences.Count + 1));
+        trailer.AddChild(CacheKey.Size, new PdfInteger(orderedReferences.Count + 1));
     }
 
     public void Visit(SequenceNode node)

@@ -85,7 +85,7 @@ namespace PropertyCaching
 
 		public ColorSpaceObjects.ColorSpaceObject GetStyle(App.Caching2.CacheKey key)
 		{
-			ObjectTree.TreeNode dict = GetRootRecord().GetNode(App.Caching2.CacheKey.Styles);
+			ObjectTree.TreeNode dict = GetRootRecord().GetNode(App.Caching2.CacheKey.ColorSpace);
 			if (dict == null)
 			{
 				return null;
@@ -100,18 +100,18 @@ namespace PropertyCaching
 
 		public void SetStyle(App.Caching2.CacheKey key, ColorSpaceObjects.ColorSpaceObject value)
 		{
-			ObjectTree.TreeNode dict = GetRootRecord().GetNode(App.Caching2.CacheKey.Styles);
+			ObjectTree.TreeNode dict = GetRootRecord().GetNode(App.Caching2.CacheKey.ColorSpace);
 			if (dict == null)
 			{
 				dict = new ObjectTree.TreeNode();
-				GetRootRecord().SetChild(App.Caching2.CacheKey.Styles, dict);
+				GetRootRecord().SetChild(App.Caching2.CacheKey.ColorSpace, dict);
 			}
 			dict.SetChild(key, value.GetDictionary());
 		}
 
 		public void ClearStyle()
 		{
-			ObjectTree.TreeNode dict = GetRootRecord().GetNode(App.Caching2.CacheKey.Styles);
+			ObjectTree.TreeNode dict = GetRootRecord().GetNode(App.Caching2.CacheKey.ColorSpace);
 			if (dict != null)
 			{
 				dict.ClearChildren();
@@ -120,7 +120,7 @@ namespace PropertyCaching
 
 		public PdfStructureBase.StructItemBase GetBrush(App.Caching2.CacheKey key)
 		{
-			ObjectTree.TreeNode dict = GetRootRecord().GetNode(App.Caching2.CacheKey.Brushes);
+			ObjectTree.TreeNode dict = GetRootRecord().GetNode(App.Caching2.CacheKey.Pattern);
 			if (dict == null)
 			{
 				return null;
@@ -140,18 +140,18 @@ namespace PropertyCaching
 		/// </summary>
 		public void SetBrush(App.Caching2.CacheKey key, PdfStructureBase.StructItemBase value)
 		{
-			ObjectTree.TreeNode dict = GetRootRecord().GetNode(App.Caching2.CacheKey.Brushes);
+			ObjectTree.TreeNode dict = GetRootRecord().GetNode(App.Caching2.CacheKey.Pattern);
 			if (dict == null)
 			{
 				dict = new ObjectTree.TreeNode();
-				GetRootRecord().SetChild(App.Caching2.CacheKey.Brushes, dict);
+				GetRootRecord().SetChild(App.Caching2.CacheKey.Pattern, dict);
 			}
 			dict.SetChild(key, value.GetDictionary().GetOrCreateContext());
 		}
 
 		public void ClearBrush()
 		{
-			ObjectTree.TreeNode dict = GetRootRecord().GetNode(App.Caching2.CacheKey.Brushes);
+			ObjectTree.TreeNode dict = GetRootRecord().GetNode(App.Caching2.CacheKey.Pattern);
 			if (dict != null)
 			{
 				dict.ClearChildren();
@@ -198,7 +198,7 @@ namespace PropertyCaching
 
 		public Dom.Nodes.DomNode GetBorder(App.Caching2.CacheKey key)
 		{
-			ObjectTree.TreeNode dict = GetRootRecord().GetNode(App.Caching2.CacheKey.Borders);
+			ObjectTree.TreeNode dict = GetRootRecord().GetNode(App.Caching2.CacheKey.XObject);
 			if (dict == null)
 			{
 				return null;
@@ -215,18 +215,18 @@ namespace PropertyCaching
 
 		public void SetBorder(App.Caching2.CacheKey key, Dom.Nodes.DomNode value)
 		{
-			ObjectTree.TreeNode dict = GetRootRecord().GetNode(App.Caching2.CacheKey.Borders);
+			ObjectTree.TreeNode dict = GetRootRecord().GetNode(App.Caching2.CacheKey.XObject);
 			if (dict == null)
 			{
 				dict = new ObjectTree.TreeNode();
-				GetRootRecord().SetChild(App.Caching2.CacheKey.Borders, dict);
+				GetRootRecord().SetChild(App.Caching2.CacheKey.XObject, dict);
 			}
 			dict.SetChild(key, value.GetDictionary());
 		}
 
 		public void ClearBorder()
 		{
-			ObjectTree.TreeNode dict = GetRootRecord().GetNode(App.Caching2.CacheKey.Borders);
+			ObjectTree.TreeNode dict = GetRootRecord().GetNode(App.Caching2.CacheKey.XObject);
 			if (dict != null)
 			{
 				dict.ClearChildren();
@@ -235,7 +235,7 @@ namespace PropertyCaching
 
 		public PdfFontBases.PdfFontBase GetMargin(App.Caching2.CacheKey key)
 		{
-			ObjectTree.TreeNode dict = GetRootRecord().GetNode(App.Caching2.CacheKey.Margins);
+			ObjectTree.TreeNode dict = GetRootRecord().GetNode(App.Caching2.CacheKey.Font);
 			if (dict == null)
 			{
 				return null;
@@ -250,18 +250,18 @@ namespace PropertyCaching
 
 		public void SetMargin(App.Caching2.CacheKey key, PdfFontBases.PdfFontBase value)
 		{
-			ObjectTree.TreeNode dict = GetRootRecord().GetNode(App.Caching2.CacheKey.Margins);
+			ObjectTree.TreeNode dict = GetRootRecord().GetNode(App.Caching2.CacheKey.Font);
 			if (dict == null)
 			{
 				dict = new ObjectTree.TreeNode();
-				GetRootRecord().SetChild(App.Caching2.CacheKey.Margins, dict);
+				GetRootRecord().SetChild(App.Caching2.CacheKey.Font, dict);
 			}
 			dict.SetChild(key, value.GetDictionary().GetOrCreateContext());
 		}
 
 		public void ClearMargin()
 		{
-			ObjectTree.TreeNode dict = GetRootRecord().GetNode(App.Caching2.CacheKey.Margins);
+			ObjectTree.TreeNode dict = GetRootRecord().GetNode(App.Caching2.CacheKey.Font);
 			if (dict != null)
 			{
 				dict.ClearChildren();

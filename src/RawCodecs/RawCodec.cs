@@ -24,7 +24,7 @@ namespace RawCodecs
             // The data passes through unchanged when there are no parameters, when the child entry
             // is absent, or when it holds the one accepted symbol; any other value is rejected
             // rather than copied.
-            if (parameters == null || parameters.GetChild(CacheKey.NameKey) == null || parameters.GetChild(CacheKey.NameKey).AsIndexed().Symbol == CacheKey.MI5Zq9JPynF)
+            if (parameters == null || parameters.GetChild(CacheKey.NameKey) == null || parameters.GetChild(CacheKey.NameKey).AsIndexed().Symbol == CacheKey.Identity)
             {
                 return new ChunkedByteArray(bytes, offset, length);
             }
@@ -36,7 +36,7 @@ namespace RawCodecs
         {
             // Encoding applies the same acceptance rule as decoding, so a stream that cannot be
             // decoded here is never produced here either.
-            if (parameters == null || parameters.GetChild(CacheKey.NameKey) == null || parameters.GetChild(CacheKey.NameKey).AsIndexed().Symbol == CacheKey.MI5Zq9JPynF)
+            if (parameters == null || parameters.GetChild(CacheKey.NameKey) == null || parameters.GetChild(CacheKey.NameKey).AsIndexed().Symbol == CacheKey.Identity)
             {
                 return new ChunkedByteArray(bytes, offset, length);
             }

@@ -59,7 +59,7 @@ namespace StructureElementChecks
 
 				if (parent != null)
 				{
-					ObjectTree.TreeNode structElement = kidElement.GetMetadata().GetRootRecord().GetChild(CacheKey.Primary) as ObjectTree.TreeNode;
+					ObjectTree.TreeNode structElement = kidElement.GetMetadata().GetRootRecord().GetChild(CacheKey.P) as ObjectTree.TreeNode;
 					// A kid with no parent entry is not reported here. Only an entry that points
 					// at a different object fails.
 					if (structElement != null && !ReferenceEquals(parent, structElement))

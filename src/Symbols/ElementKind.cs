@@ -41,9 +41,9 @@ namespace Symbols
 		static ElementKind()
 		{
 			None = new ElementKind(CacheKey.None);
-			Ref = new ElementKind(CacheKey.Ref);
-			Out = new ElementKind(CacheKey.Out);
-			Params = new ElementKind(CacheKey.Params);
+			Ref = new ElementKind(CacheKey.ASCII85Decode);
+			Out = new ElementKind(CacheKey.ASCIIHexDecode);
+			Params = new ElementKind(CacheKey.LZWDecode);
 			This = new ElementKind(CacheKey.Crypt);
 			// The kinds that new streams are created with all compress with Flate, the one codec
 			// that the codec factory maps tFTZ7Ipoe14 to.

@@ -60,19 +60,19 @@ namespace TypeAnalysis
                 // These three subtypes carry their descriptor, or failing that a name, directly on
                 // the font dictionary. Any subtype not listed here, and not the descendant case
                 // below, is reported as not bold.
-                bool flag2 = subtype == CacheKey.HFjZQAsG1SJ || subtype == CacheKey.pBZZQxO3cDi || subtype == CacheKey.IvFZQILcDRm;
+                bool flag2 = subtype == CacheKey.TrueType || subtype == CacheKey.MMType1 || subtype == CacheKey.Type1;
                 if (flag2)
                 {
                     // A descriptor takes precedence over the name. When a descriptor exists, its
                     // result is returned even if it is false, and the name below is not consulted.
-                    TreeNode fontDescriptor = fontDictionary.GetChild(CacheKey.YkPZSUTUNHr) as TreeNode;
+                    TreeNode fontDescriptor = fontDictionary.GetChild(CacheKey.FontDescriptor) as TreeNode;
                     if (fontDescriptor != null)
                     {
                         return KnownTypeRegistry.IsBoldDescriptor(fontDescriptor);
                     }
                     // This is reached only when no descriptor is present. If the name is also
                     // missing, execution falls through to false.
-                    PdfName baseFont = fontDictionary.GetChild(CacheKey.SeCZOCrpeFb) as PdfName;
+                    PdfName baseFont = fontDictionary.GetChild(CacheKey.BaseFont) as PdfName;
                     if (baseFont != null)
                     {
                         return KnownTypeRegistry.IsBoldName(baseFont);
@@ -82,12 +82,12 @@ namespace TypeAnalysis
                 {
                     // This is the one subtype whose metrics live in a descendant dictionary rather
                     // than on the font dictionary itself.
-                    bool flag5 = subtype == CacheKey.s7WZQTD89Lw;
+                    bool flag5 = subtype == CacheKey.Type0;
                     if (flag5)
                     {
                         // The descendants entry must be a sequence with at least one element. Only
                         // element 0 is examined, and any further descendants are ignored.
-                        NodeModel.SequenceNode descendants = fontDictionary.GetChild(CacheKey.ArEZhj5pb7o) as NodeModel.SequenceNode;
+                        NodeModel.SequenceNode descendants = fontDictionary.GetChild(CacheKey.DescendantFonts) as NodeModel.SequenceNode;
                         TreeNode descendant = null;
                         // Checking Count before GetChild(0) keeps an empty sequence from reaching
                         // the indexer. That case then falls through to false.
@@ -100,7 +100,7 @@ namespace TypeAnalysis
                             // For this subtype, only the descendant's descriptor is consulted.
                             // There is no fallback to a name on either dictionary, so a missing
                             // descriptor yields false.
-                            TreeNode descendantDescriptor = descendant.GetChild(CacheKey.YkPZSUTUNHr) as TreeNode;
+                            TreeNode descendantDescriptor = descendant.GetChild(CacheKey.FontDescriptor) as TreeNode;
                             bool flag8 = descendantDescriptor != null;
                             if (flag8)
                             {
@@ -120,7 +120,7 @@ namespace TypeAnalysis
         /// </summary>
         private static bool IsBoldDescriptor(TreeNode fontDescriptor)
         {
-            NumericNode weight = fontDescriptor.GetChild(CacheKey.k7rZqhMhRXA) as NumericNode;
+            NumericNode weight = fontDescriptor.GetChild(CacheKey.FontWeight) as NumericNode;
             bool result;
             // Once a numeric weight is present, it decides the result. The name fallback below
             // runs only when the weight entry is absent or is not a NumericNode, even if the name
@@ -136,7 +136,7 @@ namespace TypeAnalysis
             {
                 // The fallback reads a name from the descriptor itself. A missing or non-name
                 // entry gives false rather than an exception.
-                PdfName fontName = fontDescriptor.GetChild(CacheKey.P4JZSJtWKch) as PdfName;
+                PdfName fontName = fontDescriptor.GetChild(CacheKey.FontName) as PdfName;
                 result = (fontName != null && KnownTypeRegistry.IsBoldName(fontName));
             }
             return result;

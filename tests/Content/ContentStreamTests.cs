@@ -117,7 +117,7 @@ public class ContentStreamTests
     {
         var resources = new ObjectCache();
         resources.SetPage(App.Caching2.CacheKey.FromName("F1"),
-            Pdf.Fonts.Encoded.Type1FontFactory.CreateFromBounds(App.Caching2.CacheKey.Helvetica, App.Caching2.CacheKey.i3iZpN0NH2H));
+            Pdf.Fonts.Encoded.Type1FontFactory.CreateFromBounds(App.Caching2.CacheKey.Helvetica, App.Caching2.CacheKey.WinAnsiEncoding));
         var builder = new ContentTreeBuilder(resources, null);
         OperatorInterpreter.GetInstance().Process(Parse(
             $"{Op(-944356776 ^ -944300394)} /F1 12 {Op(-288080864 ^ -288005708)} 10 20 {Op(819413927 ^ 819338795)} " +

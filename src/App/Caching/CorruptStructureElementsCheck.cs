@@ -125,7 +125,7 @@ namespace App.Caching
                 // This is a reference comparison, not a value comparison, so an equal copy of the
                 // parent dictionary still fails. A missing parent entry is not reported here.
                 if (x != null && childElement.GetMetadata().GetRootRecord()
-                        .GetChild(CacheKey.Primary) is TreeNode y && !ReferenceEquals(x, y))
+                        .GetChild(CacheKey.P) is TreeNode y && !ReferenceEquals(x, y))
                 {
                     FailOnStructureElement(childElement,
                         Resources.CheckFailStructureElementHasParentKey2);

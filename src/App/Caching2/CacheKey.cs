@@ -717,8 +717,6 @@ internal partial class CacheKey : IEquatable<CacheKey>
 
 	public static readonly CacheKey Name349;
 
-	public static readonly CacheKey Primary = CreatePermanent("P");
-
 	public static readonly CacheKey Name351;
 
 	public static readonly CacheKey Name352;
@@ -868,8 +866,6 @@ internal partial class CacheKey : IEquatable<CacheKey>
 	public static readonly CacheKey Name424;
 
 	public static readonly CacheKey Name425;
-
-	public static readonly CacheKey Secondary = CreatePermanent("C");
 
 	public static readonly CacheKey Name427;
 
@@ -1105,8 +1101,6 @@ internal partial class CacheKey : IEquatable<CacheKey>
 
 	public static readonly CacheKey ASCIIHexDecode = CreatePermanent(nameof(ASCIIHexDecode));
 
-	public static readonly CacheKey ATUZOXmmR9N = CreatePermanent("CapHeight");
-
 	public static readonly CacheKey AbsoluteColorimetric = CreatePermanent(nameof(AbsoluteColorimetric));
 
 	public static readonly CacheKey AccurateScreens = CreatePermanent(nameof(AccurateScreens));
@@ -1135,11 +1129,7 @@ internal partial class CacheKey : IEquatable<CacheKey>
 
 	public static readonly CacheKey Annot = CreatePermanent(nameof(Annot));
 
-	public static readonly CacheKey Annotation = CreatePermanent("OBJR");
-
 	public static readonly CacheKey Annots = CreatePermanent(nameof(Annots));
-
-	public static readonly CacheKey ArEZhj5pb7o = CreatePermanent("DescendantFonts");
 
 	public static readonly CacheKey PrintField = CreatePermanent("PrintField");
 
@@ -1159,11 +1149,7 @@ internal partial class CacheKey : IEquatable<CacheKey>
 
 	public static readonly CacheKey BPC = CreatePermanent(nameof(BPC));
 
-	public static readonly CacheKey BPdZZYwcjTC = CreatePermanent("AbsoluteColorimetric");
-
 	public static readonly CacheKey BS = CreatePermanent(nameof(BS));
-
-	public static readonly CacheKey BTN = CreatePermanent("Btn");
 
 	public static readonly CacheKey BackgroundColor = CreatePermanent(nameof(BackgroundColor));
 
@@ -1203,8 +1189,6 @@ internal partial class CacheKey : IEquatable<CacheKey>
 
 	public static readonly CacheKey BorderThickness = CreatePermanent(nameof(BorderThickness));
 
-	public static readonly CacheKey Borders = CreatePermanent("XObject");
-
 	public static readonly CacheKey Bounds = CreatePermanent(nameof(Bounds));
 
 	public static readonly CacheKey BoxColorInfo = CreatePermanent(nameof(BoxColorInfo));
@@ -1212,8 +1196,6 @@ internal partial class CacheKey : IEquatable<CacheKey>
 	public static readonly CacheKey BoxKey = CreatePermanent(nameof(BoxKey));
 
 	public static readonly CacheKey BoxType = CreatePermanent(nameof(BoxType));
-
-	public static readonly CacheKey Brushes = CreatePermanent("Pattern");
 
 	public static readonly CacheKey LowerAlpha = CreatePermanent("LowerAlpha");
 
@@ -1225,15 +1207,11 @@ internal partial class CacheKey : IEquatable<CacheKey>
 
 	public static readonly CacheKey C1 = CreatePermanent(nameof(C1));
 
-	public static readonly CacheKey C7nZ2LyrcIY = CreatePermanent("RelativeColorimetric");
-
 	public static readonly CacheKey CCF = CreatePermanent(nameof(CCF));
 
 	public static readonly CacheKey CCITTFaxDecode = CreatePermanent(nameof(CCITTFaxDecode));
 
 	public static readonly CacheKey CFM = CreatePermanent(nameof(CFM));
-
-	public static readonly CacheKey CH = CreatePermanent("Ch");
 
 	public static readonly CacheKey CIDFontType0 = CreatePermanent(nameof(CIDFontType0));
 
@@ -1267,8 +1245,6 @@ internal partial class CacheKey : IEquatable<CacheKey>
 
 	public static readonly CacheKey CharSpacing = CreatePermanent(nameof(CharSpacing));
 
-	public static readonly CacheKey Children = CreatePermanent("K");
-
 	public static readonly CacheKey ClassMap = CreatePermanent(nameof(ClassMap));
 
 	public static readonly CacheKey Colors = CreatePermanent(nameof(Colors));
@@ -1282,8 +1258,6 @@ internal partial class CacheKey : IEquatable<CacheKey>
 	public static readonly CacheKey Columns = CreatePermanent(nameof(Columns));
 
 	public static readonly CacheKey Configs = CreatePermanent(nameof(Configs));
-
-	public static readonly CacheKey ContentReference = CreatePermanent("MCR");
 
 	public static readonly CacheKey Contents = CreatePermanent(nameof(Contents));
 
@@ -1326,8 +1300,6 @@ internal partial class CacheKey : IEquatable<CacheKey>
 	public static readonly CacheKey Decode = CreatePermanent(nameof(Decode));
 
 	public static readonly CacheKey DecodeParms = CreatePermanent(nameof(DecodeParms));
-
-	public static readonly CacheKey DecodeParmsAlias = CreatePermanent("DP");
 
 	public static readonly CacheKey Default = CreatePermanent(nameof(Default));
 
@@ -1409,8 +1381,6 @@ internal partial class CacheKey : IEquatable<CacheKey>
 
 	public static readonly CacheKey DocMDP = CreatePermanent("DocMDP");
 
-	public static readonly CacheKey Expansion = CreatePermanent("E");
-
 	public static readonly CacheKey Extends = CreatePermanent(nameof(Extends));
 
 	public static readonly CacheKey ExtensionLevel = CreatePermanent(nameof(ExtensionLevel));
@@ -1423,11 +1393,7 @@ internal partial class CacheKey : IEquatable<CacheKey>
 
 	public static readonly CacheKey FT = CreatePermanent(nameof(FT));
 
-	public static readonly CacheKey FeJZqR8FJ0r = CreatePermanent("Identity-H");
-
 	public static readonly CacheKey Ff = CreatePermanent(nameof(Ff));
-
-	public static readonly CacheKey Fi1ZhgRyJ8i = CreatePermanent("Default");
 
 	public static readonly CacheKey Fields = CreatePermanent(nameof(Fields));
 
@@ -1485,11 +1451,7 @@ internal partial class CacheKey : IEquatable<CacheKey>
 
 	public static readonly CacheKey Functions = CreatePermanent(nameof(Functions));
 
-	public static readonly CacheKey FyCZ2ryPnNo = CreatePermanent("Pattern");
-
 	public static readonly CacheKey G = CreatePermanent(nameof(G));
-
-	public static readonly CacheKey G4rZ2I2SuTM = CreatePermanent("Perceptual");
 
 	public static readonly CacheKey rb = CreatePermanent("rb");
 
@@ -1505,8 +1467,6 @@ internal partial class CacheKey : IEquatable<CacheKey>
 
 	public static readonly CacheKey H = CreatePermanent(nameof(H));
 
-	public static readonly CacheKey HFjZQAsG1SJ = CreatePermanent("TrueType");
-
 	public static readonly CacheKey Halftone = CreatePermanent(nameof(Halftone));
 
 	public static readonly CacheKey HalftoneName = CreatePermanent(nameof(HalftoneName));
@@ -1516,8 +1476,6 @@ internal partial class CacheKey : IEquatable<CacheKey>
 	public static readonly CacheKey Headers = CreatePermanent(nameof(Headers));
 
 	public static readonly CacheKey Height = CreatePermanent(nameof(Height));
-
-	public static readonly CacheKey Height2 = CreatePermanent("Height");
 
 	public static readonly CacheKey CMapName = CreatePermanent("CMapName");
 
@@ -1534,8 +1492,6 @@ internal partial class CacheKey : IEquatable<CacheKey>
 	public static readonly CacheKey IDS = CreatePermanent(nameof(IDS));
 
 	public static readonly CacheKey IDTree = CreatePermanent(nameof(IDTree));
-
-	public static readonly CacheKey IF3Z24KusBk = CreatePermanent("Ordering");
 
 	public static readonly CacheKey IM = CreatePermanent(nameof(IM));
 
@@ -1580,10 +1536,6 @@ internal partial class CacheKey : IEquatable<CacheKey>
 	public static readonly CacheKey ItemKey = CreatePermanent(nameof(ItemKey));
 
 	public static readonly CacheKey ProcSet = CreatePermanent("ProcSet");
-
-	public static readonly CacheKey IvFZQILcDRm = CreatePermanent("Type1");
-
-	public static readonly CacheKey J8RZ20PibSm = CreatePermanent("None");
 
 	public static readonly CacheKey JavaScript = CreatePermanent(nameof(JavaScript));
 
@@ -1631,8 +1583,6 @@ internal partial class CacheKey : IEquatable<CacheKey>
 
 	public static readonly CacheKey Length = CreatePermanent(nameof(Length));
 
-	public static readonly CacheKey LhhZqZlxZuw = CreatePermanent("FontFile3");
-
 	public static readonly CacheKey Limits = CreatePermanent(nameof(Limits));
 
 	public static readonly CacheKey LineCap = CreatePermanent(nameof(LineCap));
@@ -1655,10 +1605,6 @@ internal partial class CacheKey : IEquatable<CacheKey>
 
 	public static readonly CacheKey MCR = CreatePermanent(nameof(MCR));
 
-	public static readonly CacheKey MI5Zq9JPynF = CreatePermanent("Identity");
-
-	public static readonly CacheKey MJiZSDtb3fl = CreatePermanent("FontBBox");
-
 	public static readonly CacheKey MMType1 = CreatePermanent(nameof(MMType1));
 
 	public static readonly CacheKey Mac = CreatePermanent(nameof(Mac));
@@ -1667,15 +1613,9 @@ internal partial class CacheKey : IEquatable<CacheKey>
 
 	public static readonly CacheKey MacRomanEncoding = CreatePermanent(nameof(MacRomanEncoding));
 
-	public static readonly CacheKey Margins = CreatePermanent("Font");
-
 	public static readonly CacheKey MarkInfo = CreatePermanent(nameof(MarkInfo));
 
 	public static readonly CacheKey Marked = CreatePermanent(nameof(Marked));
-
-	public static readonly CacheKey MarkedContentId = CreatePermanent("MCID");
-
-	public static readonly CacheKey MarkedContentReference = CreatePermanent("MCR");
 
 	public static readonly CacheKey MaxLen = CreatePermanent(nameof(MaxLen));
 
@@ -1707,11 +1647,7 @@ internal partial class CacheKey : IEquatable<CacheKey>
 
 	public static readonly CacheKey None = CreatePermanent(nameof(None));
 
-	public static readonly CacheKey NonstrokingAlpha = CreatePermanent("ca");
-
 	public static readonly CacheKey Normal = CreatePermanent(nameof(Normal));
-
-	public static readonly CacheKey Note = CreatePermanent("Text");
 
 	public static readonly CacheKey NumericKey = CreatePermanent(nameof(NumericKey));
 
@@ -1779,8 +1715,6 @@ internal partial class CacheKey : IEquatable<CacheKey>
 
 	public static readonly CacheKey Ordering = CreatePermanent(nameof(Ordering));
 
-	public static readonly CacheKey Out = CreatePermanent("ASCIIHexDecode");
-
 	public static readonly CacheKey op = CreatePermanent("op");
 
 	public static readonly CacheKey OverprintMode = CreatePermanent(nameof(OverprintMode));
@@ -1789,11 +1723,7 @@ internal partial class CacheKey : IEquatable<CacheKey>
 
 	public static readonly CacheKey OE = CreatePermanent("OE");
 
-	public static readonly CacheKey OwnerKey = CreatePermanent("O");
-
 	public static readonly CacheKey P = CreatePermanent(nameof(P));
-
-	public static readonly CacheKey P4JZSJtWKch = CreatePermanent("FontName");
 
 	public static readonly CacheKey UpperAlpha = CreatePermanent("UpperAlpha");
 
@@ -1819,8 +1749,6 @@ internal partial class CacheKey : IEquatable<CacheKey>
 
 	public static readonly CacheKey PaintType = CreatePermanent(nameof(PaintType));
 
-	public static readonly CacheKey Params = CreatePermanent("LZWDecode");
-
 	public static readonly CacheKey Parent = CreatePermanent(nameof(Parent));
 
 	public static readonly CacheKey ParentTree = CreatePermanent(nameof(ParentTree));
@@ -1836,8 +1764,6 @@ internal partial class CacheKey : IEquatable<CacheKey>
 	public static readonly CacheKey Perceptual = CreatePermanent(nameof(Perceptual));
 
 	public static readonly CacheKey Pg = CreatePermanent(nameof(Pg));
-
-	public static readonly CacheKey PjtZpQraJ43 = CreatePermanent("WMode");
 
 	public static readonly CacheKey Placement = CreatePermanent(nameof(Placement));
 
@@ -1855,21 +1781,11 @@ internal partial class CacheKey : IEquatable<CacheKey>
 
 	public static readonly CacheKey Q = CreatePermanent(nameof(Q));
 
-	public static readonly CacheKey QblZhh8rnWs = CreatePermanent("CIDSystemInfo");
-
-	public static readonly CacheKey Quaternary = CreatePermanent("A");
-
-	public static readonly CacheKey Quinary = CreatePermanent("W");
-
-	public static readonly CacheKey R5YZSe00nQs = CreatePermanent("AvgWidth");
-
 	public static readonly CacheKey RF = CreatePermanent(nameof(RF));
 
 	public static readonly CacheKey RGB = CreatePermanent(nameof(RGB));
 
 	public static readonly CacheKey RL = CreatePermanent(nameof(RL));
-
-	public static readonly CacheKey RLEZO5oiZOa = CreatePermanent("BaseEncoding");
 
 	public static readonly CacheKey Range = CreatePermanent(nameof(Range));
 
@@ -1878,8 +1794,6 @@ internal partial class CacheKey : IEquatable<CacheKey>
 	public static readonly CacheKey Recipients = CreatePermanent(nameof(Recipients));
 
 	public static readonly CacheKey Rect = CreatePermanent(nameof(Rect));
-
-	public static readonly CacheKey Ref = CreatePermanent("ASCII85Decode");
 
 	public static readonly CacheKey Reference = CreatePermanent(nameof(Reference));
 
@@ -1892,8 +1806,6 @@ internal partial class CacheKey : IEquatable<CacheKey>
 	public static readonly CacheKey Renditions = CreatePermanent(nameof(Renditions));
 
 	public static readonly CacheKey R = CreatePermanent("R");
-
-	public static readonly CacheKey RhZZhZ3r0QV = CreatePermanent("CIDFontType2");
 
 	public static readonly CacheKey RlTb = CreatePermanent(nameof(RlTb));
 
@@ -1911,8 +1823,6 @@ internal partial class CacheKey : IEquatable<CacheKey>
 
 	public static readonly CacheKey RunLengthDecode = CreatePermanent(nameof(RunLengthDecode));
 
-	public static readonly CacheKey SIG = CreatePermanent("Sig");
-
 	public static readonly CacheKey SMask = CreatePermanent(nameof(SMask));
 
 	public static readonly CacheKey CourierBold = CreatePermanent("Courier-Bold");
@@ -1920,8 +1830,6 @@ internal partial class CacheKey : IEquatable<CacheKey>
 	public static readonly CacheKey Saturation = CreatePermanent(nameof(Saturation));
 
 	public static readonly CacheKey Scope = CreatePermanent(nameof(Scope));
-
-	public static readonly CacheKey SeCZOCrpeFb = CreatePermanent("BaseFont");
 
 	public static readonly CacheKey Perms = CreatePermanent("Perms");
 
@@ -1940,8 +1848,6 @@ internal partial class CacheKey : IEquatable<CacheKey>
 	public static readonly CacheKey Smoothness = CreatePermanent(nameof(Smoothness));
 
 	public static readonly CacheKey SM = CreatePermanent("SM");
-
-	public static readonly CacheKey SoftMask = CreatePermanent("SMask");
 
 	public static readonly CacheKey SoftMaskAlpha = CreatePermanent(nameof(SoftMaskAlpha));
 
@@ -1981,11 +1887,7 @@ internal partial class CacheKey : IEquatable<CacheKey>
 
 	public static readonly CacheKey StructTreeRoot = CreatePermanent(nameof(StructTreeRoot));
 
-	public static readonly CacheKey StructureElement = CreatePermanent("StructElem");
-
 	public static readonly CacheKey Style = CreatePermanent(nameof(Style));
-
-	public static readonly CacheKey Styles = CreatePermanent("ColorSpace");
 
 	public static readonly CacheKey SubFilter = CreatePermanent(nameof(SubFilter));
 
@@ -2001,15 +1903,11 @@ internal partial class CacheKey : IEquatable<CacheKey>
 
 	public static readonly CacheKey TBorderStyle = CreatePermanent(nameof(TBorderStyle));
 
-	public static readonly CacheKey TDeZq05mvRA = CreatePermanent("FontFile2");
-
 	public static readonly CacheKey TM = CreatePermanent(nameof(TM));
 
 	public static readonly CacheKey TPadding = CreatePermanent(nameof(TPadding));
 
 	public static readonly CacheKey TU = CreatePermanent(nameof(TU));
-
-	public static readonly CacheKey TX = CreatePermanent("Tx");
 
 	public static readonly CacheKey Table = CreatePermanent(nameof(Table));
 
@@ -2093,8 +1991,6 @@ internal partial class CacheKey : IEquatable<CacheKey>
 
 	public static readonly CacheKey Column = CreatePermanent("Column");
 
-	public static readonly CacheKey Version = CreatePermanent("V");
-
 	public static readonly CacheKey ViewerPreferences = CreatePermanent(nameof(ViewerPreferences));
 
 	public static readonly CacheKey W = CreatePermanent(nameof(W));
@@ -2110,8 +2006,6 @@ internal partial class CacheKey : IEquatable<CacheKey>
 	public static readonly CacheKey Widget = CreatePermanent(nameof(Widget));
 
 	public static readonly CacheKey Width = CreatePermanent(nameof(Width));
-
-	public static readonly CacheKey Width2 = CreatePermanent("Width");
 
 	public static readonly CacheKey Widths = CreatePermanent(nameof(Widths));
 
@@ -2139,93 +2033,35 @@ internal partial class CacheKey : IEquatable<CacheKey>
 
 	public static readonly CacheKey ZapfDingbats = CreatePermanent("ZapfDingbats");
 
-	public static readonly CacheKey YkPZSUTUNHr = CreatePermanent("FontDescriptor");
-
 	public static readonly CacheKey Ysquare = CreatePermanent(nameof(Ysquare));
 
 	public static readonly CacheKey Zero = CreatePermanent(nameof(Zero));
 
 	public static readonly CacheKey tv = CreatePermanent("tv");
 
-	public static readonly CacheKey aoMZhLl0G0G = CreatePermanent("Differences");
-
 	public static readonly CacheKey neutral = CreatePermanent("neutral");
 
 	public static readonly CacheKey div = CreatePermanent(nameof(div));
 
-	public static readonly CacheKey e2vZljAA86n = CreatePermanent("N");
-
-	public static readonly CacheKey grcZlp4vnZK = CreatePermanent("LastChar");
-
-	public static readonly CacheKey gtNZlZrqtHB = CreatePermanent("ItalicAngle");
-
-	public static readonly CacheKey hJFZSjyM3bF = CreatePermanent("Font");
-
-	public static readonly CacheKey hPjZS8UtIN8 = CreatePermanent("DW");
-
 	public static readonly CacheKey off = CreatePermanent("off");
 
-	public static readonly CacheKey i3CZOpX0nn8 = CreatePermanent("Ascent");
-
-	public static readonly CacheKey i3iZpN0NH2H = CreatePermanent("WinAnsiEncoding");
-
-	public static readonly CacheKey iAKZp09rUVy = CreatePermanent("W");
-
-	public static readonly CacheKey ikhZNuuSFv1 = CreatePermanent("Size");
-
 	public static readonly CacheKey CourierBoldOblique = CreatePermanent("Courier-BoldOblique");
-
-	public static readonly CacheKey k4WZNJGST2S = CreatePermanent("Supplement");
-
-	public static readonly CacheKey k7rZqhMhRXA = CreatePermanent("FontWeight");
-
-	public static readonly CacheKey kEEZS9Z9wMG = CreatePermanent("First");
 
 	public static readonly CacheKey LowerRoman = CreatePermanent("LowerRoman");
 
 	public static readonly CacheKey Symbol = CreatePermanent("Symbol");
 
-	public static readonly CacheKey kv5ZNFBYRBW = CreatePermanent("StemV");
-
-	public static readonly CacheKey lLZZNf8afAd = CreatePermanent("Square");
-
 	public static readonly CacheKey TimesBold = CreatePermanent("Times-Bold");
-
-	public static readonly CacheKey mNcZQfYHdHK = CreatePermanent("Type");
 
 	public static readonly CacheKey HelveticaOblique = CreatePermanent("Helvetica-Oblique");
 
-	public static readonly CacheKey myKZhDYMofv = CreatePermanent("Descent");
-
-	public static readonly CacheKey nYgZhSsKj9m = CreatePermanent("CIDToGIDMap");
-
 	public static readonly CacheKey TwoPageRight = CreatePermanent("TwoPageRight");
-
-	public static readonly CacheKey oGRZSR99tZR = CreatePermanent("FirstChar");
-
-	public static readonly CacheKey oHfZSa8SoAV = CreatePermanent("Encoding");
-
-	public static readonly CacheKey pBZZQxO3cDi = CreatePermanent("MMType1");
 
 	public static readonly CacheKey Circle = CreatePermanent("Circle");
 
 	public static readonly CacheKey Decimal = CreatePermanent("Decimal");
 
-	public static readonly CacheKey qaEZNG7fCLG = CreatePermanent("Saturation");
-
-	public static readonly CacheKey qftZQGKS9ET = CreatePermanent("ToUnicode");
-
 	public static readonly CacheKey cb = CreatePermanent("cb");
-
-	public static readonly CacheKey s7WZQTD89Lw = CreatePermanent("Type0");
-
-	public static readonly CacheKey sIbZqnwqeRH = CreatePermanent("Identity-V");
-
-	public static readonly CacheKey sLPZh0ca3Ql = CreatePermanent("CIDFontType0");
-
-	public static readonly CacheKey sSqZp2e1Bum = CreatePermanent("Widths");
-
-	public static readonly CacheKey tw5Z2PAvsV2 = CreatePermanent("Registry");
 
 	public static readonly CacheKey Row = CreatePermanent("Row");
 

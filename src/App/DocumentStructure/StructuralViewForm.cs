@@ -374,7 +374,7 @@ namespace App.DocumentStructure
                         }
 
                         CacheKey subtype = parWidgt.Format.Value.Symbol;
-                        if (subtype == CacheKey.TX)
+                        if (subtype == CacheKey.Tx)
                         {
                             // Missing flags count as 0. With bit 65536 set, the text field gets
                             // icon 56 whatever bit 32768 holds. Otherwise bit 32768 picks 60 when
@@ -395,11 +395,11 @@ namespace App.DocumentStructure
                             }
 
                         }
-                        else if (subtype == CacheKey.BTN)
+                        else if (subtype == CacheKey.Btn)
                         {
                             num = 62;
                         }
-                        else if (subtype == CacheKey.CH)
+                        else if (subtype == CacheKey.Ch)
                         {
                             // For choice fields, bit 131072 set gives icon 58, otherwise 59;
                             // missing flags count as 0 and give 59.
@@ -412,7 +412,7 @@ namespace App.DocumentStructure
                                 num = 59;
                             }
                         }
-                        else if (subtype == CacheKey.SIG)
+                        else if (subtype == CacheKey.Sig)
                         {
                             num = 61;
                         }

@@ -42,11 +42,11 @@ namespace Crypto.Engines
         {
             get
             {
-                return GetRootRecord().GetString(App.Caching2.CacheKey.OwnerKey);
+                return GetRootRecord().GetString(App.Caching2.CacheKey.O);
             }
             set
             {
-                GetRootRecord().SetChild(App.Caching2.CacheKey.OwnerKey, value);
+                GetRootRecord().SetChild(App.Caching2.CacheKey.O, value);
             }
         }
 
@@ -87,18 +87,17 @@ namespace Crypto.Engines
         }
 
         /// <summary>
-        /// The permissions value is stored under the Primary key rather than one named for
-        /// permissions, so code reading the dictionary directly has to use that key.
+        /// The permissions value is stored under the P key.
         /// </summary>
         public PdfInteger Permissions
         {
             get
             {
-                return GetRootRecord().GetInteger(App.Caching2.CacheKey.Primary);
+                return GetRootRecord().GetInteger(App.Caching2.CacheKey.P);
             }
             set
             {
-                GetRootRecord().SetChild(App.Caching2.CacheKey.Primary, value);
+                GetRootRecord().SetChild(App.Caching2.CacheKey.P, value);
             }
         }
 

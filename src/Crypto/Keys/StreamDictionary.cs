@@ -62,7 +62,7 @@ namespace Crypto.Keys
             {
                 // Read through the same accessor that Length and the encryption permissions use,
                 // so all three share one lookup path for numeric entries.
-                NumericNode val = GetRootRecord().GetInteger(App.Caching2.CacheKey.Version);
+                NumericNode val = GetRootRecord().GetInteger(App.Caching2.CacheKey.V);
                 if (val != null)
                 {
                     return NumberNode.CreateFromPOS(val);
@@ -71,7 +71,7 @@ namespace Crypto.Keys
             }
             set
             {
-                GetRootRecord().SetChild(App.Caching2.CacheKey.Version, value?.GetDictionary());
+                GetRootRecord().SetChild(App.Caching2.CacheKey.V, value?.GetDictionary());
             }
         }
 

@@ -35,7 +35,7 @@ namespace Document.Lists {
                     return null;
                 }
                 CacheKey symbol = GetSettings().ListNumbering.Value.Symbol;
-                if (symbol == CacheKey.J8RZ20PibSm) {
+                if (symbol == CacheKey.None) {
                     return ListNumbering2.None;
                 }
                 if (symbol == CacheKey.Disc) {
@@ -44,7 +44,7 @@ namespace Document.Lists {
                 if (symbol == CacheKey.Circle) {
                     return ListNumbering2.Circle;
                 }
-                if (symbol == CacheKey.lLZZNf8afAd) {
+                if (symbol == CacheKey.Square) {
                     return ListNumbering2.Square;
                 }
                 if (symbol == CacheKey.Decimal) {
@@ -80,7 +80,7 @@ namespace Document.Lists {
                 // unchanged.
                 switch (value.Value) {
                 case ListNumbering2.None:
-                    GetSettings().ListNumbering = NameWrapper.FromKey(CacheKey.J8RZ20PibSm);
+                    GetSettings().ListNumbering = NameWrapper.FromKey(CacheKey.None);
                     break;
                 case ListNumbering2.Disc:
                     GetSettings().ListNumbering = NameWrapper.FromKey(CacheKey.Disc);
@@ -89,7 +89,7 @@ namespace Document.Lists {
                     GetSettings().ListNumbering = NameWrapper.FromKey(CacheKey.Circle);
                     break;
                 case ListNumbering2.Square:
-                    GetSettings().ListNumbering = NameWrapper.FromKey(CacheKey.lLZZNf8afAd);
+                    GetSettings().ListNumbering = NameWrapper.FromKey(CacheKey.Square);
                     break;
                 case ListNumbering2.Decimal:
                     GetSettings().ListNumbering = NameWrapper.FromKey(CacheKey.Decimal);

@@ -101,7 +101,7 @@ namespace Objects.Arrays
 			case PdfTypeCode.StrokeAlpha:
 				return CacheKey.CA;
 			case PdfTypeCode.NonstrokingAlpha:
-				return CacheKey.NonstrokingAlpha;
+				return CacheKey.ca;
 			case PdfTypeCode.MiterLimit:
 				return CacheKey.MiterLimit;
 			case PdfTypeCode.Flatness:

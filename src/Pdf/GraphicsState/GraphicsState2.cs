@@ -496,7 +496,7 @@ namespace Pdf.GraphicsState
             get
             {
                 // Here the special name is None, not Default.
-                Tree.Core.TreeNode node = GetRootRecord().GetChild(CacheKey.SoftMask);
+                Tree.Core.TreeNode node = GetRootRecord().GetChild(CacheKey.SMask);
                 if (node == null)
                     return null;
                 if (node.IsIndexed() && node.AsIndexed().Symbol == CacheKey.None)
@@ -513,7 +513,7 @@ namespace Pdf.GraphicsState
 
             set
             {
-                GetRootRecord().SetChild(CacheKey.SoftMask, value?.GetDictionary());
+                GetRootRecord().SetChild(CacheKey.SMask, value?.GetDictionary());
             }
         }
 

@@ -23,7 +23,7 @@ namespace Rendering.Text {
             SetOffset2(0d);
             SetScale(1d);
             SetUnderlined(false);
-            Font = Pdf.Fonts.Encoded.Type1FontFactory.CreateFromBounds(App.Caching2.CacheKey.Helvetica, App.Caching2.CacheKey.i3iZpN0NH2H);
+            Font = Pdf.Fonts.Encoded.Type1FontFactory.CreateFromBounds(App.Caching2.CacheKey.Helvetica, App.Caching2.CacheKey.WinAnsiEncoding);
         }
 
         public TextStyle(FontModels.FontBase font) : base(false) {
