@@ -18,23 +18,23 @@ namespace CodecFactories
         /// </summary>
         public static IStreamCodec CreateCodec(DeclarationNode declaration)
         {
-            if (declaration.Name.Symbol == ElementKind.tFTZ7Ipoe14.Symbol)
+            if (declaration.Name.Symbol == ElementKind.FlateDecode.Symbol)
             {
                 return new DeflateCodec(declaration.GetValue());
             }
-            if (declaration.Name.Symbol == ElementKind.Ref.Symbol)
+            if (declaration.Name.Symbol == ElementKind.ASCII85Decode.Symbol)
             {
                 return new Ascii85Filter();
             }
-            if (declaration.Name.Symbol == ElementKind.Out.Symbol)
+            if (declaration.Name.Symbol == ElementKind.ASCIIHexDecode.Symbol)
             {
                 return new AsciiHexFilter();
             }
-            if (declaration.Name.Symbol == ElementKind.Params.Symbol)
+            if (declaration.Name.Symbol == ElementKind.LZWDecode.Symbol)
             {
                 return new TransformCodec(declaration.GetValue());
             }
-            if (declaration.Name.Symbol == ElementKind.This.Symbol)
+            if (declaration.Name.Symbol == ElementKind.Crypt.Symbol)
             {
                 return new RawCodec(declaration.GetValue());
             }

@@ -253,7 +253,7 @@ namespace FontSubsetting2
             }
 
             PdfStreams2.PdfEncodedStream fontFileStream = new PdfStreams2.PdfEncodedStream(outStream.ToChunkedArray(),
-                          new Bindings.DeclarationNode(Symbols.ElementKind.tFTZ7Ipoe14));
+                          new Bindings.DeclarationNode(Symbols.ElementKind.FlateDecode));
             // When qXmOOND0ZCj is true, only a Subtype is set, chosen by includeDW. Otherwise the
             // byte length of the written data is stored.
             if (font.IsCffFont())
@@ -563,7 +563,7 @@ namespace FontSubsetting2
             byte[] data = Encoding.ASCII.GetBytes(cmap.ToString());
             Crypto.Core.ChunkedByteArray buffer = new Crypto.Core.ChunkedByteArray((long)data.Length);
             Crypto.Core.ChunkedByteArray.CopyFrom(data, 0, buffer, 0L, data.Length);
-            return new PdfStreams2.PdfEncodedStream(buffer, new Bindings.DeclarationNode(Symbols.ElementKind.tFTZ7Ipoe14));
+            return new PdfStreams2.PdfEncodedStream(buffer, new Bindings.DeclarationNode(Symbols.ElementKind.FlateDecode));
         }
 
         public GlyphSubsetter()

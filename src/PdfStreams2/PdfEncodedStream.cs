@@ -241,10 +241,10 @@ internal partial class PdfEncodedStream : Tree.Core.TreeNode
          {
             var  filters    = GetFilters();
             decodedData = GetEncodedData();
-            // When the first filter is the This kind, decryption is left to that filter instead of
+            // When the first filter is the Crypt kind, decryption is left to that filter instead of
             // being done here.
-            bool                     firstIsSelf  = filters != null && filters.Length != 0 && filters[0].Name.Symbol == ElementKind.This.Symbol;
-            if (securityHandler != null && !firstIsSelf)
+            bool                     firstIsCrypt  = filters != null && filters.Length != 0 && filters[0].Name.Symbol == ElementKind.Crypt.Symbol;
+            if (securityHandler != null && !firstIsCrypt)
             {
                if (!Parent.IsContext())
                {
@@ -329,7 +329,7 @@ internal partial class PdfEncodedStream : Tree.Core.TreeNode
       }
 
       // encrypt
-      if (securityHandler != null && filters is {Length: > 0} && (object)filters[0].Name == (object)ElementKind.This)
+      if (securityHandler != null && filters is {Length: > 0} && (object)filters[0].Name == (object)ElementKind.Crypt)
       {
          if (!Parent.IsContext())
          {

@@ -12,15 +12,15 @@ namespace Symbols
 
 		public static readonly ElementKind None;
 
-		public static readonly ElementKind Ref;
+		public static readonly ElementKind ASCII85Decode;
 
-		public static readonly ElementKind Out;
+		public static readonly ElementKind ASCIIHexDecode;
 
-		public static readonly ElementKind Params;
+		public static readonly ElementKind LZWDecode;
 
-		public static readonly ElementKind This;
+		public static readonly ElementKind Crypt;
 
-		public static readonly ElementKind tFTZ7Ipoe14;
+		public static readonly ElementKind FlateDecode;
 
 		public static readonly ElementKind Default;
 
@@ -41,16 +41,16 @@ namespace Symbols
 		static ElementKind()
 		{
 			None = new ElementKind(CacheKey.None);
-			Ref = new ElementKind(CacheKey.ASCII85Decode);
-			Out = new ElementKind(CacheKey.ASCIIHexDecode);
-			Params = new ElementKind(CacheKey.LZWDecode);
-			This = new ElementKind(CacheKey.Crypt);
+			ASCII85Decode = new ElementKind(CacheKey.ASCII85Decode);
+			ASCIIHexDecode = new ElementKind(CacheKey.ASCIIHexDecode);
+			LZWDecode = new ElementKind(CacheKey.LZWDecode);
+			Crypt = new ElementKind(CacheKey.Crypt);
 			// The kinds that new streams are created with all compress with Flate, the one codec
-			// that the codec factory maps tFTZ7Ipoe14 to.
-			tFTZ7Ipoe14 = new ElementKind(CacheKey.FlateDecode);
-			Default = tFTZ7Ipoe14;
-			Dictionary = tFTZ7Ipoe14;
-			Stream = tFTZ7Ipoe14;
+			// that the codec factory maps FlateDecode to.
+			FlateDecode = new ElementKind(CacheKey.FlateDecode);
+			Default = FlateDecode;
+			Dictionary = FlateDecode;
+			Stream = FlateDecode;
 		}
 	}
 }

@@ -28,7 +28,7 @@ public class StreamTests
     public void FlateStreamWithPredictorDecodesWhatItEncoded()
     {
         var rows = Enumerable.Range(0, 400).SelectMany(i => new byte[] { 1, (byte)(i >> 8), (byte)i, 0 }).ToArray();
-        var written = new PdfEncodedStream(Chunks.Of(rows), new DeclarationNode(ElementKind.tFTZ7Ipoe14, PredictorParameters(12, 4)));
+        var written = new PdfEncodedStream(Chunks.Of(rows), new DeclarationNode(ElementKind.FlateDecode, PredictorParameters(12, 4)));
         var dictionary = written.GetStreamDictionary();
         var encoded = written.GetEncodedData();
 
