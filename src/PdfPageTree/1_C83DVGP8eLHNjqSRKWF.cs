@@ -275,7 +275,7 @@ namespace PdfPageTree
 				return global::TabOrders.TabOrder.None;
 			}
 			global::App.Caching2.CacheKey symbol = this.GetPageContent().Tabs.Value.Symbol;
-			if (symbol == global::App.Caching2.CacheKey.R)
+			if (symbol == global::App.Caching2.CacheKey.Revision)
 			{
 				return global::TabOrders.TabOrder.Row;
 			}
@@ -312,7 +312,7 @@ namespace PdfPageTree
 				this.GetPageContent().Tabs = null;
 				return;
 			case global::TabOrders.TabOrder.Row:
-				this.GetPageContent().Tabs = global::Naming.NameWrapper.FromKey(global::App.Caching2.CacheKey.R);
+				this.GetPageContent().Tabs = global::Naming.NameWrapper.FromKey(global::App.Caching2.CacheKey.Revision);
 				return;
 			case global::TabOrders.TabOrder.Structure:
 				this.GetPageContent().Tabs = global::Naming.NameWrapper.FromKey(global::App.Caching2.CacheKey.S);

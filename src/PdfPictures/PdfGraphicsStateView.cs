@@ -92,7 +92,7 @@ namespace PdfPictures
             get
             {
                 // Read untyped because the entry may be a name or a function.
-                Tree.Core.TreeNode node = GetStream().GetStreamDictionary().GetChild(CacheKey.TR);
+                Tree.Core.TreeNode node = GetStream().GetStreamDictionary().GetChild(CacheKey.TransferFunction);
                 if (node == null) return null;
 
                 // An Identity name is wrapped as a name; every other node is treated as a
@@ -104,7 +104,7 @@ namespace PdfPictures
             set
             {
                 // A null value is passed straight to SetChild to clear the entry.
-                GetStream().GetStreamDictionary().SetChild(CacheKey.TR, value?.GetDictionary());
+                GetStream().GetStreamDictionary().SetChild(CacheKey.TransferFunction, value?.GetDictionary());
             }
         }
     }

@@ -130,7 +130,7 @@ namespace PdfShapes
             {
                 // The entry may be either a name or a function object, so the node is read untyped
                 // first.
-                Tree.Core.TreeNode node = BackingStream().GetStreamDictionary().GetChild(CacheKey.TR);
+                Tree.Core.TreeNode node = BackingStream().GetStreamDictionary().GetChild(CacheKey.TransferFunction);
                 if (node == null) return null;
 
                 // Only the Identity name is returned as a name wrapper; any other node, including
@@ -141,7 +141,7 @@ namespace PdfShapes
 
             set
             {
-                BackingStream().GetStreamDictionary().SetChild(CacheKey.TR, value?.GetDictionary());
+                BackingStream().GetStreamDictionary().SetChild(CacheKey.TransferFunction, value?.GetDictionary());
             }
         }
     }

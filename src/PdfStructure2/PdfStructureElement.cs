@@ -76,9 +76,9 @@ namespace PdfStructure2
         {
             get
             {
-                // The Stm entry is looked up as an encoded stream; when it is missing, null is
+                // The Stream entry is looked up as an encoded stream; when it is missing, null is
                 // returned.
-                PdfStreams2.PdfEncodedStream stream = GetRootRecord().GetStream(CacheKey.Stm);
+                PdfStreams2.PdfEncodedStream stream = GetRootRecord().GetStream(CacheKey.Stream);
                 if (stream == null)
                 {
                     return null;
@@ -96,7 +96,7 @@ namespace PdfStructure2
             set
             {
                 // The setter stores any stream node, unlike the getter, which filters by subtype.
-                GetRootRecord().SetChild(CacheKey.Stm, value?.GetDictionary());
+                GetRootRecord().SetChild(CacheKey.Stream, value?.GetDictionary());
             }
         }
 

@@ -1117,7 +1117,7 @@ internal partial class CacheKey : IEquatable<CacheKey>
 
 	public static readonly CacheKey After = CreatePermanent(nameof(After));
 
-	public static readonly CacheKey AIS = CreatePermanent("AIS");
+	public static readonly CacheKey AlphaIsShape = CreatePermanent("AIS");
 
 	public static readonly CacheKey Alt = CreatePermanent(nameof(Alt));
 
@@ -1167,9 +1167,9 @@ internal partial class CacheKey : IEquatable<CacheKey>
 
 	public static readonly CacheKey BitsPerSample = CreatePermanent(nameof(BitsPerSample));
 
-	public static readonly CacheKey BG = CreatePermanent("BG");
+	public static readonly CacheKey BlackGeneration = CreatePermanent("BG");
 
-	public static readonly CacheKey BG2 = CreatePermanent("BG2");
+	public static readonly CacheKey BlackGeneration2 = CreatePermanent("BG2");
 
 	public static readonly CacheKey BleedBox = CreatePermanent(nameof(BleedBox));
 
@@ -1363,7 +1363,7 @@ internal partial class CacheKey : IEquatable<CacheKey>
 
 	public static readonly CacheKey EmbeddedFiles = CreatePermanent(nameof(EmbeddedFiles));
 
-	public static readonly CacheKey EFF = CreatePermanent("EFF");
+	public static readonly CacheKey EmbeddedFilter = CreatePermanent("EFF");
 
 	public static readonly CacheKey Empty = CreatePermanent(nameof(Empty));
 
@@ -1399,7 +1399,7 @@ internal partial class CacheKey : IEquatable<CacheKey>
 
 	public static readonly CacheKey Filespec = CreatePermanent(nameof(Filespec));
 
-	public static readonly CacheKey ca = CreatePermanent("ca");
+	public static readonly CacheKey FillAlpha = CreatePermanent("ca");
 
 	public static readonly CacheKey Filter = CreatePermanent(nameof(Filter));
 
@@ -1417,7 +1417,7 @@ internal partial class CacheKey : IEquatable<CacheKey>
 
 	public static readonly CacheKey Flatness = CreatePermanent(nameof(Flatness));
 
-	public static readonly CacheKey FL = CreatePermanent("FL");
+	public static readonly CacheKey FlatnessTolerance = CreatePermanent("FL");
 
 	public static readonly CacheKey Font = CreatePermanent(nameof(Font));
 
@@ -1715,13 +1715,13 @@ internal partial class CacheKey : IEquatable<CacheKey>
 
 	public static readonly CacheKey Ordering = CreatePermanent(nameof(Ordering));
 
-	public static readonly CacheKey op = CreatePermanent("op");
+	public static readonly CacheKey OverprintFill = CreatePermanent("op");
 
 	public static readonly CacheKey OverprintMode = CreatePermanent(nameof(OverprintMode));
 
-	public static readonly CacheKey OP = CreatePermanent("OP");
+	public static readonly CacheKey OverprintStroke = CreatePermanent("OP");
 
-	public static readonly CacheKey OE = CreatePermanent("OE");
+	public static readonly CacheKey OwnerEncryptionKey = CreatePermanent("OE");
 
 	public static readonly CacheKey P = CreatePermanent(nameof(P));
 
@@ -1805,7 +1805,7 @@ internal partial class CacheKey : IEquatable<CacheKey>
 
 	public static readonly CacheKey Renditions = CreatePermanent(nameof(Renditions));
 
-	public static readonly CacheKey R = CreatePermanent("R");
+	public static readonly CacheKey Revision = CreatePermanent("R");
 
 	public static readonly CacheKey RlTb = CreatePermanent(nameof(RlTb));
 
@@ -1847,7 +1847,7 @@ internal partial class CacheKey : IEquatable<CacheKey>
 
 	public static readonly CacheKey Smoothness = CreatePermanent(nameof(Smoothness));
 
-	public static readonly CacheKey SM = CreatePermanent("SM");
+	public static readonly CacheKey SmoothnessTolerance = CreatePermanent("SM");
 
 	public static readonly CacheKey SoftMaskAlpha = CreatePermanent(nameof(SoftMaskAlpha));
 
@@ -1871,17 +1871,17 @@ internal partial class CacheKey : IEquatable<CacheKey>
 
 	public static readonly CacheKey StemV = CreatePermanent(nameof(StemV));
 
-	public static readonly CacheKey Stm = CreatePermanent("Stm");
+	public static readonly CacheKey Stream = CreatePermanent("Stm");
 
-	public static readonly CacheKey StmF = CreatePermanent("StmF");
+	public static readonly CacheKey StreamFilter = CreatePermanent("StmF");
 
-	public static readonly CacheKey StrF = CreatePermanent("StrF");
+	public static readonly CacheKey StringFilter = CreatePermanent("StrF");
 
 	public static readonly CacheKey Stroke = CreatePermanent(nameof(Stroke));
 
-	public static readonly CacheKey SA = CreatePermanent("SA");
+	public static readonly CacheKey StrokeAdjustment = CreatePermanent("SA");
 
-	public static readonly CacheKey CA = CreatePermanent("CA");
+	public static readonly CacheKey StrokeAlpha = CreatePermanent("CA");
 
 	public static readonly CacheKey StructElem = CreatePermanent(nameof(StructElem));
 
@@ -1943,9 +1943,9 @@ internal partial class CacheKey : IEquatable<CacheKey>
 
 	public static readonly CacheKey Transfer = CreatePermanent(nameof(Transfer));
 
-	public static readonly CacheKey TR = CreatePermanent("TR");
+	public static readonly CacheKey TransferFunction = CreatePermanent("TR");
 
-	public static readonly CacheKey TR2 = CreatePermanent("TR2");
+	public static readonly CacheKey TransferFunction2 = CreatePermanent("TR2");
 
 	public static readonly CacheKey Trapped = CreatePermanent(nameof(Trapped));
 
@@ -1971,9 +1971,9 @@ internal partial class CacheKey : IEquatable<CacheKey>
 
 	public static readonly CacheKey TwoColumnLeft = CreatePermanent("TwoColumnLeft");
 
-	public static readonly CacheKey UCR = CreatePermanent("UCR");
+	public static readonly CacheKey UndercolorRemoval = CreatePermanent("UCR");
 
-	public static readonly CacheKey UCR2 = CreatePermanent("UCR2");
+	public static readonly CacheKey UndercolorRemoval2 = CreatePermanent("UCR2");
 
 	public static readonly CacheKey Unix = CreatePermanent(nameof(Unix));
 
@@ -1981,9 +1981,9 @@ internal partial class CacheKey : IEquatable<CacheKey>
 
 	public static readonly CacheKey UseCMap = CreatePermanent(nameof(UseCMap));
 
-	public static readonly CacheKey UE = CreatePermanent("UE");
+	public static readonly CacheKey UserEncryptionKey = CreatePermanent("UE");
 
-	public static readonly CacheKey U = CreatePermanent("U");
+	public static readonly CacheKey UserKey = CreatePermanent("U");
 
 	public static readonly CacheKey UserProperties = CreatePermanent(nameof(UserProperties));
 

@@ -382,7 +382,7 @@ GetDictionary2 ()
 public Model3.PdfObject TransferFunction {
 get {
 Tree.Core.TreeNode a = GetDictionary2 ()
-.GetChild (App.Caching2.CacheKey.TR);
+.GetChild (App.Caching2.CacheKey.TransferFunction);
 if (a == null)
 return null;
 // A transfer function given as the Identity name is wrapped as a name, and any other value goes to
@@ -393,7 +393,7 @@ return PdfFunctions.PdfFunction.CreateFromPOS (a);
 } 
 set {
 GetDictionary2 ()
-.SetChild (App.Caching2.CacheKey.TR, value?.GetDictionary ());
+.SetChild (App.Caching2.CacheKey.TransferFunction, value?.GetDictionary ());
 } 
 }
 } 
@@ -490,7 +490,7 @@ public Model3.PdfObject TransferFunction {
 get {
 Tree.Core.TreeNode a = GetStream ()
 .GetStreamDictionary ()
-.GetChild (App.Caching2.CacheKey.TR);
+.GetChild (App.Caching2.CacheKey.TransferFunction);
 if (a == null)
 return null;
 // As in the dictionary form, only the Identity name bypasses the function factory.
@@ -501,7 +501,7 @@ return PdfFunctions.PdfFunction.CreateFromPOS (a);
 set {
 GetStream ()
 .GetStreamDictionary ()
-.SetChild (App.Caching2.CacheKey.TR, value?.GetDictionary ());
+.SetChild (App.Caching2.CacheKey.TransferFunction, value?.GetDictionary ());
 } 
 }
 } 

@@ -30,11 +30,11 @@ namespace Crypto.Engines
         {
             get
             {
-                return GetRootRecord().GetNumber(App.Caching2.CacheKey.R);
+                return GetRootRecord().GetNumber(App.Caching2.CacheKey.Revision);
             }
             set
             {
-                GetRootRecord().SetChild(App.Caching2.CacheKey.R, value);
+                GetRootRecord().SetChild(App.Caching2.CacheKey.Revision, value);
             }
         }
 
@@ -54,11 +54,11 @@ namespace Crypto.Engines
         {
             get
             {
-                return GetRootRecord().GetString(App.Caching2.CacheKey.OE);
+                return GetRootRecord().GetString(App.Caching2.CacheKey.OwnerEncryptionKey);
             }
             set
             {
-                GetRootRecord().SetChild(App.Caching2.CacheKey.OE, value);
+                GetRootRecord().SetChild(App.Caching2.CacheKey.OwnerEncryptionKey, value);
             }
         }
 
@@ -66,11 +66,11 @@ namespace Crypto.Engines
         {
             get
             {
-                return GetRootRecord().GetString(App.Caching2.CacheKey.U);
+                return GetRootRecord().GetString(App.Caching2.CacheKey.UserKey);
             }
             set
             {
-                GetRootRecord().SetChild(App.Caching2.CacheKey.U, value);
+                GetRootRecord().SetChild(App.Caching2.CacheKey.UserKey, value);
             }
         }
 
@@ -78,11 +78,11 @@ namespace Crypto.Engines
         {
             get
             {
-                return GetRootRecord().GetString(App.Caching2.CacheKey.UE);
+                return GetRootRecord().GetString(App.Caching2.CacheKey.UserEncryptionKey);
             }
             set
             {
-                GetRootRecord().SetChild(App.Caching2.CacheKey.UE, value);
+                GetRootRecord().SetChild(App.Caching2.CacheKey.UserEncryptionKey, value);
             }
         }
 

@@ -121,11 +121,11 @@ namespace Crypto.Keys
         {
             get
             {
-                return GetRootRecord().GetName(App.Caching2.CacheKey.StmF);
+                return GetRootRecord().GetName(App.Caching2.CacheKey.StreamFilter);
             }
             set
             {
-                GetRootRecord().SetChild(App.Caching2.CacheKey.StmF, value);
+                GetRootRecord().SetChild(App.Caching2.CacheKey.StreamFilter, value);
             }
         }
 
@@ -133,11 +133,11 @@ namespace Crypto.Keys
         {
             get
             {
-                return GetRootRecord().GetName(App.Caching2.CacheKey.StrF);
+                return GetRootRecord().GetName(App.Caching2.CacheKey.StringFilter);
             }
             set
             {
-                GetRootRecord().SetChild(App.Caching2.CacheKey.StrF, value);
+                GetRootRecord().SetChild(App.Caching2.CacheKey.StringFilter, value);
             }
         }
 
@@ -145,11 +145,11 @@ namespace Crypto.Keys
         {
             get
             {
-                return GetRootRecord().GetName(App.Caching2.CacheKey.EFF);
+                return GetRootRecord().GetName(App.Caching2.CacheKey.EmbeddedFilter);
             }
             set
             {
-                GetRootRecord().SetChild(App.Caching2.CacheKey.EFF, value);
+                GetRootRecord().SetChild(App.Caching2.CacheKey.EmbeddedFilter, value);
             }
         }
 

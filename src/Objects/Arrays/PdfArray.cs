@@ -99,9 +99,9 @@ namespace Objects.Arrays
 			case PdfTypeCode._Stroke:
 				return CacheKey.Stroke;
 			case PdfTypeCode.StrokeAlpha:
-				return CacheKey.CA;
+				return CacheKey.StrokeAlpha;
 			case PdfTypeCode.NonstrokingAlpha:
-				return CacheKey.ca;
+				return CacheKey.FillAlpha;
 			case PdfTypeCode.MiterLimit:
 				return CacheKey.MiterLimit;
 			case PdfTypeCode.Flatness:

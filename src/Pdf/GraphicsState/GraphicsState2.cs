@@ -215,7 +215,7 @@ namespace Pdf.GraphicsState
             get
             {
                 // Boolean entries are read through GetBoolean, which returns BooleanNode.
-                BooleanNode flag = GetRootRecord().GetBoolean(CacheKey.OP);
+                BooleanNode flag = GetRootRecord().GetBoolean(CacheKey.OverprintStroke);
                 if (flag != null)
                 {
                     return PdfBooleanObject.CreateFromPOS(flag);
@@ -228,7 +228,7 @@ namespace Pdf.GraphicsState
 
             set
             {
-                GetRootRecord().SetChild(CacheKey.OP, value?.GetDictionary());
+                GetRootRecord().SetChild(CacheKey.OverprintStroke, value?.GetDictionary());
             }
         }
 
@@ -236,7 +236,7 @@ namespace Pdf.GraphicsState
         {
             get
             {
-                BooleanNode flag = GetRootRecord().GetBoolean(CacheKey.op);
+                BooleanNode flag = GetRootRecord().GetBoolean(CacheKey.OverprintFill);
                 if (flag != null)
                 {
                     return PdfBooleanObject.CreateFromPOS(flag);
@@ -249,7 +249,7 @@ namespace Pdf.GraphicsState
 
             set
             {
-                GetRootRecord().SetChild(CacheKey.op, value?.GetDictionary());
+                GetRootRecord().SetChild(CacheKey.OverprintFill, value?.GetDictionary());
             }
         }
 
@@ -298,15 +298,15 @@ namespace Pdf.GraphicsState
 
 		/// <summary>
 		/// The value is either the Default name or a function. Reading falls back from
-		/// BG to BG2 when the first key is absent, so the first key wins
-		/// if both exist. Writing only sets BG, so a value stored under
-		/// BG2 stays visible through the getter until BG is set.
+		/// BlackGeneration to BlackGeneration2 when the first key is absent, so the first key wins
+		/// if both exist. Writing only sets BlackGeneration, so a value stored under
+		/// BlackGeneration2 stays visible through the getter until BlackGeneration is set.
 		/// </summary>
 		public PdfObject BlackGeneration
 		{
             get
             {
-                Tree.Core.TreeNode node = GetRootRecord().GetChild(CacheKey.BG) ?? GetRootRecord().GetChild(CacheKey.BG2);
+                Tree.Core.TreeNode node = GetRootRecord().GetChild(CacheKey.BlackGeneration) ?? GetRootRecord().GetChild(CacheKey.BlackGeneration2);
                 if (node == null)
                     return null;
                 // Only a name equal to Default is returned as a name. Any other node, including
@@ -323,7 +323,7 @@ namespace Pdf.GraphicsState
 
             set
             {
-                GetRootRecord().SetChild(CacheKey.BG, value?.GetDictionary());
+                GetRootRecord().SetChild(CacheKey.BlackGeneration, value?.GetDictionary());
             }
         }
 
@@ -331,9 +331,9 @@ namespace Pdf.GraphicsState
         {
             get
             {
-                // Same precedence as BlackGeneration: UCR is preferred and
-                // UCR2 is the fallback. The setter writes only the first key.
-                Tree.Core.TreeNode node = GetRootRecord().GetChild(CacheKey.UCR) ?? GetRootRecord().GetChild(CacheKey.UCR2);
+                // Same precedence as BlackGeneration: UndercolorRemoval is preferred and
+                // UndercolorRemoval2 is the fallback. The setter writes only the first key.
+                Tree.Core.TreeNode node = GetRootRecord().GetChild(CacheKey.UndercolorRemoval) ?? GetRootRecord().GetChild(CacheKey.UndercolorRemoval2);
                 if (node == null)
                     return null;
 				if (node.IsIndexed() && node.AsIndexed().Symbol == CacheKey.Default)
@@ -348,12 +348,12 @@ namespace Pdf.GraphicsState
 
             set
             {
-                GetRootRecord().SetChild(CacheKey.UCR, value?.GetDictionary());
+                GetRootRecord().SetChild(CacheKey.UndercolorRemoval, value?.GetDictionary());
             }
         }
 
         /// <summary>
-        /// Same precedence rule, with TR preferred over TR2.
+        /// Same precedence rule, with TransferFunction preferred over TransferFunction2.
         /// Non-Default values are wrapped as FunctionDictionary rather than PdfFunction, unlike the
         /// two entries above.
         /// </summary>
@@ -361,7 +361,7 @@ namespace Pdf.GraphicsState
         {
             get
             {
-                Tree.Core.TreeNode node = GetRootRecord().GetChild(CacheKey.TR) ?? GetRootRecord().GetChild(CacheKey.TR2);
+                Tree.Core.TreeNode node = GetRootRecord().GetChild(CacheKey.TransferFunction) ?? GetRootRecord().GetChild(CacheKey.TransferFunction2);
                 if (node == null)
                     return null;
                 if (node.IsIndexed() && node.AsIndexed().Symbol == CacheKey.Default)
@@ -376,7 +376,7 @@ namespace Pdf.GraphicsState
 
             set
             {
-                GetRootRecord().SetChild(CacheKey.TR, value?.GetDictionary());
+                GetRootRecord().SetChild(CacheKey.TransferFunction, value?.GetDictionary());
             }
         }
 
@@ -409,7 +409,7 @@ namespace Pdf.GraphicsState
         {
             get
             {
-                NumericNode number = GetRootRecord().GetNumber(CacheKey.FL);
+                NumericNode number = GetRootRecord().GetNumber(CacheKey.FlatnessTolerance);
                 if (number != null)
                 {
                     return NumberNode.CreateFromPOS(number);
@@ -422,7 +422,7 @@ namespace Pdf.GraphicsState
 
             set
             {
-                GetRootRecord().SetChild(CacheKey.FL, value?.GetDictionary());
+                GetRootRecord().SetChild(CacheKey.FlatnessTolerance, value?.GetDictionary());
             }
         }
 
@@ -430,7 +430,7 @@ namespace Pdf.GraphicsState
         {
             get
             {
-                NumericNode number = GetRootRecord().GetNumber(CacheKey.SM);
+                NumericNode number = GetRootRecord().GetNumber(CacheKey.SmoothnessTolerance);
                 if (number != null)
                 {
                     return NumberNode.CreateFromPOS(number);
@@ -443,7 +443,7 @@ namespace Pdf.GraphicsState
 
             set
             {
-                GetRootRecord().SetChild(CacheKey.SM, value?.GetDictionary());
+                GetRootRecord().SetChild(CacheKey.SmoothnessTolerance, value?.GetDictionary());
             }
         }
 
@@ -451,7 +451,7 @@ namespace Pdf.GraphicsState
         {
             get
             {
-                BooleanNode flag = GetRootRecord().GetBoolean(CacheKey.SA);
+                BooleanNode flag = GetRootRecord().GetBoolean(CacheKey.StrokeAdjustment);
                 if (flag != null)
                 {
                     return PdfBooleanObject.CreateFromPOS(flag);
@@ -464,7 +464,7 @@ namespace Pdf.GraphicsState
 
             set
             {
-                GetRootRecord().SetChild(CacheKey.SA, value?.GetDictionary());
+                GetRootRecord().SetChild(CacheKey.StrokeAdjustment, value?.GetDictionary());
             }
         }
 
@@ -521,7 +521,7 @@ namespace Pdf.GraphicsState
         {
             get
             {
-                NumericNode number = GetRootRecord().GetNumber(CacheKey.CA);
+                NumericNode number = GetRootRecord().GetNumber(CacheKey.StrokeAlpha);
                 if (number != null)
                 {
                     return NumberNode.CreateFromPOS(number);
@@ -534,7 +534,7 @@ namespace Pdf.GraphicsState
 
             set
             {
-                GetRootRecord().SetChild(CacheKey.CA, value?.GetDictionary());
+                GetRootRecord().SetChild(CacheKey.StrokeAlpha, value?.GetDictionary());
             }
         }
 
@@ -546,7 +546,7 @@ namespace Pdf.GraphicsState
         {
             get
             {
-                NumericNode number = GetRootRecord().GetNumber(CacheKey.ca);
+                NumericNode number = GetRootRecord().GetNumber(CacheKey.FillAlpha);
                 if (number != null)
                 {
                     return NumberValue.CreateFromPOS(number);
@@ -559,7 +559,7 @@ namespace Pdf.GraphicsState
 
             set
             {
-                GetRootRecord().SetChild(CacheKey.ca, value?.GetDictionary());
+                GetRootRecord().SetChild(CacheKey.FillAlpha, value?.GetDictionary());
             }
         }
 
@@ -567,7 +567,7 @@ namespace Pdf.GraphicsState
         {
             get
             {
-                BooleanNode flag = GetRootRecord().GetBoolean(CacheKey.AIS);
+                BooleanNode flag = GetRootRecord().GetBoolean(CacheKey.AlphaIsShape);
                 if (flag != null)
                 {
                     return PdfBooleanObject.CreateFromPOS(flag);
@@ -580,7 +580,7 @@ namespace Pdf.GraphicsState
 
             set
             {
-                GetRootRecord().SetChild(CacheKey.AIS, value?.GetDictionary());
+                GetRootRecord().SetChild(CacheKey.AlphaIsShape, value?.GetDictionary());
             }
         }
 
