@@ -22,8 +22,8 @@ namespace ConvertedColors
         }
         public override double[] GetOutputValues()
         {
-            ColorSpaces.ColorSpaceBase alternate = colorSpaceValue.AsConvertedSpace().Inner();
-            PdfFunctionCore.FunctionBase function = colorSpaceValue.AsConvertedSpace().Domain();
+            ColorSpaces.ColorSpaceBase alternate = colorSpaceValue.AsSeparationConversion().Inner();
+            PdfFunctionCore.FunctionBase function = colorSpaceValue.AsSeparationConversion().Domain();
             // The function output feeds straight into the alternate space's constructor, so its
             // length must equal the alternate's component count.
             Colors.Models.ColorModel converted = alternate.CreateFromComponents(function.Evaluate(components));
@@ -113,18 +113,18 @@ namespace TransformedColors
             {
                 // Each component is clamped to its own bound pair from the space, so components
                 // can have different valid ranges.
-                base[index] = ColorSpace.AsTransformSpace().Clamp(index, value);
+                base[index] = ColorSpace.AsIccBasedConversion().Clamp(index, value);
             }
         }
         public override double[] GetOutputValues()
         {
-            ColorSpaces.ColorSpaceBase alternate = colorSpaceValue.AsTransformSpace().Inner();
+            ColorSpaces.ColorSpaceBase alternate = colorSpaceValue.AsIccBasedConversion().Inner();
             // When the space names no alternate, one is chosen by component count: 1 gives gray, 3
             // gives RGB, 4 gives CMYK. Any other count leaves it null, and the Normalize call
             // below then fails.
             if (alternate == null)
             {
-                switch (colorSpaceValue.AsTransformSpace().GetComponentCount())
+                switch (colorSpaceValue.AsIccBasedConversion().GetComponentCount())
                 {
                     case 1:
                         alternate = Functions.Scalar.ScalarFunction.Instance();
@@ -139,12 +139,12 @@ namespace TransformedColors
                         break;
                 }
             }
-            double[] lower = new double[colorSpaceValue.AsTransformSpace().GetComponentCount()];
-            double[] upper = new double[colorSpaceValue.AsTransformSpace().GetComponentCount()];
-            for (int i = 0; i < colorSpaceValue.AsTransformSpace().GetComponentCount(); i++)
+            double[] lower = new double[colorSpaceValue.AsIccBasedConversion().GetComponentCount()];
+            double[] upper = new double[colorSpaceValue.AsIccBasedConversion().GetComponentCount()];
+            for (int i = 0; i < colorSpaceValue.AsIccBasedConversion().GetComponentCount(); i++)
             {
-                lower[i] = colorSpaceValue.AsTransformSpace().LowerBound(i);
-                upper[i] = colorSpaceValue.AsTransformSpace().UpperBound(i);
+                lower[i] = colorSpaceValue.AsIccBasedConversion().LowerBound(i);
+                upper[i] = colorSpaceValue.AsIccBasedConversion().UpperBound(i);
             }
             // Rescales each component from [lower, upper] to a 0..1 fraction before building the
             // alternate colour. Example: 50 in [0, 100] becomes 0.5.
@@ -169,7 +169,7 @@ namespace ChannelColors
         }
         public override double[] GetOutputValues()
         {
-            return colorSpaceValue.AsChannelSpace().GetSample(sampleIndex).GetOutputValues();
+            return colorSpaceValue.AsIndexedConversion().GetSample(sampleIndex).GetOutputValues();
         }
     }
 }
@@ -204,12 +204,12 @@ namespace LabColors
                 else
                 if (index == 1)
                 {
-                    components[index] = ColorSpace.AsLabSpace().ClampFirstRange(value);
+                    components[index] = ColorSpace.AsLabConversion().ClampFirstRange(value);
                 }
                 else
                 if (index == 2)
                 {
-                    components[index] = ColorSpace.AsLabSpace().ClampSecondRange(value);
+                    components[index] = ColorSpace.AsLabConversion().ClampSecondRange(value);
                 }
                 else
                 {
@@ -420,12 +420,12 @@ namespace GrayscaleColors
         }
         public override double[] GetOutputValues()
         {
-            ColorSpaces.ColorSpaceBase alternate = colorSpaceValue.AsGrayscaleSpace().GetAlternate();
+            ColorSpaces.ColorSpaceBase alternate = colorSpaceValue.AsDeviceNConversion().GetAlternate();
             if (alternate == null)
             {
-                // The count is read through AsTransformSpace, which casts this space to
+                // The count is read through AsIccBasedConversion, which casts this space to
                 // BoundedFunction. Only a space of that type gets past the cast.
-                switch (colorSpaceValue.AsTransformSpace().GetComponentCount())
+                switch (colorSpaceValue.AsIccBasedConversion().GetComponentCount())
                 {
                     case 1:
                         alternate = Functions.Scalar.ScalarFunction.Instance();
@@ -440,7 +440,7 @@ namespace GrayscaleColors
                         break;
                 }
             }
-            PdfFunctionCore.FunctionBase tintFunction = colorSpaceValue.AsGrayscaleSpace().GetUnit();
+            PdfFunctionCore.FunctionBase tintFunction = colorSpaceValue.AsDeviceNConversion().GetUnit();
             // The tint function maps the single gray value to the alternate space's components.
             // That output length must match what CreateFromComponents expects, or it throws.
             double[] converted = tintFunction.Evaluate(new double[] { GetValue() });
@@ -569,97 +569,97 @@ namespace ColorSpaces
             return result;
         }
         [System.Runtime.CompilerServices.SpecialName]
-        public virtual bool IsSingleChannel()
+        public virtual bool IsCalGrayConversion()
         {
             return false;
         }
         [System.Runtime.CompilerServices.SpecialName]
-        public virtual bool IsThreeChannel()
+        public virtual bool IsCalRgbConversion()
         {
             return false;
         }
         [System.Runtime.CompilerServices.SpecialName]
-        public virtual bool IsFourChannel()
+        public virtual bool IsDeviceCmykConversion()
         {
             return false;
         }
         [System.Runtime.CompilerServices.SpecialName]
-        public virtual bool IsTwoChannel()
+        public virtual bool IsDeviceGrayConversion()
         {
             return false;
         }
         [System.Runtime.CompilerServices.SpecialName]
-        public virtual bool IsRgbSpace()
+        public virtual bool IsSeparationConversion()
         {
             return false;
         }
         [System.Runtime.CompilerServices.SpecialName]
-        public virtual bool IsHslSpace()
+        public virtual bool IsDeviceRgbConversion()
         {
             return false;
         }
         [System.Runtime.CompilerServices.SpecialName]
-        public virtual bool IsHsvSpace()
+        public virtual bool IsIccBasedConversion()
         {
             return false;
         }
         [System.Runtime.CompilerServices.SpecialName]
-        public virtual bool IsIndexedSpace()
+        public virtual bool IsIndexedConversion()
         {
             return false;
         }
         [System.Runtime.CompilerServices.SpecialName]
-        public virtual bool IsLinearSpace()
+        public virtual bool IsLabConversion()
         {
             return false;
         }
         [System.Runtime.CompilerServices.SpecialName]
-        public virtual bool IsLabSpace()
+        public virtual bool IsPatternConversion()
         {
             return false;
         }
         [System.Runtime.CompilerServices.SpecialName]
-        public virtual bool IsGrayscaleSpace()
+        public virtual bool IsDeviceNConversion()
         {
             return false;
         }
         [System.Runtime.CompilerServices.SpecialName]
-        public GrayscaleSpaces.GrayscaleSpace AsSingleChannelSpace()
+        public GrayscaleSpaces.GrayscaleSpace AsCalGrayConversion()
         {
             return (GrayscaleSpaces.GrayscaleSpace)this;
         }
         [System.Runtime.CompilerServices.SpecialName]
-        public ThreeChannelSpaces.ThreeChannelSpace AsThreeChannelSpace()
+        public ThreeChannelSpaces.ThreeChannelSpace AsCalRgbConversion()
         {
             return (ThreeChannelSpaces.ThreeChannelSpace)this;
         }
         [System.Runtime.CompilerServices.SpecialName]
-        public Functions.Variable.VariableSetFunction AsConvertedSpace()
+        public Functions.Variable.VariableSetFunction AsSeparationConversion()
         {
             return (Functions.Variable.VariableSetFunction)this;
         }
         [System.Runtime.CompilerServices.SpecialName]
-        public Functions.Bounded.BoundedFunction AsTransformSpace()
+        public Functions.Bounded.BoundedFunction AsIccBasedConversion()
         {
             return (Functions.Bounded.BoundedFunction)this;
         }
         [System.Runtime.CompilerServices.SpecialName]
-        public Functions.Image.ImageFunction AsChannelSpace()
+        public Functions.Image.ImageFunction AsIndexedConversion()
         {
             return (Functions.Image.ImageFunction)this;
         }
         [System.Runtime.CompilerServices.SpecialName]
-        public Functions.Range.RangeFunction AsLabSpace()
+        public Functions.Range.RangeFunction AsLabConversion()
         {
             return (Functions.Range.RangeFunction)this;
         }
         [System.Runtime.CompilerServices.SpecialName]
-        public Functions.Empty.EmptyFunction AsRgbaSpace()
+        public Functions.Empty.EmptyFunction AsPatternConversion()
         {
             return (Functions.Empty.EmptyFunction)this;
         }
         [System.Runtime.CompilerServices.SpecialName]
-        public FunctionExpressions.UnaryFunction AsGrayscaleSpace()
+        public FunctionExpressions.UnaryFunction AsDeviceNConversion()
         {
             return (FunctionExpressions.UnaryFunction)this;
         }
@@ -694,7 +694,7 @@ namespace GrayscaleSpaces
             return 1;
         }
         [System.Runtime.CompilerServices.SpecialName]
-        public override bool IsSingleChannel()
+        public override bool IsCalGrayConversion()
         {
             return true;
         }
@@ -729,7 +729,7 @@ namespace ThreeChannelSpaces
             return 3;
         }
         [System.Runtime.CompilerServices.SpecialName]
-        public override bool IsThreeChannel()
+        public override bool IsCalRgbConversion()
         {
             return true;
         }
@@ -772,7 +772,7 @@ namespace FourChannelSpaces
             return 4;
         }
         [System.Runtime.CompilerServices.SpecialName]
-        public override bool IsFourChannel()
+        public override bool IsDeviceCmykConversion()
         {
             return true;
         }

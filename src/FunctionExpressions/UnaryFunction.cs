@@ -54,7 +54,7 @@ namespace FunctionExpressions
             return 1;
         }
 
-        public override bool IsGrayscaleSpace()
+        public override bool IsDeviceNConversion()
         {
             return true;
         }

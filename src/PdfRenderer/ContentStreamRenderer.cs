@@ -2138,7 +2138,7 @@ namespace PdfRenderer
                 return;
             }
 
-            if (curColorSpace.ColorSpace.IsTwoChannel())
+            if (curColorSpace.ColorSpace.IsDeviceGrayConversion())
             {
                 if (isStroke)
                 {
@@ -2149,7 +2149,7 @@ namespace PdfRenderer
                     content.SetStrokeRect((LuminanceColor)curColorSpace);
                 }
             }
-            else if (curColorSpace.ColorSpace.IsHslSpace())
+            else if (curColorSpace.ColorSpace.IsDeviceRgbConversion())
             {
                 if (isStroke)
                 {
@@ -2160,7 +2160,7 @@ namespace PdfRenderer
                     content.SetFillRgb((RgbColor)curColorSpace);
                 }
             }
-            else if (curColorSpace.ColorSpace.IsFourChannel())
+            else if (curColorSpace.ColorSpace.IsDeviceCmykConversion())
             {
                 if (isStroke)
                 {
@@ -2182,8 +2182,8 @@ namespace PdfRenderer
                         resource;
                     // A pattern space with no underlying space is referred to by the standard
                     // pattern name and is not registered.
-                    if (curColorSpace.ColorSpace.IsLabSpace() &&
-                        curColorSpace.ColorSpace.AsRgbaSpace()
+                    if (curColorSpace.ColorSpace.IsPatternConversion() &&
+                        curColorSpace.ColorSpace.AsPatternConversion()
                             .Inner() ==
                         null)
                     {
@@ -2227,7 +2227,7 @@ namespace PdfRenderer
                 // change, because the reader's default may differ.
                 if (curColorSpace != st || hasSetColorSpace)
                 {
-                    if (curColorSpace.ColorSpace.IsLabSpace())
+                    if (curColorSpace.ColorSpace.IsPatternConversion())
                     {
                         ParentScope sp =
                             ((PatternColor)curColorSpace)
@@ -2258,9 +2258,9 @@ namespace PdfRenderer
                             }
                         }
                     }
-                    else if (curColorSpace.ColorSpace.IsRgbSpace() ||
-                             curColorSpace.ColorSpace.IsGrayscaleSpace() ||
-                             curColorSpace.ColorSpace.IsHsvSpace())
+                    else if (curColorSpace.ColorSpace.IsSeparationConversion() ||
+                             curColorSpace.ColorSpace.IsDeviceNConversion() ||
+                             curColorSpace.ColorSpace.IsIccBasedConversion())
                     {
                         if (isStroke)
                         {

@@ -125,7 +125,7 @@ internal class BoundedFunction : ColorSpaceBase
 		return range.GetNumberChild(index * 2 + 1).GetDoubleValue();
 	}
 
-	public override bool IsHsvSpace()
+	public override bool IsIccBasedConversion()
 	{
 		return true;
 	}

@@ -72,7 +72,7 @@ internal class EmptyFunction : ColorSpaceBase
 		return null;
 	}
 
-	public override bool IsLabSpace()
+	public override bool IsPatternConversion()
 	{
 		return true;
 	}

@@ -68,7 +68,7 @@ internal class ImageFunction : ColorSpaceBase
 		inner = value;
 	}
 
-	public override bool IsIndexedSpace()
+	public override bool IsIndexedConversion()
 	{
 		return true;
 	}

@@ -109,7 +109,7 @@ internal class RangeFunction : ColorSpaceBase
 		return 100.0;
 	}
 
-	public override bool IsLinearSpace()
+	public override bool IsLabConversion()
 	{
 		return true;
 	}

@@ -47,7 +47,7 @@ internal class ScalarFunction : ColorSpaceBase
 		return 1;
 	}
 
-	public override bool IsTwoChannel()
+	public override bool IsDeviceGrayConversion()
 	{
 		return true;
 	}

@@ -59,7 +59,7 @@ internal class VariableSetFunction : ColorSpaceBase
 		return source.AsSeparation().Names.GetArray().Count;
 	}
 
-	public override bool IsRgbSpace()
+	public override bool IsSeparationConversion()
 	{
 		return true;
 	}

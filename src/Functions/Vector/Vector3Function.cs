@@ -43,7 +43,7 @@ internal class Vector3Function : ColorSpaceBase
 		return 3;
 	}
 
-	public override bool IsHslSpace()
+	public override bool IsDeviceRgbConversion()
 	{
 		return true;
 	}

@@ -491,12 +491,12 @@ namespace Pdf.Rendering
             ShowGlyphs(components);
         }
         /// <summary>
-        /// Pattern colors require a space whose IsLabSpace is true, and a named pattern that
+        /// Pattern colors require a space whose IsPatternConversion is true, and a named pattern that
         /// exists. Either failure throws before the color changes.
         /// </summary>
         public virtual void DrawGlyphPositionsWithFont(NumericNode[] components, PdfName name)
         {
-            if (!Renderer.CurrentState().GetInput().ColorSpace.IsLabSpace())
+            if (!Renderer.CurrentState().GetInput().ColorSpace.IsPatternConversion())
             {
                 throw new Exception(ResourceKeyProvider.StringLookup.GetMessage(-413872768 ^ -413893804));
             }
@@ -511,7 +511,7 @@ namespace Pdf.Rendering
             {
                 throw new Exception(string.Concat(ResourceKeyProvider.StringLookup.GetMessage(381242472 ^ 381287192), name.Name, ResourceKeyProvider.StringLookup.GetMessage(945563804 + 679940945 ^ 1625525721)));
             }
-            Renderer.SetStrokeColorSpace(Renderer.CurrentState().GetInput().ColorSpace.AsRgbaSpace().CreateWithParameters(values, pattern));
+            Renderer.SetStrokeColorSpace(Renderer.CurrentState().GetInput().ColorSpace.AsPatternConversion().CreateWithParameters(values, pattern));
         }
         public virtual void SetTextRise(NumericNode[] components)
         {
@@ -532,7 +532,7 @@ namespace Pdf.Rendering
         /// </summary>
         public virtual void SetWordSpacingArrayWithFont(NumericNode[] components, PdfName name)
         {
-            if (!Renderer.CurrentState().GetOutput().ColorSpace.IsLabSpace())
+            if (!Renderer.CurrentState().GetOutput().ColorSpace.IsPatternConversion())
             {
                 throw new Exception(ResourceKeyProvider.StringLookup.GetMessage(unchecked(2093916543 - -1831421628) ^ -369664067));
             }
@@ -547,7 +547,7 @@ namespace Pdf.Rendering
             {
                 throw new Exception(string.Concat(ResourceKeyProvider.StringLookup.GetMessage(1989808755 ^ 1989846275), name.Name, ResourceKeyProvider.StringLookup.GetMessage(-620508039 ^ -98062408 ^ 556062197)));
             }
-            Renderer.SetFillColorSpace(Renderer.CurrentState().GetOutput().ColorSpace.AsRgbaSpace().CreateWithParameters(values, pattern));
+            Renderer.SetFillColorSpace(Renderer.CurrentState().GetOutput().ColorSpace.AsPatternConversion().CreateWithParameters(values, pattern));
         }
         /// <summary>
         /// An unknown name throws. Otherwise the shape is built with the current origin, clip and
