@@ -2,7 +2,7 @@ namespace ConvertedColors
 {
     internal class ConvertedColor : Colors.Models.ColorModel
     {
-        internal ConvertedColor(double[] values, Functions.Variable.VariableSetFunction space)
+        internal ConvertedColor(double[] values, ColorConversions.Separation.SeparationConversion space)
         : base(space)
         {
             components = values;
@@ -36,7 +36,7 @@ namespace RgbColors
     internal class RgbColor : Colors.Models.ColorModel
     {
         public RgbColor(double red, double green, double blue)
-        : base(Functions.Vector.Vector3Function.Instance())
+        : base(ColorConversions.DeviceRgb.DeviceRgbConversion.Instance())
         {
             components = new double[3];
             Red = red;
@@ -97,7 +97,7 @@ namespace TransformedColors
 {
     internal class TransformedColor : Colors.Models.ColorModel
     {
-        internal TransformedColor(double[] values, Functions.Bounded.BoundedFunction space)
+        internal TransformedColor(double[] values, ColorConversions.IccBased.IccBasedConversion space)
         : base(space)
         {
             components = values;
@@ -127,13 +127,13 @@ namespace TransformedColors
                 switch (colorSpaceValue.AsIccBasedConversion().GetComponentCount())
                 {
                     case 1:
-                        alternate = Functions.Scalar.ScalarFunction.Instance();
+                        alternate = ColorConversions.DeviceGray.DeviceGrayConversion.Instance();
                         break;
                     case 3:
-                        alternate = Functions.Vector.Vector3Function.Instance();
+                        alternate = ColorConversions.DeviceRgb.DeviceRgbConversion.Instance();
                         break;
                     case 4:
-                        alternate = FourChannelSpaces.FourChannelSpace.Instance();
+                        alternate = ColorConversions.DeviceCmyk.DeviceCmykConversion.Instance();
                         break;
                     default:
                         break;
@@ -158,7 +158,7 @@ namespace ChannelColors
     internal class ChannelColor : Colors.Models.ColorModel
     {
         private readonly int sampleIndex;
-        internal ChannelColor(int index, Functions.Image.ImageFunction space)
+        internal ChannelColor(int index, ColorConversions.Indexed.IndexedConversion space)
         : base(space)
         {
             components = new double[1];
@@ -177,7 +177,7 @@ namespace LabColors
 {
     internal class LabColor : Colors.Models.ColorModel
     {
-        internal LabColor(double lightness, double chromaA, double chromaB, Functions.Range.RangeFunction space)
+        internal LabColor(double lightness, double chromaA, double chromaB, ColorConversions.Lab.LabConversion space)
         : base(space)
         {
             // The array must exist before the property setters run, because each setter writes
@@ -299,7 +299,7 @@ namespace PatternColors
     internal class PatternColor : Colors.Models.ColorModel
     {
         private readonly Wrappers.ParentScope pattern;
-        public PatternColor(double[] values, Wrappers.ParentScope patternScope, Functions.Empty.EmptyFunction space)
+        public PatternColor(double[] values, Wrappers.ParentScope patternScope, ColorConversions.Pattern.PatternConversion space)
         : base(space)
         {
             components = values;
@@ -391,7 +391,7 @@ namespace GrayscaleColors
 {
     internal class GrayscaleColor : Colors.Models.ColorModel
     {
-        internal GrayscaleColor(double gray, FunctionExpressions.UnaryFunction space)
+        internal GrayscaleColor(double gray, ColorConversions.DeviceN.DeviceNConversion space)
         : base(space)
         {
             components = new double[1];
@@ -424,17 +424,17 @@ namespace GrayscaleColors
             if (alternate == null)
             {
                 // The count is read through AsIccBasedConversion, which casts this space to
-                // BoundedFunction. Only a space of that type gets past the cast.
+                // IccBasedConversion. Only a space of that type gets past the cast.
                 switch (colorSpaceValue.AsIccBasedConversion().GetComponentCount())
                 {
                     case 1:
-                        alternate = Functions.Scalar.ScalarFunction.Instance();
+                        alternate = ColorConversions.DeviceGray.DeviceGrayConversion.Instance();
                         break;
                     case 3:
-                        alternate = Functions.Vector.Vector3Function.Instance();
+                        alternate = ColorConversions.DeviceRgb.DeviceRgbConversion.Instance();
                         break;
                     case 4:
-                        alternate = FourChannelSpaces.FourChannelSpace.Instance();
+                        alternate = ColorConversions.DeviceCmyk.DeviceCmykConversion.Instance();
                         break;
                     default:
                         break;
@@ -467,15 +467,15 @@ namespace ColorSpaces
                 App.Caching2.CacheKey name = colorSpaceObject.AsDevice().NameObject().Symbol;
                 if (name == App.Caching2.CacheKey.DeviceRgb)
                 {
-                    return Functions.Vector.Vector3Function.Instance();
+                    return ColorConversions.DeviceRgb.DeviceRgbConversion.Instance();
                 }
                 if (name == App.Caching2.CacheKey.DeviceGray)
                 {
-                    return Functions.Scalar.ScalarFunction.Instance();
+                    return ColorConversions.DeviceGray.DeviceGrayConversion.Instance();
                 }
                 if (name == App.Caching2.CacheKey.DeviceCmyk)
                 {
-                    return FourChannelSpaces.FourChannelSpace.Instance();
+                    return ColorConversions.DeviceCmyk.DeviceCmykConversion.Instance();
                 }
                 throw new System.Exception(SingletonHolder101.CreateBandTemplate(ResourceKeyProvider.StringLookup.GetMessage(1983680229 ^ 1983663141), name.Name, SingletonHolder101.Instance4));
             }
@@ -486,19 +486,19 @@ namespace ColorSpaces
                 App.Caching2.CacheKey family = colorSpaceObject.AsCieBased().Name.Value.Symbol;
                 if (family == App.Caching2.CacheKey.CalGray)
                 {
-                    return new GrayscaleSpaces.GrayscaleSpace(colorSpaceObject.AsCieBased());
+                    return new ColorConversions.CalGray.CalGrayConversion(colorSpaceObject.AsCieBased());
                 }
                 if (family == App.Caching2.CacheKey.CalRgb)
                 {
-                    return new ThreeChannelSpaces.ThreeChannelSpace(colorSpaceObject.AsCieBased());
+                    return new ColorConversions.CalRgb.CalRgbConversion(colorSpaceObject.AsCieBased());
                 }
                 if (family == App.Caching2.CacheKey.Lab)
                 {
-                    return new Functions.Range.RangeFunction(colorSpaceObject.AsLab());
+                    return new ColorConversions.Lab.LabConversion(colorSpaceObject.AsLab());
                 }
                 if (family == App.Caching2.CacheKey.IccBased)
                 {
-                    return new Functions.Bounded.BoundedFunction(colorSpaceObject.AsIccBased());
+                    return new ColorConversions.IccBased.IccBasedConversion(colorSpaceObject.AsIccBased());
                 }
                 string message = ResourceKeyProvider.StringLookup.GetMessage(-768082205 ^ -768132065);
                 App.Caching2.CacheKey key = family;
@@ -515,19 +515,19 @@ namespace ColorSpaces
             }
             if (colorSpaceObject.IsSeparation())
             {
-                return new Functions.Variable.VariableSetFunction(colorSpaceObject.AsSeparation());
+                return new ColorConversions.Separation.SeparationConversion(colorSpaceObject.AsSeparation());
             }
             if (colorSpaceObject.IsIndexed())
             {
-                return new Functions.Image.ImageFunction(colorSpaceObject.AsIndexed());
+                return new ColorConversions.Indexed.IndexedConversion(colorSpaceObject.AsIndexed());
             }
             if (colorSpaceObject.IsPattern())
             {
-                return new Functions.Empty.EmptyFunction(colorSpaceObject.AsPattern());
+                return new ColorConversions.Pattern.PatternConversion(colorSpaceObject.AsPattern());
             }
             if (colorSpaceObject.IsDeviceN())
             {
-                return new FunctionExpressions.UnaryFunction(colorSpaceObject.AsDeviceN());
+                return new ColorConversions.DeviceN.DeviceNConversion(colorSpaceObject.AsDeviceN());
             }
             // Objects that match no known kind end here and throw.
             string unknownMessage = ResourceKeyProvider.StringLookup.GetMessage(1495409660 ^ 1495457998);
@@ -624,52 +624,52 @@ namespace ColorSpaces
             return false;
         }
         [System.Runtime.CompilerServices.SpecialName]
-        public GrayscaleSpaces.GrayscaleSpace AsCalGrayConversion()
+        public ColorConversions.CalGray.CalGrayConversion AsCalGrayConversion()
         {
-            return (GrayscaleSpaces.GrayscaleSpace)this;
+            return (ColorConversions.CalGray.CalGrayConversion)this;
         }
         [System.Runtime.CompilerServices.SpecialName]
-        public ThreeChannelSpaces.ThreeChannelSpace AsCalRgbConversion()
+        public ColorConversions.CalRgb.CalRgbConversion AsCalRgbConversion()
         {
-            return (ThreeChannelSpaces.ThreeChannelSpace)this;
+            return (ColorConversions.CalRgb.CalRgbConversion)this;
         }
         [System.Runtime.CompilerServices.SpecialName]
-        public Functions.Variable.VariableSetFunction AsSeparationConversion()
+        public ColorConversions.Separation.SeparationConversion AsSeparationConversion()
         {
-            return (Functions.Variable.VariableSetFunction)this;
+            return (ColorConversions.Separation.SeparationConversion)this;
         }
         [System.Runtime.CompilerServices.SpecialName]
-        public Functions.Bounded.BoundedFunction AsIccBasedConversion()
+        public ColorConversions.IccBased.IccBasedConversion AsIccBasedConversion()
         {
-            return (Functions.Bounded.BoundedFunction)this;
+            return (ColorConversions.IccBased.IccBasedConversion)this;
         }
         [System.Runtime.CompilerServices.SpecialName]
-        public Functions.Image.ImageFunction AsIndexedConversion()
+        public ColorConversions.Indexed.IndexedConversion AsIndexedConversion()
         {
-            return (Functions.Image.ImageFunction)this;
+            return (ColorConversions.Indexed.IndexedConversion)this;
         }
         [System.Runtime.CompilerServices.SpecialName]
-        public Functions.Range.RangeFunction AsLabConversion()
+        public ColorConversions.Lab.LabConversion AsLabConversion()
         {
-            return (Functions.Range.RangeFunction)this;
+            return (ColorConversions.Lab.LabConversion)this;
         }
         [System.Runtime.CompilerServices.SpecialName]
-        public Functions.Empty.EmptyFunction AsPatternConversion()
+        public ColorConversions.Pattern.PatternConversion AsPatternConversion()
         {
-            return (Functions.Empty.EmptyFunction)this;
+            return (ColorConversions.Pattern.PatternConversion)this;
         }
         [System.Runtime.CompilerServices.SpecialName]
-        public FunctionExpressions.UnaryFunction AsDeviceNConversion()
+        public ColorConversions.DeviceN.DeviceNConversion AsDeviceNConversion()
         {
-            return (FunctionExpressions.UnaryFunction)this;
+            return (ColorConversions.DeviceN.DeviceNConversion)this;
         }
     }
 }
-namespace GrayscaleSpaces
+namespace ColorConversions.CalGray
 {
-    internal class GrayscaleSpace : ColorSpaces.ColorSpaceBase
+    internal class CalGrayConversion : ColorSpaces.ColorSpaceBase
     {
-        internal GrayscaleSpace(ColorSpaceModels.CieBasedColorSpace colorSpace)
+        internal CalGrayConversion(ColorSpaceModels.CieBasedColorSpace colorSpace)
         : base(colorSpace)
         {
         }
@@ -700,11 +700,11 @@ namespace GrayscaleSpaces
         }
     }
 }
-namespace ThreeChannelSpaces
+namespace ColorConversions.CalRgb
 {
-    internal class ThreeChannelSpace : ColorSpaces.ColorSpaceBase
+    internal class CalRgbConversion : ColorSpaces.ColorSpaceBase
     {
-        public ThreeChannelSpace(ColorSpaceModels.CieBasedColorSpace colorSpace)
+        public CalRgbConversion(ColorSpaceModels.CieBasedColorSpace colorSpace)
         : base(colorSpace)
         {
         }
@@ -735,18 +735,18 @@ namespace ThreeChannelSpaces
         }
     }
 }
-namespace FourChannelSpaces
+namespace ColorConversions.DeviceCmyk
 {
-    internal partial class FourChannelSpace : ColorSpaces.ColorSpaceBase
+    internal partial class DeviceCmykConversion : ColorSpaces.ColorSpaceBase
     {
-        private static FourChannelSpace instance;
+        private static DeviceCmykConversion instance;
         [System.Runtime.CompilerServices.SpecialName]
-        public static FourChannelSpace Instance()
+        public static DeviceCmykConversion Instance()
         {
             // Lazy singleton with no locking. Concurrent first calls may each build an instance.
             if (instance == null)
             {
-                instance = new FourChannelSpace();
+                instance = new DeviceCmykConversion();
             }
             return instance;
         }

@@ -19,7 +19,7 @@ public class LabColourTests
             + ResourceKeyProvider.StringLookup.GetMessage(-144739191 << 6 ^ -673421394);
         var array = (NodeModel.SequenceNode)ContentStreamParser.ReadOperations(new MemoryStream(Encoding.ASCII.GetBytes(content)))
             .Single().GetOperands().Single();
-        var space = new Functions.Range.RangeFunction(Pdf.Lab.LabColorSpace.CreateFromPOS(array));
+        var space = new ColorConversions.Lab.LabConversion(Pdf.Lab.LabColorSpace.CreateFromPOS(array));
 
         double[] xyz = space.CreateFromComponents(new[] { 50d, 0d, 0d }).GetOutputValues();
 

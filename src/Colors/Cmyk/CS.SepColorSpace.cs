@@ -4,7 +4,7 @@ namespace Colors.Cmyk
 {
 	internal partial class CmykColor : ColorModel
 	{
-		public CmykColor(double a, double b, double c, double d) : base(FourChannelSpaces.FourChannelSpace.Instance())
+		public CmykColor(double a, double b, double c, double d) : base(ColorConversions.DeviceCmyk.DeviceCmykConversion.Instance())
 		{
 			components = new double[4];
 			Cyan = a;

@@ -1,12 +1,12 @@
 using CalGrayModel;
 using Colors.Models;
-using GrayscaleSpaces;
+using ColorConversions.CalGray;
 
 namespace Colors.Gray
 {
 	internal class GrayColor : ColorModel
 	{
-		internal GrayColor(double a, GrayscaleSpace b) : base(b)
+		internal GrayColor(double a, CalGrayConversion b) : base(b)
 		{
 			components = new double[1];
 			Gray = a;

@@ -4,7 +4,7 @@ namespace Colors.Luminance
 {
 	internal partial class LuminanceColor : ColorModel
 	{
-		public LuminanceColor(double a) : base(Functions.Scalar.ScalarFunction.Instance())
+		public LuminanceColor(double a) : base(ColorConversions.DeviceGray.DeviceGrayConversion.Instance())
 		{
 			components = new double[1];
 			Luminance = a;

@@ -1,12 +1,12 @@
 using CalRgbModel;
 using Colors.Models;
-using ThreeChannelSpaces;
+using ColorConversions.CalRgb;
 
 namespace Colors.Rgb
 {
 	internal class RgbColor : ColorModel
 	{
-		internal RgbColor(double a, double b, double c, ThreeChannelSpace d) : base(d)
+		internal RgbColor(double a, double b, double c, CalRgbConversion d) : base(d)
 		{
 			components = new double[3];
 			Red = a;

@@ -5,15 +5,15 @@ using LabColors;
 using Pdf.Lab;
 using Runtime;
 
-namespace Functions.Range;
+namespace ColorConversions.Lab;
 
 /// <summary>
 /// Three-component colour space: the first component is clamped to 0..100, the other two to the
 /// bounds read from the source's Range.
 /// </summary>
-internal class RangeFunction : ColorSpaceBase
+internal class LabConversion : ColorSpaceBase
 {
-	public RangeFunction(LabColorSpace colorSpace)
+	public LabConversion(LabColorSpace colorSpace)
 		: base(colorSpace)
 	{
 		StartupController.Initialize();

@@ -7,19 +7,19 @@ using Model3;
 using Pdf.Indexed;
 using Runtime;
 
-namespace Functions.Image;
+namespace ColorConversions.Indexed;
 
 /// <summary>
 /// Indexed colour space: each colour is a table index, resolved through a byte lookup table into
 /// the inner space.
 /// </summary>
-internal class ImageFunction : ColorSpaceBase
+internal class IndexedConversion : ColorSpaceBase
 {
 	private readonly byte[] lookup;
 
 	private ColorSpaceBase inner;
 
-	public ImageFunction(IndexedColorSpace indexed)
+	public IndexedConversion(IndexedColorSpace indexed)
 		: base(indexed)
 	{
 		StartupController.Initialize();

@@ -8,25 +8,25 @@ using PdfStructureStream;
 using Runtime;
 using Wrappers;
 
-namespace Functions.Empty;
+namespace ColorConversions.Pattern;
 
 /// <summary>
 /// Pattern colour space: it takes no components itself and builds pattern colours tied to a parent
 /// scope.
 /// </summary>
-internal class EmptyFunction : ColorSpaceBase
+internal class PatternConversion : ColorSpaceBase
 {
-	internal EmptyFunction(PatternColorSpace colorSpace)
+	internal PatternConversion(PatternColorSpace colorSpace)
 		: base(colorSpace)
 	{
 		StartupController.Initialize();
 	}
 
-	public static EmptyFunction Instance()
+	public static PatternConversion Instance()
 	{
 		// A fresh default source is created on each call, so this returns a new object every time.
 		PatternColorSpace colorSpace = PatternColorSpace.CreateDefault();
-		return new EmptyFunction(colorSpace);
+		return new PatternConversion(colorSpace);
 	}
 
 	public override ColorModel CreateBlank()

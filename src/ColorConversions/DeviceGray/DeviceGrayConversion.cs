@@ -3,23 +3,23 @@ using ColorSpaces;
 using Colors.Luminance;
 using Colors.Models;
 
-namespace Functions.Scalar;
+namespace ColorConversions.DeviceGray;
 
 /// <summary>
 /// Single-component colour space whose colours are LuminanceColor values; one shared instance
 /// serves every caller.
 /// </summary>
-internal class ScalarFunction : ColorSpaceBase
+internal class DeviceGrayConversion : ColorSpaceBase
 {
-	private static ScalarFunction instance;
+	private static DeviceGrayConversion instance;
 
-	public static ScalarFunction Instance()
+	public static DeviceGrayConversion Instance()
 	{
 		// Lazy creation has no lock, so two threads on first use may each build an instance; both
 		// behave the same.
 		if (instance == null)
 		{
-			instance = new ScalarFunction();
+			instance = new DeviceGrayConversion();
 		}
 		return instance;
 	}

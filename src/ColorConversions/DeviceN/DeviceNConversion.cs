@@ -5,13 +5,13 @@ using GrayscaleColors;
 using Pdf.DeviceN;
 using PdfFunctionCore;
 
-namespace FunctionExpressions
+namespace ColorConversions.DeviceN
 {
     /// <summary>
     /// Single-component colour space that keeps the alternate space and tint function of the DeviceN
     /// colour space it wraps.
     /// </summary>
-    internal class UnaryFunction:ColorSpaceBase
+    internal class DeviceNConversion:ColorSpaceBase
     {
         private ColorSpaceBase alternate;
         private FunctionBase unit;
@@ -19,7 +19,7 @@ namespace FunctionExpressions
         /// The alternate space and function are both built from the same source as the base, so
         /// they are set before the object is used.
         /// </summary>
-        public UnaryFunction(DeviceNColorSpace a):base(a)
+        public DeviceNConversion(DeviceNColorSpace a):base(a)
         {
             SetAlternate((ColorSpaceBase.FromSource(a.Alternate)));
             SetUnit((FunctionBase.Create(a.GetTintTransform())));

@@ -6,19 +6,19 @@ using PdfFunctionCore;
 using Runtime;
 using SeparationModels;
 
-namespace Functions.Variable;
+namespace ColorConversions.Separation;
 
 /// <summary>
 /// Colour space over a separation source; the component count follows the number of entries in the
 /// source's Names sequence.
 /// </summary>
-internal class VariableSetFunction : ColorSpaceBase
+internal class SeparationConversion : ColorSpaceBase
 {
 	private ColorSpaceBase inner;
 
 	private FunctionBase domain;
 
-	public VariableSetFunction(SeparationSpace separation)
+	public SeparationConversion(SeparationSpace separation)
 		: base(separation)
 	{
 		// Runs before the alternate space and tint function are built from the source.

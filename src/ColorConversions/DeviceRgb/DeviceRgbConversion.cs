@@ -3,20 +3,20 @@ using ColorSpaces;
 using Colors.Models;
 using RgbColors;
 
-namespace Functions.Vector;
+namespace ColorConversions.DeviceRgb;
 
 /// <summary>
 /// Three-component colour space producing RgbColor values; one shared, lazily built instance.
 /// </summary>
-internal class Vector3Function : ColorSpaceBase
+internal class DeviceRgbConversion : ColorSpaceBase
 {
-	private static Vector3Function instance;
+	private static DeviceRgbConversion instance;
 
-	public static Vector3Function Instance()
+	public static DeviceRgbConversion Instance()
 	{
 		if (instance == null)
 		{
-			instance = new Vector3Function();
+			instance = new DeviceRgbConversion();
 		}
 		return instance;
 	}

@@ -7,17 +7,17 @@ using PdfIntegers2;
 using Runtime;
 using TransformedColors;
 
-namespace Functions.Bounded;
+namespace ColorConversions.IccBased;
 
 /// <summary>
 /// Colour space whose inner space is the source's alternate when present, otherwise a fixed space
 /// chosen from the declared component count.
 /// </summary>
-internal class BoundedFunction : ColorSpaceBase
+internal class IccBasedConversion : ColorSpaceBase
 {
 	private ColorSpaceBase inner;
 
-	public BoundedFunction(IccBasedColorSpace colorSpace)
+	public IccBasedConversion(IccBasedColorSpace colorSpace)
 		: base(colorSpace)
 	{
 		StartupController.Initialize();
@@ -37,13 +37,13 @@ internal class BoundedFunction : ColorSpaceBase
 		switch (count.GetInteger().GetIntValue())
 		{
 		case 1:
-			SetInner(Functions.Scalar.ScalarFunction.Instance());
+			SetInner(ColorConversions.DeviceGray.DeviceGrayConversion.Instance());
 			break;
 		case 3:
-			SetInner(Functions.Vector.Vector3Function.Instance());
+			SetInner(ColorConversions.DeviceRgb.DeviceRgbConversion.Instance());
 			break;
 		case 4:
-			SetInner(FourChannelSpaces.FourChannelSpace.Instance());
+			SetInner(ColorConversions.DeviceCmyk.DeviceCmykConversion.Instance());
 			break;
 		default:
 			throw new Exception(ResourceKeyProvider.StringLookup.GetMessage(unchecked(-985358134 + 179921555) ^ -805386675));
