@@ -10,6 +10,9 @@ namespace ColorConversions.DeviceN
     /// <summary>
     /// Single-component colour space that keeps the alternate space and tint function of the DeviceN
     /// colour space it wraps.
+    /// DeviceNColorSpace reads its array with the layout of a Separation array (one name at element
+    /// 1), and ColorSpaceObject.CreateFromPOS gives it the /DeviceN arrays; SeparationConversion has
+    /// the other side of this crossing.
     /// </summary>
     internal class DeviceNConversion:ColorSpaceBase
     {

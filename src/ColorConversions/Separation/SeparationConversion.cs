@@ -11,6 +11,9 @@ namespace ColorConversions.Separation;
 /// <summary>
 /// Colour space over a separation source; the component count follows the number of entries in the
 /// source's Names sequence.
+/// SeparationSpace reads its array with the layout of a DeviceN array (a names array at element 1),
+/// and ColorSpaceObject.CreateFromPOS gives it the /Separation arrays; DeviceNConversion has the
+/// other side of this crossing.
 /// </summary>
 internal class SeparationConversion : ColorSpaceBase
 {
