@@ -32,7 +32,7 @@ namespace FontMetrics
 			{
 				object[] array;
 				// The first operand is a string index. Null means the entry is absent.
-				if (base.operandsByOperator.TryGetValue(MetadataKey.Version, out array))
+				if (base.operandsByOperator.TryGetValue(DictOperator.Version, out array))
 				{
 					return this.strings.GetString((int)(array[0]));
 				}
@@ -43,7 +43,7 @@ namespace FontMetrics
 		public string Notice()
 		{
 			object[] array;
-			if (base.operandsByOperator.TryGetValue(MetadataKey.Notice, out array))
+			if (base.operandsByOperator.TryGetValue(DictOperator.Notice, out array))
 			{
 				return this.strings.GetString((int)(array[0]));
 			}
@@ -53,7 +53,7 @@ namespace FontMetrics
 		public string FullName()
 		{
 			object[] array;
-			if (base.operandsByOperator.TryGetValue(MetadataKey.FullName, out array))
+			if (base.operandsByOperator.TryGetValue(DictOperator.FullName, out array))
 			{
 				return this.strings.GetString((int)(array[0]));
 			}
@@ -63,7 +63,7 @@ namespace FontMetrics
 		public string FamilyName()
 		{
 			object[] array;
-			if (base.operandsByOperator.TryGetValue(MetadataKey.FamilyName, out array))
+			if (base.operandsByOperator.TryGetValue(DictOperator.FamilyName, out array))
 			{
 				return this.strings.GetString((int)(array[0]));
 			}
@@ -73,7 +73,7 @@ namespace FontMetrics
 		public string Weight()
 		{
 			object[] array;
-			if (base.operandsByOperator.TryGetValue(MetadataKey.Weight, out array))
+			if (base.operandsByOperator.TryGetValue(DictOperator.Weight, out array))
 			{
 				return this.strings.GetString((int)(array[0]));
 			}
@@ -83,7 +83,7 @@ namespace FontMetrics
 		public string Copyright()
 		{
 			object[] array;
-			if (base.operandsByOperator.TryGetValue(MetadataKey.Copyright, out array))
+			if (base.operandsByOperator.TryGetValue(DictOperator.Copyright, out array))
 			{
 				return this.strings.GetString((int)(array[0]));
 			}
@@ -94,14 +94,14 @@ namespace FontMetrics
 		{
 			object[] array;
 			// An absent entry reads as false. Any nonzero first operand counts as true.
-			return base.operandsByOperator.TryGetValue(MetadataKey.IsFixedPitch, out array) && (int)(array[0]) != 0;
+			return base.operandsByOperator.TryGetValue(DictOperator.IsFixedPitch, out array) && (int)(array[0]) != 0;
 		}
 		public double ItalicAngle
 		{
 			get 
 			{
 				object[] array;
-				if (base.operandsByOperator.TryGetValue(MetadataKey.ItalicAngle, out array))
+				if (base.operandsByOperator.TryGetValue(DictOperator.ItalicAngle, out array))
 				{
 					return (double)(array[0]);
 				}
@@ -112,7 +112,7 @@ namespace FontMetrics
 		public double UnderlinePosition()
 		{
 			object[] array;
-			if (base.operandsByOperator.TryGetValue(MetadataKey.UnderlinePosition, out array))
+			if (base.operandsByOperator.TryGetValue(DictOperator.UnderlinePosition, out array))
 			{
 				return (double)(array[0]);
 			}
@@ -123,7 +123,7 @@ namespace FontMetrics
 		public double UnderlineThickness()
 		{
 			object[] array;
-			if (base.operandsByOperator.TryGetValue(MetadataKey.UnderlineThickness, out array))
+			if (base.operandsByOperator.TryGetValue(DictOperator.UnderlineThickness, out array))
 			{
 				return (double)(array[0]);
 			}
@@ -134,7 +134,7 @@ namespace FontMetrics
 			get 
 			{
 				object[] array;
-				if (base.operandsByOperator.TryGetValue(MetadataKey.PaintType, out array))
+				if (base.operandsByOperator.TryGetValue(DictOperator.PaintType, out array))
 				{
 					return (int)(array[0]);
 				}
@@ -145,7 +145,7 @@ namespace FontMetrics
 		public int LanguageGroup()
 		{
 			object[] array;
-			if (base.operandsByOperator.TryGetValue(MetadataKey.LanguageGroup, out array))
+			if (base.operandsByOperator.TryGetValue(DictOperator.LanguageGroup, out array))
 			{
 				return (int)(array[0]);
 			}
@@ -158,7 +158,7 @@ namespace FontMetrics
 			{
 				object[] array;
 				// Six operands are converted to double, whether stored as integers or reals.
-				if (base.operandsByOperator.TryGetValue(MetadataKey.FontMatrix, out array))
+				if (base.operandsByOperator.TryGetValue(DictOperator.FontMatrix, out array))
 				{
 					return new double[]
 					{
@@ -187,7 +187,7 @@ namespace FontMetrics
 		public int UniqueId()
 		{
 			object[] array;
-			if (base.operandsByOperator.TryGetValue(MetadataKey.UniqueId, out array))
+			if (base.operandsByOperator.TryGetValue(DictOperator.UniqueId, out array))
 			{
 				return (int)(array[0]);
 			}
@@ -198,7 +198,7 @@ namespace FontMetrics
 			get 
 			{
 				object[] array;
-				if (base.operandsByOperator.TryGetValue(MetadataKey.FontBBox, out array))
+				if (base.operandsByOperator.TryGetValue(DictOperator.FontBBox, out array))
 				{
 					return new double[]
 					{
@@ -222,7 +222,7 @@ namespace FontMetrics
 		public double StrokeWidth()
 		{
 			object[] array;
-			if (base.operandsByOperator.TryGetValue(MetadataKey.StrokeWidth, out array))
+			if (base.operandsByOperator.TryGetValue(DictOperator.StrokeWidth, out array))
 			{
 				return (double)(array[0]);
 			}
@@ -232,7 +232,7 @@ namespace FontMetrics
 		public int[] BlueValues()
 		{
 			object[] array;
-			if (base.operandsByOperator.TryGetValue(MetadataKey.BlueValues, out array))
+			if (base.operandsByOperator.TryGetValue(DictOperator.BlueValues, out array))
 			{
 				// Copies every operand. Returns null rather than an empty array when the entry is
 				// absent.
@@ -249,7 +249,7 @@ namespace FontMetrics
 		public int CharsetOffset()
 		{
 			object[] array;
-			if (base.operandsByOperator.TryGetValue(MetadataKey.Charset, out array))
+			if (base.operandsByOperator.TryGetValue(DictOperator.Charset, out array))
 			{
 				return (int)(array[0]);
 			}
@@ -260,7 +260,7 @@ namespace FontMetrics
 			get 
 			{
 				object[] array;
-				if (base.operandsByOperator.TryGetValue(MetadataKey.Encoding, out array))
+				if (base.operandsByOperator.TryGetValue(DictOperator.Encoding, out array))
 				{
 					return (int)(array[0]);
 				}
@@ -271,7 +271,7 @@ namespace FontMetrics
 		public int SyntheticBase()
 		{
 			object[] array;
-			if (base.operandsByOperator.TryGetValue(MetadataKey.SyntheticBase, out array))
+			if (base.operandsByOperator.TryGetValue(DictOperator.SyntheticBase, out array))
 			{
 				return (int)(array[0]);
 			}
@@ -281,7 +281,7 @@ namespace FontMetrics
 		public int PrivateSize()
 		{
 			object[] array;
-			if (base.operandsByOperator.TryGetValue(MetadataKey.Private, out array))
+			if (base.operandsByOperator.TryGetValue(DictOperator.Private, out array))
 			{
 				return (int)(array[0]);
 			}
@@ -293,7 +293,7 @@ namespace FontMetrics
 			object[] array;
 			// Shares the Private entry and reads its second operand, so that entry needs at
 			// least two operands.
-			if (base.operandsByOperator.TryGetValue(MetadataKey.Private, out array))
+			if (base.operandsByOperator.TryGetValue(DictOperator.Private, out array))
 			{
 				return (int)(array[1]);
 			}
@@ -303,7 +303,7 @@ namespace FontMetrics
 		public int CharStringsOffset()
 		{
 			object[] array;
-			if (base.operandsByOperator.TryGetValue(MetadataKey.CharStrings, out array))
+			if (base.operandsByOperator.TryGetValue(DictOperator.CharStrings, out array))
 			{
 				return (int)(array[0]);
 			}
@@ -314,7 +314,7 @@ namespace FontMetrics
 		public string PostScript()
 		{
 			object[] array;
-			if (base.operandsByOperator.TryGetValue(MetadataKey.PostScript, out array))
+			if (base.operandsByOperator.TryGetValue(DictOperator.PostScript, out array))
 			{
 				return this.strings.GetString((int)(array[0]));
 			}
@@ -324,7 +324,7 @@ namespace FontMetrics
 		public string BaseFontName()
 		{
 			object[] array;
-			if (base.operandsByOperator.TryGetValue(MetadataKey.BaseFontName, out array))
+			if (base.operandsByOperator.TryGetValue(DictOperator.BaseFontName, out array))
 			{
 				return this.strings.GetString((int)(array[0]));
 			}
@@ -334,7 +334,7 @@ namespace FontMetrics
 		public int[] BaseFontBlend()
 		{
 			object[] array;
-			if (base.operandsByOperator.TryGetValue(MetadataKey.BaseFontBlend, out array))
+			if (base.operandsByOperator.TryGetValue(DictOperator.BaseFontBlend, out array))
 			{
 				// Operands are deltas and each output is the running total. For example, 10, 5, 3
 				// becomes 10, 15, 18. An empty operand list fails at index 0.
@@ -355,7 +355,7 @@ namespace FontMetrics
 				object[] array;
 				// Registry, Ordering and Supplement all read the Ros entry. Operands 0 and 1 are
 				// string indices, and operand 2 is an integer.
-				if (base.operandsByOperator.TryGetValue(MetadataKey.Ros, out array))
+				if (base.operandsByOperator.TryGetValue(DictOperator.Ros, out array))
 				{
 					return this.strings.GetString((int)(array[0]));
 				}
@@ -367,7 +367,7 @@ namespace FontMetrics
 			get 
 			{
 				object[] array;
-				if (base.operandsByOperator.TryGetValue(MetadataKey.Ros, out array))
+				if (base.operandsByOperator.TryGetValue(DictOperator.Ros, out array))
 				{
 					return this.strings.GetString((int)(array[1]));
 				}
@@ -379,7 +379,7 @@ namespace FontMetrics
 			get 
 			{
 				object[] array;
-				if (base.operandsByOperator.TryGetValue(MetadataKey.Ros, out array))
+				if (base.operandsByOperator.TryGetValue(DictOperator.Ros, out array))
 				{
 					return (int)(array[2]);
 				}
@@ -391,7 +391,7 @@ namespace FontMetrics
 		public int CidFontVersion()
 		{
 			object[] array;
-			if (base.operandsByOperator.TryGetValue(MetadataKey.CidFontVersion, out array))
+			if (base.operandsByOperator.TryGetValue(DictOperator.CidFontVersion, out array))
 			{
 				return (int)(array[0]);
 			}
@@ -401,7 +401,7 @@ namespace FontMetrics
 		public int CidFontRevision()
 		{
 			object[] array;
-			if (base.operandsByOperator.TryGetValue(MetadataKey.CidFontRevision, out array))
+			if (base.operandsByOperator.TryGetValue(DictOperator.CidFontRevision, out array))
 			{
 				return (int)(array[0]);
 			}
@@ -411,7 +411,7 @@ namespace FontMetrics
 		public int CidFontType()
 		{
 			object[] array;
-			if (base.operandsByOperator.TryGetValue(MetadataKey.CidFontType, out array))
+			if (base.operandsByOperator.TryGetValue(DictOperator.CidFontType, out array))
 			{
 				return (int)(array[0]);
 			}
@@ -421,7 +421,7 @@ namespace FontMetrics
 		public int CidCount()
 		{
 			object[] array;
-			if (base.operandsByOperator.TryGetValue(MetadataKey.CidCount, out array))
+			if (base.operandsByOperator.TryGetValue(DictOperator.CidCount, out array))
 			{
 				return (int)(array[0]);
 			}
@@ -432,7 +432,7 @@ namespace FontMetrics
 		public int UidBase()
 		{
 			object[] array;
-			if (base.operandsByOperator.TryGetValue(MetadataKey.UidBase, out array))
+			if (base.operandsByOperator.TryGetValue(DictOperator.UidBase, out array))
 			{
 				return (int)(array[0]);
 			}
@@ -444,7 +444,7 @@ namespace FontMetrics
 		public int FDArrayOffset()
 		{
 			object[] array;
-			if (base.operandsByOperator.TryGetValue(MetadataKey.FDArray, out array))
+			if (base.operandsByOperator.TryGetValue(DictOperator.FDArray, out array))
 			{
 				return (int)(array[0]);
 			}
@@ -454,7 +454,7 @@ namespace FontMetrics
 		public int FDSelectOffset()
 		{
 			object[] array;
-			if (base.operandsByOperator.TryGetValue(MetadataKey.FDSelect, out array))
+			if (base.operandsByOperator.TryGetValue(DictOperator.FDSelect, out array))
 			{
 				return (int)(array[0]);
 			}
@@ -465,7 +465,7 @@ namespace FontMetrics
 			get 
 			{
 				object[] array;
-				if (base.operandsByOperator.TryGetValue(MetadataKey.FontName, out array))
+				if (base.operandsByOperator.TryGetValue(DictOperator.FontName, out array))
 				{
 					return this.strings.GetString((int)(array[0]));
 				}

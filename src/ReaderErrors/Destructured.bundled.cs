@@ -367,7 +367,7 @@ namespace PrivateDicts
         public int[] BlueValues()
         {
             object[] a;
-            if (operandsByOperator.TryGetValue(MetadataKey.BlueValues, out a))
+            if (operandsByOperator.TryGetValue(DictOperator.BlueValues, out a))
             {
                 int[] b = new int[a.Length];
                 b[0] = (int)a[0];
@@ -383,7 +383,7 @@ namespace PrivateDicts
         public int[] OtherBlues()
         {
             object[] a;
-            if (operandsByOperator.TryGetValue(MetadataKey.OtherBlues, out a))
+            if (operandsByOperator.TryGetValue(DictOperator.OtherBlues, out a))
             {
                 int[] b = new int[a.Length];
                 b[0] = (int)a[0];
@@ -400,7 +400,7 @@ namespace PrivateDicts
         public int[] FamilyBlues()
         {
             object[] a;
-            if (operandsByOperator.TryGetValue(MetadataKey.FamilyBlues, out a))
+            if (operandsByOperator.TryGetValue(DictOperator.FamilyBlues, out a))
             {
                 int[] b = new int[a.Length];
                 b[0] = (int)a[0];
@@ -417,7 +417,7 @@ namespace PrivateDicts
         public int[] FamilyOtherBlues()
         {
             object[] a;
-            if (operandsByOperator.TryGetValue(MetadataKey.FamilyOtherBlues, out a))
+            if (operandsByOperator.TryGetValue(DictOperator.FamilyOtherBlues, out a))
             {
                 int[] b = new int[a.Length];
                 b[0] = (int)a[0];
@@ -434,7 +434,7 @@ namespace PrivateDicts
         public double BlueScale()
         {
             object[] a;
-            if (operandsByOperator.TryGetValue(MetadataKey.BlueScale, out a))
+            if (operandsByOperator.TryGetValue(DictOperator.BlueScale, out a))
             {
                 return (double)a[0];
             }
@@ -444,7 +444,7 @@ namespace PrivateDicts
         public int BlueShift()
         {
             object[] a;
-            if (operandsByOperator.TryGetValue(MetadataKey.BlueShift, out a))
+            if (operandsByOperator.TryGetValue(DictOperator.BlueShift, out a))
             {
                 return (int)a[0];
 
@@ -455,7 +455,7 @@ namespace PrivateDicts
         public int BlueFuzz()
         {
             object[] a;
-            if (operandsByOperator.TryGetValue(MetadataKey.BlueFuzz, out a))
+            if (operandsByOperator.TryGetValue(DictOperator.BlueFuzz, out a))
             {
                 return (int)a[0];
             }
@@ -464,7 +464,7 @@ namespace PrivateDicts
         public double? StdHW()
         {
             object[] a;
-            if (operandsByOperator.TryGetValue(MetadataKey.StdHW, out a))
+            if (operandsByOperator.TryGetValue(DictOperator.StdHW, out a))
             {
                 return (double)a[0];
             }
@@ -473,7 +473,7 @@ namespace PrivateDicts
         public double? StdVW()
         {
             object[] a;
-            if (operandsByOperator.TryGetValue(MetadataKey.StdVW, out a))
+            if (operandsByOperator.TryGetValue(DictOperator.StdVW, out a))
             {
                 return (double)a[0];
             }
@@ -482,7 +482,7 @@ namespace PrivateDicts
         public double[] StemSnapH()
         {
             object[] a;
-            if (operandsByOperator.TryGetValue(MetadataKey.StemSnapH, out a))
+            if (operandsByOperator.TryGetValue(DictOperator.StemSnapH, out a))
             {
                 double[] b = new double[a.Length];
                 b[0] = (int)a[0];
@@ -499,7 +499,7 @@ namespace PrivateDicts
         public double[] StemSnapV()
         {
             object[] a;
-            if (operandsByOperator.TryGetValue(MetadataKey.StemSnapV, out a))
+            if (operandsByOperator.TryGetValue(DictOperator.StemSnapV, out a))
             {
                 double[] b = new double[a.Length];
                 b[0] = (int)a[0];
@@ -516,7 +516,7 @@ namespace PrivateDicts
         public bool ForceBold()
         {
             object[] a;
-            if (operandsByOperator.TryGetValue(MetadataKey.ForceBold, out a))
+            if (operandsByOperator.TryGetValue(DictOperator.ForceBold, out a))
             {
                 return (int)a[0] != 0;
             }
@@ -526,7 +526,7 @@ namespace PrivateDicts
         public int LanguageGroup()
         {
             object[] a;
-            if (operandsByOperator.TryGetValue(MetadataKey.LanguageGroup, out a))
+            if (operandsByOperator.TryGetValue(DictOperator.LanguageGroup, out a))
             {
                 return (int)a[0];
             }
@@ -535,7 +535,7 @@ namespace PrivateDicts
         public double ExpansionFactor()
         {
             object[] a;
-            if (operandsByOperator.TryGetValue(MetadataKey.ExpansionFactor, out a))
+            if (operandsByOperator.TryGetValue(DictOperator.ExpansionFactor, out a))
             {
                 return (double)a[0];
             }
@@ -545,7 +545,7 @@ namespace PrivateDicts
         public int InitialRandomSeed()
         {
             object[] a;
-            if (operandsByOperator.TryGetValue(MetadataKey.InitialRandomSeed, out a))
+            if (operandsByOperator.TryGetValue(DictOperator.InitialRandomSeed, out a))
             {
                 return (int)a[0];
             }
@@ -555,7 +555,7 @@ namespace PrivateDicts
         public int? SubrsOffset()
         {
             object[] a;
-            if (operandsByOperator.TryGetValue(MetadataKey.Subrs, out a))
+            if (operandsByOperator.TryGetValue(DictOperator.Subrs, out a))
             {
                 return (int)a[0];
             }
@@ -564,7 +564,7 @@ namespace PrivateDicts
         public double DefaultWidthX()
         {
             object[] a;
-            if (operandsByOperator.TryGetValue(MetadataKey.DefaultWidthX, out a))
+            if (operandsByOperator.TryGetValue(DictOperator.DefaultWidthX, out a))
             {
                 return (double)a[0];
             }
@@ -574,7 +574,7 @@ namespace PrivateDicts
         public double NominalWidthX()
         {
             object[] a;
-            if (operandsByOperator.TryGetValue(MetadataKey.NominalWidthX, out a))
+            if (operandsByOperator.TryGetValue(DictOperator.NominalWidthX, out a))
             {
                 return (double)a[0];
             }

@@ -13,11 +13,11 @@ namespace Fonts.Dict
 	[System.Reflection.DefaultMember("Item")]
 	class DictReader
 	{
-		private static readonly MetadataKey[] oneByteOperators;
-		private static readonly MetadataKey[] twoByteOperators;
+		private static readonly DictOperator[] oneByteOperators;
+		private static readonly DictOperator[] twoByteOperators;
 
 		private readonly ValueDecoder decoder;
-		protected readonly Dictionary<MetadataKey, Object[]> operandsByOperator;
+		protected readonly Dictionary<DictOperator, Object[]> operandsByOperator;
 
 		private Int64 offset;
 		private Int64 size;
@@ -34,9 +34,9 @@ namespace Fonts.Dict
 		/// </summary>
 		static DictReader()
 		{
-			oneByteOperators = new MetadataKey[22];
-			twoByteOperators = new MetadataKey[39];
-			foreach (MetadataKey key in Enum.GetValues(typeof(MetadataKey)))
+			oneByteOperators = new DictOperator[22];
+			twoByteOperators = new DictOperator[39];
+			foreach (DictOperator key in Enum.GetValues(typeof(DictOperator)))
 			{
 				int code = (int)key;
 				if (code >= 0x0C00)
@@ -52,7 +52,7 @@ namespace Fonts.Dict
 
 		public DictReader(ValueDecoder reader, Int64 length)
 		{
-			operandsByOperator = new Dictionary<MetadataKey, Object[]>();
+			operandsByOperator = new Dictionary<DictOperator, Object[]>();
 
 			decoder = reader;
 
@@ -118,15 +118,15 @@ namespace Fonts.Dict
 		private void SetPrivateSizeOperandSize(Int32 value) { privateSizeOperandSize = value; }
 
 		[System.Runtime.CompilerServices.SpecialName]
-		public MetadataKey[] GetOperatorKeys()
+		public DictOperator[] GetOperatorKeys()
 		{
-			MetadataKey[] keys = new MetadataKey[operandsByOperator.Keys.Count];
+			DictOperator[] keys = new DictOperator[operandsByOperator.Keys.Count];
 			operandsByOperator.Keys.CopyTo(keys, 0);
 			return keys;
 		}
 
 		[System.Runtime.CompilerServices.SpecialName]
-		public Object[] GetOperands(MetadataKey key)
+		public Object[] GetOperands(DictOperator key)
 		{
 			return operandsByOperator[key];
 		}
@@ -250,7 +250,7 @@ namespace Fonts.Dict
 							throw new ReaderException();
 						}
 
-						MetadataKey key = twoByteOperators[second];
+						DictOperator key = twoByteOperators[second];
 
 						if (key == 0)
 						{

@@ -5,10 +5,10 @@ namespace Fonts.Entries
 {
 	class DictEntry
 	{
-		private MetadataKey operatorCode;
+		private DictOperator operatorCode;
 		private Object[] operands;
 
-		public DictEntry(MetadataKey code, Object[] values)
+		public DictEntry(DictOperator code, Object[] values)
 		{
 			SetOperatorCode(code);
 
@@ -16,10 +16,10 @@ namespace Fonts.Entries
 		}
 
 		[System.Runtime.CompilerServices.SpecialName]
-		public MetadataKey GetOperatorCode() { return operatorCode; }
+		public DictOperator GetOperatorCode() { return operatorCode; }
 
 		[System.Runtime.CompilerServices.SpecialName]
-		private void SetOperatorCode(MetadataKey value) { operatorCode = value; }
+		private void SetOperatorCode(DictOperator value) { operatorCode = value; }
 
 		[System.Runtime.CompilerServices.SpecialName]
 		public Object[] GetOperands() { return operands; }

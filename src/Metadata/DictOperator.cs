@@ -4,7 +4,7 @@ namespace Metadata
     /// The operators of a compact font's Top and Private DICTs. Each value is the operator's code:
     /// a one-byte operator is its byte b0; a two-byte operator (12 b1) is 0x0C00 + b1.
     /// </summary>
-    internal enum MetadataKey
+    internal enum DictOperator
     {
         Version = 0,
         Notice = 1,
