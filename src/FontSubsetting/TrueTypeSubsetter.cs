@@ -312,7 +312,7 @@ namespace FontSubsetting
         private static byte[] BuildTopDictIndex(IndexedFileReader reader, int charsetOffset, int encodingOffset, int charStringsOffset, int privateOffset, int topDictSize, int privateSize)
         {
             OffsetTable topDictIndex = reader.GetSecondaryOffsets();
-            StreamSegment topDict = reader.GetStreamSegment(0);
+            TopDict topDict = reader.GetStreamSegment(0);
             reader.GetDecoder().SetPosition(topDict.GetOffset());
             // Subtracts the INDEX overhead (count, offSize and two offsets) from the total size,
             // leaving the DICT data length.
@@ -595,7 +595,7 @@ namespace FontSubsetting
         /// </summary>
         private static byte[] CopyCharset(IndexedFileReader reader)
         {
-            StreamSegment topDict = reader.GetStreamSegment(0);
+            TopDict topDict = reader.GetStreamSegment(0);
             OffsetTable charStrings = reader.GetOffsetTable(0);
             int glyphCount = charStrings.Count;
             int offset = topDict.CharsetOffset();
@@ -653,7 +653,7 @@ namespace FontSubsetting
         /// </summary>
         private static byte[] CopyEncoding(IndexedFileReader reader)
         {
-            StreamSegment topDict = reader.GetStreamSegment(0);
+            TopDict topDict = reader.GetStreamSegment(0);
             int offset = topDict.Encoding;
             if (offset == 0 || offset == 1)
             {

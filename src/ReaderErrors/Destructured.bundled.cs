@@ -29,7 +29,7 @@ namespace IndexedFormat
         private OffsetTable secondaryOffsets;
         private StringResolver stringTable;
         private OffsetTable trailingOffsets;
-        private FontMetrics.StreamSegment[] segments;
+        private FontMetrics.TopDict[] segments;
         private PrivateDicts.PrivateDict[] privateDicts;
         private OffsetTable[] offsetTables;
         private OffsetTable[] nestedOffsetTables;
@@ -63,13 +63,13 @@ namespace IndexedFormat
             decoder = a;
         }
 
-        public FontMetrics.StreamSegment GetStreamSegment(int a)
+        public FontMetrics.TopDict GetStreamSegment(int a)
         {
             if (segments[a] == null)
             {
                 GetDecoder().SetPosition(secondaryOffsets.GetOffset(a));
                 long b = secondaryOffsets.GetLength(a);
-                segments[a] = new FontMetrics.StreamSegment(this, b);
+                segments[a] = new FontMetrics.TopDict(this, b);
             }
             return segments[a];
         }
@@ -78,7 +78,7 @@ namespace IndexedFormat
         {
             if (offsetTables[a] == null)
             {
-                FontMetrics.StreamSegment b = GetStreamSegment(a);
+                FontMetrics.TopDict b = GetStreamSegment(a);
                 GetDecoder().SetPosition(b.CharStringsOffset());
                 offsetTables[a] = new OffsetTable(GetDecoder());
             }
@@ -94,7 +94,7 @@ namespace IndexedFormat
         {
             if (privateDicts[a] == null)
             {
-                FontMetrics.StreamSegment b = GetStreamSegment(a);
+                FontMetrics.TopDict b = GetStreamSegment(a);
                 GetDecoder().SetPosition(b.PrivateOffset());
                 privateDicts[a] = new PrivateDicts.PrivateDict(this, b.PrivateSize());
             }
@@ -148,7 +148,7 @@ namespace IndexedFormat
             ReadSecondaryOffsets();
             ReadStringTable();
             ReadTrailingOffsets();
-            segments = new FontMetrics.StreamSegment[GetEntryCount()];
+            segments = new FontMetrics.TopDict[GetEntryCount()];
             offsetTables = new OffsetTable[GetEntryCount()];
             privateDicts = new PrivateDicts.PrivateDict[GetEntryCount()];
             nestedOffsetTables = new OffsetTable[GetEntryCount()];

@@ -19,7 +19,7 @@ namespace Fonts.Cff
 
 		public Charset(IndexedFileReader reader, Int32 fontIndex)
 		{
-			StreamSegment segment = reader.GetStreamSegment(fontIndex);
+			TopDict segment = reader.GetStreamSegment(fontIndex);
 			OffsetTable offsets = reader.GetOffsetTable(fontIndex);
 
 			strings = reader.GetStringTable();

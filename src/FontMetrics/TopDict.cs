@@ -7,10 +7,10 @@ using Metadata;
 namespace FontMetrics
 {
 	/// <summary>
-	/// Reads font dictionary entries from the operator-to-operands map. Each getter returns a fixed
-	/// default when its key is absent.
+	/// The Top DICT of a compact font: reads its entries from the operator-to-operands map. Each
+	/// getter returns a fixed default when its key is absent.
 	/// </summary>
-	internal class StreamSegment : DictReader
+	internal class TopDict : DictReader
 	{
 		/// <summary>
 		/// Resolves string operands, which are stored as indices into this table rather than as
@@ -21,7 +21,7 @@ namespace FontMetrics
 		/// <summary>
 		/// Reads the Top DICT of length bytes at the decoder's position.
 		/// </summary>
-		public StreamSegment(IndexedFileReader reader, long length)
+		public TopDict(IndexedFileReader reader, long length)
 			: base(reader.GetDecoder(), length)
 		{
 			this.strings = reader;
