@@ -29,9 +29,9 @@ namespace CharStringAnalysis
 
         public CharStringContext(IndexedFileReader reader, int fontIndex, int glyphId)
         {
-            localSubrs = reader.GetNestedOffsetTable(fontIndex);
-            globalSubrs = reader.GetTrailingOffsets();
-            program = reader.GetOffsetTable(fontIndex).GetBytes(glyphId);
+            localSubrs = reader.GetLocalSubrsIndex(fontIndex);
+            globalSubrs = reader.GetGlobalSubrsIndex();
+            program = reader.GetCharStringsIndex(fontIndex).GetBytes(glyphId);
         }
 
         public SortedSet<int> GetUsedLocalSubrs()

@@ -216,34 +216,34 @@ namespace FontSubsetting
                 header = BuildHeader(cff);
                 nameIndex = BuildNameIndex(cff);
                 charStrings = BuildCharStringsIndex(cff);
-                localSubrs = BuildSubrsIndex(cff.GetNestedOffsetTable(0), usedSubrs.Item1);
-                globalSubrs = BuildSubrsIndex(cff.GetTrailingOffsets(), usedSubrs.Item2);
+                localSubrs = BuildSubrsIndex(cff.GetLocalSubrsIndex(0), usedSubrs.Item1);
+                globalSubrs = BuildSubrsIndex(cff.GetGlobalSubrsIndex(), usedSubrs.Item2);
                 stringIndex = CopyStringIndex(cff);
                 encoding = CopyEncoding(cff);
                 charset = CopyCharset(cff);
                 // Offsets in the new Top DICT are written as 5-byte operands. Each rewritten
                 // operator therefore grows the DICT by 5 minus the width of its original operand,
                 // so offsets computed from this size stay correct after the rewrite.
-                int topDictSize = (int) cff.GetSecondaryOffsets().Size;
-                int privateSize = (int) cff.GetMetadataProperties(0).Size;
+                int topDictSize = (int) cff.GetTopDictIndex().Size;
+                int privateSize = (int) cff.GetPrivateDict(0).Size;
                 // Charset values 0 to 2 and encoding values 0 and 1 name predefined tables, not
                 // offsets. They are left as they are and add no size.
-                if (cff.GetStreamSegment(0).CharsetOffset() != 0 && cff.GetStreamSegment(0).CharsetOffset() != 1 && cff.GetStreamSegment(0).CharsetOffset() != 2)
+                if (cff.GetTopDict(0).CharsetOffset() != 0 && cff.GetTopDict(0).CharsetOffset() != 1 && cff.GetTopDict(0).CharsetOffset() != 2)
                 {
-                    topDictSize += 5 - cff.GetStreamSegment(0).GetCharsetOperandSize();
+                    topDictSize += 5 - cff.GetTopDict(0).GetCharsetOperandSize();
                 }
-                if (cff.GetStreamSegment(0).Encoding != 0 && cff.GetStreamSegment(0).Encoding != 1)
+                if (cff.GetTopDict(0).Encoding != 0 && cff.GetTopDict(0).Encoding != 1)
                 {
-                    topDictSize += 5 - cff.GetStreamSegment(0).GetEncodingOperandSize();
+                    topDictSize += 5 - cff.GetTopDict(0).GetEncodingOperandSize();
                 }
-                topDictSize += 5 - cff.GetStreamSegment(0).GetCharStringsOperandSize();
-                topDictSize += 5 - cff.GetStreamSegment(0).GetPrivateSizeOperandSize();
-                topDictSize += 5 - cff.GetStreamSegment(0).GetPrivateOffsetOperandSize();
+                topDictSize += 5 - cff.GetTopDict(0).GetCharStringsOperandSize();
+                topDictSize += 5 - cff.GetTopDict(0).GetPrivateSizeOperandSize();
+                topDictSize += 5 - cff.GetTopDict(0).GetPrivateOffsetOperandSize();
                 // The Subrs offset is rewritten only when the Private DICT has one; it is relative
                 // to the Private DICT start.
-                if (cff.GetMetadataProperties(0).GetSubrsOperandSize() > 0)
+                if (cff.GetPrivateDict(0).GetSubrsOperandSize() > 0)
                 {
-                    privateSize += 5 - cff.GetMetadataProperties(0).GetSubrsOperandSize();
+                    privateSize += 5 - cff.GetPrivateDict(0).GetSubrsOperandSize();
                 }
                 int encodingOffset = header.Length + nameIndex.Length + topDictSize + stringIndex.Length + globalSubrs.Length;
                 int charsetOffset = encodingOffset + encoding.Length;
@@ -283,7 +283,7 @@ namespace FontSubsetting
         /// </summary>
         private static byte[] BuildNameIndex(IndexedFileReader reader)
         {
-            byte[] name = reader.GetPrimaryOffsets().GetBytes(0);
+            byte[] name = reader.GetNameIndex().GetBytes(0);
             int endOffset = name.Length + 1;
             byte offSize = GetOffSize(endOffset);
             using (MemoryStream stream = new MemoryStream())
@@ -300,8 +300,8 @@ namespace FontSubsetting
 
         private static byte[] BuildHeader(IndexedFileReader reader)
         {
-            // Offset size 4 is written as the third byte, whatever the source used.
-            return new byte[]{reader.GetFlagA(), reader.GetFlagB(), 4, reader.GetFlagC()};
+            // Header size 4 is written as the third byte, whatever the source used.
+            return new byte[]{reader.GetMajorVersion(), reader.GetMinorVersion(), 4, reader.GetAbsoluteOffSize()};
         }
 
         /// <summary>
@@ -311,8 +311,8 @@ namespace FontSubsetting
         /// </summary>
         private static byte[] BuildTopDictIndex(IndexedFileReader reader, int charsetOffset, int encodingOffset, int charStringsOffset, int privateOffset, int topDictSize, int privateSize)
         {
-            OffsetTable topDictIndex = reader.GetSecondaryOffsets();
-            TopDict topDict = reader.GetStreamSegment(0);
+            OffsetTable topDictIndex = reader.GetTopDictIndex();
+            TopDict topDict = reader.GetTopDict(0);
             reader.GetDecoder().SetPosition(topDict.GetOffset());
             // Subtracts the INDEX overhead (count, offSize and two offsets) from the total size,
             // leaving the DICT data length.
@@ -474,7 +474,7 @@ namespace FontSubsetting
         /// </summary>
         private static byte[] BuildPrivateDict(IndexedFileReader reader, int localSubrsOffset)
         {
-            PrivateDict privateDict = reader.GetMetadataProperties(0);
+            PrivateDict privateDict = reader.GetPrivateDict(0);
             reader.GetDecoder().SetPosition(privateDict.GetOffset());
             using (MemoryStream stream = new MemoryStream())
             using (FontWriter writer = new FontWriter(stream))
@@ -595,8 +595,8 @@ namespace FontSubsetting
         /// </summary>
         private static byte[] CopyCharset(IndexedFileReader reader)
         {
-            TopDict topDict = reader.GetStreamSegment(0);
-            OffsetTable charStrings = reader.GetOffsetTable(0);
+            TopDict topDict = reader.GetTopDict(0);
+            OffsetTable charStrings = reader.GetCharStringsIndex(0);
             int glyphCount = charStrings.Count;
             int offset = topDict.CharsetOffset();
             if (offset == 0 || offset == 1 || offset == 2)
@@ -653,7 +653,7 @@ namespace FontSubsetting
         /// </summary>
         private static byte[] CopyEncoding(IndexedFileReader reader)
         {
-            TopDict topDict = reader.GetStreamSegment(0);
+            TopDict topDict = reader.GetTopDict(0);
             int offset = topDict.Encoding;
             if (offset == 0 || offset == 1)
             {
@@ -790,7 +790,7 @@ namespace FontSubsetting
         /// </summary>
         private byte[] BuildCharStringsIndex(IndexedFileReader reader)
         {
-            OffsetTable charStrings = reader.GetOffsetTable(0);
+            OffsetTable charStrings = reader.GetCharStringsIndex(0);
             List<byte[]> entries = new List<byte[]>();
             int dataSize = 0;
             for (int i = 0; i < charStrings.Count; i++)

@@ -25,19 +25,19 @@ namespace IndexedFormat
         private readonly FileStream fileStream;
         private readonly FontFile.FontReader fontReader;
         private byte headerSize;
-        private OffsetTable primaryOffsets;
-        private OffsetTable secondaryOffsets;
+        private OffsetTable nameIndex;
+        private OffsetTable topDictIndex;
         private StringResolver stringTable;
-        private OffsetTable trailingOffsets;
-        private FontMetrics.TopDict[] segments;
+        private OffsetTable globalSubrsIndex;
+        private FontMetrics.TopDict[] topDicts;
         private PrivateDicts.PrivateDict[] privateDicts;
-        private OffsetTable[] offsetTables;
-        private OffsetTable[] nestedOffsetTables;
+        private OffsetTable[] charStringsIndexes;
+        private OffsetTable[] localSubrsIndexes;
         private Fonts.Cff.Charset[] charsets;
         private ValueDecoder decoder;
-        private byte flagA;
-        private byte flagB;
-        private byte flagC;
+        private byte majorVersion;
+        private byte minorVersion;
+        private byte absoluteOffSize;
 
         public IndexedFileReader(string a)
         {
@@ -63,38 +63,38 @@ namespace IndexedFormat
             decoder = a;
         }
 
-        public FontMetrics.TopDict GetStreamSegment(int a)
+        public FontMetrics.TopDict GetTopDict(int a)
         {
-            if (segments[a] == null)
+            if (topDicts[a] == null)
             {
-                GetDecoder().SetPosition(secondaryOffsets.GetOffset(a));
-                long b = secondaryOffsets.GetLength(a);
-                segments[a] = new FontMetrics.TopDict(this, b);
+                GetDecoder().SetPosition(topDictIndex.GetOffset(a));
+                long b = topDictIndex.GetLength(a);
+                topDicts[a] = new FontMetrics.TopDict(this, b);
             }
-            return segments[a];
+            return topDicts[a];
         }
 
-        public OffsetTable GetOffsetTable(int a)
+        public OffsetTable GetCharStringsIndex(int a)
         {
-            if (offsetTables[a] == null)
+            if (charStringsIndexes[a] == null)
             {
-                FontMetrics.TopDict b = GetStreamSegment(a);
+                FontMetrics.TopDict b = GetTopDict(a);
                 GetDecoder().SetPosition(b.CharStringsOffset());
-                offsetTables[a] = new OffsetTable(GetDecoder());
+                charStringsIndexes[a] = new OffsetTable(GetDecoder());
             }
-            return offsetTables[a];
+            return charStringsIndexes[a];
         }
 
-        public OffsetTable GetSecondaryOffsets()
+        public OffsetTable GetTopDictIndex()
         {
-            return secondaryOffsets;
+            return topDictIndex;
         }
 
-        public PrivateDicts.PrivateDict GetMetadataProperties(int a)
+        public PrivateDicts.PrivateDict GetPrivateDict(int a)
         {
             if (privateDicts[a] == null)
             {
-                FontMetrics.TopDict b = GetStreamSegment(a);
+                FontMetrics.TopDict b = GetTopDict(a);
                 GetDecoder().SetPosition(b.PrivateOffset());
                 privateDicts[a] = new PrivateDicts.PrivateDict(this, b.PrivateSize());
             }
@@ -103,7 +103,7 @@ namespace IndexedFormat
 
         public Fonts.Cff.Charset GetCharset(int a)
         {
-            GetStreamSegment(a);
+            GetTopDict(a);
             if (charsets[a] == null)
             {
                 charsets[a] = new Fonts.Cff.Charset(this, a);
@@ -111,9 +111,9 @@ namespace IndexedFormat
             return charsets[a];
         }
 
-        public OffsetTable GetTrailingOffsets()
+        public OffsetTable GetGlobalSubrsIndex()
         {
-            return trailingOffsets;
+            return globalSubrsIndex;
         }
 
         public StringResolver GetStringTable()
@@ -121,75 +121,75 @@ namespace IndexedFormat
             return stringTable;
         }
 
-        public OffsetTable GetNestedOffsetTable(int a)
+        public OffsetTable GetLocalSubrsIndex(int a)
         {
-            if (nestedOffsetTables[a] == null)
+            if (localSubrsIndexes[a] == null)
             {
-                PrivateDicts.PrivateDict b = GetMetadataProperties(a);
+                PrivateDicts.PrivateDict b = GetPrivateDict(a);
                 if (b.SubrsOffset().HasValue == false)
                 {
-                    nestedOffsetTables[a] = null;
+                    localSubrsIndexes[a] = null;
                 }
                 else
                 {
 
                     long c = b.GetOffset() + b.SubrsOffset().Value;
                     GetDecoder().SetPosition(c);
-                    nestedOffsetTables[a] = new OffsetTable(GetDecoder());
+                    localSubrsIndexes[a] = new OffsetTable(GetDecoder());
                 }
             }
-            return nestedOffsetTables[a];
+            return localSubrsIndexes[a];
         }
 
         private void Load()
         {
             ReadHeader();
-            ReadPrimaryOffsets();
-            ReadSecondaryOffsets();
+            ReadNameIndex();
+            ReadTopDictIndex();
             ReadStringTable();
-            ReadTrailingOffsets();
-            segments = new FontMetrics.TopDict[GetEntryCount()];
-            offsetTables = new OffsetTable[GetEntryCount()];
-            privateDicts = new PrivateDicts.PrivateDict[GetEntryCount()];
-            nestedOffsetTables = new OffsetTable[GetEntryCount()];
-            charsets = new Fonts.Cff.Charset[GetEntryCount()];
+            ReadGlobalSubrsIndex();
+            topDicts = new FontMetrics.TopDict[GetFontCount()];
+            charStringsIndexes = new OffsetTable[GetFontCount()];
+            privateDicts = new PrivateDicts.PrivateDict[GetFontCount()];
+            localSubrsIndexes = new OffsetTable[GetFontCount()];
+            charsets = new Fonts.Cff.Charset[GetFontCount()];
         }
 
-        private void ReadTrailingOffsets()
+        private void ReadGlobalSubrsIndex()
         {
             GetDecoder().SetPosition(stringTable.GetBaseOffset() + stringTable.Size);
-            trailingOffsets = new OffsetTable(GetDecoder());
+            globalSubrsIndex = new OffsetTable(GetDecoder());
         }
 
-        public OffsetTable GetPrimaryOffsets()
+        public OffsetTable GetNameIndex()
         {
-            return primaryOffsets;
+            return nameIndex;
         }
 
         private void ReadStringTable()
         {
-            GetDecoder().SetPosition(secondaryOffsets.GetBaseOffset() + secondaryOffsets.Size);
+            GetDecoder().SetPosition(topDictIndex.GetBaseOffset() + topDictIndex.Size);
             stringTable = new StringResolver(GetDecoder());
         }
 
-        private void ReadSecondaryOffsets()
+        private void ReadTopDictIndex()
         {
-            GetDecoder().SetPosition(primaryOffsets.GetBaseOffset() + primaryOffsets.Size);
-            secondaryOffsets = new OffsetTable(GetDecoder());
+            GetDecoder().SetPosition(nameIndex.GetBaseOffset() + nameIndex.Size);
+            topDictIndex = new OffsetTable(GetDecoder());
         }
 
-        private void ReadPrimaryOffsets()
+        private void ReadNameIndex()
         {
             GetDecoder().SetPosition(headerSize);
-            primaryOffsets = new OffsetTable(GetDecoder());
+            nameIndex = new OffsetTable(GetDecoder());
         }
 
         private void ReadHeader()
         {
-            SetFlagA(GetDecoder().ReadByte());
-            SetFlagB(GetDecoder().ReadByte());
+            SetMajorVersion(GetDecoder().ReadByte());
+            SetMinorVersion(GetDecoder().ReadByte());
             headerSize = GetDecoder().ReadByte();
-            SetFlagC(GetDecoder().ReadByte());
+            SetAbsoluteOffSize(GetDecoder().ReadByte());
         }
 
         public string GetString(int a)
@@ -197,39 +197,39 @@ namespace IndexedFormat
             return stringTable.GetString(a);
         }
 
-        public int GetEntryCount()
+        public int GetFontCount()
         {
-            return primaryOffsets.Count;
+            return nameIndex.Count;
         }
 
-        public byte GetFlagA()
+        public byte GetMajorVersion()
         {
-            return flagA;
+            return majorVersion;
         }
 
-        private void SetFlagA(byte a)
+        private void SetMajorVersion(byte a)
         {
-            flagA = a;
+            majorVersion = a;
         }
 
-        public byte GetFlagB()
+        public byte GetMinorVersion()
         {
-            return flagB;
+            return minorVersion;
         }
 
-        private void SetFlagB(byte a)
+        private void SetMinorVersion(byte a)
         {
-            flagB = a;
+            minorVersion = a;
         }
 
-        public byte GetFlagC()
+        public byte GetAbsoluteOffSize()
         {
-            return flagC;
+            return absoluteOffSize;
         }
 
-        private void SetFlagC(byte a)
+        private void SetAbsoluteOffSize(byte a)
         {
-            flagC = a;
+            absoluteOffSize = a;
         }
 
         public void Dispose()

@@ -19,8 +19,8 @@ namespace Fonts.Cff
 
 		public Charset(IndexedFileReader reader, Int32 fontIndex)
 		{
-			TopDict segment = reader.GetStreamSegment(fontIndex);
-			OffsetTable offsets = reader.GetOffsetTable(fontIndex);
+			TopDict segment = reader.GetTopDict(fontIndex);
+			OffsetTable offsets = reader.GetCharStringsIndex(fontIndex);
 
 			strings = reader.GetStringTable();
 
