@@ -1,7 +1,7 @@
 using System;
 using System.Collections.Generic;
 using IndexTables;
-using IndexedFormat;
+using CffFormat;
 using PostScriptFunctions;
 
 namespace CharStringAnalysis
@@ -27,7 +27,7 @@ namespace CharStringAnalysis
         private int stemCount;
         private bool ended;
 
-        public CharStringContext(IndexedFileReader reader, int fontIndex, int glyphId)
+        public CharStringContext(CffReader reader, int fontIndex, int glyphId)
         {
             localSubrs = reader.GetLocalSubrsIndex(fontIndex);
             globalSubrs = reader.GetGlobalSubrsIndex();

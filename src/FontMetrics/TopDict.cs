@@ -1,6 +1,6 @@
 using System;
 using System.Text;
-using IndexedFormat;
+using CffFormat;
 using Fonts.Dict;
 using Metadata;
 
@@ -16,12 +16,12 @@ namespace FontMetrics
 		/// Resolves string operands, which are stored as indices into this table rather than as
 		/// text.
 		/// </summary>
-		private readonly IndexedFileReader strings;
+		private readonly CffReader strings;
 
 		/// <summary>
 		/// Reads the Top DICT of length bytes at the decoder's position.
 		/// </summary>
-		public TopDict(IndexedFileReader reader, long length)
+		public TopDict(CffReader reader, long length)
 			: base(reader.GetDecoder(), length)
 		{
 			this.strings = reader;

@@ -5,7 +5,7 @@ using System.Collections.Generic;
 using System.Globalization;
 using System.IO;
 using OpenTypeFonts;
-using IndexedFormat;
+using CffFormat;
 using GlyphNaming;
 using CmapSubtables;
 using FontMetrics;
@@ -210,7 +210,7 @@ namespace FontSubsetting
             byte[] topDict;
             byte[] privateDict;
             using (FontFile.FontReader fontReader = new FontFile.FontReader(sourceFont.CffTable.GetData()))
-            using (IndexedFileReader cff = new IndexedFileReader(fontReader))
+            using (CffReader cff = new CffReader(fontReader))
             {
                 var usedSubrs = CollectUsedSubrs(cff);
                 header = BuildHeader(cff);
@@ -281,7 +281,7 @@ namespace FontSubsetting
         /// Writes a one-entry Name INDEX holding only the first font name. Offsets are 1-based, so
         /// a 10-byte name gives the offsets 1 and 11.
         /// </summary>
-        private static byte[] BuildNameIndex(IndexedFileReader reader)
+        private static byte[] BuildNameIndex(CffReader reader)
         {
             byte[] name = reader.GetNameIndex().GetBytes(0);
             int endOffset = name.Length + 1;
@@ -298,7 +298,7 @@ namespace FontSubsetting
             }
         }
 
-        private static byte[] BuildHeader(IndexedFileReader reader)
+        private static byte[] BuildHeader(CffReader reader)
         {
             // Header size 4 is written as the third byte, whatever the source used.
             return new byte[]{reader.GetMajorVersion(), reader.GetMinorVersion(), 4, reader.GetAbsoluteOffSize()};
@@ -309,7 +309,7 @@ namespace FontSubsetting
         /// fixed-width 5-byte operands with the new offsets; all other operators keep their
         /// operands byte for byte.
         /// </summary>
-        private static byte[] BuildTopDictIndex(IndexedFileReader reader, int charsetOffset, int encodingOffset, int charStringsOffset, int privateOffset, int topDictSize, int privateSize)
+        private static byte[] BuildTopDictIndex(CffReader reader, int charsetOffset, int encodingOffset, int charStringsOffset, int privateOffset, int topDictSize, int privateSize)
         {
             OffsetTable topDictIndex = reader.GetTopDictIndex();
             TopDict topDict = reader.GetTopDict(0);
@@ -472,7 +472,7 @@ namespace FontSubsetting
         /// Copies the Private DICT unchanged, except that the Subrs operator (19) gets a
         /// fixed-width operand with the new local-subrs offset.
         /// </summary>
-        private static byte[] BuildPrivateDict(IndexedFileReader reader, int localSubrsOffset)
+        private static byte[] BuildPrivateDict(CffReader reader, int localSubrsOffset)
         {
             PrivateDict privateDict = reader.GetPrivateDict(0);
             reader.GetDecoder().SetPosition(privateDict.GetOffset());
@@ -593,7 +593,7 @@ namespace FontSubsetting
         /// Measures the custom charset by walking its ranges until every glyph except .notdef is
         /// covered, then copies those bytes unchanged.
         /// </summary>
-        private static byte[] CopyCharset(IndexedFileReader reader)
+        private static byte[] CopyCharset(CffReader reader)
         {
             TopDict topDict = reader.GetTopDict(0);
             OffsetTable charStrings = reader.GetCharStringsIndex(0);
@@ -651,7 +651,7 @@ namespace FontSubsetting
         /// Measures a custom encoding, including the supplement that follows when the high bit of
         /// the format is set, then copies it unchanged.
         /// </summary>
-        private static byte[] CopyEncoding(IndexedFileReader reader)
+        private static byte[] CopyEncoding(CffReader reader)
         {
             TopDict topDict = reader.GetTopDict(0);
             int offset = topDict.Encoding;
@@ -687,7 +687,7 @@ namespace FontSubsetting
             return data;
         }
 
-        private static byte[] CopyStringIndex(IndexedFileReader reader)
+        private static byte[] CopyStringIndex(CffReader reader)
         {
             StringResolver strings = reader.GetStringTable();
             reader.GetDecoder().SetPosition(strings.GetBaseOffset());
@@ -753,7 +753,7 @@ namespace FontSubsetting
         /// <summary>
         /// Subroutines used by glyph 0 are always kept, because glyph 0 is always kept too.
         /// </summary>
-        private Tuple<SortedSet<int>, SortedSet<int>> CollectUsedSubrs(IndexedFileReader reader)
+        private Tuple<SortedSet<int>, SortedSet<int>> CollectUsedSubrs(CffReader reader)
         {
             SortedSet<int> localSubrs = new SortedSet<int>();
             SortedSet<int> globalSubrs = new SortedSet<int>();
@@ -788,7 +788,7 @@ namespace FontSubsetting
         /// Every glyph slot is kept. Unkept glyphs become a lone endchar (14), so charstring
         /// indices and the charset still line up.
         /// </summary>
-        private byte[] BuildCharStringsIndex(IndexedFileReader reader)
+        private byte[] BuildCharStringsIndex(CffReader reader)
         {
             OffsetTable charStrings = reader.GetCharStringsIndex(0);
             List<byte[]> entries = new List<byte[]>();

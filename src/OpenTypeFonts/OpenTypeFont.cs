@@ -16,7 +16,7 @@ using FontTables.Loca;
 using FontTables.Versioned;
 using GlyphTables;
 using HeaderTables;
-using IndexedFormat;
+using CffFormat;
 using OpaqueTables;
 using Records2;
 using ResourceArchive;
@@ -467,9 +467,9 @@ internal partial class OpenTypeFont : CmapSubtable, IDisposable
 			Charset charset;
 			using (FontFile.FontReader reader = new FontFile.FontReader(CffTable.GetData()))
 			{
-				using IndexedFileReader indexedReader = new IndexedFileReader(reader);
+				using CffReader cffReader = new CffReader(reader);
 				// The charset is read for the same index as this font within its collection.
-				charset = indexedReader.GetCharset(fontIndex);
+				charset = cffReader.GetCharset(fontIndex);
 				// The names list does not include glyph 0, so glyph a sits at position a - 1.
 				return charset.Names[(int)(a - 1)];
 			}

@@ -1,5 +1,5 @@
 using Fonts.Dict;
-using IndexedFormat;
+using CffFormat;
 
 namespace PrivateDicts
 {
@@ -11,7 +11,7 @@ namespace PrivateDicts
         /// <summary>
         /// Reads the Private DICT of length bytes at the decoder's position.
         /// </summary>
-        public PrivateDict(IndexedFileReader reader, long length)
+        public PrivateDict(CffReader reader, long length)
             : base(reader.GetDecoder(), length)
         {
         }

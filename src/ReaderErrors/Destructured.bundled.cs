@@ -18,9 +18,9 @@ namespace ReaderErrors
         public ReaderException(string message, Exception inner) : base(message, inner) { }
     }
 }
-namespace IndexedFormat
+namespace CffFormat
 {
-    class IndexedFileReader : IDisposable
+    class CffReader : IDisposable
     {
         private readonly FileStream fileStream;
         private readonly FontFile.FontReader fontReader;
@@ -39,7 +39,7 @@ namespace IndexedFormat
         private byte minorVersion;
         private byte absoluteOffSize;
 
-        public IndexedFileReader(string a)
+        public CffReader(string a)
         {
             fileStream = new FileStream(a, FileMode.Open, FileAccess.Read);
             fontReader = new FontFile.FontReader(fileStream);
@@ -47,7 +47,7 @@ namespace IndexedFormat
             Load();
         }
 
-        public IndexedFileReader(FontFile.FontReader a)
+        public CffReader(FontFile.FontReader a)
         {
             SetDecoder(new ValueDecoder(a));
             Load();

@@ -1,6 +1,6 @@
 using System;
 using IndexTables;
-using IndexedFormat;
+using CffFormat;
 using ReaderErrors;
 using FontMetrics;
 using static ResourceKeyProvider.StringLookup;
@@ -17,7 +17,7 @@ namespace Fonts.Cff
 		private static readonly ushort[] expertStringIds;
 		private static readonly ushort[] expertSubsetStringIds;
 
-		public Charset(IndexedFileReader reader, Int32 fontIndex)
+		public Charset(CffReader reader, Int32 fontIndex)
 		{
 			TopDict segment = reader.GetTopDict(fontIndex);
 			OffsetTable offsets = reader.GetCharStringsIndex(fontIndex);
