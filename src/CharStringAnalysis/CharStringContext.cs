@@ -14,8 +14,8 @@ namespace CharStringAnalysis
     /// </summary>
     internal class CharStringContext : CharStringDevice
     {
-        private readonly OffsetTable localSubrs;
-        private readonly OffsetTable globalSubrs;
+        private readonly CffIndex localSubrs;
+        private readonly CffIndex globalSubrs;
         private readonly Stack<Tuple<byte[], int>> callers = new Stack<Tuple<byte[], int>>();
         private readonly List<double> stack = new List<double>();
         private readonly double[] transient = new double[32];
@@ -227,7 +227,7 @@ namespace CharStringAnalysis
         /// <summary>
         /// The operand is the subroutine number less the bias that the size of the INDEX sets.
         /// </summary>
-        private void Call(OffsetTable subrs, SortedSet<int> used)
+        private void Call(CffIndex subrs, SortedSet<int> used)
         {
             int count = subrs.Count;
             int bias = count < 1240 ? 107 : count < 33900 ? 1131 : 32768;

@@ -311,20 +311,20 @@ namespace FontSubsetting
         /// </summary>
         private static byte[] BuildTopDictIndex(CffReader reader, int charsetOffset, int encodingOffset, int charStringsOffset, int privateOffset, int topDictSize, int privateSize)
         {
-            OffsetTable topDictIndex = reader.GetTopDictIndex();
+            CffIndex topDictIndex = reader.GetTopDictIndex();
             TopDict topDict = reader.GetTopDict(0);
             reader.GetDecoder().SetPosition(topDict.GetOffset());
             // Subtracts the INDEX overhead (count, offSize and two offsets) from the total size,
             // leaving the DICT data length.
-            int dataSize = topDictSize - 2 - 1 - 2 * topDictIndex.GetEntryWidth();
+            int dataSize = topDictSize - 2 - 1 - 2 * topDictIndex.GetOffSize();
             int endOffset = dataSize + 1;
             using (MemoryStream stream = new MemoryStream())
             using (FontWriter writer = new FontWriter(stream))
             {
                 writer.WriteUInt16(1);
-                writer.WriteByte(topDictIndex.GetEntryWidth());
-                WriteOffset(writer, 1, topDictIndex.GetEntryWidth());
-                WriteOffset(writer, endOffset, topDictIndex.GetEntryWidth());
+                writer.WriteByte(topDictIndex.GetOffSize());
+                WriteOffset(writer, 1, topDictIndex.GetOffSize());
+                WriteOffset(writer, endOffset, topDictIndex.GetOffSize());
                 List<byte[]> operands = new List<byte[]>();
                 while (reader.GetDecoder().GetPosition() < topDict.GetOffset() + topDict.Size)
                 {
@@ -596,7 +596,7 @@ namespace FontSubsetting
         private static byte[] CopyCharset(CffReader reader)
         {
             TopDict topDict = reader.GetTopDict(0);
-            OffsetTable charStrings = reader.GetCharStringsIndex(0);
+            CffIndex charStrings = reader.GetCharStringsIndex(0);
             int glyphCount = charStrings.Count;
             int offset = topDict.CharsetOffset();
             if (offset == 0 || offset == 1 || offset == 2)
@@ -700,7 +700,7 @@ namespace FontSubsetting
         /// subroutine calls still reach the same index. An absent or empty INDEX is written as a
         /// count of 0 with nothing after it.
         /// </summary>
-        private static byte[] BuildSubrsIndex(OffsetTable index, SortedSet<int> used)
+        private static byte[] BuildSubrsIndex(CffIndex index, SortedSet<int> used)
         {
             List<byte[]> entries = new List<byte[]>();
             int dataSize = 0;
@@ -790,7 +790,7 @@ namespace FontSubsetting
         /// </summary>
         private byte[] BuildCharStringsIndex(CffReader reader)
         {
-            OffsetTable charStrings = reader.GetCharStringsIndex(0);
+            CffIndex charStrings = reader.GetCharStringsIndex(0);
             List<byte[]> entries = new List<byte[]>();
             int dataSize = 0;
             for (int i = 0; i < charStrings.Count; i++)

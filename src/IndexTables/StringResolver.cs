@@ -7,7 +7,7 @@ namespace IndexTables
     /// The String INDEX of a compact font. String ids below 391 name the strings that every
     /// compact font shares (its standard strings); a higher id n is entry n - 391 of this INDEX.
     /// </summary>
-    class StringResolver : OffsetTable
+    class StringResolver : CffIndex
     {
         private static readonly string[] StandardStrings = (
             ".notdef space exclam quotedbl numbersign dollar percent ampersand quoteright parenleft " +

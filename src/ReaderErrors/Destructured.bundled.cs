@@ -25,14 +25,14 @@ namespace CffFormat
         private readonly FileStream fileStream;
         private readonly FontFile.FontReader fontReader;
         private byte headerSize;
-        private OffsetTable nameIndex;
-        private OffsetTable topDictIndex;
+        private CffIndex nameIndex;
+        private CffIndex topDictIndex;
         private StringResolver stringTable;
-        private OffsetTable globalSubrsIndex;
+        private CffIndex globalSubrsIndex;
         private FontMetrics.TopDict[] topDicts;
         private PrivateDicts.PrivateDict[] privateDicts;
-        private OffsetTable[] charStringsIndexes;
-        private OffsetTable[] localSubrsIndexes;
+        private CffIndex[] charStringsIndexes;
+        private CffIndex[] localSubrsIndexes;
         private Fonts.Cff.Charset[] charsets;
         private ValueDecoder decoder;
         private byte majorVersion;
@@ -74,18 +74,18 @@ namespace CffFormat
             return topDicts[a];
         }
 
-        public OffsetTable GetCharStringsIndex(int a)
+        public CffIndex GetCharStringsIndex(int a)
         {
             if (charStringsIndexes[a] == null)
             {
                 FontMetrics.TopDict b = GetTopDict(a);
                 GetDecoder().SetPosition(b.CharStringsOffset());
-                charStringsIndexes[a] = new OffsetTable(GetDecoder());
+                charStringsIndexes[a] = new CffIndex(GetDecoder());
             }
             return charStringsIndexes[a];
         }
 
-        public OffsetTable GetTopDictIndex()
+        public CffIndex GetTopDictIndex()
         {
             return topDictIndex;
         }
@@ -111,7 +111,7 @@ namespace CffFormat
             return charsets[a];
         }
 
-        public OffsetTable GetGlobalSubrsIndex()
+        public CffIndex GetGlobalSubrsIndex()
         {
             return globalSubrsIndex;
         }
@@ -121,7 +121,7 @@ namespace CffFormat
             return stringTable;
         }
 
-        public OffsetTable GetLocalSubrsIndex(int a)
+        public CffIndex GetLocalSubrsIndex(int a)
         {
             if (localSubrsIndexes[a] == null)
             {
@@ -135,7 +135,7 @@ namespace CffFormat
 
                     long c = b.GetOffset() + b.SubrsOffset().Value;
                     GetDecoder().SetPosition(c);
-                    localSubrsIndexes[a] = new OffsetTable(GetDecoder());
+                    localSubrsIndexes[a] = new CffIndex(GetDecoder());
                 }
             }
             return localSubrsIndexes[a];
@@ -149,19 +149,19 @@ namespace CffFormat
             ReadStringTable();
             ReadGlobalSubrsIndex();
             topDicts = new FontMetrics.TopDict[GetFontCount()];
-            charStringsIndexes = new OffsetTable[GetFontCount()];
+            charStringsIndexes = new CffIndex[GetFontCount()];
             privateDicts = new PrivateDicts.PrivateDict[GetFontCount()];
-            localSubrsIndexes = new OffsetTable[GetFontCount()];
+            localSubrsIndexes = new CffIndex[GetFontCount()];
             charsets = new Fonts.Cff.Charset[GetFontCount()];
         }
 
         private void ReadGlobalSubrsIndex()
         {
             GetDecoder().SetPosition(stringTable.GetBaseOffset() + stringTable.Size);
-            globalSubrsIndex = new OffsetTable(GetDecoder());
+            globalSubrsIndex = new CffIndex(GetDecoder());
         }
 
-        public OffsetTable GetNameIndex()
+        public CffIndex GetNameIndex()
         {
             return nameIndex;
         }
@@ -175,13 +175,13 @@ namespace CffFormat
         private void ReadTopDictIndex()
         {
             GetDecoder().SetPosition(nameIndex.GetBaseOffset() + nameIndex.Size);
-            topDictIndex = new OffsetTable(GetDecoder());
+            topDictIndex = new CffIndex(GetDecoder());
         }
 
         private void ReadNameIndex()
         {
             GetDecoder().SetPosition(headerSize);
-            nameIndex = new OffsetTable(GetDecoder());
+            nameIndex = new CffIndex(GetDecoder());
         }
 
         private void ReadHeader()
@@ -243,35 +243,39 @@ namespace CffFormat
 
 namespace IndexTables
 {
-    class OffsetTable
+    /// <summary>
+    /// An INDEX of a compact font: a count, the offset size, count + 1 offsets and the data they
+    /// delimit.
+    /// </summary>
+    class CffIndex
     {
         protected ValueDecoder source;
         protected readonly long[] offsets;
         private long baseOffset;
-        private byte entryWidth;
+        private byte offSize;
         private long size;
         private int count;
 
-        public OffsetTable(ValueDecoder a)
+        public CffIndex(ValueDecoder a)
         {
             source = a;
             SetBaseOffset(a.GetPosition());
             Count = a.ReadUInt16();
             if (Count > 0)
             {
-                SetEntryWidth(a.ReadByte());
+                SetOffSize(a.ReadByte());
                 offsets = new long[Count + 1];
                 long b = source.GetPosition();
                 uint e = 1;
                 for (int c = 0; c < Count + 1; c++)
                 {
-                    uint d = source.ReadOffset(GetEntryWidth());
+                    uint d = source.ReadOffset(GetOffSize());
                     if (d < e)
                     {
                         throw new ReaderErrors.ReaderException();
                     }
                     e = d;
-                    offsets[c] = b + (Count + 1) * GetEntryWidth() + d - 1;
+                    offsets[c] = b + (Count + 1) * GetOffSize() + d - 1;
                 }
                 Size = offsets[Count] - GetBaseOffset();
             }
@@ -291,14 +295,14 @@ namespace IndexTables
             baseOffset = a;
         }
 
-        public byte GetEntryWidth()
+        public byte GetOffSize()
         {
-            return entryWidth;
+            return offSize;
         }
 
-        private void SetEntryWidth(byte a)
+        private void SetOffSize(byte a)
         {
-            entryWidth = a;
+            offSize = a;
         }
 
         public long Size

@@ -20,7 +20,7 @@ namespace Fonts.Cff
 		public Charset(CffReader reader, Int32 fontIndex)
 		{
 			TopDict segment = reader.GetTopDict(fontIndex);
-			OffsetTable offsets = reader.GetCharStringsIndex(fontIndex);
+			CffIndex offsets = reader.GetCharStringsIndex(fontIndex);
 
 			strings = reader.GetStringTable();
 
