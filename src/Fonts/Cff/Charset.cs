@@ -19,14 +19,14 @@ namespace Fonts.Cff
 
 		public Charset(CffReader reader, Int32 fontIndex)
 		{
-			TopDict segment = reader.GetTopDict(fontIndex);
-			CffIndex offsets = reader.GetCharStringsIndex(fontIndex);
+			TopDict topDict = reader.GetTopDict(fontIndex);
+			CffIndex charStrings = reader.GetCharStringsIndex(fontIndex);
 
 			strings = reader.GetStringTable();
 
-			Int32 glyphCount = offsets.Count;
+			Int32 glyphCount = charStrings.Count;
 
-			Int32 charsetOffset = segment.CharsetOffset();
+			Int32 charsetOffset = topDict.CharsetOffset();
 
 			if (charsetOffset == 0)
 			{
