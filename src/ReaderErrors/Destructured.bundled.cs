@@ -39,17 +39,17 @@ namespace CffFormat
         private byte minorVersion;
         private byte absoluteOffSize;
 
-        public CffReader(string a)
+        public CffReader(string path)
         {
-            fileStream = new FileStream(a, FileMode.Open, FileAccess.Read);
+            fileStream = new FileStream(path, FileMode.Open, FileAccess.Read);
             fontReader = new FontFile.FontReader(fileStream);
             SetDecoder(new ValueDecoder(fontReader));
             Load();
         }
 
-        public CffReader(FontFile.FontReader a)
+        public CffReader(FontFile.FontReader reader)
         {
-            SetDecoder(new ValueDecoder(a));
+            SetDecoder(new ValueDecoder(reader));
             Load();
         }
 
@@ -58,31 +58,31 @@ namespace CffFormat
             return decoder;
         }
 
-        private void SetDecoder(ValueDecoder a)
+        private void SetDecoder(ValueDecoder value)
         {
-            decoder = a;
+            decoder = value;
         }
 
-        public FontMetrics.TopDict GetTopDict(int a)
+        public FontMetrics.TopDict GetTopDict(int fontIndex)
         {
-            if (topDicts[a] == null)
+            if (topDicts[fontIndex] == null)
             {
-                GetDecoder().SetPosition(topDictIndex.GetOffset(a));
-                long b = topDictIndex.GetLength(a);
-                topDicts[a] = new FontMetrics.TopDict(this, b);
+                GetDecoder().SetPosition(topDictIndex.GetOffset(fontIndex));
+                long length = topDictIndex.GetLength(fontIndex);
+                topDicts[fontIndex] = new FontMetrics.TopDict(this, length);
             }
-            return topDicts[a];
+            return topDicts[fontIndex];
         }
 
-        public CffIndex GetCharStringsIndex(int a)
+        public CffIndex GetCharStringsIndex(int fontIndex)
         {
-            if (charStringsIndexes[a] == null)
+            if (charStringsIndexes[fontIndex] == null)
             {
-                FontMetrics.TopDict b = GetTopDict(a);
-                GetDecoder().SetPosition(b.CharStringsOffset());
-                charStringsIndexes[a] = new CffIndex(GetDecoder());
+                FontMetrics.TopDict topDict = GetTopDict(fontIndex);
+                GetDecoder().SetPosition(topDict.CharStringsOffset());
+                charStringsIndexes[fontIndex] = new CffIndex(GetDecoder());
             }
-            return charStringsIndexes[a];
+            return charStringsIndexes[fontIndex];
         }
 
         public CffIndex GetTopDictIndex()
@@ -90,25 +90,25 @@ namespace CffFormat
             return topDictIndex;
         }
 
-        public PrivateDicts.PrivateDict GetPrivateDict(int a)
+        public PrivateDicts.PrivateDict GetPrivateDict(int fontIndex)
         {
-            if (privateDicts[a] == null)
+            if (privateDicts[fontIndex] == null)
             {
-                FontMetrics.TopDict b = GetTopDict(a);
-                GetDecoder().SetPosition(b.PrivateOffset());
-                privateDicts[a] = new PrivateDicts.PrivateDict(this, b.PrivateSize());
+                FontMetrics.TopDict topDict = GetTopDict(fontIndex);
+                GetDecoder().SetPosition(topDict.PrivateOffset());
+                privateDicts[fontIndex] = new PrivateDicts.PrivateDict(this, topDict.PrivateSize());
             }
-            return privateDicts[a];
+            return privateDicts[fontIndex];
         }
 
-        public Fonts.Cff.Charset GetCharset(int a)
+        public Fonts.Cff.Charset GetCharset(int fontIndex)
         {
-            GetTopDict(a);
-            if (charsets[a] == null)
+            GetTopDict(fontIndex);
+            if (charsets[fontIndex] == null)
             {
-                charsets[a] = new Fonts.Cff.Charset(this, a);
+                charsets[fontIndex] = new Fonts.Cff.Charset(this, fontIndex);
             }
-            return charsets[a];
+            return charsets[fontIndex];
         }
 
         public CffIndex GetGlobalSubrsIndex()
@@ -121,24 +121,24 @@ namespace CffFormat
             return stringTable;
         }
 
-        public CffIndex GetLocalSubrsIndex(int a)
+        public CffIndex GetLocalSubrsIndex(int fontIndex)
         {
-            if (localSubrsIndexes[a] == null)
+            if (localSubrsIndexes[fontIndex] == null)
             {
-                PrivateDicts.PrivateDict b = GetPrivateDict(a);
-                if (b.SubrsOffset().HasValue == false)
+                PrivateDicts.PrivateDict privateDict = GetPrivateDict(fontIndex);
+                if (privateDict.SubrsOffset().HasValue == false)
                 {
-                    localSubrsIndexes[a] = null;
+                    localSubrsIndexes[fontIndex] = null;
                 }
                 else
                 {
 
-                    long c = b.GetOffset() + b.SubrsOffset().Value;
-                    GetDecoder().SetPosition(c);
-                    localSubrsIndexes[a] = new CffIndex(GetDecoder());
+                    long subrsPosition = privateDict.GetOffset() + privateDict.SubrsOffset().Value;
+                    GetDecoder().SetPosition(subrsPosition);
+                    localSubrsIndexes[fontIndex] = new CffIndex(GetDecoder());
                 }
             }
-            return localSubrsIndexes[a];
+            return localSubrsIndexes[fontIndex];
         }
 
         private void Load()
@@ -192,9 +192,9 @@ namespace CffFormat
             SetAbsoluteOffSize(GetDecoder().ReadByte());
         }
 
-        public string GetString(int a)
+        public string GetString(int stringId)
         {
-            return stringTable.GetString(a);
+            return stringTable.GetString(stringId);
         }
 
         public int GetFontCount()
@@ -207,9 +207,9 @@ namespace CffFormat
             return majorVersion;
         }
 
-        private void SetMajorVersion(byte a)
+        private void SetMajorVersion(byte value)
         {
-            majorVersion = a;
+            majorVersion = value;
         }
 
         public byte GetMinorVersion()
@@ -217,9 +217,9 @@ namespace CffFormat
             return minorVersion;
         }
 
-        private void SetMinorVersion(byte a)
+        private void SetMinorVersion(byte value)
         {
-            minorVersion = a;
+            minorVersion = value;
         }
 
         public byte GetAbsoluteOffSize()
@@ -227,9 +227,9 @@ namespace CffFormat
             return absoluteOffSize;
         }
 
-        private void SetAbsoluteOffSize(byte a)
+        private void SetAbsoluteOffSize(byte value)
         {
-            absoluteOffSize = a;
+            absoluteOffSize = value;
         }
 
         public void Dispose()
@@ -256,26 +256,26 @@ namespace IndexTables
         private long size;
         private int count;
 
-        public CffIndex(ValueDecoder a)
+        public CffIndex(ValueDecoder decoder)
         {
-            source = a;
-            SetBaseOffset(a.GetPosition());
-            Count = a.ReadUInt16();
+            source = decoder;
+            SetBaseOffset(decoder.GetPosition());
+            Count = decoder.ReadUInt16();
             if (Count > 0)
             {
-                SetOffSize(a.ReadByte());
+                SetOffSize(decoder.ReadByte());
                 offsets = new long[Count + 1];
-                long b = source.GetPosition();
-                uint e = 1;
-                for (int c = 0; c < Count + 1; c++)
+                long offsetArrayStart = source.GetPosition();
+                uint previousOffset = 1;
+                for (int i = 0; i < Count + 1; i++)
                 {
-                    uint d = source.ReadOffset(GetOffSize());
-                    if (d < e)
+                    uint offset = source.ReadOffset(GetOffSize());
+                    if (offset < previousOffset)
                     {
                         throw new ReaderErrors.ReaderException();
                     }
-                    e = d;
-                    offsets[c] = b + (Count + 1) * GetOffSize() + d - 1;
+                    previousOffset = offset;
+                    offsets[i] = offsetArrayStart + (Count + 1) * GetOffSize() + offset - 1;
                 }
                 Size = offsets[Count] - GetBaseOffset();
             }
@@ -290,9 +290,9 @@ namespace IndexTables
             return baseOffset;
         }
 
-        private void SetBaseOffset(long a)
+        private void SetBaseOffset(long value)
         {
-            baseOffset = a;
+            baseOffset = value;
         }
 
         public byte GetOffSize()
@@ -300,9 +300,9 @@ namespace IndexTables
             return offSize;
         }
 
-        private void SetOffSize(byte a)
+        private void SetOffSize(byte value)
         {
-            offSize = a;
+            offSize = value;
         }
 
         public long Size
@@ -317,49 +317,49 @@ namespace IndexTables
             private set { count = value; }
         }
 
-        public long GetOffset(int a)
+        public long GetOffset(int index)
         {
-            if (a < 0)
+            if (index < 0)
             {
                 throw new ArgumentException();
             }
-            if (a > Count - 1)
+            if (index > Count - 1)
             {
                 throw new ArgumentException();
             }
-            return offsets[a];
+            return offsets[index];
         }
 
-        public long GetLength(int a)
+        public long GetLength(int index)
         {
-            if (a < 0)
+            if (index < 0)
             {
                 throw new ArgumentException();
             }
-            if (a > Count - 1)
+            if (index > Count - 1)
             {
                 throw new ArgumentException();
             }
-            return offsets[a + 1] - offsets[a];
+            return offsets[index + 1] - offsets[index];
         }
 
-        public byte[] GetBytes(int a)
+        public byte[] GetBytes(int index)
         {
-            if (a < 0)
+            if (index < 0)
             {
                 throw new ArgumentException();
             }
-            if (a > Count - 1)
+            if (index > Count - 1)
             {
                 throw new ArgumentException();
             }
-            long b = GetLength(a);
-            if (b > int.MaxValue)
+            long length = GetLength(index);
+            if (length > int.MaxValue)
             {
                 throw new ReaderErrors.ReaderException();
             }
-            source.SetPosition(GetOffset(a));
-            return source.ReadBytes((int)b);
+            source.SetPosition(GetOffset(index));
+            return source.ReadBytes((int)length);
         }
     }
 }
@@ -370,32 +370,32 @@ namespace PrivateDicts
     {
         public int[] BlueValues()
         {
-            object[] a;
-            if (operandsByOperator.TryGetValue(DictOperator.BlueValues, out a))
+            object[] operands;
+            if (operandsByOperator.TryGetValue(DictOperator.BlueValues, out operands))
             {
-                int[] b = new int[a.Length];
-                b[0] = (int)a[0];
-                for (int c = 1; c < a.Length; c++)
+                int[] values = new int[operands.Length];
+                values[0] = (int)operands[0];
+                for (int i = 1; i < operands.Length; i++)
                 {
-                    b[c] = (int)a[c] + b[c - 1];
+                    values[i] = (int)operands[i] + values[i - 1];
                 }
-                return b;
+                return values;
             }
             return null;
         }
 
         public int[] OtherBlues()
         {
-            object[] a;
-            if (operandsByOperator.TryGetValue(DictOperator.OtherBlues, out a))
+            object[] operands;
+            if (operandsByOperator.TryGetValue(DictOperator.OtherBlues, out operands))
             {
-                int[] b = new int[a.Length];
-                b[0] = (int)a[0];
-                for (int c = 1; c < a.Length; c++)
+                int[] values = new int[operands.Length];
+                values[0] = (int)operands[0];
+                for (int i = 1; i < operands.Length; i++)
                 {
-                    b[c] = (int)a[c] + b[c - 1];
+                    values[i] = (int)operands[i] + values[i - 1];
                 }
-                return b;
+                return values;
 
             }
             return null;
@@ -403,16 +403,16 @@ namespace PrivateDicts
 
         public int[] FamilyBlues()
         {
-            object[] a;
-            if (operandsByOperator.TryGetValue(DictOperator.FamilyBlues, out a))
+            object[] operands;
+            if (operandsByOperator.TryGetValue(DictOperator.FamilyBlues, out operands))
             {
-                int[] b = new int[a.Length];
-                b[0] = (int)a[0];
-                for (int c = 1; c < a.Length; c++)
+                int[] values = new int[operands.Length];
+                values[0] = (int)operands[0];
+                for (int i = 1; i < operands.Length; i++)
                 {
-                    b[c] = (int)a[c] + b[c - 1];
+                    values[i] = (int)operands[i] + values[i - 1];
                 }
-                return b;
+                return values;
 
             }
             return null;
@@ -420,16 +420,16 @@ namespace PrivateDicts
 
         public int[] FamilyOtherBlues()
         {
-            object[] a;
-            if (operandsByOperator.TryGetValue(DictOperator.FamilyOtherBlues, out a))
+            object[] operands;
+            if (operandsByOperator.TryGetValue(DictOperator.FamilyOtherBlues, out operands))
             {
-                int[] b = new int[a.Length];
-                b[0] = (int)a[0];
-                for (int c = 1; c < a.Length; c++)
+                int[] values = new int[operands.Length];
+                values[0] = (int)operands[0];
+                for (int i = 1; i < operands.Length; i++)
                 {
-                    b[c] = (int)a[c] + b[c - 1];
+                    values[i] = (int)operands[i] + values[i - 1];
                 }
-                return b;
+                return values;
 
             }
             return null;
@@ -437,20 +437,20 @@ namespace PrivateDicts
 
         public double BlueScale()
         {
-            object[] a;
-            if (operandsByOperator.TryGetValue(DictOperator.BlueScale, out a))
+            object[] operands;
+            if (operandsByOperator.TryGetValue(DictOperator.BlueScale, out operands))
             {
-                return (double)a[0];
+                return (double)operands[0];
             }
             return 0.039625;
         }
 
         public int BlueShift()
         {
-            object[] a;
-            if (operandsByOperator.TryGetValue(DictOperator.BlueShift, out a))
+            object[] operands;
+            if (operandsByOperator.TryGetValue(DictOperator.BlueShift, out operands))
             {
-                return (int)a[0];
+                return (int)operands[0];
 
             }
             return 7;
@@ -458,43 +458,43 @@ namespace PrivateDicts
 
         public int BlueFuzz()
         {
-            object[] a;
-            if (operandsByOperator.TryGetValue(DictOperator.BlueFuzz, out a))
+            object[] operands;
+            if (operandsByOperator.TryGetValue(DictOperator.BlueFuzz, out operands))
             {
-                return (int)a[0];
+                return (int)operands[0];
             }
             return 1;
         }
         public double? StdHW()
         {
-            object[] a;
-            if (operandsByOperator.TryGetValue(DictOperator.StdHW, out a))
+            object[] operands;
+            if (operandsByOperator.TryGetValue(DictOperator.StdHW, out operands))
             {
-                return (double)a[0];
+                return (double)operands[0];
             }
             return null;
         }
         public double? StdVW()
         {
-            object[] a;
-            if (operandsByOperator.TryGetValue(DictOperator.StdVW, out a))
+            object[] operands;
+            if (operandsByOperator.TryGetValue(DictOperator.StdVW, out operands))
             {
-                return (double)a[0];
+                return (double)operands[0];
             }
             return null;
         }
         public double[] StemSnapH()
         {
-            object[] a;
-            if (operandsByOperator.TryGetValue(DictOperator.StemSnapH, out a))
+            object[] operands;
+            if (operandsByOperator.TryGetValue(DictOperator.StemSnapH, out operands))
             {
-                double[] b = new double[a.Length];
-                b[0] = (int)a[0];
-                for (int c = 1; c < a.Length; c++)
+                double[] values = new double[operands.Length];
+                values[0] = (int)operands[0];
+                for (int i = 1; i < operands.Length; i++)
                 {
-                    b[c] = (int)a[c] + b[c - 1];
+                    values[i] = (int)operands[i] + values[i - 1];
                 }
-                return b;
+                return values;
 
             }
             return null;
@@ -502,16 +502,16 @@ namespace PrivateDicts
 
         public double[] StemSnapV()
         {
-            object[] a;
-            if (operandsByOperator.TryGetValue(DictOperator.StemSnapV, out a))
+            object[] operands;
+            if (operandsByOperator.TryGetValue(DictOperator.StemSnapV, out operands))
             {
-                double[] b = new double[a.Length];
-                b[0] = (int)a[0];
-                for (int c = 1; c < a.Length; c++)
+                double[] values = new double[operands.Length];
+                values[0] = (int)operands[0];
+                for (int i = 1; i < operands.Length; i++)
                 {
-                    b[c] = (int)a[c] + b[c - 1];
+                    values[i] = (int)operands[i] + values[i - 1];
                 }
-                return b;
+                return values;
 
             }
             return null;
@@ -519,68 +519,68 @@ namespace PrivateDicts
 
         public bool ForceBold()
         {
-            object[] a;
-            if (operandsByOperator.TryGetValue(DictOperator.ForceBold, out a))
+            object[] operands;
+            if (operandsByOperator.TryGetValue(DictOperator.ForceBold, out operands))
             {
-                return (int)a[0] != 0;
+                return (int)operands[0] != 0;
             }
             return false;
         }
 
         public int LanguageGroup()
         {
-            object[] a;
-            if (operandsByOperator.TryGetValue(DictOperator.LanguageGroup, out a))
+            object[] operands;
+            if (operandsByOperator.TryGetValue(DictOperator.LanguageGroup, out operands))
             {
-                return (int)a[0];
+                return (int)operands[0];
             }
             return 0;
         }
         public double ExpansionFactor()
         {
-            object[] a;
-            if (operandsByOperator.TryGetValue(DictOperator.ExpansionFactor, out a))
+            object[] operands;
+            if (operandsByOperator.TryGetValue(DictOperator.ExpansionFactor, out operands))
             {
-                return (double)a[0];
+                return (double)operands[0];
             }
             return 0.06;
         }
 
         public int InitialRandomSeed()
         {
-            object[] a;
-            if (operandsByOperator.TryGetValue(DictOperator.InitialRandomSeed, out a))
+            object[] operands;
+            if (operandsByOperator.TryGetValue(DictOperator.InitialRandomSeed, out operands))
             {
-                return (int)a[0];
+                return (int)operands[0];
             }
             return 0;
         }
 
         public int? SubrsOffset()
         {
-            object[] a;
-            if (operandsByOperator.TryGetValue(DictOperator.Subrs, out a))
+            object[] operands;
+            if (operandsByOperator.TryGetValue(DictOperator.Subrs, out operands))
             {
-                return (int)a[0];
+                return (int)operands[0];
             }
             return null;
         }
         public double DefaultWidthX()
         {
-            object[] a;
-            if (operandsByOperator.TryGetValue(DictOperator.DefaultWidthX, out a))
+            object[] operands;
+            if (operandsByOperator.TryGetValue(DictOperator.DefaultWidthX, out operands))
             {
-                return (double)a[0];
+                return (double)operands[0];
             }
             return 0;
         }
 
         public double NominalWidthX()
         {
-            object[] a;
-            if (operandsByOperator.TryGetValue(DictOperator.NominalWidthX, out a))
+            object[] operands;
+            if (operandsByOperator.TryGetValue(DictOperator.NominalWidthX, out operands))
             {
-                return (double)a[0];
+                return (double)operands[0];
             }
             return 0;
         }
@@ -593,9 +593,9 @@ namespace ValueDecoding
     {
         private readonly FontFile.FontReader reader;
 
-        public ValueDecoder(FontFile.FontReader a)
+        public ValueDecoder(FontFile.FontReader fontReader)
         {
-            reader = a;
+            reader = fontReader;
         }
 
         public byte ReadByte()
@@ -603,9 +603,9 @@ namespace ValueDecoding
             return reader.ReadByte();
         }
 
-        public byte[] ReadBytes(int a)
+        public byte[] ReadBytes(int count)
         {
-            return reader.ReadBytes(a);
+            return reader.ReadBytes(count);
         }
 
         public ushort ReadUInt16()
@@ -618,14 +618,14 @@ namespace ValueDecoding
             return reader.GetPosition();
         }
 
-        public void SetPosition(long a)
+        public void SetPosition(long position)
         {
-            reader.Seek(a);
+            reader.Seek(position);
         }
 
-        public uint ReadOffset(byte a)
+        public uint ReadOffset(byte offSize)
         {
-            switch (a)
+            switch (offSize)
             {
                 case 1:
                     {
@@ -649,22 +649,22 @@ namespace ValueDecoding
 
         private uint ReadUInt24()
         {
-            byte a = ReadByte();
-            byte b = ReadByte();
-            byte c = ReadByte();
-            return c + ((uint)b << 8) + ((uint)a << 16);
+            byte high = ReadByte();
+            byte middle = ReadByte();
+            byte low = ReadByte();
+            return low + ((uint)middle << 8) + ((uint)high << 16);
         }
 
         public uint[] ReadOffsetArray()
         {
-            ushort a = ReadUInt16();
-            byte b = ReadByte();
-            uint[] c = new uint[a + 1];
-            for (int d = 0; d < a + 1; d++)
+            ushort count = ReadUInt16();
+            byte offSize = ReadByte();
+            uint[] offsets = new uint[count + 1];
+            for (int i = 0; i < count + 1; i++)
             {
-                c[d] = ReadOffset(b);
+                offsets[i] = ReadOffset(offSize);
             }
-            return c;
+            return offsets;
         }
     }
 }
