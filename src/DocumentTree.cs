@@ -8,7 +8,7 @@ using NodeModel;
 using PageTreeRoots;
 using PageTrees;
 using PdfIntegers;
-using PdfIntegers2;
+using PdfIntegerNumbers;
 using PdfModel;
 using PdfNames;
 using PdfStructure;

@@ -1,6 +1,6 @@
 using System.Collections.Generic;
 using IntMatching;
-using TextLayout2;
+using FormattedTexts;
 
 namespace AllOfFilters
 {

@@ -1,5 +1,5 @@
 using Annotations;
-using PdfArrays3;
+using PdfArrayBases;
 
 namespace AnnotationCollections
 {

@@ -5,7 +5,7 @@ using ContainerModels;
 using Model.Symbols;
 using PolygonGeometry;
 using Shapes;
-using StructTree2;
+using StructTreeNodes;
 
 namespace Annotations {
     internal abstract class Annotation {

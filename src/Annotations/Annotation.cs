@@ -7,7 +7,7 @@ using LinkAnnotations;
 using Naming;
 using NoteAnnotations;
 using PdfGeometry;
-using PdfIntegers2;
+using PdfIntegerNumbers;
 using PlainAnnotations;
 using ShapeAnnotations;
 using StampAnnotations;

@@ -4,8 +4,8 @@ using System.IO;
 
 using Buckets;
 using Descriptors;
-using Exceptions3;
-using Records2;
+using ArchiveExceptions;
+using ArchiveEntries;
 
 namespace Archive
 {

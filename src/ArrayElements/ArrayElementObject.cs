@@ -1,6 +1,6 @@
 namespace ArrayElements
 {
-	using PdfArrays3;
+	using PdfArrayBases;
 	using NodeModel;
 
 	internal class ArrayElementObject : PdfArrayBase

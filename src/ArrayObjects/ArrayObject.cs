@@ -1,6 +1,6 @@
 namespace ArrayObjects
 {
-	using PdfArrays3;
+	using PdfArrayBases;
 	using NodeModel;
 
 	internal class ArrayObject : PdfArrayBase

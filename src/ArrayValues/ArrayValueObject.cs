@@ -1,6 +1,6 @@
 namespace ArrayValues
 {
-	using PdfArrays3;
+	using PdfArrayBases;
 	using NodeModel;
 
 	internal class ArrayValueObject : PdfArrayBase

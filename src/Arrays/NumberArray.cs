@@ -5,7 +5,7 @@ namespace Arrays {
 	/// Wrapper cached on the sequence node's annotation; each element of the input becomes one real
 	/// entry, in order.
 	/// </summary>
-	internal class NumberArray : PdfArrays3.PdfArrayBase {
+	internal class NumberArray : PdfArrayBases.PdfArrayBase {
 		internal static NumberArray CreateFromPOS(SequenceNode array) {
 			if (array.GetAnnotation() == null) {
 				array.SetAnnotation(new NumberArray(array));

@@ -21,7 +21,7 @@ namespace ArtifactedParagraphs
         /// <summary>
         /// Text with letters in the body region, along with its containing content and page index
         /// </summary>
-        readonly List<ValueTuple<TextLayout2.FormattedText, ContentContainer, int>> paragraphContents = new List<ValueTuple<TextLayout2.FormattedText, ContentContainer, int>>();
+        readonly List<ValueTuple<FormattedTexts.FormattedText, ContentContainer, int>> paragraphContents = new List<ValueTuple<FormattedTexts.FormattedText, ContentContainer, int>>();
 
         /// <summary>
         /// Structure tags we're interested in
@@ -81,7 +81,7 @@ namespace ArtifactedParagraphs
             {
                 // Text without Unicode or without root info cannot be tested for letters or
                 // position, so it is skipped.
-                if (contentNode is TextLayout2.FormattedText textContent && textContent.UnicodeText != null && textContent.GetRootInfo() != null)
+                if (contentNode is FormattedTexts.FormattedText textContent && textContent.UnicodeText != null && textContent.GetRootInfo() != null)
                 {
                     if (textContent.UnicodeText.Any(char.IsLetter) && textContent.GetRootInfo().IntersectsWith(bodyRectangle))
                     {

@@ -3,7 +3,7 @@ using App.Caching2;
 using Bookmarks;
 using DictionaryBases;
 using PdfIntegers;
-using PdfIntegers2;
+using PdfIntegerNumbers;
 
 namespace BookmarkBase {
     /// <summary>

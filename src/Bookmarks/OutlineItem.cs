@@ -5,7 +5,7 @@ using BookmarkBase;
 using NodeModel;
 using Payloads;
 using PdfIntegers;
-using PdfIntegers2;
+using PdfIntegerNumbers;
 using RgbObjects;
 
 namespace Bookmarks {

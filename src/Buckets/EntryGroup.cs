@@ -1,4 +1,4 @@
-using Records2;
+using ArchiveEntries;
 
 using System.Collections;
 using System.Collections.Generic;

@@ -21,7 +21,7 @@ internal class CMapPredefinedOrEmbeddedCheck : CheckVisitors.PdfCheckBase
     /// Called after a text operator has been parsed.
     /// </summary>
     /// <param name="instruction">The text being parsed.</param>
-    public override void OnText(TextLayout2.FormattedText instruction)
+    public override void OnText(FormattedTexts.FormattedText instruction)
     {
         FontBase font = instruction.GetHost().Font;
         if (!font.IsEmbedded() || checkedFonts.Contains(font)) {
@@ -48,7 +48,7 @@ internal class CMapPredefinedOrEmbeddedCheck : CheckVisitors.PdfCheckBase
                     // Returns early so the finally block still records the font.
                     return;
                 }
-            } else if (encoding is PdfStreams2.PdfEncodedStream) {
+            } else if (encoding is PdfEncodedStreams.PdfEncodedStream) {
                 IncrementPassed();
             }
         } catch {

@@ -23,7 +23,7 @@ internal class CMapOnlyPredefinedReferencesCheck : CheckVisitors.PdfCheckBase
     /// Called after a text operator has been parsed.
     /// </summary>
     /// <param name="instruction">The text being parsed.</param>
-    public override void OnText(TextLayout2.FormattedText instruction)
+    public override void OnText(FormattedTexts.FormattedText instruction)
     {
         FontBase font = instruction.GetHost().Font;
         // Non-embedded fonts are out of scope, and List.Contains makes a repeated font lookup
@@ -34,7 +34,7 @@ internal class CMapOnlyPredefinedReferencesCheck : CheckVisitors.PdfCheckBase
         try {
             // A non-stream Encoding, such as a name, gives null here and is not judged by this
             // check.
-            PdfStreams2.PdfEncodedStream embeddedCMap = font.Descriptor.GetRootRecord().GetChild(CacheKey.Encoding) as PdfStreams2.PdfEncodedStream;
+            PdfEncodedStreams.PdfEncodedStream embeddedCMap = font.Descriptor.GetRootRecord().GetChild(CacheKey.Encoding) as PdfEncodedStreams.PdfEncodedStream;
             if (embeddedCMap == null) {
                 return;
             }

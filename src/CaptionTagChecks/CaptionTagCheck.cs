@@ -7,7 +7,7 @@ namespace CaptionTagChecks;
 /// <summary>
 /// Analyzes grouping elements tagged with a "Caption" tag.
 /// </summary>
-internal class CaptionTagCheck : PdfTagging2.TagRoleCheck
+internal class CaptionTagCheck : TagRoleChecks.TagRoleCheck
 {
     public CaptionTagCheck()
         : base(RoleName.Grade02)

@@ -12,7 +12,7 @@ namespace CharMapContainer
     {
         private readonly List<CharMapSubtable> subtables = new List<CharMapSubtable>();
 
-        public CharMapCollection(Records2.ArchiveEntry entry, OpenTypeFonts.OpenTypeFont font) : base(font)
+        public CharMapCollection(ArchiveEntries.ArchiveEntry entry, OpenTypeFonts.OpenTypeFont font) : base(font)
         {
             FontFile.FontReader reader = entry.Reader;
             long start = entry.Info.Offset;

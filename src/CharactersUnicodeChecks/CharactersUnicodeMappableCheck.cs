@@ -20,7 +20,7 @@ internal class CharactersUnicodeMappableCheck : CheckVisitors.PdfCheckBase
     /// Called after a text operator has been parsed.
     /// </summary>
     /// <param name="instruction">The text being parsed.</param>
-    public override void OnText(TextLayout2.FormattedText instruction)
+    public override void OnText(FormattedTexts.FormattedText instruction)
     {
         // Once the enclosing marked content has failed, further text inside it is not reported
         // again.

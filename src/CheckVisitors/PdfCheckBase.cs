@@ -491,7 +491,7 @@ namespace CheckVisitors
             UpdateCurrentMatrix();
         }
 
-        public virtual void OnText(TextLayout2.FormattedText text)
+        public virtual void OnText(FormattedTexts.FormattedText text)
         {
         }
 

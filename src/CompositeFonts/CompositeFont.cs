@@ -5,7 +5,7 @@ using PdfCidFonts;
 using PdfFontBases;
 using PdfNames;
 using PdfObjects;
-using PdfStreams2;
+using PdfEncodedStreams;
 using StreamObjects;
 
 namespace CompositeFonts

@@ -5,7 +5,7 @@ namespace ContainerElements
     /// </summary>
     internal class ContainerNode : App.Nodes.BindableNode
     {
-        internal static ContainerNode CreateFromPOS(PdfStreams2.PdfEncodedStream o)
+        internal static ContainerNode CreateFromPOS(PdfEncodedStreams.PdfEncodedStream o)
         {
             if (o.GetAnnotation() == null)
             {
@@ -14,7 +14,7 @@ namespace ContainerElements
             return (ContainerNode)(object)o.GetAnnotation();
         }
 
-        private ContainerNode(PdfStreams2.PdfEncodedStream o):base(o)
+        private ContainerNode(PdfEncodedStreams.PdfEncodedStream o):base(o)
         {
             Runtime.StartupController.Initialize();
         }

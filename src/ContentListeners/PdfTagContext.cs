@@ -79,7 +79,7 @@ namespace ContentListeners
 
 		void OnFormXObjectEnd(Shapes3.ShapeElement formXObject);
 
-		void OnText(TextLayout2.FormattedText text);
+		void OnText(FormattedTexts.FormattedText text);
 
 		void OnImage(StructureTreeNodes.StructureElementWrapper image);
 

@@ -1,12 +1,12 @@
 using ConvexGeometry;
-using TextLayout2;
+using FormattedTexts;
 using StructureTreeNodes;
 using Geometry.Matrices;
 using Shapes;
 using NodeSets;
 using Pdf.Annotations2;
 using StructureElementWrapper = StructureTreeNodes.StructureElementWrapper;
-using Model2;
+using ModelStates;
 using PathShapes;
 using Shapes3;
 namespace ContentState
@@ -27,7 +27,7 @@ namespace ContentState
         bool HasForm();
 
         Shapes3.ShapeElement GetFontState();
-        TextLayout2.FormattedText GetColorState();
+        FormattedTexts.FormattedText GetColorState();
         PathShape GetPathState();
         Annotation GetImageState();
         StructureElementWrapper GetStructureElementState();

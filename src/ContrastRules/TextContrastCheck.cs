@@ -81,7 +81,7 @@ namespace ContrastRules
             this.pageBitmap = this.pageBitmapTasks[base.CurrentPage.Index].Result;
         }
 
-        public override void OnText(TextLayout2.FormattedText text)
+        public override void OnText(FormattedTexts.FormattedText text)
         {
             Page page;
             Rectangle rect;
@@ -128,7 +128,7 @@ namespace ContrastRules
             }
         }
 
-        private void ValidateUsingCurrentColor(TextLayout2.FormattedText text, Geometry3.Coordinate color)
+        private void ValidateUsingCurrentColor(FormattedTexts.FormattedText text, Geometry3.Coordinate color)
         {
             double num = 14;
             // Large-text limit in width units: 14 for bold text, 18 otherwise.

@@ -222,7 +222,7 @@ namespace LabColors
         public override double[] GetOutputValues()
         {
             Pdf.Lab.LabColorSpace calibrated = (Pdf.Lab.LabColorSpace)colorSpaceValue.GetSource();
-            PdfArrays3.PdfArrayBase whitePoint = calibrated.WhitePoint;
+            PdfArrayBases.PdfArrayBase whitePoint = calibrated.WhitePoint;
             Pdf.RangeValues.RangeValues2 range = calibrated.Range;
             double[] values = new double[3];
             values[0] = Lightness;

@@ -1,5 +1,5 @@
 using System.Collections.Generic;
-using TextExtraction2;
+using TextSources;
 
 namespace DefaultFontSources
 {

@@ -194,7 +194,7 @@ namespace DocumentCatalog {
 			{
 				// The metadata entry is read as an encoded stream rather than a plain dictionary
 				// node.
-				PdfStreams2.PdfEncodedStream r = this.GetRootRecord().GetStream(App.Caching2.CacheKey.Metadata);
+				PdfEncodedStreams.PdfEncodedStream r = this.GetRootRecord().GetStream(App.Caching2.CacheKey.Metadata);
 				if (r != null) { return Pdf.Streams.EmbeddedFileStream.CreateFromPOS(r); } return null;
 			}
 			set {

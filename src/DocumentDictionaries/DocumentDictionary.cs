@@ -49,14 +49,14 @@ namespace DocumentDictionaries
         /// <summary>
         /// Null when the entry is absent; assigning null clears it.
         /// </summary>
-        public PdfIntegers2.PdfIntegerNumber ExtensionLevel 
+        public PdfIntegerNumbers.PdfIntegerNumber ExtensionLevel 
         {
             get
             {
                 PdfIntegers.PdfInteger item = this.GetRootRecord().GetInteger(App.Caching2.CacheKey.ExtensionLevel);
                 if (item != null)
                 {
-                    return PdfIntegers2.PdfIntegerNumber.CreateFromPOS(item);
+                    return PdfIntegerNumbers.PdfIntegerNumber.CreateFromPOS(item);
                 }
 
                 return null;

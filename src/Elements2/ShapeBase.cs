@@ -5,7 +5,7 @@ using Pdf.Annotations2;
 using PathShapes;
 using Shapes3;
 using Geometry6;
-using Model2;
+using ModelStates;
 using ParentTrees;
 using Shapes;
 using System;
@@ -185,9 +185,9 @@ namespace Elements2
 			return (ShapeElement)this;
 		}
 
-		public TextLayout2.FormattedText GetColorState()
+		public FormattedTexts.FormattedText GetColorState()
 		{
-			return (TextLayout2.FormattedText)this;
+			return (FormattedTexts.FormattedText)this;
 		}
 
 		public PathShape GetPathState()

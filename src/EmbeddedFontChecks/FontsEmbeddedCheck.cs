@@ -32,7 +32,7 @@ namespace EmbeddedFontChecks
             this.reportedFonts = new List<FontBase>();
         }
 
-        public override void OnText(TextLayout2.FormattedText text)
+        public override void OnText(FormattedTexts.FormattedText text)
         {
             FontBase pDFFont = text.GetHost().Font;
             // Invisible text is skipped and does not mark the font as reported, so a later visible

@@ -2,7 +2,7 @@ using ObjectTree;
 using App.Caching2;
 
 namespace FieldCollections {
-  class FieldCollection: PdfArrays3.PdfArrayBase {
+  class FieldCollection: PdfArrayBases.PdfArrayBase {
     internal static FieldCollection CreateFromPOS(NodeModel.SequenceNode array) {
       if (array.GetAnnotation() == null) array.SetAnnotation(new FieldCollection(array));
       return (FieldCollections.FieldCollection)array.GetAnnotation();

@@ -19,7 +19,7 @@ namespace FontAttributeChecks
 
         internal abstract TValue ReadFromInstalledFont(PdfName encodingName);
 
-        internal abstract TValue ReadFromType0Font(PdfStreams2.PdfEncodedStream encodingStream);
+        internal abstract TValue ReadFromType0Font(PdfEncodedStreams.PdfEncodedStream encodingStream);
 
         internal abstract TValue ReadFromFontDictionary(TreeNode systemInfo);
 
@@ -31,7 +31,7 @@ namespace FontAttributeChecks
             this.failMessage = failMessage;
         }
 
-        public sealed override void OnText(TextLayout2.FormattedText text)
+        public sealed override void OnText(FormattedTexts.FormattedText text)
         {
             FontBase font = text.GetHost().Font;
             // Fonts that are not embedded are skipped without being reported, so this check
@@ -55,7 +55,7 @@ namespace FontAttributeChecks
                         fontValue = this.ReadFromInstalledFont(encodingName);
                     }
                 }
-                else if (encoding is PdfStreams2.PdfEncodedStream encodingStream)
+                else if (encoding is PdfEncodedStreams.PdfEncodedStream encodingStream)
                 {
                     fontValue = this.ReadFromType0Font(encodingStream);
                 }

@@ -7,7 +7,7 @@ namespace FontDescriptors
 	using Naming;
 	using Numbers;
 	using PdfGeometry;
-	using PdfIntegers2;
+	using PdfIntegerNumbers;
 	using FontFiles;
 	using App.Text;
 	using App.Caching2;

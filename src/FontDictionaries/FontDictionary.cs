@@ -5,7 +5,7 @@ using ObjectTree;
 using PdfEncodings;
 using PdfFontBases;
 using PdfIntegers;
-using PdfIntegers2;
+using PdfIntegerNumbers;
 using WidthsArrays;
 
 namespace FontDictionaries

@@ -1,5 +1,5 @@
 using App.Streams;
-using PdfStreams2;
+using PdfEncodedStreams;
 
 namespace FontFiles
 {

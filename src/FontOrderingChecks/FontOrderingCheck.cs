@@ -22,7 +22,7 @@ namespace FontOrderingChecks
             return cMap?.Ordering;
         }
 
-        internal override string ReadFromType0Font(PdfStreams2.PdfEncodedStream encodingStream)
+        internal override string ReadFromType0Font(PdfEncodedStreams.PdfEncodedStream encodingStream)
         {
             BlobNode ordering = encodingStream.GetStreamDictionary().GetNode(CacheKey.CIDSystemInfo).GetString(CacheKey.Ordering);
             // A missing CIDSystemInfo or Ordering entry throws here and the base class swallows

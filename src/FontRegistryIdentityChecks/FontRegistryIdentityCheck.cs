@@ -22,7 +22,7 @@ namespace FontRegistryIdentityChecks
             return cMap?.Registry;
         }
 
-        internal override string ReadFromType0Font(PdfStreams2.PdfEncodedStream encodingStream)
+        internal override string ReadFromType0Font(PdfEncodedStreams.PdfEncodedStream encodingStream)
         {
             BlobNode registry = encodingStream.GetStreamDictionary().GetNode(CacheKey.CIDSystemInfo).GetString(CacheKey.Registry);
             // A missing CIDSystemInfo or Registry entry throws here and the base class swallows

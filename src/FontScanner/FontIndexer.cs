@@ -7,7 +7,7 @@ using System.Linq;
 using System.Text;
 using OpenTypeFonts;
 using FontRecords;
-using TextExtraction2;
+using TextSources;
 using DefaultFontSources;
 using Archive;
 

@@ -22,7 +22,7 @@ namespace FontSupplementChecks
             return cMap?.Supplement;
         }
 
-        internal override int? ReadFromType0Font(PdfStreams2.PdfEncodedStream encodingStream)
+        internal override int? ReadFromType0Font(PdfEncodedStreams.PdfEncodedStream encodingStream)
         {
             return encodingStream.GetStreamDictionary()
                 .GetNode(CacheKey.CIDSystemInfo)

@@ -43,7 +43,7 @@ namespace FontTables2
         public ushort Index;
         public ushort Rank;
         public ExtendedTable(
-            Records2.ArchiveEntry entry,
+            ArchiveEntries.ArchiveEntry entry,
             OpenTypeFonts.OpenTypeFont font
         )
             : base(font)

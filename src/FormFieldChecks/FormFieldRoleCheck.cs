@@ -1,5 +1,5 @@
 using FENREZA.Matterhorn;
-using PdfTagging2;
+using TagRoleChecks;
 using Roles;
 using Tagging;
 using Properties = FENREZA.Matterhorn.Properties;

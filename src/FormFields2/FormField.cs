@@ -80,12 +80,12 @@ namespace FormFields2 {
       }
       set => this.GetRootRecord().SetChild(App.Caching2.CacheKey.TM, value?.GetDictionary());
     }
-    public PdfIntegers2.PdfIntegerNumber Flags2 {
+    public PdfIntegerNumbers.PdfIntegerNumber Flags2 {
       get { 
         // Ff is read as an integer bit set; a missing entry yields null here, while the factories
         // treat it as zero.
         PdfIntegers.PdfInteger flags = this.GetRootRecord().GetInteger(App.Caching2.CacheKey.Ff);
-        if (flags != null) return PdfIntegers2.PdfIntegerNumber.CreateFromPOS(flags);
+        if (flags != null) return PdfIntegerNumbers.PdfIntegerNumber.CreateFromPOS(flags);
         return null;
       }
       set => this.GetRootRecord().SetChild(App.Caching2.CacheKey.Ff, value?.GetInteger());

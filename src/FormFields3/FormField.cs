@@ -10,7 +10,7 @@ using ObjectTree;
 using Payloads;
 using PdfAnnotations2;
 using PdfIntegers;
-using PdfIntegers2;
+using PdfIntegerNumbers;
 using PdfNames;
 using Tree.Numerics;
 

@@ -16,7 +16,7 @@ using PdfStreams;
 using ResourceHolders;
 using ResourceModels;
 using Ri12cvDR8MAxkTiGxvC;
-using StructTree2;
+using StructTreeNodes;
 using TVnW7LDrloneMr89lIR;
 using v4IpP17JPSsxtSf1Mw2;
 

@@ -7,7 +7,7 @@ using ObjectTree;
 using Payloads;
 using PdfBooleans;
 using PdfIntegers;
-using PdfIntegers2;
+using PdfIntegerNumbers;
 using PdfText;
 using PropertyCaching;
 using Tree.Numerics;

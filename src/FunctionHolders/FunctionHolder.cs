@@ -2,7 +2,7 @@ namespace FunctionHolders
 {
     internal class FunctionHolder
     {
-        private PdfArrays2.PdfPairArray function;
+        private PdfPairArrays.PdfPairArray function;
 
         public FunctionHolder(double value, double[] values)
         {
@@ -17,22 +17,22 @@ namespace FunctionHolders
 
             pair.Add(items);
             pair.Add(new PdfNumeric.PdfReal(value));
-            SetFunction(PdfArrays2.PdfPairArray.CreateFromPOS(pair));
+            SetFunction(PdfPairArrays.PdfPairArray.CreateFromPOS(pair));
         }
 
-        internal FunctionHolder(PdfArrays2.PdfPairArray pairArray)
+        internal FunctionHolder(PdfPairArrays.PdfPairArray pairArray)
         {
             SetFunction(pairArray);
         }
 
         [System.Runtime.CompilerServices.SpecialName]
-        public PdfArrays2.PdfPairArray GetFunction()
+        public PdfPairArrays.PdfPairArray GetFunction()
         {
             return function;
         }
 
         [System.Runtime.CompilerServices.SpecialName]
-        private void SetFunction(PdfArrays2.PdfPairArray value)
+        private void SetFunction(PdfPairArrays.PdfPairArray value)
         {
             function = value;
         }

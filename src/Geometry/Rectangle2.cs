@@ -1,7 +1,7 @@
 using System;
 using NodeModel;
 using Numbers;
-using PdfArrays3;
+using PdfArrayBases;
 using PdfNumeric;
 
 namespace Geometry {

@@ -26,7 +26,7 @@ namespace GlyphData
             short contourCount = reader.ReadInt16();
             if (contourCount >= 0)
             {
-                return new Glyphs2.SimpleGlyph(reader, contourCount);
+                return new SimpleGlyphs.SimpleGlyph(reader, contourCount);
             }
             if (contourCount == -1)
             {

@@ -1,12 +1,12 @@
 namespace GlyphModel
 {
-    internal abstract class GlyphBase : Writers2.EntryWriter
+    internal abstract class GlyphBase : EntryWriters.EntryWriter
     {
         public abstract uint Length { get; }
         public abstract void Write(Writing.FontWriter writer);
 
         public static GlyphBase Create(
-            Records2.ArchiveEntry entry,
+            ArchiveEntries.ArchiveEntry entry,
             OpenTypeFonts.OpenTypeFont font
         )
         {

@@ -11,7 +11,7 @@ namespace GlyphTables
     {
         private readonly List<GlyphDescription> glyphs;
 
-        public GlyphCollection(Records2.ArchiveEntry entry, OpenTypeFonts.OpenTypeFont font) : base(font)
+        public GlyphCollection(ArchiveEntries.ArchiveEntry entry, OpenTypeFonts.OpenTypeFont font) : base(font)
         {
             glyphs = new List<GlyphDescription>();
             if (font.MaximumProfile == null)

@@ -21,7 +21,7 @@ namespace HeaderTables
         public ushort Reserved0;
         public ushort Reserved1;
         public ushort Reserved2;
-        public ExtendedHeaderTable(Records2.ArchiveEntry context, OpenTypeFonts.OpenTypeFont tableRecord)
+        public ExtendedHeaderTable(ArchiveEntries.ArchiveEntry context, OpenTypeFonts.OpenTypeFont tableRecord)
             :base(tableRecord)
         {
             var reader = context.Reader;

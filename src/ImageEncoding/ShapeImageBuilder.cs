@@ -15,12 +15,12 @@ namespace ImageEncoding
 				OffsetY = verticalCorner.Y
 			};
 			NodeSets.NodeSet outline = CreateOutline(host, origin, horizontalCorner, verticalCorner);
-			PdfObjects2.PdfObjectBase image = CreateImageObject(bitmap);
-			Model2.ModelState state = new Model2.ModelState();
+			PdfObjectBases.PdfObjectBase image = CreateImageObject(bitmap);
+			ModelStates.ModelState state = new ModelStates.ModelState();
 			return new StructureTreeNodes.StructureElementWrapper(host, transform, outline, state, (PdfWrappers.ObjectWrapper)(object)image);
 		}
 
-		private PdfObjects2.PdfObjectBase CreateImageObject(System.Drawing.Bitmap source)
+		private PdfObjectBases.PdfObjectBase CreateImageObject(System.Drawing.Bitmap source)
 		{
 			System.Drawing.Bitmap bitmap = null;
 			try
@@ -46,7 +46,7 @@ namespace ImageEncoding
 			// soft mask of the same size.
 			if (HasAlpha(bitmap))
 			{
-				PdfStreams2.PdfEncodedStream mask = CreateSoftMask(bitmap);
+				PdfEncodedStreams.PdfEncodedStream mask = CreateSoftMask(bitmap);
 				dictionary.AddChild(App.Caching2.CacheKey.SMask, mask);
 			}
 			System.Drawing.Imaging.ImageCodecInfo encoder = GetEncoder(System.Drawing.Imaging.ImageFormat.Jpeg);
@@ -64,7 +64,7 @@ namespace ImageEncoding
 			bitmap.Dispose();
 			// Length is the encoded JPEG byte count, taken only after saving into the buffer.
 			dictionary.AddChild(App.Caching2.CacheKey.Length, new PdfIntegers.PdfInteger((int)data.Length));
-			PdfStreams2.PdfEncodedStream stream = new PdfStreams2.PdfEncodedStream(data, dictionary);
+			PdfEncodedStreams.PdfEncodedStream stream = new PdfEncodedStreams.PdfEncodedStream(data, dictionary);
 			stream.FlushDecodedData();
 			return PdfWrappers.ObjectWrapper.Wrap(Pdf.DirectObjects.DirectObject.CreateFromPOS(stream));
 		}
@@ -83,9 +83,9 @@ namespace ImageEncoding
 			return null;
 		}
 
-		private PdfStreams2.PdfEncodedStream CreateSoftMask(System.Drawing.Bitmap bitmap)
+		private PdfEncodedStreams.PdfEncodedStream CreateSoftMask(System.Drawing.Bitmap bitmap)
 		{
-			PdfStreams2.PdfEncodedStream stream = new PdfStreams2.PdfEncodedStream(ExtractAlpha(bitmap), new Bindings.DeclarationNode(Symbols.ElementKind.Dictionary));
+			PdfEncodedStreams.PdfEncodedStream stream = new PdfEncodedStreams.PdfEncodedStream(ExtractAlpha(bitmap), new Bindings.DeclarationNode(Symbols.ElementKind.Dictionary));
 			stream.FlushDecodedData();
 			ObjectTree.TreeNode dictionary = stream.GetStreamDictionary();
 			dictionary.AddChild(App.Caching2.CacheKey.Type, new PdfNames.PdfName(App.Caching2.CacheKey.XObject));
@@ -152,7 +152,7 @@ namespace ImageEncoding
 			// vertical edge, e.g. origin (0,100), horizontal (200,100), vertical (0,0) gives
 			// (200,0).
 			Geometry4.Point2 oppositeCorner = new Geometry4.Point2(horizontalCorner.X + (verticalCorner.X - origin.X), horizontalCorner.Y - (origin.Y - verticalCorner.Y));
-			Shapes2.Feature feature = new Shapes2.Feature(origin);
+			ShapeFeatures.Feature feature = new ShapeFeatures.Feature(origin);
 			feature.GetStyle().AddElement(new ReferenceProxies.ReferenceProxy(horizontalCorner));
 			feature.GetStyle().AddElement(new ReferenceProxies.ReferenceProxy(oppositeCorner));
 			feature.GetStyle().AddElement(new ReferenceProxies.ReferenceProxy(verticalCorner));

@@ -1,4 +1,4 @@
-using TextLayout2;
+using FormattedTexts;
 
 namespace IntMatching
 {

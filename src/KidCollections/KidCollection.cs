@@ -4,7 +4,7 @@ using ObjectTree;
 using App.Caching2;
 
 namespace KidCollections {
-  class KidCollection: PdfArrays3.PdfArrayBase {
+  class KidCollection: PdfArrayBases.PdfArrayBase {
     internal static KidCollection CreateFromPOS(NodeModel.SequenceNode array) {
       if (array.GetAnnotation() == null) array.SetAnnotation(new KidCollection(array));
       return (KidCollections.KidCollection)array.GetAnnotation();

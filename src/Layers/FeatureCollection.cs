@@ -1,7 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using Shapes2;
+using ShapeFeatures;
 
 namespace Layers
 {

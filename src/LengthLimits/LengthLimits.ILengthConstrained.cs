@@ -1,4 +1,4 @@
-using PdfIntegers2;
+using PdfIntegerNumbers;
 namespace LengthLimits
 {
     /// <summary>

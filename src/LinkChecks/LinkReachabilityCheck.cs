@@ -7,7 +7,7 @@ using Annotations.Core;
 using Annotations.Link;
 using Annotations.Uri;
 using AnnotationHolders;
-using PdfTagging2;
+using TagRoleChecks;
 using Roles;
 using Tagging;
 

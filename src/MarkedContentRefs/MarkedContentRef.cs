@@ -2,7 +2,7 @@ using Document.Holders;
 using Documents;
 using Pdf.Primitives;
 using PdfPageTree;
-using PdfStructure2;
+using PdfStructureElements;
 using KidKinds;
 using Tagging;
 using StructureKids;

@@ -3,7 +3,7 @@ namespace NameLists
     /// <summary>
     /// Wrapper over a name tree node's /Names array; it has no members beyond creation.
     /// </summary>
-    class NameList : PdfArrays3.PdfArrayBase
+    class NameList : PdfArrayBases.PdfArrayBase
     {
         internal static NameList CreateFromPOS(NodeModel.SequenceNode array)
         {

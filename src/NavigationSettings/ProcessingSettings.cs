@@ -41,11 +41,11 @@ namespace NavigationSettings {
 		/// <summary>
 		/// Supplement is fetched through GetInteger, which yields a PdfInteger node.
 		/// </summary>
-		public PdfIntegers2.PdfIntegerNumber Supplement {
+		public PdfIntegerNumbers.PdfIntegerNumber Supplement {
 			get
 			{
 				PdfIntegers.PdfInteger d = this.GetRootRecord().GetInteger(App.Caching2.CacheKey.Supplement);
-				if (d != null) { return PdfIntegers2.PdfIntegerNumber.CreateFromPOS(d); } return null;
+				if (d != null) { return PdfIntegerNumbers.PdfIntegerNumber.CreateFromPOS(d); } return null;
 			}
 			set {
 				this.GetRootRecord().SetChild(App.Caching2.CacheKey.Supplement, value?.GetDictionary());

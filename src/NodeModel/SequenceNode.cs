@@ -315,9 +315,9 @@ namespace NodeModel
             return (PdfNumeric.PdfReal)GetChild(index);
         }
 
-        public PdfStreams2.PdfEncodedStream GetStreamChild(int index)
+        public PdfEncodedStreams.PdfEncodedStream GetStreamChild(int index)
         {
-            return (PdfStreams2.PdfEncodedStream)GetChild(index);
+            return (PdfEncodedStreams.PdfEncodedStream)GetChild(index);
         }
 
         public Payloads.BlobNode GetStringChild(int index)

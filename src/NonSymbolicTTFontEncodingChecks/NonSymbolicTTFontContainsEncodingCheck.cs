@@ -15,7 +15,7 @@ namespace NonSymbolicTTFontEncodingChecks
 	{
 		private readonly List<FontBase> checkedFonts;
 
-		public override void OnText(TextLayout2.FormattedText a)
+		public override void OnText(FormattedTexts.FormattedText a)
 		{
 			FontBase font = a.GetHost().Font;
 

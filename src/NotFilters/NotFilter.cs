@@ -1,5 +1,5 @@
 using IntMatching;
-using TextLayout2;
+using FormattedTexts;
 
 namespace NotFilters
 {

@@ -3,7 +3,7 @@ namespace NumberLists
     /// <summary>
     /// Wrapper over a number tree node's /Nums array; it has no members beyond creation.
     /// </summary>
-    class NumberList : PdfArrays3.PdfArrayBase
+    class NumberList : PdfArrayBases.PdfArrayBase
     {
         internal static NumberList CreateFromPOS(NodeModel.SequenceNode array)
         {

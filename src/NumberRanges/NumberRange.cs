@@ -4,7 +4,7 @@ namespace NumberRanges
     /// Two-element integer array with the lowest and highest key of a number tree node, at index 0
     /// and index 1.
     /// </summary>
-    class NumberRange : PdfArrays3.PdfArrayBase
+    class NumberRange : PdfArrayBases.PdfArrayBase
     {
         internal static NumberRange CreateFromPOS(NodeModel.SequenceNode array)
         {
@@ -28,14 +28,14 @@ namespace NumberRanges
         {
             InitializeFrom(array);
         }
-        public PdfIntegers2.PdfIntegerNumber Lower
+        public PdfIntegerNumbers.PdfIntegerNumber Lower
         {
             get
             {
                 // get index 0
                 var token = GetArray().GetIntegerChild(0);
                 // An absent entry gives null.
-                return token != null ? PdfIntegers2.PdfIntegerNumber.CreateFromPOS(token) : null;
+                return token != null ? PdfIntegerNumbers.PdfIntegerNumber.CreateFromPOS(token) : null;
             }
             set
             {
@@ -43,13 +43,13 @@ namespace NumberRanges
                 GetArray().SetChild(0, value?.GetDictionary());
             }
         }
-        public PdfIntegers2.PdfIntegerNumber Upper
+        public PdfIntegerNumbers.PdfIntegerNumber Upper
         {
             get
             {
                 // get index 1
                 var token = GetArray().GetIntegerChild(1);
-                return token != null ? PdfIntegers2.PdfIntegerNumber.CreateFromPOS(token) : null;
+                return token != null ? PdfIntegerNumbers.PdfIntegerNumber.CreateFromPOS(token) : null;
             }
             set
             {

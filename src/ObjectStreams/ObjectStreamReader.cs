@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using App.Caching2;
 using Buffers;
 using Pdf.Utilities;
-using PdfStreams2;
+using PdfEncodedStreams;
 using Readers;
 using Serialization.Decoding;
 using Tree.Core;

@@ -128,7 +128,7 @@ namespace ObjectTree
 
         public BlobNode GetString(CacheKey k) => (BlobNode)this.GetChild(k);
 
-        public PdfStreams2.PdfEncodedStream GetStream(CacheKey k) => (PdfStreams2.PdfEncodedStream)this.GetChild(k);
+        public PdfEncodedStreams.PdfEncodedStream GetStream(CacheKey k) => (PdfEncodedStreams.PdfEncodedStream)this.GetChild(k);
 
         public override bool IsGroup() => true;
 

@@ -15,7 +15,7 @@ namespace OpaqueTables
         /// The table entry to read the data from.
         /// </param>
         /// <param name="font">The font the table belongs to.</param>
-        public OpaqueTable(Records2.ArchiveEntry entry, OpenTypeFonts.OpenTypeFont font)
+        public OpaqueTable(ArchiveEntries.ArchiveEntry entry, OpenTypeFonts.OpenTypeFont font)
             : base(font)
         {
             FontFile.FontReader bytes = entry.Reader;

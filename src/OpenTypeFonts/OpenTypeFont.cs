@@ -18,7 +18,7 @@ using GlyphTables;
 using HeaderTables;
 using CffFormat;
 using OpaqueTables;
-using Records2;
+using ArchiveEntries;
 using ResourceArchive;
 
 namespace OpenTypeFonts;

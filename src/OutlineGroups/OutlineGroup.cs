@@ -2,7 +2,7 @@ using System;
 using Bookmarks;
 using Documents;
 using PdfDocuments2;
-using PdfIntegers2;
+using PdfIntegerNumbers;
 using Roots;
 
 namespace OutlineGroups;

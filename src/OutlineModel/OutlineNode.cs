@@ -4,7 +4,7 @@ using ActionWrappers;
 using NodeModel;
 using OutlineGroups;
 using PdfNumeric;
-using PdfIntegers2;
+using PdfIntegerNumbers;
 using PdfTextValues;
 using RgbAccessors;
 using RgbObjects;

@@ -8,7 +8,7 @@ using App.Caching2;
 using Buffers;
 using CacheProviding;
 using Pdf.Utilities;
-using PdfStreams2;
+using PdfEncodedStreams;
 using Serialization.Decoding;
 using Tree.Core;
 

@@ -6,7 +6,7 @@ namespace PageNodeLists
     /// Lets the indexer be used as this list's default member.
     /// </summary>
     [DefaultMember("Item")]
-    class PageNodeList : PdfArrays3.PdfArrayBase
+    class PageNodeList : PdfArrayBases.PdfArrayBase
     {
         internal static PageNodeList CreateFromPOS(NodeModel.SequenceNode array)
         {

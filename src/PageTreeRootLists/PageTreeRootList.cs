@@ -6,7 +6,7 @@ namespace PageTreeRootLists
     /// Lets the indexer be used as this list's default member.
     /// </summary>
     [DefaultMember("Item")]
-    class PageTreeRootList : PdfArrays3.PdfArrayBase
+    class PageTreeRootList : PdfArrayBases.PdfArrayBase
     {
         internal static PageTreeRootList CreateFromPOS(NodeModel.SequenceNode array)
         {

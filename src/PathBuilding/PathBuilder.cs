@@ -4,7 +4,7 @@ using System.Collections.Generic;
 using System.Reflection;
 
 using Geometry4;
-using Shapes2;
+using ShapeFeatures;
 using ReferenceProxies;
 using App.Geometry2;
 using Elements2;
@@ -37,9 +37,9 @@ using PathElementLists;
 using PathShapes;
 using ShapeInteractions;
 using ShapeModes;
-using Model2;
+using ModelStates;
 using StringLookup = ResourceKeyProvider.StringLookup;
-using CubicBezierSegment = Curves2.CubicBezierSegment;
+using CubicBezierSegment = CubicBezierSegments.CubicBezierSegment;
 using ConvexRegion = ConvexGeometry.ConvexPolygon;
 
 namespace PathBuilding

@@ -1,5 +1,5 @@
 using Geometry6;
-using Shapes2;
+using ShapeFeatures;
 using Geometry4;
 using PathElementLists;
 using PathElements;

@@ -1,5 +1,5 @@
 using NodeModel;
-using PdfArrays3;
+using PdfArrayBases;
 
 namespace PdfArrays
 {

@@ -4,7 +4,7 @@ using Naming;
 using ObjectTree;
 using PdfFontBases;
 using PdfIntegers;
-using PdfIntegers2;
+using PdfIntegerNumbers;
 using PdfNames;
 
 namespace PdfCidFonts

@@ -99,7 +99,7 @@ namespace PdfFontBases
             get
             {
                 // Reads only a stream entry; absent or non-stream ToUnicode reads as null.
-                PdfStreams2.PdfEncodedStream stream = GetRootRecord().GetStream(CacheKey.ToUnicode);
+                PdfEncodedStreams.PdfEncodedStream stream = GetRootRecord().GetStream(CacheKey.ToUnicode);
                 if (stream != null)
                 {
                     return StreamAdapter.CreateFromPOS(stream);

@@ -485,7 +485,7 @@ namespace PdfFontEncodings {
 			byte[] buffer = System.Text.Encoding.ASCII.GetBytes(stringBuilder.ToString());
 			ChunkedByteArray data = new ChunkedByteArray((long)buffer.Length);
 			ChunkedByteArray.CopyFrom(buffer, 0, data, 0L, buffer.Length);
-			PdfStreams2.PdfEncodedStream encodedStream = new PdfStreams2.PdfEncodedStream(data, new Bindings.DeclarationNode(Symbols.ElementKind.Stream));
+			PdfEncodedStreams.PdfEncodedStream encodedStream = new PdfEncodedStreams.PdfEncodedStream(data, new Bindings.DeclarationNode(Symbols.ElementKind.Stream));
 			this.fontDescriptor.ToUnicode = Storage.Stream.StreamAdapter.CreateFromPOS(encodedStream);
 		}
 

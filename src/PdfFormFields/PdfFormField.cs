@@ -9,7 +9,7 @@ using LengthLimits;
 using Model3;
 using Naming;
 using PdfIntegers;
-using PdfIntegers2;
+using PdfIntegerNumbers;
 using PdfStreams;
 
 namespace PdfFormFields

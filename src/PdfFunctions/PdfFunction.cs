@@ -7,7 +7,7 @@ using ExponentialFunctions;
 using Model3;
 using NodeModel;
 using PdfIntegers;
-using PdfIntegers2;
+using PdfIntegerNumbers;
 using RangeArrays;
 using SampledFunctions;
 

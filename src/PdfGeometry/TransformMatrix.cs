@@ -3,7 +3,7 @@ namespace PdfGeometry
 	/// <summary>
 	/// Four-number matrix view; entries 0 to 3 are A, B, C and D.
 	/// </summary>
-	internal class TransformMatrix : PdfArrays3.PdfArrayBase
+	internal class TransformMatrix : PdfArrayBases.PdfArrayBase
 	{
 		[System.Runtime.CompilerServices.SpecialName]
 		public Numbers.NumberNode GetA()

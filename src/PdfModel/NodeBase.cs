@@ -5,7 +5,7 @@ using Naming;
 using NodeModel;
 using NodeVisiting;
 using KidKinds;
-using PdfArrays3;
+using PdfArrayBases;
 using PdfNames;
 using Pdf.Attributes;
 using PdfStructure;

@@ -3,7 +3,7 @@
 using System;
 using App.Caching2;
 using Naming;
-using PdfArrays3;
+using PdfArrayBases;
 using PdfNames;
 
 namespace PdfNumberArrays {

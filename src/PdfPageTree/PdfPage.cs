@@ -185,7 +185,7 @@ namespace PdfPageTree
 			{
 				// Rotation may be inherited from a parent node, but the setter writes only to the
 				// page's own entry.
-				global::PdfIntegers2.PdfIntegerNumber rotate = this.FindInherited<global::PdfIntegers2.PdfIntegerNumber>(this.GetPageContent().Rotate, (global::PdfPageTree2.PageTreeNode node) => node.Rotate);
+				global::PdfIntegerNumbers.PdfIntegerNumber rotate = this.FindInherited<global::PdfIntegerNumbers.PdfIntegerNumber>(this.GetPageContent().Rotate, (global::PdfPageTree2.PageTreeNode node) => node.Rotate);
 				if (rotate != null)
 				{
 					return new global::System.Nullable<int>(rotate.GetInteger().GetIntValue());
@@ -206,7 +206,7 @@ namespace PdfPageTree
 					this.GetPageContent().Rotate.GetInteger().SetIntValue(value.Value);
 					return;
 				}
-				this.GetPageContent().Rotate = global::PdfIntegers2.PdfIntegerNumber.FromInt(value.Value);
+				this.GetPageContent().Rotate = global::PdfIntegerNumbers.PdfIntegerNumber.FromInt(value.Value);
 			}
 		}
 		public global::System.Nullable<int> StructParents {
@@ -230,7 +230,7 @@ namespace PdfPageTree
 					this.GetPageContent().StructParents.GetInteger().SetIntValue(value.Value);
 					return;
 				}
-				this.GetPageContent().StructParents = global::PdfIntegers2.PdfIntegerNumber.FromInt(value.Value);
+				this.GetPageContent().StructParents = global::PdfIntegerNumbers.PdfIntegerNumber.FromInt(value.Value);
 			}
 		}
 		/// <summary>
@@ -405,7 +405,7 @@ namespace PdfPageList
 			page.GetPageContent().Parent = node;
 			page.Document = this.Document;
 			// Count is read before it is replaced, so the new value is the old total plus one.
-			this.root.Count = global::PdfIntegers2.PdfIntegerNumber.FromInt(this.Count + 1);
+			this.root.Count = global::PdfIntegerNumbers.PdfIntegerNumber.FromInt(this.Count + 1);
 		}
 		public static void ValidatePage(global::PageObjects2.IPageObject page)
 		{

@@ -32,7 +32,7 @@ namespace PdfPageTree2
             root.Type = Naming.NameWrapper.FromKey(App.Caching2.CacheKey.Pages);
             // Count starts at 0 to match the empty Kids list; both must be updated together when
             // pages are added.
-            root.Count = PdfIntegers2.PdfIntegerNumber.FromInt(0);
+            root.Count = PdfIntegerNumbers.PdfIntegerNumber.FromInt(0);
             root.Kids = PdfTagging.StructKidList.CreateEmpty();
             return root;
         }
@@ -93,7 +93,7 @@ namespace PdfPageTree2
                 GetRootRecord().SetChild(App.Caching2.CacheKey.Kids, value?.GetDictionary());
             }
         }
-        public PdfIntegers2.PdfIntegerNumber Count
+        public PdfIntegerNumbers.PdfIntegerNumber Count
         {
             get
             {
@@ -101,7 +101,7 @@ namespace PdfPageTree2
                 PdfIntegers.PdfInteger integer = GetRootRecord().GetInteger(App.Caching2.CacheKey.Count);
                 if (integer != null)
                 {
-                    PdfIntegers2.PdfIntegerNumber number = PdfIntegers2.PdfIntegerNumber.CreateFromPOS(integer);
+                    PdfIntegerNumbers.PdfIntegerNumber number = PdfIntegerNumbers.PdfIntegerNumber.CreateFromPOS(integer);
                     return number;
                 }
                 return null;
@@ -166,14 +166,14 @@ namespace PdfPageTree2
                 GetRootRecord().SetChild(App.Caching2.CacheKey.CropBox, value?.GetDictionary());
             }
         }
-        public PdfIntegers2.PdfIntegerNumber Rotate
+        public PdfIntegerNumbers.PdfIntegerNumber Rotate
         {
             get
             {
                 PdfIntegers.PdfInteger integer = GetRootRecord().GetInteger(App.Caching2.CacheKey.Rotate);
                 if (integer != null)
                 {
-                    PdfIntegers2.PdfIntegerNumber number = PdfIntegers2.PdfIntegerNumber.CreateFromPOS(integer);
+                    PdfIntegerNumbers.PdfIntegerNumber number = PdfIntegerNumbers.PdfIntegerNumber.CreateFromPOS(integer);
                     return number;
                 }
                 return null;

@@ -239,7 +239,7 @@ namespace PdfPages
                         {
                             throw new App.Errors.PageException(ResourceKeyProvider.StringLookup.GetMessage(-1294655053 ^ -1294728557));
                         }
-                        PdfStreams2.PdfEncodedStream part = (PdfStreams2.PdfEncodedStream)item;
+                        PdfEncodedStreams.PdfEncodedStream part = (PdfEncodedStreams.PdfEncodedStream)item;
                         // Decoded bytes are copied, so the merged stream holds plain data from
                         // every part in sequence order.
                         part.GetDecodedData().WriteTo(buffer, 0L, part.GetDecodedData().Length);
@@ -250,7 +250,7 @@ namespace PdfPages
                     }
                     // The merged stream is built from the buffer contents with a fresh stream
                     // declaration.
-                    PdfStreams2.PdfEncodedStream merged = new PdfStreams2.PdfEncodedStream(buffer.ToChunkedArray(), new Bindings.DeclarationNode(Symbols.ElementKind.Stream));
+                    PdfEncodedStreams.PdfEncodedStream merged = new PdfEncodedStreams.PdfEncodedStream(buffer.ToChunkedArray(), new Bindings.DeclarationNode(Symbols.ElementKind.Stream));
                     // Writing the merged stream back means later reads take the keyed branch and
                     // skip the merge. An empty sequence yields an empty stream, which is also
                     // stored.
@@ -259,7 +259,7 @@ namespace PdfPages
                 }
                 else if (contents.IsKeyed())
                 {
-                    return App.Streams.StreamNode.CreateFromPOS((PdfStreams2.PdfEncodedStream)contents);
+                    return App.Streams.StreamNode.CreateFromPOS((PdfEncodedStreams.PdfEncodedStream)contents);
                 }
                 // Contents that are neither a sequence nor keyed raise a PageException.
                 throw new App.Errors.PageException(ResourceKeyProvider.StringLookup.GetMessage(1843487677 ^ 1843413043));
@@ -269,7 +269,7 @@ namespace PdfPages
                 GetRootRecord().SetChild(App.Caching2.CacheKey.Contents, value?.GetDictionary());
             }
         }
-        public PdfIntegers2.PdfIntegerNumber Rotate
+        public PdfIntegerNumbers.PdfIntegerNumber Rotate
         {
             get
             {
@@ -277,7 +277,7 @@ namespace PdfPages
                 PdfIntegers.PdfInteger integer = GetRootRecord().GetInteger(App.Caching2.CacheKey.Rotate);
                 if (integer != null)
                 {
-                    PdfIntegers2.PdfIntegerNumber number = PdfIntegers2.PdfIntegerNumber.CreateFromPOS(integer);
+                    PdfIntegerNumbers.PdfIntegerNumber number = PdfIntegerNumbers.PdfIntegerNumber.CreateFromPOS(integer);
                     return number;
                 }
                 return null;
@@ -287,7 +287,7 @@ namespace PdfPages
                 GetRootRecord().SetChild(App.Caching2.CacheKey.Rotate, value?.GetDictionary());
             }
         }
-        public PdfIntegers2.PdfIntegerNumber StructParents
+        public PdfIntegerNumbers.PdfIntegerNumber StructParents
         {
             get
             {
@@ -295,7 +295,7 @@ namespace PdfPages
                 PdfIntegers.PdfInteger integer = GetRootRecord().GetInteger(App.Caching2.CacheKey.StructParents);
                 if (integer != null)
                 {
-                    PdfIntegers2.PdfIntegerNumber number = PdfIntegers2.PdfIntegerNumber.CreateFromPOS(integer);
+                    PdfIntegerNumbers.PdfIntegerNumber number = PdfIntegerNumbers.PdfIntegerNumber.CreateFromPOS(integer);
                     return number;
                 }
                 return null;

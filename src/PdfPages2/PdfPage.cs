@@ -11,7 +11,7 @@ using Model3;
 using Naming;
 using PdfGeometry;
 using PdfIntegers;
-using PdfIntegers2;
+using PdfIntegerNumbers;
 using PdfStreams;
 
 namespace PdfPages2 {

@@ -6,7 +6,7 @@ using Naming;
 using Payloads;
 using PdfFunctions;
 using PdfIntegers;
-using PdfIntegers2;
+using PdfIntegerNumbers;
 using Tree.Numerics;
 
 namespace PdfPictures
@@ -17,7 +17,7 @@ namespace PdfPictures
         /// Caches the view on the stream's annotation, so this view shares the slot other wrappers
         /// of the same stream would use.
         /// </summary>
-        public static PdfGraphicsStateView CreateFromPOS(PdfStreams2.PdfEncodedStream stream)
+        public static PdfGraphicsStateView CreateFromPOS(PdfEncodedStreams.PdfEncodedStream stream)
         {
             if (stream.GetAnnotation() == null)
             {
@@ -26,7 +26,7 @@ namespace PdfPictures
             return (PdfGraphicsStateView)stream.GetAnnotation();
         }
 
-        private PdfGraphicsStateView(PdfStreams2.PdfEncodedStream stream)
+        private PdfGraphicsStateView(PdfEncodedStreams.PdfEncodedStream stream)
         {
             InitializeFromStream(stream);
         }
@@ -34,12 +34,12 @@ namespace PdfPictures
         /// <summary>
         /// Returns the stream given at construction, recovered from the stored base dictionary.
         /// </summary>
-        public PdfStreams2.PdfEncodedStream GetStream()
+        public PdfEncodedStreams.PdfEncodedStream GetStream()
         {
             return GetDictionary().AsKeyed();
         }
 
-        protected void InitializeFromStream(PdfStreams2.PdfEncodedStream stream)
+        protected void InitializeFromStream(PdfEncodedStreams.PdfEncodedStream stream)
         {
             SetDictionary(stream);
         }

@@ -3,7 +3,7 @@
 using System;
 using System.Linq;
 using Numbers;
-using PdfArrays3;
+using PdfArrayBases;
 
 namespace PdfRectangles {
    /// <summary>

@@ -26,14 +26,14 @@ using PdfDocuments2;
 using PdfFiles;
 using PdfMetadata;
 using PdfNames;
-using PdfStreams2;
+using PdfEncodedStreams;
 using PdfTextLayout;
 using PdfWriter;
 using Rendering.Text;
 using ResourceKeyProvider;
 using Runtime;
 using Shapes3;
-using TextLayout2;
+using FormattedTexts;
 using ToggleFlags;
 using VersionNumbers;
 

@@ -6,7 +6,7 @@ using Naming;
 using Payloads;
 using PdfFunctions;
 using PdfIntegers;
-using PdfIntegers2;
+using PdfIntegerNumbers;
 using Tree.Numerics;
 
 namespace PdfShapes
@@ -17,7 +17,7 @@ namespace PdfShapes
         /// Returns the one wrapper cached on the stream's annotation slot, creating it on first
         /// call, so repeated calls on the same stream yield the same instance.
         /// </summary>
-        public static PdfImageState CreateFromPOS(PdfStreams2.PdfEncodedStream stream)
+        public static PdfImageState CreateFromPOS(PdfEncodedStreams.PdfEncodedStream stream)
         {
             if (stream.GetAnnotation() == null)
             {
@@ -26,7 +26,7 @@ namespace PdfShapes
             return (PdfImageState)stream.GetAnnotation();
         }
 
-        private PdfImageState(PdfStreams2.PdfEncodedStream stream)
+        private PdfImageState(PdfEncodedStreams.PdfEncodedStream stream)
         {
             InitializeFromStream(stream);
         }
@@ -35,12 +35,12 @@ namespace PdfShapes
         /// The wrapped node is the stream passed at construction; AsKeyed recovers it from the
         /// stored base dictionary.
         /// </summary>
-        public PdfStreams2.PdfEncodedStream BackingStream()
+        public PdfEncodedStreams.PdfEncodedStream BackingStream()
         {
             return GetDictionary().AsKeyed();
         }
 
-        protected void InitializeFromStream(PdfStreams2.PdfEncodedStream stream)
+        protected void InitializeFromStream(PdfEncodedStreams.PdfEncodedStream stream)
         {
             SetDictionary(stream);
         }

@@ -16,7 +16,7 @@ namespace PdfStreams
         /// 
         /// <returns>the <see cref="PdfStreamWrapper"/>.</returns>
         /// 
-        internal static PdfStreamWrapper CreateFromPOS(PdfStreams2.PdfEncodedStream stream)
+        internal static PdfStreamWrapper CreateFromPOS(PdfEncodedStreams.PdfEncodedStream stream)
         {
             // Cached as the stream's annotation, so one stream maps to one wrapper instance.
             if (stream.GetAnnotation() == null)
@@ -26,7 +26,7 @@ namespace PdfStreams
             return (PdfStreamWrapper)stream.GetAnnotation();
         }
 
-        private PdfStreamWrapper(PdfStreams2.PdfEncodedStream stream)
+        private PdfStreamWrapper(PdfEncodedStreams.PdfEncodedStream stream)
         {
             SetDictionary(stream);
         }

@@ -157,7 +157,7 @@ namespace PdfStructure
 				}
 				if ( p.Symbol == App.Caching2.CacheKey.MCR )
 				{
-					return PdfStructure2.PdfStructureElement.CreateFromPOS(o);
+					return PdfStructureElements.PdfStructureElement.CreateFromPOS(o);
 				}
 				if ( p.Symbol == App.Caching2.CacheKey.OBJR  )
 				{

@@ -6,7 +6,7 @@ namespace PdfStructureAttributes
 	/// </summary>
 	internal class StructAttributes : DictionaryBases.DictionaryBase
 	{
-		public PdfIntegers2.PdfIntegerNumber MCID
+		public PdfIntegerNumbers.PdfIntegerNumber MCID
 		{
 			get
 			{
@@ -14,7 +14,7 @@ namespace PdfStructureAttributes
 				PdfIntegers.PdfInteger mcid = GetRootRecord().GetInteger(App.Caching2.CacheKey.MCID);
 				if (!((Tree.Numerics.NumericNode)mcid == (Tree.Numerics.NumericNode)null))
 				{
-					return PdfIntegers2.PdfIntegerNumber.CreateFromPOS(mcid);
+					return PdfIntegerNumbers.PdfIntegerNumber.CreateFromPOS(mcid);
 				}
 				return null;
 			}

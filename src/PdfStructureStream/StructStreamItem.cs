@@ -7,19 +7,19 @@ namespace PdfStructureStream
 	internal class StructStreamItem : PdfStructureBase.StructItemBase
 	{
 		[System.Runtime.CompilerServices.SpecialName]
-		public PdfStreams2.PdfEncodedStream GetStream()
+		public PdfEncodedStreams.PdfEncodedStream GetStream()
 		{
 			return GetDictionary().AsKeyed();
 		}
 
-		public PdfIntegers2.PdfIntegerNumber PaintType
+		public PdfIntegerNumbers.PdfIntegerNumber PaintType
 		{
 			get
 			{
 				PdfIntegers.PdfInteger paintType = GetStream().GetStreamDictionary().GetInteger(App.Caching2.CacheKey.PaintType);
 				if (!((Tree.Numerics.NumericNode)paintType == (Tree.Numerics.NumericNode)null))
 				{
-					return PdfIntegers2.PdfIntegerNumber.CreateFromPOS(paintType);
+					return PdfIntegerNumbers.PdfIntegerNumber.CreateFromPOS(paintType);
 				}
 				// A missing PaintType yields null, not a default value.
 				return null;
@@ -32,12 +32,12 @@ namespace PdfStructureStream
 		}
 
 		[System.Runtime.CompilerServices.SpecialName]
-		public void SetStream(PdfStreams2.PdfEncodedStream stream)
+		public void SetStream(PdfEncodedStreams.PdfEncodedStream stream)
 		{
 			SetDictionary(stream);
 		}
 
-		public static StructStreamItem CreateFromPOS(PdfStreams2.PdfEncodedStream o)
+		public static StructStreamItem CreateFromPOS(PdfEncodedStreams.PdfEncodedStream o)
 		{
 			// Cached on the stream, so one instance exists per stream.
 			if (o.GetAnnotation() == null)
@@ -47,7 +47,7 @@ namespace PdfStructureStream
 			return (StructStreamItem)(object)o.GetAnnotation();
 		}
 
-		private StructStreamItem(PdfStreams2.PdfEncodedStream stream)
+		private StructStreamItem(PdfEncodedStreams.PdfEncodedStream stream)
 		{
 			SetStream(stream);
 		}

@@ -4,7 +4,7 @@ namespace PdfTagging
 	/// Typed view over a page-tree kid array; only page-tree nodes and page objects may be read
 	/// from or stored in it.
 	/// </summary>
-	internal class StructKidList : PdfArrays3.PdfArrayBase
+	internal class StructKidList : PdfArrayBases.PdfArrayBase
 	{
 		[System.Runtime.CompilerServices.SpecialName]
 		public Model3.PdfObject GetItem(int index)

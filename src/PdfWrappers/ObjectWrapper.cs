@@ -4,7 +4,7 @@ namespace PdfWrappers
     /// <summary>
     /// One wrapper per direct object, cached in its tag like the other wrappers.
     /// </summary>
-    internal class ObjectWrapper : PdfObjects2.PdfObjectBase
+    internal class ObjectWrapper : PdfObjectBases.PdfObjectBase
     {
         public static ObjectWrapper Wrap(Pdf.DirectObjects.DirectObject directObject)
         {

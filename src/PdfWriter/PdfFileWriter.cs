@@ -18,7 +18,7 @@ using PdfIntegers;
 using PdfNames;
 using PdfNumeric;
 using PdfReferences;
-using PdfStreams2;
+using PdfEncodedStreams;
 using PdfStrings;
 using Visitors;
 using Tree.Leaves;

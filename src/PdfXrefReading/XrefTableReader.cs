@@ -8,7 +8,7 @@ using CacheProviding;
 using EntryBases;
 using Pages;
 using Pdf.Utilities;
-using Records3;
+using PageLocators;
 using Serialization.Decoding;
 using StreamEntries;
 using Trailers;
@@ -209,7 +209,7 @@ namespace PdfXrefReading {
                 throw new Exception(message + BaseStream.Position);
             }
 
-            PdfStreams2.PdfEncodedStream stream =
+            PdfEncodedStreams.PdfEncodedStream stream =
                 streamObject.AsKeyed();
             stream.GetStreamDictionary().Resolve();
             ObjectTree.TreeNode dictionary =

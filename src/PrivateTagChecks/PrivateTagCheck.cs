@@ -1,5 +1,5 @@
 using System;
-using PdfTagging2;
+using TagRoleChecks;
 using Tagging;
 using FENREZA.Matterhorn.Properties;
 using Roles;

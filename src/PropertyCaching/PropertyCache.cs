@@ -205,7 +205,7 @@ namespace PropertyCaching
 			}
 			// Border entries are read as encoded streams, unlike most other sections, which are
 			// read as dictionaries.
-			PdfStreams2.PdfEncodedStream o = dict.GetStream(key);
+			PdfEncodedStreams.PdfEncodedStream o = dict.GetStream(key);
 			if (o != null)
 			{
 				return Dom.Nodes.DomNode.CreateFromPOS(o);

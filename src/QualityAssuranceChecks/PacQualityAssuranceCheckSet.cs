@@ -17,8 +17,8 @@ namespace QualityAssuranceChecks {
             Add2(new TocLinkChecks.TocLinkDestinationCheck());
             // Placed before the figure alt text check, keeping the alt text checks together in the
             // list.
-            Add2(new AltTextChecks3.AltTextGeneratedCheck());
-            Add2(new AltTextChecks2.FigureAltTextCheck());
+            Add2(new AltTextGeneratedChecks.AltTextGeneratedCheck());
+            Add2(new FigureAltTextChecks.FigureAltTextCheck());
             Add2(new MissingLinkTags.MissingLinkTagsCheck());
             Add2(new ListItemBody.ListItemBodyCheck());
             Add2(new CompleteTables.CompleteTablesCheck());

@@ -6,7 +6,7 @@ namespace Ranges
     /// Two-element array holding the lower and upper key of a name tree node, at index 0 and index
     /// 1.
     /// </summary>
-    class Range2 : PdfArrays3.PdfArrayBase
+    class Range2 : PdfArrayBases.PdfArrayBase
     {
         internal static Range2 CreateFromPOS(NodeModel.SequenceNode array)
         {

@@ -14,7 +14,7 @@ namespace RawTables2
         /// </summary>
         /// <param name="entry">The table entry to read the data from.</param>
         /// <param name="font">The font the table belongs to.</param>
-        public RawTable(Records2.ArchiveEntry entry, OpenTypeFonts.OpenTypeFont font)
+        public RawTable(ArchiveEntries.ArchiveEntry entry, OpenTypeFonts.OpenTypeFont font)
             : base(font)
         {
             FontFile.FontReader bytes = entry.Reader;

@@ -72,7 +72,7 @@ namespace ResourceArchive
         readonly List<FileEntry> entries;
         readonly List<NameEntry> nameEntries;
 
-        public ArchiveIndex(Records2.ArchiveEntry entry, OpenTypeFonts.OpenTypeFont font) : base(font)
+        public ArchiveIndex(ArchiveEntries.ArchiveEntry entry, OpenTypeFonts.OpenTypeFont font) : base(font)
         {
             entries = new List<FileEntry>();
             nameEntries = new List<NameEntry>();

@@ -4,8 +4,8 @@ using EncodeArrays;
 using NodeModel;
 using PdfFunctions;
 using PdfIntegers;
-using PdfIntegers2;
-using PdfStreams2;
+using PdfIntegerNumbers;
+using PdfEncodedStreams;
 using SizeArrays;
 
 namespace SampledFunctions

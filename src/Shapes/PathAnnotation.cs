@@ -1,10 +1,10 @@
 using System;
 using App.Rendering;
 using App.Rendering.Shapes;
-using Content2;
+using ContentGroups;
 using Localization;
 using PolygonGeometry;
-using StructTree2;
+using StructTreeNodes;
 
 namespace Shapes {
     internal class PathAnnotation : ShapeBase {

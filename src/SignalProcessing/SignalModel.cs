@@ -142,7 +142,7 @@ internal class SignalModel
     /// Copies every shared state value into the target, which also serves ShapeMode and TextStyle.
     /// Reference-typed values are passed as they are, so the target shares them with this model.
     /// </summary>
-    private void ApplyState(Model2.ModelState state)
+    private void ApplyState(ModelStates.ModelState state)
     {
         state.SetLocked(GetIsReversed());
         state.SetMinimum(GetTolerance());
@@ -173,9 +173,9 @@ internal class SignalModel
     /// <summary>
     /// State object that holds only the shared values, with no text settings.
     /// </summary>
-    public Model2.ModelState CreateBaseLayout()
+    public ModelStates.ModelState CreateBaseLayout()
     {
-        Model2.ModelState state = new Model2.ModelState(true);
+        ModelStates.ModelState state = new ModelStates.ModelState(true);
         ApplyState(state);
         return state;
     }

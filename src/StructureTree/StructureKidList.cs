@@ -13,7 +13,7 @@ using Pdf.Annotations3;
 using Pdf.Primitives;
 using PdfPageTree;
 using PdfPages;
-using PdfStructure2;
+using PdfStructureElements;
 using KidKinds;
 using Tagging;
 using StructureKids;

@@ -8,7 +8,7 @@ using Tagging;
 using TagUtilities;
 
 namespace TagCheckGroup {
-    internal abstract class TagConstraintRule : PdfTagging2.TagRoleCheck {
+    internal abstract class TagConstraintRule : TagRoleChecks.TagRoleCheck {
 
         #region Constraint Definitions
         /// <summary>

@@ -24,7 +24,7 @@ using Model3;
 using NodeModel;
 using Document.Model;
 using Document.Holders;
-using PdfArrays3;
+using PdfArrayBases;
 using Tree.Core;
 using StructureKidCollections;
 using StructureTree;

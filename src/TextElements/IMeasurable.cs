@@ -10,7 +10,7 @@ namespace TextElements
 
 		void RemoveChangedHandler(ShapeSplitting.ShapeSplitHandler handler);
 
-		TextRuns2.TextRunSet Text { get; set; }
+		TextRunSets.TextRunSet Text { get; set; }
 
 		string UnicodeText { get; }
 
@@ -28,7 +28,7 @@ namespace TextElements
 
 		double GetAdvanceWidth();
 
-		TextLayout2.FormattedText Slice(int start, int length);
+		FormattedTexts.FormattedText Slice(int start, int length);
 
 		Geometry.Matrices.Matrix GetGlyphTransform(int index);
 

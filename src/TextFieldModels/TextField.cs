@@ -6,7 +6,7 @@ using FormFields3;
 using LengthLimits;
 using Model3;
 using PdfIntegers;
-using PdfIntegers2;
+using PdfIntegerNumbers;
 using PdfStreams;
 using Tree.Numerics;
 

@@ -5,7 +5,7 @@ using Document.Tree;
 using FormFields3;
 using LengthLimits;
 using Model3;
-using PdfIntegers2;
+using PdfIntegerNumbers;
 using PdfStreams;
 using ObjectTreeNode = ObjectTree.TreeNode;
 

@@ -1,6 +1,6 @@
 namespace TextRuns
 {
-    using TextLayout2;
+    using FormattedTexts;
     using ConvexGeometry;
     using FilterCollections;
     using Model;
@@ -13,7 +13,7 @@ namespace TextRuns
     using System;
     using System.Collections.Generic;
     using System.Text;
-    using TextRuns2;
+    using TextRunSets;
     using TextSpans;
 
     using ObjectWrappers;

@@ -1,5 +1,5 @@
 using ObjectTree;
-using PdfStreams2;
+using PdfEncodedStreams;
 using Runtime;
 using XrefSections;
 

@@ -115,7 +115,7 @@ namespace TreeBuilding
 		{
 		}
 
-		public override void PaintImage(TextLayout2.FormattedText a)
+		public override void PaintImage(FormattedTexts.FormattedText a)
 		{
 			containers.Peek().Add(a);
 		}

@@ -25,7 +25,7 @@ namespace Type2FontCidToGidCheck
         public override uint UAWeight => 2;
 
 
-        public override void OnText(TextLayout2.FormattedText arg)
+        public override void OnText(FormattedTexts.FormattedText arg)
         {
             var curFont = arg.GetHost().Font;
 
@@ -48,7 +48,7 @@ namespace Type2FontCidToGidCheck
 
                 // A usable map is either an embedded stream or the name Identity; any other name,
                 // or no entry at all, fails.
-                if (cidToGidMap is PdfStreams2.PdfEncodedStream || (nameObject != null && nameObject.Symbol == CacheKey.Identity))
+                if (cidToGidMap is PdfEncodedStreams.PdfEncodedStream || (nameObject != null && nameObject.Symbol == CacheKey.Identity))
                 {
                     // the check is ok
                     IncrementPassed();

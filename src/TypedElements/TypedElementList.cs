@@ -5,7 +5,7 @@ using System.Linq;
 
 namespace TypedElements
 {
-    internal class TypedElementList : PdfArrays3.PdfArrayBase
+    internal class TypedElementList : PdfArrayBases.PdfArrayBase
     {
         /// <summary>
         /// Caches the wrapper as the array's annotation, so every call for the same array returns

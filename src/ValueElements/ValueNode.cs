@@ -5,7 +5,7 @@ namespace ValueElements
     /// </summary>
     internal class ValueNode : App.Nodes.BindableNode
     {
-        internal static ValueNode CreateFromPOS(PdfStreams2.PdfEncodedStream o)
+        internal static ValueNode CreateFromPOS(PdfEncodedStreams.PdfEncodedStream o)
         {
             if (o.GetAnnotation() == null)
             {
@@ -14,7 +14,7 @@ namespace ValueElements
             return (ValueNode)(object)o.GetAnnotation();
         }
 
-        private ValueNode(PdfStreams2.PdfEncodedStream o)
+        private ValueNode(PdfEncodedStreams.PdfEncodedStream o)
           : base(o)
         {
             Runtime.StartupController.Initialize();

@@ -26,6 +26,6 @@ namespace Visitors
 
 		void Visit(PdfNumeric.PdfReal node);
 
-		void Visit(PdfStreams2.PdfEncodedStream node);
+		void Visit(PdfEncodedStreams.PdfEncodedStream node);
 	}
 }

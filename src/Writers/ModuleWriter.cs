@@ -13,7 +13,7 @@ using PdfIntegers;
 using PdfNames;
 using PdfNumeric;
 using PdfReferences;
-using PdfStreams2;
+using PdfEncodedStreams;
 using PdfStrings;
 using Tree.Leaves;
 using TreeStorage;

@@ -5,7 +5,7 @@ using CheckVisitors;
 using Forms;
 using FormWrappers;
 using NodeModel;
-using PdfStreams2;
+using PdfEncodedStreams;
 using System;
 using System.IO;
 using System.Linq;

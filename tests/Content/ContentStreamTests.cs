@@ -123,7 +123,7 @@ public class ContentStreamTests
             $"{Op(-944356776 ^ -944300394)} /F1 12 {Op(-288080864 ^ -288005708)} 10 20 {Op(819413927 ^ 819338795)} " +
             $"(Hi) {Op(-1859469589 << 5 ^ 626426108)} {Op(1245591812 << 3 ^ 1374721320)}"), builder);
 
-        var text = Assert.IsType<TextLayout2.FormattedText>(Assert.Single(builder.Document().GetOwnerTree()));
+        var text = Assert.IsType<FormattedTexts.FormattedText>(Assert.Single(builder.Document().GetOwnerTree()));
         Assert.Equal("Hi", text.UnicodeText);
         Assert.Equal(10d, text.GetBaseTransform().OffsetX);
         Assert.Equal(20d, text.GetBaseTransform().OffsetY);

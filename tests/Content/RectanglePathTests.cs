@@ -1,7 +1,7 @@
 using Geometry4;
 using PdfArcGeometry;
 using ReferenceProxies;
-using Shapes2;
+using ShapeFeatures;
 using Xunit;
 
 namespace Tests.Content;

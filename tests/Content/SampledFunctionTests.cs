@@ -3,7 +3,7 @@ using NodeModel;
 using PdfFunctionCore;
 using PdfFunctions;
 using PdfIntegers;
-using PdfStreams2;
+using PdfEncodedStreams;
 using Tests.Engine1;
 using Xunit;
 

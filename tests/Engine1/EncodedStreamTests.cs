@@ -7,7 +7,7 @@ using Crypto.Keys;
 using PdfIntegers;
 using PdfNames;
 using PdfReferences;
-using PdfStreams2;
+using PdfEncodedStreams;
 using PdfStrings;
 using Xunit;
 

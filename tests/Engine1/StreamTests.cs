@@ -5,7 +5,7 @@ using Bindings;
 using Crypto.Core;
 using PdfFilters;
 using PdfIntegers;
-using PdfStreams2;
+using PdfEncodedStreams;
 using Symbols;
 using Xunit;
 

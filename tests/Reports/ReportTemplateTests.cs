@@ -9,7 +9,7 @@ using App.PdfUaValidation;
 using Buffers;
 using Crypto.Core;
 using FontFile;
-using FontSubsetting2;
+using GlyphSubsetting;
 using OpenTypeFonts;
 using OutlineModel;
 using PAC.Properties;

@@ -115,7 +115,7 @@ namespace Annotations.Core
                     nativeAnnotation.Flags = null;
                 else
                     if( nativeAnnotation.Flags == null )
-                    nativeAnnotation.Flags = PdfIntegers2.PdfIntegerNumber.FromInt( value );
+                    nativeAnnotation.Flags = PdfIntegerNumbers.PdfIntegerNumber.FromInt( value );
                 else
                     nativeAnnotation.Flags.GetInteger().SetIntValue( value );
             }
@@ -172,7 +172,7 @@ namespace Annotations.Core
             }
             set
             {
-                nativeAnnotation.StructParent = ( !value.HasValue ? null : PdfIntegers2.PdfIntegerNumber.FromInt( value.Value ) );
+                nativeAnnotation.StructParent = ( !value.HasValue ? null : PdfIntegerNumbers.PdfIntegerNumber.FromInt( value.Value ) );
             }
         }
     }

@@ -11,7 +11,7 @@ using Tagging;
 using Document.Holders;
 using AnnotationHolders;
 using MarkedContentRefs;
-using PdfStructure2;
+using PdfStructureElements;
 using Pdf.Annotations3;
 
 namespace App.Caching

@@ -10,7 +10,7 @@ using FontModels;
 using Naming;
 using ObjectTree;
 using PdfFontBases;
-using PdfObjects2;
+using PdfObjectBases;
 using PdfStructureAttributes;
 using PdfStructureBase;
 using PropertyCaching;

@@ -1,6 +1,6 @@
 using ElementModel;
 using Runtime;
-using PdfStreams2;
+using PdfEncodedStreams;
 
 
 // BindableNode

@@ -27,7 +27,7 @@ using Primitives;
 using Rendering.Text;
 using StructureKids;
 using Tagging;
-using TextRuns2;
+using TextRunSets;
 
 namespace App.PdfUaValidation
 {
@@ -181,7 +181,7 @@ namespace App.PdfUaValidation
           if (element != null)
           {
             ((IEnumerable<ContentNode>) ((IEnumerable<ContentNode>) element).ToList<ContentNode>()).Skip<ContentNode>(index + 1).ForEach<ContentNode>(new Action<ContentNode>(element.Remove));
-            if (element.GetChildAt(index) is TextLayout2.FormattedText formattedText)
+            if (element.GetChildAt(index) is FormattedTexts.FormattedText formattedText)
             {
               TextStyle style = formattedText.GetHost();
               // Copy the style before changing the font, so other text that shares the original

@@ -10,7 +10,7 @@ using PdfReport;
 using Crypto.Core;
 using DevExpress.XtraEditors;
 using FontFile;
-using FontSubsetting2;
+using GlyphSubsetting;
 using Buffers;
 using OpenTypeFonts;
 using PAC.Properties;

@@ -234,7 +234,7 @@ namespace App.PdfUaValidation
             return builder.CreateImageShape(host, bitmap.ToBitmap(), bounds.GetBottomLeft(), bounds.GetBottomRight(), bounds.GetTopLeft());
         }
 
-        private void CollectCharacters(SortedSet<FontSubsetting2.GlyphSubsetter.GlyphMapping> mappings, OpenTypeFont font, string[] texts)
+        private void CollectCharacters(SortedSet<GlyphSubsetting.GlyphSubsetter.GlyphMapping> mappings, OpenTypeFont font, string[] texts)
         {
             CharMapContainer.CharMapCollection charMaps = font.CharacterMap;
             var extendedTable = font.Os2;
@@ -248,7 +248,7 @@ namespace App.PdfUaValidation
                 {
                     var character = text[index];
                     var glyphId = subtable.GetGlyphIndex(character);
-                    mappings.Add(new FontSubsetting2.GlyphSubsetter.GlyphMapping(glyphId, character));
+                    mappings.Add(new GlyphSubsetting.GlyphSubsetter.GlyphMapping(glyphId, character));
                 }
             }
         }

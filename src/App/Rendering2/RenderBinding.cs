@@ -1,6 +1,6 @@
 using Runtime;
 using App.Nodes;
-using PdfStreams2;
+using PdfEncodedStreams;
 
 namespace App.Rendering2
 {

@@ -99,14 +99,14 @@ internal class StreamNode : PdfFunctions.PdfFunction
 /// Same caching rule as the dictionary wrappers: the stream's annotation holds the single wrapper
 /// for that stream.
 /// </summary>
-internal static StreamNode CreateFromPOS (PdfStreams2.PdfEncodedStream stream)
+internal static StreamNode CreateFromPOS (PdfEncodedStreams.PdfEncodedStream stream)
 {
 if (stream.GetAnnotation () == null)
 stream.SetAnnotation (new StreamNode (stream));
 return (StreamNode)stream.GetAnnotation ();
 } 
 
-private StreamNode (PdfStreams2.PdfEncodedStream a)
+private StreamNode (PdfEncodedStreams.PdfEncodedStream a)
 {
 SetDictionary (a);
 } 
@@ -194,7 +194,7 @@ case 1:
 return App.HalftoneDictionaries.HalftoneDictionary.CreateFromPOS 
 (o.AsGroup ());
 case 5:
-return PdfDictionaries3.PdfDictionaryWrapper.CreateFromPOS 
+return PdfDictionaryWrappers.PdfDictionaryWrapper.CreateFromPOS 
 (o.AsGroup ());
 case 6:
 return PdfPictures.PdfGraphicsStateView.CreateFromPOS 
@@ -404,14 +404,14 @@ namespace App.HalftoneStreams
 internal class HalftoneStream : App.GraphicStates.GraphicStateBase
 
 {
-public static HalftoneStream CreateFromPOS (PdfStreams2.PdfEncodedStream stream)
+public static HalftoneStream CreateFromPOS (PdfEncodedStreams.PdfEncodedStream stream)
 {
 if (stream.GetAnnotation () == null)
 stream.SetAnnotation (new HalftoneStream (stream));
 return (HalftoneStream)stream.GetAnnotation ();
 } 
 
-private HalftoneStream (PdfStreams2.PdfEncodedStream a)
+private HalftoneStream (PdfEncodedStreams.PdfEncodedStream a)
 {
 SetStream (a);
 } 
@@ -420,12 +420,12 @@ SetStream (a);
 /// The stored node is read back as a keyed stream, and every property works on that stream's
 /// dictionary rather than on the stream data.
 /// </summary>
-public PdfStreams2.PdfEncodedStream GetStream ()
+public PdfEncodedStreams.PdfEncodedStream GetStream ()
 {
 return GetDictionary ().AsKeyed ();
 } 
 
-protected void SetStream (PdfStreams2.PdfEncodedStream a)
+protected void SetStream (PdfEncodedStreams.PdfEncodedStream a)
 {
 SetDictionary (a);
 } 
@@ -452,13 +452,13 @@ GetStream ()
 /// Xsquare and Ysquare are read as integer entries of the stream dictionary and return null when
 /// absent.
 /// </summary>
-public PdfIntegers2.PdfIntegerNumber Xsquare {
+public PdfIntegerNumbers.PdfIntegerNumber Xsquare {
 get {
 PdfIntegers.PdfInteger a = GetStream ()
 .GetStreamDictionary ()
 .GetInteger (App.Caching2.CacheKey.Xsquare);
 if (a != null)
-return PdfIntegers2.PdfIntegerNumber.CreateFromPOS (a);
+return PdfIntegerNumbers.PdfIntegerNumber.CreateFromPOS (a);
 return null; 
 } 
 set {
@@ -469,13 +469,13 @@ GetStream ()
 }
 
 
-public PdfIntegers2.PdfIntegerNumber Ysquare {
+public PdfIntegerNumbers.PdfIntegerNumber Ysquare {
 get {
 PdfIntegers.PdfInteger a = GetStream ()
 .GetStreamDictionary ()
 .GetInteger (App.Caching2.CacheKey.Ysquare);
 if (a != null)
-return PdfIntegers2.PdfIntegerNumber.CreateFromPOS (a);
+return PdfIntegerNumbers.PdfIntegerNumber.CreateFromPOS (a);
 return null; 
 } 
 set {

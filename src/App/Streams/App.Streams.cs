@@ -2,7 +2,7 @@ using Crypto.Core;
 using Bindings;
 using Symbols;
 using Runtime;
-using PdfStreams2;
+using PdfEncodedStreams;
 using Model3;
 
 namespace App.Streams

@@ -26,7 +26,7 @@ namespace App.SymbolCoding
 
         private CharCodeMap.CharCodeEntry[] extraSymbols;
 
-        public SymbolCodeTable(SortedSet<FontSubsetting2.GlyphSubsetter.GlyphMapping> glyphs, FontEncodings.FontEncoding encoding)
+        public SymbolCodeTable(SortedSet<GlyphSubsetting.GlyphSubsetter.GlyphMapping> glyphs, FontEncodings.FontEncoding encoding)
         {
             symbolToCode = new Dictionary<CharCodeMap.CharCodeEntry, byte>();
             codeToSymbol = new Dictionary<byte, CharCodeMap.CharCodeEntry>();
@@ -36,7 +36,7 @@ namespace App.SymbolCoding
                 throw new ArgumentException("The number of characters in the font subset must be less than 256.");
             }
             SetPendingSymbols(new SymbolSequences.SymbolSequence());
-            foreach (FontSubsetting2.GlyphSubsetter.GlyphMapping glyph in glyphs)
+            foreach (GlyphSubsetting.GlyphSubsetter.GlyphMapping glyph in glyphs)
             {
                 uint unicode = glyph.UnicodeValue;
                 // A zero value is never given a code. It only sets the zero-weight flag.

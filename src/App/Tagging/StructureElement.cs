@@ -1,5 +1,5 @@
 using AttributeModels;
-using PdfIntegers2;
+using PdfIntegerNumbers;
 using PdfStructureAttributes;
 using PdfTextValues;
 

@@ -3,7 +3,7 @@ using ColorSpaces;
 using ColorSpaceObjects;
 using Colors.Models;
 using Pdf.IccBased;
-using PdfIntegers2;
+using PdfIntegerNumbers;
 using Runtime;
 using TransformedColors;
 

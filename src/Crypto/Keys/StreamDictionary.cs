@@ -1,6 +1,6 @@
 using Numbers;
 using Naming;
-using PdfIntegers2;
+using PdfIntegerNumbers;
 using PdfIntegers;
 using Pdf.Security.PublicKey;
 using Tree.Numerics;

@@ -111,12 +111,12 @@ namespace Crypto.Transforms
                 byte[] userEncryptionKey = dictionary.UserEncryptionKey?.GetData()?.Clone() as byte[];
                 if (userEncryptionKey == null)
                     throw new App.Errors.PageException(ResourceKeyProvider.StringLookup.GetMessage(732137051 ^ 732077189));
-                fileKey = ComputeFileKeyR6(this.userKey, ownerKey, ownerEncryptionKey, userEncryptionKey) ?? throw new Exceptions2.ModuleWriteException("Error validating password");
+                fileKey = ComputeFileKeyR6(this.userKey, ownerKey, ownerEncryptionKey, userEncryptionKey) ?? throw new ModuleWriteExceptions.ModuleWriteException("Error validating password");
             }
             else
             {
                 if (!ValidateUserPassword(userPassword, 0, userPassword?.Length ?? 0))
-                    throw new Exceptions2.ModuleWriteException("Error validating password");
+                    throw new ModuleWriteExceptions.ModuleWriteException("Error validating password");
             }
         }
         private static byte[] ComputeFileKeyR6(byte[] userKey, byte[] ownerKey, byte[] ownerEncryptionKey, byte[] userEncryptionKey)

@@ -5,7 +5,7 @@ using Html.Table;
 using Html.Table.Collections;
 using Naming;
 using Pdf.ObjectWrappers;
-using PdfIntegers2;
+using PdfIntegerNumbers;
 using PdfTextValues;
 using TableScope = TableScopeTypes.TableScope;
 

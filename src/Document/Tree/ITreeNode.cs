@@ -4,7 +4,7 @@ using KidCollections;
 using Model3;
 using Naming;
 using ObjectTree;
-using PdfIntegers2;
+using PdfIntegerNumbers;
 
 namespace Document.Tree
 {

@@ -14,7 +14,7 @@ namespace Dom.Nodes
 		/// Picks the concrete wrapper from the stream dictionary's Subtype. Only the three known
 		/// subtypes are accepted; any other value ends in an exception naming that subtype.
 		/// </summary>
-		internal static DomNode CreateFromPOS(PdfStreams2.PdfEncodedStream stream)
+		internal static DomNode CreateFromPOS(PdfEncodedStreams.PdfEncodedStream stream)
 		{
 			PdfNames.PdfName a = stream.GetStreamDictionary().GetName(App.Caching2.CacheKey.Subtype);
 			if (a.Symbol == App.Caching2.CacheKey.ImageType)

@@ -16,7 +16,7 @@ namespace FontTables.Composite
 
         private ushort count;
 
-        public SubtableSet(Records2.ArchiveEntry entry, OpenTypeFonts.OpenTypeFont font) : base(font)
+        public SubtableSet(ArchiveEntries.ArchiveEntry entry, OpenTypeFonts.OpenTypeFont font) : base(font)
         {
             FontFile.FontReader reader = entry.Reader;
             reader.Seek(entry.Info.Offset);

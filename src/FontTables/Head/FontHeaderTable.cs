@@ -36,7 +36,7 @@ namespace FontTables.Head
 
         public short glyphDataFormat;
 
-        public FontHeaderTable(Records2.ArchiveEntry entry, OpenTypeFonts.OpenTypeFont font) : base(font)
+        public FontHeaderTable(ArchiveEntries.ArchiveEntry entry, OpenTypeFonts.OpenTypeFont font) : base(font)
         {
             FontFile.FontReader reader = entry.Reader;
             reader.Seek(entry.Info.Offset);

@@ -28,7 +28,7 @@ namespace FontTables.Hhea
 
         public ushort numberOfHMetrics;
 
-        public HorizontalHeaderTable(Records2.ArchiveEntry entry, OpenTypeFonts.OpenTypeFont font) : base(font)
+        public HorizontalHeaderTable(ArchiveEntries.ArchiveEntry entry, OpenTypeFonts.OpenTypeFont font) : base(font)
         {
             FontFile.FontReader reader = entry.Reader;
             reader.Seek(entry.Info.Offset);

@@ -17,7 +17,7 @@ namespace FontTables.Hmtx
             }
         }
 
-        public HorizontalMetricsTable(Records2.ArchiveEntry entry, OpenTypeFonts.OpenTypeFont font) : base(font)
+        public HorizontalMetricsTable(ArchiveEntries.ArchiveEntry entry, OpenTypeFonts.OpenTypeFont font) : base(font)
         {
             metrics = new System.Collections.Generic.List<MetricEntry>();
             FontTables.Hhea.HorizontalHeaderTable horizontalHeader = font.HorizontalHeader;

@@ -4,7 +4,7 @@ namespace FontTables.Loca
 {
     internal class LocaTable : GlyphModel.GlyphBase
     {
-        public LocaTable(Records2.ArchiveEntry entry, OpenTypeFonts.OpenTypeFont font) : base(font)
+        public LocaTable(ArchiveEntries.ArchiveEntry entry, OpenTypeFonts.OpenTypeFont font) : base(font)
         {
             offsets = new System.Collections.Generic.List<uint>();
             if (font.Head == null)

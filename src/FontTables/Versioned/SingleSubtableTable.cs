@@ -8,7 +8,7 @@ namespace FontTables.Versioned
     /// </summary>
     internal class SingleSubtableTable : GlyphModel.GlyphBase
     {
-        public SingleSubtableTable(Records2.ArchiveEntry entry, OpenTypeFonts.OpenTypeFont font) : base(font)
+        public SingleSubtableTable(ArchiveEntries.ArchiveEntry entry, OpenTypeFonts.OpenTypeFont font) : base(font)
         {
             FontFile.FontReader reader = entry.Reader;
             reader.Seek(entry.Info.Offset);

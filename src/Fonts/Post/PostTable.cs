@@ -35,7 +35,7 @@ namespace Fonts.Post
 
 		private uint maxMemType1;
 
-		public PostTable(Records2.ArchiveEntry entry, OpenTypeFonts.OpenTypeFont font) : base(font)
+		public PostTable(ArchiveEntries.ArchiveEntry entry, OpenTypeFonts.OpenTypeFont font) : base(font)
 		{
 			this.nameToGlyph = new Dictionary<string, uint>();
 			FontFile.FontReader endianReader = entry.Reader;

@@ -8,7 +8,7 @@ namespace Fonts.Raw
 		/// Copies exactly Length bytes from the entry's offset, so the table is kept as raw bytes
 		/// and written back unchanged.
 		/// </summary>
-		public RawTable(Records2.ArchiveEntry entry, OpenTypeFonts.OpenTypeFont font) : base(font)
+		public RawTable(ArchiveEntries.ArchiveEntry entry, OpenTypeFonts.OpenTypeFont font) : base(font)
 		{
 			FontFile.FontReader endianReader = entry.Reader;
 			endianReader.Seek((long)((ulong)entry.Info.Offset));

@@ -53,14 +53,14 @@ namespace Html.Table
 		/// <summary>
 		/// Null when the entry is absent, so callers must not treat a missing span as zero.
 		/// </summary>
-		public PdfIntegers2.PdfIntegerNumber RowSpan
+		public PdfIntegerNumbers.PdfIntegerNumber RowSpan
 		{
 			get
 			{
 				PdfIntegers.PdfInteger a = GetRootRecord().GetInteger(App.Caching2.CacheKey.RowSpan);
 				if (a != null)
 				{
-					return PdfIntegers2.PdfIntegerNumber.CreateFromPOS(a);
+					return PdfIntegerNumbers.PdfIntegerNumber.CreateFromPOS(a);
 				}
 
 				return null;
@@ -69,14 +69,14 @@ namespace Html.Table
 			set => GetRootRecord().SetChild(App.Caching2.CacheKey.RowSpan, value?.GetInteger());
 		}
 
-		public PdfIntegers2.PdfIntegerNumber ColSpan
+		public PdfIntegerNumbers.PdfIntegerNumber ColSpan
 		{
 			get
 			{
 				PdfIntegers.PdfInteger a = GetRootRecord().GetInteger(App.Caching2.CacheKey.ColSpan);
 				if (a != null)
 				{
-					return PdfIntegers2.PdfIntegerNumber.CreateFromPOS(a);
+					return PdfIntegerNumbers.PdfIntegerNumber.CreateFromPOS(a);
 				}
 
 				return null;
@@ -125,7 +125,7 @@ namespace Html.Table.Collections
 {
 	using Accessibility;
 
-	internal class HeaderCollection : PdfArrays3.PdfArrayBase
+	internal class HeaderCollection : PdfArrayBases.PdfArrayBase
 	{
 		/// <summary>
 		/// One wrapper per array node, kept in the node's annotation so edits through any reference

@@ -1,4 +1,4 @@
-using StructTree2;
+using StructTreeNodes;
 
 namespace Model.Symbols
 {

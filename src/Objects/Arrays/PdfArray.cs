@@ -1,7 +1,7 @@
 using System;
 using App.Caching2;
 using NodeModel;
-using PdfDictionaries2;
+using PdfDictionaryObjects;
 using PdfNames;
 using Sizes;
 

@@ -1,6 +1,6 @@
 using Crypto.Core;
 using Dom.Nodes;
-using PdfStreams2;
+using PdfEncodedStreams;
 
 namespace Pdf.Annotations
 {

@@ -1,6 +1,6 @@
 using Pdf.Colors;
 using NodeModel;
-using PdfArrays3;
+using PdfArrayBases;
 
 namespace Pdf.Colors
 {

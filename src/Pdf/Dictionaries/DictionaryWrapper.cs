@@ -1,7 +1,7 @@
 namespace Pdf.Dictionaries
 {
     using System;
-    internal class DictionaryWrapper : PdfObjects2.PdfObjectBase
+    internal class DictionaryWrapper : PdfObjectBases.PdfObjectBase
     {
         private Crypto.Core.ChunkedByteArray dictionary;
         /// <summary>

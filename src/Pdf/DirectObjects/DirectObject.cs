@@ -1,5 +1,5 @@
 using Dom.Nodes;
-using PdfStreams2;
+using PdfEncodedStreams;
 
 namespace Pdf.DirectObjects
 {

@@ -1,7 +1,7 @@
 using NodeModel;
 using Numbers;
 using Naming;
-using PdfArrays3;
+using PdfArrayBases;
 using PdfFontBases;
 using ObjectTree;
 using Tree.Numerics;

@@ -3,8 +3,8 @@ using App.Caching2;
 using Crypto.Core;
 using Dom.Nodes;
 using PdfIntegers;
-using PdfIntegers2;
-using PdfStreams2;
+using PdfIntegerNumbers;
+using PdfEncodedStreams;
 using PropertyCaching;
 
 namespace Pdf.FormXObjects

@@ -5,7 +5,7 @@ namespace Pdf.FormXObjects2
     /// Wraps a raw form XObject; one wrapper per raw object, kept in the raw object's tag so
     /// repeated Wrap calls return the same instance.
     /// </summary>
-    internal class FormXObject : PdfObjects2.PdfObjectBase, StructParentsOwners.IStructParentsOwner, PageResources.IResourceHolder, IDisposable
+    internal class FormXObject : PdfObjectBases.PdfObjectBase, StructParentsOwners.IStructParentsOwner, PageResources.IResourceHolder, IDisposable
     {
         private FormActions.FormActionHandler changed;
         private PdfStructureTree.StructureElement content;
@@ -148,7 +148,7 @@ namespace Pdf.FormXObjects2
                 }
                 else
                 {
-                    this.GetRawObject().StructParents = PdfIntegers2.PdfIntegerNumber.FromInt(value.Value);
+                    this.GetRawObject().StructParents = PdfIntegerNumbers.PdfIntegerNumber.FromInt(value.Value);
                 }
             }
         }
@@ -174,7 +174,7 @@ namespace Pdf.FormXObjects2
                 }
                 else
                 {
-                    this.GetRawObject().StructParent = PdfIntegers2.PdfIntegerNumber.FromInt(value.Value);
+                    this.GetRawObject().StructParent = PdfIntegerNumbers.PdfIntegerNumber.FromInt(value.Value);
                 }
             }
         }

@@ -1,4 +1,4 @@
-using PdfArrays3;
+using PdfArrayBases;
 using NodeModel;
 using PdfNumeric;
 using Tree.Numerics;

@@ -1,11 +1,11 @@
 using ObjectTree;
 using Naming;
 using Numbers;
-using PdfIntegers2;
+using PdfIntegerNumbers;
 using BooleanNodes;
 using Model3;
-using PdfDictionaries2;
-using PdfArrays2;
+using PdfDictionaryObjects;
+using PdfPairArrays;
 using PdfBooleans;
 using Values;
 using NodeModel;

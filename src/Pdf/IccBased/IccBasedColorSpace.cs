@@ -1,11 +1,11 @@
 using Pdf.IccBased;
 using ColorSpaceModels;
 using Pdf.Ranges;
-using PdfArrays3;
+using PdfArrayBases;
 using App.Caching2;
 using Tree.Numerics;
 using NodeModel;
-using PdfIntegers2;
+using PdfIntegerNumbers;
 using PdfIntegers;
 using ObjectTree;
 using Tree.Core;

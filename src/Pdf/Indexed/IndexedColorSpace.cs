@@ -1,5 +1,5 @@
 using Pdf.Indexed;
-using PdfIntegers2;
+using PdfIntegerNumbers;
 using Model3;
 using ColorSpaceObjects;
 using Tree.Core;

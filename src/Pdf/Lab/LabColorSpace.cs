@@ -1,7 +1,7 @@
 using ColorSpaceModels;
 using Pdf.Lab;
 using Pdf.RangeValues;
-using PdfArrays3;
+using PdfArrayBases;
 using App.Caching2;
 using ObjectTree;
 using NodeModel;

@@ -1,5 +1,5 @@
 using Pdf.Pattern;
-using PdfIntegers2;
+using PdfIntegerNumbers;
 using Model3;
 using ColorSpaceObjects;
 using ObjectTree;

@@ -1,4 +1,4 @@
-using PdfIntegers2;
+using PdfIntegerNumbers;
 using KidKinds;
 using PdfIntegers;
 

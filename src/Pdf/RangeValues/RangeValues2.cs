@@ -1,5 +1,5 @@
 using Pdf.RangeValues;
-using PdfArrays3;
+using PdfArrayBases;
 using NodeModel;
 
 namespace Pdf.RangeValues

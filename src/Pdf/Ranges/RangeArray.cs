@@ -1,5 +1,5 @@
 using Pdf.Ranges;
-using PdfArrays3;
+using PdfArrayBases;
 using NodeModel;
 
 namespace Pdf.Ranges

@@ -8,7 +8,7 @@ using Numbers;
 using PdfIntegers;
 using PdfNames;
 using ObjectTree;
-using PdfIntegers2;
+using PdfIntegerNumbers;
 using System;
 
 namespace Pdf.Security

@@ -3,7 +3,7 @@ using Model3;
 using Sys = System;
 using Crypto.Core;
 using PdfNames;
-using PdfStreams2;
+using PdfEncodedStreams;
 using App.Caching2;
 using PdfIntegers;
 

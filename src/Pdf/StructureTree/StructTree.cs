@@ -14,7 +14,7 @@ using Html.Table;
 using IntTrees;
 using NodeModel;
 using Objects.Holders;
-using PdfIntegers2;
+using PdfIntegerNumbers;
 using PdfPageTree;
 using SortedIntTrees;
 using StructureTree;

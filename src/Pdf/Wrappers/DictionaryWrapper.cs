@@ -2,7 +2,7 @@ using System;
 using App.Streams;
 using Crypto.Core;
 using Dom.Nodes;
-using PdfObjects2;
+using PdfObjectBases;
 
 namespace Pdf.Wrappers
 {

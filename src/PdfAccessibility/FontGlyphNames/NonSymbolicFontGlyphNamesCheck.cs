@@ -9,7 +9,7 @@ using NodeModel;
 using ObjectTree;
 using PdfIntegers;
 using PdfNames;
-using TextLayout2;
+using FormattedTexts;
 
 namespace PdfAccessibility.FontGlyphNames
 {

@@ -1,6 +1,6 @@
 using System.Linq;
 using FENREZA.Matterhorn.Properties;
-using PdfTagging2;
+using TagRoleChecks;
 using Roles;
 using Tagging;
 

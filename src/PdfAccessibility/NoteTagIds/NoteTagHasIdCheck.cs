@@ -1,5 +1,5 @@
 using FENREZA.Matterhorn.Properties;
-using PdfTagging2;
+using TagRoleChecks;
 using Tagging;
 using Roles;
 

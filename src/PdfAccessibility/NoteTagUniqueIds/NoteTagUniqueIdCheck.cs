@@ -1,7 +1,7 @@
 using System.Collections.Generic;
 using System.Text;
 using FENREZA.Matterhorn.Properties;
-using PdfTagging2;
+using TagRoleChecks;
 using Tagging;
 using Roles;
 

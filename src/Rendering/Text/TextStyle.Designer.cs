@@ -1,5 +1,5 @@
 namespace Rendering.Text {
-    internal class TextStyle : Model2.ModelState {
+    internal class TextStyle : ModelStates.ModelState {
         private FontModels.FontBase font;
         private TextRendering.Alignment alignment;
         private double spaceBefore;
@@ -209,7 +209,7 @@ namespace Rendering.Text {
             return !object.Equals(left, right);
         }
 
-        public override Model2.ModelState Clone() {
+        public override ModelStates.ModelState Clone() {
             TextStyle copy = (TextStyle)MemberwiseClone();
             copy.SetWeights((double[])GetWeights().Clone());
             return copy;

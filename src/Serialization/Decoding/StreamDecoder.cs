@@ -293,7 +293,7 @@ namespace Serialization.Decoding
                 data.ReadFrom(BaseStream, 0L, streamLength);
                 // The encoded stream is given the crypto context, so its data is not decrypted at
                 // this point.
-                PdfStreams2.PdfEncodedStream encodedStream = new PdfStreams2.PdfEncodedStream(dictionary, data, CryptoContext);
+                PdfEncodedStreams.PdfEncodedStream encodedStream = new PdfEncodedStreams.PdfEncodedStream(dictionary, data, CryptoContext);
                 return encodedStream;
             }
             // The other accepted closing keyword returns the content unchanged. Any other keyword

@@ -15,7 +15,7 @@ namespace Storage.Stream
 		/// <summary>
 		/// Caches the adapter on the stream's annotation so each stream maps to one adapter.
 		/// </summary>
-		public static StreamAdapter CreateFromPOS(PdfStreams2.PdfEncodedStream stream)
+		public static StreamAdapter CreateFromPOS(PdfEncodedStreams.PdfEncodedStream stream)
 		{
 			if (stream.GetAnnotation() == null)
 			{
@@ -24,7 +24,7 @@ namespace Storage.Stream
 
 			return (StreamAdapter)stream.GetAnnotation();
 		}
-		private StreamAdapter(PdfStreams2.PdfEncodedStream a)
+		private StreamAdapter(PdfEncodedStreams.PdfEncodedStream a)
 		{
 			SetDictionary(a);
 		}

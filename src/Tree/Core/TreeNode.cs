@@ -240,13 +240,13 @@ internal abstract class TreeNode
 	}
 
 	[System.Runtime.CompilerServices.SpecialName]
-	public PdfStreams2.PdfEncodedStream AsKeyed()
+	public PdfEncodedStreams.PdfEncodedStream AsKeyed()
 	{
 		if (!IsKeyed())
 		{
 			return null;
 		}
-		return (PdfStreams2.PdfEncodedStream)this;
+		return (PdfEncodedStreams.PdfEncodedStream)this;
 	}
 
 	[System.Runtime.CompilerServices.SpecialName]

@@ -1,4 +1,4 @@
-using PdfTagging2;
+using TagRoleChecks;
 using Roles;
 using System.Collections.Generic;
 using System.Linq;

@@ -1,6 +1,6 @@
 using Document.Holders;
 using Pdf.StructureTree;
-using PdfTagging2;
+using TagRoleChecks;
 using Roles;
 using Tagging;
 

@@ -1,7 +1,7 @@
 using FENREZA.Matterhorn.Properties;
 using CheckVisitors;
 using ContentVisiting;
-using TextLayout2;
+using FormattedTexts;
 
 namespace Accessibility.Checks.TextLanguage
 {

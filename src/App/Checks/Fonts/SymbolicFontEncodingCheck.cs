@@ -7,7 +7,7 @@ using App.Caching2;
 using ObjectTree;
 using PdfIntegers;
 using FontModels;
-using TextLayout2;
+using FormattedTexts;
 
 namespace App.Checks.Fonts
 {

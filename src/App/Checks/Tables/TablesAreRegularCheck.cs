@@ -1,7 +1,7 @@
 using System.Collections.Generic;
 using System.Linq;
 using CheckVisitors;
-using PdfTagging2;
+using TagRoleChecks;
 using FENREZA.Matterhorn.Properties;
 using Roles;
 using Document.Holders;

@@ -1,4 +1,4 @@
-using PdfTagging2;
+using TagRoleChecks;
 using FENREZA.Matterhorn.Properties;
 using Roles;
 using Tagging;

@@ -12,7 +12,7 @@ using Objects.Arrays;
 using Objects.Wrappers;
 using PdfBooleans;
 using PdfFunctions;
-using PdfIntegers2;
+using PdfIntegerNumbers;
 using PdfObjectWrappers;
 using FontSettingWrappers;
 using ResourceWrappers;

@@ -1,14 +1,14 @@
 using System;
 using abLjYMomwUWOefcZ1gu;
 using Annotations;
-using Content2;
+using ContentGroups;
 using DlxNWqo8Uh3tP7FUjkY;
 using FPE0F9CMmbd6VXm0A1K;
 using hk4yA9T7n9sckJt3dAP;
 using NfZwSgCQ6kmNi2jmUqx;
 using PolygonGeometry;
 using RACoZA3fqnN47r3Zs8a;
-using StructTree2;
+using StructTreeNodes;
 using x4PsI03pRT7KuwjUhre;
 using z7NEJuCUNihFbk4rux9;
 

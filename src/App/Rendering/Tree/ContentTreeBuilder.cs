@@ -16,7 +16,7 @@ using Shapes;
 using Shapes3;
 using SignalProcessing;
 using StructureTreeNodes;
-using TextLayout2;
+using FormattedTexts;
 using Tree.Numerics;
 using PathShapes;
 using TaggedElement = App.Tagging.StructureElement;

@@ -89,7 +89,7 @@ internal class TaggedContentOutsidePageCheck : CheckVisitors.PdfCheckBase
     /// <returns>a boolean value</returns>
     private bool IsIgnorableText( IContentStateSource pdfObject )
     {
-        var formattedText = pdfObject as TextLayout2.FormattedText;
+        var formattedText = pdfObject as FormattedTexts.FormattedText;
         if( formattedText == null )
         {
             // Any non-text content state, such as paths or images, is treated as meaningful.

@@ -5,7 +5,7 @@ using PdfBooleans;
 using BooleanNodes;
 using App.Caching2;
 using NodeModel;
-using PdfMarkedContent2;
+using MarkedContentItems;
 using Tree.Core;
 
 namespace Pdf.Security.Standard

@@ -4,7 +4,7 @@ using StructureNodes;
 using ContentVisiting;
 using PathShapes;
 using StructureTreeNodes;
-using TextLayout2;
+using FormattedTexts;
 using Properties = FENREZA.Matterhorn.Properties;
 namespace FENREZA.CheckerLib.Tests.Complex
 {

@@ -1,4 +1,4 @@
-using PdfTagging2;
+using TagRoleChecks;
 using Tagging;
 using Properties = FENREZA.Matterhorn.Properties;
 using Roles;

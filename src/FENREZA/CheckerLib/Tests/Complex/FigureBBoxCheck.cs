@@ -1,5 +1,5 @@
 using FENREZA.Matterhorn;
-using PdfTagging2;
+using TagRoleChecks;
 using Tagging;
 using Properties = FENREZA.Matterhorn.Properties;
 using Roles;

@@ -1,0 +1,75 @@
+using System;
+using Dom.Nodes;
+using Pdf.Annotations;
+using Pdf.DirectObjects;
+using PdfWrappers;
+
+namespace PdfObjectBases;
+
+internal class PdfObjectBase : Pdf.Wrappers.DictionaryWrapper
+{
+	/// <summary>
+	/// Checks run in a fixed order, and the first matching capability decides the wrapper type. A
+	/// node matching none of them throws.
+	/// </summary>
+	internal static PdfObjectBase Create(DomNode node)
+	{
+		if (node.CanRender())
+		{
+			return Pdf.FormXObjects2.FormXObject.Wrap((Pdf.FormXObjects.FormXObject)(object)node);
+		}
+		if (node.CanEdit())
+		{
+			return ObjectWrapper.Wrap((DirectObject)(object)node);
+		}
+		if (node.IsEmpty())
+		{
+			return Pdf.Dictionaries.DictionaryWrapper.Wrap((Annotation)(object)node);
+		}
+		throw new Exception(ResourceKeyProvider.StringLookup.GetMessage(60350));
+	}
+
+	protected PdfObjectBase(DomNode node)
+		: base(node)
+	{
+	}
+
+	public DomNode GetUnderlying()
+	{
+		return (DomNode)(object)wrappedDictionary;
+	}
+
+	public virtual bool IsDictionary()
+	{
+		return false;
+	}
+
+	public virtual bool IsArray()
+	{
+		return false;
+	}
+
+	public virtual bool IsStream()
+	{
+		return false;
+	}
+
+	/// <summary>
+	/// These casts succeed only when Create produced the matching wrapper type. Otherwise they
+	/// throw InvalidCastException.
+	/// </summary>
+	public Pdf.FormXObjects2.FormXObject AsDictionary()
+	{
+		return (Pdf.FormXObjects2.FormXObject)(object)this;
+	}
+
+	public ObjectWrapper AsArray()
+	{
+		return (ObjectWrapper)(object)this;
+	}
+
+	public Pdf.Dictionaries.DictionaryWrapper AsStream()
+	{
+		return (Pdf.Dictionaries.DictionaryWrapper)(object)this;
+	}
+}
