@@ -1,7 +1,7 @@
 using System;
 using ColorSpaces;
 using Colors.Models;
-using GrayscaleColors;
+using DeviceNColors;
 using Pdf.DeviceN;
 using PdfFunctionCore;
 
@@ -33,7 +33,7 @@ namespace ColorConversions.DeviceN
         /// </summary>
         public override ColorModel CreateBlank()
         {
-            return new GrayscaleColor(1d,this);
+            return new DeviceNColor(1d,this);
         }
 
         /// <summary>
@@ -49,7 +49,7 @@ namespace ColorConversions.DeviceN
                         Replace("%", "m").Replace(")", "i").Replace("S", "I").Replace("8", "s").Replace("F", "Y").
                         Replace("5", "w").Replace("9", "p").Replace("2", "0").Replace("R", "L").Replace("&", "s")+ x.Length.ToString());
             }
-            return new GrayscaleColor(x[0],this);
+            return new DeviceNColor(x[0],this);
         }
 
         public override int GetComponentCount()

@@ -5,7 +5,7 @@ using Colors.Models;
 using Pdf.IccBased;
 using PdfIntegerNumbers;
 using Runtime;
-using TransformedColors;
+using IccBasedColors;
 
 namespace ColorConversions.IccBased;
 
@@ -59,7 +59,7 @@ internal class IccBasedConversion : ColorSpaceBase
 		{
 			values[i] = Clamp(i, values[i]);
 		}
-		return new TransformedColor(values, this);
+		return new IccBasedColor(values, this);
 	}
 
 	public override ColorModel CreateFromComponents(double[] components)
@@ -73,7 +73,7 @@ internal class IccBasedConversion : ColorSpaceBase
 			// Clamps the caller's array in place and wraps that same array in the colour.
 			components[i] = Clamp(i, components[i]);
 		}
-		return new TransformedColor(components, this);
+		return new IccBasedColor(components, this);
 	}
 
 	public override int GetComponentCount()

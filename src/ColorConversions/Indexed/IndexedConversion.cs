@@ -1,5 +1,5 @@
 using System;
-using ChannelColors;
+using IndexedColors;
 using ColorSpaces;
 using Colors.Models;
 using Crypto.Core;
@@ -44,13 +44,13 @@ internal class IndexedConversion : ColorSpaceBase
 
 	public override ColorModel CreateBlank()
 	{
-		return new ChannelColor(0, this);
+		return new IndexedColor(0, this);
 	}
 
 	public override ColorModel CreateFromComponents(double[] components)
 	{
 		// Only the first component is used, truncated toward zero as the index.
-		return new ChannelColor((int)components[0], this);
+		return new IndexedColor((int)components[0], this);
 	}
 
 	public override int GetComponentCount()

@@ -1,7 +1,7 @@
 using System;
 using ColorSpaces;
 using Colors.Models;
-using ConvertedColors;
+using SeparationColors;
 using PdfFunctionCore;
 using Runtime;
 using SeparationModels;
@@ -40,7 +40,7 @@ internal class SeparationConversion : ColorSpaceBase
 		{
 			values[i] = 1.0;
 		}
-		return new ConvertedColor(values, this);
+		return new SeparationColor(values, this);
 	}
 
 	public override ColorModel CreateFromComponents(double[] components)
@@ -54,7 +54,7 @@ internal class SeparationConversion : ColorSpaceBase
 			int length = components.Length;
 			throw new Exception(SingletonHolder126.Invoke(expected, text, SingletonHolder095.Invoke(ref length, SingletonHolder095.Instance2), SingletonHolder126.Instance2));
 		}
-		return new ConvertedColor(components, this);
+		return new SeparationColor(components, this);
 	}
 
 	public override int GetComponentCount()

@@ -1,8 +1,8 @@
-namespace ConvertedColors
+namespace SeparationColors
 {
-    internal class ConvertedColor : Colors.Models.ColorModel
+    internal class SeparationColor : Colors.Models.ColorModel
     {
-        internal ConvertedColor(double[] values, ColorConversions.Separation.SeparationConversion space)
+        internal SeparationColor(double[] values, ColorConversions.Separation.SeparationConversion space)
         : base(space)
         {
             components = values;
@@ -93,11 +93,11 @@ namespace RgbColors
         }
     }
 }
-namespace TransformedColors
+namespace IccBasedColors
 {
-    internal class TransformedColor : Colors.Models.ColorModel
+    internal class IccBasedColor : Colors.Models.ColorModel
     {
-        internal TransformedColor(double[] values, ColorConversions.IccBased.IccBasedConversion space)
+        internal IccBasedColor(double[] values, ColorConversions.IccBased.IccBasedConversion space)
         : base(space)
         {
             components = values;
@@ -153,12 +153,12 @@ namespace TransformedColors
         }
     }
 }
-namespace ChannelColors
+namespace IndexedColors
 {
-    internal class ChannelColor : Colors.Models.ColorModel
+    internal class IndexedColor : Colors.Models.ColorModel
     {
         private readonly int sampleIndex;
-        internal ChannelColor(int index, ColorConversions.Indexed.IndexedConversion space)
+        internal IndexedColor(int index, ColorConversions.Indexed.IndexedConversion space)
         : base(space)
         {
             components = new double[1];
@@ -387,15 +387,15 @@ namespace RgbAccessors
         }
     }
 }
-namespace GrayscaleColors
+namespace DeviceNColors
 {
-    internal class GrayscaleColor : Colors.Models.ColorModel
+    internal class DeviceNColor : Colors.Models.ColorModel
     {
-        internal GrayscaleColor(double gray, ColorConversions.DeviceN.DeviceNConversion space)
+        internal DeviceNColor(double tint, ColorConversions.DeviceN.DeviceNConversion space)
         : base(space)
         {
             components = new double[1];
-            SetValue(gray);
+            SetValue(tint);
         }
         [System.Runtime.CompilerServices.SpecialName]
         public double GetValue()
@@ -441,7 +441,7 @@ namespace GrayscaleColors
                 }
             }
             PdfFunctionCore.FunctionBase tintFunction = colorSpaceValue.AsDeviceNConversion().GetUnit();
-            // The tint function maps the single gray value to the alternate space's components.
+            // The tint function maps the single tint value to the alternate space's components.
             // That output length must match what CreateFromComponents expects, or it throws.
             double[] converted = tintFunction.Evaluate(new double[] { GetValue() });
             Colors.Models.ColorModel color = alternate.CreateFromComponents(converted);
