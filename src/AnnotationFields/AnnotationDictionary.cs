@@ -19,10 +19,10 @@ namespace AnnotationFields {
 			SetDictionary(dict);
 		}
 
-		public RgbObjects.RgbColor Contents {
+		public RgbArrays.RgbArray Contents {
 			get
 			{
-				NodeModel.SequenceNode d = this.GetRootRecord().GetArray(App.Caching2.CacheKey.Contents); if (d != null) { return RgbObjects.RgbColor.CreateFromPOS(d); } return null;
+				NodeModel.SequenceNode d = this.GetRootRecord().GetArray(App.Caching2.CacheKey.Contents); if (d != null) { return RgbArrays.RgbArray.CreateFromPOS(d); } return null;
 			}
 			set {
 				this.GetRootRecord().SetChild(App.Caching2.CacheKey.Contents, value?.GetDictionary());

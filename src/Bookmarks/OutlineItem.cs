@@ -6,7 +6,7 @@ using NodeModel;
 using Payloads;
 using PdfIntegers;
 using PdfIntegerNumbers;
-using RgbObjects;
+using RgbArrays;
 
 namespace Bookmarks {
     internal class OutlineItem : OutlineNode {
@@ -136,12 +136,12 @@ namespace Bookmarks {
         /// <summary>
         /// Colour is read from an array entry and stored as the colour's node; null yields null.
         /// </summary>
-        public RgbColor Color {
+        public RgbArray Color {
             get {
                 SequenceNode sequence = this.GetRootRecord().GetArray(CacheKey.C);
-                RgbColor result;
+                RgbArray result;
                 if (sequence != null) {
-                    result = RgbColor.CreateFromPOS(sequence);
+                    result = RgbArray.CreateFromPOS(sequence);
                 } else {
                     result = null;
                 }

@@ -9,7 +9,7 @@ using PdfGeometry;
 using PdfNames;
 using PdfNumberArrays;
 using PdfRectangles;
-using RgbObjects;
+using RgbArrays;
 using Pdf.Attributes;
 using Tree.Numerics;
 
@@ -95,17 +95,17 @@ namespace Formatting
 		}
 
 		/// <summary>
-		/// Colour stored as an array and wrapped as RgbColor. The setter writes back the colour's
+		/// Colour stored as an array and wrapped as RgbArray. The setter writes back the colour's
 		/// underlying object.
 		/// </summary>
-		public RgbColor BackgroundColor
+		public RgbArray BackgroundColor
 		{
 			get
 			{
 				SequenceNode sequence = GetRootRecord().GetArray(CacheKey.BackgroundColor);
 				if (sequence != null)
 				{
-					return RgbColor.CreateFromPOS(sequence);
+					return RgbArray.CreateFromPOS(sequence);
 				}
 				return null;
 			}
@@ -115,14 +115,14 @@ namespace Formatting
 			}
 		}
 
-		public RgbColor BorderColor
+		public RgbArray BorderColor
 		{
 			get
 			{
 				SequenceNode sequence = GetRootRecord().GetArray(CacheKey.BorderColor);
 				if (sequence != null)
 				{
-					return RgbColor.CreateFromPOS(sequence);
+					return RgbArray.CreateFromPOS(sequence);
 				}
 				return null;
 			}
@@ -132,14 +132,14 @@ namespace Formatting
 			}
 		}
 
-		public RgbColor Color
+		public RgbArray Color
 		{
 			get
 			{
 				SequenceNode sequence = GetRootRecord().GetArray(CacheKey.Color);
 				if (sequence != null)
 				{
-					return RgbColor.CreateFromPOS(sequence);
+					return RgbArray.CreateFromPOS(sequence);
 				}
 				return null;
 			}
@@ -565,16 +565,16 @@ namespace Formatting
 		}
 
 		/// <summary>
-		/// Uses the same array-to-RgbColor mapping as Color and BorderColor.
+		/// Uses the same array-to-RgbArray mapping as Color and BorderColor.
 		/// </summary>
-		public RgbColor TextDecorationColor
+		public RgbArray TextDecorationColor
 		{
 			get
 			{
 				SequenceNode sequence = GetRootRecord().GetArray(CacheKey.TextDecorationColor);
 				if (sequence != null)
 				{
-					return RgbColor.CreateFromPOS(sequence);
+					return RgbArray.CreateFromPOS(sequence);
 				}
 				return null;
 			}

@@ -7,7 +7,7 @@ using PdfNumeric;
 using PdfIntegerNumbers;
 using PdfTextValues;
 using RgbAccessors;
-using RgbObjects;
+using RgbArrays;
 using Roots;
 
 namespace OutlineModel;
@@ -185,7 +185,7 @@ internal class OutlineNode
             components.Add(new PdfReal(0d));
             components.Add(new PdfReal(0d));
             components.Add(new PdfReal(0d));
-            RgbColor rgbColor = RgbColor.CreateFromPOS(components);
+            RgbArray rgbColor = RgbArray.CreateFromPOS(components);
             return RgbAccessor.Attach(rgbColor);
         }
         set
@@ -194,7 +194,7 @@ internal class OutlineNode
             components.Add(new PdfReal(value.Red));
             components.Add(new PdfReal(value.Green));
             components.Add(new PdfReal(value.Blue));
-            _bookmarkItem.Color = RgbColor.CreateFromPOS(components);
+            _bookmarkItem.Color = RgbArray.CreateFromPOS(components);
         }
     }
     

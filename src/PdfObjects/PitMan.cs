@@ -113,27 +113,27 @@ namespace NameObjects2
     }
 }
 
-namespace RgbObjects
+namespace RgbArrays
 {
     /// <summary>
     /// Represents an array of red, green and blue components in PDF.
     /// </summary>
-    internal class RgbColor : PdfArrayBase
+    internal class RgbArray : PdfArrayBase
     {
         /// <summary>
         /// Returns the wrapper cached on the array node, creating it only once, so all callers
         /// share one instance per array.
         /// </summary>
-        public static RgbColor CreateFromPOS(SequenceNode array)
+        public static RgbArray CreateFromPOS(SequenceNode array)
         {
             if (array.GetAnnotation() == null)
             {
-                array.SetAnnotation(new RgbColor(array));
+                array.SetAnnotation(new RgbArray(array));
             }
-            return (RgbColor)array.GetAnnotation();
+            return (RgbArray)array.GetAnnotation();
         }
 
-        private RgbColor(SequenceNode a)
+        private RgbArray(SequenceNode a)
         {
             SetDictionary(a);
         }

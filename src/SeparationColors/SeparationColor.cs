@@ -331,8 +331,8 @@ namespace RgbAccessors
 {
     internal class RgbAccessor
     {
-        private readonly RgbObjects.RgbColor target;
-        public static RgbAccessor Attach(RgbObjects.RgbColor color)
+        private readonly RgbArrays.RgbArray target;
+        public static RgbAccessor Attach(RgbArrays.RgbArray color)
         {
             // The accessor is created once and then kept in the colour's tag, so repeated Attach
             // calls return the same instance. A tag that is already set to a different type makes
@@ -343,12 +343,12 @@ namespace RgbAccessors
             }
             return (RgbAccessor)color.GetTag();
         }
-        private RgbAccessor(RgbObjects.RgbColor color)
+        private RgbAccessor(RgbArrays.RgbArray color)
         {
             target = color;
         }
         [System.Runtime.CompilerServices.SpecialName]
-        public RgbObjects.RgbColor GetTarget()
+        public RgbArrays.RgbArray GetTarget()
         {
             return target;
         }
