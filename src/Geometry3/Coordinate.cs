@@ -22,7 +22,7 @@ namespace Geometry3
         /// </summary>
         public static Coordinate Create(double red, double green, double blue)
         {
-            return new Coordinate(new RgbColors.RgbColor(red, green, blue));
+            return new Coordinate(new DeviceRgbColors.DeviceRgbColor(red, green, blue));
         }
 
         public override bool Equals(object obj)

@@ -50,7 +50,7 @@ using Primitives;
 using ParentTrees;
 using Rendering.Text;
 using ResourceWrappers;
-using RgbColors;
+using DeviceRgbColors;
 using ShapeBounds;
 using Shapes;
 using ShapeFeatures;
@@ -2153,11 +2153,11 @@ namespace PdfRenderer
             {
                 if (isStroke)
                 {
-                    content.SetStrokeRgb((RgbColor)curColorSpace);
+                    content.SetStrokeRgb((DeviceRgbColor)curColorSpace);
                 }
                 else
                 {
-                    content.SetFillRgb((RgbColor)curColorSpace);
+                    content.SetFillRgb((DeviceRgbColor)curColorSpace);
                 }
             }
             else if (curColorSpace.ColorSpace.IsDeviceCmykConversion())

@@ -31,11 +31,11 @@ namespace SeparationColors
         }
     }
 }
-namespace RgbColors
+namespace DeviceRgbColors
 {
-    internal class RgbColor : Colors.Models.ColorModel
+    internal class DeviceRgbColor : Colors.Models.ColorModel
     {
-        public RgbColor(double red, double green, double blue)
+        public DeviceRgbColor(double red, double green, double blue)
         : base(ColorConversions.DeviceRgb.DeviceRgbConversion.Instance())
         {
             components = new double[3];
@@ -710,7 +710,7 @@ namespace ColorConversions.CalRgb
         }
         public override Colors.Models.ColorModel CreateBlank()
         {
-            return new Colors.Rgb.RgbColor(0d, 0d, 0d, this);
+            return new Colors.CalRgb.CalRgbColor(0d, 0d, 0d, this);
         }
         public override Colors.Models.ColorModel CreateFromComponents(double[] values)
         {
@@ -721,7 +721,7 @@ namespace ColorConversions.CalRgb
                 int length = values.Length;
                 throw new System.Exception(SingletonHolder101.CreateBandTemplate(message, SingletonHolder095.Invoke(ref length, SingletonHolder095.Instance2), SingletonHolder101.Instance4));
             }
-            return new Colors.Rgb.RgbColor(values[0], values[1], values[2], this);
+            return new Colors.CalRgb.CalRgbColor(values[0], values[1], values[2], this);
         }
         [System.Runtime.CompilerServices.SpecialName]
         public override int GetComponentCount()

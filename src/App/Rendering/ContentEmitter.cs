@@ -9,7 +9,7 @@ using Colors.Cmyk;
 using Colors.Luminance;
 using Colors.Models;
 using ColorRendering;
-using RgbColors;
+using DeviceRgbColors;
 using Tree.Numerics;
 using PdfNames;
 using PdfContentOperations;
@@ -245,14 +245,14 @@ namespace App.Rendering
             Output().Add(new ContentOperation(ResourceKeyProvider.StringLookup.GetMessage(-1383189143 ^ -1383110567), new global::Tree.Core.TreeNode[]{new PdfReal(rect.GetLeft()), new PdfReal(rect.GetBottom()), new PdfReal(rect.Width), new PdfReal(rect.Height)}));
         }
 
-        public void SetStrokeRgb(RgbColor color) 
+        public void SetStrokeRgb(DeviceRgbColor color) 
         {
             // Components are written in red, green, blue order through the integer-or-real
             // conversion.
             Output().Add(new ContentOperation(ResourceKeyProvider.StringLookup.GetMessage(unchecked(-882225382 + -308846967) ^ -1191120669), new global::Tree.Core.TreeNode[]{ToNumericNode(color.Red), ToNumericNode(color.Green), ToNumericNode(color.Blue)}));
         }
 
-        public void SetFillRgb(RgbColor color) 
+        public void SetFillRgb(DeviceRgbColor color) 
         {
             Output().Add(new ContentOperation(ResourceKeyProvider.StringLookup.GetMessage(-1743864113 ^ -1743789065), new global::Tree.Core.TreeNode[]{ToNumericNode(color.Red), ToNumericNode(color.Green), ToNumericNode(color.Blue)}));
         }

@@ -1,12 +1,12 @@
 using System;
 using ColorSpaces;
 using Colors.Models;
-using RgbColors;
+using DeviceRgbColors;
 
 namespace ColorConversions.DeviceRgb;
 
 /// <summary>
-/// Three-component colour space producing RgbColor values; one shared, lazily built instance.
+/// Three-component colour space producing DeviceRgbColor values; one shared, lazily built instance.
 /// </summary>
 internal class DeviceRgbConversion : ColorSpaceBase
 {
@@ -24,7 +24,7 @@ internal class DeviceRgbConversion : ColorSpaceBase
 	public override ColorModel CreateBlank()
 	{
 		// The blank colour is all three components at zero.
-		return new RgbColor(0.0, 0.0, 0.0);
+		return new DeviceRgbColor(0.0, 0.0, 0.0);
 	}
 
 	public override ColorModel CreateFromComponents(double[] components)
@@ -35,7 +35,7 @@ internal class DeviceRgbConversion : ColorSpaceBase
 			int length = components.Length;
 			throw new Exception(SingletonHolder101.CreateBandTemplate(message, SingletonHolder095.Invoke(ref length, SingletonHolder095.Instance2), SingletonHolder101.Instance4));
 		}
-		return new RgbColor(components[0], components[1], components[2]);
+		return new DeviceRgbColor(components[0], components[1], components[2]);
 	}
 
 	public override int GetComponentCount()

@@ -40,7 +40,7 @@ using PdfObjectBases;
 using PdfEncodedStreams;
 using PdfStructureTree;
 using Primitives;
-using RgbColors;
+using DeviceRgbColors;
 using ShapeBounds;
 using Shapes;
 using Shapes3;
@@ -454,11 +454,11 @@ namespace Pdf.Rendering
         }
         public virtual void SetRgbFillColor(NumericNode red, NumericNode green, NumericNode blue)
         {
-            Renderer.SetStrokeColorSpace(new RgbColor(red.GetDoubleValue(), green.GetDoubleValue(), blue.GetDoubleValue()));
+            Renderer.SetStrokeColorSpace(new DeviceRgbColor(red.GetDoubleValue(), green.GetDoubleValue(), blue.GetDoubleValue()));
         }
         public virtual void SetGrayFillColor(NumericNode red, NumericNode green, NumericNode blue)
         {
-            Renderer.SetFillColorSpace(new RgbColor(red.GetDoubleValue(), green.GetDoubleValue(), blue.GetDoubleValue()));
+            Renderer.SetFillColorSpace(new DeviceRgbColor(red.GetDoubleValue(), green.GetDoubleValue(), blue.GetDoubleValue()));
         }
         public virtual void ApplyRenderingIntent(RenderingIntent intent)
         {

@@ -2,11 +2,11 @@ using CalRgbModel;
 using Colors.Models;
 using ColorConversions.CalRgb;
 
-namespace Colors.Rgb
+namespace Colors.CalRgb
 {
-	internal class RgbColor : ColorModel
+	internal class CalRgbColor : ColorModel
 	{
-		internal RgbColor(double a, double b, double c, CalRgbConversion d) : base(d)
+		internal CalRgbColor(double a, double b, double c, CalRgbConversion d) : base(d)
 		{
 			components = new double[3];
 			Red = a;
