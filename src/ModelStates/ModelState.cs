@@ -1,6 +1,6 @@
 using System;
 using App.Caching2;
-using Colors.Luminance;
+using Colors.DeviceGray;
 using Expressions;
 using Geometry.Matrices;
 using Geometry3;
@@ -63,8 +63,8 @@ namespace ModelStates
 				return;
 			}
 
-			SetCurve(new Coordinate(new LuminanceColor(0.0)));
-			SetSecondaryCurve(new Coordinate(new LuminanceColor(0.0)));
+			SetCurve(new Coordinate(new DeviceGrayColor(0.0)));
+			SetSecondaryCurve(new Coordinate(new DeviceGrayColor(0.0)));
 			SetRate(1.0);
 			SetGrid(default(GridKind));
 			SetLevel(default(BoundaryMode));

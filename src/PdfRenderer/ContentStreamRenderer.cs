@@ -10,7 +10,7 @@ using App.Rendering;
 using App.Tagging;
 using ColorRendering;
 using Colors.Cmyk;
-using Colors.Luminance;
+using Colors.DeviceGray;
 using Colors.Models;
 using ColorSpaces;
 using ColorSpaceObjects;
@@ -2142,11 +2142,11 @@ namespace PdfRenderer
             {
                 if (isStroke)
                 {
-                    content.SetFillRect((LuminanceColor)curColorSpace);
+                    content.SetFillRect((DeviceGrayColor)curColorSpace);
                 }
                 else
                 {
-                    content.SetStrokeRect((LuminanceColor)curColorSpace);
+                    content.SetStrokeRect((DeviceGrayColor)curColorSpace);
                 }
             }
             else if (curColorSpace.ColorSpace.IsDeviceRgbConversion())

@@ -675,7 +675,7 @@ namespace ColorConversions.CalGray
         }
         public override Colors.Models.ColorModel CreateBlank()
         {
-            return new Colors.Gray.GrayColor(0d, this);
+            return new Colors.CalGray.CalGrayColor(0d, this);
         }
         public override Colors.Models.ColorModel CreateFromComponents(double[] values)
         {
@@ -686,7 +686,7 @@ namespace ColorConversions.CalGray
                 int length = values.Length;
                 throw new System.Exception(SingletonHolder101.CreateBandTemplate(message, SingletonHolder095.Invoke(ref length, SingletonHolder095.Instance2), SingletonHolder101.Instance4));
             }
-            return new Colors.Gray.GrayColor(values[0], this);
+            return new Colors.CalGray.CalGrayColor(values[0], this);
         }
         [System.Runtime.CompilerServices.SpecialName]
         public override int GetComponentCount()

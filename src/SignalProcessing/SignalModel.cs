@@ -55,8 +55,8 @@ internal class SignalModel
     {
         SetOrigin(Geometry.Matrices.Matrix.CreateIdentity());
         SetPalette(new NodeSets.NodeSet());
-        SetInput(new Colors.Luminance.LuminanceColor(0d));
-        SetOutput(new Colors.Luminance.LuminanceColor(0d));
+        SetInput(new Colors.DeviceGray.DeviceGrayColor(0d));
+        SetOutput(new Colors.DeviceGray.DeviceGrayColor(0d));
         SetScale(0d);
         SetMargin(0d);
         // Length starts at 100. ApplyStyle passes it on as the text magnification.

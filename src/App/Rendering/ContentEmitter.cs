@@ -6,7 +6,7 @@ using Geometry4;
 using Geometry6;
 using Geometry.Matrices;
 using Colors.Cmyk;
-using Colors.Luminance;
+using Colors.DeviceGray;
 using Colors.Models;
 using ColorRendering;
 using DeviceRgbColors;
@@ -151,14 +151,14 @@ namespace App.Rendering
             Output().Add(new ContentOperation(ResourceKeyProvider.StringLookup.GetMessage(-230858528 ^ -230933000)));
         }
 
-        public void SetFillRect(LuminanceColor color) 
+        public void SetFillRect(DeviceGrayColor color) 
         {
             // The luminance is written through the integer-or-real conversion, so values of
             // exactly 0 or 1 are written as integers.
             Output().Add(new ContentOperation(ResourceKeyProvider.StringLookup.GetMessage(-276810977 ^ 1803341614 ^ -2063729491), new global::Tree.Core.TreeNode[]{ToNumericNode(color.Luminance)}));
         }
 
-        public void SetStrokeRect(LuminanceColor color) 
+        public void SetStrokeRect(DeviceGrayColor color) 
         {
             Output().Add(new ContentOperation(ResourceKeyProvider.StringLookup.GetMessage(2057200209 ^ 2057250793), new global::Tree.Core.TreeNode[]{ToNumericNode(color.Luminance)}));
         }

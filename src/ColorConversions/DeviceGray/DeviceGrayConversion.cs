@@ -1,12 +1,12 @@
 using System;
 using ColorSpaces;
-using Colors.Luminance;
+using Colors.DeviceGray;
 using Colors.Models;
 
 namespace ColorConversions.DeviceGray;
 
 /// <summary>
-/// Single-component colour space whose colours are LuminanceColor values; one shared instance
+/// Single-component colour space whose colours are DeviceGrayColor values; one shared instance
 /// serves every caller.
 /// </summary>
 internal class DeviceGrayConversion : ColorSpaceBase
@@ -26,7 +26,7 @@ internal class DeviceGrayConversion : ColorSpaceBase
 
 	public override ColorModel CreateBlank()
 	{
-		return new LuminanceColor(0.0);
+		return new DeviceGrayColor(0.0);
 	}
 
 	public override ColorModel CreateFromComponents(double[] components)
@@ -39,7 +39,7 @@ internal class DeviceGrayConversion : ColorSpaceBase
 			int length = components.Length;
 			throw new Exception(SingletonHolder101.CreateBandTemplate(message, SingletonHolder095.Invoke(ref length, SingletonHolder095.Instance2), SingletonHolder101.Instance4));
 		}
-		return new LuminanceColor(components[0]);
+		return new DeviceGrayColor(components[0]);
 	}
 
 	public override int GetComponentCount()

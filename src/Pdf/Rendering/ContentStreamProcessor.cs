@@ -11,7 +11,7 @@ using ColorRendering;
 using ColorSpaces;
 using ColorSpaceObjects;
 using Colors.Cmyk;
-using Colors.Luminance;
+using Colors.DeviceGray;
 using Constraints;
 using ParentTrees;
 using ContentOperators;
@@ -284,11 +284,11 @@ namespace Pdf.Rendering
         }
         public virtual void SetMiterLimit(NumericNode value)
         {
-            Renderer.SetStrokeColorSpace(new LuminanceColor(value.GetDoubleValue()));
+            Renderer.SetStrokeColorSpace(new DeviceGrayColor(value.GetDoubleValue()));
         }
         public virtual void SetDashPattern(NumericNode value)
         {
-            Renderer.SetFillColorSpace(new LuminanceColor(value.GetDoubleValue()));
+            Renderer.SetFillColorSpace(new DeviceGrayColor(value.GetDoubleValue()));
         }
         /// <summary>
         /// Copies only the entries the state object actually holds. Entries without a value leave

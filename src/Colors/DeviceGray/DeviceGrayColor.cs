@@ -1,10 +1,10 @@
 using Colors.Models;
 
-namespace Colors.Luminance
+namespace Colors.DeviceGray
 {
-	internal partial class LuminanceColor : ColorModel
+	internal partial class DeviceGrayColor : ColorModel
 	{
-		public LuminanceColor(double a) : base(ColorConversions.DeviceGray.DeviceGrayConversion.Instance())
+		public DeviceGrayColor(double a) : base(ColorConversions.DeviceGray.DeviceGrayConversion.Instance())
 		{
 			components = new double[1];
 			Luminance = a;

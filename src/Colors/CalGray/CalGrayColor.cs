@@ -2,11 +2,11 @@ using CalGrayModel;
 using Colors.Models;
 using ColorConversions.CalGray;
 
-namespace Colors.Gray
+namespace Colors.CalGray
 {
-	internal class GrayColor : ColorModel
+	internal class CalGrayColor : ColorModel
 	{
-		internal GrayColor(double a, CalGrayConversion b) : base(b)
+		internal CalGrayColor(double a, CalGrayConversion b) : base(b)
 		{
 			components = new double[1];
 			Gray = a;
