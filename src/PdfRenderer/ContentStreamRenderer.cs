@@ -2184,7 +2184,7 @@ namespace PdfRenderer
                     // pattern name and is not registered.
                     if (curColorSpace.ColorSpace.IsPatternConversion() &&
                         curColorSpace.ColorSpace.AsPatternConversion()
-                            .Inner() ==
+                            .GetUnderlyingSpace() ==
                         null)
                     {
                         resource = new

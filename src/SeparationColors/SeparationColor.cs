@@ -22,8 +22,8 @@ namespace SeparationColors
         }
         public override double[] GetOutputValues()
         {
-            ColorSpaces.ColorSpaceBase alternate = colorSpaceValue.AsSeparationConversion().Inner();
-            PdfFunctionCore.FunctionBase function = colorSpaceValue.AsSeparationConversion().Domain();
+            ColorSpaces.ColorSpaceBase alternate = colorSpaceValue.AsSeparationConversion().GetAlternate();
+            PdfFunctionCore.FunctionBase function = colorSpaceValue.AsSeparationConversion().GetTintTransform();
             // The function output feeds straight into the alternate space's constructor, so its
             // length must equal the alternate's component count.
             Colors.Models.ColorModel converted = alternate.CreateFromComponents(function.Evaluate(components));
@@ -118,7 +118,7 @@ namespace IccBasedColors
         }
         public override double[] GetOutputValues()
         {
-            ColorSpaces.ColorSpaceBase alternate = colorSpaceValue.AsIccBasedConversion().Inner();
+            ColorSpaces.ColorSpaceBase alternate = colorSpaceValue.AsIccBasedConversion().GetAlternate();
             // When the space names no alternate, one is chosen by component count: 1 gives gray, 3
             // gives RGB, 4 gives CMYK. Any other count leaves it null, and the Normalize call
             // below then fails.
@@ -440,7 +440,7 @@ namespace DeviceNColors
                         break;
                 }
             }
-            PdfFunctionCore.FunctionBase tintFunction = colorSpaceValue.AsDeviceNConversion().GetUnit();
+            PdfFunctionCore.FunctionBase tintFunction = colorSpaceValue.AsDeviceNConversion().GetTintTransform();
             // The tint function maps the single tint value to the alternate space's components.
             // That output length must match what CreateFromComponents expects, or it throws.
             double[] converted = tintFunction.Evaluate(new double[] { GetValue() });

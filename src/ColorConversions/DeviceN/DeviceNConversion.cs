@@ -17,7 +17,7 @@ namespace ColorConversions.DeviceN
     internal class DeviceNConversion:ColorSpaceBase
     {
         private ColorSpaceBase alternate;
-        private FunctionBase unit;
+        private FunctionBase tintTransform;
         /// <summary>
         /// The alternate space and function are both built from the same source as the base, so
         /// they are set before the object is used.
@@ -25,7 +25,7 @@ namespace ColorConversions.DeviceN
         public DeviceNConversion(DeviceNColorSpace a):base(a)
         {
             SetAlternate((ColorSpaceBase.FromSource(a.Alternate)));
-            SetUnit((FunctionBase.Create(a.GetTintTransform())));
+            SetTintTransform((FunctionBase.Create(a.GetTintTransform())));
         }
 
         /// <summary>
@@ -69,11 +69,11 @@ namespace ColorConversions.DeviceN
 
         private void SetAlternate(ColorSpaceBase a){alternate = a;}
 
-        public FunctionBase GetUnit()
+        public FunctionBase GetTintTransform()
         {
-            return unit;
+            return tintTransform;
         }
 
-        private void SetUnit(FunctionBase a){unit = a;}
+        private void SetTintTransform(FunctionBase a){tintTransform = a;}
     }
 }

@@ -10,12 +10,12 @@ using IccBasedColors;
 namespace ColorConversions.IccBased;
 
 /// <summary>
-/// Colour space whose inner space is the source's alternate when present, otherwise a fixed space
+/// Colour space whose alternate space is the source's Alternate when present, otherwise a fixed space
 /// chosen from the declared component count.
 /// </summary>
 internal class IccBasedConversion : ColorSpaceBase
 {
-	private ColorSpaceBase inner;
+	private ColorSpaceBase alternate;
 
 	public IccBasedConversion(IccBasedColorSpace colorSpace)
 		: base(colorSpace)
@@ -24,10 +24,10 @@ internal class IccBasedConversion : ColorSpaceBase
 		ColorSpaceObject alternate = colorSpace.Alternate;
 		if (alternate != null)
 		{
-			SetInner(ColorSpaceBase.FromSource(alternate));
+			SetAlternate(ColorSpaceBase.FromSource(alternate));
 			return;
 		}
-		// With no alternate, the component count is required; only 1, 3 and 4 map to a fixed inner
+		// With no alternate, the component count is required; only 1, 3 and 4 map to a fixed alternate
 		// space and any other count throws.
 		PdfIntegerNumber count = colorSpace.ComponentCount;
 		if (count == null)
@@ -37,13 +37,13 @@ internal class IccBasedConversion : ColorSpaceBase
 		switch (count.GetInteger().GetIntValue())
 		{
 		case 1:
-			SetInner(ColorConversions.DeviceGray.DeviceGrayConversion.Instance());
+			SetAlternate(ColorConversions.DeviceGray.DeviceGrayConversion.Instance());
 			break;
 		case 3:
-			SetInner(ColorConversions.DeviceRgb.DeviceRgbConversion.Instance());
+			SetAlternate(ColorConversions.DeviceRgb.DeviceRgbConversion.Instance());
 			break;
 		case 4:
-			SetInner(ColorConversions.DeviceCmyk.DeviceCmykConversion.Instance());
+			SetAlternate(ColorConversions.DeviceCmyk.DeviceCmykConversion.Instance());
 			break;
 		default:
 			throw new Exception(ResourceKeyProvider.StringLookup.GetMessage(unchecked(-985358134 + 179921555) ^ -805386675));
@@ -167,13 +167,13 @@ internal class IccBasedConversion : ColorSpaceBase
 		return ranges;
 	}
 
-	public ColorSpaceBase Inner()
+	public ColorSpaceBase GetAlternate()
 	{
-		return inner;
+		return alternate;
 	}
 
-	private void SetInner(ColorSpaceBase value)
+	private void SetAlternate(ColorSpaceBase value)
 	{
-		inner = value;
+		alternate = value;
 	}
 }

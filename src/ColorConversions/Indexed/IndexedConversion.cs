@@ -11,19 +11,19 @@ namespace ColorConversions.Indexed;
 
 /// <summary>
 /// Indexed colour space: each colour is a table index, resolved through a byte lookup table into
-/// the inner space.
+/// the base space.
 /// </summary>
 internal class IndexedConversion : ColorSpaceBase
 {
 	private readonly byte[] lookup;
 
-	private ColorSpaceBase inner;
+	private ColorSpaceBase baseSpace;
 
 	public IndexedConversion(IndexedColorSpace indexed)
 		: base(indexed)
 	{
 		StartupController.Initialize();
-		SetInner(ColorSpaceBase.FromSource(indexed.GetBaseSpace()));
+		SetBaseSpace(ColorSpaceBase.FromSource(indexed.GetBaseSpace()));
 		PdfObject lookupData = indexed.GetLookupData();
 		// Lookup data comes either directly as a byte string or copied out of keyed stream data;
 		// any other form throws.
@@ -55,17 +55,17 @@ internal class IndexedConversion : ColorSpaceBase
 
 	public override int GetComponentCount()
 	{
-		return Inner().GetComponentCount();
+		return GetBaseSpace().GetComponentCount();
 	}
 
-	public ColorSpaceBase Inner()
+	public ColorSpaceBase GetBaseSpace()
 	{
-		return inner;
+		return baseSpace;
 	}
 
-	private void SetInner(ColorSpaceBase value)
+	private void SetBaseSpace(ColorSpaceBase value)
 	{
-		inner = value;
+		baseSpace = value;
 	}
 
 	public override bool IsIndexedConversion()
@@ -75,7 +75,7 @@ internal class IndexedConversion : ColorSpaceBase
 
 	public ColorModel GetSample(int index)
 	{
-		return Inner().CreateFromComponents(GetSampleComponents(index));
+		return GetBaseSpace().CreateFromComponents(GetSampleComponents(index));
 	}
 
 	private double[] GetSampleComponents(int index)
@@ -83,7 +83,7 @@ internal class IndexedConversion : ColorSpaceBase
 		double[] values = new double[GetComponentCount()];
 		double[] minimums = new double[GetComponentCount()];
 		double[] maximums = new double[GetComponentCount()];
-		// Entries hold one byte per inner component; with 3 components index 5 starts at byte 15.
+		// Entries hold one byte per base component; with 3 components index 5 starts at byte 15.
 		// The long product avoids int overflow.
 		long offset = (long)index * values.Length;
 		for (int i = 0; i < values.Length; i++)
@@ -95,12 +95,12 @@ internal class IndexedConversion : ColorSpaceBase
 			minimums[i] = 0.0;
 			maximums[i] = 255.0;
 		}
-		// Raw bytes 0..255 are rescaled into the inner space's own component ranges.
-		return Inner().Normalize(minimums, maximums, values);
+		// Raw bytes 0..255 are rescaled into the base space's own component ranges.
+		return GetBaseSpace().Normalize(minimums, maximums, values);
 	}
 
 	public override double[] Normalize(double[] sourceMin, double[] sourceMax, double[] values)
 	{
-		return Inner().Normalize(sourceMin, sourceMax, values);
+		return GetBaseSpace().Normalize(sourceMin, sourceMax, values);
 	}
 }

@@ -62,7 +62,7 @@ internal class PatternConversion : ColorSpaceBase
 		return new PatternColor(components, scope, this);
 	}
 
-	public ColorSpaceBase Inner()
+	public ColorSpaceBase GetUnderlyingSpace()
 	{
 		// Returns null when the source names no further space.
 		if (source.AsPattern().GetUnderlyingSpace() != null)

@@ -17,17 +17,17 @@ namespace ColorConversions.Separation;
 /// </summary>
 internal class SeparationConversion : ColorSpaceBase
 {
-	private ColorSpaceBase inner;
+	private ColorSpaceBase alternate;
 
-	private FunctionBase domain;
+	private FunctionBase tintTransform;
 
 	public SeparationConversion(SeparationSpace separation)
 		: base(separation)
 	{
 		// Runs before the alternate space and tint function are built from the source.
 		StartupController.Initialize();
-		inner = ColorSpaceBase.FromSource(separation.Alternate);
-		SetDomain(FunctionBase.Create(separation.TintTransform()));
+		alternate = ColorSpaceBase.FromSource(separation.Alternate);
+		SetTintTransform(FunctionBase.Create(separation.TintTransform()));
 	}
 
 	public override ColorModel CreateBlank()
@@ -67,23 +67,23 @@ internal class SeparationConversion : ColorSpaceBase
 		return true;
 	}
 
-	public ColorSpaceBase Inner()
+	public ColorSpaceBase GetAlternate()
 	{
-		return inner;
+		return alternate;
 	}
 
-	private void SetInner(ColorSpaceBase value)
+	private void SetAlternate(ColorSpaceBase value)
 	{
-		inner = value;
+		alternate = value;
 	}
 
-	public FunctionBase Domain()
+	public FunctionBase GetTintTransform()
 	{
-		return domain;
+		return tintTransform;
 	}
 
-	private void SetDomain(FunctionBase value)
+	private void SetTintTransform(FunctionBase value)
 	{
-		domain = value;
+		tintTransform = value;
 	}
 }
