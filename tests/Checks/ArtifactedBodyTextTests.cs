@@ -18,14 +18,14 @@ public class ArtifactedBodyTextTests
     // layout box spans heights 380 to 420, and the given artifacts, each a line of text at its
     // height. The paragraph's type is the name the check looks for (a hidden string, so its
     // placeholder); the artifact tag is the name that the content reader makes artifacts of
-    // (CacheKey.Ek1ZONjnWFR).
+    // (/Artifact).
     static Stream Page(params int[] artifactHeights)
     {
         string bdc = Word(1799185226 ^ 1799110648), emc = Word(165318450 ^ 165401548), bt = Word(-944356776 ^ -944300394),
             tf = Word(-288080864 ^ -288005708), td = Word(819413927 ^ 819338795), tj = Word(-1859469589 << 5 ^ 626426108),
             et = Word(1245591812 << 3 ^ 1374721320);
         string Line(string tag, int y, string text) => $"/{tag} {bdc} {bt} /F1 12 {tf} 72 {y} {td} ({text}) {tj} {et} {emc}\n";
-        string content = Line("P <</MCID 0>>", 400, "Body") + string.Concat(artifactHeights.Select(y => Line("Ek1ZONjnWFR << >>", y, "Artifact")));
+        string content = Line("P <</MCID 0>>", 400, "Body") + string.Concat(artifactHeights.Select(y => Line("Artifact << >>", y, "Artifact")));
         List<string> Objects(string r, string t, string stream) => new List<string>
         {
             $"<< /Type /Catalog /Pages 2 0 {r} /Lang (en) /StructTreeRoot 5 0 {r} /MarkInfo << /Marked {t} >> >>",

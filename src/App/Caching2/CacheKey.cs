@@ -1353,8 +1353,6 @@ internal partial class CacheKey : IEquatable<CacheKey>
 
 	public static readonly CacheKey EF = CreatePermanent(nameof(EF));
 
-	public static readonly CacheKey Ek1ZONjnWFR = CreatePermanent(nameof(Ek1ZONjnWFR));
-
 	public static readonly CacheKey ElementKey = CreatePermanent(nameof(ElementKey));
 
 	public static readonly CacheKey EmbeddedFile = CreatePermanent(nameof(EmbeddedFile));

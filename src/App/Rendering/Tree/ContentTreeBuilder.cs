@@ -80,9 +80,9 @@ namespace App.Rendering.Tree
 		private void PushMarkedContent(PdfName tag, TreeNode properties)
 		{
 			MarkedContentElement element;
-			// Only the tag whose symbol matches CacheKey.Ek1ZONjnWFR becomes a NamedConstraint.
+			// Only an Artifact tag becomes a NamedConstraint.
 			// Every other tag becomes a plain MarkedContentElement.
-			if (tag.Symbol == CacheKey.Ek1ZONjnWFR)
+			if (tag.Symbol == CacheKey.Artifact)
 			{
 				element = new NamedConstraint(Structure, tag.Name, new TaggedElement(StructAttributes.CreateFromPOS(properties)));
 			}
