@@ -23,14 +23,11 @@ namespace ParentTrees
 		void AssignStructParents(int? structParents);
 
 		/// <summary>
-		/// The content tree of the page or form; GetContentTree and A5xOTFp4kAA name the same
-		/// tree.
+		/// The content tree of the page or form; GetContentTree names the same tree.
 		/// </summary>
 		PdfTextLayout.ContentContainer GetOwnerTree();
 
 		PdfTextLayout.ContentContainer GetContentTree();
-
-		PdfTextLayout.ContentContainer A5xOTFp4kAA();
 
 		/// <summary>
 		/// Looks up by MCID, like GetMarkedContent.

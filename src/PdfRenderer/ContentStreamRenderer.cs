@@ -272,7 +272,7 @@ namespace PdfRenderer
             var firstLayer = new GraphicsStateSnapshot();
             depthsList.Add(firstLayer);
 
-            CreateLayerTree(doc.A5xOTFp4kAA());
+            CreateLayerTree(doc.GetContentTree());
 
             return firstLayer;
         }

@@ -149,11 +149,6 @@ namespace PdfStructureTree
             return GetOwnerTree();
         }
 
-        PdfTextLayout.ContentContainer ConstraintHost.A5xOTFp4kAA()
-        {
-            return GetOwnerTree();
-        }
-
         MarkedContentModel.MarkedContent2 ConstraintHost.GetMarkedContent(int mcid)
         {
             return FindByMcid(mcid);

@@ -404,7 +404,7 @@ namespace App.DocumentStructure
 		{
 			// This handler assumes that every node expanded through it carries a PageWrapper tag.
 			ConstraintHost host = ((PageWrapper)b.Node.Tag).GetOwner();
-			AddMarkedNodes(b.Node, host.A5xOTFp4kAA());
+			AddMarkedNodes(b.Node, host.GetContentTree());
 		}
 	}
 }
