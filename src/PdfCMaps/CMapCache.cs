@@ -13,7 +13,7 @@ namespace PdfCMaps
         /// <summary>
         /// 保存创建的 CMap 对象的字典，以提高性能。
         /// </summary>
-        static readonly ConcurrentDictionary<string, CMap> mtvFk2kkpb =
+        static readonly ConcurrentDictionary<string, CMap> cache =
             new ConcurrentDictionary<string, CMap>();
 
         /// <summary>
@@ -26,7 +26,7 @@ namespace PdfCMaps
             // GetOrAdd may run this factory more than once when two threads ask for the same
             // uncached name at the same time; only one result is stored and the others are
             // discarded, so parsing must have no side effects beyond building the CMap.
-            return mtvFk2kkpb.GetOrAdd(name, factory =>
+            return cache.GetOrAdd(name, factory =>
             {
                 // Each call wraps the resource bytes in a fresh MemoryStream, so the stream's read
                 // position starts at zero for the parser.
