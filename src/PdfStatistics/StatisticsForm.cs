@@ -13,7 +13,7 @@ using Tagging;
 using TagTreeLayout;
 using StructureKids;
 using TextAlignments;
-using FyNMaQviedjegEx9fyk = PdfFiles.IPdfFile;
+using PdfFiles;
 
 
 namespace PdfStatistics
@@ -52,7 +52,7 @@ namespace PdfStatistics
         /// Initializes a new instance of the <see cref="StatisticsForm"/> class.
         /// </summary>
         /// <param name="document">A PDF document.</param>
-        public StatisticsForm(FyNMaQviedjegEx9fyk document)
+        public StatisticsForm(IPdfFile document)
         {
             InitializeComponent();
 
@@ -60,7 +60,7 @@ namespace PdfStatistics
         }
 
 
-        private void InitStatistics(FyNMaQviedjegEx9fyk document)
+        private void InitStatistics(IPdfFile document)
         {
             // BeginUpdate/EndUpdate batch all node appends into a single redraw. The call order
             // fixes the order of the three top-level nodes: structure elements, form fields,
@@ -73,7 +73,7 @@ namespace PdfStatistics
         }
 
 
-        private void InitFormFields(FyNMaQviedjegEx9fyk document) // Init form fields
+        private void InitFormFields(IPdfFile document) // Init form fields
         {
             // Without an AcroForm nothing is counted, but the "Form Fields" node is still added,
             // showing a total of 0 and no children.
@@ -249,7 +249,7 @@ namespace PdfStatistics
         }
 
 
-        private void InitAnnotations(FyNMaQviedjegEx9fyk document) // Init annotations
+        private void InitAnnotations(IPdfFile document) // Init annotations
         {
             var p = document.GetCatalog().Pages;
 
@@ -295,7 +295,7 @@ namespace PdfStatistics
         }
 
 
-        private void InitStructureElements(FyNMaQviedjegEx9fyk document) // Init structure elements
+        private void InitStructureElements(IPdfFile document) // Init structure elements
         {
             if (document.GetCatalog().GetStructureTree() != null)
             {
