@@ -14,9 +14,9 @@ internal class WebViewForm : XtraForm
     /// Set once a caller has asked for a specific page, so the default page loaded after
     /// initialization does not replace it.
     /// </summary>
-    private bool just0neMore;
+    private bool pageRequested;
     private IContainer components;
-    private PanelControl sexyScientist4Father;
+    private PanelControl panelControl1;
     private WebView2 webView;
 
     public WebViewForm()
@@ -46,7 +46,7 @@ internal class WebViewForm : XtraForm
         // Guards the flag against NavigateTo, which may run on another thread.
         lock (this)
         {
-            if (!just0neMore)
+            if (!pageRequested)
             {
                 SourceSetter.Call(webView, new Uri(SingletonHolder101.CreateBandTemplate(SingletonHolder011.Call(SingletonHolder011.Instance2), ResourceKeyProvider.StringLookup.GetMessage(unchecked(2059030064 - -1138841798) ^ -1097091672), SingletonHolder101.Instance2)), SourceSetter.Instance);
             }
@@ -63,7 +63,7 @@ internal class WebViewForm : XtraForm
 
         lock (this)
         {
-            just0neMore = true;
+            pageRequested = true;
         }
 
         // Off the UI thread, the call is marshalled back to it, because the control may only be
@@ -99,19 +99,19 @@ internal class WebViewForm : XtraForm
     private void InitializeComponent()
     {
         ComponentResourceManager resources = new ComponentResourceManager(SharedStateHolder05.Call(typeof (WebViewForm).TypeHandle, SharedStateHolder05.Instance));
-        this.sexyScientist4Father = new DevExpress.XtraEditors.PanelControl();
+        this.panelControl1 = new DevExpress.XtraEditors.PanelControl();
         this.webView = new Microsoft.Web.WebView2.WinForms.WebView2();
-        SingletonHolder119.Call(this.sexyScientist4Father, SingletonHolder119.Instance2);
-        SingletonHolder119.Call(this.sexyScientist4Father, SingletonHolder119.Instance7);
+        SingletonHolder119.Call(this.panelControl1, SingletonHolder119.Instance2);
+        SingletonHolder119.Call(this.panelControl1, SingletonHolder119.Instance7);
         SingletonHolder119.Call(this.webView, SingletonHolder119.Instance2);
         SingletonHolder119.Call(this, SingletonHolder119.Instance8);
 
         //
         // panelControl1
         //
-        SingletonHolder086.Call(((Control)this.sexyScientist4Father).Controls, this.webView, SingletonHolder086.Instance);
-        InstanceHolder51.Call(resources, this.sexyScientist4Father, ResourceKeyProvider.StringLookup.GetMessage(-775402020 >> 3 ^ -96921037), InstanceHolder51.Slot1);
-        SharedStateHolder95.Call(this.sexyScientist4Father, ResourceKeyProvider.StringLookup.GetMessage(907449419 ^ 907446211), SharedStateHolder95.Slot01);
+        SingletonHolder086.Call(((Control)this.panelControl1).Controls, this.webView, SingletonHolder086.Instance);
+        InstanceHolder51.Call(resources, this.panelControl1, ResourceKeyProvider.StringLookup.GetMessage(-775402020 >> 3 ^ -96921037), InstanceHolder51.Slot1);
+        SharedStateHolder95.Call(this.panelControl1, ResourceKeyProvider.StringLookup.GetMessage(907449419 ^ 907446211), SharedStateHolder95.Slot01);
         BooleanPropertySetter.Call(this.webView, false, BooleanPropertySetter.Instance);
         SharedStateHolder24.Call(this.webView, null, SharedStateHolder24.Instance);
 
@@ -129,13 +129,13 @@ internal class WebViewForm : XtraForm
         //
         InstanceHolder51.Call(resources, this, ResourceKeyProvider.StringLookup.GetMessage(947553829 ^ 947553937), InstanceHolder51.Slot1);
         SingletonHolder056.Call(this, AutoScaleMode.Dpi, SingletonHolder056.Instance);
-        SingletonHolder086.Call(base.Controls, this.sexyScientist4Father, SingletonHolder086.Instance);
+        SingletonHolder086.Call(base.Controls, this.panelControl1, SingletonHolder086.Instance);
         SlotHolder.Call(SharedStateHolder75.Call(this, SharedStateHolder75.Instance), false, SlotHolder.Slot13);
         SlotHolder.Call(this, false, SlotHolder.Slot15);
         SharedStateHolder95.Call(this, ResourceKeyProvider.StringLookup.GetMessage(-230858528 ^ -230853794), SharedStateHolder95.Slot02);
         SlotHolder.Call(this, false, SlotHolder.Slot16);
-        SingletonHolder119.Call(this.sexyScientist4Father, SingletonHolder119.Instance4);
-        SlotHolder.Call(this.sexyScientist4Father, false, SlotHolder.Slot17);
+        SingletonHolder119.Call(this.panelControl1, SingletonHolder119.Instance4);
+        SlotHolder.Call(this.panelControl1, false, SlotHolder.Slot17);
         SingletonHolder119.Call(this.webView, SingletonHolder119.Instance4);
         SlotHolder.Call(this, false, SlotHolder.Slot18);
     }
