@@ -36,7 +36,7 @@ namespace BoxedPageElements
                 new BoxElement(new NodeModel.SequenceNode(6))
                 {
                     Page = a,
-                    Type = Naming.NameWrapper.FromKey(App.Caching2.CacheKey.BoxType)
+                    Type = Naming.NameWrapper.FromKey(App.Caching2.CacheKey.FitR)
                 };
             // A null argument leaves that slot empty, so the getter returns null instead of a
             // number.

@@ -29,7 +29,7 @@ namespace ElementDictionaries {
 
 		public ParameterElement Element {
 			get {
-				SequenceNode a = GetRootRecord().GetArray(CacheKey.ElementKey);
+				SequenceNode a = GetRootRecord().GetArray(CacheKey.D);
 				if (a != null) {
 					return ParameterElement.CreateFromPOS(a);
 				}
@@ -37,7 +37,7 @@ namespace ElementDictionaries {
 			}
 			set {
 				// Assigning null passes a null child, so the entry is cleared rather than written.
-				GetDictionary().AsGroup().SetChild(CacheKey.ElementKey, value?.GetDictionary());
+				GetDictionary().AsGroup().SetChild(CacheKey.D, value?.GetDictionary());
 			}
 		}
 	}

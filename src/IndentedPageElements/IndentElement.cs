@@ -32,7 +32,7 @@ namespace IndentedPageElements
             IndentElement fdf = new IndentElement(new NodeModel.SequenceNode(3))
             {
                 Page = a,
-                Type = Naming.NameWrapper.FromKey(App.Caching2.CacheKey.IndentType)
+                Type = Naming.NameWrapper.FromKey(App.Caching2.CacheKey.FitV)
             };
             // A null indent leaves slot 2 empty, so GetIndent returns null.
             fdf.SetIndent(b == null ? null : Numbers.NumberNode.FromDouble(b.Value));

@@ -33,7 +33,7 @@ namespace PaddedPageElements
                 new PaddedElement(new NodeModel.SequenceNode(5))
                 {
                     Page = a,
-                    Type = Naming.NameWrapper.FromKey(App.Caching2.CacheKey.PaddedType)
+                    Type = Naming.NameWrapper.FromKey(App.Caching2.CacheKey.XYZ)
                 };
             // Each null argument leaves its slot empty, so the matching getter returns null.
             iff.SetPaddingTop(b == null ? null : Numbers.NumberNode.FromDouble(b.Value));

@@ -1193,9 +1193,7 @@ internal partial class CacheKey : IEquatable<CacheKey>
 
 	public static readonly CacheKey BoxColorInfo = CreatePermanent(nameof(BoxColorInfo));
 
-	public static readonly CacheKey BoxKey = CreatePermanent(nameof(BoxKey));
-
-	public static readonly CacheKey BoxType = CreatePermanent(nameof(BoxType));
+	public static readonly CacheKey FitR = CreatePermanent(nameof(FitR));
 
 	public static readonly CacheKey LowerAlpha = CreatePermanent("LowerAlpha");
 
@@ -1353,8 +1351,6 @@ internal partial class CacheKey : IEquatable<CacheKey>
 
 	public static readonly CacheKey EF = CreatePermanent(nameof(EF));
 
-	public static readonly CacheKey ElementKey = CreatePermanent(nameof(ElementKey));
-
 	public static readonly CacheKey EmbeddedFile = CreatePermanent(nameof(EmbeddedFile));
 
 	public static readonly CacheKey EmbeddedFileSubtype = CreatePermanent(nameof(EmbeddedFileSubtype));
@@ -1509,9 +1505,7 @@ internal partial class CacheKey : IEquatable<CacheKey>
 
 	public static readonly CacheKey ImageType = CreatePermanent(nameof(ImageType));
 
-	public static readonly CacheKey IndentKey = CreatePermanent(nameof(IndentKey));
-
-	public static readonly CacheKey IndentType = CreatePermanent(nameof(IndentType));
+	public static readonly CacheKey FitV = CreatePermanent(nameof(FitV));
 
 	public static readonly CacheKey Index = CreatePermanent(nameof(Index));
 
@@ -1531,7 +1525,7 @@ internal partial class CacheKey : IEquatable<CacheKey>
 
 	public static readonly CacheKey ItalicAngle = CreatePermanent(nameof(ItalicAngle));
 
-	public static readonly CacheKey ItemKey = CreatePermanent(nameof(ItemKey));
+	public static readonly CacheKey FitB = CreatePermanent(nameof(FitB));
 
 	public static readonly CacheKey ProcSet = CreatePermanent("ProcSet");
 
@@ -1647,7 +1641,7 @@ internal partial class CacheKey : IEquatable<CacheKey>
 
 	public static readonly CacheKey Normal = CreatePermanent(nameof(Normal));
 
-	public static readonly CacheKey NumericKey = CreatePermanent(nameof(NumericKey));
+	public static readonly CacheKey FitBH = CreatePermanent(nameof(FitBH));
 
 	public static readonly CacheKey Nums = CreatePermanent(nameof(Nums));
 
@@ -1727,15 +1721,13 @@ internal partial class CacheKey : IEquatable<CacheKey>
 
 	public static readonly CacheKey TimesRoman = CreatePermanent("Times-Roman");
 
-	public static readonly CacheKey PaddedKey = CreatePermanent(nameof(PaddedKey));
-
-	public static readonly CacheKey PaddedType = CreatePermanent(nameof(PaddedType));
+	public static readonly CacheKey XYZ = CreatePermanent(nameof(XYZ));
 
 	public static readonly CacheKey Padding = CreatePermanent(nameof(Padding));
 
 	public static readonly CacheKey Page = CreatePermanent(nameof(Page));
 
-	public static readonly CacheKey PageKey = CreatePermanent(nameof(PageKey));
+	public static readonly CacheKey Fit = CreatePermanent(nameof(Fit));
 
 	public static readonly CacheKey PageLabels = CreatePermanent(nameof(PageLabels));
 
@@ -1787,7 +1779,7 @@ internal partial class CacheKey : IEquatable<CacheKey>
 
 	public static readonly CacheKey Range = CreatePermanent(nameof(Range));
 
-	public static readonly CacheKey RangeKey = CreatePermanent(nameof(RangeKey));
+	public static readonly CacheKey FitBV = CreatePermanent(nameof(FitBV));
 
 	public static readonly CacheKey Recipients = CreatePermanent(nameof(Recipients));
 
@@ -1933,7 +1925,7 @@ internal partial class CacheKey : IEquatable<CacheKey>
 
 	public static readonly CacheKey Crypt = CreatePermanent("Crypt");
 
-	public static readonly CacheKey ThresholdKey = CreatePermanent(nameof(ThresholdKey));
+	public static readonly CacheKey FitH = CreatePermanent(nameof(FitH));
 
 	public static readonly CacheKey Title = CreatePermanent(nameof(Title));
 

@@ -22,7 +22,7 @@ namespace Elements.Item {
 
 		public static ItemElement CreateItem(PageObject a) {
 			// Type is set from the item key so reading the node back dispatches to this class.
-			return new ItemElement(new SequenceNode(2)){Page = a, Type = NameWrapper.FromKey(CacheKey.ItemKey)};
+			return new ItemElement(new SequenceNode(2)){Page = a, Type = NameWrapper.FromKey(CacheKey.FitB)};
 		}
 
 		[SpecialName]

@@ -27,7 +27,7 @@ namespace Elements.Numeric {
 		/// node.
 		/// </summary>
 		public static NumericElement CreateWithValue(PageObject a, double? b) {
-			NumericElement d = new NumericElement(new SequenceNode(3)){Page = a, Type = NameWrapper.FromKey(CacheKey.NumericKey)};
+			NumericElement d = new NumericElement(new SequenceNode(3)){Page = a, Type = NameWrapper.FromKey(CacheKey.FitBH)};
 			d.SetNumericValue(!b.HasValue ? null : NumberNode.FromDouble((double)b.Value));
 			NumericElement c = d;
 			return c;

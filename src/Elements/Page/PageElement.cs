@@ -22,7 +22,7 @@ namespace Elements.Page {
 
 		public static PageElement CreatePage(PageObject a) {
 			// Type is set from the page key so reading the node back dispatches to this class.
-			return new PageElement(new SequenceNode(2)){Page = a, Type = NameWrapper.FromKey(CacheKey.PageKey)};
+			return new PageElement(new SequenceNode(2)){Page = a, Type = NameWrapper.FromKey(CacheKey.Fit)};
 		}
 
 		[SpecialName]

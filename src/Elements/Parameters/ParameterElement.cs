@@ -29,21 +29,21 @@ namespace Elements.Parameters {
 				PdfName a = pos.GetChild(1).AsIndexed();
 				// Without a type name nothing is annotated and the result is null.
 				if (a != null) {
-					if (a.Symbol == CacheKey.PaddedKey) {
+					if (a.Symbol == CacheKey.XYZ) {
 						pos.SetAnnotation(PaddedElement.CreateFromPOS(pos));
-					} else if (a.Symbol == CacheKey.PageKey) {
+					} else if (a.Symbol == CacheKey.Fit) {
 						pos.SetAnnotation(PageElement.CreateFromPOS(pos));
-					} else if (a.Symbol == CacheKey.ThresholdKey) {
+					} else if (a.Symbol == CacheKey.FitH) {
 						pos.SetAnnotation(ThresholdElement.CreateFromPOS(pos));
-					} else if (a.Symbol == CacheKey.IndentKey) {
+					} else if (a.Symbol == CacheKey.FitV) {
 						pos.SetAnnotation(IndentElement.CreateFromPOS(pos));
-					} else if (a.Symbol == CacheKey.BoxKey) {
+					} else if (a.Symbol == CacheKey.FitR) {
 						pos.SetAnnotation(BoxElement.CreateFromPOS(pos));
-					} else if (a.Symbol == CacheKey.ItemKey) {
+					} else if (a.Symbol == CacheKey.FitB) {
 						pos.SetAnnotation(ItemElement.CreateFromPOS(pos));
-					} else if (a.Symbol == CacheKey.NumericKey) {
+					} else if (a.Symbol == CacheKey.FitBH) {
 						pos.SetAnnotation(NumericElement.CreateFromPOS(pos));
-					} else if (a.Symbol == CacheKey.RangeKey) {
+					} else if (a.Symbol == CacheKey.FitBV) {
 						pos.SetAnnotation(RangeElement.CreateFromPOS(pos));
 					} else {
 						throw new Exception(ResourceKeyProvider.StringLookup.GetMessage(-(233158382) ^ -233089216));

@@ -27,7 +27,7 @@ namespace Elements.Range {
 		/// node.
 		/// </summary>
 		public static RangeElement CreateWithRange(PageObject a, double? b) {
-			RangeElement d = new RangeElement(new SequenceNode(3)){Page = a, Type = NameWrapper.FromKey(CacheKey.RangeKey)};
+			RangeElement d = new RangeElement(new SequenceNode(3)){Page = a, Type = NameWrapper.FromKey(CacheKey.FitBV)};
 			d.SetRangeValue(!b.HasValue ? null : NumberNode.FromDouble((double)b.Value));
 			RangeElement c = d;
 			return c;

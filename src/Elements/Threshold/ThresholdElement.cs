@@ -27,7 +27,7 @@ namespace Elements.Threshold {
 		/// node.
 		/// </summary>
 		public static ThresholdElement CreateWithThreshold(PageObject a, double? b) {
-			ThresholdElement d = new ThresholdElement(new SequenceNode(3)){Page = a, Type = NameWrapper.FromKey(CacheKey.ThresholdKey)};
+			ThresholdElement d = new ThresholdElement(new SequenceNode(3)){Page = a, Type = NameWrapper.FromKey(CacheKey.FitH)};
 			d.SetThresholdValue(!b.HasValue ? null : NumberNode.FromDouble((double)b.Value));
 			ThresholdElement c = d;
 			return c;
