@@ -117,12 +117,12 @@ namespace Bookmarks {
         /// The setter stores the action's root record while the getter reads a node, unlike the
         /// other properties that store GetDictionary.
         /// </summary>
-        public Action2 Action {
+        public PdfAction Action {
             get {
                 ObjectTree.TreeNode cos = this.GetRootRecord().GetNode(CacheKey.A);
-                Action2 result;
+                PdfAction result;
                 if (cos != null) {
-                    result = Action2.CreateFromPOS(cos);
+                    result = PdfAction.CreateFromPOS(cos);
                 } else {
                     result = null;
                 }

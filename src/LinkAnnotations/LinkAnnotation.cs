@@ -60,12 +60,12 @@ namespace LinkAnnotations
             set => GetRootRecord().SetChild(CacheKey.BS, value?.GetRootRecord());
         }
 
-        public Action2 Action
+        public PdfAction Action
         {
             get
             {
                 var element = GetRootRecord().GetNode(CacheKey.A);
-                if (element != null) return Action2.CreateFromPOS(element);
+                if (element != null) return PdfAction.CreateFromPOS(element);
                 return null;
             }
             set => GetRootRecord().SetChild(CacheKey.A, value?.GetRootRecord());

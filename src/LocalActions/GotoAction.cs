@@ -14,11 +14,11 @@ namespace LocalActions
   /// <summary>
   /// Action that jumps to a destination inside the same document.
   /// </summary>
-  internal class GotoAction : Action2
+  internal class GotoAction : PdfAction
   {
     public static GotoAction CreateFromPOS(TreeNode dict)
     {
-      // Caches the wrapper on the node, so Action2.CreateFromPOS and this method return the same
+      // Caches the wrapper on the node, so PdfAction.CreateFromPOS and this method return the same
       // object.
       if (dict.GetAnnotation() == null)
         dict.SetAnnotation(new GotoAction(dict));

@@ -14,7 +14,7 @@ namespace NamedActions
   /// <summary>
   /// Named action; D is read and written the same way as in the other action kinds.
   /// </summary>
-  internal class NamedAction : Action2
+  internal class NamedAction : PdfAction
   {
     internal static NamedAction CreateFromPOS(TreeNode dict)
     {
@@ -33,7 +33,7 @@ namespace NamedActions
     {
       NamedAction fromPos = NamedAction.CreateFromPOS(new TreeNode());
       fromPos.Type = NameWrapper.FromKey(CacheKey.Action);
-      // S is set to Named so Action2.CreateFromPOS maps this dictionary back to NamedAction.
+      // S is set to Named so PdfAction.CreateFromPOS maps this dictionary back to NamedAction.
       fromPos.S = NameWrapper.FromKey(CacheKey.Named);
       fromPos.D = destination;
       fromPos.GetRootRecord().GetOrCreateContext();

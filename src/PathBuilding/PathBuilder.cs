@@ -606,13 +606,13 @@ namespace ActionWrappers
 {
 	internal abstract class ElementWrapper
 	{
-		protected readonly Action2 source;
+		protected readonly PdfAction source;
 
 		/// <summary>
 		/// Only the four action kinds below are supported. Any other action, including null,
 		/// throws.
 		/// </summary>
-		public static ElementWrapper CreateFrom(Action2 action)
+		public static ElementWrapper CreateFrom(PdfAction action)
 		{
 			if (action is UriActions2.UriAction)
 			{
@@ -631,7 +631,7 @@ namespace ActionWrappers
 				return Annotations.Widget.WidgetAnnotation.GetOrCreate(action as RemoteGotoAction);
 			}
 			string text = StringLookup.GetMessage(unchecked(1038401977 - -1656262996) ^ -1600286413);
-			Action2 unknownAction = action;
+			PdfAction unknownAction = action;
 			string description = null;
 			// The action description is formatted only for a non-null action. For null, the
 			// message carries no description.
@@ -642,12 +642,12 @@ namespace ActionWrappers
 			throw new Exception(SingletonHolder101.CreateBandTemplate(text, description, SingletonHolder101.Instance4));
 		}
 
-		protected ElementWrapper(Action2 action)
+		protected ElementWrapper(PdfAction action)
 		{
 			source = action;
 		}
 
-		public Action2 GetSource()
+		public PdfAction GetSource()
 		{
 			return source;
 		}

@@ -76,14 +76,14 @@ namespace PdfAnnotations2
             }
         }
 
-        public Action2 Action
+        public PdfAction Action
         {
             get
             {
                 TreeNode node = GetRootRecord().GetNode(CacheKey.A);
                 if (node != null)
                 {
-                    return Action2.CreateFromPOS(node);
+                    return PdfAction.CreateFromPOS(node);
                 }
                 return null;
             }

@@ -15,7 +15,7 @@ namespace RemoteActions
   /// <summary>
   /// Action that jumps to a destination in another file, named by the F entry.
   /// </summary>
-  internal class RemoteGotoAction : Action2
+  internal class RemoteGotoAction : PdfAction
   {
     internal static RemoteGotoAction CreateFromPOS(TreeNode dict)
     {

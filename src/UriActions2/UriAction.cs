@@ -13,11 +13,11 @@ namespace UriActions2
   /// <summary>
   /// Web link action; the target is stored in the URI entry as a string.
   /// </summary>
-  internal class UriAction : Action2
+  internal class UriAction : PdfAction
   {
     public static UriAction CreateFromPOS(TreeNode dict)
     {
-      // Reuses the wrapper cached on the node, so the instance made by Action2.CreateFromPOS comes
+      // Reuses the wrapper cached on the node, so the instance made by PdfAction.CreateFromPOS comes
       // back.
       if (dict.GetAnnotation() == null)
         dict.SetAnnotation(new UriAction(dict));

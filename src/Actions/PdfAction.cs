@@ -12,13 +12,13 @@ namespace Actions
   /// Base for action dictionaries; the S entry chooses the concrete subclass when a node is
   /// wrapped.
   /// </summary>
-  internal abstract class Action2 : DictionaryBase
+  internal abstract class PdfAction : DictionaryBase
   {
     /// <summary>
     /// The type switch runs only on a node's first wrap; later calls return the cached annotation
     /// even if S has changed since.
     /// </summary>
-    public static Action2 CreateFromPOS(TreeNode o)
+    public static PdfAction CreateFromPOS(TreeNode o)
     {
       if (o.GetAnnotation() == null)
       {
@@ -27,21 +27,21 @@ namespace Actions
         string name = actionType.Symbol.Name;
         // Ordinal comparison, so the action names must match exactly, case included.
         if (name.Equals(ResourceKeyProvider.StringLookup.GetMessage(-334706618 ^ -334636836), StringComparison.Ordinal))
-          return (Action2) UriActions2.UriAction.CreateFromPOS(o);
+          return (PdfAction) UriActions2.UriAction.CreateFromPOS(o);
         if (name.Equals(ResourceKeyProvider.StringLookup.GetMessage(-775402020 >> 3 ^ -96875567), StringComparison.Ordinal))
-          return (Action2) LocalActions.GotoAction.CreateFromPOS(o);
+          return (PdfAction) LocalActions.GotoAction.CreateFromPOS(o);
         if (name.Equals(ResourceKeyProvider.StringLookup.GetMessage(630144462 ^ 630078780), StringComparison.Ordinal))
-          return (Action2) RemoteActions.RemoteGotoAction.CreateFromPOS(o);
+          return (PdfAction) RemoteActions.RemoteGotoAction.CreateFromPOS(o);
         if (name.Equals(ResourceKeyProvider.StringLookup.GetMessage(1690824579 ^ 149219440 ^ 1814169367), StringComparison.Ordinal))
-          return (Action2) NamedActions.NamedAction.CreateFromPOS(o);
+          return (PdfAction) NamedActions.NamedAction.CreateFromPOS(o);
         // Action kinds other than the four handled here raise NotImplementedException carrying the
         // type name.
         throw new NotImplementedException(actionType.Name);
       }
-      return (Action2) o.GetAnnotation();
+      return (PdfAction) o.GetAnnotation();
     }
 
-    protected Action2(TreeNode dict)
+    protected PdfAction(TreeNode dict)
     {
       this.SetDictionary(dict);
     }
