@@ -6,7 +6,7 @@ using System.Linq;
 
 namespace LinqExtensions
 {
-    static class EnumerableExtensions2
+    static class EnumerableExtensions
     {
 
         /// <summary>
