@@ -44,7 +44,7 @@ internal class ActualTextHasLanguageCheck : CheckVisitors.PdfCheckBase
     /// Called after the marked content sequence has been parsed.
     /// </summary>
     /// <param name="markedContent">The marked content being parsed.</param>
-    public override void OnMarkedContentStart(MarkedContentModel.MarkedContent2 markedContent)
+    public override void OnMarkedContentStart(MarkedContentModel.IMarkedContent markedContent)
     {
         // Same rule as for structure elements, applied to the marked content properties and the
         // marked content failure flag.

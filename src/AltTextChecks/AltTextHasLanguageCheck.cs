@@ -48,7 +48,7 @@ internal class AltTextHasLanguageCheck : CheckVisitors.PdfCheckBase
     /// Called after the marked content sequence has been parsed.
     /// </summary>
     /// <param name="markedContent">The marked content being parsed.</param>
-    public override void OnMarkedContentStart(MarkedContentModel.MarkedContent2 markedContent)
+    public override void OnMarkedContentStart(MarkedContentModel.IMarkedContent markedContent)
     {
         // Marked content without an Alt property, or already failed, is passed through without a
         // result.

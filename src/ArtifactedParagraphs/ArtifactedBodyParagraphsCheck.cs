@@ -60,7 +60,7 @@ namespace ArtifactedParagraphs
             bodyRectangle = new Rectangle2(minXCoordinate, maxYCoordinate, maxXCoordinate, minYCoordinate);
         }
 
-        public override void OnMarkedContentStart(MarkedContent2 markedContent)
+        public override void OnMarkedContentStart(IMarkedContent markedContent)
         {
             base.OnMarkedContentStart(markedContent);
             if (markedContent is Constraints.NamedConstraint namedConstraint)

@@ -268,7 +268,7 @@ namespace CheckVisitors
             AddWarning(message, num, rect, element);
         }
 
-        protected void WarnOnMarkedContent(MarkedContent2 markedContent, string message)
+        protected void WarnOnMarkedContent(IMarkedContent markedContent, string message)
         {
             // The page index comes from CurrentPage, not from the content. If no page is being
             // visited, it is -1.
@@ -329,7 +329,7 @@ namespace CheckVisitors
             AddFailure(message, num, rect, element);
         }
 
-        protected void FailOnMarkedContent(MarkedContent2 markedContent, string message)
+        protected void FailOnMarkedContent(IMarkedContent markedContent, string message)
         {
             AddFailure(message, CurrentPage?.Index ?? (-1), markedContent?.GetBoundingBox(), markedContent);
         }
@@ -446,14 +446,14 @@ namespace CheckVisitors
         {
         }
 
-        public virtual void OnMarkedContentStart(MarkedContent2 markedContent)
+        public virtual void OnMarkedContentStart(IMarkedContent markedContent)
         {
             // This requires CurrentDocument to be set before marked content is visited, because a
             // null document throws here.
             InsideManager.OnMarkedContentStart(markedContent, CurrentDocument.GetCatalog().GetStructureTree());
         }
 
-        public virtual void OnMarkedContentEnd(MarkedContent2 markedContent)
+        public virtual void OnMarkedContentEnd(IMarkedContent markedContent)
         {
             InsideManager.OnMarkedContentEnd(markedContent);
         }

@@ -67,13 +67,13 @@ namespace ContentListeners
 		/// <summary>
 		/// Start and End get the same argument, so each end can be matched to its start.
 		/// </summary>
-		void OnMarkedContentStart(MarkedContentModel.MarkedContent2 markedContent);
+		void OnMarkedContentStart(MarkedContentModel.IMarkedContent markedContent);
 
 		/// <summary>
 		/// Marked content and structure elements nest, so state kept per sequence needs a stack
 		/// rather than a single slot.
 		/// </summary>
-		void OnMarkedContentEnd(MarkedContentModel.MarkedContent2 markedContent);
+		void OnMarkedContentEnd(MarkedContentModel.IMarkedContent markedContent);
 
 		void OnFormXObjectStart(Shapes3.ShapeElement formXObject);
 

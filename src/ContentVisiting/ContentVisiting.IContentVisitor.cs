@@ -21,8 +21,8 @@ namespace ContentVisiting
         /// <summary>
         /// Properties carry the property list of the marked content.
         /// </summary>
-        void OnMarkedContentStart(MarkedContent2 content, DocumentInfo properties);
-        void OnMarkedContentEnd(MarkedContent2 content);
+        void OnMarkedContentStart(IMarkedContent content, DocumentInfo properties);
+        void OnMarkedContentEnd(IMarkedContent content);
         #endregion
 
 

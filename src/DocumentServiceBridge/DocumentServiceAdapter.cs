@@ -138,7 +138,7 @@ namespace DocumentServiceBridge {
         public Rectangle2 ItemAt(TaggedElement element, int pageIndex, IPdfFile file) {
             return StructureTreeHelper.GetBoundingBox(element, pageIndex, file);
         }
-        public MarkedContent2 GetBox(MarkedContentRef reference, IPdfFile file) {
+        public IMarkedContent GetBox(MarkedContentRef reference, IPdfFile file) {
             return StructureTreeHelper.GetElementBox(reference, file);
         }
         public bool IsTrue(TaggedElement element) {

@@ -60,7 +60,7 @@ namespace ExpressionFunctions
         /// <summary>
         /// Finds the marked content that a reference points to in the given file.
         /// </summary>
-        MarkedContentModel.MarkedContent2 ResolveMarkedContent(MarkedContentRef reference, PdfFiles.IPdfFile file);
+        MarkedContentModel.IMarkedContent ResolveMarkedContent(MarkedContentRef reference, PdfFiles.IPdfFile file);
         bool IsTrue(Tagging.TaggedElement element);
         bool IsFalse(Tagging.TaggedElement element);
         bool IsZero(Tagging.TaggedElement element);

@@ -13,7 +13,7 @@ using AttributeModels;
 namespace MarkedContentElements
 {
     [DebuggerDisplay("({" + nameof(UnicodeText) + "})")]
-    internal class MarkedContentElement : ContentContainer, MarkedContent2
+    internal class MarkedContentElement : ContentContainer, IMarkedContent
     {
         private readonly App.Tagging.StructureElement properties;
         private string tag;
@@ -172,34 +172,34 @@ namespace MarkedContentElements
 
         public Constraints.NamedConstraint AsStructureNode() => (Constraints.NamedConstraint)(object)this;
 
-        ElementBase MarkedContent2.GetAttributes() => GetMarkedInfo();
+        ElementBase IMarkedContent.GetAttributes() => GetMarkedInfo();
 
-        ConvexGeometry.ConvexPolygon MarkedContent2.GetBounds() => GetStructure();
+        ConvexGeometry.ConvexPolygon IMarkedContent.GetBounds() => GetStructure();
 
-        Geometry6.Rectangle2 MarkedContent2.GetBoundingBox() => GetRootInfo();
+        Geometry6.Rectangle2 IMarkedContent.GetBoundingBox() => GetRootInfo();
 
-        bool MarkedContent2.IsVisibleContent() => HasChildren();
+        bool IMarkedContent.IsVisibleContent() => HasChildren();
 
-        ContentContainer MarkedContent2.GetFillState() => AsContainer();
+        ContentContainer IMarkedContent.GetFillState() => AsContainer();
 
-        MarkedContentElement MarkedContent2.GetTextState() => AsReferenceable();
+        MarkedContentElement IMarkedContent.GetTextState() => AsReferenceable();
 
-        bool MarkedContent2.IsInsideClip() => IsArtifact();
+        bool IMarkedContent.IsInsideClip() => IsArtifact();
 
-        Constraints.NamedConstraint MarkedContent2.GetFontState() => AsStructureNode();
+        Constraints.NamedConstraint IMarkedContent.GetFontState() => AsStructureNode();
 
-        ContentContainer MarkedContent2.GetStrokeState() => GetParent();
+        ContentContainer IMarkedContent.GetStrokeState() => GetParent();
 
-        ParentTrees.ConstraintHost MarkedContent2.GetStructureNode() => GetContext();
+        ParentTrees.ConstraintHost IMarkedContent.GetStructureNode() => GetContext();
 
-        int MarkedContent2.GetDepth() => GetDocumentOrder();
+        int IMarkedContent.GetDepth() => GetDocumentOrder();
 
-        bool MarkedContent2.ContainsNode(DocumentInfo structureTree) => IsOwnedBy(structureTree);
+        bool IMarkedContent.ContainsNode(DocumentInfo structureTree) => IsOwnedBy(structureTree);
 
-        ObjectWrappers.ObjectWrapper MarkedContent2.GetChildren() => BuildWrapper();
+        ObjectWrappers.ObjectWrapper IMarkedContent.GetChildren() => BuildWrapper();
 
-        bool MarkedContent2.ContainsItem(ContentNode node) => ContainsNode(node);
+        bool IMarkedContent.ContainsItem(ContentNode node) => ContainsNode(node);
 
-        ContentNode MarkedContent2.GetCurrent() => GetFirstChild();
+        ContentNode IMarkedContent.GetCurrent() => GetFirstChild();
     }
 }

@@ -61,7 +61,7 @@ namespace MarkedContentLegalPositionChecks
 				if (kid is MarkedContentRef mcr)
 				{
 					int index = mcr.Page.Index;
-					MarkedContent2 current = CurrentDocument.Pages[index].GetOwner().FindMarkedContent(mcr);
+					IMarkedContent current = CurrentDocument.Pages[index].GetOwner().FindMarkedContent(mcr);
 
 					// Forbidden types fail, and every other checked type only warns; the filter
 					// delegate is created once and then reused for later kids.

@@ -22,7 +22,7 @@ namespace MarkedContentResolvers
         /// throws NotSupportedException. Without a stream owner, the page is searched, and its
         /// wrapper is disposed afterwards.
         /// </summary>
-        public MarkedContent2 MarkedContent
+        public IMarkedContent MarkedContent
         {
             get
             {

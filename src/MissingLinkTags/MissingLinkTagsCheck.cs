@@ -36,7 +36,7 @@ namespace MissingLinkTags
         /// Called when the parser finds marked content.
         /// </summary>
         /// <param name="markedContent">marked content object</param>
-        public override void OnMarkedContentStart(MarkedContent2 markedContent)
+        public override void OnMarkedContentStart(IMarkedContent markedContent)
         {
             // Content lying wholly outside the visible page is ignored; the media box stands in
             // when there is no crop box.

@@ -17,7 +17,7 @@ namespace NoArtifactInTaggedContentChecks
 			InsideManager.SetParentTag(IContentVisitor.CheckCategoryFlags.PartSelectionUa1_3);
 		}
 
-		public override void OnMarkedContentStart(MarkedContent2 a)
+		public override void OnMarkedContentStart(IMarkedContent a)
 		{
 			base.OnMarkedContentStart(a);
 

@@ -46,17 +46,17 @@ namespace PageTextExport
 					using (PdfReport.PageDocument documentSnapshot = new PdfReport.PageDocument(Source().Document))
 					{
 						ParentTrees.ConstraintHost pageSnapshot = documentSnapshot.Pages[num.Value].GetOwner();
-						MarkedContentModel.MarkedContent2 tagSnapshot;
+						MarkedContentModel.IMarkedContent tagSnapshot;
 						if (pageSnapshot == null)
 						{
 							tagSnapshot = null;
 						}
 						else
 						{
-							MarkedContentModel.MarkedContent2 elementWithId = pageSnapshot.FindMarkedContent(Source().ID);
+							MarkedContentModel.IMarkedContent elementWithId = pageSnapshot.FindMarkedContent(Source().ID);
 							tagSnapshot = elementWithId;
 						}
-						MarkedContentModel.MarkedContent2 tag = tagSnapshot;
+						MarkedContentModel.IMarkedContent tag = tagSnapshot;
 						result = ((tag != null) ? tag.UnicodeText : null);
 					}
 				}

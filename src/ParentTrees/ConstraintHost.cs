@@ -11,12 +11,12 @@ namespace ParentTrees
 		/// </summary>
 		int? StructParents { get; set; }
 
-		MarkedContentModel.MarkedContent2 GetMarkedContent(int mcid);
+		MarkedContentModel.IMarkedContent GetMarkedContent(int mcid);
 
 		/// <summary>
 		/// Looks up by reference, where GetMarkedContent looks up by MCID.
 		/// </summary>
-		MarkedContentModel.MarkedContent2 FindMarkedContent(MarkedContentRefs.MarkedContentRef reference);
+		MarkedContentModel.IMarkedContent FindMarkedContent(MarkedContentRefs.MarkedContentRef reference);
 
 		void SetKey(int key);
 
@@ -32,9 +32,9 @@ namespace ParentTrees
 		/// <summary>
 		/// Looks up by MCID, like GetMarkedContent.
 		/// </summary>
-		MarkedContentModel.MarkedContent2 FindMarkedContent(int mcid);
+		MarkedContentModel.IMarkedContent FindMarkedContent(int mcid);
 
-		MarkedContentModel.MarkedContent2 FindMarkedContentById(int mcid);
+		MarkedContentModel.IMarkedContent FindMarkedContentById(int mcid);
 
 		/// <summary>
 		/// Registers an MCID in use; RegisterMcid is the same call.

@@ -75,7 +75,7 @@ namespace PdfStructureTree
             }
         }
 
-        public MarkedContentModel.MarkedContent2 FindByMcid(int mcid)
+        public MarkedContentModel.IMarkedContent FindByMcid(int mcid)
         {
             return FindByMcid(mcid, GetOwnerTree());
         }
@@ -83,7 +83,7 @@ namespace PdfStructureTree
         /// <summary>
         /// Depth-first search; the first match in tree order wins, and null means none found.
         /// </summary>
-        private MarkedContentModel.MarkedContent2 FindByMcid(int mcid, PdfTextLayout.ContentContainer tree)
+        private MarkedContentModel.IMarkedContent FindByMcid(int mcid, PdfTextLayout.ContentContainer tree)
         {
             foreach (ContentNode child in tree)
             {
@@ -102,7 +102,7 @@ namespace PdfStructureTree
                         }
                     }
 
-                    MarkedContentModel.MarkedContent2 tree_mcr = FindByMcid(mcid, child.AsContainer());
+                    MarkedContentModel.IMarkedContent tree_mcr = FindByMcid(mcid, child.AsContainer());
                     if (tree_mcr != null)
                     {
                         return tree_mcr;
@@ -112,7 +112,7 @@ namespace PdfStructureTree
             return null;
         }
 
-        public MarkedContentModel.MarkedContent2 FindByStructParent(MarkedContentRef struct_page)
+        public MarkedContentModel.IMarkedContent FindByStructParent(MarkedContentRef struct_page)
         {
             // When the StructParents match, only this element's own tree is searched, not its
             // kids.
@@ -124,7 +124,7 @@ namespace PdfStructureTree
             {
                 foreach (StructureElement kid_pt in m_kids)
                 {
-                    MarkedContentModel.MarkedContent2 kid_mcr = kid_pt.FindByStructParent(struct_page);
+                    MarkedContentModel.IMarkedContent kid_mcr = kid_pt.FindByStructParent(struct_page);
                     if (kid_mcr != null)
                     {
                         return kid_mcr;
@@ -149,22 +149,22 @@ namespace PdfStructureTree
             return GetOwnerTree();
         }
 
-        MarkedContentModel.MarkedContent2 ConstraintHost.GetMarkedContent(int mcid)
+        MarkedContentModel.IMarkedContent ConstraintHost.GetMarkedContent(int mcid)
         {
             return FindByMcid(mcid);
         }
 
-        MarkedContentModel.MarkedContent2 ConstraintHost.FindMarkedContent(int mcid)
+        MarkedContentModel.IMarkedContent ConstraintHost.FindMarkedContent(int mcid)
         {
             return FindByMcid(mcid);
         }
 
-        MarkedContentModel.MarkedContent2 ConstraintHost.FindMarkedContentById(int mcid)
+        MarkedContentModel.IMarkedContent ConstraintHost.FindMarkedContentById(int mcid)
         {
             return FindByMcid(mcid);
         }
 
-        MarkedContentModel.MarkedContent2 ConstraintHost.FindMarkedContent(MarkedContentRef reference)
+        MarkedContentModel.IMarkedContent ConstraintHost.FindMarkedContent(MarkedContentRef reference)
         {
             return FindByStructParent(reference);
         }

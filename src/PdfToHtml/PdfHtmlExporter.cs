@@ -568,7 +568,7 @@ namespace PdfToHtml
         /// </summary>
         private void WriteMarkedContent(MarkedContentRef objRef)
         {
-            MarkedContent2 objectRef = null;
+            IMarkedContent objectRef = null;
             if (objRef.GetStream() != null)
             {
                 // A stream whose dictionary tag is not a form XObject leaves objectRef null, so

@@ -800,7 +800,7 @@ namespace TagTreeLayout {
 						if (markedContentRef.Page.Index == pageIndex)
 						{
 							PageWrapper pageWrapper = new PageWrapper(markedContentRef.Page);
-							MarkedContent2 markedContent = pageWrapper.GetOwner().FindMarkedContent(markedContentRef.ID);
+							IMarkedContent markedContent = pageWrapper.GetOwner().FindMarkedContent(markedContentRef.ID);
 							if (markedContent != null)
 							{
 								if (markedContent.GetBoundingBox() != null)

@@ -309,7 +309,7 @@ namespace TaggedStructure
 					PageDocument pageDocument = new PageDocument(element.Document);
 					var page = pageDocument.Pages[contentRef.Page.Index];
 					var owner = page.GetOwner();
-					MarkedContent2 markedContent = owner.FindMarkedContent(contentRef);
+					IMarkedContent markedContent = owner.FindMarkedContent(contentRef);
 					text += markedContent != null ? markedContent.UnicodeText : null;
 				}
 			}
@@ -967,7 +967,7 @@ namespace TaggedStructure
 					IPageObject page = contentRef.Page ?? element.Page;
 					if (page.Index == pageIndex)
 					{
-						MarkedContent2 markedContent = contentRef.Page != null || contentRef.GetStreamOwner() != null ? GetElementBox(contentRef, document) : document.Pages[page.Index].GetOwner().FindMarkedContent(contentRef.ID);
+						IMarkedContent markedContent = contentRef.Page != null || contentRef.GetStreamOwner() != null ? GetElementBox(contentRef, document) : document.Pages[page.Index].GetOwner().FindMarkedContent(contentRef.ID);
 						if (markedContent != null)
 						{
 							// The marked content's own rectangle is used when it has one.
@@ -1022,7 +1022,7 @@ namespace TaggedStructure
 		/// form XObject is searched within that form. Any other kind of content stream throws
 		/// NotSupportedException.
 		/// </summary>
-		public static MarkedContent2 GetElementBox(MarkedContentRef contentRef, PdfFiles.IPdfFile document)
+		public static IMarkedContent GetElementBox(MarkedContentRef contentRef, PdfFiles.IPdfFile document)
 		{
 			if (contentRef == null)
 			{

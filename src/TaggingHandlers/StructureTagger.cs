@@ -19,12 +19,12 @@ namespace TaggingHandlers
 		private TaggedElement actualTextElement;
 		private TaggedElement langElement;
 		private TaggedElement altElement;
-		private MarkedContent2 actualTextContent;
-		private MarkedContent2 artifactContent;
-		private MarkedContent2 expansionContent;
-		private MarkedContent2 langContent;
-		private MarkedContent2 altContent;
-		private MarkedContent2 taggedContent;
+		private IMarkedContent actualTextContent;
+		private IMarkedContent artifactContent;
+		private IMarkedContent expansionContent;
+		private IMarkedContent langContent;
+		private IMarkedContent altContent;
+		private IMarkedContent taggedContent;
 
 		public IContentVisitor.IStructureFlags GetStructureFlags()
 		{
@@ -93,7 +93,7 @@ namespace TaggingHandlers
 			}
 		}
 
-		public void OnMarkedContentStart(MarkedContent2 content, DocumentInfo documentInfo)
+		public void OnMarkedContentStart(IMarkedContent content, DocumentInfo documentInfo)
 		{
 			if (GetParentTag().HasFlag(IContentVisitor.CheckCategoryFlags.MarkedActualText) && !MarkedContent.IsSpanned())
 			{
@@ -121,7 +121,7 @@ namespace TaggingHandlers
 			}
 		}
 
-		public void OnMarkedContentEnd(MarkedContent2 content)
+		public void OnMarkedContentEnd(IMarkedContent content)
 		{
 			// Each slot is compared separately because one content item may hold several slots at
 			// once, and each must be released when it ends.
@@ -151,7 +151,7 @@ namespace TaggingHandlers
 			}
 		}
 
-		private void CheckActualText(MarkedContent2 content, DocumentInfo documentInfo)
+		private void CheckActualText(IMarkedContent content, DocumentInfo documentInfo)
 		{
 			// A direct property counts only when the tag also matches RoleName.Tester; otherwise
 			// the ancestor walk still decides.
@@ -172,7 +172,7 @@ namespace TaggingHandlers
 			}
 		}
 
-		private void CheckLang(MarkedContent2 content, DocumentInfo documentInfo)
+		private void CheckLang(IMarkedContent content, DocumentInfo documentInfo)
 		{
 			// Content with expansion text does not claim language through its own property, though
 			// an ancestor with Lang can still claim it below.
@@ -191,7 +191,7 @@ namespace TaggingHandlers
 			}
 		}
 
-		private void CheckAlt(MarkedContent2 content, DocumentInfo documentInfo)
+		private void CheckAlt(IMarkedContent content, DocumentInfo documentInfo)
 		{
 			// Unlike the other checks, any Alt property is enough here, with no tag condition.
 			if (content.GetAttributes().Alt != null)

@@ -319,7 +319,7 @@ namespace App.DocumentStructure
                     {
                         MarkedContentRef markedContentRef = (MarkedContentRef)item;
                         PageWrapper pageWrapper = new PageWrapper(markedContentRef.Page);
-                        MarkedContent2 markedContent = pageWrapper.GetOwner().FindMarkedContent(markedContentRef.ID);
+                        IMarkedContent markedContent = pageWrapper.GetOwner().FindMarkedContent(markedContentRef.ID);
                         if (pageWrapper.Index == p_pageIndex && markedContent != null && markedContent.GetBoundingBox() != null)
                         {
                             region6.Union(new Region(new RectangleF((float)((markedContent.GetBoundingBox().GetLeft() - x) * p_renderingScale), (float)(p_canvasHeight - (markedContent.GetBoundingBox().GetBottom() - y) * p_renderingScale), (float)(markedContent.GetBoundingBox().Width * p_renderingScale), (float)(markedContent.GetBoundingBox().Height * p_renderingScale))));

@@ -281,7 +281,7 @@ namespace App.DocumentStructure
                     {
                         // MarkedContent
                         MarkedContentRef mcr = (MarkedContentRef)kid;
-                        MarkedContent2 mc = null;
+                        IMarkedContent mc = null;
                         // A reference that carries its own stream points into a form XObject
                         // rather than a page, so the marked content is looked up in that XObject's
                         // content stream. A stream whose tag is not a FormXObject yields no node.
@@ -484,7 +484,7 @@ namespace App.DocumentStructure
         /// Adds a node for marked content, shown by its tag with the marked-content icon; the
         /// content inside it is added when it is expanded.
         /// </summary>
-        private void AddMarkedContentNode(MarkedContent2 content, TreeListNode parentNode)
+        private void AddMarkedContentNode(IMarkedContent content, TreeListNode parentNode)
         {
             MarkedContentElement element = (MarkedContentElement)content;
             TreeListNode node = this.AddNode(new object[] { element.Tag }, parentNode, 49);

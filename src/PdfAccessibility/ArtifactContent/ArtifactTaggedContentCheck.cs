@@ -38,7 +38,7 @@ namespace PdfAccessibility.ArtifactContent
       InsideManager.SetParentTag(IContentVisitor.CheckCategoryFlags.Artifact);
     }
 
-    public override void OnMarkedContentStart(MarkedContent2 a)
+    public override void OnMarkedContentStart(IMarkedContent a)
     {
       base.OnMarkedContentStart(a);
       // Untagged marked content is ignored; only tagged content inside an artifact counts as a

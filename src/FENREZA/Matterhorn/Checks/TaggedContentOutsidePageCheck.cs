@@ -25,7 +25,7 @@ internal class TaggedContentOutsidePageCheck : CheckVisitors.PdfCheckBase
         InsideManager.SetParentTag( IContentVisitor.CheckCategoryFlags.MarkedContent );
     }
 
-    public override void OnMarkedContentStart( MarkedContent2 taggedContent )
+    public override void OnMarkedContentStart( IMarkedContent taggedContent )
     {
         base.OnMarkedContentStart( taggedContent );
         // Content inside an artifact is not tagged content, so it is not judged.

@@ -25,7 +25,7 @@ namespace FENREZA.CheckerLib.Tests.Complex
         /// Method handler for the start of a marked content
         /// </summary>
         /// <param name="args">The marked content arguments</param>
-        public override void OnMarkedContentStart(MarkedContent2 args)
+        public override void OnMarkedContentStart(IMarkedContent args)
         {
             // The base call runs first so InsideManager already reflects this marked content when
             // the language flag is queried.

@@ -4,7 +4,7 @@ namespace MarkedContentModel
 	/// Marked-content sequence that is also an editable list of content nodes, so structure lookups
 	/// and list edits go through one object.
 	/// </summary>
-	internal interface MarkedContent2
+	internal interface IMarkedContent
 	{
 		string Tag { get; set; }
 
