@@ -305,31 +305,31 @@ namespace App.DocumentStructure
                         // own message.
                         switch (numbering)
                         {
-                            case ListNumberingTypes.ListNumbering2.alphabetic:
+                            case ListNumberingTypes.ListNumberingStyle.alphabetic:
                                 str = GetMessage(~1991359541 ^ -1991352394);
                                 break;
-                            case ListNumberingTypes.ListNumbering2.circle:
+                            case ListNumberingTypes.ListNumberingStyle.circle:
                                 str = GetMessage(1983680229 ^ 1983680719);
                                 break;
-                            case ListNumberingTypes.ListNumbering2.@decimal:
+                            case ListNumberingTypes.ListNumberingStyle.@decimal:
                                 str = GetMessage(1529403933 ^ 1529398315);
                                 break;
-                            case ListNumberingTypes.ListNumbering2.disc:
+                            case ListNumberingTypes.ListNumberingStyle.disc:
                                 str = GetMessage(-2126818246 >> 2 ^ -531707064);
                                 break;
-                            case ListNumberingTypes.ListNumbering2.lowerAlpha:
+                            case ListNumberingTypes.ListNumberingStyle.lowerAlpha:
                                 str = GetMessage(unchecked(1427722943 + -15620966) ^ 1412098319);
                                 break;
-                            case ListNumberingTypes.ListNumbering2.lowerRoman:
+                            case ListNumberingTypes.ListNumberingStyle.lowerRoman:
                                 str = GetMessage(1070714489 ^ -1165978372 ^ -2058271507);
                                 break;
-                            case ListNumberingTypes.ListNumbering2.none:
+                            case ListNumberingTypes.ListNumberingStyle.none:
                                 str = GetMessage(-2069951267 << 6 ^ 667101632);
                                 break;
-                            case ListNumberingTypes.ListNumbering2.No:
+                            case ListNumberingTypes.ListNumberingStyle.No:
                                 str = GetMessage(8168037 ^ 8174845);
                                 break;
-                            case ListNumberingTypes.ListNumbering2.UpperAlpha:
+                            case ListNumberingTypes.ListNumberingStyle.UpperAlpha:
                                 str = GetMessage(-2103121832 ^ -2103118104);
                                 break;
                             default:

@@ -3,7 +3,7 @@ using App.Caching2;
 using Editor.ListNumbering;
 using Naming;
 using Pdf.ObjectWrappers;
-using ListNumbering2 = ListNumberingTypes.ListNumbering2;
+using ListNumberingStyle = ListNumberingTypes.ListNumberingStyle;
 
 namespace Document.Lists {
     /// <summary>
@@ -27,40 +27,40 @@ namespace Document.Lists {
         }
         private ListFormat(ListSettings settings) : base(settings) {
         }
-        public ListNumbering2? ListNumbering {
+        public ListNumberingStyle? ListNumbering {
             get {
                 // An absent numbering entry reads as null, which is distinct from
-                // ListNumbering2.None; the setter keeps the same split.
+                // ListNumberingStyle.None; the setter keeps the same split.
                 if (GetSettings().ListNumbering == null) {
                     return null;
                 }
                 CacheKey symbol = GetSettings().ListNumbering.Value.Symbol;
                 if (symbol == CacheKey.None) {
-                    return ListNumbering2.None;
+                    return ListNumberingStyle.None;
                 }
                 if (symbol == CacheKey.Disc) {
-                    return ListNumbering2.Disc;
+                    return ListNumberingStyle.Disc;
                 }
                 if (symbol == CacheKey.Circle) {
-                    return ListNumbering2.Circle;
+                    return ListNumberingStyle.Circle;
                 }
                 if (symbol == CacheKey.Square) {
-                    return ListNumbering2.Square;
+                    return ListNumberingStyle.Square;
                 }
                 if (symbol == CacheKey.Decimal) {
-                    return ListNumbering2.Decimal;
+                    return ListNumberingStyle.Decimal;
                 }
                 if (symbol == CacheKey.UpperRoman) {
-                    return ListNumbering2.UpperRoman;
+                    return ListNumberingStyle.UpperRoman;
                 }
                 if (symbol == CacheKey.LowerRoman) {
-                    return ListNumbering2.LowerRoman;
+                    return ListNumberingStyle.LowerRoman;
                 }
                 if (symbol == CacheKey.UpperAlpha) {
-                    return ListNumbering2.UpperAlpha;
+                    return ListNumberingStyle.UpperAlpha;
                 }
                 if (symbol == CacheKey.LowerAlpha) {
-                    return ListNumbering2.LowerAlpha;
+                    return ListNumberingStyle.LowerAlpha;
                 }
                 // A stored name matching none of the nine known keys is treated as an error rather
                 // than mapped to a default, so reading an unexpected value throws here.
@@ -79,31 +79,31 @@ namespace Document.Lists {
                 // not read back. A value outside the nine listed cases leaves the setting
                 // unchanged.
                 switch (value.Value) {
-                case ListNumbering2.None:
+                case ListNumberingStyle.None:
                     GetSettings().ListNumbering = NameWrapper.FromKey(CacheKey.None);
                     break;
-                case ListNumbering2.Disc:
+                case ListNumberingStyle.Disc:
                     GetSettings().ListNumbering = NameWrapper.FromKey(CacheKey.Disc);
                     break;
-                case ListNumbering2.Circle:
+                case ListNumberingStyle.Circle:
                     GetSettings().ListNumbering = NameWrapper.FromKey(CacheKey.Circle);
                     break;
-                case ListNumbering2.Square:
+                case ListNumberingStyle.Square:
                     GetSettings().ListNumbering = NameWrapper.FromKey(CacheKey.Square);
                     break;
-                case ListNumbering2.Decimal:
+                case ListNumberingStyle.Decimal:
                     GetSettings().ListNumbering = NameWrapper.FromKey(CacheKey.Decimal);
                     break;
-                case ListNumbering2.UpperRoman:
+                case ListNumberingStyle.UpperRoman:
                     GetSettings().ListNumbering = NameWrapper.FromKey(CacheKey.UpperRoman);
                     break;
-                case ListNumbering2.LowerRoman:
+                case ListNumberingStyle.LowerRoman:
                     GetSettings().ListNumbering = NameWrapper.FromKey(CacheKey.LowerRoman);
                     break;
-                case ListNumbering2.UpperAlpha:
+                case ListNumberingStyle.UpperAlpha:
                     GetSettings().ListNumbering = NameWrapper.FromKey(CacheKey.UpperAlpha);
                     break;
-                case ListNumbering2.LowerAlpha:
+                case ListNumberingStyle.LowerAlpha:
                     GetSettings().ListNumbering = NameWrapper.FromKey(CacheKey.LowerAlpha);
                     break;
                 }

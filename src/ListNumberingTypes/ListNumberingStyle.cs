@@ -4,7 +4,7 @@ namespace ListNumberingTypes
     /// List attribute ListNumbering. The structure view uses lower-case spellings; it names Square
     /// No and UpperRoman alphabetic.
     /// </summary>
-    internal enum ListNumbering2
+    internal enum ListNumberingStyle
     {
         None,
         Disc,
