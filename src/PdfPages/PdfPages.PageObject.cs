@@ -195,14 +195,14 @@ namespace PdfPages
                 GetRootRecord().SetChild(App.Caching2.CacheKey.ArtBox, value?.GetDictionary());
             }
         }
-        public PdfPageBoxes.PdfPageBoxes2 BoxColorInfo
+        public PdfPageBoxes.BoxColorInfo BoxColorInfo
         {
             get
             {
                 ObjectTree.TreeNode node = GetRootRecord().GetNode(App.Caching2.CacheKey.BoxColorInfo);
                 if (node != null)
                 {
-                    PdfPageBoxes.PdfPageBoxes2 boxColorInfo = PdfPageBoxes.PdfPageBoxes2.CreateFromPOS(node);
+                    PdfPageBoxes.BoxColorInfo boxColorInfo = PdfPageBoxes.BoxColorInfo.CreateFromPOS(node);
                     return boxColorInfo;
                 }
                 return null;

@@ -6,9 +6,9 @@ using DictionaryBases;
 
 namespace PdfPageBoxes {
    /// <summary>
-   /// 'Page Info' - a dictionary object containing visual characteristics of the associated page
+   /// 'BoxColorInfo' - a dictionary object containing visual characteristics of the associated page
    /// </summary>
-   internal class PdfPageBoxes2 : DictionaryBase {
+   internal class BoxColorInfo : DictionaryBase {
 
       /// <summary>
       /// Each wrapper uses the wrapped dictionary as its boxes node, set in the constructor,
@@ -21,16 +21,16 @@ namespace PdfPageBoxes {
       /// </summary>
       /// <param name="dict"></param>
       /// <returns></returns>
-      internal static PdfPageBoxes2 CreateFromPOS(ObjectTree.TreeNode dict) {
+      internal static BoxColorInfo CreateFromPOS(ObjectTree.TreeNode dict) {
          // The wrapper is cached on dict, and its boxes node is dict itself.
          if (dict.GetAnnotation() == null) {
-            dict.SetAnnotation(new PdfPageBoxes2(dict));
+            dict.SetAnnotation(new BoxColorInfo(dict));
          }
-         return (PdfPageBoxes2)dict.GetAnnotation();
+         return (BoxColorInfo)dict.GetAnnotation();
       }
 
 
-      private PdfPageBoxes2(ObjectTree.TreeNode dict) {
+      private BoxColorInfo(ObjectTree.TreeNode dict) {
          // boxes is the wrapped dictionary itself, so boxes already present in it are read and
          // assigned boxes are stored in it.
          boxes = dict;
