@@ -43,7 +43,7 @@ namespace DocumentAccess
 
 		PdfVersion Version { get; }
 
-		PdfPageList2 Pages { get; }
+		PageList Pages { get; }
 
 		[SpecialName]
 		StructureTrees.DocumentInfo GetStructureTree();

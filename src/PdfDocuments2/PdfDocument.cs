@@ -37,7 +37,7 @@ namespace PdfDocuments2
 		/// lock is needed.
 		/// </summary>
 		private DocumentHandler? documentChanged;
-		private PdfPageList2? pages;
+		private PageList? pages;
 		private readonly PdfDocuments.PdfDocument document;
 
 		//==========================================
@@ -193,18 +193,18 @@ namespace PdfDocuments2
 		}
 
 		/// <summary>
-		/// Gets a <see cref="PdfPageList2"/> representing this 
+		/// Gets a <see cref="PageList"/> representing this 
 		/// <see cref="PdfDocument"/>'s pages.
 		/// </summary>
-		/// <value>A <see cref="PdfPageList2"/> representation.</value>
-		public PdfPageList2 Pages
+		/// <value>A <see cref="PageList"/> representation.</value>
+		public PageList Pages
 		{
 			get
 			{
 				// Built on first access and then reused. There is no lock, so concurrent first
 				// calls can each build a list.
 				if (pages == null)
-					pages = new PdfPageList2(GetPageRoot().Catalog, this);
+					pages = new PageList(GetPageRoot().Catalog, this);
 				
 				return pages;
 			}

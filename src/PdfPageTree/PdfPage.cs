@@ -374,10 +374,10 @@ namespace PdfPageTree
 }
 namespace PdfPageList
 {
-	internal class PdfPageList2 : global::Documents.DocumentHolder
+	internal class PageList : global::Documents.DocumentHolder
 	{
 		private readonly global::PdfPageTree2.PageTreeNode root;
-		internal PdfPageList2(global::DocumentCatalog.CatalogDocument catalog, global::PdfDocuments2.PdfDocument document)
+		internal PageList(global::DocumentCatalog.CatalogDocument catalog, global::PdfDocuments2.PdfDocument document)
 			: base(document)
 		{
 			this.root = catalog.Pages;
@@ -391,7 +391,7 @@ namespace PdfPageList
 		public global::PdfPageTree.PdfPage this[int index] {
 			get
 			{
-				return global::PdfPageTree.PdfPage.Wrap(PdfPageList2.FindPage(this.root, index), this.Document);
+				return global::PdfPageTree.PdfPage.Wrap(PageList.FindPage(this.root, index), this.Document);
 			}
 		}
 		/// <summary>
@@ -435,7 +435,7 @@ namespace PdfPageList
 			while (index >= total);
 			if (kid is global::PdfPageTree2.PageTreeNode)
 			{
-				return PdfPageList2.FindPage((global::PdfPageTree2.PageTreeNode)kid, index - (total - kidCount));
+				return PageList.FindPage((global::PdfPageTree2.PageTreeNode)kid, index - (total - kidCount));
 			}
 			return (global::PdfPages.PageObject)kid;
 		}

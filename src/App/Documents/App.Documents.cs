@@ -13,10 +13,10 @@ namespace App.Documents
     {
         public event PageEvents.PageEventHandler PageChanged;
 
-        private readonly PdfPageList.PdfPageList2 pageList;
+        private readonly PdfPageList.PageList pageList;
         private readonly Dictionary<int, PageWrapper> pages;
 
-        internal PageCollection(PdfPageList.PdfPageList2 pageList)
+        internal PageCollection(PdfPageList.PageList pageList)
         {
             pages = new Dictionary<int, PageWrapper>();
             this.pageList = pageList;
@@ -39,7 +39,7 @@ namespace App.Documents
         /// </summary>
         public void Remove(PageWrapper page)
         {
-            PdfPageList.PdfPageList2.ValidatePage(page.GetPage());
+            PdfPageList.PageList.ValidatePage(page.GetPage());
             RemoveChild(page);
         }
 
