@@ -188,7 +188,7 @@ internal class ByteTreeNode : TreeNode<byte[]>
         {
             // Without limits a new range is made with the other end left null.
             if (Node.Limits == null)
-                Node.Limits = Range2.Create(
+                Node.Limits = LimitsArray.Create(
                     TextBinding.FromBytes(value), null);
             else
                 Node.Limits.Lower = TextBinding.FromBytes(value);
@@ -204,7 +204,7 @@ internal class ByteTreeNode : TreeNode<byte[]>
         set
         {
             if (Node.Limits == null)
-                Node.Limits = Range2.Create(
+                Node.Limits = LimitsArray.Create(
                     null, TextBinding.FromBytes(value));
             else
                 Node.Limits.Upper = TextBinding.FromBytes(value);

@@ -39,14 +39,14 @@ namespace PageTrees
                 GetRootRecord().SetChild(App.Caching2.CacheKey.Kids, value?.GetDictionary());
             }
         }
-        public Ranges.Range2 Limits
+        public Ranges.LimitsArray Limits
         {
             get
             {
                 // get /Limits
                 var array = GetRootRecord().GetArray(App.Caching2.CacheKey.Limits);
-                // Limits come back as a Range2 over the same array, not as a copy.
-                return array != null ? Ranges.Range2.CreateFromPOS(array) : null;
+                // Limits come back as a LimitsArray over the same array, not as a copy.
+                return array != null ? Ranges.LimitsArray.CreateFromPOS(array) : null;
             }
             set
             {

@@ -6,16 +6,16 @@ namespace Ranges
     /// Two-element array holding the lower and upper key of a name tree node, at index 0 and index
     /// 1.
     /// </summary>
-    class Range2 : PdfArrayBases.PdfArrayBase
+    class LimitsArray : PdfArrayBases.PdfArrayBase
     {
-        internal static Range2 CreateFromPOS(NodeModel.SequenceNode array)
+        internal static LimitsArray CreateFromPOS(NodeModel.SequenceNode array)
         {
             // Attach once, so the same array always maps back to this wrapper.
-            if (array.GetAnnotation() == null) array.SetAnnotation(new Range2(array));
-            return (Range2)array.GetAnnotation();
+            if (array.GetAnnotation() == null) array.SetAnnotation(new LimitsArray(array));
+            return (LimitsArray)array.GetAnnotation();
         }
 
-        public static Range2 Create
+        public static LimitsArray Create
             (App.Text.TextBinding lower, App.Text.TextBinding upper)
         {
             var array = new NodeModel.SequenceNode();
@@ -26,7 +26,7 @@ namespace Ranges
             return CreateFromPOS(array);
         }
 
-        private Range2(NodeModel.SequenceNode array)
+        private LimitsArray(NodeModel.SequenceNode array)
             : base()
         {
             InitializeFrom(array);
