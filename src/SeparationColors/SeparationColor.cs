@@ -223,7 +223,7 @@ namespace LabColors
         {
             Pdf.Lab.LabColorSpace calibrated = (Pdf.Lab.LabColorSpace)colorSpaceValue.GetSource();
             PdfArrayBases.PdfArrayBase whitePoint = calibrated.WhitePoint;
-            Pdf.RangeValues.RangeValues2 range = calibrated.Range;
+            Pdf.RangeValues.LabRangeArray range = calibrated.Range;
             double[] values = new double[3];
             values[0] = Lightness;
             values[1] = ChromaA;

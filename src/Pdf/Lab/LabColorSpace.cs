@@ -35,7 +35,7 @@ namespace Pdf.Lab
         /// <summary>
         /// Unlike WhitePoint, the getter does not check element 1 for null before reading from it.
         /// </summary>
-        public RangeValues2 Range
+        public LabRangeArray Range
         {
             get
             {
@@ -43,7 +43,7 @@ namespace Pdf.Lab
                 SequenceNode array = dict.GetArray(CacheKey.Range);
 
                 if (array != null)
-                    return RangeValues2.CreateFromPOS(array);
+                    return LabRangeArray.CreateFromPOS(array);
                 return null;
             }
             set

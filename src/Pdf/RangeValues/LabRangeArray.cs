@@ -4,22 +4,22 @@ using NodeModel;
 
 namespace Pdf.RangeValues
 {
-    internal class RangeValues2 : PdfArrayBase
+    internal class LabRangeArray : PdfArrayBase
     {
         /// <summary>
         /// Returns the wrapper cached on the node, creating it on first call.
         /// </summary>
-        internal static RangeValues2 CreateFromPOS(SequenceNode array)
+        internal static LabRangeArray CreateFromPOS(SequenceNode array)
         {
             if (array.GetAnnotation() == null)
-                array.SetAnnotation(new RangeValues2(array));
-            return (RangeValues2)(object)array.GetAnnotation();
+                array.SetAnnotation(new LabRangeArray(array));
+            return (LabRangeArray)(object)array.GetAnnotation();
         }
 
         /// <summary>
         /// The node is handed to the base constructor instead of being set afterwards.
         /// </summary>
-        private RangeValues2(SequenceNode array) : base(array)
+        private LabRangeArray(SequenceNode array) : base(array)
         {
         }
     }
