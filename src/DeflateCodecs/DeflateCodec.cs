@@ -29,7 +29,7 @@ namespace DeflateCodecs
             {
                 // Parameters are applied after inflating, because they describe the uncompressed
                 // data.
-                data = StreamFilters2.Decode(data, parameters);
+                data = Predictor.Decode(data, parameters);
             }
             return data;
         }
@@ -41,7 +41,7 @@ namespace DeflateCodecs
             {
                 // Encoding mirrors decoding in reverse: parameters are applied first, then the
                 // result is compressed.
-                data = StreamFilters2.Encode(data, parameters);
+                data = Predictor.Encode(data, parameters);
             }
             ByteBuffer memoryStream = new ByteBuffer(65536);
             // The stream is kept in a field so that Dispose can release it; each call to Encode

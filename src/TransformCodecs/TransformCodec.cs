@@ -22,7 +22,7 @@ namespace TransformCodecs
             ChunkedByteArray data = new Compression.LzwDecoding.LzwDecoder().Decode(bytes);
             if (parameters != null)
             {
-                data = StreamFilters2.Decode(data, parameters);
+                data = Predictor.Decode(data, parameters);
             }
             return data;
         }
@@ -34,7 +34,7 @@ namespace TransformCodecs
             ChunkedByteArray data = new ChunkedByteArray(bytes);
             if (parameters != null)
             {
-                data = StreamFilters2.Encode(data, parameters);
+                data = Predictor.Encode(data, parameters);
             }
             return new Compression.LzwEncoding.LzwEncoder().Encode(data);
         }

@@ -46,7 +46,7 @@ public class StreamTests
     public void PngRowsAreDecodedByTheFilterTypeEachRowNames()
     {
         var encoded = new byte[] { 1, 10, 10, 10, 2, 1, 2, 3, 3, 0, 248, 242, 4, 195, 156, 206 };
-        var decoded = StreamFilters2.Decode(Chunks.Of(encoded), PredictorParameters(15, 3));
+        var decoded = Predictor.Decode(Chunks.Of(encoded), PredictorParameters(15, 3));
         Assert.Equal(new byte[] { 10, 20, 30, 11, 22, 33, 5, 5, 5, 200, 100, 50 }, Chunks.Bytes(decoded));
     }
 }

@@ -4,7 +4,7 @@ namespace PdfFilters
     using App.Caching2;
     using Crypto.Core;
 
-    internal partial class StreamFilters2
+    internal partial class Predictor
     {
         /// <summary>
         /// Selects the reverse of the row predictor named by the Predictor entry of decodeParms. A
