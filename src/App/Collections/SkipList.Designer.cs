@@ -10,26 +10,26 @@ namespace App.Collections
 	internal partial class SkipList<TKey, TValue> : SkipListBase<TKey, TValue>, IDictionary<TKey, TValue>, SortedMaps.ISortedMap<TKey, TValue>
 		where TKey : IComparable<TKey>
 	{
-		private class Node2<TNodeKey, TNodeValue>
+		private class SkipListNode<TNodeKey, TNodeValue>
 			where TNodeKey : IComparable<TNodeKey>
 		{
 			public readonly TNodeKey Key;
 			public TNodeValue Value;
 			public bool IsHead;
 
-			public Node2<TNodeKey, TNodeValue> Backward;
-			public Node2<TNodeKey, TNodeValue> Forward;
-			public Node2<TNodeKey, TNodeValue> Up;
-			public Node2<TNodeKey, TNodeValue> Down;
+			public SkipListNode<TNodeKey, TNodeValue> Backward;
+			public SkipListNode<TNodeKey, TNodeValue> Forward;
+			public SkipListNode<TNodeKey, TNodeValue> Up;
+			public SkipListNode<TNodeKey, TNodeValue> Down;
 
-			private Node2()
+			private SkipListNode()
 			{
-				Node2<TNodeKey, TNodeValue> empty = null;
+				SkipListNode<TNodeKey, TNodeValue> empty = null;
 				this.Down = null;
 				this.Backward = this.Forward = this.Up = empty;
 			}
 
-			public Node2(TNodeKey key, TNodeValue
+			public SkipListNode(TNodeKey key, TNodeValue
 				value)
 				: this()
 			{
@@ -38,16 +38,16 @@ namespace App.Collections
 				this.IsHead = false;
 			}
 
-			internal static Node2<TNodeKey, TNodeValue> CreateHead()
+			internal static SkipListNode<TNodeKey, TNodeValue> CreateHead()
 			{
-				return new Node2<TNodeKey, TNodeValue>
+				return new SkipListNode<TNodeKey, TNodeValue>
 				{
 					IsHead = true
 				};
 			}
 		}
-		private Node2<TKey, TValue>[] heads;
-		private Node2<TKey, TValue>[] tails;
+		private SkipListNode<TKey, TValue>[] heads;
+		private SkipListNode<TKey, TValue>[] tails;
 		private readonly Int32 maxLevel;
 		private Int32 currentLevel;
 		private readonly Double probability;
@@ -70,12 +70,12 @@ namespace App.Collections
 		{
 			lock (this)
 			{
-				this.heads = new Node2<TKey, TValue>[this.maxLevel + 1];
-				this.tails = new Node2<TKey, TValue>[this.maxLevel + 1];
+				this.heads = new SkipListNode<TKey, TValue>[this.maxLevel + 1];
+				this.tails = new SkipListNode<TKey, TValue>[this.maxLevel + 1];
 				for (int level = 0; level <= this.maxLevel; ++level)
 				{
-					this.heads[level] = Node2<TKey, TValue>.CreateHead();
-					this.tails[level] = Node2<TKey, TValue>.CreateHead();
+					this.heads[level] = SkipListNode<TKey, TValue>.CreateHead();
+					this.tails[level] = SkipListNode<TKey, TValue>.CreateHead();
 				}
 
 				for (int level = 0; level <= this.maxLevel; ++level)
@@ -101,10 +101,10 @@ namespace App.Collections
 		{
 			lock (this)
 			{
-				Node2<TKey, TValue>[] predecessors = new Node2<TKey, TValue>[this.maxLevel + 1];
+				SkipListNode<TKey, TValue>[] predecessors = new SkipListNode<TKey, TValue>[this.maxLevel + 1];
 				var node = this.heads[this.currentLevel];
-				Node2<TKey, TValue>[] successors;
-				Node2<TKey, TValue> tailNode;
+				SkipListNode<TKey, TValue>[] successors;
+				SkipListNode<TKey, TValue> tailNode;
 				Int32 level;
 				TKey existingKey;
 				for (level = this.currentLevel; level >= 0; --level)
@@ -132,7 +132,7 @@ namespace App.Collections
 					predecessors[level] = node;
 				}
 
-				successors = new Node2<TKey, TValue>[this.maxLevel + 1];
+				successors = new SkipListNode<TKey, TValue>[this.maxLevel + 1];
 				tailNode = this.tails[this.currentLevel];
 				Int32 backLevel;
 				for (backLevel = this.currentLevel; backLevel >= 0; --backLevel)
@@ -194,11 +194,11 @@ namespace App.Collections
 					this.currentLevel = newLevel;
 				}
 
-				Node2<TKey, TValue> newNode = null;
+				SkipListNode<TKey, TValue> newNode = null;
 				for (Int32 l = 0; l <= newLevel; l++)
 				{
 					var below = newNode;
-					newNode = new Node2<TKey, TValue>(key,
+					newNode = new SkipListNode<TKey, TValue>(key,
 						value) { Forward = predecessors[l].Forward, Backward = successors[l].Backward };
 					predecessors[l].Forward = newNode;
 					successors[l].Backward = newNode;
@@ -233,7 +233,7 @@ namespace App.Collections
 		{
 			lock (this)
 			{
-				Node2<TKey, TValue> node = this.FindForward(key, true);
+				SkipListNode<TKey, TValue> node = this.FindForward(key, true);
 				if (node == null)
 				{
 					return false;
@@ -268,7 +268,7 @@ namespace App.Collections
 			}
 		}
 
-		private Node2<TKey, TValue> FindForward(IComparable<TKey> key,
+		private SkipListNode<TKey, TValue> FindForward(IComparable<TKey> key,
 			Boolean stopAtEqual)
 		{
 			lock (this)
@@ -296,7 +296,7 @@ namespace App.Collections
 			}
 		}
 
-		private Node2<TKey, TValue> FindBackward(
+		private SkipListNode<TKey, TValue> FindBackward(
 			IComparable<TKey> key,
 			Boolean stopAtEqual)
 		{
@@ -325,8 +325,8 @@ namespace App.Collections
 			}
 		}
 
-		private Node2<TKey, TValue>
-			NextNode(Node2<TKey, TValue> node)
+		private SkipListNode<TKey, TValue>
+			NextNode(SkipListNode<TKey, TValue> node)
 		{
 			lock (this)
 			{
@@ -339,8 +339,8 @@ namespace App.Collections
 			}
 		}
 
-		private Node2<TKey, TValue> PreviousNode(
-			Node2<TKey, TValue> node)
+		private SkipListNode<TKey, TValue> PreviousNode(
+			SkipListNode<TKey, TValue> node)
 		{
 			lock (this)
 			{
@@ -353,7 +353,7 @@ namespace App.Collections
 			}
 		}
 
-		private IEnumerable<Node2<TKey, TValue>> EnumerateNodes()
+		private IEnumerable<SkipListNode<TKey, TValue>> EnumerateNodes()
 		{
 			var node = this.heads[0];
 			if (node.Down != null)
@@ -438,7 +438,7 @@ namespace App.Collections
 			}
 		}
 
-		private Node2<TKey, TValue> FindExact(IComparable<TKey> key)
+		private SkipListNode<TKey, TValue> FindExact(IComparable<TKey> key)
 		{
 			var node = this.FindForward(key, true);
 			return node != null && key.CompareTo(node.Key) == 0 ? node : null;

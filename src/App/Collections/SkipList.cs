@@ -54,7 +54,7 @@ namespace App.Collections
 		public KeyValuePair<TKey, TValue>
 			FindNext(IComparable<TKey> key, Boolean stopAtEqual)
 		{
-			Node2<TKey, TValue> node = this.FindForward(key, stopAtEqual);
+			SkipListNode<TKey, TValue> node = this.FindForward(key, stopAtEqual);
 			if (node != null)
 			{
 				return new KeyValuePair<TKey, TValue>(node.Key, node.Value);
@@ -68,7 +68,7 @@ namespace App.Collections
 		public KeyValuePair<TKey, TValue>
 			FindPrev(IComparable<TKey> key, Boolean stopAtEqual)
 		{
-			Node2<TKey, TValue> node = this.FindBackward(key, stopAtEqual);
+			SkipListNode<TKey, TValue> node = this.FindBackward(key, stopAtEqual);
 			if (node != null)
 			{
 				return new KeyValuePair<TKey, TValue>(node.Key, node.Value);
