@@ -39,7 +39,7 @@ namespace PropertyCaching
 		/// Returns null both when the section dictionary is absent and when the key is missing; it
 		/// never creates anything.
 		/// </summary>
-		public Pdf.GraphicsState.GraphicsState2 GetSection(App.Caching2.CacheKey key)
+		public Pdf.GraphicsState.ExtGStateDictionary GetSection(App.Caching2.CacheKey key)
 		{
 			ObjectTree.TreeNode dict = GetRootRecord().GetNode(App.Caching2.CacheKey.ExtGState);
 			if (dict == null)
@@ -49,7 +49,7 @@ namespace PropertyCaching
 			ObjectTree.TreeNode o = dict.GetNode(key);
 			if (o != null)
 			{
-				return Pdf.GraphicsState.GraphicsState2.CreateFromPOS(o);
+				return Pdf.GraphicsState.ExtGStateDictionary.CreateFromPOS(o);
 			}
 			return null;
 		}
@@ -58,7 +58,7 @@ namespace PropertyCaching
 		/// Creates the section dictionary on first use, so a Set on an empty cache works without a
 		/// prior setup step.
 		/// </summary>
-		public void SetSection(App.Caching2.CacheKey key, Pdf.GraphicsState.GraphicsState2 value)
+		public void SetSection(App.Caching2.CacheKey key, Pdf.GraphicsState.ExtGStateDictionary value)
 		{
 			ObjectTree.TreeNode dict = GetRootRecord().GetNode(App.Caching2.CacheKey.ExtGState);
 			if (dict == null)

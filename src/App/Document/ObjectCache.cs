@@ -16,7 +16,7 @@ using PdfStructureBase;
 using PropertyCaching;
 using ShapeBounds;
 using Wrappers;
-using SectionState = Pdf.GraphicsState.GraphicsState2;
+using SectionState = Pdf.GraphicsState.ExtGStateDictionary;
 
 namespace App.Document
 {

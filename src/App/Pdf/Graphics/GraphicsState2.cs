@@ -43,13 +43,13 @@ namespace App.Pdf.Graphics
 
 		private ResourceWrapper transferFunction;
 
-		private global::Pdf.GraphicsState.GraphicsState2 dictionary;
+		private global::Pdf.GraphicsState.ExtGStateDictionary dictionary;
 
 		/// <summary>
 		/// Wraps an existing dictionary without copying it, so every setter writes straight into
 		/// that dictionary.
 		/// </summary>
-		internal GraphicsState2(global::Pdf.GraphicsState.GraphicsState2 dictionary)
+		internal GraphicsState2(global::Pdf.GraphicsState.ExtGStateDictionary dictionary)
 		{
 			this.dictionary = dictionary;
 		}
@@ -58,15 +58,15 @@ namespace App.Pdf.Graphics
 		{
 			// Starts from an empty dictionary, so every getter returns null until its value is
 			// set.
-			dictionary = global::Pdf.GraphicsState.GraphicsState2.CreateEmpty();
+			dictionary = global::Pdf.GraphicsState.ExtGStateDictionary.CreateEmpty();
 		}
 
-		public global::Pdf.GraphicsState.GraphicsState2 GetDictionary()
+		public global::Pdf.GraphicsState.ExtGStateDictionary GetDictionary()
 		{
 			return dictionary;
 		}
 
-		private void SetDictionary(global::Pdf.GraphicsState.GraphicsState2 value)
+		private void SetDictionary(global::Pdf.GraphicsState.ExtGStateDictionary value)
 		{
 			dictionary = value;
 		}

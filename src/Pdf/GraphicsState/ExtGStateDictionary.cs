@@ -24,28 +24,28 @@ namespace Pdf.GraphicsState
     /// its entry is absent, and every setter passing null clears the entry by handing null to
     /// SetChild.
     /// </summary>
-    internal class GraphicsState2 : DictionaryBases.DictionaryBase
+    internal class ExtGStateDictionary : DictionaryBases.DictionaryBase
     {
         /// <summary>
         /// The wrapper is cached as the node's annotation, so repeated calls on the same node
         /// return the same instance. Any state kept on the wrapper is therefore shared by all
         /// callers, and the cast assumes no other wrapper type was annotated on this node first.
         /// </summary>
-        internal static GraphicsState2 CreateFromPOS(TreeNode dict)
+        internal static ExtGStateDictionary CreateFromPOS(TreeNode dict)
         {
             if (dict.GetAnnotation() == null)
             {
-                dict.SetAnnotation(new GraphicsState2(dict));
+                dict.SetAnnotation(new ExtGStateDictionary(dict));
             }
 
-            return (GraphicsState2)dict.GetAnnotation();
+            return (ExtGStateDictionary)dict.GetAnnotation();
         }
 
         /// <summary>
         /// Builds a fresh, unattached node and wraps it through the cached path, so the empty state
         /// is registered as that node's annotation like any other.
         /// </summary>
-        public static GraphicsState2 CreateEmpty()
+        public static ExtGStateDictionary CreateEmpty()
         {
             TreeNode dict = new TreeNode();
             return CreateFromPOS(dict);
@@ -55,7 +55,7 @@ namespace Pdf.GraphicsState
         /// Private so that wrappers are only made through CreateFromPOS, which keeps one wrapper
         /// per node.
         /// </summary>
-        GraphicsState2(TreeNode a)
+        ExtGStateDictionary(TreeNode a)
         {
             SetDictionary(a);
         }
