@@ -87,7 +87,7 @@ namespace PdfRenderer
         private Dictionary<BoundsAdapter,
             PdfName> shadingResource;
 
-        private Dictionary<GraphicsState2,
+        private Dictionary<ExtGState,
             PdfName> extGStateResources;
 
         private Dictionary<StructureElement,
@@ -128,7 +128,7 @@ namespace PdfRenderer
                 PdfName>();
             shadingPatternResources = new Dictionary<ParentScope,
                 PdfName>();
-            extGStateResources = new Dictionary<GraphicsState2,
+            extGStateResources = new Dictionary<ExtGState,
                 PdfName>();
             markedContentResource = new Dictionary<StructureElement,
                 PdfName>();
@@ -1960,7 +1960,7 @@ namespace PdfRenderer
         private void AddTextExtGState(
             TextStyle a)
         {
-            var egst = new GraphicsState2();
+            var egst = new ExtGState();
             if (a.IsUnderlined() != gfxStack.Peek().GetIsSmoothed())
             {
                 egst.SetTextKnockout(a.IsUnderlined());
@@ -1973,7 +1973,7 @@ namespace PdfRenderer
         private void SetExtGStateOperationsHelper(
             ModelState a)
         {
-            var egst = new GraphicsState2();
+            var egst = new ExtGState();
             SetExtGStateOperationsHelper(egst, a);
         }
 
@@ -1983,7 +1983,7 @@ namespace PdfRenderer
         /// dictionary is referenced even when no field changed, so callers check for changes first.
         /// </summary>
         private void SetExtGStateOperationsHelper(
-            GraphicsState2 egst,
+            ExtGState egst,
             ModelState a)
         {
             SignalModel st = gfxStack.Peek();
@@ -2299,8 +2299,8 @@ namespace PdfRenderer
         /// Field-by-field equality for deduplicating graphics-state dictionaries. For the dash
         /// pattern, null is treated as equal only to null.
         /// </summary>
-        private static bool GraphicsStatesEqual(GraphicsState2 a,
-            GraphicsState2 b)
+        private static bool GraphicsStatesEqual(ExtGState a,
+            ExtGState b)
         {
             if (a.GetTextKnockout() != b.GetTextKnockout())
             {

@@ -30,7 +30,7 @@ namespace App.Document
         private readonly Dictionary<CacheKey, PdfObjectBase> _fieldDictionary;
         private readonly Dictionary<CacheKey, ColorSpaceBase> _annotationDictionary;
         private readonly Dictionary<CacheKey, StructureElement> _structureDictionary;
-        private readonly Dictionary<CacheKey, GraphicsState2> _fontDictionary;
+        private readonly Dictionary<CacheKey, ExtGState> _fontDictionary;
         private readonly PropertyCache _document;
 
         /// <summary>
@@ -54,7 +54,7 @@ namespace App.Document
             _fieldDictionary = new Dictionary<CacheKey, PdfObjectBase>();
             _annotationDictionary = new Dictionary<CacheKey, ColorSpaceBase>();
             _structureDictionary = new Dictionary<CacheKey, StructureElement>();
-            _fontDictionary = new Dictionary<CacheKey, GraphicsState2>();
+            _fontDictionary = new Dictionary<CacheKey, ExtGState>();
             _document = document;
         }
 
@@ -67,7 +67,7 @@ namespace App.Document
             _fieldDictionary = new Dictionary<CacheKey, PdfObjectBase>();
             _annotationDictionary = new Dictionary<CacheKey, ColorSpaceBase>();
             _structureDictionary = new Dictionary<CacheKey, StructureElement>();
-            _fontDictionary = new Dictionary<CacheKey, GraphicsState2>();
+            _fontDictionary = new Dictionary<CacheKey, ExtGState>();
             _document = PropertyCache.CreateEmpty();
             GetDocument().AddItem(NameWrapper.FromKey(CacheKey.PDF));
             GetDocument().AddItem(NameWrapper.FromKey(CacheKey.Text));
@@ -104,7 +104,7 @@ namespace App.Document
             }
         }
 
-        public GraphicsState2 GetFont(CacheKey key)
+        public ExtGState GetFont(CacheKey key)
         {
             if (_fontDictionary.ContainsKey(key))
             {
@@ -117,7 +117,7 @@ namespace App.Document
                 {
                     return null;
                 }
-                GraphicsState2 font = new GraphicsState2(section);
+                ExtGState font = new ExtGState(section);
                 _fontDictionary.Add(key, font);
                 return font;
             }
@@ -146,7 +146,7 @@ namespace App.Document
         /// Setters write to the property cache first and then to the dictionary; Add throws on a
         /// key already cached, and by then the property cache has already been overwritten.
         /// </summary>
-        public void SetFont(CacheKey key, GraphicsState2 font)
+        public void SetFont(CacheKey key, ExtGState font)
         {
             GetDocument().SetSection(key, font.GetDictionary());
             _fontDictionary.Add(key, font);

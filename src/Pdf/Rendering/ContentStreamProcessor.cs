@@ -296,7 +296,7 @@ namespace Pdf.Rendering
         /// </summary>
         public virtual void SetRenderingIntent(PdfName name)
         {
-            GraphicsState2 state = Resources.GetFont(name.Symbol);
+            ExtGState state = Resources.GetFont(name.Symbol);
             if (state.GetAlphaIsShape().HasValue)
             {
                 Renderer.SetOverprintStroke(state.GetAlphaIsShape().Value);

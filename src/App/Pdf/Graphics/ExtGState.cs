@@ -25,7 +25,7 @@ namespace App.Pdf.Graphics
 	/// passing null to a setter removes the entry. Object-valued entries are wrapped lazily and the
 	/// wrapper is cached in a field.
 	/// </summary>
-	internal class GraphicsState2
+	internal class ExtGState
 	{
 		private FunctionHolder dashPattern;
 
@@ -49,12 +49,12 @@ namespace App.Pdf.Graphics
 		/// Wraps an existing dictionary without copying it, so every setter writes straight into
 		/// that dictionary.
 		/// </summary>
-		internal GraphicsState2(global::Pdf.GraphicsState.ExtGStateDictionary dictionary)
+		internal ExtGState(global::Pdf.GraphicsState.ExtGStateDictionary dictionary)
 		{
 			this.dictionary = dictionary;
 		}
 
-		public GraphicsState2()
+		public ExtGState()
 		{
 			// Starts from an empty dictionary, so every getter returns null until its value is
 			// set.
