@@ -32,7 +32,7 @@ namespace IssueFactoryNs
 
         public static IIndexedSequence CreateHttp(HttpClient httpClient)
         {
-            return new PdfCheckRegistry2(httpClient);
+            return new FieldRoleAndLinkCheckSet(httpClient);
         }
 
         /// <summary>

@@ -8,12 +8,12 @@ namespace PdfCheckRegistry
     /// <summary>
     /// Groups the field role check with the link reachability check under one identifier.
     /// </summary>
-    internal class PdfCheckRegistry2 : AggregateCheck
+    internal class FieldRoleAndLinkCheckSet : AggregateCheck
     {
         /// <summary>
         /// The HTTP client is handed to the link check, which owns how it is used.
         /// </summary>
-        public PdfCheckRegistry2(HttpClient a)
+        public FieldRoleAndLinkCheckSet(HttpClient a)
         {
             Add2(new FormFieldRoleCheck());
             Add2(new LinkReachabilityCheck(a));
