@@ -36,9 +36,9 @@ namespace PaddedPageElements
                     Type = Naming.NameWrapper.FromKey(App.Caching2.CacheKey.XYZ)
                 };
             // Each null argument leaves its slot empty, so the matching getter returns null.
-            iff.SetPaddingTop(b == null ? null : Numbers.NumberNode.FromDouble(b.Value));
-            iff.SetPaddingRight(c == null ? null : Numbers.NumberNode.FromDouble(c.Value));
-            iff.SetPaddingBottom(d == null ? null : Numbers.NumberNode.FromDouble(d.Value));
+            iff.SetLeft(b == null ? null : Numbers.NumberNode.FromDouble(b.Value));
+            iff.SetTop(c == null ? null : Numbers.NumberNode.FromDouble(c.Value));
+            iff.SetZoom(d == null ? null : Numbers.NumberNode.FromDouble(d.Value));
 
             
             return iff;
@@ -53,7 +53,7 @@ namespace PaddedPageElements
         /// <summary>
         /// Getters return null for an empty slot, and setters given null clear the slot.
         /// </summary>
-        public Numbers.NumberNode GetPaddingTop()
+        public Numbers.NumberNode GetLeft()
         {
             Tree.Numerics.NumericNode item = 
                 AsChildList().GetNumberChild(2);
@@ -65,13 +65,13 @@ namespace PaddedPageElements
             return null;
         }
         
-        public void SetPaddingTop(Numbers.NumberNode a)
+        public void SetLeft(Numbers.NumberNode a)
         {
             AsChildList()
                     .SetChild(2, a == null ? null : a.GetDictionary());
         }
 
-        public Numbers.NumberNode GetPaddingRight()
+        public Numbers.NumberNode GetTop()
         {
             Tree.Numerics.NumericNode item = 
                 AsChildList().GetNumberChild(3);
@@ -83,13 +83,13 @@ namespace PaddedPageElements
             return null;
         }
         
-        public void SetPaddingRight(Numbers.NumberNode a)
+        public void SetTop(Numbers.NumberNode a)
         {
             AsChildList()
                     .SetChild(3, a == null ? null : a.GetDictionary());
         }
 
-        public Numbers.NumberNode GetPaddingBottom()
+        public Numbers.NumberNode GetZoom()
         {
             Tree.Numerics.NumericNode item = 
                 AsChildList().GetNumberChild(4);
@@ -101,7 +101,7 @@ namespace PaddedPageElements
             return null;
         }
         
-        public void SetPaddingBottom(Numbers.NumberNode a)
+        public void SetZoom(Numbers.NumberNode a)
         {
             AsChildList()
                     .SetChild(4, a == null ? null : a.GetDictionary());

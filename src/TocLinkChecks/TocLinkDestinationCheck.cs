@@ -130,7 +130,7 @@ namespace TocLinkChecks
                     switch (destinationFoundInPdf.GetSource())
                     {
                         case PaddedElement paddedElement:
-                            linkTargetProps = (paddedElement.GetPaddingRight().Number.GetDoubleValue(), ((PdfPage)paddedElement.Page.GetTag()).Index);
+                            linkTargetProps = (paddedElement.GetTop().Number.GetDoubleValue(), ((PdfPage)paddedElement.Page.GetTag()).Index);
                             break;
                         case ThresholdElement thresholdElement:
                             linkTargetProps = (thresholdElement.ReadThresholdValue().Number.GetDoubleValue(), ((PdfPage)thresholdElement.Page.GetTag()).Index);

@@ -135,7 +135,7 @@ internal class NoteReferringLinkCheck : CheckVisitors.PdfCheckBase
             switch( destinationObject )
             {
                 case PaddedElement paddedElement:
-                    (top, left, page) = (paddedElement.GetPaddingRight().Number.GetDoubleValue(), paddedElement.GetPaddingTop().Number.GetDoubleValue(), paddedElement.Page);
+                    (top, left, page) = (paddedElement.GetTop().Number.GetDoubleValue(), paddedElement.GetLeft().Number.GetDoubleValue(), paddedElement.Page);
                     break;
                 case ThresholdElement thresholdElement:
                     (top, left, page) = (thresholdElement.ReadThresholdValue().Number.GetDoubleValue(), 0, thresholdElement.Page);
