@@ -30,7 +30,7 @@ namespace BoxedPageElements
         public static  BoxElement Create(PdfPages.PageObject a, double? b, double? c, double? d, double? e)
         {
 
-            // Six slots: indices 2 to 5 hold left, top, right and bottom, which leaves 0 and 1 for
+            // Six slots: indices 2 to 5 hold left, bottom, right and top, which leaves 0 and 1 for
             // what the base class sets.
             BoxElement size =
                 new BoxElement(new NodeModel.SequenceNode(6))
@@ -41,9 +41,9 @@ namespace BoxedPageElements
             // A null argument leaves that slot empty, so the getter returns null instead of a
             // number.
             size.SetLeft(b == null ? null : Numbers.NumberNode.FromDouble(b.Value));
-            size.SetTop(c == null ? null : Numbers.NumberNode.FromDouble(c.Value));
+            size.SetBottom(c == null ? null : Numbers.NumberNode.FromDouble(c.Value));
             size.SetRight(d == null ? null : Numbers.NumberNode.FromDouble(d.Value));
-            size.SetBottom(e == null ? null : Numbers.NumberNode.FromDouble(e.Value));
+            size.SetTop(e == null ? null : Numbers.NumberNode.FromDouble(e.Value));
 
             
             return size;
@@ -57,8 +57,8 @@ namespace BoxedPageElements
 
 
         /// <summary>
-        /// Each getter returns null when its slot is empty; index 2 is left, 3 top, 4 right, 5
-        /// bottom.
+        /// Each getter returns null when its slot is empty; index 2 is left, 3 bottom, 4 right, 5
+        /// top.
         /// </summary>
         public Numbers.NumberNode GetLeft()
         {
@@ -81,7 +81,7 @@ namespace BoxedPageElements
                     .SetChild(2, a == null ? null : a.GetDictionary());
         }
 
-        public Numbers.NumberNode GetTop()
+        public Numbers.NumberNode GetBottom()
         {
             Tree.Numerics.NumericNode item = 
                 AsChildList().GetNumberChild(3);
@@ -93,7 +93,7 @@ namespace BoxedPageElements
             return null;
         }
         
-        public void SetTop(Numbers.NumberNode a)
+        public void SetBottom(Numbers.NumberNode a)
         {
             AsChildList()
                     .SetChild(3, a == null ? null : a.GetDictionary());
@@ -117,7 +117,7 @@ namespace BoxedPageElements
                     .SetChild(4, a == null ? null : a.GetDictionary());
         }
 
-        public Numbers.NumberNode GetBottom()
+        public Numbers.NumberNode GetTop()
         {
             Tree.Numerics.NumericNode item = 
                 AsChildList().GetNumberChild(5);
@@ -129,7 +129,7 @@ namespace BoxedPageElements
             return null;
         }
         
-        public void SetBottom(Numbers.NumberNode a)
+        public void SetTop(Numbers.NumberNode a)
         {
             AsChildList()
                     .SetChild(5, a == null ? null : a.GetDictionary());

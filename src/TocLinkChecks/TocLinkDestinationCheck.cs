@@ -136,7 +136,7 @@ namespace TocLinkChecks
                             linkTargetProps = (thresholdElement.ReadThresholdValue().Number.GetDoubleValue(), ((PdfPage)thresholdElement.Page.GetTag()).Index);
                             break;
                         case BoxElement boxElement:
-                            linkTargetProps = (boxElement.GetBottom().Number.GetDoubleValue(), ((PdfPage)boxElement.Page.GetTag()).Index);
+                            linkTargetProps = (boxElement.GetTop().Number.GetDoubleValue(), ((PdfPage)boxElement.Page.GetTag()).Index);
                             break;
                         case NumericElement numericElement:
                             linkTargetProps = (numericElement.ReadNumericValue().Number.GetDoubleValue(), ((PdfPage)numericElement.Page.GetTag()).Index);

@@ -141,7 +141,7 @@ internal class NoteReferringLinkCheck : CheckVisitors.PdfCheckBase
                     (top, left, page) = (thresholdElement.ReadThresholdValue().Number.GetDoubleValue(), 0, thresholdElement.Page);
                     break;
                 case BoxElement boxElement:
-                    (top, left, page) = (boxElement.GetBottom().Number.GetDoubleValue(), boxElement.GetLeft().Number.GetDoubleValue(), boxElement.Page);
+                    (top, left, page) = (boxElement.GetTop().Number.GetDoubleValue(), boxElement.GetLeft().Number.GetDoubleValue(), boxElement.Page);
                     break;
                 case NumericElement numericElement:
                     (top, left, page) = (numericElement.ReadNumericValue().Number.GetDoubleValue(), 0, numericElement.Page);
