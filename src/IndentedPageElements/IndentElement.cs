@@ -34,8 +34,8 @@ namespace IndentedPageElements
                 Page = a,
                 Type = Naming.NameWrapper.FromKey(App.Caching2.CacheKey.FitV)
             };
-            // A null indent leaves slot 2 empty, so GetIndent returns null.
-            fdf.SetIndent(b == null ? null : Numbers.NumberNode.FromDouble(b.Value));
+            // A null indent leaves slot 2 empty, so GetLeft returns null.
+            fdf.SetLeft(b == null ? null : Numbers.NumberNode.FromDouble(b.Value));
 
             return fdf;
         }
@@ -48,9 +48,9 @@ namespace IndentedPageElements
 
 
         /// <summary>
-        /// Returns null when slot 2 is empty; SetIndent with null clears it.
+        /// Returns null when slot 2 is empty; SetLeft with null clears it.
         /// </summary>
-        public Numbers.NumberNode GetIndent()
+        public Numbers.NumberNode GetLeft()
         {
             Tree.Numerics.NumericNode item = 
                 AsChildList().GetNumberChild(2);
@@ -62,7 +62,7 @@ namespace IndentedPageElements
             return null;
         }
         
-        public void SetIndent(Numbers.NumberNode a)
+        public void SetLeft(Numbers.NumberNode a)
         {
             AsChildList()
                     .SetChild(2, a == null ? null : a.GetDictionary());

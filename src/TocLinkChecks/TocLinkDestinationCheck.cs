@@ -133,13 +133,13 @@ namespace TocLinkChecks
                             linkTargetProps = (paddedElement.GetTop().Number.GetDoubleValue(), ((PdfPage)paddedElement.Page.GetTag()).Index);
                             break;
                         case ThresholdElement thresholdElement:
-                            linkTargetProps = (thresholdElement.ReadThresholdValue().Number.GetDoubleValue(), ((PdfPage)thresholdElement.Page.GetTag()).Index);
+                            linkTargetProps = (thresholdElement.GetTop().Number.GetDoubleValue(), ((PdfPage)thresholdElement.Page.GetTag()).Index);
                             break;
                         case BoxElement boxElement:
                             linkTargetProps = (boxElement.GetTop().Number.GetDoubleValue(), ((PdfPage)boxElement.Page.GetTag()).Index);
                             break;
                         case NumericElement numericElement:
-                            linkTargetProps = (numericElement.ReadNumericValue().Number.GetDoubleValue(), ((PdfPage)numericElement.Page.GetTag()).Index);
+                            linkTargetProps = (numericElement.GetTop().Number.GetDoubleValue(), ((PdfPage)numericElement.Page.GetTag()).Index);
                             break;
                         default:
                             // Page -1 matches no collected heading, so a destination of any other

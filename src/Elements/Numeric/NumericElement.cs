@@ -28,7 +28,7 @@ namespace Elements.Numeric {
 		/// </summary>
 		public static NumericElement CreateWithValue(PageObject a, double? b) {
 			NumericElement d = new NumericElement(new SequenceNode(3)){Page = a, Type = NameWrapper.FromKey(CacheKey.FitBH)};
-			d.SetNumericValue(!b.HasValue ? null : NumberNode.FromDouble((double)b.Value));
+			d.SetTop(!b.HasValue ? null : NumberNode.FromDouble((double)b.Value));
 			NumericElement c = d;
 			return c;
 		}
@@ -39,7 +39,7 @@ namespace Elements.Numeric {
 		}
 
 		[SpecialName]
-		public NumberNode ReadNumericValue() {
+		public NumberNode GetTop() {
 			// Missing or non-numeric index 2 reads as null.
 			NumericNode a = AsChildList().GetNumberChild(2);
 			if (!(a == null)) {
@@ -49,7 +49,7 @@ namespace Elements.Numeric {
 		}
 
 		[SpecialName]
-		public void SetNumericValue(NumberNode a) {
+		public void SetTop(NumberNode a) {
 			AsChildList().SetChild(2, a?.GetDictionary());
 		}
 	}

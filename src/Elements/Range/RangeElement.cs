@@ -28,7 +28,7 @@ namespace Elements.Range {
 		/// </summary>
 		public static RangeElement CreateWithRange(PageObject a, double? b) {
 			RangeElement d = new RangeElement(new SequenceNode(3)){Page = a, Type = NameWrapper.FromKey(CacheKey.FitBV)};
-			d.SetRangeValue(!b.HasValue ? null : NumberNode.FromDouble((double)b.Value));
+			d.SetLeft(!b.HasValue ? null : NumberNode.FromDouble((double)b.Value));
 			RangeElement c = d;
 			return c;
 		}
@@ -39,7 +39,7 @@ namespace Elements.Range {
 		}
 
 		[SpecialName]
-		public NumberNode ReadRangeValue() {
+		public NumberNode GetLeft() {
 			// Missing or non-numeric index 2 reads as null.
 			NumericNode a = AsChildList().GetNumberChild(2);
 			if (!(a == null)) {
@@ -49,7 +49,7 @@ namespace Elements.Range {
 		}
 
 		[SpecialName]
-		public void SetRangeValue(NumberNode a) {
+		public void SetLeft(NumberNode a) {
 			AsChildList().SetChild(2, a?.GetDictionary());
 		}
 	}

@@ -28,7 +28,7 @@ namespace Elements.Threshold {
 		/// </summary>
 		public static ThresholdElement CreateWithThreshold(PageObject a, double? b) {
 			ThresholdElement d = new ThresholdElement(new SequenceNode(3)){Page = a, Type = NameWrapper.FromKey(CacheKey.FitH)};
-			d.SetThresholdValue(!b.HasValue ? null : NumberNode.FromDouble((double)b.Value));
+			d.SetTop(!b.HasValue ? null : NumberNode.FromDouble((double)b.Value));
 			ThresholdElement c = d;
 			return c;
 		}
@@ -39,7 +39,7 @@ namespace Elements.Threshold {
 		}
 
 		[SpecialName]
-		public NumberNode ReadThresholdValue() {
+		public NumberNode GetTop() {
 			// Missing or non-numeric index 2 reads as null.
 			NumericNode a = AsChildList().GetNumberChild(2);
 			if (!(a == null)) {
@@ -49,7 +49,7 @@ namespace Elements.Threshold {
 		}
 
 		[SpecialName]
-		public void SetThresholdValue(NumberNode a) {
+		public void SetTop(NumberNode a) {
 			AsChildList().SetChild(2, a?.GetDictionary());
 		}
 	}

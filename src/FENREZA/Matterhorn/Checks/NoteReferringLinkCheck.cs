@@ -138,13 +138,13 @@ internal class NoteReferringLinkCheck : CheckVisitors.PdfCheckBase
                     (top, left, page) = (paddedElement.GetTop().Number.GetDoubleValue(), paddedElement.GetLeft().Number.GetDoubleValue(), paddedElement.Page);
                     break;
                 case ThresholdElement thresholdElement:
-                    (top, left, page) = (thresholdElement.ReadThresholdValue().Number.GetDoubleValue(), 0, thresholdElement.Page);
+                    (top, left, page) = (thresholdElement.GetTop().Number.GetDoubleValue(), 0, thresholdElement.Page);
                     break;
                 case BoxElement boxElement:
                     (top, left, page) = (boxElement.GetTop().Number.GetDoubleValue(), boxElement.GetLeft().Number.GetDoubleValue(), boxElement.Page);
                     break;
                 case NumericElement numericElement:
-                    (top, left, page) = (numericElement.ReadNumericValue().Number.GetDoubleValue(), 0, numericElement.Page);
+                    (top, left, page) = (numericElement.GetTop().Number.GetDoubleValue(), 0, numericElement.Page);
                     break;
                 // int.MinValue marks an unknown destination kind and is rejected below.
                 default:
