@@ -49,7 +49,7 @@ namespace BoxedPageElements
             return size;
         }
 
-        public override bool IsFixed()
+        public override bool IsFitR()
         {
             return true;
         }

@@ -40,7 +40,7 @@ namespace IndentedPageElements
             return fdf;
         }
 
-        public override bool IsOptional()
+        public override bool IsFitV()
         {
             return true;
         }

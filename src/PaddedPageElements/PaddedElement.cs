@@ -44,7 +44,7 @@ namespace PaddedPageElements
             return iff;
         }
 
-        public override bool IsStart()
+        public override bool IsXyz()
         {
             return true;
         }

@@ -25,35 +25,35 @@ namespace Spatial
         /// </summary>
         public static Geometry7 Read(ParameterElement a)
         {
-            if (a.IsStart())
+            if (a.IsXyz())
             {
                 return Point3DGeometry.GetOrCreate((PaddedPageElements.PaddedElement) a);
             }
-            if (a.IsPage())
+            if (a.IsFit())
             {
                 return PointGeometry.GetOrCreate((Elements.Page.PageElement) a);
             }
-            if (a.IsThreshold())
+            if (a.IsFitH())
             {
                 return LineGeometry.GetOrCreate((Elements.Threshold.ThresholdElement) a);
             }
-            if (a.IsOptional())
+            if (a.IsFitV())
             {
                 return MultiLineGeometry.GetOrCreate((IndentedPageElements.IndentElement) a);
             }
-            if (a.IsFixed())
+            if (a.IsFitR())
             {
                 return Point4DGeometry.GetOrCreate((BoxedPageElements.BoxElement) a);
             }
-            if (a.IsItem())
+            if (a.IsFitB())
             {
                 return PolygonGeometry.GetOrCreate((Elements.Item.ItemElement) a);
             }
-            if (a.IsNumeric())
+            if (a.IsFitBH())
             {
                 return CurveGeometry.GetOrCreate((Elements.Numeric.NumericElement) a);
             }
-            if (a.IsRange())
+            if (a.IsFitBV())
             {
                 return CollectionGeometry.GetOrCreate((Elements.Range.RangeElement) a);
             }

@@ -26,7 +26,7 @@ namespace Elements.Item {
 		}
 
 		[SpecialName]
-		public override bool IsItem() {
+		public override bool IsFitB() {
 			return true;
 		}
 	}

@@ -34,7 +34,7 @@ namespace Elements.Numeric {
 		}
 
 		[SpecialName]
-		public override bool IsNumeric() {
+		public override bool IsFitBH() {
 			return true;
 		}
 

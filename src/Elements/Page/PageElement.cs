@@ -26,7 +26,7 @@ namespace Elements.Page {
 		}
 
 		[SpecialName]
-		public override bool IsPage() {
+		public override bool IsFit() {
 			return true;
 		}
 	}

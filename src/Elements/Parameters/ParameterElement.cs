@@ -98,42 +98,42 @@ namespace Elements.Parameters {
 		}
 
 		[SpecialName]
-		public virtual bool IsStart() {
+		public virtual bool IsXyz() {
 			return false;
 		}
 
 		[SpecialName]
-		public virtual bool IsPage() {
+		public virtual bool IsFit() {
 			return false;
 		}
 
 		[SpecialName]
-		public virtual bool IsThreshold() {
+		public virtual bool IsFitH() {
 			return false;
 		}
 
 		[SpecialName]
-		public virtual bool IsOptional() {
+		public virtual bool IsFitV() {
 			return false;
 		}
 
 		[SpecialName]
-		public virtual bool IsFixed() {
+		public virtual bool IsFitR() {
 			return false;
 		}
 
 		[SpecialName]
-		public virtual bool IsItem() {
+		public virtual bool IsFitB() {
 			return false;
 		}
 
 		[SpecialName]
-		public virtual bool IsNumeric() {
+		public virtual bool IsFitBH() {
 			return false;
 		}
 
 		[SpecialName]
-		public virtual bool IsRange() {
+		public virtual bool IsFitBV() {
 			return false;
 		}
 	}

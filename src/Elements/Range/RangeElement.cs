@@ -34,7 +34,7 @@ namespace Elements.Range {
 		}
 
 		[SpecialName]
-		public override bool IsRange() {
+		public override bool IsFitBV() {
 			return true;
 		}
 

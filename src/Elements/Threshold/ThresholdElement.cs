@@ -34,7 +34,7 @@ namespace Elements.Threshold {
 		}
 
 		[SpecialName]
-		public override bool IsThreshold() {
+		public override bool IsFitH() {
 			return true;
 		}
 
