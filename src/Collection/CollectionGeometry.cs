@@ -21,12 +21,12 @@ namespace Collection
         }
 
         /// <summary>
-        /// b is nullable and is handed to CreateWithRange as given. The result is the wrapper
+        /// b is nullable and is handed to Create as given. The result is the wrapper
         /// cached on the new element's tag.
         /// </summary>
         public static CollectionGeometry FromFeature(PdfPageTree.PdfPage a, double? b)
         {
-            Elements.Range.RangeElement item = Elements.Range.RangeElement.CreateWithRange(a.GetPageContent(), b);
+            Elements.Range.RangeElement item = Elements.Range.RangeElement.Create(a.GetPageContent(), b);
             item.SetTag(GetOrCreate(item));
             return (CollectionGeometry) item.GetTag();
         }

@@ -25,7 +25,7 @@ namespace Curve
         /// </summary>
         public static CurveGeometry FromFeature(PdfPageTree.PdfPage a, double? b)
         {
-            Elements.Numeric.NumericElement item = Elements.Numeric.NumericElement.CreateWithValue(a.GetPageContent(), b);
+            Elements.Numeric.NumericElement item = Elements.Numeric.NumericElement.Create(a.GetPageContent(), b);
             item.SetTag(GetOrCreate(item));
             return (CurveGeometry) item.GetTag();
         }

@@ -25,7 +25,7 @@ namespace Line
         /// </summary>
         public static LineGeometry FromFeature(PdfPageTree.PdfPage a, double? b)
         {
-            Elements.Threshold.ThresholdElement item = Elements.Threshold.ThresholdElement.CreateWithThreshold(a.GetPageContent(), b);
+            Elements.Threshold.ThresholdElement item = Elements.Threshold.ThresholdElement.Create(a.GetPageContent(), b);
             item.SetTag(GetOrCreate(item));
             return (LineGeometry) item.GetTag();
         }

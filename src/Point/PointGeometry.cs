@@ -25,7 +25,7 @@ namespace Point
         /// </summary>
         public static PointGeometry FromFeature(PdfPageTree.PdfPage a)
         {
-            Elements.Page.PageElement item = Elements.Page.PageElement.CreatePage(a.GetPageContent());
+            Elements.Page.PageElement item = Elements.Page.PageElement.Create(a.GetPageContent());
             item.SetTag(GetOrCreate(item));
             return (PointGeometry) item.GetTag();
         }

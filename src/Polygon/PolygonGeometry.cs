@@ -24,7 +24,7 @@ namespace Polygon
         /// </summary>
         public static PolygonGeometry FromFeature(PdfPageTree.PdfPage a)
         {
-            Elements.Item.ItemElement item = Elements.Item.ItemElement.CreateItem(a.GetPageContent());
+            Elements.Item.ItemElement item = Elements.Item.ItemElement.Create(a.GetPageContent());
             item.SetTag(GetOrCreate(item));
             return (PolygonGeometry) item.GetTag();
         }

@@ -20,7 +20,7 @@ namespace Elements.Item {
 		protected ItemElement(SequenceNode a) : base(a) {
 		}
 
-		public static ItemElement CreateItem(PageObject a) {
+		public static ItemElement Create(PageObject a) {
 			// Type is set from the item key so reading the node back dispatches to this class.
 			return new ItemElement(new SequenceNode(2)){Page = a, Type = NameWrapper.FromKey(CacheKey.FitB)};
 		}

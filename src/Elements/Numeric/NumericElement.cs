@@ -26,7 +26,7 @@ namespace Elements.Numeric {
 		/// A null value leaves index 2 empty; otherwise, for example, 2.5 is stored as a number
 		/// node.
 		/// </summary>
-		public static NumericElement CreateWithValue(PageObject a, double? b) {
+		public static NumericElement Create(PageObject a, double? b) {
 			NumericElement d = new NumericElement(new SequenceNode(3)){Page = a, Type = NameWrapper.FromKey(CacheKey.FitBH)};
 			d.SetTop(!b.HasValue ? null : NumberNode.FromDouble((double)b.Value));
 			NumericElement c = d;

@@ -20,7 +20,7 @@ namespace Elements.Page {
 		protected PageElement(SequenceNode a) : base(a) {
 		}
 
-		public static PageElement CreatePage(PageObject a) {
+		public static PageElement Create(PageObject a) {
 			// Type is set from the page key so reading the node back dispatches to this class.
 			return new PageElement(new SequenceNode(2)){Page = a, Type = NameWrapper.FromKey(CacheKey.Fit)};
 		}

@@ -26,7 +26,7 @@ namespace Elements.Range {
 		/// A null value leaves index 2 empty; otherwise, for example, 10 is stored as a number
 		/// node.
 		/// </summary>
-		public static RangeElement CreateWithRange(PageObject a, double? b) {
+		public static RangeElement Create(PageObject a, double? b) {
 			RangeElement d = new RangeElement(new SequenceNode(3)){Page = a, Type = NameWrapper.FromKey(CacheKey.FitBV)};
 			d.SetLeft(!b.HasValue ? null : NumberNode.FromDouble((double)b.Value));
 			RangeElement c = d;

@@ -26,7 +26,7 @@ namespace Elements.Threshold {
 		/// A null value leaves index 2 empty; otherwise, for example, 0.5 is stored as a number
 		/// node.
 		/// </summary>
-		public static ThresholdElement CreateWithThreshold(PageObject a, double? b) {
+		public static ThresholdElement Create(PageObject a, double? b) {
 			ThresholdElement d = new ThresholdElement(new SequenceNode(3)){Page = a, Type = NameWrapper.FromKey(CacheKey.FitH)};
 			d.SetTop(!b.HasValue ? null : NumberNode.FromDouble((double)b.Value));
 			ThresholdElement c = d;
