@@ -11,7 +11,7 @@ namespace Collection
         /// Caches the wrapper on the element's tag, so later lookups of the same element return the
         /// same instance.
         /// </summary>
-        public static CollectionGeometry GetOrCreate(Elements.Range.RangeElement a)
+        public static CollectionGeometry GetOrCreate(ExplicitDestinations.FitBVDestination a)
         {
             if (a.GetTag() == null)
             {
@@ -26,12 +26,12 @@ namespace Collection
         /// </summary>
         public static CollectionGeometry FromFeature(PdfPageTree.PdfPage a, double? b)
         {
-            Elements.Range.RangeElement item = Elements.Range.RangeElement.Create(a.GetPageContent(), b);
+            ExplicitDestinations.FitBVDestination item = ExplicitDestinations.FitBVDestination.Create(a.GetPageContent(), b);
             item.SetTag(GetOrCreate(item));
             return (CollectionGeometry) item.GetTag();
         }
 
-        private CollectionGeometry(Elements.Range.RangeElement a)
+        private CollectionGeometry(ExplicitDestinations.FitBVDestination a)
             : base(a)
         {
         }

@@ -10,7 +10,7 @@ namespace Curve
         /// Reuses the wrapper stored in the element's tag and creates one only when the tag is
         /// null.
         /// </summary>
-        public static CurveGeometry GetOrCreate(Elements.Numeric.NumericElement a)
+        public static CurveGeometry GetOrCreate(ExplicitDestinations.FitBHDestination a)
         {
             if (a.GetTag() == null)
             {
@@ -25,12 +25,12 @@ namespace Curve
         /// </summary>
         public static CurveGeometry FromFeature(PdfPageTree.PdfPage a, double? b)
         {
-            Elements.Numeric.NumericElement item = Elements.Numeric.NumericElement.Create(a.GetPageContent(), b);
+            ExplicitDestinations.FitBHDestination item = ExplicitDestinations.FitBHDestination.Create(a.GetPageContent(), b);
             item.SetTag(GetOrCreate(item));
             return (CurveGeometry) item.GetTag();
         }
 
-        private CurveGeometry(Elements.Numeric.NumericElement a)
+        private CurveGeometry(ExplicitDestinations.FitBHDestination a)
             : base(a)
         {
         }

@@ -1,6 +1,6 @@
 using App.Caching2;
 using DictionaryBases;
-using Elements.Parameters;
+using ExplicitDestinations;
 using NodeModel;
 
 namespace ElementDictionaries {
@@ -21,17 +21,17 @@ namespace ElementDictionaries {
 			GetRootRecord().SetAnnotation(this);
 		}
 
-		public static ElementDictionary CreateForElement(ParameterElement a) {
+		public static ElementDictionary CreateForElement(ExplicitDestination a) {
 			// Fresh node, so the constructor's annotation write succeeds before the element is
 			// set.
 			return new ElementDictionary(new ObjectTree.TreeNode()){Element = a};
 		}
 
-		public ParameterElement Element {
+		public ExplicitDestination Element {
 			get {
 				SequenceNode a = GetRootRecord().GetArray(CacheKey.D);
 				if (a != null) {
-					return ParameterElement.CreateFromPOS(a);
+					return ExplicitDestination.CreateFromPOS(a);
 				}
 				return null;
 			}

@@ -10,7 +10,7 @@ namespace Line
         /// At most one wrapper exists per threshold element, held in its tag. A tag of another type
         /// makes the cast throw.
         /// </summary>
-        public static LineGeometry GetOrCreate(Elements.Threshold.ThresholdElement a)
+        public static LineGeometry GetOrCreate(ExplicitDestinations.FitHDestination a)
         {
             if (a.GetTag() == null)
             {
@@ -25,12 +25,12 @@ namespace Line
         /// </summary>
         public static LineGeometry FromFeature(PdfPageTree.PdfPage a, double? b)
         {
-            Elements.Threshold.ThresholdElement item = Elements.Threshold.ThresholdElement.Create(a.GetPageContent(), b);
+            ExplicitDestinations.FitHDestination item = ExplicitDestinations.FitHDestination.Create(a.GetPageContent(), b);
             item.SetTag(GetOrCreate(item));
             return (LineGeometry) item.GetTag();
         }
 
-        private LineGeometry(Elements.Threshold.ThresholdElement a)
+        private LineGeometry(ExplicitDestinations.FitHDestination a)
             : base(a)
         {
         }

@@ -2,7 +2,7 @@ using Actions;
 using Annotations;
 using App.Caching2;
 using Elements.Base;
-using Elements.Parameters;
+using ExplicitDestinations;
 using NameObjects;
 using Naming;
 using PdfAnnotations;
@@ -96,7 +96,7 @@ namespace LinkAnnotations
                 if (element.IsList())
                 {
                     var arrayElement = element.AsList();
-                    return ParameterElement.CreateFromPOS(arrayElement);
+                    return ExplicitDestination.CreateFromPOS(arrayElement);
                 }
 
                 if (element.IsIndexed())

@@ -10,7 +10,7 @@ namespace MultiLine
         /// Stores the wrapper on the element's tag the first time, then keeps returning that same
         /// instance.
         /// </summary>
-        public static MultiLineGeometry GetOrCreate(IndentedPageElements.IndentElement a)
+        public static MultiLineGeometry GetOrCreate(ExplicitDestinations.FitVDestination a)
         {
             if (a.GetTag() == null)
             {
@@ -25,12 +25,12 @@ namespace MultiLine
         /// </summary>
         public static MultiLineGeometry FromFeature(PdfPageTree.PdfPage a, double? b)
         {
-            IndentedPageElements.IndentElement item = IndentedPageElements.IndentElement.Create(a.GetPageContent(), b);
+            ExplicitDestinations.FitVDestination item = ExplicitDestinations.FitVDestination.Create(a.GetPageContent(), b);
             item.SetTag(GetOrCreate(item));
             return (MultiLineGeometry) item.GetTag();
         }
 
-        private MultiLineGeometry(IndentedPageElements.IndentElement a)
+        private MultiLineGeometry(ExplicitDestinations.FitVDestination a)
             : base(a)
         {
         }

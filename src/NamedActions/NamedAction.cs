@@ -2,7 +2,7 @@ using System;
 using Actions;
 using App.Caching2;
 using Elements.Base;
-using Elements.Parameters;
+using ExplicitDestinations;
 using NameObjects;
 using Naming;
 using ObjectTree;
@@ -52,7 +52,7 @@ namespace NamedActions
         // Lists, names and strings are each wrapped as their own element type; other node kinds
         // give null.
         if (node.IsList())
-          return (ElementBase) ParameterElement.CreateFromPOS(node.AsList());
+          return (ElementBase) ExplicitDestination.CreateFromPOS(node.AsList());
         return node.IsIndexed() ? (ElementBase) NameObject.CreateFromPOS(node.AsIndexed()) : (node.IsSlot() ? (ElementBase) StringObject.CreateFromPOS(node.AsSlot()) : (ElementBase) null);
       }
       set => this.GetRootRecord().SetChild(CacheKey.D, value?.GetDictionary());

@@ -10,7 +10,7 @@ namespace Point
         /// The tag caches the wrapper, so repeated reads of one element return the same instance.
         /// If the tag holds some other type, the cast throws.
         /// </summary>
-        public static PointGeometry GetOrCreate(Elements.Page.PageElement a)
+        public static PointGeometry GetOrCreate(ExplicitDestinations.FitDestination a)
         {
             if (a.GetTag() == null)
             {
@@ -25,12 +25,12 @@ namespace Point
         /// </summary>
         public static PointGeometry FromFeature(PdfPageTree.PdfPage a)
         {
-            Elements.Page.PageElement item = Elements.Page.PageElement.Create(a.GetPageContent());
+            ExplicitDestinations.FitDestination item = ExplicitDestinations.FitDestination.Create(a.GetPageContent());
             item.SetTag(GetOrCreate(item));
             return (PointGeometry) item.GetTag();
         }
 
-        private PointGeometry(Elements.Page.PageElement a)
+        private PointGeometry(ExplicitDestinations.FitDestination a)
             : base(a)
         {
         }

@@ -9,7 +9,7 @@ namespace Point3D
         /// <summary>
         /// The wrapper is cached on the padded element's tag, so each element maps to one instance.
         /// </summary>
-        public static Point3DGeometry GetOrCreate(PaddedPageElements.PaddedElement a)
+        public static Point3DGeometry GetOrCreate(ExplicitDestinations.XyzDestination a)
         {
             if (a.GetTag() == null)
             {
@@ -23,12 +23,12 @@ namespace Point3D
         /// </summary>
         public static Point3DGeometry FromFeature(PdfPageTree.PdfPage a, double? b, double? c, double? d)
         {
-            PaddedPageElements.PaddedElement item = PaddedPageElements.PaddedElement.Create(a.GetPageContent(), b, c, d);
+            ExplicitDestinations.XyzDestination item = ExplicitDestinations.XyzDestination.Create(a.GetPageContent(), b, c, d);
             item.SetTag(GetOrCreate(item));
             return (Point3DGeometry) item.GetTag();
         }
 
-        private Point3DGeometry(PaddedPageElements.PaddedElement a)
+        private Point3DGeometry(ExplicitDestinations.XyzDestination a)
             : base(a)
         {
         }

@@ -10,7 +10,7 @@ namespace Point4D
         /// The wrapper is cached in the box element's tag, so every read of one element yields the
         /// same wrapper.
         /// </summary>
-        public static Point4DGeometry GetOrCreate(BoxedPageElements.BoxElement a)
+        public static Point4DGeometry GetOrCreate(ExplicitDestinations.FitRDestination a)
         {
             if (a.GetTag() == null)
             {
@@ -25,12 +25,12 @@ namespace Point4D
         /// </summary>
         public static Point4DGeometry FromFeature(PdfPageTree.PdfPage a, double? b, double? c, double? d, double? e)
         {
-            BoxedPageElements.BoxElement item = BoxedPageElements.BoxElement.Create(a.GetPageContent(), b, c, d, e);
+            ExplicitDestinations.FitRDestination item = ExplicitDestinations.FitRDestination.Create(a.GetPageContent(), b, c, d, e);
             item.SetTag(GetOrCreate(item));
             return (Point4DGeometry) item.GetTag();
         }
 
-        private Point4DGeometry(BoxedPageElements.BoxElement a)
+        private Point4DGeometry(ExplicitDestinations.FitRDestination a)
             : base(a)
         {
         }

@@ -9,7 +9,7 @@ namespace Polygon
         /// <summary>
         /// The element's tag holds the cached wrapper, so each element gets only one instance.
         /// </summary>
-        public static PolygonGeometry GetOrCreate(Elements.Item.ItemElement a)
+        public static PolygonGeometry GetOrCreate(ExplicitDestinations.FitBDestination a)
         {
             if (a.GetTag() == null)
             {
@@ -24,12 +24,12 @@ namespace Polygon
         /// </summary>
         public static PolygonGeometry FromFeature(PdfPageTree.PdfPage a)
         {
-            Elements.Item.ItemElement item = Elements.Item.ItemElement.Create(a.GetPageContent());
+            ExplicitDestinations.FitBDestination item = ExplicitDestinations.FitBDestination.Create(a.GetPageContent());
             item.SetTag(GetOrCreate(item));
             return (PolygonGeometry) item.GetTag();
         }
 
-        private PolygonGeometry(Elements.Item.ItemElement a)
+        private PolygonGeometry(ExplicitDestinations.FitBDestination a)
             : base(a)
         {
         }

@@ -2,7 +2,7 @@ using System;
 using Actions;
 using App.Caching2;
 using Elements.Base;
-using Elements.Parameters;
+using ExplicitDestinations;
 using NameObjects;
 using Naming;
 using ObjectTree;
@@ -54,7 +54,7 @@ namespace RemoteActions
         // A destination may be a list, a name or a string; any other node kind gives null instead
         // of an error.
         if (node.IsList())
-          return (ElementBase) ParameterElement.CreateFromPOS(node.AsList());
+          return (ElementBase) ExplicitDestination.CreateFromPOS(node.AsList());
         return node.IsIndexed() ? (ElementBase) NameObject.CreateFromPOS(node.AsIndexed()) : (node.IsSlot() ? (ElementBase) StringObject.CreateFromPOS(node.AsSlot()) : (ElementBase) null);
       }
       set => this.GetRootRecord().SetChild(CacheKey.D, value?.GetDictionary());

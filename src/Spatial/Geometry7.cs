@@ -11,7 +11,7 @@ namespace Spatial
     using Collection;
     using MultiLine;
     using Polygon;
-    using Elements.Parameters;
+    using ExplicitDestinations;
 
     /// <summary>
     /// Base of every page-position target. Each subclass wraps one element type and is cached on
@@ -23,39 +23,39 @@ namespace Spatial
         /// Tests run in a fixed order and the first match wins. An element that matches none of
         /// them throws rather than returning null.
         /// </summary>
-        public static Geometry7 Read(ParameterElement a)
+        public static Geometry7 Read(ExplicitDestination a)
         {
             if (a.IsXyz())
             {
-                return Point3DGeometry.GetOrCreate((PaddedPageElements.PaddedElement) a);
+                return Point3DGeometry.GetOrCreate((ExplicitDestinations.XyzDestination) a);
             }
             if (a.IsFit())
             {
-                return PointGeometry.GetOrCreate((Elements.Page.PageElement) a);
+                return PointGeometry.GetOrCreate((ExplicitDestinations.FitDestination) a);
             }
             if (a.IsFitH())
             {
-                return LineGeometry.GetOrCreate((Elements.Threshold.ThresholdElement) a);
+                return LineGeometry.GetOrCreate((ExplicitDestinations.FitHDestination) a);
             }
             if (a.IsFitV())
             {
-                return MultiLineGeometry.GetOrCreate((IndentedPageElements.IndentElement) a);
+                return MultiLineGeometry.GetOrCreate((ExplicitDestinations.FitVDestination) a);
             }
             if (a.IsFitR())
             {
-                return Point4DGeometry.GetOrCreate((BoxedPageElements.BoxElement) a);
+                return Point4DGeometry.GetOrCreate((ExplicitDestinations.FitRDestination) a);
             }
             if (a.IsFitB())
             {
-                return PolygonGeometry.GetOrCreate((Elements.Item.ItemElement) a);
+                return PolygonGeometry.GetOrCreate((ExplicitDestinations.FitBDestination) a);
             }
             if (a.IsFitBH())
             {
-                return CurveGeometry.GetOrCreate((Elements.Numeric.NumericElement) a);
+                return CurveGeometry.GetOrCreate((ExplicitDestinations.FitBHDestination) a);
             }
             if (a.IsFitBV())
             {
-                return CollectionGeometry.GetOrCreate((Elements.Range.RangeElement) a);
+                return CollectionGeometry.GetOrCreate((ExplicitDestinations.FitBVDestination) a);
             }
             throw new Exception(HeapHolder.Invoke(InstanceHolder24.Invoke(InstanceHolder24.Slot1), ResourceKeyProvider.StringLookup.GetMessage(51116), a.Type.Value.Name, HeapHolder.Instance));
         }
@@ -74,14 +74,14 @@ namespace Spatial
             return PdfPageTree.PdfPage.Wrap(page, a);
         }
 
-        protected Geometry7(ParameterElement a)
+        protected Geometry7(ExplicitDestination a)
             : base(a)
         {
         }
 
         [SpecialName]
-        public ParameterElement Context()
-            => (ParameterElement) this.GetSource();
+        public ExplicitDestination Context()
+            => (ExplicitDestination) this.GetSource();
 
         public override ShapeTypes.ShapeType Type
         {

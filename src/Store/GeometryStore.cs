@@ -8,7 +8,7 @@ namespace Store
     using Asn1Holders;
     using PageTrees;
     using Spatial;
-    using Elements.Parameters;
+    using ExplicitDestinations;
     using ElementDictionaries;
 
     /// <summary>
@@ -74,7 +74,7 @@ namespace Store
             }
             if (IndirectR.IsList())
             {
-                return Geometry7.Read(ParameterElement.CreateFromPOS(IndirectR.AsList()));
+                return Geometry7.Read(ExplicitDestination.CreateFromPOS(IndirectR.AsList()));
             }
             if (IndirectR.IsGroup())
             {

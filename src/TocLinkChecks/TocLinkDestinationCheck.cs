@@ -5,14 +5,11 @@ using System.Text;
 using Annotations.Link;
 using Annotations.Text;
 using Asn1Core;
-using BoxedPageElements;
+using ExplicitDestinations;
 using Document.Holders;
-using Elements.Numeric;
-using Elements.Threshold;
 using Geometry6;
 using ExpressionFunctions;
 using AnnotationHolders;
-using PaddedPageElements;
 using PdfPageTree;
 using Roles;
 using Tagging;
@@ -129,16 +126,16 @@ namespace TocLinkChecks
                     // namely padding-right, threshold, bottom or numeric value.
                     switch (destinationFoundInPdf.GetSource())
                     {
-                        case PaddedElement paddedElement:
+                        case XyzDestination paddedElement:
                             linkTargetProps = (paddedElement.GetTop().Number.GetDoubleValue(), ((PdfPage)paddedElement.Page.GetTag()).Index);
                             break;
-                        case ThresholdElement thresholdElement:
+                        case FitHDestination thresholdElement:
                             linkTargetProps = (thresholdElement.GetTop().Number.GetDoubleValue(), ((PdfPage)thresholdElement.Page.GetTag()).Index);
                             break;
-                        case BoxElement boxElement:
+                        case FitRDestination boxElement:
                             linkTargetProps = (boxElement.GetTop().Number.GetDoubleValue(), ((PdfPage)boxElement.Page.GetTag()).Index);
                             break;
-                        case NumericElement numericElement:
+                        case FitBHDestination numericElement:
                             linkTargetProps = (numericElement.GetTop().Number.GetDoubleValue(), ((PdfPage)numericElement.Page.GetTag()).Index);
                             break;
                         default:

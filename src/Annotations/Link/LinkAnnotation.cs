@@ -82,7 +82,7 @@ namespace Annotations.Link
             }
             if( destination.HasChildren() )
             {
-                Elements.Parameters.ParameterElement parameters = (Elements.Parameters.ParameterElement)destination;
+                ExplicitDestinations.ExplicitDestination parameters = (ExplicitDestinations.ExplicitDestination)destination;
                 return Spatial.Geometry7.Read( parameters );
             }
             if( destination.IsDetached() )

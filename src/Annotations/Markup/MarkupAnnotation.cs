@@ -44,7 +44,7 @@ namespace Annotations.Markup
             NamedActions.NamedAction action = (NamedActions.NamedAction)GetSource();
             if( action.D.HasChildren() )
             {
-                Elements.Parameters.ParameterElement parameters = (Elements.Parameters.ParameterElement)action.D;
+                ExplicitDestinations.ExplicitDestination parameters = (ExplicitDestinations.ExplicitDestination)action.D;
                 return Spatial.Geometry7.Read( parameters );
             }
             // A detached D is cast to a name object and resolved as a named destination.

@@ -56,7 +56,7 @@ namespace Annotations.Text
             // it, so the order must stay as it is.
             if( action.D.HasChildren() )
             {
-                Elements.Parameters.ParameterElement parameters = (Elements.Parameters.ParameterElement)action.D;
+                ExplicitDestinations.ExplicitDestination parameters = (ExplicitDestinations.ExplicitDestination)action.D;
                 return Spatial.Geometry7.Read( parameters );
             }
             if( action.D.IsDetached() )

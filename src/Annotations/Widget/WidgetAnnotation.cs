@@ -46,7 +46,7 @@ namespace Annotations.Widget
             RemoteActions.RemoteGotoAction action = (RemoteActions.RemoteGotoAction)GetSource();
             if( action.D.HasChildren() )
             {
-                Elements.Parameters.ParameterElement parameters = (Elements.Parameters.ParameterElement)action.D;
+                ExplicitDestinations.ExplicitDestination parameters = (ExplicitDestinations.ExplicitDestination)action.D;
                 return Spatial.Geometry7.Read( parameters );
             }
             if( action.D.IsDetached() )

@@ -20,7 +20,7 @@ using Model;
 using OutlineGroups;
 using OutlineModel;
 using PAC.Properties;
-using PaddedPageElements;
+using ExplicitDestinations;
 using PdfDocuments2;
 using PdfPages;
 using Primitives;
@@ -214,7 +214,7 @@ namespace App.PdfUaValidation
       OutlineGroup outlineGroup = new OutlineGroup(doc as PdfDocument);
       OutlineNode outlineNode = new OutlineNode(Resources.Template_H1_PAC_Test_Report_Outline_Prefix + Resources.Template_H1_PAC_Test_Report)
       {
-        Action = ElementWrapper.CreateFrom(GotoAction.Create(PaddedElement.Create(page, ocgEnabled ? 74.438001 : 74.437992, 806.290623, 0.0)))
+        Action = ElementWrapper.CreateFrom(GotoAction.Create(XyzDestination.Create(page, ocgEnabled ? 74.438001 : 74.437992, 806.290623, 0.0)))
       };
       // Only the top entry is expanded, so its three section entries show when the outline opens.
       outlineNode.SetExpanded(true);
@@ -223,19 +223,19 @@ namespace App.PdfUaValidation
       outlineGroup.AddNode(element1);
       OutlineNode documentNode = new OutlineNode(Resources.Template_H2_Document)
       {
-        Action = ElementWrapper.CreateFrom(GotoAction.Create(PaddedElement.Create(page, ocgEnabled ? 74.438001 : 74.437992, ocgEnabled ? 767.67257 : 757.672569, 0.0))),
+        Action = ElementWrapper.CreateFrom(GotoAction.Create(XyzDestination.Create(page, ocgEnabled ? 74.438001 : 74.437992, ocgEnabled ? 767.67257 : 757.672569, 0.0))),
         Style = 2
       };
       element1.AppendChild(documentNode);
       OutlineNode resultNode = new OutlineNode(Resources.Template_H2_Result)
       {
-        Action = ElementWrapper.CreateFrom(GotoAction.Create(PaddedElement.Create(page, ocgEnabled ? 74.438001 : 74.437992, ocgEnabled ? 586.916711 : 576.91671, 0.0))),
+        Action = ElementWrapper.CreateFrom(GotoAction.Create(XyzDestination.Create(page, ocgEnabled ? 74.438001 : 74.437992, ocgEnabled ? 586.916711 : 576.91671, 0.0))),
         Style = 2
       };
       element1.AppendChild(resultNode);
       OutlineNode aboutNode = new OutlineNode(Resources.Template_H2_About_PAC)
       {
-        Action = ElementWrapper.CreateFrom(GotoAction.Create(PaddedElement.Create(page, ocgEnabled ? 74.438001 : 74.437992, ocgEnabled ? 138.726296 : 178.726295, 0.0))),
+        Action = ElementWrapper.CreateFrom(GotoAction.Create(XyzDestination.Create(page, ocgEnabled ? 74.438001 : 74.437992, ocgEnabled ? 138.726296 : 178.726295, 0.0))),
         Style = 2
       };
       element1.AppendChild(aboutNode);

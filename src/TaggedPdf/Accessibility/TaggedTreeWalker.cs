@@ -10,7 +10,7 @@ using ContentListeners;
 using ContentState;
 using Crypto.Cipher;
 using Document.Holders;
-using Elements.Parameters;
+using ExplicitDestinations;
 using FormFields;
 using Handle;
 using MarkedContentRefs;
@@ -348,7 +348,7 @@ internal class TaggedTreeWalker : IStructTreeVisitor
                 var childList = destObjActions.GetInner()?.Element?.AsChildList();
                 if (childList != null)
                 {
-                    return (Geometry7.Read(ParameterElement.CreateFromPOS(childList)), false);
+                    return (Geometry7.Read(ExplicitDestination.CreateFromPOS(childList)), false);
                 }
             }
         }

@@ -4,11 +4,8 @@ using FENREZA.Matterhorn.Properties;
 using AnnotationHolders;
 using Annotations.Link;
 using Annotations.Text;
-using BoxedPageElements;
-using Elements.Numeric;
-using Elements.Threshold;
+using ExplicitDestinations;
 using Geometry6;
-using PaddedPageElements;
 using PdfPageTree;
 using PdfPages;
 using Roles;
@@ -134,16 +131,16 @@ internal class NoteReferringLinkCheck : CheckVisitors.PdfCheckBase
             // value use 0 for left.
             switch( destinationObject )
             {
-                case PaddedElement paddedElement:
+                case XyzDestination paddedElement:
                     (top, left, page) = (paddedElement.GetTop().Number.GetDoubleValue(), paddedElement.GetLeft().Number.GetDoubleValue(), paddedElement.Page);
                     break;
-                case ThresholdElement thresholdElement:
+                case FitHDestination thresholdElement:
                     (top, left, page) = (thresholdElement.GetTop().Number.GetDoubleValue(), 0, thresholdElement.Page);
                     break;
-                case BoxElement boxElement:
+                case FitRDestination boxElement:
                     (top, left, page) = (boxElement.GetTop().Number.GetDoubleValue(), boxElement.GetLeft().Number.GetDoubleValue(), boxElement.Page);
                     break;
-                case NumericElement numericElement:
+                case FitBHDestination numericElement:
                     (top, left, page) = (numericElement.GetTop().Number.GetDoubleValue(), 0, numericElement.Page);
                     break;
                 // int.MinValue marks an unknown destination kind and is rejected below.

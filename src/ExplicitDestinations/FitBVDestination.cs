@@ -1,35 +1,34 @@
 using System.Runtime.CompilerServices;
 using App.Caching2;
-using Elements.Parameters;
 using Naming;
 using NodeModel;
 using Numbers;
 using PdfPages;
 using Tree.Numerics;
 
-namespace Elements.Range {
+namespace ExplicitDestinations {
 	/// <summary>
 	/// Range-kind entry with three slots; index 2 holds the optional number.
 	/// </summary>
-	internal class RangeElement : ParameterElement {
-		internal static ParameterElement CreateFromPOS(SequenceNode pos) {
+	internal class FitBVDestination : ExplicitDestination {
+		internal static ExplicitDestination CreateFromPOS(SequenceNode pos) {
 			if (pos.GetAnnotation() == null) {
-				pos.SetAnnotation(new RangeElement(pos));
+				pos.SetAnnotation(new FitBVDestination(pos));
 			}
-			return (RangeElement)(object)pos.GetAnnotation();
+			return (FitBVDestination)(object)pos.GetAnnotation();
 		}
 
-		protected RangeElement(SequenceNode a) : base(a) {
+		protected FitBVDestination(SequenceNode a) : base(a) {
 		}
 
 		/// <summary>
 		/// A null value leaves index 2 empty; otherwise, for example, 10 is stored as a number
 		/// node.
 		/// </summary>
-		public static RangeElement Create(PageObject a, double? b) {
-			RangeElement d = new RangeElement(new SequenceNode(3)){Page = a, Type = NameWrapper.FromKey(CacheKey.FitBV)};
+		public static FitBVDestination Create(PageObject a, double? b) {
+			FitBVDestination d = new FitBVDestination(new SequenceNode(3)){Page = a, Type = NameWrapper.FromKey(CacheKey.FitBV)};
 			d.SetLeft(!b.HasValue ? null : NumberNode.FromDouble((double)b.Value));
-			RangeElement c = d;
+			FitBVDestination c = d;
 			return c;
 		}
 

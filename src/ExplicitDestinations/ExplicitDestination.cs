@@ -1,50 +1,42 @@
 using System;
 using System.Runtime.CompilerServices;
 using App.Caching2;
-using BoxedPageElements;
 using Elements.Base;
-using Elements.Item;
-using Elements.Numeric;
-using Elements.Page;
-using Elements.Range;
-using Elements.Threshold;
-using IndentedPageElements;
 using Naming;
 using NodeModel;
-using PaddedPageElements;
 using PdfNames;
 using PdfPages;
 
-namespace Elements.Parameters {
+namespace ExplicitDestinations {
 	/// <summary>
 	/// Entry is a list: index 0 page, index 1 type name, index 2 optional value for numeric, range
 	/// and threshold kinds.
 	/// </summary>
-	internal class ParameterElement : ElementBase {
+	internal class ExplicitDestination : ElementBase {
 		/// <summary>
 		/// Picks the subclass from the type name at index 1 and caches it on the node.
 		/// </summary>
-		public static ParameterElement CreateFromPOS(SequenceNode pos) {
+		public static ExplicitDestination CreateFromPOS(SequenceNode pos) {
 			if (pos.GetAnnotation() == null) {
 				PdfName a = pos.GetChild(1).AsIndexed();
 				// Without a type name nothing is annotated and the result is null.
 				if (a != null) {
 					if (a.Symbol == CacheKey.XYZ) {
-						pos.SetAnnotation(PaddedElement.CreateFromPOS(pos));
+						pos.SetAnnotation(XyzDestination.CreateFromPOS(pos));
 					} else if (a.Symbol == CacheKey.Fit) {
-						pos.SetAnnotation(PageElement.CreateFromPOS(pos));
+						pos.SetAnnotation(FitDestination.CreateFromPOS(pos));
 					} else if (a.Symbol == CacheKey.FitH) {
-						pos.SetAnnotation(ThresholdElement.CreateFromPOS(pos));
+						pos.SetAnnotation(FitHDestination.CreateFromPOS(pos));
 					} else if (a.Symbol == CacheKey.FitV) {
-						pos.SetAnnotation(IndentElement.CreateFromPOS(pos));
+						pos.SetAnnotation(FitVDestination.CreateFromPOS(pos));
 					} else if (a.Symbol == CacheKey.FitR) {
-						pos.SetAnnotation(BoxElement.CreateFromPOS(pos));
+						pos.SetAnnotation(FitRDestination.CreateFromPOS(pos));
 					} else if (a.Symbol == CacheKey.FitB) {
-						pos.SetAnnotation(ItemElement.CreateFromPOS(pos));
+						pos.SetAnnotation(FitBDestination.CreateFromPOS(pos));
 					} else if (a.Symbol == CacheKey.FitBH) {
-						pos.SetAnnotation(NumericElement.CreateFromPOS(pos));
+						pos.SetAnnotation(FitBHDestination.CreateFromPOS(pos));
 					} else if (a.Symbol == CacheKey.FitBV) {
-						pos.SetAnnotation(RangeElement.CreateFromPOS(pos));
+						pos.SetAnnotation(FitBVDestination.CreateFromPOS(pos));
 					} else {
 						throw new Exception(ResourceKeyProvider.StringLookup.GetMessage(-(233158382) ^ -233089216));
 					}
@@ -52,10 +44,10 @@ namespace Elements.Parameters {
 			}
 			// Subclass factories annotate the node themselves; the outer annotation write stores
 			// that same wrapper again.
-			return (ParameterElement)(object)pos.GetAnnotation();
+			return (ExplicitDestination)(object)pos.GetAnnotation();
 		}
 
-		protected ParameterElement(SequenceNode a) : base(a) {
+		protected ExplicitDestination(SequenceNode a) : base(a) {
 		}
 
 		[SpecialName]

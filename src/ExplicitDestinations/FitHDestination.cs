@@ -1,35 +1,34 @@
 using System.Runtime.CompilerServices;
 using App.Caching2;
-using Elements.Parameters;
 using Naming;
 using NodeModel;
 using Numbers;
 using PdfPages;
 using Tree.Numerics;
 
-namespace Elements.Threshold {
+namespace ExplicitDestinations {
 	/// <summary>
 	/// Threshold-kind entry with three slots; index 2 holds the optional number.
 	/// </summary>
-	internal class ThresholdElement : ParameterElement {
-		internal static ParameterElement CreateFromPOS(SequenceNode pos) {
+	internal class FitHDestination : ExplicitDestination {
+		internal static ExplicitDestination CreateFromPOS(SequenceNode pos) {
 			if (pos.GetAnnotation() == null) {
-				pos.SetAnnotation(new ThresholdElement(pos));
+				pos.SetAnnotation(new FitHDestination(pos));
 			}
-			return (ThresholdElement)(object)pos.GetAnnotation();
+			return (FitHDestination)(object)pos.GetAnnotation();
 		}
 
-		protected ThresholdElement(SequenceNode a) : base(a) {
+		protected FitHDestination(SequenceNode a) : base(a) {
 		}
 
 		/// <summary>
 		/// A null value leaves index 2 empty; otherwise, for example, 0.5 is stored as a number
 		/// node.
 		/// </summary>
-		public static ThresholdElement Create(PageObject a, double? b) {
-			ThresholdElement d = new ThresholdElement(new SequenceNode(3)){Page = a, Type = NameWrapper.FromKey(CacheKey.FitH)};
+		public static FitHDestination Create(PageObject a, double? b) {
+			FitHDestination d = new FitHDestination(new SequenceNode(3)){Page = a, Type = NameWrapper.FromKey(CacheKey.FitH)};
 			d.SetTop(!b.HasValue ? null : NumberNode.FromDouble((double)b.Value));
-			ThresholdElement c = d;
+			FitHDestination c = d;
 			return c;
 		}
 

@@ -1,39 +1,39 @@
 using System;
 
-namespace BoxedPageElements
+namespace ExplicitDestinations
 {
-        internal class BoxElement : 
-        Elements.Parameters.ParameterElement
+        internal class FitRDestination : 
+        ExplicitDestinations.ExplicitDestination
     {
 
         /// <summary>
         /// Returns the wrapper cached on the node, creating and caching one on first use, so
         /// repeated calls for the same node share one instance.
         /// </summary>
-        internal static Elements.Parameters.ParameterElement CreateFromPOS(
+        internal static ExplicitDestinations.ExplicitDestination CreateFromPOS(
             NodeModel.SequenceNode pos)
         {
             if (pos.GetAnnotation() == null)
             {
-                pos.SetAnnotation(new BoxElement(pos));
+                pos.SetAnnotation(new FitRDestination(pos));
             }
 
-            // The cast assumes any annotation already on the node is a BoxElement; an annotation
+            // The cast assumes any annotation already on the node is a FitRDestination; an annotation
             // of another type throws here.
-            return ((BoxElement)pos.GetAnnotation());
+            return ((FitRDestination)pos.GetAnnotation());
         }
 
-        protected BoxElement(NodeModel.SequenceNode a) : base(a)
+        protected FitRDestination(NodeModel.SequenceNode a) : base(a)
         {
         }
 
-        public static  BoxElement Create(PdfPages.PageObject a, double? b, double? c, double? d, double? e)
+        public static  FitRDestination Create(PdfPages.PageObject a, double? b, double? c, double? d, double? e)
         {
 
             // Six slots: indices 2 to 5 hold left, bottom, right and top, which leaves 0 and 1 for
             // what the base class sets.
-            BoxElement size =
-                new BoxElement(new NodeModel.SequenceNode(6))
+            FitRDestination size =
+                new FitRDestination(new NodeModel.SequenceNode(6))
                 {
                     Page = a,
                     Type = Naming.NameWrapper.FromKey(App.Caching2.CacheKey.FitR)

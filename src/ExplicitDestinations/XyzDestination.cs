@@ -1,36 +1,36 @@
 using System;
 
-namespace PaddedPageElements
+namespace ExplicitDestinations
 {
-    internal class PaddedElement : 
-        Elements.Parameters.ParameterElement
+    internal class XyzDestination : 
+        ExplicitDestinations.ExplicitDestination
     {
         /// <summary>
         /// Caches the wrapper on the node on first call; an annotation of another type on the node
         /// makes the cast throw.
         /// </summary>
-        internal static Elements.Parameters.ParameterElement CreateFromPOS(
+        internal static ExplicitDestinations.ExplicitDestination CreateFromPOS(
             NodeModel.SequenceNode pos)
         {
             if (pos.GetAnnotation() == null)
             {
-                pos.SetAnnotation(new PaddedElement(pos));
+                pos.SetAnnotation(new XyzDestination(pos));
             }
 
-            return ((PaddedElement)pos.GetAnnotation());
+            return ((XyzDestination)pos.GetAnnotation());
         }
 
-        protected PaddedElement(NodeModel.SequenceNode a) : base(a)
+        protected XyzDestination(NodeModel.SequenceNode a) : base(a)
         {
         }
 
-        public static PaddedElement Create(PdfPages.PageObject a, double? b, double? c, double? d)
+        public static XyzDestination Create(PdfPages.PageObject a, double? b, double? c, double? d)
         {
 
             // Five slots: top at index 2, right at 3 and bottom at 4. There is no left padding
             // slot.
-            PaddedElement iff =
-                new PaddedElement(new NodeModel.SequenceNode(5))
+            XyzDestination iff =
+                new XyzDestination(new NodeModel.SequenceNode(5))
                 {
                     Page = a,
                     Type = Naming.NameWrapper.FromKey(App.Caching2.CacheKey.XYZ)

@@ -1,35 +1,35 @@
 using System;
 
-namespace IndentedPageElements
+namespace ExplicitDestinations
 {
-    internal class IndentElement : 
-        Elements.Parameters.ParameterElement
+    internal class FitVDestination : 
+        ExplicitDestinations.ExplicitDestination
     {
 
         /// <summary>
         /// Caches the wrapper on the node on first call; later calls return that same instance and
-        /// expect it to be an IndentElement.
+        /// expect it to be an FitVDestination.
         /// </summary>
-        internal static Elements.Parameters.ParameterElement CreateFromPOS(
+        internal static ExplicitDestinations.ExplicitDestination CreateFromPOS(
             NodeModel.SequenceNode pos)
         {
             if (pos.GetAnnotation() == null)
             {
-                pos.SetAnnotation(new IndentElement(pos));
+                pos.SetAnnotation(new FitVDestination(pos));
             }
 
-            return ((IndentElement)pos.GetAnnotation());
+            return ((FitVDestination)pos.GetAnnotation());
         }
 
-        protected IndentElement(NodeModel.SequenceNode a) : base(a)
+        protected FitVDestination(NodeModel.SequenceNode a) : base(a)
         {
         }
 
-        public static IndentElement Create(PdfPages.PageObject a, double? b)
+        public static FitVDestination Create(PdfPages.PageObject a, double? b)
         {
 
             // Three slots, with the indent at index 2.
-            IndentElement fdf = new IndentElement(new NodeModel.SequenceNode(3))
+            FitVDestination fdf = new FitVDestination(new NodeModel.SequenceNode(3))
             {
                 Page = a,
                 Type = Naming.NameWrapper.FromKey(App.Caching2.CacheKey.FitV)

@@ -1,35 +1,34 @@
 using System.Runtime.CompilerServices;
 using App.Caching2;
-using Elements.Parameters;
 using Naming;
 using NodeModel;
 using Numbers;
 using PdfPages;
 using Tree.Numerics;
 
-namespace Elements.Numeric {
+namespace ExplicitDestinations {
 	/// <summary>
 	/// Numeric-kind entry with three slots; index 2 holds the optional number.
 	/// </summary>
-	internal class NumericElement : ParameterElement {
-		internal static ParameterElement CreateFromPOS(SequenceNode pos) {
+	internal class FitBHDestination : ExplicitDestination {
+		internal static ExplicitDestination CreateFromPOS(SequenceNode pos) {
 			if (pos.GetAnnotation() == null) {
-				pos.SetAnnotation(new NumericElement(pos));
+				pos.SetAnnotation(new FitBHDestination(pos));
 			}
-			return (NumericElement)(object)pos.GetAnnotation();
+			return (FitBHDestination)(object)pos.GetAnnotation();
 		}
 
-		protected NumericElement(SequenceNode a) : base(a) {
+		protected FitBHDestination(SequenceNode a) : base(a) {
 		}
 
 		/// <summary>
 		/// A null value leaves index 2 empty; otherwise, for example, 2.5 is stored as a number
 		/// node.
 		/// </summary>
-		public static NumericElement Create(PageObject a, double? b) {
-			NumericElement d = new NumericElement(new SequenceNode(3)){Page = a, Type = NameWrapper.FromKey(CacheKey.FitBH)};
+		public static FitBHDestination Create(PageObject a, double? b) {
+			FitBHDestination d = new FitBHDestination(new SequenceNode(3)){Page = a, Type = NameWrapper.FromKey(CacheKey.FitBH)};
 			d.SetTop(!b.HasValue ? null : NumberNode.FromDouble((double)b.Value));
-			NumericElement c = d;
+			FitBHDestination c = d;
 			return c;
 		}
 
