@@ -1,5 +1,5 @@
 using ElementDictionaries;
-using Spatial;
+using DestinationTargets;
 
 namespace Asn1Holders
 {
@@ -19,7 +19,7 @@ namespace Asn1Holders
             return (Asn1ObjectHolder)value.GetTag();
         }
 
-        public static Asn1ObjectHolder FromEncoding(Geometry7 value)
+        public static Asn1ObjectHolder FromEncoding(ExplicitTarget value)
         {
             // The new node is tagged with its own holder, and that same holder is returned.
             ElementDictionary ms = ElementDictionary.CreateForElement(value.Context());

@@ -7,7 +7,7 @@ namespace Store
     using IdTrees;
     using Asn1Holders;
     using PageTrees;
-    using Spatial;
+    using DestinationTargets;
     using ExplicitDestinations;
     using ElementDictionaries;
 
@@ -74,7 +74,7 @@ namespace Store
             }
             if (IndirectR.IsList())
             {
-                return Geometry7.Read(ExplicitDestination.CreateFromPOS(IndirectR.AsList()));
+                return ExplicitTarget.Read(ExplicitDestination.CreateFromPOS(IndirectR.AsList()));
             }
             if (IndirectR.IsGroup())
             {

@@ -30,6 +30,6 @@ public class LinkDestinationTests
 
         var target = Annotations.Link.LinkAnnotation.GetOrCreate(LinkAnnotations.LinkAnnotation.CreateFromPOS(link)).ResolveDestination();
 
-        Assert.IsType<Point3D.Point3DGeometry>(target);
+        Assert.IsType<DestinationTargets.XyzTarget>(target);
     }
 }

@@ -83,7 +83,7 @@ namespace Annotations.Link
             if( destination.HasChildren() )
             {
                 ExplicitDestinations.ExplicitDestination parameters = (ExplicitDestinations.ExplicitDestination)destination;
-                return Spatial.Geometry7.Read( parameters );
+                return DestinationTargets.ExplicitTarget.Read( parameters );
             }
             if( destination.IsDetached() )
             {

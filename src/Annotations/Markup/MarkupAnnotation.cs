@@ -45,7 +45,7 @@ namespace Annotations.Markup
             if( action.D.HasChildren() )
             {
                 ExplicitDestinations.ExplicitDestination parameters = (ExplicitDestinations.ExplicitDestination)action.D;
-                return Spatial.Geometry7.Read( parameters );
+                return DestinationTargets.ExplicitTarget.Read( parameters );
             }
             // A detached D is cast to a name object and resolved as a named destination.
             if( action.D.IsDetached() )

@@ -57,7 +57,7 @@ namespace Annotations.Text
             if( action.D.HasChildren() )
             {
                 ExplicitDestinations.ExplicitDestination parameters = (ExplicitDestinations.ExplicitDestination)action.D;
-                return Spatial.Geometry7.Read( parameters );
+                return DestinationTargets.ExplicitTarget.Read( parameters );
             }
             if( action.D.IsDetached() )
             {

@@ -47,7 +47,7 @@ namespace Annotations.Widget
             if( action.D.HasChildren() )
             {
                 ExplicitDestinations.ExplicitDestination parameters = (ExplicitDestinations.ExplicitDestination)action.D;
-                return Spatial.Geometry7.Read( parameters );
+                return DestinationTargets.ExplicitTarget.Read( parameters );
             }
             if( action.D.IsDetached() )
             {

@@ -19,7 +19,7 @@ using Model;
 using PdfStructure;
 using Roles;
 using PageWrappers;
-using Spatial;
+using DestinationTargets;
 using Store;
 using StructureUtilities;
 using SymbolNames;
@@ -326,29 +326,29 @@ internal class TaggedTreeWalker : IStructTreeVisitor
     {
         return string.IsNullOrWhiteSpace(StructureTreeHelper.ExtractTextContent(element));
     }
-    public (Geometry7, bool) ResolveDestination(Asn1Element action, GeometryStore destinations)
+    public (ExplicitTarget, bool) ResolveDestination(Asn1Element action, GeometryStore destinations)
     {
         // The bool is true only for a ProxyGeometry action; every other path returns false.
         if (action is ProxyGeometry)
             return (null, true);
-        if (action is Geometry7 gtAction)
+        if (action is ExplicitTarget gtAction)
             return (gtAction, false);
         if (action is BinaryGeometry launchAction && destinations != null)
         {
             var destName = launchAction.Value()?.GetText()?.GetData();
             if (destName == null)
                 return (null, false);
-            // A named destination is looked up in destinations; a direct Geometry7 entry is used
-            // as is, otherwise a child list is read into a new Geometry7.
+            // A named destination is looked up in destinations; a direct ExplicitTarget entry is used
+            // as is, otherwise a child list is read into a new ExplicitTarget.
             var destObj = destinations.GetItem(destName);
-            if (destObj is Geometry7 destTagAction)
+            if (destObj is ExplicitTarget destTagAction)
                 return (destTagAction, false);
             if (destObj is Asn1ObjectHolder destObjActions)
             {
                 var childList = destObjActions.GetInner()?.Element?.AsChildList();
                 if (childList != null)
                 {
-                    return (Geometry7.Read(ExplicitDestination.CreateFromPOS(childList)), false);
+                    return (ExplicitTarget.Read(ExplicitDestination.CreateFromPOS(childList)), false);
                 }
             }
         }

@@ -1,44 +1,42 @@
-namespace Curve
+namespace DestinationTargets
 {
     using System.Runtime.CompilerServices;
-    using GeometryKinds;
-    using Spatial;
 
-    internal class CurveGeometry : Geometry7
+    internal class FitBHTarget : ExplicitTarget
     {
         /// <summary>
         /// Reuses the wrapper stored in the element's tag and creates one only when the tag is
         /// null.
         /// </summary>
-        public static CurveGeometry GetOrCreate(ExplicitDestinations.FitBHDestination a)
+        public static FitBHTarget GetOrCreate(ExplicitDestinations.FitBHDestination a)
         {
             if (a.GetTag() == null)
             {
-                a.SetTag(new CurveGeometry(a));
+                a.SetTag(new FitBHTarget(a));
             }
-            return (CurveGeometry) a.GetTag();
+            return (FitBHTarget) a.GetTag();
         }
 
         /// <summary>
         /// b may be null and is passed to the element unchanged. The returned wrapper is the one
         /// cached on the new element.
         /// </summary>
-        public static CurveGeometry FromFeature(PdfPageTree.PdfPage a, double? b)
+        public static FitBHTarget FromFeature(PdfPageTree.PdfPage a, double? b)
         {
             ExplicitDestinations.FitBHDestination item = ExplicitDestinations.FitBHDestination.Create(a.GetPageContent(), b);
             item.SetTag(GetOrCreate(item));
-            return (CurveGeometry) item.GetTag();
+            return (FitBHTarget) item.GetTag();
         }
 
-        private CurveGeometry(ExplicitDestinations.FitBHDestination a)
+        private FitBHTarget(ExplicitDestinations.FitBHDestination a)
             : base(a)
         {
         }
 
         [SpecialName]
-        public override GeometryKind Kind()
+        public override ExplicitTargetKind Kind()
         {
-            return GeometryKind.Curve;
+            return ExplicitTargetKind.Curve;
         }
     }
 }

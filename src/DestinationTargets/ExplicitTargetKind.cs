@@ -1,9 +1,9 @@
-namespace GeometryKinds
+namespace DestinationTargets
 {
     /// <summary>
-    /// Which kind of page-position target a Spatial.Geometry7 wraps.
+    /// Which kind of page-position target a DestinationTargets.ExplicitTarget wraps.
     /// </summary>
-    internal enum GeometryKind
+    internal enum ExplicitTargetKind
     {
         Point,
         Point3D,

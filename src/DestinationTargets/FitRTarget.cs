@@ -1,44 +1,42 @@
-namespace Point4D
+namespace DestinationTargets
 {
     using System.Runtime.CompilerServices;
-    using GeometryKinds;
-    using Spatial;
 
-    internal class Point4DGeometry : Geometry7
+    internal class FitRTarget : ExplicitTarget
     {
         /// <summary>
         /// The wrapper is cached in the box element's tag, so every read of one element yields the
         /// same wrapper.
         /// </summary>
-        public static Point4DGeometry GetOrCreate(ExplicitDestinations.FitRDestination a)
+        public static FitRTarget GetOrCreate(ExplicitDestinations.FitRDestination a)
         {
             if (a.GetTag() == null)
             {
-                a.SetTag(new Point4DGeometry(a));
+                a.SetTag(new FitRTarget(a));
             }
-            return (Point4DGeometry) a.GetTag();
+            return (FitRTarget) a.GetTag();
         }
 
         /// <summary>
         /// The four nullable values are passed in order to the box element, and a null is kept as
         /// null.
         /// </summary>
-        public static Point4DGeometry FromFeature(PdfPageTree.PdfPage a, double? b, double? c, double? d, double? e)
+        public static FitRTarget FromFeature(PdfPageTree.PdfPage a, double? b, double? c, double? d, double? e)
         {
             ExplicitDestinations.FitRDestination item = ExplicitDestinations.FitRDestination.Create(a.GetPageContent(), b, c, d, e);
             item.SetTag(GetOrCreate(item));
-            return (Point4DGeometry) item.GetTag();
+            return (FitRTarget) item.GetTag();
         }
 
-        private Point4DGeometry(ExplicitDestinations.FitRDestination a)
+        private FitRTarget(ExplicitDestinations.FitRDestination a)
             : base(a)
         {
         }
 
         [SpecialName]
-        public override GeometryKind Kind()
+        public override ExplicitTargetKind Kind()
         {
-            return GeometryKind.Point4D;
+            return ExplicitTargetKind.Point4D;
         }
     }
 }

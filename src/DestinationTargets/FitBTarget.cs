@@ -1,43 +1,41 @@
-namespace Polygon
+namespace DestinationTargets
 {
     using System.Runtime.CompilerServices;
-    using GeometryKinds;
-    using Spatial;
 
-    internal class PolygonGeometry : Geometry7
+    internal class FitBTarget : ExplicitTarget
     {
         /// <summary>
         /// The element's tag holds the cached wrapper, so each element gets only one instance.
         /// </summary>
-        public static PolygonGeometry GetOrCreate(ExplicitDestinations.FitBDestination a)
+        public static FitBTarget GetOrCreate(ExplicitDestinations.FitBDestination a)
         {
             if (a.GetTag() == null)
             {
-                a.SetTag(new PolygonGeometry(a));
+                a.SetTag(new FitBTarget(a));
             }
-            return (PolygonGeometry) a.GetTag();
+            return (FitBTarget) a.GetTag();
         }
 
         /// <summary>
         /// A fresh item element is created for the page. Its tag ends up holding the wrapper that
         /// GetOrCreate made.
         /// </summary>
-        public static PolygonGeometry FromFeature(PdfPageTree.PdfPage a)
+        public static FitBTarget FromFeature(PdfPageTree.PdfPage a)
         {
             ExplicitDestinations.FitBDestination item = ExplicitDestinations.FitBDestination.Create(a.GetPageContent());
             item.SetTag(GetOrCreate(item));
-            return (PolygonGeometry) item.GetTag();
+            return (FitBTarget) item.GetTag();
         }
 
-        private PolygonGeometry(ExplicitDestinations.FitBDestination a)
+        private FitBTarget(ExplicitDestinations.FitBDestination a)
             : base(a)
         {
         }
 
         [SpecialName]
-        public override GeometryKind Kind()
+        public override ExplicitTargetKind Kind()
         {
-            return GeometryKind.Polygon;
+            return ExplicitTargetKind.Polygon;
         }
     }
 }

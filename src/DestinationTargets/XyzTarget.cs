@@ -1,42 +1,40 @@
-namespace Point3D
+namespace DestinationTargets
 {
     using System.Runtime.CompilerServices;
-    using GeometryKinds;
-    using Spatial;
 
-    internal class Point3DGeometry : Geometry7
+    internal class XyzTarget : ExplicitTarget
     {
         /// <summary>
         /// The wrapper is cached on the padded element's tag, so each element maps to one instance.
         /// </summary>
-        public static Point3DGeometry GetOrCreate(ExplicitDestinations.XyzDestination a)
+        public static XyzTarget GetOrCreate(ExplicitDestinations.XyzDestination a)
         {
             if (a.GetTag() == null)
             {
-                a.SetTag(new Point3DGeometry(a));
+                a.SetTag(new XyzTarget(a));
             }
-            return (Point3DGeometry) a.GetTag();
+            return (XyzTarget) a.GetTag();
         }
 
         /// <summary>
         /// The three nullable values go to the element in order, and nulls are kept.
         /// </summary>
-        public static Point3DGeometry FromFeature(PdfPageTree.PdfPage a, double? b, double? c, double? d)
+        public static XyzTarget FromFeature(PdfPageTree.PdfPage a, double? b, double? c, double? d)
         {
             ExplicitDestinations.XyzDestination item = ExplicitDestinations.XyzDestination.Create(a.GetPageContent(), b, c, d);
             item.SetTag(GetOrCreate(item));
-            return (Point3DGeometry) item.GetTag();
+            return (XyzTarget) item.GetTag();
         }
 
-        private Point3DGeometry(ExplicitDestinations.XyzDestination a)
+        private XyzTarget(ExplicitDestinations.XyzDestination a)
             : base(a)
         {
         }
 
         [SpecialName]
-        public override GeometryKind Kind()
+        public override ExplicitTargetKind Kind()
         {
-            return GeometryKind.Point3D;
+            return ExplicitTargetKind.Point3D;
         }
     }
 }

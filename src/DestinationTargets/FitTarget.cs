@@ -1,44 +1,42 @@
-namespace Point
+namespace DestinationTargets
 {
     using System.Runtime.CompilerServices;
-    using GeometryKinds;
-    using Spatial;
 
-    internal class PointGeometry : Geometry7
+    internal class FitTarget : ExplicitTarget
     {
         /// <summary>
         /// The tag caches the wrapper, so repeated reads of one element return the same instance.
         /// If the tag holds some other type, the cast throws.
         /// </summary>
-        public static PointGeometry GetOrCreate(ExplicitDestinations.FitDestination a)
+        public static FitTarget GetOrCreate(ExplicitDestinations.FitDestination a)
         {
             if (a.GetTag() == null)
             {
-                a.SetTag(new PointGeometry(a));
+                a.SetTag(new FitTarget(a));
             }
-            return (PointGeometry) a.GetTag();
+            return (FitTarget) a.GetTag();
         }
 
         /// <summary>
         /// Builds a new element for the page. GetOrCreate already sets the tag, so setting it again
         /// leaves the same instance in place.
         /// </summary>
-        public static PointGeometry FromFeature(PdfPageTree.PdfPage a)
+        public static FitTarget FromFeature(PdfPageTree.PdfPage a)
         {
             ExplicitDestinations.FitDestination item = ExplicitDestinations.FitDestination.Create(a.GetPageContent());
             item.SetTag(GetOrCreate(item));
-            return (PointGeometry) item.GetTag();
+            return (FitTarget) item.GetTag();
         }
 
-        private PointGeometry(ExplicitDestinations.FitDestination a)
+        private FitTarget(ExplicitDestinations.FitDestination a)
             : base(a)
         {
         }
 
         [SpecialName]
-        public override GeometryKind Kind()
+        public override ExplicitTargetKind Kind()
         {
-            return GeometryKind.Point;
+            return ExplicitTargetKind.Point;
         }
     }
 }

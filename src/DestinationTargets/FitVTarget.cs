@@ -1,44 +1,42 @@
-namespace MultiLine
+namespace DestinationTargets
 {
     using System.Runtime.CompilerServices;
-    using GeometryKinds;
-    using Spatial;
 
-    internal class MultiLineGeometry : Geometry7
+    internal class FitVTarget : ExplicitTarget
     {
         /// <summary>
         /// Stores the wrapper on the element's tag the first time, then keeps returning that same
         /// instance.
         /// </summary>
-        public static MultiLineGeometry GetOrCreate(ExplicitDestinations.FitVDestination a)
+        public static FitVTarget GetOrCreate(ExplicitDestinations.FitVDestination a)
         {
             if (a.GetTag() == null)
             {
-                a.SetTag(new MultiLineGeometry(a));
+                a.SetTag(new FitVTarget(a));
             }
-            return (MultiLineGeometry) a.GetTag();
+            return (FitVTarget) a.GetTag();
         }
 
         /// <summary>
         /// b may be null and is forwarded unchanged. The wrapper returned is the one left in the
         /// new element's tag.
         /// </summary>
-        public static MultiLineGeometry FromFeature(PdfPageTree.PdfPage a, double? b)
+        public static FitVTarget FromFeature(PdfPageTree.PdfPage a, double? b)
         {
             ExplicitDestinations.FitVDestination item = ExplicitDestinations.FitVDestination.Create(a.GetPageContent(), b);
             item.SetTag(GetOrCreate(item));
-            return (MultiLineGeometry) item.GetTag();
+            return (FitVTarget) item.GetTag();
         }
 
-        private MultiLineGeometry(ExplicitDestinations.FitVDestination a)
+        private FitVTarget(ExplicitDestinations.FitVDestination a)
             : base(a)
         {
         }
 
         [SpecialName]
-        public override GeometryKind Kind()
+        public override ExplicitTargetKind Kind()
         {
-            return GeometryKind.MultiLine;
+            return ExplicitTargetKind.MultiLine;
         }
     }
 }

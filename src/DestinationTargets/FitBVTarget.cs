@@ -1,45 +1,43 @@
-namespace Collection
+namespace DestinationTargets
 {
     using System;
     using System.Runtime.CompilerServices;
-    using GeometryKinds;
-    using Spatial;
 
-    internal class CollectionGeometry : Geometry7
+    internal class FitBVTarget : ExplicitTarget
     {
         /// <summary>
         /// Caches the wrapper on the element's tag, so later lookups of the same element return the
         /// same instance.
         /// </summary>
-        public static CollectionGeometry GetOrCreate(ExplicitDestinations.FitBVDestination a)
+        public static FitBVTarget GetOrCreate(ExplicitDestinations.FitBVDestination a)
         {
             if (a.GetTag() == null)
             {
-                a.SetTag(new CollectionGeometry(a));
+                a.SetTag(new FitBVTarget(a));
             }
-            return (CollectionGeometry) a.GetTag();
+            return (FitBVTarget) a.GetTag();
         }
 
         /// <summary>
         /// b is nullable and is handed to Create as given. The result is the wrapper
         /// cached on the new element's tag.
         /// </summary>
-        public static CollectionGeometry FromFeature(PdfPageTree.PdfPage a, double? b)
+        public static FitBVTarget FromFeature(PdfPageTree.PdfPage a, double? b)
         {
             ExplicitDestinations.FitBVDestination item = ExplicitDestinations.FitBVDestination.Create(a.GetPageContent(), b);
             item.SetTag(GetOrCreate(item));
-            return (CollectionGeometry) item.GetTag();
+            return (FitBVTarget) item.GetTag();
         }
 
-        private CollectionGeometry(ExplicitDestinations.FitBVDestination a)
+        private FitBVTarget(ExplicitDestinations.FitBVDestination a)
             : base(a)
         {
         }
 
         [SpecialName]
-        public override GeometryKind Kind()
+        public override ExplicitTargetKind Kind()
         {
-            return GeometryKind.Collection;
+            return ExplicitTargetKind.Collection;
         }
     }
 }
