@@ -2,7 +2,6 @@ namespace DestinationTargets
 {
     using System;
     using System.Runtime.CompilerServices;
-    using Handle;
     using ExplicitDestinations;
 
     /// <summary>

@@ -88,12 +88,12 @@ namespace Annotations.Link
             if( destination.IsDetached() )
             {
                 NameObjects.NameObject name = (NameObjects.NameObject)destination;
-                return Handle.ProxyGeometry.FromHandle( name );
+                return DestinationTargets.NamedTarget.FromHandle( name );
             }
             if( destination.IsHidden() )
             {
                 StringObjects.StringObject text = (StringObjects.StringObject)destination;
-                return Binary.BinaryGeometry.FromBinary( text );
+                return DestinationTargets.StringTarget.FromBinary( text );
             }
             return null;
         }

@@ -52,12 +52,12 @@ namespace Annotations.Widget
             if( action.D.IsDetached() )
             {
                 NameObjects.NameObject name = (NameObjects.NameObject)action.D;
-                return Handle.ProxyGeometry.FromHandle( name );
+                return DestinationTargets.NamedTarget.FromHandle( name );
             }
             if( action.D.IsHidden() )
             {
                 StringObjects.StringObject text = (StringObjects.StringObject)action.D;
-                return Binary.BinaryGeometry.FromBinary( text );
+                return DestinationTargets.StringTarget.FromBinary( text );
             }
             return null;
         }

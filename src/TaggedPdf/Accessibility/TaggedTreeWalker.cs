@@ -5,21 +5,19 @@ using TallComponents.PDF.Rasterizer;
 using Annotations.Core;
 using Asn1Core;
 using Asn1Holders;
-using Binary;
+using DestinationTargets;
 using ContentListeners;
 using ContentState;
 using Crypto.Cipher;
 using Document.Holders;
 using ExplicitDestinations;
 using FormFields;
-using Handle;
 using MarkedContentRefs;
 using MarkedContentElements;
 using Model;
 using PdfStructure;
 using Roles;
 using PageWrappers;
-using DestinationTargets;
 using Store;
 using StructureUtilities;
 using SymbolNames;
@@ -328,12 +326,12 @@ internal class TaggedTreeWalker : IStructTreeVisitor
     }
     public (ExplicitTarget, bool) ResolveDestination(Asn1Element action, GeometryStore destinations)
     {
-        // The bool is true only for a ProxyGeometry action; every other path returns false.
-        if (action is ProxyGeometry)
+        // The bool is true only for a NamedTarget action; every other path returns false.
+        if (action is NamedTarget)
             return (null, true);
         if (action is ExplicitTarget gtAction)
             return (gtAction, false);
-        if (action is BinaryGeometry launchAction && destinations != null)
+        if (action is StringTarget launchAction && destinations != null)
         {
             var destName = launchAction.Value()?.GetText()?.GetData();
             if (destName == null)

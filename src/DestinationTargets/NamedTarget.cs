@@ -1,4 +1,4 @@
-namespace Handle
+namespace DestinationTargets
 {
     using NameObjects;
     using System;
@@ -8,25 +8,25 @@ namespace Handle
     /// A target named by a name object instead of a page position. Unlike the page targets, it is
     /// not cached on its source.
     /// </summary>
-    internal class ProxyGeometry : Asn1Core.Asn1Element
+    internal class NamedTarget : Asn1Core.Asn1Element
     {
         /// <summary>
         /// Each call wraps the given name in a new instance.
         /// </summary>
-        public static ProxyGeometry FromHandle(NameObject a)
+        public static NamedTarget FromHandle(NameObject a)
         {
-            return new ProxyGeometry(a);
+            return new NamedTarget(a);
         }
 
         /// <summary>
         /// Converts the text to a name object first, then wraps that name.
         /// </summary>
-        public static ProxyGeometry FromText(string a)
+        public static NamedTarget FromText(string a)
         {
-            return new ProxyGeometry(NameObject.FromString(a));
+            return new NamedTarget(NameObject.FromString(a));
         }
 
-        protected ProxyGeometry(NameObject a)
+        protected NamedTarget(NameObject a)
             : base(a)
         {
         }

@@ -1,4 +1,4 @@
-namespace Binary
+namespace DestinationTargets
 {
     using System;
     using System.Runtime.CompilerServices;
@@ -7,27 +7,27 @@ namespace Binary
     /// <summary>
     /// A target given as a byte string instead of a name object.
     /// </summary>
-    internal class BinaryGeometry : Asn1Core.Asn1Element
+    internal class StringTarget : Asn1Core.Asn1Element
     {
-        public static BinaryGeometry FromBinary(StringObject a)
+        public static StringTarget FromBinary(StringObject a)
         {
-            return new BinaryGeometry(a);
+            return new StringTarget(a);
         }
 
         /// <summary>
         /// The text is encoded to bytes first, and those bytes become the string object.
         /// </summary>
-        public static BinaryGeometry FromText(string a)
+        public static StringTarget FromText(string a)
         {
             return FromBytes(ByteEncoding.Invoke(GlyphHolder.Invoke(GlyphHolder.Slot2), a, ByteEncoding.Target));
         }
 
-        public static BinaryGeometry FromBytes(byte[] a)
+        public static StringTarget FromBytes(byte[] a)
         {
-            return new BinaryGeometry(StringObject.FromBytes(a));
+            return new StringTarget(StringObject.FromBytes(a));
         }
 
-        protected BinaryGeometry(StringObject a)
+        protected StringTarget(StringObject a)
             : base(a)
         {
         }
