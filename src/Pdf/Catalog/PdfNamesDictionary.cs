@@ -60,9 +60,9 @@ namespace Pdf.Catalog
         /// <summary>
         /// The named destinations of the Dests tree, looked up by name; null when the tree is absent.
         /// </summary>
-        public Store.GeometryStore GetDestinations()
+        public DestinationStores.DestinationStore GetDestinations()
         {
-            return Dests == null ? null : Store.GeometryStore.FromSource(Dests);
+            return Dests == null ? null : DestinationStores.DestinationStore.FromSource(Dests);
         }
 
          public PageTreeNode Appearances

@@ -4,7 +4,6 @@ using System.Collections.Generic;
 using TallComponents.PDF.Rasterizer;
 using Annotations.Core;
 using Asn1Core;
-using Asn1Holders;
 using DestinationTargets;
 using ContentListeners;
 using ContentState;
@@ -18,7 +17,7 @@ using Model;
 using PdfStructure;
 using Roles;
 using PageWrappers;
-using Store;
+using DestinationStores;
 using StructureUtilities;
 using SymbolNames;
 using Tagging;
@@ -324,7 +323,7 @@ internal class TaggedTreeWalker : IStructTreeVisitor
     {
         return string.IsNullOrWhiteSpace(StructureTreeHelper.ExtractTextContent(element));
     }
-    public (ExplicitTarget, bool) ResolveDestination(Asn1Element action, GeometryStore destinations)
+    public (ExplicitTarget, bool) ResolveDestination(Asn1Element action, DestinationStore destinations)
     {
         // The bool is true only for a NamedTarget action; every other path returns false.
         if (action is NamedTarget)
@@ -341,7 +340,7 @@ internal class TaggedTreeWalker : IStructTreeVisitor
             var destObj = destinations.GetItem(destName);
             if (destObj is ExplicitTarget destTagAction)
                 return (destTagAction, false);
-            if (destObj is Asn1ObjectHolder destObjActions)
+            if (destObj is DictionaryTarget destObjActions)
             {
                 var childList = destObjActions.GetInner()?.Element?.AsChildList();
                 if (childList != null)

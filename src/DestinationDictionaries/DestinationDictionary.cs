@@ -3,28 +3,28 @@ using DictionaryBases;
 using ExplicitDestinations;
 using NodeModel;
 
-namespace ElementDictionaries {
+namespace DestinationDictionaries {
 	/// <summary>
 	/// Holds one parameter element under the element key; the wrapper is cached on the node's
 	/// annotation.
 	/// </summary>
-	internal class ElementDictionary : DictionaryBase {
-		internal static ElementDictionary CreateFromPOS(ObjectTree.TreeNode pos) {
+	internal class DestinationDictionary : DictionaryBase {
+		internal static DestinationDictionary CreateFromPOS(ObjectTree.TreeNode pos) {
 			if (pos.GetAnnotation() == null) {
-				pos.SetAnnotation(new ElementDictionary(pos));
+				pos.SetAnnotation(new DestinationDictionary(pos));
 			}
-			return (ElementDictionary)(object)pos.GetAnnotation();
+			return (DestinationDictionary)(object)pos.GetAnnotation();
 		}
 
-		private ElementDictionary(ObjectTree.TreeNode a) {
+		private DestinationDictionary(ObjectTree.TreeNode a) {
 			SetDictionary(a);
 			GetRootRecord().SetAnnotation(this);
 		}
 
-		public static ElementDictionary CreateForElement(ExplicitDestination a) {
+		public static DestinationDictionary CreateForElement(ExplicitDestination a) {
 			// Fresh node, so the constructor's annotation write succeeds before the element is
 			// set.
-			return new ElementDictionary(new ObjectTree.TreeNode()){Element = a};
+			return new DestinationDictionary(new ObjectTree.TreeNode()){Element = a};
 		}
 
 		public ExplicitDestination Element {

@@ -1,21 +1,20 @@
-namespace Store
+namespace DestinationStores
 {
     using System.Collections.Generic;
     using System.Reflection;
     using System.Runtime.CompilerServices;
     using ByteTrees;
     using IdTrees;
-    using Asn1Holders;
-    using PageTrees;
     using DestinationTargets;
+    using PageTrees;
     using ExplicitDestinations;
-    using ElementDictionaries;
+    using DestinationDictionaries;
 
     /// <summary>
     /// Looks up named targets in a tree keyed by byte strings.
     /// </summary>
     [DefaultMember("Item")]
-    internal class GeometryStore
+    internal class DestinationStore
     {
         private readonly IdTreeNode tree;
 
@@ -23,7 +22,7 @@ namespace Store
         /// Reuses a tree already cached on the node's tag when there is one; otherwise a new one is
         /// built from the node.
         /// </summary>
-        public static GeometryStore FromSource(PageTreeNode a)
+        public static DestinationStore FromSource(PageTreeNode a)
         {
             IdTreeNode item;
             if (a.GetTag() == null)
@@ -34,15 +33,15 @@ namespace Store
             {
                 item = (IdTreeNode) a.GetTag();
             }
-            return new GeometryStore(item);
+            return new DestinationStore(item);
         }
 
-        public static GeometryStore CreateEmpty()
+        public static DestinationStore CreateEmpty()
         {
-            return new GeometryStore(new IdTreeNode());
+            return new DestinationStore(new IdTreeNode());
         }
 
-        private GeometryStore(IdTreeNode a)
+        private DestinationStore(IdTreeNode a)
         {
             this.tree = a;
         }
@@ -54,7 +53,7 @@ namespace Store
         /// <summary>
         /// Only the inner dictionary of the holder is stored under the key.
         /// </summary>
-        public void Put(byte[] a, Asn1ObjectHolder b)
+        public void Put(byte[] a, DictionaryTarget b)
         {
             this.tree.Add(a, b.GetInner().GetDictionary());
         }
@@ -78,7 +77,7 @@ namespace Store
             }
             if (IndirectR.IsGroup())
             {
-                return Asn1ObjectHolder.GetInstance(ElementDictionary.CreateFromPOS(IndirectR.AsGroup()));
+                return DictionaryTarget.GetInstance(DestinationDictionary.CreateFromPOS(IndirectR.AsGroup()));
             }
             throw new App.Errors.PageException(ResourceKeyProvider.StringLookup.GetMessage(51186));
         }
