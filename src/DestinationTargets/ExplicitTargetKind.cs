@@ -5,13 +5,13 @@ namespace DestinationTargets
     /// </summary>
     internal enum ExplicitTargetKind
     {
-        Point,
-        Point3D,
-        Point4D,
-        Line,
-        MultiLine,
-        Polygon,
-        Curve,
-        Collection
+        Fit,
+        Xyz,
+        FitR,
+        FitH,
+        FitV,
+        FitB,
+        FitBH,
+        FitBV
     }
 }

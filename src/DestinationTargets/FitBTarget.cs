@@ -35,7 +35,7 @@ namespace DestinationTargets
         [SpecialName]
         public override ExplicitTargetKind Kind()
         {
-            return ExplicitTargetKind.Polygon;
+            return ExplicitTargetKind.FitB;
         }
     }
 }

@@ -37,7 +37,7 @@ namespace DestinationTargets
         [SpecialName]
         public override ExplicitTargetKind Kind()
         {
-            return ExplicitTargetKind.Collection;
+            return ExplicitTargetKind.FitBV;
         }
     }
 }

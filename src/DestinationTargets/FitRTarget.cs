@@ -36,7 +36,7 @@ namespace DestinationTargets
         [SpecialName]
         public override ExplicitTargetKind Kind()
         {
-            return ExplicitTargetKind.Point4D;
+            return ExplicitTargetKind.FitR;
         }
     }
 }

@@ -36,7 +36,7 @@ namespace DestinationTargets
         [SpecialName]
         public override ExplicitTargetKind Kind()
         {
-            return ExplicitTargetKind.Point;
+            return ExplicitTargetKind.Fit;
         }
     }
 }

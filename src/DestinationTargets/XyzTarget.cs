@@ -34,7 +34,7 @@ namespace DestinationTargets
         [SpecialName]
         public override ExplicitTargetKind Kind()
         {
-            return ExplicitTargetKind.Point3D;
+            return ExplicitTargetKind.Xyz;
         }
     }
 }
