@@ -21,13 +21,13 @@ namespace DestinationDictionaries {
 			GetRootRecord().SetAnnotation(this);
 		}
 
-		public static DestinationDictionary CreateForElement(ExplicitDestination a) {
+		public static DestinationDictionary Create(ExplicitDestination a) {
 			// Fresh node, so the constructor's annotation write succeeds before the element is
 			// set.
-			return new DestinationDictionary(new ObjectTree.TreeNode()){Element = a};
+			return new DestinationDictionary(new ObjectTree.TreeNode()){D = a};
 		}
 
-		public ExplicitDestination Element {
+		public ExplicitDestination D {
 			get {
 				SequenceNode a = GetRootRecord().GetArray(CacheKey.D);
 				if (a != null) {

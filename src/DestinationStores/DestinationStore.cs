@@ -55,7 +55,7 @@ namespace DestinationStores
         /// </summary>
         public void Put(byte[] a, DictionaryTarget b)
         {
-            this.tree.Add(a, b.GetInner().GetDictionary());
+            this.tree.Add(a, b.GetDestinationDictionary().GetDictionary());
         }
 
         public List<byte[]> Names

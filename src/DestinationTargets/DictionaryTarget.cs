@@ -18,10 +18,10 @@ namespace DestinationTargets
             return (DictionaryTarget)value.GetTag();
         }
 
-        public static DictionaryTarget FromEncoding(ExplicitTarget value)
+        public static DictionaryTarget FromExplicitTarget(ExplicitTarget value)
         {
             // The new node is tagged with its own holder, and that same holder is returned.
-            DestinationDictionary ms = DestinationDictionary.CreateForElement(value.Context());
+            DestinationDictionary ms = DestinationDictionary.Create(value.Destination());
             ms.SetTag(GetInstance(ms));
             return (DictionaryTarget)ms.GetTag();
         }
@@ -34,6 +34,6 @@ namespace DestinationTargets
         /// <summary>
         /// Returns the node this holder was created for.
         /// </summary>
-        public DestinationDictionary GetInner(){return inner;}
+        public DestinationDictionary GetDestinationDictionary(){return inner;}
     }
 }

@@ -55,9 +55,9 @@ namespace DestinationTargets
         /// Returns null when the wrapped element names no page. Otherwise the page is wrapped
         /// against the given document.
         /// </summary>
-        public PdfPageTree.PdfPage FindFeature(PdfDocuments2.PdfDocument a)
+        public PdfPageTree.PdfPage FindPage(PdfDocuments2.PdfDocument a)
         {
-            var page = this.Context().Page;
+            var page = this.Destination().Page;
             if (page == null)
             {
                 return null;
@@ -71,7 +71,7 @@ namespace DestinationTargets
         }
 
         [SpecialName]
-        public ExplicitDestination Context()
+        public ExplicitDestination Destination()
             => (ExplicitDestination) this.GetSource();
 
         public override ShapeTypes.ShapeType Type

@@ -21,7 +21,7 @@ namespace DestinationTargets
         /// b may be null and is passed to the element unchanged. The returned wrapper is the one
         /// cached on the new element.
         /// </summary>
-        public static FitBHTarget FromFeature(PdfPageTree.PdfPage a, double? b)
+        public static FitBHTarget FromPage(PdfPageTree.PdfPage a, double? b)
         {
             ExplicitDestinations.FitBHDestination item = ExplicitDestinations.FitBHDestination.Create(a.GetPageContent(), b);
             item.SetTag(GetOrCreate(item));

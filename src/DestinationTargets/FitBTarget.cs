@@ -20,7 +20,7 @@ namespace DestinationTargets
         /// A fresh item element is created for the page. Its tag ends up holding the wrapper that
         /// GetOrCreate made.
         /// </summary>
-        public static FitBTarget FromFeature(PdfPageTree.PdfPage a)
+        public static FitBTarget FromPage(PdfPageTree.PdfPage a)
         {
             ExplicitDestinations.FitBDestination item = ExplicitDestinations.FitBDestination.Create(a.GetPageContent());
             item.SetTag(GetOrCreate(item));

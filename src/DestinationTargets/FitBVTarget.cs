@@ -22,7 +22,7 @@ namespace DestinationTargets
         /// b is nullable and is handed to Create as given. The result is the wrapper
         /// cached on the new element's tag.
         /// </summary>
-        public static FitBVTarget FromFeature(PdfPageTree.PdfPage a, double? b)
+        public static FitBVTarget FromPage(PdfPageTree.PdfPage a, double? b)
         {
             ExplicitDestinations.FitBVDestination item = ExplicitDestinations.FitBVDestination.Create(a.GetPageContent(), b);
             item.SetTag(GetOrCreate(item));

@@ -21,7 +21,7 @@ namespace DestinationTargets
         /// The optional value b goes to the new element unchanged. The returned wrapper is taken
         /// from the element's tag.
         /// </summary>
-        public static FitHTarget FromFeature(PdfPageTree.PdfPage a, double? b)
+        public static FitHTarget FromPage(PdfPageTree.PdfPage a, double? b)
         {
             ExplicitDestinations.FitHDestination item = ExplicitDestinations.FitHDestination.Create(a.GetPageContent(), b);
             item.SetTag(GetOrCreate(item));

@@ -21,7 +21,7 @@ namespace DestinationTargets
         /// The four nullable values are passed in order to the box element, and a null is kept as
         /// null.
         /// </summary>
-        public static FitRTarget FromFeature(PdfPageTree.PdfPage a, double? b, double? c, double? d, double? e)
+        public static FitRTarget FromPage(PdfPageTree.PdfPage a, double? b, double? c, double? d, double? e)
         {
             ExplicitDestinations.FitRDestination item = ExplicitDestinations.FitRDestination.Create(a.GetPageContent(), b, c, d, e);
             item.SetTag(GetOrCreate(item));

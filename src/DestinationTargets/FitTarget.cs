@@ -21,7 +21,7 @@ namespace DestinationTargets
         /// Builds a new element for the page. GetOrCreate already sets the tag, so setting it again
         /// leaves the same instance in place.
         /// </summary>
-        public static FitTarget FromFeature(PdfPageTree.PdfPage a)
+        public static FitTarget FromPage(PdfPageTree.PdfPage a)
         {
             ExplicitDestinations.FitDestination item = ExplicitDestinations.FitDestination.Create(a.GetPageContent());
             item.SetTag(GetOrCreate(item));

@@ -21,7 +21,7 @@ namespace DestinationTargets
         /// b may be null and is forwarded unchanged. The wrapper returned is the one left in the
         /// new element's tag.
         /// </summary>
-        public static FitVTarget FromFeature(PdfPageTree.PdfPage a, double? b)
+        public static FitVTarget FromPage(PdfPageTree.PdfPage a, double? b)
         {
             ExplicitDestinations.FitVDestination item = ExplicitDestinations.FitVDestination.Create(a.GetPageContent(), b);
             item.SetTag(GetOrCreate(item));

@@ -19,7 +19,7 @@ namespace DestinationTargets
         /// <summary>
         /// The three nullable values go to the element in order, and nulls are kept.
         /// </summary>
-        public static XyzTarget FromFeature(PdfPageTree.PdfPage a, double? b, double? c, double? d)
+        public static XyzTarget FromPage(PdfPageTree.PdfPage a, double? b, double? c, double? d)
         {
             ExplicitDestinations.XyzDestination item = ExplicitDestinations.XyzDestination.Create(a.GetPageContent(), b, c, d);
             item.SetTag(GetOrCreate(item));

@@ -342,7 +342,7 @@ internal class TaggedTreeWalker : IStructTreeVisitor
                 return (destTagAction, false);
             if (destObj is DictionaryTarget destObjActions)
             {
-                var childList = destObjActions.GetInner()?.Element?.AsChildList();
+                var childList = destObjActions.GetDestinationDictionary()?.D?.AsChildList();
                 if (childList != null)
                 {
                     return (ExplicitTarget.Read(ExplicitDestination.CreateFromPOS(childList)), false);
