@@ -8,7 +8,7 @@ namespace DestinationTargets
     /// Base of every page-position target. Each subclass wraps one element type and is cached on
     /// that element's tag, so one element maps to exactly one target.
     /// </summary>
-    internal abstract class ExplicitTarget : Asn1Core.Asn1Element
+    internal abstract class ExplicitTarget : DestinationTargets.DestinationTarget
     {
         /// <summary>
         /// Tests run in a fixed order and the first match wins. An element that matches none of
@@ -74,9 +74,9 @@ namespace DestinationTargets
         public ExplicitDestination Destination()
             => (ExplicitDestination) this.GetSource();
 
-        public override ShapeTypes.ShapeType Type
+        public override DestinationTargets.DestinationTargetType Type
         {
-            get => ShapeTypes.ShapeType.Geometry;
+            get => DestinationTargets.DestinationTargetType.Explicit;
         }
 
         [SpecialName]

@@ -8,7 +8,7 @@ namespace DestinationTargets
     /// A target named by a name object instead of a page position. Unlike the page targets, it is
     /// not cached on its source.
     /// </summary>
-    internal class NamedTarget : Asn1Core.Asn1Element
+    internal class NamedTarget : DestinationTargets.DestinationTarget
     {
         /// <summary>
         /// Each call wraps the given name in a new instance.
@@ -35,9 +35,9 @@ namespace DestinationTargets
         public NameObject Handle()
             => (NameObject) this.GetSource();
 
-        public override ShapeTypes.ShapeType Type
+        public override DestinationTargets.DestinationTargetType Type
         {
-            get => ShapeTypes.ShapeType.Proxy;
+            get => DestinationTargets.DestinationTargetType.Named;
         }
     }
 }

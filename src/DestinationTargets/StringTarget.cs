@@ -7,7 +7,7 @@ namespace DestinationTargets
     /// <summary>
     /// A target given as a byte string instead of a name object.
     /// </summary>
-    internal class StringTarget : Asn1Core.Asn1Element
+    internal class StringTarget : DestinationTargets.DestinationTarget
     {
         public static StringTarget FromBinary(StringObject a)
         {
@@ -36,9 +36,9 @@ namespace DestinationTargets
         public StringObject Value()
             => (StringObject) this.GetSource();
 
-        public override ShapeTypes.ShapeType Type
+        public override DestinationTargets.DestinationTargetType Type
         {
-            get => ShapeTypes.ShapeType.Binary;
+            get => DestinationTargets.DestinationTargetType.String;
         }
     }
 }

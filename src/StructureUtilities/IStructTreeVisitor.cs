@@ -54,6 +54,6 @@ namespace StructureUtilities
 		/// <summary>
 		/// A value tuple is never null itself; only its items need checking.
 		/// </summary>
-		System.ValueTuple<DestinationTargets.ExplicitTarget, bool> ResolveDestination(Asn1Core.Asn1Element destination, DestinationStores.DestinationStore destinations);
+		System.ValueTuple<DestinationTargets.ExplicitTarget, bool> ResolveDestination(DestinationTargets.DestinationTarget destination, DestinationStores.DestinationStore destinations);
 	}
 }

@@ -4,7 +4,7 @@ using System.Linq;
 using System.Text;
 using Annotations.Link;
 using Annotations.Text;
-using Asn1Core;
+using DestinationTargets;
 using ExplicitDestinations;
 using Document.Holders;
 using Geometry6;
@@ -28,7 +28,7 @@ namespace TocLinkChecks
         /// Links are queued during the walk and checked in OnDocumentEnd, because a heading can
         /// come after the TOC item that points to it.
         /// </summary>
-        private readonly List<(TaggedElement linkStTreeElement, Asn1Element destination, string linkText)> _linksToCheck = new List<(TaggedElement linkStTreeElement, Asn1Element destination, string linkText)>();
+        private readonly List<(TaggedElement linkStTreeElement, DestinationTarget destination, string linkText)> _linksToCheck = new List<(TaggedElement linkStTreeElement, DestinationTarget destination, string linkText)>();
         private readonly List<CollectedHeading> _collectedHeadings = new List<CollectedHeading>();
 
         #region Overrides of PdfCheckBase
@@ -59,7 +59,7 @@ namespace TocLinkChecks
                     if (linkAnnotation != null)
                     {
                         var textAction = linkAnnotation.Action as TextAnnotation;
-                        Asn1Element destination;
+                        DestinationTarget destination;
                         if (textAction == null)
                         {
                             destination = linkAnnotation.ResolveDestination();

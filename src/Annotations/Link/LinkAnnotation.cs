@@ -73,7 +73,7 @@ namespace Annotations.Link
         /// A link without a Dest entry resolves to null, unlike GoTo actions, which throw. Arrays,
         /// names and strings are handled as in the action wrappers.
         /// </summary>
-        public Asn1Core.Asn1Element ResolveDestination()
+        public DestinationTargets.DestinationTarget ResolveDestination()
         {
             Elements.Base.ElementBase destination = GetNativeLink().Dest;
             if( destination == null )

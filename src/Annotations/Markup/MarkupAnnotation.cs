@@ -18,7 +18,7 @@ namespace Annotations.Markup
             return (MarkupAnnotation)action.GetTag();
         }
 
-        public static MarkupAnnotation FromAnnotation( Asn1Core.Asn1Element element )
+        public static MarkupAnnotation FromAnnotation( DestinationTargets.DestinationTarget element )
         {
             return GetOrCreate( NamedActions.NamedAction.Create( element.GetSource() ) );
         }
@@ -39,7 +39,7 @@ namespace Annotations.Markup
         /// Resolves D as an explicit or named destination. D is not checked for null here, so a
         /// missing D throws.
         /// </summary>
-        public Asn1Core.Asn1Element ResolveDestination()
+        public DestinationTargets.DestinationTarget ResolveDestination()
         {
             NamedActions.NamedAction action = (NamedActions.NamedAction)GetSource();
             if( action.D.HasChildren() )

@@ -20,7 +20,7 @@ namespace Annotations.Text
             return (TextAnnotation)action.GetTag();
         }
 
-        public static TextAnnotation FromAnnotation( Asn1Core.Asn1Element element )
+        public static TextAnnotation FromAnnotation( DestinationTargets.DestinationTarget element )
         {
             return GetOrCreate( LocalActions.GotoAction.Create( element.GetSource() ) );
         }
@@ -41,7 +41,7 @@ namespace Annotations.Text
         /// Turns the D entry into a destination. An array becomes an explicit destination, a name
         /// or a string becomes a named destination, and any other kind gives null.
         /// </summary>
-        public Asn1Core.Asn1Element ResolveDestination()
+        public DestinationTargets.DestinationTarget ResolveDestination()
         {
             LocalActions.GotoAction action = (LocalActions.GotoAction)GetSource();
             // Only this action type checks for a missing destination, and it throws instead of

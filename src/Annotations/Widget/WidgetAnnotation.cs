@@ -18,7 +18,7 @@ namespace Annotations.Widget
             return (WidgetAnnotation)action.GetTag();
         }
 
-        public static WidgetAnnotation FromAnnotation( Asn1Core.Asn1Element element )
+        public static WidgetAnnotation FromAnnotation( DestinationTargets.DestinationTarget element )
         {
             // The "as" cast yields null if the element is not a remote GoTo action, and
             // GetOrCreate then fails on that null.
@@ -41,7 +41,7 @@ namespace Annotations.Widget
         /// Resolves D the same way as the other action wrappers and returns null for unrecognised
         /// kinds. D itself is not checked for null.
         /// </summary>
-        public Asn1Core.Asn1Element ResolveDestination()
+        public DestinationTargets.DestinationTarget ResolveDestination()
         {
             RemoteActions.RemoteGotoAction action = (RemoteActions.RemoteGotoAction)GetSource();
             if( action.D.HasChildren() )

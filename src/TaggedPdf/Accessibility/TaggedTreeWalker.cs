@@ -3,7 +3,6 @@ using System.Linq;
 using System.Collections.Generic;
 using TallComponents.PDF.Rasterizer;
 using Annotations.Core;
-using Asn1Core;
 using DestinationTargets;
 using ContentListeners;
 using ContentState;
@@ -323,7 +322,7 @@ internal class TaggedTreeWalker : IStructTreeVisitor
     {
         return string.IsNullOrWhiteSpace(StructureTreeHelper.ExtractTextContent(element));
     }
-    public (ExplicitTarget, bool) ResolveDestination(Asn1Element action, DestinationStore destinations)
+    public (ExplicitTarget, bool) ResolveDestination(DestinationTarget action, DestinationStore destinations)
     {
         // The bool is true only for a NamedTarget action; every other path returns false.
         if (action is NamedTarget)

@@ -1,24 +1,24 @@
 using System;
 using Elements.Base;
 
-namespace Asn1Core
+namespace DestinationTargets
 {
     /// <summary>
     /// Base for encoded elements that keeps the element they were built from.
     /// </summary>
-    internal abstract class Asn1Element
+    internal abstract class DestinationTarget
     {
         /// <summary>
         /// Readonly so the source stays the one given at construction.
         /// </summary>
         protected readonly ElementBase Source;
 
-        public abstract ShapeTypes.ShapeType Type
+        public abstract DestinationTargets.DestinationTargetType Type
         {
             get;
         }
 
-        protected Asn1Element(ElementBase source)
+        protected DestinationTarget(ElementBase source)
         {
             Source = source;
         }

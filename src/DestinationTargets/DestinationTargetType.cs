@@ -1,13 +1,13 @@
-namespace ShapeTypes
+namespace DestinationTargets
 {
     /// <summary>
     /// What an element of a shape holds: raw binary data, a geometry, or a proxy to another
     /// element.
     /// </summary>
-    internal enum ShapeType
+    internal enum DestinationTargetType
     {
-        Binary,
-        Geometry,
-        Proxy
+        String,
+        Explicit,
+        Named
     }
 }
