@@ -126,17 +126,17 @@ namespace TocLinkChecks
                     // namely padding-right, threshold, bottom or numeric value.
                     switch (destinationFoundInPdf.GetSource())
                     {
-                        case XyzDestination paddedElement:
-                            linkTargetProps = (paddedElement.GetTop().Number.GetDoubleValue(), ((PdfPage)paddedElement.Page.GetTag()).Index);
+                        case XyzDestination xyzDestination:
+                            linkTargetProps = (xyzDestination.GetTop().Number.GetDoubleValue(), ((PdfPage)xyzDestination.Page.GetTag()).Index);
                             break;
-                        case FitHDestination thresholdElement:
-                            linkTargetProps = (thresholdElement.GetTop().Number.GetDoubleValue(), ((PdfPage)thresholdElement.Page.GetTag()).Index);
+                        case FitHDestination fitHDestination:
+                            linkTargetProps = (fitHDestination.GetTop().Number.GetDoubleValue(), ((PdfPage)fitHDestination.Page.GetTag()).Index);
                             break;
-                        case FitRDestination boxElement:
-                            linkTargetProps = (boxElement.GetTop().Number.GetDoubleValue(), ((PdfPage)boxElement.Page.GetTag()).Index);
+                        case FitRDestination fitRDestination:
+                            linkTargetProps = (fitRDestination.GetTop().Number.GetDoubleValue(), ((PdfPage)fitRDestination.Page.GetTag()).Index);
                             break;
-                        case FitBHDestination numericElement:
-                            linkTargetProps = (numericElement.GetTop().Number.GetDoubleValue(), ((PdfPage)numericElement.Page.GetTag()).Index);
+                        case FitBHDestination fitBHDestination:
+                            linkTargetProps = (fitBHDestination.GetTop().Number.GetDoubleValue(), ((PdfPage)fitBHDestination.Page.GetTag()).Index);
                             break;
                         default:
                             // Page -1 matches no collected heading, so a destination of any other

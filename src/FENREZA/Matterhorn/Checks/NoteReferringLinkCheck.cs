@@ -131,17 +131,17 @@ internal class NoteReferringLinkCheck : CheckVisitors.PdfCheckBase
             // value use 0 for left.
             switch( destinationObject )
             {
-                case XyzDestination paddedElement:
-                    (top, left, page) = (paddedElement.GetTop().Number.GetDoubleValue(), paddedElement.GetLeft().Number.GetDoubleValue(), paddedElement.Page);
+                case XyzDestination xyzDestination:
+                    (top, left, page) = (xyzDestination.GetTop().Number.GetDoubleValue(), xyzDestination.GetLeft().Number.GetDoubleValue(), xyzDestination.Page);
                     break;
-                case FitHDestination thresholdElement:
-                    (top, left, page) = (thresholdElement.GetTop().Number.GetDoubleValue(), 0, thresholdElement.Page);
+                case FitHDestination fitHDestination:
+                    (top, left, page) = (fitHDestination.GetTop().Number.GetDoubleValue(), 0, fitHDestination.Page);
                     break;
-                case FitRDestination boxElement:
-                    (top, left, page) = (boxElement.GetTop().Number.GetDoubleValue(), boxElement.GetLeft().Number.GetDoubleValue(), boxElement.Page);
+                case FitRDestination fitRDestination:
+                    (top, left, page) = (fitRDestination.GetTop().Number.GetDoubleValue(), fitRDestination.GetLeft().Number.GetDoubleValue(), fitRDestination.Page);
                     break;
-                case FitBHDestination numericElement:
-                    (top, left, page) = (numericElement.GetTop().Number.GetDoubleValue(), 0, numericElement.Page);
+                case FitBHDestination fitBHDestination:
+                    (top, left, page) = (fitBHDestination.GetTop().Number.GetDoubleValue(), 0, fitBHDestination.Page);
                     break;
                 // int.MinValue marks an unknown destination kind and is rejected below.
                 default:
