@@ -5,7 +5,7 @@ using NodeModel;
 
 namespace DestinationDictionaries {
 	/// <summary>
-	/// Holds one parameter element under the element key; the wrapper is cached on the node's
+	/// Holds one explicit destination under /D; the wrapper is cached on the node's
 	/// annotation.
 	/// </summary>
 	internal class DestinationDictionary : DictionaryBase {
@@ -22,8 +22,7 @@ namespace DestinationDictionaries {
 		}
 
 		public static DestinationDictionary Create(ExplicitDestination a) {
-			// Fresh node, so the constructor's annotation write succeeds before the element is
-			// set.
+			// Fresh node, so the constructor's annotation write succeeds before /D is set.
 			return new DestinationDictionary(new ObjectTree.TreeNode()){D = a};
 		}
 

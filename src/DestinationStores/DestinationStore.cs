@@ -11,7 +11,7 @@ namespace DestinationStores
     using DestinationDictionaries;
 
     /// <summary>
-    /// Looks up named targets in a tree keyed by byte strings.
+    /// The /Dests name tree: looks up destinations by name in a tree keyed by byte strings.
     /// </summary>
     [DefaultMember("Item")]
     internal class DestinationStore
@@ -51,7 +51,7 @@ namespace DestinationStores
             => ((ByteTreeNode) this.tree.GetRoot()).Node;
 
         /// <summary>
-        /// Only the inner dictionary of the holder is stored under the key.
+        /// Only the destination dictionary of the target is stored under the key.
         /// </summary>
         public void Put(byte[] a, DictionaryTarget b)
         {

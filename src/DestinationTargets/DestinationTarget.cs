@@ -4,7 +4,8 @@ using Elements.Base;
 namespace DestinationTargets
 {
     /// <summary>
-    /// Base for encoded elements that keeps the element they were built from.
+    /// Base for destination targets (explicit, named, string) that keeps the object they were built
+    /// from.
     /// </summary>
     internal abstract class DestinationTarget
     {

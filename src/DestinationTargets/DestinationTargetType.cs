@@ -1,8 +1,8 @@
 namespace DestinationTargets
 {
     /// <summary>
-    /// What an element of a shape holds: raw binary data, a geometry, or a proxy to another
-    /// element.
+    /// What a destination target holds: a string destination, an explicit destination, or a
+    /// named destination.
     /// </summary>
     internal enum DestinationTargetType
     {

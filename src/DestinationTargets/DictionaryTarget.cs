@@ -3,7 +3,8 @@ using DestinationDictionaries;
 namespace DestinationTargets
 {
     /// <summary>
-    /// Cached wrapper stored in a node's tag, so each node maps to one holder.
+    /// Destination-dictionary wrapper cached in the dictionary's tag, so each dictionary maps to one
+    /// target.
     /// </summary>
     internal class DictionaryTarget
     {
@@ -20,7 +21,7 @@ namespace DestinationTargets
 
         public static DictionaryTarget FromExplicitTarget(ExplicitTarget value)
         {
-            // The new node is tagged with its own holder, and that same holder is returned.
+            // The new node is tagged with its own target, and that same target is returned.
             DestinationDictionary ms = DestinationDictionary.Create(value.Destination());
             ms.SetTag(GetInstance(ms));
             return (DictionaryTarget)ms.GetTag();
@@ -32,7 +33,7 @@ namespace DestinationTargets
         }
 
         /// <summary>
-        /// Returns the node this holder was created for.
+        /// Returns the destination dictionary this target was created for.
         /// </summary>
         public DestinationDictionary GetDestinationDictionary(){return inner;}
     }

@@ -5,8 +5,8 @@ namespace DestinationTargets
     using ExplicitDestinations;
 
     /// <summary>
-    /// Base of every page-position target. Each subclass wraps one element type and is cached on
-    /// that element's tag, so one element maps to exactly one target.
+    /// Base of every explicit-destination target. Each subclass wraps one destination type and is
+    /// cached on that destination's tag, so one destination maps to exactly one target.
     /// </summary>
     internal abstract class ExplicitTarget : DestinationTargets.DestinationTarget
     {
@@ -52,7 +52,7 @@ namespace DestinationTargets
         }
 
         /// <summary>
-        /// Returns null when the wrapped element names no page. Otherwise the page is wrapped
+        /// Returns null when the wrapped destination names no page. Otherwise the page is wrapped
         /// against the given document.
         /// </summary>
         public PdfPageTree.PdfPage FindPage(PdfDocuments2.PdfDocument a)

@@ -1,7 +1,7 @@
 namespace DestinationTargets
 {
     /// <summary>
-    /// Which kind of page-position target a DestinationTargets.ExplicitTarget wraps.
+    /// Which destination type a DestinationTargets.ExplicitTarget wraps.
     /// </summary>
     internal enum ExplicitTargetKind
     {

@@ -17,7 +17,7 @@ namespace DestinationTargets
         }
 
         /// <summary>
-        /// A fresh item element is created for the page. Its tag ends up holding the wrapper that
+        /// A fresh FitB destination is created for the page. Its tag ends up holding the wrapper that
         /// GetOrCreate made.
         /// </summary>
         public static FitBTarget FromPage(PdfPageTree.PdfPage a)

@@ -5,7 +5,7 @@ namespace DestinationTargets
     internal class FitHTarget : ExplicitTarget
     {
         /// <summary>
-        /// At most one wrapper exists per threshold element, held in its tag. A tag of another type
+        /// At most one wrapper exists per FitH destination, held in its tag. A tag of another type
         /// makes the cast throw.
         /// </summary>
         public static FitHTarget GetOrCreate(ExplicitDestinations.FitHDestination a)

@@ -5,7 +5,7 @@ namespace DestinationTargets
     internal class FitRTarget : ExplicitTarget
     {
         /// <summary>
-        /// The wrapper is cached in the box element's tag, so every read of one element yields the
+        /// The wrapper is cached in the FitR destination's tag, so every read of one element yields the
         /// same wrapper.
         /// </summary>
         public static FitRTarget GetOrCreate(ExplicitDestinations.FitRDestination a)
@@ -18,7 +18,7 @@ namespace DestinationTargets
         }
 
         /// <summary>
-        /// The four nullable values are passed in order to the box element, and a null is kept as
+        /// The four nullable values are passed in order to the FitR destination, and a null is kept as
         /// null.
         /// </summary>
         public static FitRTarget FromPage(PdfPageTree.PdfPage a, double? b, double? c, double? d, double? e)

@@ -5,7 +5,8 @@ namespace DestinationTargets
     using System.Runtime.CompilerServices;
 
     /// <summary>
-    /// A target named by a name object instead of a page position. Unlike the page targets, it is
+    /// A named destination: a name object instead of an explicit destination. Unlike the explicit
+    /// targets, it is
     /// not cached on its source.
     /// </summary>
     internal class NamedTarget : DestinationTargets.DestinationTarget

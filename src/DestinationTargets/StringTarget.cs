@@ -5,7 +5,7 @@ namespace DestinationTargets
     using StringObjects;
 
     /// <summary>
-    /// A target given as a byte string instead of a name object.
+    /// A string destination: a byte string instead of a name object.
     /// </summary>
     internal class StringTarget : DestinationTargets.DestinationTarget
     {

@@ -5,7 +5,7 @@ namespace DestinationTargets
     internal class XyzTarget : ExplicitTarget
     {
         /// <summary>
-        /// The wrapper is cached on the padded element's tag, so each element maps to one instance.
+        /// The wrapper is cached on the XYZ destination's tag, so each element maps to one instance.
         /// </summary>
         public static XyzTarget GetOrCreate(ExplicitDestinations.XyzDestination a)
         {

@@ -9,8 +9,8 @@ using PdfPages;
 
 namespace ExplicitDestinations {
 	/// <summary>
-	/// Entry is a list: index 0 page, index 1 type name, index 2 optional value for numeric, range
-	/// and threshold kinds.
+	/// An explicit destination array: index 0 page, index 1 type name (XYZ, Fit, FitH, FitV, FitR,
+	/// FitB, FitBH or FitBV), from index 2 the optional coordinates of that type.
 	/// </summary>
 	internal class ExplicitDestination : ElementBase {
 		/// <summary>
@@ -57,7 +57,7 @@ namespace ExplicitDestinations {
 
 		[SpecialName]
 		public SequenceNode AsChildList() {
-			// The dictionary held by this wrapper is always a sequence for parameter elements.
+			// The dictionary held by this wrapper is always a sequence for explicit destinations.
 			return (SequenceNode)(object)GetDictionary();
 		}
 

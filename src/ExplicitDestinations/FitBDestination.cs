@@ -6,7 +6,7 @@ using PdfPages;
 
 namespace ExplicitDestinations {
 	/// <summary>
-	/// Item-kind entry with two slots: page and type name.
+	/// FitB destination [page /FitB] with two slots: page and type name.
 	/// </summary>
 	internal class FitBDestination : ExplicitDestination {
 		internal static ExplicitDestination CreateFromPOS(SequenceNode pos) {
@@ -20,7 +20,7 @@ namespace ExplicitDestinations {
 		}
 
 		public static FitBDestination Create(PageObject a) {
-			// Type is set from the item key so reading the node back dispatches to this class.
+			// Type is set from the FitB key so reading the node back dispatches to this class.
 			return new FitBDestination(new SequenceNode(2)){Page = a, Type = NameWrapper.FromKey(CacheKey.FitB)};
 		}
 

@@ -8,7 +8,7 @@ using Tree.Numerics;
 
 namespace ExplicitDestinations {
 	/// <summary>
-	/// Numeric-kind entry with three slots; index 2 holds the optional number.
+	/// FitBH destination [page /FitBH top] with three slots; index 2 holds the optional top.
 	/// </summary>
 	internal class FitBHDestination : ExplicitDestination {
 		internal static ExplicitDestination CreateFromPOS(SequenceNode pos) {

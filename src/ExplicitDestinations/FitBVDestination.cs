@@ -8,7 +8,7 @@ using Tree.Numerics;
 
 namespace ExplicitDestinations {
 	/// <summary>
-	/// Range-kind entry with three slots; index 2 holds the optional number.
+	/// FitBV destination [page /FitBV left] with three slots; index 2 holds the optional left.
 	/// </summary>
 	internal class FitBVDestination : ExplicitDestination {
 		internal static ExplicitDestination CreateFromPOS(SequenceNode pos) {

@@ -6,7 +6,7 @@ using PdfPages;
 
 namespace ExplicitDestinations {
 	/// <summary>
-	/// Page-kind entry with two slots: page and type name.
+	/// Fit destination [page /Fit] with two slots: page and type name.
 	/// </summary>
 	internal class FitDestination : ExplicitDestination {
 		internal static ExplicitDestination CreateFromPOS(SequenceNode pos) {
@@ -20,7 +20,7 @@ namespace ExplicitDestinations {
 		}
 
 		public static FitDestination Create(PageObject a) {
-			// Type is set from the page key so reading the node back dispatches to this class.
+			// Type is set from the Fit key so reading the node back dispatches to this class.
 			return new FitDestination(new SequenceNode(2)){Page = a, Type = NameWrapper.FromKey(CacheKey.Fit)};
 		}
 

@@ -8,7 +8,7 @@ using Tree.Numerics;
 
 namespace ExplicitDestinations {
 	/// <summary>
-	/// Threshold-kind entry with three slots; index 2 holds the optional number.
+	/// FitH destination [page /FitH top] with three slots; index 2 holds the optional top.
 	/// </summary>
 	internal class FitHDestination : ExplicitDestination {
 		internal static ExplicitDestination CreateFromPOS(SequenceNode pos) {

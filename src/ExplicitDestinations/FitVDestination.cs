@@ -28,13 +28,13 @@ namespace ExplicitDestinations
         public static FitVDestination Create(PdfPages.PageObject a, double? b)
         {
 
-            // Three slots, with the indent at index 2.
+            // Three slots, with left at index 2, as in [page /FitV left].
             FitVDestination fdf = new FitVDestination(new NodeModel.SequenceNode(3))
             {
                 Page = a,
                 Type = Naming.NameWrapper.FromKey(App.Caching2.CacheKey.FitV)
             };
-            // A null indent leaves slot 2 empty, so GetLeft returns null.
+            // A null left leaves slot 2 empty, so GetLeft returns null.
             fdf.SetLeft(b == null ? null : Numbers.NumberNode.FromDouble(b.Value));
 
             return fdf;

@@ -27,8 +27,7 @@ namespace ExplicitDestinations
         public static XyzDestination Create(PdfPages.PageObject a, double? b, double? c, double? d)
         {
 
-            // Five slots: top at index 2, right at 3 and bottom at 4. There is no left padding
-            // slot.
+            // Five slots: left at index 2, top at 3 and zoom at 4, as in [page /XYZ left top zoom].
             XyzDestination iff =
                 new XyzDestination(new NodeModel.SequenceNode(5))
                 {

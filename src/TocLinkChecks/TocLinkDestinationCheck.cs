@@ -123,7 +123,7 @@ namespace TocLinkChecks
                 {
                     (double height, int pageNumber) linkTargetProps;
                     // The compared height comes from a different member for each destination kind,
-                    // namely padding-right, threshold, bottom or numeric value.
+                    // namely the top of an XYZ, FitH, FitR or FitBH destination.
                     switch (destinationFoundInPdf.GetSource())
                     {
                         case XyzDestination xyzDestination:
