@@ -413,7 +413,7 @@ namespace GlyphSubsetting
             foreach (CharCodeMap.CharCodeEntry glyph in encoding.GetExtraSymbols())
             {
                 CharMapContainer.CharMapCollection post = font.CharacterMap;
-                FontTables2.ExtendedTable os2 = font.Os2;
+                FontTables.Os2.Os2Table os2 = font.Os2;
                 // The platform-3 subtable is chosen from the first Signature byte: encoding 0 when
                 // that byte is 4 or 5, otherwise 10, with 1 tried when 10 is missing. If both are
                 // missing, cmap is null and the lookup below throws.

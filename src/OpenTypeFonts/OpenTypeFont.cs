@@ -236,11 +236,11 @@ internal partial class OpenTypeFont : CmapSubtable, IDisposable
 		}
 	}
 
-	public FontTables2.ExtendedTable Os2
+	public FontTables.Os2.Os2Table Os2
 	{
 		get
 		{
-			return (FontTables2.ExtendedTable)GetTable(1330851634u);
+			return (FontTables.Os2.Os2Table)GetTable(1330851634u);
 		}
 		set
 		{

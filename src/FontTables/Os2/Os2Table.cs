@@ -1,9 +1,9 @@
 using System;
 using GlyphModel;
 
-namespace FontTables2
+namespace FontTables.Os2
 {
-    internal class ExtendedTable : GlyphModel.GlyphBase
+    internal class Os2Table : GlyphModel.GlyphBase
     {
         public ushort Version;
         public short Ascent;
@@ -42,7 +42,7 @@ namespace FontTables2
         public ushort Group;
         public ushort Index;
         public ushort Rank;
-        public ExtendedTable(
+        public Os2Table(
             ArchiveEntries.ArchiveEntry entry,
             OpenTypeFonts.OpenTypeFont font
         )
