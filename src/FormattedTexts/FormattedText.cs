@@ -403,9 +403,9 @@ namespace FormattedTexts
 					// TrueType metrics win over OpenType ones when both are present.
 					if(font.Os2!=null)
 					{
-						ascendedHeightExtended=font.Os2.Limit;
+						ascendedHeightExtended=font.Os2.usWinAscent;
 						ascendedHeightExtended/=divisor;
-						bottomOffsetExtended=font.Os2.Cap;
+						bottomOffsetExtended=font.Os2.usWinDescent;
 						bottomOffsetExtended/=divisor;
 						return true;
 					}

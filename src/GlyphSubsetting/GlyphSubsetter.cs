@@ -278,17 +278,17 @@ namespace GlyphSubsetting
         {
             // Like the other metrics here, this uses integer arithmetic, so the result is
             // truncated toward zero, not rounded.
-            return new PdfIntegers.PdfInteger(font.Os2.Gap * 1000 / font.Head.unitsPerEm);
+            return new PdfIntegers.PdfInteger(font.Os2.sCapHeight * 1000 / font.Head.unitsPerEm);
         }
 
         private static Tree.Numerics.NumericNode GetDescent(OpenTypeFonts.OpenTypeFont font)
         {
-            return new PdfIntegers.PdfInteger(font.Os2.Drift * 1000 / font.Head.unitsPerEm);
+            return new PdfIntegers.PdfInteger(font.Os2.sTypoDescender * 1000 / font.Head.unitsPerEm);
         }
 
         private static Tree.Numerics.NumericNode GetAscent(OpenTypeFonts.OpenTypeFont font)
         {
-            return new PdfIntegers.PdfInteger(font.Os2.Delta * 1000 / font.Head.unitsPerEm);
+            return new PdfIntegers.PdfInteger(font.Os2.sTypoAscender * 1000 / font.Head.unitsPerEm);
         }
 
         private static PdfIntegers.PdfInteger GetItalicAngle(OpenTypeFonts.OpenTypeFont font)
@@ -326,9 +326,9 @@ namespace GlyphSubsetting
         {
             if (font.Os2 != null)
             {
-                // Bit 6 follows bit 0 of ChunkSize. If Jr8OOuPyV1P is null, the flags are left
+                // Bit 6 follows bit 0 of fsSelection. If Jr8OOuPyV1P is null, the flags are left
                 // unchanged.
-                flags = BitOperations.BitHelper.GetBit(font.Os2.ChunkSize, 0)
+                flags = BitOperations.BitHelper.GetBit(font.Os2.fsSelection, 0)
                                     ? BitOperations.BitHelper.SetBit(flags, 6)
                                     : BitOperations.BitHelper.ClearBit(flags, 6);
             }
@@ -414,17 +414,17 @@ namespace GlyphSubsetting
             {
                 CharMapContainer.CharMapCollection post = font.CharacterMap;
                 FontTables.Os2.Os2Table os2 = font.Os2;
-                // The platform-3 subtable is chosen from the first Signature byte: encoding 0 when
+                // The platform-3 subtable is chosen from the panose family byte: encoding 0 when
                 // that byte is 4 or 5, otherwise 10, with 1 tried when 10 is missing. If both are
                 // missing, cmap is null and the lookup below throws.
                 CharMapTable.CharMapSubtable cmap = post.GetSubtable(3,
-                                                    os2.Signature[0] == 4 || os2.Signature[0] == 5 ? (ushort)0 : (ushort)10);
+                                                    os2.panose[0] == 4 || os2.panose[0] == 5 ? (ushort)0 : (ushort)10);
 
                 if (cmap == null)
                 {
                     // Try (3, 1) as well
                     cmap = post.GetSubtable(3,
-                                                    os2.Signature[0] == 4 || os2.Signature[0] == 5 ? (ushort)0 : (ushort)1);
+                                                    os2.panose[0] == 4 || os2.panose[0] == 5 ? (ushort)0 : (ushort)1);
                 }
 
                 uint oglyphId = cmap.GetGlyphIndex(glyph.GetUnicode());

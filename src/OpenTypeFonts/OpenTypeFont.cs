@@ -407,9 +407,9 @@ internal partial class OpenTypeFont : CmapSubtable, IDisposable
 	{
 		get
 		{
-			// The first signature byte picks the name-record encoding. A value of 5 searches
+			// The panose family byte picks the name-record encoding. A value of 5 searches
 			// encoding 0, anything else searches encoding 1.
-			bool flag = Os2.Signature[0] == 5;
+			bool flag = Os2.panose[0] == 5;
 			ushort encodingId = (ushort)((!flag) ? 1 : 0);
 			// This looks for record 6 in platform 3, language 1033.
 			ArchiveIndex.FileEntry[] array = NameTable.FindEntries(3, encodingId, 1033, 6);
@@ -432,24 +432,24 @@ internal partial class OpenTypeFont : CmapSubtable, IDisposable
 
 	public override double GetHeight()
 	{
-		return Os2.Limit + Os2.Cap;
+		return Os2.usWinAscent + Os2.usWinDescent;
 	}
 
 	public override double GetLineGap()
 	{
 		// This is ascent plus descent minus units per em. For example, with ascent 900, descent
 		// 300 and 1000 units per em, the gap is 200.
-		return Os2.Limit + Os2.Cap - Head.unitsPerEm;
+		return Os2.usWinAscent + Os2.usWinDescent - Head.unitsPerEm;
 	}
 
 	public override double GetAscent()
 	{
-		return Os2.Limit;
+		return Os2.usWinAscent;
 	}
 
 	public override double GetDescent()
 	{
-		return Os2.Cap;
+		return Os2.usWinDescent;
 	}
 
 	/// <summary>

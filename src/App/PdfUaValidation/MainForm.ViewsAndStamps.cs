@@ -237,9 +237,9 @@ namespace App.PdfUaValidation
         private void CollectCharacters(SortedSet<GlyphSubsetting.GlyphSubsetter.GlyphMapping> mappings, OpenTypeFont font, string[] texts)
         {
             CharMapContainer.CharMapCollection charMaps = font.CharacterMap;
-            var extendedTable = font.Os2;
-            var subtable = charMaps.GetSubtable(3, (ushort)(extendedTable.Signature[0] == 4 || extendedTable.Signature[0] == 5 ? 0 : 10)) ??
-                    charMaps.GetSubtable(3, (ushort)(extendedTable.Signature[0] == 4 || extendedTable.Signature[0] == 5 ? 0 : 1)) ??
+            var os2 = font.Os2;
+            var subtable = charMaps.GetSubtable(3, (ushort)(os2.panose[0] == 4 || os2.panose[0] == 5 ? 0 : 10)) ??
+                    charMaps.GetSubtable(3, (ushort)(os2.panose[0] == 4 || os2.panose[0] == 5 ? 0 : 1)) ??
                     charMaps.GetSubtable(3, 1);
 
             foreach (var text in texts)

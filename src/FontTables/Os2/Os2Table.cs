@@ -5,43 +5,43 @@ namespace FontTables.Os2
 {
     internal class Os2Table : GlyphModel.GlyphBase
     {
-        public ushort Version;
-        public short Ascent;
-        public ushort Width;
-        public ushort Height;
-        public ushort Depth;
-        public short LeftBearing;
-        public short TopBearing;
-        public short Slant;
-        public short Tracking;
-        public short Spacing;
-        public short Kerning;
-        public short Leading;
-        public short Origin;
-        public short Stretch;
-        public short Skew;
-        public short Offset;
-        public byte[] Signature;
-        public uint Checksum;
-        public uint Timestamp;
-        public uint Created;
-        public uint Modified;
-        public byte[] Reserved;
-        public ushort ChunkSize;
-        public ushort Stride;
-        public ushort Sequence;
-        public short Delta;
-        public short Drift;
-        public short Bias;
-        public ushort Limit;
-        public ushort Cap;
-        public uint Mark;
-        public uint Extent;
-        public short Weight;
-        public short Gap;
-        public ushort Group;
-        public ushort Index;
-        public ushort Rank;
+        public ushort version;
+        public short xAvgCharWidth;
+        public ushort usWeightClass;
+        public ushort usWidthClass;
+        public ushort fsType;
+        public short ySubscriptXSize;
+        public short ySubscriptYSize;
+        public short ySubscriptXOffset;
+        public short ySubscriptYOffset;
+        public short ySuperscriptXSize;
+        public short ySuperscriptYSize;
+        public short ySuperscriptXOffset;
+        public short ySuperscriptYOffset;
+        public short yStrikeoutSize;
+        public short yStrikeoutPosition;
+        public short sFamilyClass;
+        public byte[] panose;
+        public uint ulUnicodeRange1;
+        public uint ulUnicodeRange2;
+        public uint ulUnicodeRange3;
+        public uint ulUnicodeRange4;
+        public byte[] achVendID;
+        public ushort fsSelection;
+        public ushort usFirstCharIndex;
+        public ushort usLastCharIndex;
+        public short sTypoAscender;
+        public short sTypoDescender;
+        public short sTypoLineGap;
+        public ushort usWinAscent;
+        public ushort usWinDescent;
+        public uint ulCodePageRange1;
+        public uint ulCodePageRange2;
+        public short sxHeight;
+        public short sCapHeight;
+        public ushort usDefaultChar;
+        public ushort usBreakChar;
+        public ushort usMaxContext;
         public Os2Table(
             ArchiveEntries.ArchiveEntry entry,
             OpenTypeFonts.OpenTypeFont font
@@ -50,49 +50,49 @@ namespace FontTables.Os2
         {
             var reader = entry.Reader;
             reader.Seek(entry.Info.Offset);
-            Version = reader.ReadUInt16();
-            Ascent = reader.ReadInt16();
-            Width = reader.ReadUInt16();
-            Height = reader.ReadUInt16();
-            Depth = reader.ReadUInt16();
-            LeftBearing = reader.ReadInt16();
-            TopBearing = reader.ReadInt16();
-            Slant = reader.ReadInt16();
-            Tracking = reader.ReadInt16();
-            Spacing = reader.ReadInt16();
-            Kerning = reader.ReadInt16();
-            Leading = reader.ReadInt16();
-            Origin = reader.ReadInt16();
-            Stretch = reader.ReadInt16();
-            Skew = reader.ReadInt16();
-            Offset = reader.ReadInt16();
-            Signature = reader.ReadBytes(10);
-            Checksum = reader.ReadUInt32();
-            Timestamp = reader.ReadUInt32();
-            Created = reader.ReadUInt32();
-            Modified = reader.ReadUInt32();
-            Reserved = reader.ReadBytes(4);
-            ChunkSize = reader.ReadUInt16();
-            Stride = reader.ReadUInt16();
-            Sequence = reader.ReadUInt16();
-            Delta = reader.ReadInt16();
-            Drift = reader.ReadInt16();
-            Bias = reader.ReadInt16();
-            Limit = reader.ReadUInt16();
-            Cap = reader.ReadUInt16();
-            if (Version > 0)
+            version = reader.ReadUInt16();
+            xAvgCharWidth = reader.ReadInt16();
+            usWeightClass = reader.ReadUInt16();
+            usWidthClass = reader.ReadUInt16();
+            fsType = reader.ReadUInt16();
+            ySubscriptXSize = reader.ReadInt16();
+            ySubscriptYSize = reader.ReadInt16();
+            ySubscriptXOffset = reader.ReadInt16();
+            ySubscriptYOffset = reader.ReadInt16();
+            ySuperscriptXSize = reader.ReadInt16();
+            ySuperscriptYSize = reader.ReadInt16();
+            ySuperscriptXOffset = reader.ReadInt16();
+            ySuperscriptYOffset = reader.ReadInt16();
+            yStrikeoutSize = reader.ReadInt16();
+            yStrikeoutPosition = reader.ReadInt16();
+            sFamilyClass = reader.ReadInt16();
+            panose = reader.ReadBytes(10);
+            ulUnicodeRange1 = reader.ReadUInt32();
+            ulUnicodeRange2 = reader.ReadUInt32();
+            ulUnicodeRange3 = reader.ReadUInt32();
+            ulUnicodeRange4 = reader.ReadUInt32();
+            achVendID = reader.ReadBytes(4);
+            fsSelection = reader.ReadUInt16();
+            usFirstCharIndex = reader.ReadUInt16();
+            usLastCharIndex = reader.ReadUInt16();
+            sTypoAscender = reader.ReadInt16();
+            sTypoDescender = reader.ReadInt16();
+            sTypoLineGap = reader.ReadInt16();
+            usWinAscent = reader.ReadUInt16();
+            usWinDescent = reader.ReadUInt16();
+            if (version > 0)
             {
-                Mark = reader.ReadUInt32();
-                Extent = reader.ReadUInt32();
+                ulCodePageRange1 = reader.ReadUInt32();
+                ulCodePageRange2 = reader.ReadUInt32();
             }
 
-            if (Version > 1)
+            if (version > 1)
             {
-                Weight = reader.ReadInt16();
-                Gap = reader.ReadInt16();
-                Group = reader.ReadUInt16();
-                Index = reader.ReadUInt16();
-                Rank = reader.ReadUInt16();
+                sxHeight = reader.ReadInt16();
+                sCapHeight = reader.ReadInt16();
+                usDefaultChar = reader.ReadUInt16();
+                usBreakChar = reader.ReadUInt16();
+                usMaxContext = reader.ReadUInt16();
             }
         }
 
@@ -100,13 +100,13 @@ namespace FontTables.Os2
         {
             get
             {
-                var length = (uint)(64 + Signature.Length + Reserved.Length);
-                if (Version > 0)
+                var length = (uint)(64 + panose.Length + achVendID.Length);
+                if (version > 0)
                 {
                     length += 8u;
                 }
 
-                if (Version > 1)
+                if (version > 1)
                 {
                     length += 10u;
                 }
@@ -117,49 +117,49 @@ namespace FontTables.Os2
 
         public override void Write(Writing.FontWriter writer)
         {
-            writer.WriteUInt16(Version);
-            writer.WriteInt16(Ascent);
-            writer.WriteUInt16(Width);
-            writer.WriteUInt16(Height);
-            writer.WriteUInt16(Depth);
-            writer.WriteInt16(LeftBearing);
-            writer.WriteInt16(TopBearing);
-            writer.WriteInt16(Slant);
-            writer.WriteInt16(Tracking);
-            writer.WriteInt16(Spacing);
-            writer.WriteInt16(Kerning);
-            writer.WriteInt16(Leading);
-            writer.WriteInt16(Origin);
-            writer.WriteInt16(Stretch);
-            writer.WriteInt16(Skew);
-            writer.WriteInt16(Offset);
-            writer.WriteBytes(Signature);
-            writer.WriteUInt32(Checksum);
-            writer.WriteUInt32(Timestamp);
-            writer.WriteUInt32(Created);
-            writer.WriteUInt32(Modified);
-            writer.WriteBytes(Reserved);
-            writer.WriteUInt16(ChunkSize);
-            writer.WriteUInt16(Stride);
-            writer.WriteUInt16(Sequence);
-            writer.WriteInt16(Delta);
-            writer.WriteInt16(Drift);
-            writer.WriteInt16(Bias);
-            writer.WriteUInt16(Limit);
-            writer.WriteUInt16(Cap);
-            if (Version > 0)
+            writer.WriteUInt16(version);
+            writer.WriteInt16(xAvgCharWidth);
+            writer.WriteUInt16(usWeightClass);
+            writer.WriteUInt16(usWidthClass);
+            writer.WriteUInt16(fsType);
+            writer.WriteInt16(ySubscriptXSize);
+            writer.WriteInt16(ySubscriptYSize);
+            writer.WriteInt16(ySubscriptXOffset);
+            writer.WriteInt16(ySubscriptYOffset);
+            writer.WriteInt16(ySuperscriptXSize);
+            writer.WriteInt16(ySuperscriptYSize);
+            writer.WriteInt16(ySuperscriptXOffset);
+            writer.WriteInt16(ySuperscriptYOffset);
+            writer.WriteInt16(yStrikeoutSize);
+            writer.WriteInt16(yStrikeoutPosition);
+            writer.WriteInt16(sFamilyClass);
+            writer.WriteBytes(panose);
+            writer.WriteUInt32(ulUnicodeRange1);
+            writer.WriteUInt32(ulUnicodeRange2);
+            writer.WriteUInt32(ulUnicodeRange3);
+            writer.WriteUInt32(ulUnicodeRange4);
+            writer.WriteBytes(achVendID);
+            writer.WriteUInt16(fsSelection);
+            writer.WriteUInt16(usFirstCharIndex);
+            writer.WriteUInt16(usLastCharIndex);
+            writer.WriteInt16(sTypoAscender);
+            writer.WriteInt16(sTypoDescender);
+            writer.WriteInt16(sTypoLineGap);
+            writer.WriteUInt16(usWinAscent);
+            writer.WriteUInt16(usWinDescent);
+            if (version > 0)
             {
-                writer.WriteUInt32(Mark);
-                writer.WriteUInt32(Extent);
+                writer.WriteUInt32(ulCodePageRange1);
+                writer.WriteUInt32(ulCodePageRange2);
             }
 
-            if (Version > 1)
+            if (version > 1)
             {
-                writer.WriteInt16(Weight);
-                writer.WriteInt16(Gap);
-                writer.WriteUInt16(Group);
-                writer.WriteUInt16(Index);
-                writer.WriteUInt16(Rank);
+                writer.WriteInt16(sxHeight);
+                writer.WriteInt16(sCapHeight);
+                writer.WriteUInt16(usDefaultChar);
+                writer.WriteUInt16(usBreakChar);
+                writer.WriteUInt16(usMaxContext);
             }
         }
     }
