@@ -45,7 +45,7 @@ namespace GlyphSubsetting
                 App.SymbolCoding.SymbolCodeTable encoding = new App.SymbolCoding.SymbolCodeTable(usedUnicodes, FontEncodings.FontEncoding.WinAnsiEncoding);
 
                 // The simple font is used only when the encoding has no zero-weight entries. Extra
-                // symbols are allowed only if qXmOOND0ZCj is true for the font.
+                // symbols are allowed only if font.IsCffFont() is true.
                 if (!encoding.IsZeroWeightEnabled() &&
                     (!encoding.IsExtraSymbolsEnabled() || font.IsCffFont()))
                 {
@@ -133,7 +133,7 @@ namespace GlyphSubsetting
             {
                 uint code = usedUnicode.GlyphIndex;
                 uint glyphId;
-                // When qXmOOND0ZCj is true, the glyph index is used as it is. Otherwise it is
+                // When font.IsCffFont() is true, the glyph index is used as it is. Otherwise it is
                 // remapped through the map saved by GetSubsetFont, so GetSubsetFont must have run
                 // for this font first, or the lookup throws.
                 if (font.IsCffFont())
@@ -241,7 +241,7 @@ namespace GlyphSubsetting
             Buffers.ByteBuffer outStream = new Buffers.ByteBuffer(65536);
             Writing.FontWriter indirectWriter = new Writing.FontWriter(outStream);
 
-            // When qXmOOND0ZCj is true, the data comes from the subset returned by GetSubsetFont,
+            // When font.IsCffFont() is true, the data comes from the subset returned by GetSubsetFont,
             // which is cast back to OpenTypeFont. Otherwise the subset writes itself out.
             if (font.IsCffFont())
             {
@@ -254,7 +254,7 @@ namespace GlyphSubsetting
 
             PdfEncodedStreams.PdfEncodedStream fontFileStream = new PdfEncodedStreams.PdfEncodedStream(outStream.ToChunkedArray(),
                           new Bindings.DeclarationNode(Symbols.ElementKind.FlateDecode));
-            // When qXmOOND0ZCj is true, only a Subtype is set, chosen by includeDW. Otherwise the
+            // When font.IsCffFont() is true, only a Subtype is set, chosen by includeDW. Otherwise the
             // byte length of the written data is stored.
             if (font.IsCffFont())
             {
@@ -298,9 +298,9 @@ namespace GlyphSubsetting
                 return new PdfIntegers.PdfInteger((int)Math.Round(font.Post.ItalicAngle));
             }
 
-            // When zpDOOjlAYAo is null, the angle is derived from two values of Pf2OO4Qtlc1. The
-            // atan2 result is negated and converted to degrees, so a value pair of (1, 4) gives
-            // about -14.
+            // When font.Post is null, the angle is derived from two values of
+            // font.HorizontalHeader, its caretSlopeRun and caretSlopeRise. The atan2 result is
+            // negated and converted to degrees, so a value pair of (1, 4) gives about -14.
             return new PdfIntegers.PdfInteger((int)Math.Round(-Math.Atan2(font.HorizontalHeader.caretSlopeRun, font.HorizontalHeader.caretSlopeRise) * 180.0 / Math.PI));
         }
 
@@ -326,7 +326,7 @@ namespace GlyphSubsetting
         {
             if (font.Os2 != null)
             {
-                // Bit 6 follows bit 0 of fsSelection. If Jr8OOuPyV1P is null, the flags are left
+                // Bit 6 follows bit 0 of fsSelection. If font.Os2 is null, the flags are left
                 // unchanged.
                 flags = BitOperations.BitHelper.GetBit(font.Os2.fsSelection, 0)
                                     ? BitOperations.BitHelper.SetBit(flags, 6)
@@ -428,7 +428,7 @@ namespace GlyphSubsetting
                 }
 
                 uint oglyphId = cmap.GetGlyphIndex(glyph.GetUnicode());
-                // When qXmOOND0ZCj is false, the original glyph id is mapped to its subset id
+                // When isCff is false, the original glyph id is mapped to its subset id
                 // before the glyph name is looked up in the subset.
                 if (!isCff)
                 {
