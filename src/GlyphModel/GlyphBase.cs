@@ -12,7 +12,7 @@ namespace GlyphModel
         {
             switch (entry.Tag)
             {
-                    case 1851878757: return new ResourceArchive.ArchiveIndex(entry, font);
+                    case 1851878757: return new FontTables.Name.NameTable(entry, font);
                     case 1330851634: return new FontTables.Os2.Os2Table(entry, font);
                     case 1668112752: return new CharMapContainer.CharMapCollection(entry, font);
                     case 1751474532: return new FontTables.Head.FontHeaderTable(entry, font);

@@ -19,7 +19,7 @@ using HeaderTables;
 using CffFormat;
 using OpaqueTables;
 using ArchiveEntries;
-using ResourceArchive;
+using FontTables.Name;
 
 namespace OpenTypeFonts;
 
@@ -249,11 +249,11 @@ internal partial class OpenTypeFont : CmapSubtable, IDisposable
 		}
 	}
 
-	public ArchiveIndex NameTable
+	public NameTable NameTable
 	{
 		get
 		{
-			return (ArchiveIndex)GetTable(1851878757u);
+			return (NameTable)GetTable(1851878757u);
 		}
 		set
 		{
@@ -412,14 +412,14 @@ internal partial class OpenTypeFont : CmapSubtable, IDisposable
 			bool flag = Os2.panose[0] == 5;
 			ushort encodingId = (ushort)((!flag) ? 1 : 0);
 			// This looks for record 6 in platform 3, language 1033.
-			ArchiveIndex.FileEntry[] array = NameTable.FindEntries(3, encodingId, 1033, 6);
+			NameTable.FileEntry[] array = NameTable.FindEntries(3, encodingId, 1033, 6);
 			if (array.Length != 0)
 			{
 				return Encoding.BigEndianUnicode.GetString(array[0].Data);
 			}
 			// If record 6 is missing, it falls back to record 4 in encoding 1 with a looked-up
 			// substring removed. If neither exists, the result is an empty string.
-			ArchiveIndex.FileEntry[] array2 = NameTable.FindEntries(3, 1, 1033, 4);
+			NameTable.FileEntry[] array2 = NameTable.FindEntries(3, 1, 1033, 4);
 			if (array2.Length != 0)
 			{
 				string text = Encoding.BigEndianUnicode.GetString(array2[0].Data);

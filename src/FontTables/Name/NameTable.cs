@@ -1,12 +1,12 @@
 using System;
 using System.Collections.Generic;
 
-namespace ResourceArchive
+namespace FontTables.Name
 {
     /// <summary>
     /// Font naming table
     /// </summary>
-    internal class ArchiveIndex : GlyphModel.GlyphBase
+    internal class NameTable : GlyphModel.GlyphBase
     {
         internal class FileEntry : IComparable<FileEntry>
         {
@@ -72,7 +72,7 @@ namespace ResourceArchive
         readonly List<FileEntry> entries;
         readonly List<NameEntry> nameEntries;
 
-        public ArchiveIndex(ArchiveEntries.ArchiveEntry entry, OpenTypeFonts.OpenTypeFont font) : base(font)
+        public NameTable(ArchiveEntries.ArchiveEntry entry, OpenTypeFonts.OpenTypeFont font) : base(font)
         {
             entries = new List<FileEntry>();
             nameEntries = new List<NameEntry>();
