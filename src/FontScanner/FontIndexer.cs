@@ -152,7 +152,7 @@ class FontIndexer
 		var familyNames = nameTable.FindEntries(3, null, null, 1);
 		foreach (var fn in familyNames)
 		{
-			var typeNames = nameTable.FindEntries(3, null, fn.Build, 4);
+			var typeNames = nameTable.FindEntries(3, null, fn.languageID, 4);
 			var familyName =
 				Encoding.BigEndianUnicode.GetString(fn.Data).ToLower();
 			var typeName =

@@ -412,14 +412,14 @@ internal partial class OpenTypeFont : CmapSubtable, IDisposable
 			bool flag = Os2.panose[0] == 5;
 			ushort encodingId = (ushort)((!flag) ? 1 : 0);
 			// This looks for record 6 in platform 3, language 1033.
-			NameTable.FileEntry[] array = NameTable.FindEntries(3, encodingId, 1033, 6);
+			NameTable.NameRecord[] array = NameTable.FindEntries(3, encodingId, 1033, 6);
 			if (array.Length != 0)
 			{
 				return Encoding.BigEndianUnicode.GetString(array[0].Data);
 			}
 			// If record 6 is missing, it falls back to record 4 in encoding 1 with a looked-up
 			// substring removed. If neither exists, the result is an empty string.
-			NameTable.FileEntry[] array2 = NameTable.FindEntries(3, 1, 1033, 4);
+			NameTable.NameRecord[] array2 = NameTable.FindEntries(3, 1, 1033, 4);
 			if (array2.Length != 0)
 			{
 				string text = Encoding.BigEndianUnicode.GetString(array2[0].Data);

@@ -8,21 +8,21 @@ namespace FontTables.Name
     /// </summary>
     internal class NameTable : GlyphModel.GlyphBase
     {
-        internal class FileEntry : IComparable<FileEntry>
+        internal class NameRecord : IComparable<NameRecord>
         {
-            public ushort Major;
-            public ushort Minor;
-            public ushort Build;
-            public ushort Revision;
+            public ushort platformID;
+            public ushort encodingID;
+            public ushort languageID;
+            public ushort nameID;
 
             public byte[] Data;
 
-            public FileEntry(ushort major, ushort minor, ushort build, ushort revision, byte[] data)
+            public NameRecord(ushort platformID, ushort encodingID, ushort languageID, ushort nameID, byte[] data)
             {
-                this.Major = major;
-                this.Minor = minor;
-                this.Build = build;
-                this.Revision = revision;
+                this.platformID = platformID;
+                this.encodingID = encodingID;
+                this.languageID = languageID;
+                this.nameID = nameID;
                 this.Data = data;
             }
 
@@ -30,23 +30,23 @@ namespace FontTables.Name
             /// This compares the four fields in order (platform, encoding, language, name ID), each
             /// one deciding only when all earlier ones are equal. 0 means all four are equal.
             /// </summary>
-            public int CompareTo(FileEntry other)
+            public int CompareTo(NameRecord other)
             {
-                if (this.Major < other.Major)
+                if (this.platformID < other.platformID)
                     return -1;
-                else if (this.Major > other.Major)
+                else if (this.platformID > other.platformID)
                     return 1;
-                if (this.Minor < other.Minor)
+                if (this.encodingID < other.encodingID)
                     return -1;
-                else if (this.Minor > other.Minor)
+                else if (this.encodingID > other.encodingID)
                     return 1;
-                if (this.Build < other.Build)
+                if (this.languageID < other.languageID)
                     return -1;
-                else if (this.Build > other.Build)
+                else if (this.languageID > other.languageID)
                     return 1;
-                if (this.Revision < other.Revision)
+                if (this.nameID < other.nameID)
                     return -1;
-                else if (this.Revision > other.Revision)
+                else if (this.nameID > other.nameID)
                     return 1;
 
                 return 0;
@@ -55,27 +55,27 @@ namespace FontTables.Name
             public string Name => GraphHolder.Decode2(GlyphHolder.Resolve(GlyphHolder.Slot3), Data, GraphHolder.Secondary);
         };
 
-        internal class NameEntry
+        internal class LangTagRecord
         {
-            public ushort Index;
-            public ushort Offset;
-            public string Name2;
+            public ushort length;
+            public ushort langTagOffset;
+            public string langTag;
 
-            public NameEntry(ushort index, ushort offset, string name)
+            public LangTagRecord(ushort length, ushort langTagOffset, string langTag)
             {
-                this.Index = index;
-                this.Offset = offset;
-                this.Name2 = name;
+                this.length = length;
+                this.langTagOffset = langTagOffset;
+                this.langTag = langTag;
             }
         };
 
-        readonly List<FileEntry> entries;
-        readonly List<NameEntry> nameEntries;
+        readonly List<NameRecord> nameRecords;
+        readonly List<LangTagRecord> langTagRecords;
 
         public NameTable(ArchiveEntries.ArchiveEntry entry, OpenTypeFonts.OpenTypeFont font) : base(font)
         {
-            entries = new List<FileEntry>();
-            nameEntries = new List<NameEntry>();
+            nameRecords = new List<NameRecord>();
+            langTagRecords = new List<LangTagRecord>();
 
             FontFile.FontReader reader = entry.Reader;
 
@@ -103,7 +103,7 @@ namespace FontTables.Name
                 byte[] data = reader.ReadBytes(length);
                 reader.Seek(position);
 
-                entries.Add(new FileEntry(platformId, encodingId, languageId, nameId, data));
+                nameRecords.Add(new NameRecord(platformId, encodingId, languageId, nameId, data));
             }
 
             // Only format 1 has the language-tag block, and it comes right after the name records.
@@ -123,71 +123,71 @@ namespace FontTables.Name
                     byte[] data = reader.ReadBytes(length);
                     reader.Seek(position);
 
-                    // The tag's length and offset are kept in Index and Offset as they were read.
-                    nameEntries.Add(new NameEntry(length, offset, GraphHolder.Decode2(GlyphHolder.Resolve(GlyphHolder.Slot3), data, GraphHolder.Secondary)));
+                    // The tag's length and offset are kept in length and langTagOffset as they were read.
+                    langTagRecords.Add(new LangTagRecord(length, offset, GraphHolder.Decode2(GlyphHolder.Resolve(GlyphHolder.Slot3), data, GraphHolder.Secondary)));
                 }
             }
 
             // Records are kept in ascending (platform, encoding, language, name ID) order. Write
             // emits them in list order.
-            entries.Sort();
+            nameRecords.Sort();
         }
 
-        public void AddEntry(FileEntry entry)
+        public void AddEntry(NameRecord entry)
         {
-            entries.Add(entry);
+            nameRecords.Add(entry);
             // The list is sorted again after every add so that it keeps the same order as the
             // records read from the file.
-            entries.Sort();
+            nameRecords.Sort();
         }
 
-        public void AddNameEntry(NameEntry entry)
+        public void AddLangTagRecord(LangTagRecord entry)
         {
-            nameEntries.Add(entry);
+            langTagRecords.Add(entry);
         }
 
-        public FileEntry[] FindEntries(ushort? major, ushort? minor, ushort? build, ushort? revision)
+        public NameRecord[] FindEntries(ushort? platformID, ushort? encodingID, ushort? languageID, ushort? nameID)
         {
-            List<FileEntry> result = new List<FileEntry>();
+            List<NameRecord> result = new List<NameRecord>();
 
-            foreach (FileEntry entry in entries)
+            foreach (NameRecord entry in nameRecords)
             {
-                var wantedMajor = major ?? entry.Major;
-                var wantedMinor = minor ?? entry.Minor;
-                var wantedBuild = build ?? entry.Build;
-                var wantedRevision = revision ?? entry.Revision;
+                var wantedPlatformID = platformID ?? entry.platformID;
+                var wantedEncodingID = encodingID ?? entry.encodingID;
+                var wantedLanguageID = languageID ?? entry.languageID;
+                var wantedNameID = nameID ?? entry.nameID;
 
                 // A null argument matches any value in that field, so FindEntries(3, 1, null,
                 // null) returns every record with platform 3 and encoding 1, in sorted order.
-                if (wantedMajor == entry.Major && wantedMinor == entry.Minor && wantedBuild == entry.Build && wantedRevision == entry.Revision)
+                if (wantedPlatformID == entry.platformID && wantedEncodingID == entry.encodingID && wantedLanguageID == entry.languageID && wantedNameID == entry.nameID)
                     result.Add(entry);
             }
 
             return result.ToArray();
         }
 
-        public NameEntry GetNameEntry(ushort index)
+        public LangTagRecord GetLangTagRecord(ushort index)
         {
             // Only the low 15 bits select the entry, so 0x8001 and 0x0001 both return the second
             // language tag. An index past the count throws.
-            return nameEntries[index & 0x7FFF];
+            return langTagRecords[index & 0x7FFF];
         }
 
-        public ushort HasNameEntries()
+        public ushort HasLangTagRecords()
         {
             // The return value matches the format number that Write emits: 1 when tags are
             // present, otherwise 0.
-            return (ushort)(nameEntries.Count > 0 ? 1 : 0);
+            return (ushort)(langTagRecords.Count > 0 ? 1 : 0);
         }
 
         public ushort EntryCount()
         {
-            return (ushort)entries.Count;
+            return (ushort)nameRecords.Count;
         }
 
-        public ushort NameEntryCount()
+        public ushort LangTagRecordCount()
         {
-            return (ushort)nameEntries.Count;
+            return (ushort)langTagRecords.Count;
         }
 
         public override uint Length
@@ -200,17 +200,17 @@ namespace FontTables.Name
                     // header
                     6
                     // name records
-                    + (12 * entries.Count)
+                    + (12 * nameRecords.Count)
                     );
 
-                foreach (FileEntry entry in entries)
+                foreach (NameRecord entry in nameRecords)
                     size += (uint)entry.Data.Length;
 
                 // The tag block adds its 2-byte count, 4 bytes for each tag record and the encoded tag strings.
-                if (nameEntries.Count > 0)
-                    size += 2 + (uint)nameEntries.Count * 4;
-                foreach (NameEntry nameEntry in nameEntries)
-                    size += (uint)ByteEncoding.Encode(GlyphHolder.Resolve(GlyphHolder.Slot3), nameEntry.Name2, ByteEncoding.Handler).Length;
+                if (langTagRecords.Count > 0)
+                    size += 2 + (uint)langTagRecords.Count * 4;
+                foreach (LangTagRecord langTagRecord in langTagRecords)
+                    size += (uint)ByteEncoding.Encode(GlyphHolder.Resolve(GlyphHolder.Slot3), langTagRecord.langTag, ByteEncoding.Handler).Length;
 
                 return size;
             }
@@ -222,21 +222,21 @@ namespace FontTables.Name
             List<byte[]> strings = new List<byte[]>();
 
             // The format is derived from whether tags exist, not from the format that was read.
-            writer.WriteUInt16((ushort)(nameEntries.Count > 0 ? 1 : 0));
+            writer.WriteUInt16((ushort)(langTagRecords.Count > 0 ? 1 : 0));
 
             // number of name table entries
-            writer.WriteUInt16((ushort)entries.Count);
+            writer.WriteUInt16((ushort)nameRecords.Count);
 
             // offset of start of string storage
-            writer.WriteUInt16((ushort)(6 + entries.Count * 12 + (nameEntries.Count > 0 ? 2 + nameEntries.Count * 4 : 0)));
+            writer.WriteUInt16((ushort)(6 + nameRecords.Count * 12 + (langTagRecords.Count > 0 ? 2 + langTagRecords.Count * 4 : 0)));
 
             // table
-            foreach (FileEntry entry in entries)
+            foreach (NameRecord entry in nameRecords)
             {
-                writer.WriteUInt16(entry.Major);
-                writer.WriteUInt16(entry.Minor);
-                writer.WriteUInt16(entry.Build);
-                writer.WriteUInt16(entry.Revision);
+                writer.WriteUInt16(entry.platformID);
+                writer.WriteUInt16(entry.encodingID);
+                writer.WriteUInt16(entry.languageID);
+                writer.WriteUInt16(entry.nameID);
                 writer.WriteUInt16((ushort)entry.Data.Length);
                 writer.WriteUInt16((ushort)stringOffset);
 
@@ -249,14 +249,14 @@ namespace FontTables.Name
             }
 
             // variant name table
-            if (nameEntries.Count > 0)
+            if (langTagRecords.Count > 0)
             {
-                writer.WriteUInt16((ushort)nameEntries.Count);
-                foreach (NameEntry nameEntry in nameEntries)
+                writer.WriteUInt16((ushort)langTagRecords.Count);
+                foreach (LangTagRecord langTagRecord in langTagRecords)
                 {
                     // The tag strings are re-encoded at write time, so their stored length can
                     // differ from the length that was read.
-                    byte[] bytes = ByteEncoding.Encode(GlyphHolder.Resolve(GlyphHolder.Slot3), nameEntry.Name2, ByteEncoding.Handler);
+                    byte[] bytes = ByteEncoding.Encode(GlyphHolder.Resolve(GlyphHolder.Slot3), langTagRecord.langTag, ByteEncoding.Handler);
 
                     writer.WriteUInt16((ushort)bytes.Length);
                     writer.WriteUInt16((ushort)stringOffset);
