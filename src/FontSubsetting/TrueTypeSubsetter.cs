@@ -12,7 +12,7 @@ using FontMetrics;
 using IndexTables;
 using Fonts.Post;
 using Writing;
-using HeaderTables;
+using FontTables.Maxp;
 using FontTables.Hhea;
 using FontTables.Head;
 using FontTables.Loca;
@@ -872,10 +872,10 @@ namespace FontSubsetting
             return 4;
         }
 
-        private ExtendedHeaderTable CreateExtendedHeader(OpenTypeFont font)
+        private MaximumProfileTable CreateExtendedHeader(OpenTypeFont font)
         {
-            ExtendedHeaderTable header = new ExtendedHeaderTable(font);
-            ExtendedHeaderTable source = sourceFont.MaximumProfile;
+            MaximumProfileTable header = new MaximumProfileTable(font);
+            MaximumProfileTable source = sourceFont.MaximumProfile;
             header.TableVersion = source.TableVersion;
             // Set to the subset glyph count, including glyph 0.
             header.HeaderFlags = (ushort) (glyphIds.Count + 1);

@@ -18,7 +18,7 @@ namespace GlyphModel
                     case 1751474532: return new FontTables.Head.FontHeaderTable(entry, font);
                     case 1751672161: return new FontTables.Hhea.HorizontalHeaderTable(entry, font);
                     case 1752003704: return new FontTables.Hmtx.HorizontalMetricsTable(entry, font);
-                    case 1835104368: return new HeaderTables.ExtendedHeaderTable(entry, font);
+                    case 1835104368: return new FontTables.Maxp.MaximumProfileTable(entry, font);
                     case 1735162214: return new GlyphTables.GlyphCollection(entry, font);
                     case 1819239265: return new FontTables.Loca.LocaTable(entry, font);
                     case 1668707360: return new OpaqueTables.OpaqueTable(entry, font);

@@ -15,7 +15,7 @@ using FontTables.Hmtx;
 using FontTables.Loca;
 using FontTables.Versioned;
 using GlyphTables;
-using HeaderTables;
+using FontTables.Maxp;
 using CffFormat;
 using OpaqueTables;
 using ArchiveEntries;
@@ -223,11 +223,11 @@ internal partial class OpenTypeFont : CmapSubtable, IDisposable
 		}
 	}
 
-	public ExtendedHeaderTable MaximumProfile
+	public MaximumProfileTable MaximumProfile
 	{
 		get
 		{
-			return (ExtendedHeaderTable)GetTable(1835104368u);
+			return (MaximumProfileTable)GetTable(1835104368u);
 		}
 		set
 		{

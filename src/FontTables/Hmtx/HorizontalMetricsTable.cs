@@ -21,7 +21,7 @@ namespace FontTables.Hmtx
         {
             metrics = new System.Collections.Generic.List<MetricEntry>();
             FontTables.Hhea.HorizontalHeaderTable horizontalHeader = font.HorizontalHeader;
-            HeaderTables.ExtendedHeaderTable extendedHeader = font.MaximumProfile;
+            FontTables.Maxp.MaximumProfileTable extendedHeader = font.MaximumProfile;
             FontFile.FontReader reader = entry.Reader;
             reader.Seek(entry.Info.Offset);
             if (horizontalHeader == null)

@@ -1,10 +1,10 @@
-namespace HeaderTables
+namespace FontTables.Maxp
 {
     /// <summary>
     /// Header table with a short version (version word and flags only) and a full version carrying
     /// thirteen more ushort fields.
     /// </summary>
-    internal class ExtendedHeaderTable : GlyphModel.GlyphBase
+    internal class MaximumProfileTable : GlyphModel.GlyphBase
     {
         public uint TableVersion;
         public ushort HeaderFlags;
@@ -21,7 +21,7 @@ namespace HeaderTables
         public ushort Reserved0;
         public ushort Reserved1;
         public ushort Reserved2;
-        public ExtendedHeaderTable(ArchiveEntries.ArchiveEntry context, OpenTypeFonts.OpenTypeFont tableRecord)
+        public MaximumProfileTable(ArchiveEntries.ArchiveEntry context, OpenTypeFonts.OpenTypeFont tableRecord)
             :base(tableRecord)
         {
             var reader = context.Reader;
@@ -49,7 +49,7 @@ namespace HeaderTables
             }
         }
 
-        public ExtendedHeaderTable(OpenTypeFonts.OpenTypeFont data) : base(data)
+        public MaximumProfileTable(OpenTypeFonts.OpenTypeFont data) : base(data)
         {
 
         }
