@@ -158,7 +158,7 @@ namespace FontSubsetting
             subset.Head = CreateFontHeader(subset, indexFormat);
             // numberOfHMetrics comes from the metrics actually built, so hhea always matches hmtx.
             subset.HorizontalHeader = CreateHorizontalHeader(subset, subset.HorizontalMetrics.GetCount());
-            subset.MaximumProfile = CreateExtendedHeader(subset);
+            subset.MaximumProfile = CreateMaximumProfile(subset);
 			return subset;
 		}
 
@@ -872,26 +872,26 @@ namespace FontSubsetting
             return 4;
         }
 
-        private MaximumProfileTable CreateExtendedHeader(OpenTypeFont font)
+        private MaximumProfileTable CreateMaximumProfile(OpenTypeFont font)
         {
             MaximumProfileTable header = new MaximumProfileTable(font);
             MaximumProfileTable source = sourceFont.MaximumProfile;
-            header.TableVersion = source.TableVersion;
+            header.version = source.version;
             // Set to the subset glyph count, including glyph 0.
-            header.HeaderFlags = (ushort) (glyphIds.Count + 1);
-            header.Ascent = source.Ascent;
-            header.Descent = source.Descent;
-            header.LineGap = source.LineGap;
-            header.MaxAdvance = source.MaxAdvance;
-            header.MinLeftBearing = source.MinLeftBearing;
-            header.MinRightBearing = source.MinRightBearing;
-            header.MaxExtent = source.MaxExtent;
-            header.CaretSlopeRise = source.CaretSlopeRise;
-            header.CaretSlopeRun = source.CaretSlopeRun;
-            header.CaretOffset = source.CaretOffset;
-            header.Reserved0 = source.Reserved0;
-            header.Reserved1 = source.Reserved1;
-            header.Reserved2 = source.Reserved2;
+            header.numGlyphs = (ushort) (glyphIds.Count + 1);
+            header.maxPoints = source.maxPoints;
+            header.maxContours = source.maxContours;
+            header.maxCompositePoints = source.maxCompositePoints;
+            header.maxCompositeContours = source.maxCompositeContours;
+            header.maxZones = source.maxZones;
+            header.maxTwilightPoints = source.maxTwilightPoints;
+            header.maxStorage = source.maxStorage;
+            header.maxFunctionDefs = source.maxFunctionDefs;
+            header.maxInstructionDefs = source.maxInstructionDefs;
+            header.maxStackElements = source.maxStackElements;
+            header.maxSizeOfInstructions = source.maxSizeOfInstructions;
+            header.maxComponentElements = source.maxComponentElements;
+            header.maxComponentDepth = source.maxComponentDepth;
             return header;
         }
 

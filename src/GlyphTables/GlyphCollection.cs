@@ -22,7 +22,7 @@ namespace GlyphTables
             {
                 throw new ExtractionException(ResourceKeyProvider.StringLookup.GetMessage(1675660870 >> 3 ^ 209551354));
             }
-            ushort glyphCount = font.MaximumProfile.HeaderFlags;
+            ushort glyphCount = font.MaximumProfile.numGlyphs;
             LocaTable locaTable = font.Locations;
             FontFile.FontReader reader = entry.Reader;
             reader.Seek(entry.Info.Offset);

@@ -19,7 +19,7 @@ public class FontDirectoryHeaderTests
         font.CharacterMap.AddSubtable(map);
         font.Head = new FontTables.Head.FontHeaderTable(font) { unitsPerEm = 1000 };
         font.HorizontalHeader = new FontTables.Hhea.HorizontalHeaderTable(font);
-        font.MaximumProfile = new FontTables.Maxp.MaximumProfileTable(font) { HeaderFlags = 1 };
+        font.MaximumProfile = new FontTables.Maxp.MaximumProfileTable(font) { numGlyphs = 1 };
 
         var bytes = new MemoryStream();
         font.Write(new Writing.FontWriter(bytes));

@@ -64,7 +64,7 @@ public class TrueTypeTests
         font.Post = new global::Fonts.Post.PostTable(font, 4);
         font.Head = new FontTables.Head.FontHeaderTable(font) { unitsPerEm = 1000 };
         font.HorizontalHeader = new FontTables.Hhea.HorizontalHeaderTable(font);
-        font.MaximumProfile = new FontTables.Maxp.MaximumProfileTable(font) { HeaderFlags = 4 };
+        font.MaximumProfile = new FontTables.Maxp.MaximumProfileTable(font) { numGlyphs = 4 };
 
         var subsetter = new FontSubsetting.TrueTypeSubsetter(font);
         var subset = (OpenTypeFont)subsetter.BuildGlyphMap(new SortedSet<uint> { 3 });

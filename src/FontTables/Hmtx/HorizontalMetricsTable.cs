@@ -21,21 +21,21 @@ namespace FontTables.Hmtx
         {
             metrics = new System.Collections.Generic.List<MetricEntry>();
             FontTables.Hhea.HorizontalHeaderTable horizontalHeader = font.HorizontalHeader;
-            FontTables.Maxp.MaximumProfileTable extendedHeader = font.MaximumProfile;
+            FontTables.Maxp.MaximumProfileTable maximumProfile = font.MaximumProfile;
             FontFile.FontReader reader = entry.Reader;
             reader.Seek(entry.Info.Offset);
             if (horizontalHeader == null)
             {
                 throw new Exceptions.ExtractionException(ResourceKeyProvider.StringLookup.GetMessage(~-1058987069 ^ 1059041998));
             }
-            if (extendedHeader == null)
+            if (maximumProfile == null)
             {
                 throw new Exceptions.ExtractionException(ResourceKeyProvider.StringLookup.GetMessage(1858944183 ^ 1858883929));
             }
             int metricCount = (int)horizontalHeader.numberOfHMetrics;
-            // HeaderFlags supplies the glyph count; glyphs past metricCount reuse the last full
+            // numGlyphs supplies the glyph count; glyphs past metricCount reuse the last full
             // advance width, so the list always ends up with one entry per glyph.
-            int glyphCount = (int)extendedHeader.HeaderFlags;
+            int glyphCount = (int)maximumProfile.numGlyphs;
             for (int i = 0; i < metricCount; i++)
             {
                 ushort advanceWidth = reader.ReadUInt16();

@@ -16,7 +16,7 @@ namespace FontTables.Loca
                 throw new Exceptions.ExtractionException(ResourceKeyProvider.StringLookup.GetMessage(-730505182 ^ -730591796));
             }
             short indexFormat = font.Head.indexToLocFormat;
-            ushort glyphCount = font.MaximumProfile.HeaderFlags;
+            ushort glyphCount = font.MaximumProfile.numGlyphs;
             FontFile.FontReader reader = entry.Reader;
             reader.Seek(entry.Info.Offset);
             if (indexFormat == 0)
