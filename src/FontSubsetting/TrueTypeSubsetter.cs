@@ -17,7 +17,7 @@ using FontTables.Hhea;
 using FontTables.Head;
 using FontTables.Loca;
 using FontTables.Hmtx;
-using OpaqueTables;
+using FontTables.Cvt;
 using GlyphTables;
 using GlyphData;
 using FontGlyphs;
@@ -143,7 +143,7 @@ namespace FontSubsetting
                 subset.Locations = CreateLocaTable(subset, subset.Glyphs);
                 if (sourceFont.ControlValues != null)
                 {
-                    subset.ControlValues = CopyOpaqueTable(subset);
+                    subset.ControlValues = CopyControlValueTable(subset);
                 }
                 if (sourceFont.FontProgram != null)
                 {
@@ -940,9 +940,9 @@ namespace FontSubsetting
             return header;
         }
 
-        private OpaqueTable CopyOpaqueTable(OpenTypeFont font)
+        private ControlValueTable CopyControlValueTable(OpenTypeFont font)
         {
-            OpaqueTable table = new OpaqueTable(font);
+            ControlValueTable table = new ControlValueTable(font);
             table.Payload(new byte[sourceFont.ControlValues.Payload().Length]);
             sourceFont.ControlValues.Payload().CopyTo(table.Payload(), 0);
             return table;

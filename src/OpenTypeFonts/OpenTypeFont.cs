@@ -17,7 +17,7 @@ using FontTables.Versioned;
 using GlyphTables;
 using FontTables.Maxp;
 using CffFormat;
-using OpaqueTables;
+using FontTables.Cvt;
 using ArchiveEntries;
 using FontTables.Name;
 
@@ -301,11 +301,11 @@ internal partial class OpenTypeFont : CmapSubtable, IDisposable
 		}
 	}
 
-	public OpaqueTable ControlValues
+	public ControlValueTable ControlValues
 	{
 		get
 		{
-			return (OpaqueTable)GetTable(1668707360u);
+			return (ControlValueTable)GetTable(1668707360u);
 		}
 		set
 		{

@@ -1,11 +1,11 @@
 using System;
 
-namespace OpaqueTables
+namespace FontTables.Cvt
 {
     /// <summary>
-    /// Holds the data of a font table as raw bytes.
+    /// Holds the data of the control value table as raw bytes.
     /// </summary>
-    internal class OpaqueTable : GlyphModel.GlyphBase
+    internal class ControlValueTable : GlyphModel.GlyphBase
     {
         byte[] payload;
         /// <summary>
@@ -15,7 +15,7 @@ namespace OpaqueTables
         /// The table entry to read the data from.
         /// </param>
         /// <param name="font">The font the table belongs to.</param>
-        public OpaqueTable(ArchiveEntries.ArchiveEntry entry, OpenTypeFonts.OpenTypeFont font)
+        public ControlValueTable(ArchiveEntries.ArchiveEntry entry, OpenTypeFonts.OpenTypeFont font)
             : base(font)
         {
             FontFile.FontReader bytes = entry.Reader;
@@ -24,7 +24,7 @@ namespace OpaqueTables
         }
 
 
-        public OpaqueTable(OpenTypeFonts.OpenTypeFont font)
+        public ControlValueTable(OpenTypeFonts.OpenTypeFont font)
             : base(font)
         {
             Payload(Array.Empty<byte>());
