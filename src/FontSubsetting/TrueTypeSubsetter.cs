@@ -147,7 +147,7 @@ namespace FontSubsetting
                 }
                 if (sourceFont.FontProgram != null)
                 {
-                    subset.FontProgram = CopyRawTable(subset);
+                    subset.FontProgram = CopyFontProgramTable(subset);
                 }
                 if (sourceFont.ControlValueProgram != null)
                 {
@@ -948,9 +948,9 @@ namespace FontSubsetting
             return table;
         }
 
-        private RawTables.RawTable CopyRawTable(OpenTypeFont font)
+        private FontTables.Fpgm.FontProgramTable CopyFontProgramTable(OpenTypeFont font)
         {
-            RawTables.RawTable table = new RawTables.RawTable(font);
+            FontTables.Fpgm.FontProgramTable table = new FontTables.Fpgm.FontProgramTable(font);
             table.SetData(new byte[sourceFont.FontProgram.GetData().Length]);
             sourceFont.FontProgram.GetData().CopyTo(table.GetData(), 0);
             return table;

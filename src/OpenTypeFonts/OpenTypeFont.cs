@@ -314,11 +314,11 @@ internal partial class OpenTypeFont : CmapSubtable, IDisposable
 		}
 	}
 
-	public RawTables.RawTable FontProgram
+	public FontTables.Fpgm.FontProgramTable FontProgram
 	{
 		get
 		{
-			return (RawTables.RawTable)GetTable(1718642541u);
+			return (FontTables.Fpgm.FontProgramTable)GetTable(1718642541u);
 		}
 		set
 		{

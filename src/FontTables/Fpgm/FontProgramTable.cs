@@ -1,19 +1,19 @@
 using System;
 
-namespace RawTables
+namespace FontTables.Fpgm
 {
-    internal class RawTable : GlyphModel.GlyphBase
+    internal class FontProgramTable : GlyphModel.GlyphBase
     {
         private byte[] data;
 
-        public RawTable(ArchiveEntries.ArchiveEntry entry, OpenTypeFonts.OpenTypeFont font) : base(font)
+        public FontProgramTable(ArchiveEntries.ArchiveEntry entry, OpenTypeFonts.OpenTypeFont font) : base(font)
         {
             FontFile.FontReader reader = entry.Reader;
             reader.Seek(entry.Info.Offset);
             SetData(reader.ReadBytes((int)entry.Info.Size));
         }
 
-        public RawTable(OpenTypeFonts.OpenTypeFont font) : base(font)
+        public FontProgramTable(OpenTypeFonts.OpenTypeFont font) : base(font)
         {
             SetData(Array.Empty<byte>());
         }
