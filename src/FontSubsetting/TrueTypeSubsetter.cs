@@ -151,7 +151,7 @@ namespace FontSubsetting
                 }
                 if (sourceFont.ControlValueProgram != null)
                 {
-                    subset.ControlValueProgram = CopyRawTable2(subset);
+                    subset.ControlValueProgram = CopyControlValueProgramTable(subset);
                 }
                 indexFormat = subset.Locations.GetIndexFormat();
             }
@@ -956,9 +956,9 @@ namespace FontSubsetting
             return table;
         }
 
-        private RawTables2.RawTable CopyRawTable2(OpenTypeFont font)
+        private FontTables.Prep.ControlValueProgramTable CopyControlValueProgramTable(OpenTypeFont font)
         {
-            RawTables2.RawTable table = new RawTables2.RawTable(font);
+            FontTables.Prep.ControlValueProgramTable table = new FontTables.Prep.ControlValueProgramTable(font);
             table.Data(new byte[sourceFont.ControlValueProgram.Data().Length]);
             sourceFont.ControlValueProgram.Data().CopyTo(table.Data(), 0);
             return table;

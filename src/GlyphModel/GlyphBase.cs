@@ -23,7 +23,7 @@ namespace GlyphModel
                     case 1819239265: return new FontTables.Loca.LocaTable(entry, font);
                     case 1668707360: return new FontTables.Cvt.ControlValueTable(entry, font);
                     case 1718642541: return new FontTables.Fpgm.FontProgramTable(entry, font);
-                    case 1886545264: return new RawTables2.RawTable(entry, font);
+                    case 1886545264: return new FontTables.Prep.ControlValueProgramTable(entry, font);
                     case 1886352244: return new Fonts.Post.PostTable(entry, font);
                     case 1128678944: return new Fonts.Raw.RawTable(entry, font);
                     case 1196643650: return new FontTables.Versioned.SingleSubtableTable(entry, font);

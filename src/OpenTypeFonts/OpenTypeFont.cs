@@ -327,11 +327,11 @@ internal partial class OpenTypeFont : CmapSubtable, IDisposable
 		}
 	}
 
-	public RawTables2.RawTable ControlValueProgram
+	public FontTables.Prep.ControlValueProgramTable ControlValueProgram
 	{
 		get
 		{
-			return (RawTables2.RawTable)GetTable(1886545264u);
+			return (FontTables.Prep.ControlValueProgramTable)GetTable(1886545264u);
 		}
 		set
 		{

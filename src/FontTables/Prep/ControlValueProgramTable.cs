@@ -1,11 +1,11 @@
 using System;
 
-namespace RawTables2
+namespace FontTables.Prep
 {
     /// <summary>
-    /// Holds the data of a font table as raw bytes.
+    /// Holds the data of the control value program table as raw bytes.
     /// </summary>
-    internal class RawTable : GlyphModel.GlyphBase
+    internal class ControlValueProgramTable : GlyphModel.GlyphBase
     {
         private byte[] data;
 
@@ -14,7 +14,7 @@ namespace RawTables2
         /// </summary>
         /// <param name="entry">The table entry to read the data from.</param>
         /// <param name="font">The font the table belongs to.</param>
-        public RawTable(ArchiveEntries.ArchiveEntry entry, OpenTypeFonts.OpenTypeFont font)
+        public ControlValueProgramTable(ArchiveEntries.ArchiveEntry entry, OpenTypeFonts.OpenTypeFont font)
             : base(font)
         {
             FontFile.FontReader bytes = entry.Reader;
@@ -26,7 +26,7 @@ namespace RawTables2
         /// Constructs a new raw table with no data.
         /// </summary>
         /// <param name="font">The font the table belongs to.</param>
-        public RawTable(OpenTypeFonts.OpenTypeFont font)
+        public ControlValueProgramTable(OpenTypeFonts.OpenTypeFont font)
             : base(font)
         {
             Data(Array.Empty<byte>());
