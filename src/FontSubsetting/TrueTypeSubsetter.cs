@@ -197,7 +197,7 @@ namespace FontSubsetting
         /// String INDEX, Global Subrs, encoding, charset, CharStrings, Private DICT, Local Subrs.
         /// The offsets computed below must follow this same order.
         /// </summary>
-        private Fonts.Raw.RawTable CreateCffTable(OpenTypeFont font)
+        private FontTables.Cff.CffTable CreateCffTable(OpenTypeFont font)
         {
             byte[] header;
             byte[] nameIndex;
@@ -270,7 +270,7 @@ namespace FontSubsetting
                     writer.WriteBytes(charStrings);
                     writer.WriteBytes(privateDict);
                     writer.WriteBytes(localSubrs);
-                    Fonts.Raw.RawTable table = new Fonts.Raw.RawTable(font);
+                    FontTables.Cff.CffTable table = new FontTables.Cff.CffTable(font);
                     table.SetData(output.ToArray());
                     return table;
                 }

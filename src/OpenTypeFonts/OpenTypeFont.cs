@@ -353,11 +353,11 @@ internal partial class OpenTypeFont : CmapSubtable, IDisposable
 		}
 	}
 
-	public Fonts.Raw.RawTable CffTable
+	public FontTables.Cff.CffTable CffTable
 	{
 		get
 		{
-			return (Fonts.Raw.RawTable)GetTable(1128678944u);
+			return (FontTables.Cff.CffTable)GetTable(1128678944u);
 		}
 		set
 		{

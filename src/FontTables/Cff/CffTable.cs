@@ -1,6 +1,6 @@
-namespace Fonts.Raw
+namespace FontTables.Cff
 {
-    internal class RawTable : GlyphModel.GlyphBase
+    internal class CffTable : GlyphModel.GlyphBase
 	{
 		private byte[] data;
 
@@ -8,7 +8,7 @@ namespace Fonts.Raw
 		/// Copies exactly Length bytes from the entry's offset, so the table is kept as raw bytes
 		/// and written back unchanged.
 		/// </summary>
-		public RawTable(ArchiveEntries.ArchiveEntry entry, OpenTypeFonts.OpenTypeFont font) : base(font)
+		public CffTable(ArchiveEntries.ArchiveEntry entry, OpenTypeFonts.OpenTypeFont font) : base(font)
 		{
 			FontFile.FontReader endianReader = entry.Reader;
 			endianReader.Seek((long)((ulong)entry.Info.Offset));
@@ -19,7 +19,7 @@ namespace Fonts.Raw
 		/// Starts with an empty array, so Length is 0 and Write emits nothing until SetData is
 		/// called.
 		/// </summary>
-		public RawTable(OpenTypeFonts.OpenTypeFont font) : base(font)
+		public CffTable(OpenTypeFonts.OpenTypeFont font) : base(font)
 		{
 			this.SetData(new byte[0]);
 		}
