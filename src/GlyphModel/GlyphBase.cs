@@ -26,7 +26,7 @@ namespace GlyphModel
                     case 1886545264: return new FontTables.Prep.ControlValueProgramTable(entry, font);
                     case 1886352244: return new Fonts.Post.PostTable(entry, font);
                     case 1128678944: return new FontTables.Cff.CffTable(entry, font);
-                    case 1196643650: return new FontTables.Versioned.SingleSubtableTable(entry, font);
+                    case 1196643650: return new FontTables.Gsub.GlyphSubstitutionTable(entry, font);
                     case 1196445523: return new FontTables.Composite.SubtableSet(entry, font);
                 default: return null;
             }

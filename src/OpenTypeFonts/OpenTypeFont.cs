@@ -13,7 +13,7 @@ using FontTables.Head;
 using FontTables.Hhea;
 using FontTables.Hmtx;
 using FontTables.Loca;
-using FontTables.Versioned;
+using FontTables.Gsub;
 using GlyphTables;
 using FontTables.Maxp;
 using CffFormat;
@@ -184,11 +184,11 @@ internal partial class OpenTypeFont : CmapSubtable, IDisposable
 		}
 	}
 
-	public SingleSubtableTable GlyphSubstitution
+	public GlyphSubstitutionTable GlyphSubstitution
 	{
 		get
 		{
-			return (SingleSubtableTable)GetTable(1196643650u);
+			return (GlyphSubstitutionTable)GetTable(1196643650u);
 		}
 		set
 		{

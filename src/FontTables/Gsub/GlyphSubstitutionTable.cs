@@ -1,32 +1,32 @@
 using System;
 
-namespace FontTables.Versioned
+namespace FontTables.Gsub
 {
     /// <summary>
-    /// The header is a 32-bit version followed by three 16-bit offsets; the third block is parsed
-    /// as a record collection and exposed through GetThirdSubtable.
+    /// The header is a 32-bit version followed by three 16-bit offsets; the third block, the lookup
+    /// list, is parsed as a record collection and exposed through GetLookupList.
     /// </summary>
-    internal class SingleSubtableTable : GlyphModel.GlyphBase
+    internal class GlyphSubstitutionTable : GlyphModel.GlyphBase
     {
-        public SingleSubtableTable(ArchiveEntries.ArchiveEntry entry, OpenTypeFonts.OpenTypeFont font) : base(font)
+        public GlyphSubstitutionTable(ArchiveEntries.ArchiveEntry entry, OpenTypeFonts.OpenTypeFont font) : base(font)
         {
             FontFile.FontReader reader = entry.Reader;
             reader.Seek(entry.Info.Offset);
             Version = reader.ReadUInt32();
-            ushort directoryOffset = reader.ReadUInt16();
+            ushort scriptListOffset = reader.ReadUInt16();
             ushort featureListOffset = reader.ReadUInt16();
-            ushort subtableOffset = reader.ReadUInt16();
+            ushort lookupListOffset = reader.ReadUInt16();
             // Each offset counts from the table start, so every block is reached by seeking from
             // entry.Info.Offset, and the order of parsing does not depend on header order.
-            long directoryPosition = entry.Info.Offset + directoryOffset;
-            reader.Seek(directoryPosition);
-            directory = new Fonts.Cmap.CmapDirectory(reader);
+            long scriptListPosition = entry.Info.Offset + scriptListOffset;
+            reader.Seek(scriptListPosition);
+            scriptList = new Fonts.Cmap.CmapDirectory(reader);
             long featureListPosition = entry.Info.Offset + featureListOffset;
             reader.Seek(featureListPosition);
             featureList = new FeatureLists.FeatureList(reader);
-            long subtablePosition = entry.Info.Offset + subtableOffset;
-            reader.Seek(subtablePosition);
-            SetThirdSubtable(new FontTables.Records.RecordCollection(reader));
+            long lookupListPosition = entry.Info.Offset + lookupListOffset;
+            reader.Seek(lookupListPosition);
+            SetLookupList(new FontTables.Records.RecordCollection(reader));
         }
 
         /// <summary>
@@ -60,24 +60,24 @@ namespace FontTables.Versioned
         /// changes afterwards.
         /// </summary>
         [System.Runtime.CompilerServices.SpecialName]
-        public FontTables.Records.RecordCollection GetThirdSubtable()
+        public FontTables.Records.RecordCollection GetLookupList()
         {
-            return thirdSubtable;
+            return lookupList;
         }
 
         [System.Runtime.CompilerServices.SpecialName]
-        private void SetThirdSubtable(
+        private void SetLookupList(
           FontTables.Records.RecordCollection value)
         {
-            thirdSubtable = value;
+            lookupList = value;
         }
 
-        private readonly Fonts.Cmap.CmapDirectory directory;
+        private readonly Fonts.Cmap.CmapDirectory scriptList;
 
         private readonly FeatureLists.FeatureList featureList;
 
         private uint version;
 
-        private FontTables.Records.RecordCollection thirdSubtable;
+        private FontTables.Records.RecordCollection lookupList;
     }
 }
