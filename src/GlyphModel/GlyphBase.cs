@@ -27,7 +27,7 @@ namespace GlyphModel
                     case 1886352244: return new Fonts.Post.PostTable(entry, font);
                     case 1128678944: return new FontTables.Cff.CffTable(entry, font);
                     case 1196643650: return new FontTables.Gsub.GlyphSubstitutionTable(entry, font);
-                    case 1196445523: return new FontTables.Composite.SubtableSet(entry, font);
+                    case 1196445523: return new FontTables.Gpos.GlyphPositioningTable(entry, font);
                 default: return null;
             }
         }

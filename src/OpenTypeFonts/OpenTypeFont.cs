@@ -8,7 +8,7 @@ using CmapFormats;
 using Fonts;
 using Fonts.Cff;
 using Fonts.Post;
-using FontTables.Composite;
+using FontTables.Gpos;
 using FontTables.Head;
 using FontTables.Hhea;
 using FontTables.Hmtx;
@@ -197,11 +197,11 @@ internal partial class OpenTypeFont : CmapSubtable, IDisposable
 		}
 	}
 
-	public SubtableSet GlyphPositioning
+	public GlyphPositioningTable GlyphPositioning
 	{
 		get
 		{
-			return (SubtableSet)GetTable(1196445523u);
+			return (GlyphPositioningTable)GetTable(1196445523u);
 		}
 		set
 		{

@@ -1,10 +1,10 @@
-namespace FontTables.Composite
+namespace FontTables.Gpos
 {
     /// <summary>
     /// Holds a directory, a feature list and a record collection, each reached through a 16-bit
     /// offset stored in a header of kind, count and three offsets.
     /// </summary>
-    internal class SubtableSet : GlyphModel.GlyphBase
+    internal class GlyphPositioningTable : GlyphModel.GlyphBase
     {
         private readonly Fonts.Cmap.CmapDirectory directory;
 
@@ -16,7 +16,7 @@ namespace FontTables.Composite
 
         private ushort count;
 
-        public SubtableSet(ArchiveEntries.ArchiveEntry entry, OpenTypeFonts.OpenTypeFont font) : base(font)
+        public GlyphPositioningTable(ArchiveEntries.ArchiveEntry entry, OpenTypeFonts.OpenTypeFont font) : base(font)
         {
             FontFile.FontReader reader = entry.Reader;
             reader.Seek(entry.Info.Offset);
