@@ -1,50 +1,50 @@
 namespace FontTables.Gpos
 {
     /// <summary>
-    /// Holds a directory, a feature list and a record collection, each reached through a 16-bit
-    /// offset stored in a header of kind, count and three offsets.
+    /// Holds a script list, a feature list and a lookup list, each reached through a 16-bit
+    /// offset stored in a header of major version, minor version and three offsets.
     /// </summary>
     internal class GlyphPositioningTable : GlyphModel.GlyphBase
     {
-        private readonly Fonts.Cmap.CmapDirectory directory;
+        private readonly Fonts.Cmap.CmapDirectory scriptList;
 
         private readonly FeatureLists.FeatureList featureList;
 
-        private readonly FontTables.Records.RecordCollection records;
+        private readonly FontTables.Records.RecordCollection lookupList;
 
-        private ushort kind;
+        private ushort majorVersion;
 
-        private ushort count;
+        private ushort minorVersion;
 
         public GlyphPositioningTable(ArchiveEntries.ArchiveEntry entry, OpenTypeFonts.OpenTypeFont font) : base(font)
         {
             FontFile.FontReader reader = entry.Reader;
             reader.Seek(entry.Info.Offset);
-            this.SetKind(reader.ReadUInt16());
-            this.SetCount(reader.ReadUInt16());
-            ushort directoryOffset = reader.ReadUInt16();
+            this.SetMajorVersion(reader.ReadUInt16());
+            this.SetMinorVersion(reader.ReadUInt16());
+            ushort scriptListOffset = reader.ReadUInt16();
             ushort featureListOffset = reader.ReadUInt16();
-            ushort recordsOffset = reader.ReadUInt16();
-            uint variationsOffset = 0U;
-            // The 32-bit offset is present only when kind is 1 and count is at least 1; reading it
-            // unconditionally would shift nothing here, since every later read seeks, but it would
-            // consume bytes past a shorter header.
-            if (this.GetKind() == 1 && this.GetCount() >= 1)
+            ushort lookupListOffset = reader.ReadUInt16();
+            uint featureVariationsOffset = 0U;
+            // The 32-bit offset is present only when majorVersion is 1 and minorVersion is at least
+            // 1; reading it unconditionally would shift nothing here, since every later read seeks,
+            // but it would consume bytes past a shorter header.
+            if (this.GetMajorVersion() == 1 && this.GetMinorVersion() >= 1)
             {
-                variationsOffset = reader.ReadUInt32();
+                featureVariationsOffset = reader.ReadUInt32();
             }
             // All three offsets are relative to the table start, not to the reader's current
             // position, so each block is located by adding it to entry.Info.Offset and seeking
             // before parsing.
-            long directoryPosition = entry.Info.Offset + directoryOffset;
-            reader.Seek(directoryPosition);
-            this.directory = new Fonts.Cmap.CmapDirectory(reader);
+            long scriptListPosition = entry.Info.Offset + scriptListOffset;
+            reader.Seek(scriptListPosition);
+            this.scriptList = new Fonts.Cmap.CmapDirectory(reader);
             long featureListPosition = entry.Info.Offset + featureListOffset;
             reader.Seek(featureListPosition);
             this.featureList = new FeatureLists.FeatureList(reader);
-            long recordsPosition = entry.Info.Offset + recordsOffset;
-            reader.Seek(recordsPosition);
-            this.records = new FontTables.Records.RecordCollection(reader);
+            long lookupListPosition = entry.Info.Offset + lookupListOffset;
+            reader.Seek(lookupListPosition);
+            this.lookupList = new FontTables.Records.RecordCollection(reader);
         }
 
         /// <summary>
@@ -62,29 +62,29 @@ namespace FontTables.Gpos
         }
 
         [System.Runtime.CompilerServices.SpecialName]
-        public ushort GetKind()
+        public ushort GetMajorVersion()
         {
-            return kind;
+            return majorVersion;
         }
 
         [System.Runtime.CompilerServices.SpecialName]
-        public void SetKind(
+        public void SetMajorVersion(
               ushort value)
         {
-            kind = value;
+            majorVersion = value;
         }
 
         [System.Runtime.CompilerServices.SpecialName]
-        public ushort GetCount()
+        public ushort GetMinorVersion()
         {
-            return count;
+            return minorVersion;
         }
 
         [System.Runtime.CompilerServices.SpecialName]
-        public void SetCount(
+        public void SetMinorVersion(
               ushort value)
         {
-            count = value;
+            minorVersion = value;
         }
     }
 }
