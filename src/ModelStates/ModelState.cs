@@ -87,7 +87,7 @@ namespace ModelStates
 			// The owner key pairs a symbol reference with a default Matrix, unlike the other
 			// linked resources, which only wrap a name.
 			SetOwner(new PairKey(new SymbolReference(NameWrapper.FromKey(CacheKey.None)), new Matrix()));
-			SetHandle(new PdfArray(default(PdfTypeCode)));
+			SetHandle(new PdfArray(default(BlendModeName)));
 			SetMinimum(1.0);
 			SetThreshold(0.0);
 		}

@@ -1173,7 +1173,7 @@ internal partial class CacheKey : IEquatable<CacheKey>
 
 	public static readonly CacheKey BleedBox = CreatePermanent(nameof(BleedBox));
 
-	public static readonly CacheKey BlendMode = CreatePermanent(nameof(BlendMode));
+	public static readonly CacheKey BlendMode = CreatePermanent("BM");
 
 	public static readonly CacheKey Block = CreatePermanent(nameof(Block));
 
@@ -1241,7 +1241,7 @@ internal partial class CacheKey : IEquatable<CacheKey>
 
 	public static readonly CacheKey CharSet = CreatePermanent(nameof(CharSet));
 
-	public static readonly CacheKey CharSpacing = CreatePermanent(nameof(CharSpacing));
+	public static readonly CacheKey HardLight = CreatePermanent(nameof(HardLight));
 
 	public static readonly CacheKey ClassMap = CreatePermanent(nameof(ClassMap));
 
@@ -1291,7 +1291,7 @@ internal partial class CacheKey : IEquatable<CacheKey>
 
 	public static readonly CacheKey DW2 = CreatePermanent(nameof(DW2));
 
-	public static readonly CacheKey DashPattern = CreatePermanent(nameof(DashPattern));
+	public static readonly CacheKey DashPattern = CreatePermanent("D");
 
 	public static readonly CacheKey Data = CreatePermanent(nameof(Data));
 
@@ -1409,7 +1409,7 @@ internal partial class CacheKey : IEquatable<CacheKey>
 
 	public static readonly CacheKey FlateDecode = CreatePermanent(nameof(FlateDecode));
 
-	public static readonly CacheKey Flatness = CreatePermanent(nameof(Flatness));
+	public static readonly CacheKey Overlay = CreatePermanent(nameof(Overlay));
 
 	public static readonly CacheKey FlatnessTolerance = CreatePermanent("FL");
 
@@ -1431,7 +1431,7 @@ internal partial class CacheKey : IEquatable<CacheKey>
 
 	public static readonly CacheKey FontName = CreatePermanent(nameof(FontName));
 
-	public static readonly CacheKey FontSize = CreatePermanent(nameof(FontSize));
+	public static readonly CacheKey ColorBurn = CreatePermanent(nameof(ColorBurn));
 
 	public static readonly CacheKey FontStretch = CreatePermanent(nameof(FontStretch));
 
@@ -1461,7 +1461,7 @@ internal partial class CacheKey : IEquatable<CacheKey>
 
 	public static readonly CacheKey H = CreatePermanent(nameof(H));
 
-	public static readonly CacheKey Halftone = CreatePermanent(nameof(Halftone));
+	public static readonly CacheKey Halftone = CreatePermanent("HT");
 
 	public static readonly CacheKey HalftoneName = CreatePermanent(nameof(HalftoneName));
 
@@ -1479,7 +1479,7 @@ internal partial class CacheKey : IEquatable<CacheKey>
 
 	public static readonly CacheKey HideWindowUI = CreatePermanent(nameof(HideWindowUI));
 
-	public static readonly CacheKey HorizScaling = CreatePermanent(nameof(HorizScaling));
+	public static readonly CacheKey SoftLight = CreatePermanent(nameof(SoftLight));
 
 	public static readonly CacheKey I = CreatePermanent(nameof(I));
 
@@ -1577,13 +1577,13 @@ internal partial class CacheKey : IEquatable<CacheKey>
 
 	public static readonly CacheKey Limits = CreatePermanent(nameof(Limits));
 
-	public static readonly CacheKey LineCap = CreatePermanent(nameof(LineCap));
+	public static readonly CacheKey LineCap = CreatePermanent("LC");
 
 	public static readonly CacheKey LineHeight = CreatePermanent(nameof(LineHeight));
 
-	public static readonly CacheKey LineJoin = CreatePermanent(nameof(LineJoin));
+	public static readonly CacheKey LineJoin = CreatePermanent("LJ");
 
-	public static readonly CacheKey LineWidth = CreatePermanent(nameof(LineWidth));
+	public static readonly CacheKey LineWidth = CreatePermanent("LW");
 
 	public static readonly CacheKey Link = CreatePermanent(nameof(Link));
 
@@ -1621,7 +1621,7 @@ internal partial class CacheKey : IEquatable<CacheKey>
 
 	public static readonly CacheKey MissingWidth = CreatePermanent(nameof(MissingWidth));
 
-	public static readonly CacheKey MiterLimit = CreatePermanent(nameof(MiterLimit));
+	public static readonly CacheKey MiterLimit = CreatePermanent("ML");
 
 	public static readonly CacheKey ModDate = CreatePermanent(nameof(ModDate));
 
@@ -1640,6 +1640,20 @@ internal partial class CacheKey : IEquatable<CacheKey>
 	public static readonly CacheKey None = CreatePermanent(nameof(None));
 
 	public static readonly CacheKey Normal = CreatePermanent(nameof(Normal));
+
+	public static readonly CacheKey Compatible = CreatePermanent(nameof(Compatible));
+
+	public static readonly CacheKey Multiply = CreatePermanent(nameof(Multiply));
+
+	public static readonly CacheKey Screen = CreatePermanent(nameof(Screen));
+
+	public static readonly CacheKey Lighten = CreatePermanent(nameof(Lighten));
+
+	public static readonly CacheKey ColorDodge = CreatePermanent(nameof(ColorDodge));
+
+	public static readonly CacheKey Exclusion = CreatePermanent(nameof(Exclusion));
+
+	public static readonly CacheKey Hue = CreatePermanent(nameof(Hue));
 
 	public static readonly CacheKey FitBH = CreatePermanent(nameof(FitBH));
 
@@ -1709,7 +1723,7 @@ internal partial class CacheKey : IEquatable<CacheKey>
 
 	public static readonly CacheKey OverprintFill = CreatePermanent("op");
 
-	public static readonly CacheKey OverprintMode = CreatePermanent(nameof(OverprintMode));
+	public static readonly CacheKey OverprintMode = CreatePermanent("OPM");
 
 	public static readonly CacheKey OverprintStroke = CreatePermanent("OP");
 
@@ -1747,7 +1761,7 @@ internal partial class CacheKey : IEquatable<CacheKey>
 
 	public static readonly CacheKey Pattern = CreatePermanent(nameof(Pattern));
 
-	public static readonly CacheKey PatternOpacity = CreatePermanent(nameof(PatternOpacity));
+	public static readonly CacheKey Luminosity = CreatePermanent(nameof(Luminosity));
 
 	public static readonly CacheKey PatternType = CreatePermanent(nameof(PatternType));
 
@@ -1791,7 +1805,7 @@ internal partial class CacheKey : IEquatable<CacheKey>
 
 	public static readonly CacheKey RelativeColorimetric = CreatePermanent(nameof(RelativeColorimetric));
 
-	public static readonly CacheKey RenderingIntent = CreatePermanent(nameof(RenderingIntent));
+	public static readonly CacheKey RenderingIntent = CreatePermanent("RI");
 
 	public static readonly CacheKey Renditions = CreatePermanent(nameof(Renditions));
 
@@ -1835,11 +1849,9 @@ internal partial class CacheKey : IEquatable<CacheKey>
 
 	public static readonly CacheKey Size = CreatePermanent(nameof(Size));
 
-	public static readonly CacheKey Smoothness = CreatePermanent(nameof(Smoothness));
+	public static readonly CacheKey Darken = CreatePermanent(nameof(Darken));
 
 	public static readonly CacheKey SmoothnessTolerance = CreatePermanent("SM");
-
-	public static readonly CacheKey SoftMaskAlpha = CreatePermanent(nameof(SoftMaskAlpha));
 
 	public static readonly CacheKey SpaceAfter = CreatePermanent(nameof(SpaceAfter));
 
@@ -1866,8 +1878,6 @@ internal partial class CacheKey : IEquatable<CacheKey>
 	public static readonly CacheKey StreamFilter = CreatePermanent("StmF");
 
 	public static readonly CacheKey StringFilter = CreatePermanent("StrF");
-
-	public static readonly CacheKey Stroke = CreatePermanent(nameof(Stroke));
 
 	public static readonly CacheKey StrokeAdjustment = CreatePermanent("SA");
 
@@ -1921,7 +1931,7 @@ internal partial class CacheKey : IEquatable<CacheKey>
 
 	public static readonly CacheKey TextIndent = CreatePermanent(nameof(TextIndent));
 
-	public static readonly CacheKey TextKnockout = CreatePermanent(nameof(TextKnockout));
+	public static readonly CacheKey TextKnockout = CreatePermanent("TK");
 
 	public static readonly CacheKey Crypt = CreatePermanent("Crypt");
 
@@ -1930,8 +1940,6 @@ internal partial class CacheKey : IEquatable<CacheKey>
 	public static readonly CacheKey Title = CreatePermanent(nameof(Title));
 
 	public static readonly CacheKey ToUnicode = CreatePermanent(nameof(ToUnicode));
-
-	public static readonly CacheKey Transfer = CreatePermanent(nameof(Transfer));
 
 	public static readonly CacheKey TransferFunction = CreatePermanent("TR");
 
@@ -2001,7 +2009,7 @@ internal partial class CacheKey : IEquatable<CacheKey>
 
 	public static readonly CacheKey WinAnsiEncoding = CreatePermanent(nameof(WinAnsiEncoding));
 
-	public static readonly CacheKey WordSpacing = CreatePermanent(nameof(WordSpacing));
+	public static readonly CacheKey Difference = CreatePermanent(nameof(Difference));
 
 	public static readonly CacheKey WrapperSymbol = CreatePermanent(nameof(WrapperSymbol));
 

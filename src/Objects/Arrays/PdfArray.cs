@@ -16,7 +16,7 @@ namespace Objects.Arrays
 			SetArrayValue(a);
 		}
 
-		public PdfArray(PdfTypeCode a)
+		public PdfArray(BlendModeName a)
 		{
 			SetArrayValue(PdfDictionaryObject.CreateFromPOS(new PdfName(GetKey(a))));
 		}
@@ -24,7 +24,7 @@ namespace Objects.Arrays
 		/// <summary>
 		/// An empty array gives an empty sequence rather than null.
 		/// </summary>
-		public PdfArray(PdfTypeCode[] a)
+		public PdfArray(BlendModeName[] a)
 		{
 			var sequence = new SequenceNode();
 			foreach (var code in a)
@@ -90,46 +90,46 @@ namespace Objects.Arrays
 
 		/// <summary>
 		/// Maps each supported code to its cache key. Any code without a case throws, so adding a
-		/// PdfTypeCode value needs a case here too.
+		/// BlendModeName value needs a case here too.
 		/// </summary>
-		private static CacheKey GetKey(PdfTypeCode a)
+		private static CacheKey GetKey(BlendModeName a)
 		{
 			switch (a)
 			{
-			case PdfTypeCode._Stroke:
-				return CacheKey.Stroke;
-			case PdfTypeCode.StrokeAlpha:
-				return CacheKey.StrokeAlpha;
-			case PdfTypeCode.NonstrokingAlpha:
-				return CacheKey.FillAlpha;
-			case PdfTypeCode.MiterLimit:
-				return CacheKey.MiterLimit;
-			case PdfTypeCode.Flatness:
-				return CacheKey.Flatness;
-			case PdfTypeCode.Smoothness:
-				return CacheKey.Smoothness;
-			case PdfTypeCode.LineWidth:
-				return CacheKey.LineWidth;
-			case PdfTypeCode.Font:
-				return CacheKey.Font;
-			case PdfTypeCode.FontSize:
-				return CacheKey.FontSize;
-			case PdfTypeCode.CharSpacing:
-				return CacheKey.CharSpacing;
-			case PdfTypeCode.HorizScaling:
-				return CacheKey.HorizScaling;
-			case PdfTypeCode.WordSpacing:
-				return CacheKey.WordSpacing;
-			case PdfTypeCode.Leading:
-				return CacheKey.Leading;
-			case PdfTypeCode.RenderingIntent:
-				return CacheKey.RenderingIntent;
-			case PdfTypeCode.SoftMaskAlpha:
-				return CacheKey.SoftMaskAlpha;
-			case PdfTypeCode.Transfer:
-				return CacheKey.Transfer;
-			case PdfTypeCode.PatternOpacity:
-				return CacheKey.PatternOpacity;
+			case BlendModeName.Normal:
+				return CacheKey.Normal;
+			case BlendModeName.Compatible:
+				return CacheKey.Compatible;
+			case BlendModeName.Multiply:
+				return CacheKey.Multiply;
+			case BlendModeName.Screen:
+				return CacheKey.Screen;
+			case BlendModeName.Overlay:
+				return CacheKey.Overlay;
+			case BlendModeName.Darken:
+				return CacheKey.Darken;
+			case BlendModeName.Lighten:
+				return CacheKey.Lighten;
+			case BlendModeName.ColorDodge:
+				return CacheKey.ColorDodge;
+			case BlendModeName.ColorBurn:
+				return CacheKey.ColorBurn;
+			case BlendModeName.HardLight:
+				return CacheKey.HardLight;
+			case BlendModeName.SoftLight:
+				return CacheKey.SoftLight;
+			case BlendModeName.Difference:
+				return CacheKey.Difference;
+			case BlendModeName.Exclusion:
+				return CacheKey.Exclusion;
+			case BlendModeName.Hue:
+				return CacheKey.Hue;
+			case BlendModeName.Saturation:
+				return CacheKey.Saturation;
+			case BlendModeName.Color:
+				return CacheKey.Color;
+			case BlendModeName.Luminosity:
+				return CacheKey.Luminosity;
 			default:
 				throw new Exception("Unknown graphic state parameter");
 			}

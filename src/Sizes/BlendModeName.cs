@@ -1,0 +1,27 @@
+namespace Sizes
+{
+    /// <summary>
+    /// The blend modes (a graphics state's BM) that Objects.Arrays.PdfArray maps each code to;
+    /// the default value is the first, Normal.
+    /// </summary>
+    internal enum BlendModeName
+    {
+        Normal,
+        Compatible,
+        Multiply,
+        Screen,
+        Overlay,
+        Darken,
+        Lighten,
+        ColorDodge,
+        ColorBurn,
+        HardLight,
+        SoftLight,
+        Difference,
+        Exclusion,
+        Hue,
+        Saturation,
+        Color,
+        Luminosity,
+    }
+}

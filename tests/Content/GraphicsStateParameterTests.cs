@@ -1,0 +1,30 @@
+using App.Caching2;
+using App.Pdf.Graphics;
+using Objects.Arrays;
+using PdfIntegers;
+using PdfNames;
+using Pdf.GraphicsState;
+using Sizes;
+using Xunit;
+using Dictionary = ObjectTree.TreeNode;
+
+namespace Tests.Content;
+
+public class GraphicsStateParameterTests
+{
+    // A graphics state parameter dictionary as a file gives it (the gs operator's resource): its
+    // keys are the PDF's short names, and a blend mode of Normal is the one a fresh state has.
+    [Fact]
+    public void ParametersAreReadUnderTheirPdfKeys()
+    {
+        var dictionary = new Dictionary();
+        dictionary.SetChild(CacheKey.FromName("Type"), new PdfName("ExtGState"));
+        dictionary.SetChild(CacheKey.FromName("LW"), new PdfInteger(3));
+        dictionary.SetChild(CacheKey.FromName("BM"), new PdfName("Normal"));
+
+        var state = new ExtGState(ExtGStateDictionary.CreateFromPOS(dictionary));
+
+        Assert.Equal(3.0, state.GetLineWidth());
+        Assert.True(PdfArray.ArraysEqual(new PdfArray(default(BlendModeName)), state.GetBlendMode()));
+    }
+}
