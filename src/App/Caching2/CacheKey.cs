@@ -1503,8 +1503,6 @@ internal partial class CacheKey : IEquatable<CacheKey>
 
 	public static readonly CacheKey ImageMask = CreatePermanent(nameof(ImageMask));
 
-	public static readonly CacheKey ImageType = CreatePermanent(nameof(ImageType));
-
 	public static readonly CacheKey FitV = CreatePermanent(nameof(FitV));
 
 	public static readonly CacheKey Index = CreatePermanent(nameof(Index));
@@ -1773,7 +1771,7 @@ internal partial class CacheKey : IEquatable<CacheKey>
 
 	public static readonly CacheKey FreeText = CreatePermanent("FreeText");
 
-	public static readonly CacheKey PostScriptType = CreatePermanent(nameof(PostScriptType));
+	public static readonly CacheKey PS = CreatePermanent(nameof(PS));
 
 	public static readonly CacheKey Predictor = CreatePermanent(nameof(Predictor));
 

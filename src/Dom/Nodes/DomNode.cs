@@ -17,7 +17,7 @@ namespace Dom.Nodes
 		internal static DomNode CreateFromPOS(PdfEncodedStreams.PdfEncodedStream stream)
 		{
 			PdfNames.PdfName a = stream.GetStreamDictionary().GetName(App.Caching2.CacheKey.Subtype);
-			if (a.Symbol == App.Caching2.CacheKey.ImageType)
+			if (a.Symbol == App.Caching2.CacheKey.Image)
 			{
 				return Pdf.DirectObjects.DirectObject.CreateFromPOS(stream);
 			}
@@ -27,7 +27,7 @@ namespace Dom.Nodes
 				return Pdf.FormXObjects.FormXObject.CreateFromPOS(stream);
 			}
 
-			if (a.Symbol == App.Caching2.CacheKey.PostScriptType)
+			if (a.Symbol == App.Caching2.CacheKey.PS)
 			{
 				return Pdf.Annotations.Annotation.CreateFromPOS(stream);
 			}
