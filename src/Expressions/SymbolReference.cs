@@ -25,11 +25,11 @@ internal class SymbolReference
 	}
 
 	/// <summary>
-	/// A new reference with no arguments points to a NameWrapper built from CacheKey.Empty.
+	/// A new reference with no arguments points to a NameWrapper built from CacheKey.None.
 	/// </summary>
 	public SymbolReference()
 	{
-		SetTarget(NameWrapper.FromKey(CacheKey.Empty));
+		SetTarget(NameWrapper.FromKey(CacheKey.None));
 	}
 
 	/// <summary>

@@ -1,5 +1,6 @@
 using App.Caching2;
 using App.Pdf.Graphics;
+using Expressions;
 using Objects.Arrays;
 using PdfIntegers;
 using PdfNames;
@@ -13,7 +14,8 @@ namespace Tests.Content;
 public class GraphicsStateParameterTests
 {
     // A graphics state parameter dictionary as a file gives it (the gs operator's resource): its
-    // keys are the PDF's short names, and a blend mode of Normal is the one a fresh state has.
+    // keys are the PDF's short names, and a blend mode of Normal and a soft mask of None are the
+    // ones a fresh state has.
     [Fact]
     public void ParametersAreReadUnderTheirPdfKeys()
     {
@@ -21,10 +23,12 @@ public class GraphicsStateParameterTests
         dictionary.SetChild(CacheKey.FromName("Type"), new PdfName("ExtGState"));
         dictionary.SetChild(CacheKey.FromName("LW"), new PdfInteger(3));
         dictionary.SetChild(CacheKey.FromName("BM"), new PdfName("Normal"));
+        dictionary.SetChild(CacheKey.FromName("SMask"), new PdfName("None"));
 
         var state = new ExtGState(ExtGStateDictionary.CreateFromPOS(dictionary));
 
         Assert.Equal(3.0, state.GetLineWidth());
         Assert.True(PdfArray.ArraysEqual(new PdfArray(default(BlendModeName)), state.GetBlendMode()));
+        Assert.True(SymbolReference.AreEquivalent(new SymbolReference(), state.GetSoftMask()));
     }
 }

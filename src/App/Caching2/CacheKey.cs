@@ -1359,8 +1359,6 @@ internal partial class CacheKey : IEquatable<CacheKey>
 
 	public static readonly CacheKey EmbeddedFilter = CreatePermanent("EFF");
 
-	public static readonly CacheKey Empty = CreatePermanent(nameof(Empty));
-
 	public static readonly CacheKey Encode = CreatePermanent(nameof(Encode));
 
 	public static readonly CacheKey Encoding = CreatePermanent(nameof(Encoding));
@@ -1913,8 +1911,6 @@ internal partial class CacheKey : IEquatable<CacheKey>
 
 	public static readonly CacheKey Properties = CreatePermanent("Properties");
 
-	public static readonly CacheKey TargetKey = CreatePermanent(nameof(TargetKey));
-
 	public static readonly CacheKey TbRl = CreatePermanent(nameof(TbRl));
 
 	public static readonly CacheKey Templates = CreatePermanent(nameof(Templates));
@@ -2008,8 +2004,6 @@ internal partial class CacheKey : IEquatable<CacheKey>
 	public static readonly CacheKey WinAnsiEncoding = CreatePermanent(nameof(WinAnsiEncoding));
 
 	public static readonly CacheKey Difference = CreatePermanent(nameof(Difference));
-
-	public static readonly CacheKey WrapperSymbol = CreatePermanent(nameof(WrapperSymbol));
 
 	public static readonly CacheKey WritingMode = CreatePermanent(nameof(WritingMode));
 

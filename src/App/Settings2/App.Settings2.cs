@@ -10,7 +10,7 @@ using PdfFunctions;
 namespace App.Settings2
 {
     /// <summary>
-    /// An optional content membership dictionary (PDF 1.6).
+    /// A soft-mask dictionary (the SMask entry of a graphics state parameter dictionary).
     /// </summary>
     internal class SettingsDictionary : DictionaryBase
     {
@@ -38,8 +38,7 @@ namespace App.Settings2
         }
 
         /// <summary>
-        /// Gets or sets the visibility policy for content belonging to this
-        /// optional content membership dictionary.
+        /// Gets or sets the soft mask's subtype (S).
         /// </summary>
         public NameWrapper Settings
         {
@@ -64,13 +63,13 @@ namespace App.Settings2
         {
             get
             {
-                TreeNode value = this.GetRootRecord().GetChild(CacheKey.TargetKey);
+                TreeNode value = this.GetRootRecord().GetChild(CacheKey.TransferFunction);
                 if (value == null) return null;
-                // Only an indexed node whose symbol matches the wrapper symbol becomes a
-                // NameWrapper; any other value, indexed or not, is treated as a function.
+                // Only the name Identity becomes a NameWrapper; any other value, indexed or not, is
+                // treated as a function.
                 if (value.IsIndexed())
                 {
-                    if (value.AsIndexed().Symbol == CacheKey.WrapperSymbol)
+                    if (value.AsIndexed().Symbol == CacheKey.Identity)
                     {
                         return NameWrapper.CreateFromPOS(value.AsIndexed());
                     }
@@ -81,7 +80,7 @@ namespace App.Settings2
             {
                 // Null clears the entry; otherwise the wrapped object's underlying node is stored,
                 // not the wrapper.
-                this.GetRootRecord().SetChild(CacheKey.TargetKey, (value == null) ? null : value.GetDictionary());
+                this.GetRootRecord().SetChild(CacheKey.TransferFunction, (value == null) ? null : value.GetDictionary());
             }
         }
     }
