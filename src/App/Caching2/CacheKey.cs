@@ -1795,6 +1795,8 @@ internal partial class CacheKey : IEquatable<CacheKey>
 
 	public static readonly CacheKey Rect = CreatePermanent(nameof(Rect));
 
+	public static readonly CacheKey Ref = CreatePermanent(nameof(Ref));
+
 	public static readonly CacheKey Reference = CreatePermanent(nameof(Reference));
 
 	public static readonly CacheKey Registry = CreatePermanent(nameof(Registry));

@@ -19,9 +19,9 @@ namespace FENREZA.CheckerLib.Tests.Complex
             // The base call runs first so shared form state is updated even when this check fails.
             base.OnFormXObjectStart(formXObject);
 
-            // Any form whose stream dictionary holds an entry under CacheKey.ASCII85Decode fails. Every other
+            // Any form whose stream dictionary holds a Ref entry (a reference XObject) fails. Every other
             // form counts as one pass, so the pass count grows with each form visited.
-            if (formXObject.GetRenderer().GetRawObject().Stream().GetStreamDictionary().GetChild(CacheKey.ASCII85Decode) != null)
+            if (formXObject.GetRenderer().GetRawObject().Stream().GetStreamDictionary().GetChild(CacheKey.Ref) != null)
                 FailOnContentObject(formXObject, Properties.Resources.CheckFailDocuementContainsNoReferenceXObjects);
             else
                 IncrementPassed();
