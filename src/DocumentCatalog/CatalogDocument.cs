@@ -79,11 +79,11 @@ namespace DocumentCatalog {
 		public Naming.NameWrapper Version {
 			get
 			{
-				PdfNames.PdfName r = this.GetRootRecord().GetName(App.Caching2.CacheKey.V);
+				PdfNames.PdfName r = this.GetRootRecord().GetName(App.Caching2.CacheKey.Version);
 				if (r != null) { return Naming.NameWrapper.CreateFromPOS(r); } return null;
 			}
 			set {
-				this.GetRootRecord().SetChild(App.Caching2.CacheKey.V, value?.GetDictionary());
+				this.GetRootRecord().SetChild(App.Caching2.CacheKey.Version, value?.GetDictionary());
 			}
 		}
 

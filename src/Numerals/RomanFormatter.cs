@@ -67,7 +67,7 @@ namespace Numerals
                     PdfTextValues.PdfTextString pr = PdfTextValues.PdfTextString.Wrap(hd);
                     romeNumString = pr.GetText();
                 }
-                Tree.Core.TreeNode num3 = obj.GetChild(App.Caching2.CacheKey.C);
+                Tree.Core.TreeNode num3 = obj.GetChild(App.Caching2.CacheKey.St);
                 if (num3 != null && num3.IsInteger())
                 {
                     // The stored start number replaces the implicit 1. With start 10 and offset 2

@@ -1859,6 +1859,8 @@ internal partial class CacheKey : IEquatable<CacheKey>
 
 	public static readonly CacheKey Square = CreatePermanent(nameof(Square));
 
+	public static readonly CacheKey St = CreatePermanent(nameof(St));
+
 	public static readonly CacheKey Stamp = CreatePermanent(nameof(Stamp));
 
 	public static readonly CacheKey StandardEncoding = CreatePermanent(nameof(StandardEncoding));
@@ -1982,6 +1984,8 @@ internal partial class CacheKey : IEquatable<CacheKey>
 	public static readonly CacheKey UserProperties = CreatePermanent(nameof(UserProperties));
 
 	public static readonly CacheKey V = CreatePermanent(nameof(V));
+
+	public static readonly CacheKey Version = CreatePermanent(nameof(Version));
 
 	public static readonly CacheKey Column = CreatePermanent("Column");
 
