@@ -19,14 +19,29 @@ public class SecurityTests
     // An RC4 128-bit (V 2, R 3) encryption dictionary written with the PDF key names, as the
     // reader finds it in a file: the security handler checks the empty user password against U
     // and decrypts a string of object 7 with that object's key. The values were computed with
-    // the standard security handler's algorithms (owner password "owner").
-    [Fact]
-    public void Rc4EncryptedStringOfAnObjectDecryptsWithTheEmptyUserPassword()
+    // the standard security handler's algorithms (owner password "owner"). With V 4 and R 4 the
+    // same RC4 cipher is named by the crypt filter (CF) that StmF and StrF choose, and the keys
+    // are the same.
+    [Theory]
+    [InlineData(false)]
+    [InlineData(true)]
+    public void Rc4EncryptedStringOfAnObjectDecryptsWithTheEmptyUserPassword(bool cryptFilter)
     {
         var dictionary = new ObjectTree.TreeNode();
         dictionary.SetChild(CacheKey.FromName("Filter"), new PdfName(CacheKey.FromName("Standard")));
-        dictionary.SetChild(CacheKey.FromName("V"), new PdfInteger(2));
-        dictionary.SetChild(CacheKey.FromName("R"), new PdfInteger(3));
+        dictionary.SetChild(CacheKey.FromName("V"), new PdfInteger(cryptFilter ? 4 : 2));
+        dictionary.SetChild(CacheKey.FromName("R"), new PdfInteger(cryptFilter ? 4 : 3));
+        if (cryptFilter)
+        {
+            var standard = new ObjectTree.TreeNode();
+            standard.SetChild(CacheKey.FromName("CFM"), new PdfName(CacheKey.FromName("V2")));
+            standard.SetChild(CacheKey.FromName("Length"), new PdfInteger(16));
+            var filters = new ObjectTree.TreeNode();
+            filters.SetChild(CacheKey.FromName("StdCF"), standard);
+            dictionary.SetChild(CacheKey.FromName("CF"), filters);
+            dictionary.SetChild(CacheKey.FromName("StmF"), new PdfName(CacheKey.FromName("StdCF")));
+            dictionary.SetChild(CacheKey.FromName("StrF"), new PdfName(CacheKey.FromName("StdCF")));
+        }
         dictionary.SetChild(CacheKey.FromName("Length"), new PdfInteger(128));
         dictionary.SetChild(CacheKey.FromName("P"), new PdfInteger(-1028));
         dictionary.SetChild(CacheKey.FromName("O"), new PdfString(Hex("566fa873ee33c797cd3b904fdadf814afa34df9a38f6ed41b984e2c6da2aa6f5")));

@@ -1267,7 +1267,7 @@ internal partial class CacheKey : IEquatable<CacheKey>
 
 	public static readonly CacheKey CropBox = CreatePermanent(nameof(CropBox));
 
-	public static readonly CacheKey CryptFilters = CreatePermanent(nameof(CryptFilters));
+	public static readonly CacheKey CryptFilters = CreatePermanent("CF");
 
 	public static readonly CacheKey on = CreatePermanent("on");
 
