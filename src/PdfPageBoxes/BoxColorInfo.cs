@@ -41,12 +41,12 @@ namespace PdfPageBoxes {
       /// <summary>
       /// Get or set the 'CropBox' entry
       /// </summary>
-      public AnnotationDictionary CropBox {
+      public BoxStyle CropBox {
          get {
             // The CropBox getter returns null when the wrapped dictionary has no CropBox entry.
             ObjectTree.TreeNode dict = boxes.GetNode(CacheKey.CropBox);
             if (dict is not null) {
-               return AnnotationDictionary.CreateFromPOS(dict);
+               return BoxStyle.CreateFromPOS(dict);
             }
             return null;
          }
@@ -60,12 +60,12 @@ namespace PdfPageBoxes {
       /// <summary>
       /// Get or set the 'BleedBox' entry
       /// </summary>
-      public AnnotationDictionary BleedBox {
+      public BoxStyle BleedBox {
          get {
             // Reads BleedBox from the boxes node; null when the entry is absent.
             ObjectTree.TreeNode dict = boxes.GetNode(CacheKey.BleedBox);
             if (dict is not null) {
-               return AnnotationDictionary.CreateFromPOS(dict);
+               return BoxStyle.CreateFromPOS(dict);
             }
             return null;
          }
@@ -78,12 +78,12 @@ namespace PdfPageBoxes {
       /// <summary>
       /// Get or set the 'TrimBox' entry
       /// </summary>
-      public AnnotationDictionary TrimBox {
+      public BoxStyle TrimBox {
          get {
             // Reads TrimBox from the boxes node; null when the entry is absent.
             ObjectTree.TreeNode dict = boxes.GetNode(CacheKey.TrimBox);
             if (dict is not null) {
-               return AnnotationDictionary.CreateFromPOS(dict);
+               return BoxStyle.CreateFromPOS(dict);
             }
             return null;
          }
@@ -96,12 +96,12 @@ namespace PdfPageBoxes {
       /// <summary>
       /// Get or set the 'ArtBox' entry
       /// </summary>
-      public AnnotationDictionary ArtBox {
+      public BoxStyle ArtBox {
          get {
             // Reads ArtBox from the boxes node; null when the entry is absent.
             ObjectTree.TreeNode dict = boxes.GetNode(CacheKey.ArtBox);
             if (dict is not null) {
-               return AnnotationDictionary.CreateFromPOS(dict);
+               return BoxStyle.CreateFromPOS(dict);
             }
             return null;
          }

@@ -1293,8 +1293,6 @@ internal partial class CacheKey : IEquatable<CacheKey>
 
 	public static readonly CacheKey DashPattern = CreatePermanent("D");
 
-	public static readonly CacheKey Data = CreatePermanent(nameof(Data));
-
 	public static readonly CacheKey Decode = CreatePermanent(nameof(Decode));
 
 	public static readonly CacheKey DecodeParms = CreatePermanent(nameof(DecodeParms));
