@@ -51,7 +51,7 @@ namespace ExplicitDestinations {
 		}
 
 		[SpecialName]
-		public override bool HasChildren() {
+		public override bool IsArray() {
 			return true;
 		}
 

@@ -22,7 +22,7 @@ namespace NameObjects
         }
 
         
-        public override bool IsDetached()
+        public override bool IsName()
         {
             return true;
         }

@@ -24,7 +24,7 @@ namespace StringObjects
         }
 
         
-        public override bool IsHidden()
+        public override bool IsString()
         {
             return true;
         }

@@ -80,17 +80,17 @@ namespace Annotations.Link
             {
                 return null;
             }
-            if( destination.HasChildren() )
+            if( destination.IsArray() )
             {
                 ExplicitDestinations.ExplicitDestination parameters = (ExplicitDestinations.ExplicitDestination)destination;
                 return DestinationTargets.ExplicitTarget.Read( parameters );
             }
-            if( destination.IsDetached() )
+            if( destination.IsName() )
             {
                 NameObjects.NameObject name = (NameObjects.NameObject)destination;
                 return DestinationTargets.NamedTarget.FromHandle( name );
             }
-            if( destination.IsHidden() )
+            if( destination.IsString() )
             {
                 StringObjects.StringObject text = (StringObjects.StringObject)destination;
                 return DestinationTargets.StringTarget.FromBinary( text );

@@ -42,18 +42,18 @@ namespace Annotations.Markup
         public DestinationTargets.DestinationTarget ResolveDestination()
         {
             NamedActions.NamedAction action = (NamedActions.NamedAction)GetSource();
-            if( action.D.HasChildren() )
+            if( action.D.IsArray() )
             {
                 ExplicitDestinations.ExplicitDestination parameters = (ExplicitDestinations.ExplicitDestination)action.D;
                 return DestinationTargets.ExplicitTarget.Read( parameters );
             }
-            // A detached D is cast to a name object and resolved as a named destination.
-            if( action.D.IsDetached() )
+            // A name D is cast to a name object and resolved as a named destination.
+            if( action.D.IsName() )
             {
                 NameObjects.NameObject name = (NameObjects.NameObject)action.D;
                 return DestinationTargets.NamedTarget.FromHandle( name );
             }
-            if( action.D.IsHidden() )
+            if( action.D.IsString() )
             {
                 StringObjects.StringObject text = (StringObjects.StringObject)action.D;
                 return DestinationTargets.StringTarget.FromBinary( text );

@@ -54,17 +54,17 @@ namespace Annotations.Text
             }
             // The checks go from most to least specific, and each cast relies on the check before
             // it, so the order must stay as it is.
-            if( action.D.HasChildren() )
+            if( action.D.IsArray() )
             {
                 ExplicitDestinations.ExplicitDestination parameters = (ExplicitDestinations.ExplicitDestination)action.D;
                 return DestinationTargets.ExplicitTarget.Read( parameters );
             }
-            if( action.D.IsDetached() )
+            if( action.D.IsName() )
             {
                 NameObjects.NameObject name = (NameObjects.NameObject)action.D;
                 return DestinationTargets.NamedTarget.FromHandle( name );
             }
-            if( action.D.IsHidden() )
+            if( action.D.IsString() )
             {
                 StringObjects.StringObject text = (StringObjects.StringObject)action.D;
                 return DestinationTargets.StringTarget.FromBinary( text );

@@ -44,17 +44,17 @@ namespace Annotations.Widget
         public DestinationTargets.DestinationTarget ResolveDestination()
         {
             RemoteActions.RemoteGotoAction action = (RemoteActions.RemoteGotoAction)GetSource();
-            if( action.D.HasChildren() )
+            if( action.D.IsArray() )
             {
                 ExplicitDestinations.ExplicitDestination parameters = (ExplicitDestinations.ExplicitDestination)action.D;
                 return DestinationTargets.ExplicitTarget.Read( parameters );
             }
-            if( action.D.IsDetached() )
+            if( action.D.IsName() )
             {
                 NameObjects.NameObject name = (NameObjects.NameObject)action.D;
                 return DestinationTargets.NamedTarget.FromHandle( name );
             }
-            if( action.D.IsHidden() )
+            if( action.D.IsString() )
             {
                 StringObjects.StringObject text = (StringObjects.StringObject)action.D;
                 return DestinationTargets.StringTarget.FromBinary( text );

@@ -14,17 +14,17 @@ namespace Elements.Base {
 		}
 
 		[SpecialName]
-		public virtual bool HasChildren() {
+		public virtual bool IsArray() {
 			return false;
 		}
 
 		[SpecialName]
-		public virtual bool IsDetached() {
+		public virtual bool IsName() {
 			return false;
 		}
 
 		[SpecialName]
-		public virtual bool IsHidden() {
+		public virtual bool IsString() {
 			return false;
 		}
 	}
