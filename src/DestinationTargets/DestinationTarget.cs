@@ -12,19 +12,19 @@ namespace DestinationTargets
         /// <summary>
         /// Readonly so the source stays the one given at construction.
         /// </summary>
-        protected readonly ElementBase Source;
+        protected readonly Destination Source;
 
         public abstract DestinationTargets.DestinationTargetType Type
         {
             get;
         }
 
-        protected DestinationTarget(ElementBase source)
+        protected DestinationTarget(Destination source)
         {
             Source = source;
         }
 
-        public ElementBase GetSource()
+        public Destination GetSource()
         {
             return Source;
         }

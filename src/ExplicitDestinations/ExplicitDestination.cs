@@ -12,7 +12,7 @@ namespace ExplicitDestinations {
 	/// An explicit destination array: index 0 page, index 1 type name (XYZ, Fit, FitH, FitV, FitR,
 	/// FitB, FitBH or FitBV), from index 2 the optional coordinates of that type.
 	/// </summary>
-	internal class ExplicitDestination : ElementBase {
+	internal class ExplicitDestination : Destination {
 		/// <summary>
 		/// Picks the subclass from the type name at index 1 and caches it on the node.
 		/// </summary>

@@ -86,7 +86,7 @@ namespace LinkAnnotations
         /// A destination may be an array, a name or a string, each returned as its own wrapper
         /// type. Any other object type yields null instead of throwing.
         /// </summary>
-        public ElementBase Dest
+        public Destination Dest
         {
             get
             {

@@ -25,7 +25,7 @@ namespace LocalActions
       return (GotoAction) dict.GetAnnotation();
     }
 
-    public static GotoAction Create(ElementBase destination)
+    public static GotoAction Create(Destination destination)
     {
       GotoAction fromPos = GotoAction.CreateFromPOS(new TreeNode());
       // Type and S are set before D so the dictionary already identifies as a GoTo action.
@@ -43,18 +43,18 @@ namespace LocalActions
 
     internal override bool Accept(PdfStringCollector collector, bool flag) => throw new NotImplementedException();
 
-    public ElementBase D
+    public Destination D
     {
       get
       {
         Tree.Core.TreeNode node = this.GetRootRecord().GetChild(CacheKey.D);
         if (node == null)
-          return (ElementBase) null;
+          return (Destination) null;
         // A destination may be a list, a name or a string; any other node kind gives null instead
         // of an error.
         if (node.IsList())
-          return (ElementBase) ExplicitDestination.CreateFromPOS(node.AsList());
-        return node.IsIndexed() ? (ElementBase) NameObject.CreateFromPOS(node.AsIndexed()) : (node.IsSlot() ? (ElementBase) StringObject.CreateFromPOS(node.AsSlot()) : (ElementBase) null);
+          return (Destination) ExplicitDestination.CreateFromPOS(node.AsList());
+        return node.IsIndexed() ? (Destination) NameObject.CreateFromPOS(node.AsIndexed()) : (node.IsSlot() ? (Destination) StringObject.CreateFromPOS(node.AsSlot()) : (Destination) null);
       }
       set => this.GetRootRecord().SetChild(CacheKey.D, value?.GetDictionary());
     }

@@ -29,7 +29,7 @@ namespace NamedActions
     {
     }
 
-    internal static NamedAction Create(ElementBase destination)
+    internal static NamedAction Create(Destination destination)
     {
       NamedAction fromPos = NamedAction.CreateFromPOS(new TreeNode());
       fromPos.Type = NameWrapper.FromKey(CacheKey.Action);
@@ -42,18 +42,18 @@ namespace NamedActions
 
     internal override bool Accept(PdfStringCollector collector, bool flag) => throw new NotImplementedException();
 
-    public ElementBase D
+    public Destination D
     {
       get
       {
         Tree.Core.TreeNode node = this.GetRootRecord().GetChild(CacheKey.D);
         if (node == null)
-          return (ElementBase) null;
+          return (Destination) null;
         // Lists, names and strings are each wrapped as their own element type; other node kinds
         // give null.
         if (node.IsList())
-          return (ElementBase) ExplicitDestination.CreateFromPOS(node.AsList());
-        return node.IsIndexed() ? (ElementBase) NameObject.CreateFromPOS(node.AsIndexed()) : (node.IsSlot() ? (ElementBase) StringObject.CreateFromPOS(node.AsSlot()) : (ElementBase) null);
+          return (Destination) ExplicitDestination.CreateFromPOS(node.AsList());
+        return node.IsIndexed() ? (Destination) NameObject.CreateFromPOS(node.AsIndexed()) : (node.IsSlot() ? (Destination) StringObject.CreateFromPOS(node.AsSlot()) : (Destination) null);
       }
       set => this.GetRootRecord().SetChild(CacheKey.D, value?.GetDictionary());
     }

@@ -25,7 +25,7 @@ namespace RemoteActions
       return (RemoteGotoAction) dict.GetAnnotation();
     }
 
-    internal static RemoteGotoAction Create(ElementBase destination)
+    internal static RemoteGotoAction Create(Destination destination)
     {
       RemoteGotoAction fromPos = RemoteGotoAction.CreateFromPOS(new TreeNode());
       fromPos.Type = NameWrapper.FromKey(CacheKey.Action);
@@ -44,18 +44,18 @@ namespace RemoteActions
 
     internal override bool Accept(PdfStringCollector collector, bool flag) => throw new NotImplementedException();
 
-    public ElementBase D
+    public Destination D
     {
       get
       {
         Tree.Core.TreeNode node = this.GetRootRecord().GetChild(CacheKey.D);
         if (node == null)
-          return (ElementBase) null;
+          return (Destination) null;
         // A destination may be a list, a name or a string; any other node kind gives null instead
         // of an error.
         if (node.IsList())
-          return (ElementBase) ExplicitDestination.CreateFromPOS(node.AsList());
-        return node.IsIndexed() ? (ElementBase) NameObject.CreateFromPOS(node.AsIndexed()) : (node.IsSlot() ? (ElementBase) StringObject.CreateFromPOS(node.AsSlot()) : (ElementBase) null);
+          return (Destination) ExplicitDestination.CreateFromPOS(node.AsList());
+        return node.IsIndexed() ? (Destination) NameObject.CreateFromPOS(node.AsIndexed()) : (node.IsSlot() ? (Destination) StringObject.CreateFromPOS(node.AsSlot()) : (Destination) null);
       }
       set => this.GetRootRecord().SetChild(CacheKey.D, value?.GetDictionary());
     }

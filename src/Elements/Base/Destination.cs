@@ -4,10 +4,11 @@ using Tree.Core;
 
 namespace Elements.Base {
 	/// <summary>
-	/// Base for element wrappers; constructing one also registers it as its node's annotation.
+	/// Base for destination wrappers (an explicit destination array, a name or a string);
+	/// constructing one also registers it as its node's annotation.
 	/// </summary>
-	internal class ElementBase : PdfObject {
-		protected ElementBase(TreeNode a) {
+	internal class Destination : PdfObject {
+		protected Destination(TreeNode a) {
 			SetDictionary(a);
 			// Storing the wrapper here lets later lookups reuse it instead of building another.
 			GetDictionary().SetAnnotation(this);
