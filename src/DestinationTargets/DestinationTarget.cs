@@ -1,5 +1,5 @@
 using System;
-using Elements.Base;
+using Destinations;
 
 namespace DestinationTargets
 {

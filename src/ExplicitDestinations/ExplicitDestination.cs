@@ -1,7 +1,7 @@
 using System;
 using System.Runtime.CompilerServices;
 using App.Caching2;
-using Elements.Base;
+using Destinations;
 using Naming;
 using NodeModel;
 using PdfNames;

@@ -1,7 +1,7 @@
 using Actions;
 using Annotations;
 using App.Caching2;
-using Elements.Base;
+using Destinations;
 using ExplicitDestinations;
 using NameObjects;
 using Naming;

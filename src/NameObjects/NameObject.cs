@@ -1,7 +1,7 @@
 namespace NameObjects
 {
     internal class NameObject : 
-        Elements.Base.Destination
+        Destinations.Destination
     {
         /// <summary>
         /// Makes a new wrapper on every call, with no caching on the name, so two wrappers of one

@@ -1,7 +1,7 @@
 using System;
 using Actions;
 using App.Caching2;
-using Elements.Base;
+using Destinations;
 using ExplicitDestinations;
 using NameObjects;
 using Naming;

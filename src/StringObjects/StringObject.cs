@@ -1,7 +1,7 @@
 namespace StringObjects
 {
     internal class StringObject : 
-        Elements.Base.Destination
+        Destinations.Destination
     {
         /// <summary>
         /// Makes a new wrapper on every call without caching it.

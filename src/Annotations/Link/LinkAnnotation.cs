@@ -75,7 +75,7 @@ namespace Annotations.Link
         /// </summary>
         public DestinationTargets.DestinationTarget ResolveDestination()
         {
-            Elements.Base.Destination destination = GetNativeLink().Dest;
+            Destinations.Destination destination = GetNativeLink().Dest;
             if( destination == null )
             {
                 return null;

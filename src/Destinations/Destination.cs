@@ -2,7 +2,7 @@ using System.Runtime.CompilerServices;
 using Model3;
 using Tree.Core;
 
-namespace Elements.Base {
+namespace Destinations {
 	/// <summary>
 	/// Base for destination wrappers (an explicit destination array, a name or a string);
 	/// constructing one also registers it as its node's annotation.
