@@ -6,7 +6,7 @@ namespace FontTables.Gpos
     /// </summary>
     internal class GlyphPositioningTable : GlyphModel.GlyphBase
     {
-        private readonly Fonts.Cmap.CmapDirectory scriptList;
+        private readonly FontTables.Layout.ScriptList scriptList;
 
         private readonly FeatureLists.FeatureList featureList;
 
@@ -38,7 +38,7 @@ namespace FontTables.Gpos
             // before parsing.
             long scriptListPosition = entry.Info.Offset + scriptListOffset;
             reader.Seek(scriptListPosition);
-            this.scriptList = new Fonts.Cmap.CmapDirectory(reader);
+            this.scriptList = new FontTables.Layout.ScriptList(reader);
             long featureListPosition = entry.Info.Offset + featureListOffset;
             reader.Seek(featureListPosition);
             this.featureList = new FeatureLists.FeatureList(reader);

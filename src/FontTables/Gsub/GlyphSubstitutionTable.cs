@@ -20,7 +20,7 @@ namespace FontTables.Gsub
             // entry.Info.Offset, and the order of parsing does not depend on header order.
             long scriptListPosition = entry.Info.Offset + scriptListOffset;
             reader.Seek(scriptListPosition);
-            scriptList = new Fonts.Cmap.CmapDirectory(reader);
+            scriptList = new FontTables.Layout.ScriptList(reader);
             long featureListPosition = entry.Info.Offset + featureListOffset;
             reader.Seek(featureListPosition);
             featureList = new FeatureLists.FeatureList(reader);
@@ -72,7 +72,7 @@ namespace FontTables.Gsub
             lookupList = value;
         }
 
-        private readonly Fonts.Cmap.CmapDirectory scriptList;
+        private readonly FontTables.Layout.ScriptList scriptList;
 
         private readonly FeatureLists.FeatureList featureList;
 

@@ -1,20 +1,20 @@
 using System.Collections.Generic;
 
-namespace Fonts.Cmap
+namespace FontTables.Layout
 {
     /// <summary>
     /// Maps a 4-byte tag to a feature-list subtable, with a lookup for one built-in default tag.
     /// </summary>
-    internal class CmapDirectory
+    internal class ScriptList
 	{
 		private readonly uint defaultTag;
 
-		private readonly Dictionary<uint, Fonts.ClassDef.ClassDefTable> subtables;
+		private readonly Dictionary<uint, FontTables.Layout.ScriptTable> subtables;
 
-		public CmapDirectory(FontFile.FontReader reader)
+		public ScriptList(FontFile.FontReader reader)
 		{
 			this.defaultTag = 1145457748U;
-			this.subtables = new Dictionary<uint, Fonts.ClassDef.ClassDefTable>();
+			this.subtables = new Dictionary<uint, FontTables.Layout.ScriptTable>();
 			long start = reader.GetPosition();
 			ushort count = reader.ReadUInt16();
 			for (int i = 0; i < (int)count; i++)
@@ -26,16 +26,16 @@ namespace Fonts.Cmap
 				// current one.
 				reader.PushPosition();
 				reader.Seek((long)((ulong)start + offset));
-				Fonts.ClassDef.ClassDefTable value = new Fonts.ClassDef.ClassDefTable(reader);
+				FontTables.Layout.ScriptTable value = new FontTables.Layout.ScriptTable(reader);
 				// Add throws on a duplicate tag.
 				this.subtables.Add(key, value);
 				reader.PopPosition();
 			}
 		}
 
-		public Fonts.ClassDef.ClassDefTable GetSubtable(uint tag)
+		public FontTables.Layout.ScriptTable GetSubtable(uint tag)
 		{
-			Fonts.ClassDef.ClassDefTable result;
+			FontTables.Layout.ScriptTable result;
 			if (this.subtables.TryGetValue(tag, out result))
 			{
 				return result;
@@ -44,7 +44,7 @@ namespace Fonts.Cmap
 			return null;
 		}
 
-		public Fonts.ClassDef.ClassDefTable GetPreferredSubtable()
+		public FontTables.Layout.ScriptTable GetPreferredSubtable()
 		{
 			// Returns null if the font has no entry for the default tag.
 			return this.GetSubtable(this.defaultTag);

@@ -1,18 +1,18 @@
 using System.Collections.Generic;
 
-namespace Fonts.ClassDef
+namespace FontTables.Layout
 {
     /// <summary>
     /// Holds per-tag entries plus an optional fallback entry. Offsets are relative to the table
     /// start.
     /// </summary>
-    internal class ClassDefTable
+    internal class ScriptTable
 	{
 		private readonly Dictionary<uint, FontTables.Coverage.CoverageHeader> classSets;
 
 		private readonly FontTables.Coverage.CoverageHeader fallbackClassSet;
 
-		public ClassDefTable(FontFile.FontReader reader)
+		public ScriptTable(FontFile.FontReader reader)
 		{
 			this.classSets = new Dictionary<uint, FontTables.Coverage.CoverageHeader>();
 			long start = reader.GetPosition();
@@ -40,7 +40,7 @@ namespace Fonts.ClassDef
 				reader.PushPosition();
 				reader.Seek((long)position);
 				FontTables.Coverage.CoverageHeader value = new FontTables.Coverage.CoverageHeader(reader);
-				// A duplicate tag throws here, just as in CmapDirectory.
+				// A duplicate tag throws here, just as in ScriptList.
 				this.classSets.Add(key, value);
 				reader.PopPosition();
 			}
