@@ -8,13 +8,13 @@ namespace FontTables.Layout
     /// </summary>
     internal class ScriptTable
 	{
-		private readonly Dictionary<uint, FontTables.Coverage.CoverageHeader> classSets;
+		private readonly Dictionary<uint, FontTables.Layout.LangSysTable> classSets;
 
-		private readonly FontTables.Coverage.CoverageHeader fallbackClassSet;
+		private readonly FontTables.Layout.LangSysTable fallbackClassSet;
 
 		public ScriptTable(FontFile.FontReader reader)
 		{
-			this.classSets = new Dictionary<uint, FontTables.Coverage.CoverageHeader>();
+			this.classSets = new Dictionary<uint, FontTables.Layout.LangSysTable>();
 			long start = reader.GetPosition();
 			ushort fallbackOffset = reader.ReadUInt16();
 			ulong fallbackPosition = (ulong)start + (ulong)fallbackOffset;
@@ -27,7 +27,7 @@ namespace FontTables.Layout
 			{
 				reader.PushPosition();
 				reader.Seek((long)fallbackPosition);
-				this.fallbackClassSet = new FontTables.Coverage.CoverageHeader(reader);
+				this.fallbackClassSet = new FontTables.Layout.LangSysTable(reader);
 				reader.PopPosition();
 			}
 			// The count is read after the fallback parse because PopPosition has returned the
@@ -39,16 +39,16 @@ namespace FontTables.Layout
 				ulong position = (ulong)start + (ulong)reader.ReadUInt16();
 				reader.PushPosition();
 				reader.Seek((long)position);
-				FontTables.Coverage.CoverageHeader value = new FontTables.Coverage.CoverageHeader(reader);
+				FontTables.Layout.LangSysTable value = new FontTables.Layout.LangSysTable(reader);
 				// A duplicate tag throws here, just as in ScriptList.
 				this.classSets.Add(key, value);
 				reader.PopPosition();
 			}
 		}
 
-		public FontTables.Coverage.CoverageHeader GetClassSet(uint tag)
+		public FontTables.Layout.LangSysTable GetClassSet(uint tag)
 		{
-			FontTables.Coverage.CoverageHeader result;
+			FontTables.Layout.LangSysTable result;
 			if (this.classSets.TryGetValue(tag, out result))
 			{
 				return result;
@@ -56,7 +56,7 @@ namespace FontTables.Layout
 			return null;
 		}
 
-		public FontTables.Coverage.CoverageHeader GetFallbackClassSet()
+		public FontTables.Layout.LangSysTable GetFallbackClassSet()
 		{
 			return this.fallbackClassSet;
 		}

@@ -1,10 +1,10 @@
 using System.Collections.Generic;
 
-namespace FontTables.Coverage
+namespace FontTables.Layout
 {
-    internal class CoverageHeader
+    internal class LangSysTable
     {
-        public CoverageHeader(FontFile.FontReader reader)
+        public LangSysTable(FontFile.FontReader reader)
         {
             // Skips the leading 16-bit field; the next value is kept as headerValue and is
             // followed by a count and that many 16-bit glyph ids.
