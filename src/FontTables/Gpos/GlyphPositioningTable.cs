@@ -10,7 +10,7 @@ namespace FontTables.Gpos
 
         private readonly FeatureLists.FeatureList featureList;
 
-        private readonly FontTables.Records.RecordCollection lookupList;
+        private readonly FontTables.Layout.LookupList lookupList;
 
         private ushort majorVersion;
 
@@ -44,7 +44,7 @@ namespace FontTables.Gpos
             this.featureList = new FeatureLists.FeatureList(reader);
             long lookupListPosition = entry.Info.Offset + lookupListOffset;
             reader.Seek(lookupListPosition);
-            this.lookupList = new FontTables.Records.RecordCollection(reader);
+            this.lookupList = new FontTables.Layout.LookupList(reader);
         }
 
         /// <summary>

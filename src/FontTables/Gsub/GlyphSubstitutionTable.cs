@@ -4,7 +4,7 @@ namespace FontTables.Gsub
 {
     /// <summary>
     /// The header is a 32-bit version followed by three 16-bit offsets; the third block, the lookup
-    /// list, is parsed as a record collection and exposed through GetLookupList.
+    /// list, is parsed as a LookupList and exposed through GetLookupList.
     /// </summary>
     internal class GlyphSubstitutionTable : GlyphModel.GlyphBase
     {
@@ -26,7 +26,7 @@ namespace FontTables.Gsub
             featureList = new FeatureLists.FeatureList(reader);
             long lookupListPosition = entry.Info.Offset + lookupListOffset;
             reader.Seek(lookupListPosition);
-            SetLookupList(new FontTables.Records.RecordCollection(reader));
+            SetLookupList(new FontTables.Layout.LookupList(reader));
         }
 
         /// <summary>
@@ -60,14 +60,14 @@ namespace FontTables.Gsub
         /// changes afterwards.
         /// </summary>
         [System.Runtime.CompilerServices.SpecialName]
-        public FontTables.Records.RecordCollection GetLookupList()
+        public FontTables.Layout.LookupList GetLookupList()
         {
             return lookupList;
         }
 
         [System.Runtime.CompilerServices.SpecialName]
         private void SetLookupList(
-          FontTables.Records.RecordCollection value)
+          FontTables.Layout.LookupList value)
         {
             lookupList = value;
         }
@@ -78,6 +78,6 @@ namespace FontTables.Gsub
 
         private uint version;
 
-        private FontTables.Records.RecordCollection lookupList;
+        private FontTables.Layout.LookupList lookupList;
     }
 }

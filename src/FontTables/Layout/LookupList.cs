@@ -2,15 +2,15 @@ using System.Collections.Generic;
 
 using LookupTables;
 
-namespace FontTables.Records
+namespace FontTables.Layout
 {
     /// <summary>
     /// Reads a count followed by 16-bit offsets, each relative to the position where the count
     /// starts, and parses one lookup table at each offset.
     /// </summary>
-    internal class RecordCollection : System.Collections.Generic.IEnumerable<LookupTable>, System.Collections.IEnumerable
+    internal class LookupList : System.Collections.Generic.IEnumerable<LookupTable>, System.Collections.IEnumerable
     {
-        public RecordCollection(FontFile.FontReader reader)
+        public LookupList(FontFile.FontReader reader)
         {
             long position = reader.GetPosition();
             ushort count = reader.ReadUInt16();
