@@ -3,40 +3,41 @@ using System.Collections.Generic;
 namespace FontTables.Layout
 {
     /// <summary>
-    /// Maps a 4-byte tag to a feature-list subtable, with a lookup for one built-in default tag.
+    /// Maps a 4-byte script tag to its Script table, with a lookup for one built-in default tag
+    /// (DFLT).
     /// </summary>
     internal class ScriptList
 	{
 		private readonly uint defaultTag;
 
-		private readonly Dictionary<uint, FontTables.Layout.ScriptTable> subtables;
+		private readonly Dictionary<uint, FontTables.Layout.ScriptTable> scriptRecords;
 
 		public ScriptList(FontFile.FontReader reader)
 		{
 			this.defaultTag = 1145457748U;
-			this.subtables = new Dictionary<uint, FontTables.Layout.ScriptTable>();
+			this.scriptRecords = new Dictionary<uint, FontTables.Layout.ScriptTable>();
 			long start = reader.GetPosition();
-			ushort count = reader.ReadUInt16();
-			for (int i = 0; i < (int)count; i++)
+			ushort scriptCount = reader.ReadUInt16();
+			for (int i = 0; i < (int)scriptCount; i++)
 			{
-				// Offsets are 16-bit and relative to the start of this directory.
-				uint key = reader.ReadUInt32();
-				ulong offset = (ulong)reader.ReadUInt16();
+				// Offsets are 16-bit and relative to the start of this script list.
+				uint scriptTag = reader.ReadUInt32();
+				ulong scriptOffset = (ulong)reader.ReadUInt16();
 				// The position is saved and restored so the next record is read right after the
 				// current one.
 				reader.PushPosition();
-				reader.Seek((long)((ulong)start + offset));
+				reader.Seek((long)((ulong)start + scriptOffset));
 				FontTables.Layout.ScriptTable value = new FontTables.Layout.ScriptTable(reader);
 				// Add throws on a duplicate tag.
-				this.subtables.Add(key, value);
+				this.scriptRecords.Add(scriptTag, value);
 				reader.PopPosition();
 			}
 		}
 
-		public FontTables.Layout.ScriptTable GetSubtable(uint tag)
+		public FontTables.Layout.ScriptTable GetScript(uint tag)
 		{
 			FontTables.Layout.ScriptTable result;
-			if (this.subtables.TryGetValue(tag, out result))
+			if (this.scriptRecords.TryGetValue(tag, out result))
 			{
 				return result;
 			}
@@ -44,10 +45,10 @@ namespace FontTables.Layout
 			return null;
 		}
 
-		public FontTables.Layout.ScriptTable GetPreferredSubtable()
+		public FontTables.Layout.ScriptTable GetDefaultScript()
 		{
 			// Returns null if the font has no entry for the default tag.
-			return this.GetSubtable(this.defaultTag);
+			return this.GetScript(this.defaultTag);
 		}
 	}
 }
