@@ -6,20 +6,20 @@ namespace FontTables.Layout
     {
         public LangSysTable(FontFile.FontReader reader)
         {
-            // Skips the leading 16-bit field; the next value is kept as headerValue and is
-            // followed by a count and that many 16-bit glyph ids.
+            // Skips the leading 16-bit field (lookupOrderOffset); the next value is kept as
+            // requiredFeatureIndex and is followed by a count and that many 16-bit feature indices.
             reader.Seek(reader.GetPosition() + 2L);
-            headerValue = reader.ReadUInt16();
-            ushort count = reader.ReadUInt16();
-            glyphIds = new System.Collections.Generic.List<ushort>();
-            for (int i = 0; i < (int)count; i++)
+            requiredFeatureIndex = reader.ReadUInt16();
+            ushort featureIndexCount = reader.ReadUInt16();
+            featureIndices = new System.Collections.Generic.List<ushort>();
+            for (int i = 0; i < (int)featureIndexCount; i++)
             {
-                glyphIds.Add(reader.ReadUInt16());
+                featureIndices.Add(reader.ReadUInt16());
             }
         }
 
-        private readonly System.Collections.Generic.List<ushort> glyphIds;
+        private readonly System.Collections.Generic.List<ushort> featureIndices;
 
-        private readonly ushort headerValue;
+        private readonly ushort requiredFeatureIndex;
     }
 }
