@@ -13,18 +13,18 @@ namespace FontTables.Layout
         public LookupList(FontFile.FontReader reader)
         {
             long position = reader.GetPosition();
-            ushort count = reader.ReadUInt16();
+            ushort lookupCount = reader.ReadUInt16();
             // A count of zero gives an empty array, and Count then returns 0.
-            items = new LookupTable[(int)count];
-            for (int i = 0; i < (int)count; i++)
+            lookups = new LookupTable[(int)lookupCount];
+            for (int i = 0; i < (int)lookupCount; i++)
             {
-                ushort offset = reader.ReadUInt16();
+                ushort lookupOffset = reader.ReadUInt16();
                 // The position is saved and restored around each lookup so the next offset is read
                 // from the array, not from inside the lookup just parsed.
                 reader.PushPosition();
-                reader.Seek(position + offset);
+                reader.Seek(position + lookupOffset);
                 LookupTable lookupTable = new LookupTable(reader);
-                items[i] = lookupTable;
+                lookups[i] = lookupTable;
                 reader.PopPosition();
             }
         }
@@ -33,13 +33,13 @@ namespace FontTables.Layout
         {
             get
             {
-                return items.Length;
+                return lookups.Length;
             }
         }
 
         public System.Collections.Generic.IEnumerator<LookupTable> GetEnumerator()
         {
-            return ((System.Collections.Generic.IEnumerable<LookupTable>)items).GetEnumerator();
+            return ((System.Collections.Generic.IEnumerable<LookupTable>)lookups).GetEnumerator();
         }
 
         System.Collections.IEnumerator System.Collections.IEnumerable.GetEnumerator()
@@ -47,6 +47,6 @@ namespace FontTables.Layout
             return GetEnumerator();
         }
 
-        private readonly LookupTable[] items;
+        private readonly LookupTable[] lookups;
     }
 }
