@@ -17,7 +17,7 @@ namespace ArraySubstitutionFormats
                 substitutes[i] = reader.ReadUInt16();
 
             reader.Seek(startPosition + coverageOffset);
-            SetHeader(Coverage.Coverage2.Read(reader));
+            SetCoverage(Coverage.Coverage2.Read(reader));
         }
 
         /// <summary>
@@ -31,7 +31,7 @@ namespace ArraySubstitutionFormats
                 if (substitutes[i] == nr)
                 {
                     int coverageIndex = 0;
-                    foreach (var glyph in GetHeader())
+                    foreach (var glyph in GetCoverage())
                     {
                         if (coverageIndex++ == i)
                         {

@@ -55,7 +55,7 @@ namespace ChainedClassFormats
                 reader.PopSeekPosition();
             }
             reader.Seek(startPosition + coverageOffset);
-            SetHeader(Coverage.Coverage2.Read(reader));
+            SetCoverage(Coverage.Coverage2.Read(reader));
         }
     }
 }

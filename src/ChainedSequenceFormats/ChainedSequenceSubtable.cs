@@ -58,7 +58,7 @@ namespace ChainedSequenceFormats
             }
 
             reader.Seek(startPosition + coverageOffset);
-            SetHeader(Coverage.Coverage2.Read(reader));
+            SetCoverage(Coverage.Coverage2.Read(reader));
         }
     }
 }

@@ -12,7 +12,7 @@ namespace DeltaSubstitutionFormats
             var coverageOffset = reader.ReadUInt16();
             delta = reader.ReadInt16();
             reader.Seek(startPosition + coverageOffset);
-            SetHeader(Coverage.Coverage2.Read(reader));
+            SetCoverage(Coverage.Coverage2.Read(reader));
         }
         /// <summary>
         /// Reverse lookup: returns the covered glyph whose glyph plus delta equals nr; for delta 3
@@ -20,7 +20,7 @@ namespace DeltaSubstitutionFormats
         /// </summary>
         public override bool TrySubstitute(ushort nr, out ushort userSpacePosition)
         {
-            foreach (var j in GetHeader())
+            foreach (var j in GetCoverage())
             {
                 // The sum is computed as int, so it does not wrap at 65536 as a ushort result
                 // would.

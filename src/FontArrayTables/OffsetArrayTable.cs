@@ -32,7 +32,7 @@ namespace FontArrayTables
 
             // Coverage is read last, after every array, so the reader ends past the coverage data.
             reader.Seek(pos + coverage);
-            SetHeader(Coverage.Coverage2.Read(reader));
+            SetCoverage(Coverage.Coverage2.Read(reader));
         }
     }
 }

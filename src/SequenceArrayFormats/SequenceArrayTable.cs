@@ -30,7 +30,7 @@ namespace SequenceArrayFormats
             }
 
             reader.Seek(startPosition + coverage);
-            SetHeader(Coverage.Coverage2.Read(reader));
+            SetCoverage(Coverage.Coverage2.Read(reader));
         }
     }
 }

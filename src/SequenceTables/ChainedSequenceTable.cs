@@ -49,7 +49,7 @@ namespace SequenceTables
             }
 
             reader.Seek(startPosition + coverageOffset);
-            SetHeader(Coverage.Coverage2.Read(reader));
+            SetCoverage(Coverage.Coverage2.Read(reader));
         }
         /// <summary>
         /// Finds the first span whose level equals nr and returns its codes prefixed by the
@@ -81,7 +81,7 @@ namespace SequenceTables
                 return false;
 
             int coverageIndex = 0;
-            foreach (var glyph in GetHeader())
+            foreach (var glyph in GetCoverage())
             {
                 if (coverageIndex++ == subIndex)
                 {

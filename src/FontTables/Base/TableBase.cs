@@ -5,15 +5,15 @@ namespace FontTables.Base
     internal abstract class TableBase
     {
         [System.Runtime.CompilerServices.SpecialName]
-        public global::Coverage.Coverage2 GetHeader()
+        public global::Coverage.Coverage2 GetCoverage()
         {
-            return header;
+            return coverage;
         }
 
         [System.Runtime.CompilerServices.SpecialName]
-        protected void SetHeader(global::Coverage.Coverage2 value)
+        protected void SetCoverage(global::Coverage.Coverage2 value)
         {
-            header = value;
+            coverage = value;
         }
 
         /// <summary>
@@ -44,6 +44,6 @@ namespace FontTables.Base
         {
         }
 
-        private global::Coverage.Coverage2 header;
+        private global::Coverage.Coverage2 coverage;
     }
 }
