@@ -1,8 +1,9 @@
 namespace PropertyCaching
 {
 	/// <summary>
-	/// Typed view over one dictionary whose named sub-dictionaries and name list are read, written
-	/// and cleared through paired Get, Set and Clear methods.
+	/// Typed view over a resource dictionary whose named sub-dictionaries (ExtGState, ColorSpace,
+	/// Pattern, Shading, XObject, Font, Properties) and ProcSet name array are read, written and
+	/// cleared through paired Get, Set and Clear methods.
 	/// </summary>
 	internal class PropertyCache : DictionaryBases.DictionaryBase
 	{
@@ -36,10 +37,10 @@ namespace PropertyCaching
 		}
 
 		/// <summary>
-		/// Returns null both when the section dictionary is absent and when the key is missing; it
+		/// Returns null both when the ExtGState dictionary is absent and when the key is missing; it
 		/// never creates anything.
 		/// </summary>
-		public Pdf.GraphicsState.ExtGStateDictionary GetSection(App.Caching2.CacheKey key)
+		public Pdf.GraphicsState.ExtGStateDictionary GetExtGState(App.Caching2.CacheKey key)
 		{
 			ObjectTree.TreeNode dict = GetRootRecord().GetNode(App.Caching2.CacheKey.ExtGState);
 			if (dict == null)
@@ -55,10 +56,10 @@ namespace PropertyCaching
 		}
 
 		/// <summary>
-		/// Creates the section dictionary on first use, so a Set on an empty cache works without a
+		/// Creates the ExtGState dictionary on first use, so a Set on empty resources works without a
 		/// prior setup step.
 		/// </summary>
-		public void SetSection(App.Caching2.CacheKey key, Pdf.GraphicsState.ExtGStateDictionary value)
+		public void SetExtGState(App.Caching2.CacheKey key, Pdf.GraphicsState.ExtGStateDictionary value)
 		{
 			ObjectTree.TreeNode dict = GetRootRecord().GetNode(App.Caching2.CacheKey.ExtGState);
 			if (dict == null)
@@ -71,10 +72,10 @@ namespace PropertyCaching
 		}
 
 		/// <summary>
-		/// Empties the section dictionary but leaves it in place; does nothing when it was never
+		/// Empties the ExtGState dictionary but leaves it in place; does nothing when it was never
 		/// created.
 		/// </summary>
-		public void ClearSection()
+		public void ClearExtGState()
 		{
 			ObjectTree.TreeNode dict = GetRootRecord().GetNode(App.Caching2.CacheKey.ExtGState);
 			if (dict != null)
@@ -83,7 +84,7 @@ namespace PropertyCaching
 			}
 		}
 
-		public ColorSpaceObjects.ColorSpaceObject GetStyle(App.Caching2.CacheKey key)
+		public ColorSpaceObjects.ColorSpaceObject GetColorSpace(App.Caching2.CacheKey key)
 		{
 			ObjectTree.TreeNode dict = GetRootRecord().GetNode(App.Caching2.CacheKey.ColorSpace);
 			if (dict == null)
@@ -98,7 +99,7 @@ namespace PropertyCaching
 			return null;
 		}
 
-		public void SetStyle(App.Caching2.CacheKey key, ColorSpaceObjects.ColorSpaceObject value)
+		public void SetColorSpace(App.Caching2.CacheKey key, ColorSpaceObjects.ColorSpaceObject value)
 		{
 			ObjectTree.TreeNode dict = GetRootRecord().GetNode(App.Caching2.CacheKey.ColorSpace);
 			if (dict == null)
@@ -109,7 +110,7 @@ namespace PropertyCaching
 			dict.SetChild(key, value.GetDictionary());
 		}
 
-		public void ClearStyle()
+		public void ClearColorSpace()
 		{
 			ObjectTree.TreeNode dict = GetRootRecord().GetNode(App.Caching2.CacheKey.ColorSpace);
 			if (dict != null)
@@ -118,7 +119,7 @@ namespace PropertyCaching
 			}
 		}
 
-		public PdfStructureBase.StructItemBase GetBrush(App.Caching2.CacheKey key)
+		public PdfStructureBase.StructItemBase GetPattern(App.Caching2.CacheKey key)
 		{
 			ObjectTree.TreeNode dict = GetRootRecord().GetNode(App.Caching2.CacheKey.Pattern);
 			if (dict == null)
@@ -135,10 +136,10 @@ namespace PropertyCaching
 
 
 		/// <summary>
-		/// Unlike SetSection, the stored child is the result of GetOrCreateContext on the value's
+		/// Unlike SetExtGState, the stored child is the result of GetOrCreateContext on the value's
 		/// dictionary, not the dictionary itself.
 		/// </summary>
-		public void SetBrush(App.Caching2.CacheKey key, PdfStructureBase.StructItemBase value)
+		public void SetPattern(App.Caching2.CacheKey key, PdfStructureBase.StructItemBase value)
 		{
 			ObjectTree.TreeNode dict = GetRootRecord().GetNode(App.Caching2.CacheKey.Pattern);
 			if (dict == null)
@@ -149,7 +150,7 @@ namespace PropertyCaching
 			dict.SetChild(key, value.GetDictionary().GetOrCreateContext());
 		}
 
-		public void ClearBrush()
+		public void ClearPattern()
 		{
 			ObjectTree.TreeNode dict = GetRootRecord().GetNode(App.Caching2.CacheKey.Pattern);
 			if (dict != null)
@@ -158,7 +159,7 @@ namespace PropertyCaching
 			}
 		}
 
-		public ElementModel.ElementNode GetFont(App.Caching2.CacheKey key)
+		public ElementModel.ElementNode GetShading(App.Caching2.CacheKey key)
 		{
 			ObjectTree.TreeNode dict = GetRootRecord().GetNode(App.Caching2.CacheKey.Shading);
 			if (dict == null)
@@ -173,7 +174,7 @@ namespace PropertyCaching
 			return null;
 		}
 
-		public void SetFont(App.Caching2.CacheKey key, ElementModel.ElementNode value)
+		public void SetShading(App.Caching2.CacheKey key, ElementModel.ElementNode value)
 		{
 			ObjectTree.TreeNode dict = GetRootRecord().GetNode(App.Caching2.CacheKey.Shading);
 			if (dict == null)
@@ -187,7 +188,7 @@ namespace PropertyCaching
 			dict.SetChild(key, value.GetDictionary());
 		}
 
-		public void ClearFont()
+		public void ClearShading()
 		{
 			ObjectTree.TreeNode dict = GetRootRecord().GetNode(App.Caching2.CacheKey.Shading);
 			if (dict != null)
@@ -196,14 +197,14 @@ namespace PropertyCaching
 			}
 		}
 
-		public Dom.Nodes.DomNode GetBorder(App.Caching2.CacheKey key)
+		public Dom.Nodes.DomNode GetXObject(App.Caching2.CacheKey key)
 		{
 			ObjectTree.TreeNode dict = GetRootRecord().GetNode(App.Caching2.CacheKey.XObject);
 			if (dict == null)
 			{
 				return null;
 			}
-			// Border entries are read as encoded streams, unlike most other sections, which are
+			// XObject entries are read as encoded streams, unlike most other categories, which are
 			// read as dictionaries.
 			PdfEncodedStreams.PdfEncodedStream o = dict.GetStream(key);
 			if (o != null)
@@ -213,7 +214,7 @@ namespace PropertyCaching
 			return null;
 		}
 
-		public void SetBorder(App.Caching2.CacheKey key, Dom.Nodes.DomNode value)
+		public void SetXObject(App.Caching2.CacheKey key, Dom.Nodes.DomNode value)
 		{
 			ObjectTree.TreeNode dict = GetRootRecord().GetNode(App.Caching2.CacheKey.XObject);
 			if (dict == null)
@@ -224,7 +225,7 @@ namespace PropertyCaching
 			dict.SetChild(key, value.GetDictionary());
 		}
 
-		public void ClearBorder()
+		public void ClearXObject()
 		{
 			ObjectTree.TreeNode dict = GetRootRecord().GetNode(App.Caching2.CacheKey.XObject);
 			if (dict != null)
@@ -233,7 +234,7 @@ namespace PropertyCaching
 			}
 		}
 
-		public PdfFontBases.PdfFontBase GetMargin(App.Caching2.CacheKey key)
+		public PdfFontBases.PdfFontBase GetFont(App.Caching2.CacheKey key)
 		{
 			ObjectTree.TreeNode dict = GetRootRecord().GetNode(App.Caching2.CacheKey.Font);
 			if (dict == null)
@@ -248,7 +249,7 @@ namespace PropertyCaching
 			return null;
 		}
 
-		public void SetMargin(App.Caching2.CacheKey key, PdfFontBases.PdfFontBase value)
+		public void SetFont(App.Caching2.CacheKey key, PdfFontBases.PdfFontBase value)
 		{
 			ObjectTree.TreeNode dict = GetRootRecord().GetNode(App.Caching2.CacheKey.Font);
 			if (dict == null)
@@ -259,7 +260,7 @@ namespace PropertyCaching
 			dict.SetChild(key, value.GetDictionary().GetOrCreateContext());
 		}
 
-		public void ClearMargin()
+		public void ClearFont()
 		{
 			ObjectTree.TreeNode dict = GetRootRecord().GetNode(App.Caching2.CacheKey.Font);
 			if (dict != null)
@@ -271,9 +272,9 @@ namespace PropertyCaching
 		/// <summary>
 		/// Returns null, if the array is not defined.
 		/// </summary>
-		public Naming.NameWrapper GetItem(int index)
+		public Naming.NameWrapper GetProcSet(int index)
 		{
-			// The item list is an array, so lookup is by position rather than by key.
+			// The ProcSet list is an array, so lookup is by position rather than by key.
 			NodeModel.SequenceNode o = GetRootRecord().GetArray(App.Caching2.CacheKey.ProcSet);
 			if (o == null)
 			{
@@ -290,7 +291,7 @@ namespace PropertyCaching
 		/// <summary>
 		/// Appends to the end and creates the array on first use; duplicates are kept.
 		/// </summary>
-		public void AddItem(Naming.NameWrapper value)
+		public void AddProcSet(Naming.NameWrapper value)
 		{
 			NodeModel.SequenceNode a = GetRootRecord().GetArray(App.Caching2.CacheKey.ProcSet);
 			if (a == null)
@@ -301,7 +302,7 @@ namespace PropertyCaching
 			a.Add(value.GetDictionary());
 		}
 
-		public void ClearItems()
+		public void ClearProcSets()
 		{
 			NodeModel.SequenceNode a = GetRootRecord().GetArray(App.Caching2.CacheKey.ProcSet);
 			if (a != null)
@@ -313,7 +314,7 @@ namespace PropertyCaching
 		/// <summary>
 		/// Returns 0, if no array is defined.
 		/// </summary>
-		public int GetItemCount()
+		public int GetProcSetCount()
 		{
 			NodeModel.SequenceNode array = GetRootRecord().GetArray(App.Caching2.CacheKey.ProcSet);
 			if (array == null)
@@ -323,7 +324,7 @@ namespace PropertyCaching
 			return array.Count;
 		}
 
-		public PdfStructureAttributes.StructAttributes GetTag(App.Caching2.CacheKey key)
+		public PdfStructureAttributes.StructAttributes GetProperties(App.Caching2.CacheKey key)
 		{
 			ObjectTree.TreeNode dict = GetRootRecord().GetNode(App.Caching2.CacheKey.Properties);
 			if (dict == null)
@@ -338,7 +339,7 @@ namespace PropertyCaching
 			return null;
 		}
 
-		public void SetTag(App.Caching2.CacheKey key, PdfStructureAttributes.StructAttributes value)
+		public void SetProperties(App.Caching2.CacheKey key, PdfStructureAttributes.StructAttributes value)
 		{
 			ObjectTree.TreeNode dict = GetRootRecord().GetNode(App.Caching2.CacheKey.Properties);
 			if (dict == null)
@@ -349,7 +350,7 @@ namespace PropertyCaching
 			dict.SetChild(key, value.GetDictionary());
 		}
 
-		public void ClearTag()
+		public void ClearProperties()
 		{
 			ObjectTree.TreeNode dict = GetRootRecord().GetNode(App.Caching2.CacheKey.Properties);
 			if (dict != null)

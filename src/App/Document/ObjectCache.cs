@@ -69,11 +69,11 @@ namespace App.Document
             _structureDictionary = new Dictionary<CacheKey, StructureElement>();
             _fontDictionary = new Dictionary<CacheKey, ExtGState>();
             _document = PropertyCache.CreateEmpty();
-            GetDocument().AddItem(NameWrapper.FromKey(CacheKey.PDF));
-            GetDocument().AddItem(NameWrapper.FromKey(CacheKey.Text));
-            GetDocument().AddItem(NameWrapper.FromKey(CacheKey.ImageB));
-            GetDocument().AddItem(NameWrapper.FromKey(CacheKey.ImageC));
-            GetDocument().AddItem(NameWrapper.FromKey(CacheKey.ImageI));
+            GetDocument().AddProcSet(NameWrapper.FromKey(CacheKey.PDF));
+            GetDocument().AddProcSet(NameWrapper.FromKey(CacheKey.Text));
+            GetDocument().AddProcSet(NameWrapper.FromKey(CacheKey.ImageB));
+            GetDocument().AddProcSet(NameWrapper.FromKey(CacheKey.ImageC));
+            GetDocument().AddProcSet(NameWrapper.FromKey(CacheKey.ImageI));
         }
 
         public PropertyCache GetDocument()
@@ -93,7 +93,7 @@ namespace App.Document
             }
             else
             {
-                PdfFontBase margin = GetDocument().GetMargin(key);
+                PdfFontBase margin = GetDocument().GetFont(key);
                 if (margin == null)
                 {
                     return null;
@@ -112,7 +112,7 @@ namespace App.Document
             }
             else
             {
-                SectionState section = GetDocument().GetSection(key);
+                SectionState section = GetDocument().GetExtGState(key);
                 if (section == null)
                 {
                     return null;
@@ -148,7 +148,7 @@ namespace App.Document
         /// </summary>
         public void SetFont(CacheKey key, ExtGState font)
         {
-            GetDocument().SetSection(key, font.GetDictionary());
+            GetDocument().SetExtGState(key, font.GetDictionary());
             _fontDictionary.Add(key, font);
         }
 
@@ -160,7 +160,7 @@ namespace App.Document
             }
             else
             {
-                ColorSpaceObject style = GetDocument().GetStyle(key);
+                ColorSpaceObject style = GetDocument().GetColorSpace(key);
                 if (style == null)
                 {
                     return null;
@@ -173,7 +173,7 @@ namespace App.Document
 
         public void SetAnnotation(CacheKey key, ColorSpaceBase annotation)
         {
-            GetDocument().SetStyle(key, annotation.GetSource());
+            GetDocument().SetColorSpace(key, annotation.GetSource());
             _annotationDictionary.Add(key, annotation);
         }
 
@@ -185,7 +185,7 @@ namespace App.Document
             }
             else
             {
-                StructAttributes tag = GetDocument().GetTag(key);
+                StructAttributes tag = GetDocument().GetProperties(key);
                 if (tag == null)
                 {
                     return null;
@@ -198,13 +198,13 @@ namespace App.Document
 
         public void SetStructure(CacheKey key, StructureElement structure)
         {
-            GetDocument().SetTag(key, structure.GetElement());
+            GetDocument().SetProperties(key, structure.GetElement());
             _structureDictionary.Add(key, structure);
         }
 
         public void SetPage(CacheKey key, FontBase page)
         {
-            GetDocument().SetMargin(key, page.Descriptor);
+            GetDocument().SetFont(key, page.Descriptor);
             _pageDictionary.Add(key, page);
         }
 
@@ -216,7 +216,7 @@ namespace App.Document
             }
             else
             {
-                DomNode border = GetDocument().GetBorder(key);
+                DomNode border = GetDocument().GetXObject(key);
                 if (border == null)
                 {
                     return null;
@@ -229,7 +229,7 @@ namespace App.Document
 
         public void SetField(CacheKey key, PdfObjectBase field)
         {
-            GetDocument().SetBorder(key, field.GetUnderlying());
+            GetDocument().SetXObject(key, field.GetUnderlying());
             _fieldDictionary.Add(key, field);
         }
 
@@ -238,7 +238,7 @@ namespace App.Document
         /// </summary>
         public ParentScope GetLink(CacheKey key)
         {
-            StructItemBase brush = GetDocument().GetBrush(key);
+            StructItemBase brush = GetDocument().GetPattern(key);
             if (brush == null)
             {
                 return null;
@@ -249,22 +249,22 @@ namespace App.Document
 
         public void SetLink(CacheKey key, ParentScope link)
         {
-            GetDocument().SetBrush(key, link.Parent());
+            GetDocument().SetPattern(key, link.Parent());
         }
 
         public BoundsAdapter GetResource(CacheKey key)
         {
             // The font entry is looked up twice; the second read is the one that gets wrapped.
-            if (GetDocument().GetFont(key) != null)
+            if (GetDocument().GetShading(key) != null)
             {
-                return BoundsAdapter.Wrap(GetDocument().GetFont(key));
+                return BoundsAdapter.Wrap(GetDocument().GetShading(key));
             }
             return null;
         }
 
         public void SetResource(CacheKey key, BoundsAdapter resource)
         {
-            GetDocument().SetFont(key, resource.GetSource());
+            GetDocument().SetShading(key, resource.GetSource());
         }
 
         /// <summary>
@@ -273,14 +273,14 @@ namespace App.Document
         /// </summary>
         public void ResetAll()
         {
-            GetDocument().ClearMargin();
-            GetDocument().ClearBorder();
-            GetDocument().ClearStyle();
-            GetDocument().ClearTag();
-            GetDocument().ClearSection();
-            GetDocument().ClearBrush();
-            GetDocument().ClearItems();
             GetDocument().ClearFont();
+            GetDocument().ClearXObject();
+            GetDocument().ClearColorSpace();
+            GetDocument().ClearProperties();
+            GetDocument().ClearExtGState();
+            GetDocument().ClearPattern();
+            GetDocument().ClearProcSets();
+            GetDocument().ClearShading();
             _pageDictionary.Clear();
             _fieldDictionary.Clear();
             _annotationDictionary.Clear();
