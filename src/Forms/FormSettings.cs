@@ -9,7 +9,7 @@ using PdfBooleans;
 using PdfIntegers;
 using PdfIntegerNumbers;
 using PdfText;
-using PropertyCaching;
+using PageResources;
 using Tree.Numerics;
 
 namespace Forms
@@ -80,12 +80,12 @@ namespace Forms
       set => this.GetRootRecord().SetChild(CacheKey.SigFlags, value?.GetInteger());
     }
 
-    public PropertyCache DR
+    public ResourceDictionary DR
     {
       get
       {
         TreeNode node = this.GetRootRecord().GetNode(CacheKey.DR);
-        return node == null ? (PropertyCache) null : PropertyCache.CreateFromPOS(node);
+        return node == null ? (ResourceDictionary) null : ResourceDictionary.CreateFromPOS(node);
       }
       set => this.GetRootRecord().SetChild(CacheKey.DR, value?.GetDictionary());
     }

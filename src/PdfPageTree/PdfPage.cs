@@ -51,7 +51,7 @@ namespace PdfPageTree
 		public global::App.Document.ObjectCache Resources {
 			get
 			{
-				global::PropertyCaching.PropertyCache resources = this.FindInherited<global::PropertyCaching.PropertyCache>(this.GetPageContent().Resources, (global::PdfPageTree2.PageTreeNode node) => node.Resources);
+				global::PageResources.ResourceDictionary resources = this.FindInherited<global::PageResources.ResourceDictionary>(this.GetPageContent().Resources, (global::PdfPageTree2.PageTreeNode node) => node.Resources);
 				if (resources != null)
 				{
 					return global::App.Document.ObjectCache.Wrap(resources);

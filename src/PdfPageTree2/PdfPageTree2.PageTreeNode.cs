@@ -115,14 +115,14 @@ namespace PdfPageTree2
         /// Resources, MediaBox, CropBox and Rotate are stored on the node itself; reading them here
         /// does not consult the parent.
         /// </summary>
-        public PropertyCaching.PropertyCache Resources
+        public PageResources.ResourceDictionary Resources
         {
             get
             {
                 ObjectTree.TreeNode node = GetRootRecord().GetNode(App.Caching2.CacheKey.Resources);
                 if (node != null)
                 {
-                    PropertyCaching.PropertyCache resources = PropertyCaching.PropertyCache.CreateFromPOS(node);
+                    PageResources.ResourceDictionary resources = PageResources.ResourceDictionary.CreateFromPOS(node);
                     return resources;
                 }
                 return null;

@@ -35,7 +35,7 @@ namespace PdfPages
             page.MediaBox = PdfGeometry.TransformMatrix.FromNumbers(0d, 0d, 1d, 1d);
             // An empty resources dictionary is set, so Resources on a new page returns an object
             // rather than null.
-            page.Resources = PropertyCaching.PropertyCache.CreateEmpty();
+            page.Resources = PageResources.ResourceDictionary.CreateEmpty();
             return page;
         }
         private PageObject(ObjectTree.TreeNode dict)
@@ -93,14 +93,14 @@ namespace PdfPages
                 GetRootRecord().SetChild(App.Caching2.CacheKey.LastModified, value?.GetDictionary());
             }
         }
-        public PropertyCaching.PropertyCache Resources
+        public PageResources.ResourceDictionary Resources
         {
             get
             {
                 ObjectTree.TreeNode node = GetRootRecord().GetNode(App.Caching2.CacheKey.Resources);
                 if (node != null)
                 {
-                    PropertyCaching.PropertyCache resources = PropertyCaching.PropertyCache.CreateFromPOS(node);
+                    PageResources.ResourceDictionary resources = PageResources.ResourceDictionary.CreateFromPOS(node);
                     return resources;
                 }
                 return null;

@@ -3,7 +3,7 @@ using FontDictionaries;
 using NodeModel;
 using ObjectTree;
 using PageObjects;
-using PropertyCaching;
+using PageResources;
 
 namespace Type3Fonts
 {
@@ -75,13 +75,13 @@ namespace Type3Fonts
         /// <summary>
         /// Stored under the Resources key; null if the entry is absent.
         /// </summary>
-        public PropertyCache Resources
+        public ResourceDictionary Resources
         {
             get
             {
                 TreeNode node = GetRootRecord().GetNode(CacheKey.Resources);
                 if (node != null)
-                    return PropertyCache.CreateFromPOS(node);
+                    return ResourceDictionary.CreateFromPOS(node);
                 return null;
             }
             set

@@ -22,7 +22,7 @@ public class XObjectSubtypeTests
         var resources = new Dictionary();
         resources.SetChild(CacheKey.FromName("XObject"), xObjects);
 
-        var image = PropertyCaching.PropertyCache.CreateFromPOS(resources).GetXObject(CacheKey.FromName("Im1"));
+        var image = PageResources.ResourceDictionary.CreateFromPOS(resources).GetXObject(CacheKey.FromName("Im1"));
 
         Assert.IsType<Pdf.DirectObjects.DirectObject>(image);
     }

@@ -13,7 +13,7 @@ using PdfFontBases;
 using PdfObjectBases;
 using PdfStructureAttributes;
 using PdfStructureBase;
-using PropertyCaching;
+using PageResources;
 using ShapeBounds;
 using Wrappers;
 using SectionState = Pdf.GraphicsState.ExtGStateDictionary;
@@ -31,14 +31,14 @@ namespace App.Document
         private readonly Dictionary<CacheKey, ColorSpaceBase> _annotationDictionary;
         private readonly Dictionary<CacheKey, StructureElement> _structureDictionary;
         private readonly Dictionary<CacheKey, ExtGState> _fontDictionary;
-        private readonly PropertyCache _document;
+        private readonly ResourceDictionary _document;
 
         /// <summary>
         /// The cache is stored in the property cache's tag, so every caller wrapping the same
         /// property cache shares one instance and one set of dictionaries; a tag already holding
         /// another type makes the cast fail.
         /// </summary>
-        public static ObjectCache Wrap(PropertyCache document)
+        public static ObjectCache Wrap(ResourceDictionary document)
         {
             if (document.GetTag() == null)
             {
@@ -48,7 +48,7 @@ namespace App.Document
             return (ObjectCache)document.GetTag();
         }
 
-        private ObjectCache(PropertyCache document)
+        private ObjectCache(ResourceDictionary document)
         {
             _pageDictionary = new Dictionary<CacheKey, FontBase>();
             _fieldDictionary = new Dictionary<CacheKey, PdfObjectBase>();
@@ -68,7 +68,7 @@ namespace App.Document
             _annotationDictionary = new Dictionary<CacheKey, ColorSpaceBase>();
             _structureDictionary = new Dictionary<CacheKey, StructureElement>();
             _fontDictionary = new Dictionary<CacheKey, ExtGState>();
-            _document = PropertyCache.CreateEmpty();
+            _document = ResourceDictionary.CreateEmpty();
             GetDocument().AddProcSet(NameWrapper.FromKey(CacheKey.PDF));
             GetDocument().AddProcSet(NameWrapper.FromKey(CacheKey.Text));
             GetDocument().AddProcSet(NameWrapper.FromKey(CacheKey.ImageB));
@@ -76,7 +76,7 @@ namespace App.Document
             GetDocument().AddProcSet(NameWrapper.FromKey(CacheKey.ImageI));
         }
 
-        public PropertyCache GetDocument()
+        public ResourceDictionary GetDocument()
         {
             return _document;
         }

@@ -5,7 +5,7 @@ using Dom.Nodes;
 using PdfIntegers;
 using PdfIntegerNumbers;
 using PdfEncodedStreams;
-using PropertyCaching;
+using PageResources;
 
 namespace Pdf.FormXObjects
 {
@@ -57,14 +57,14 @@ namespace Pdf.FormXObjects
 
         private FormXObject(PdfEncodedStream a) => InitializeStream(a);
 
-        public PropertyCache Resources
+        public ResourceDictionary Resources
         {
             get
             {
                 // Returns null when the entry is missing or not a dictionary node, and does not
                 // create one.
                 return Stream().GetStreamDictionary().GetNode(CacheKey.Resources) is ObjectTree.TreeNode a
-                    ? PropertyCache.CreateFromPOS(a)
+                    ? ResourceDictionary.CreateFromPOS(a)
                     : null;
             }
             set

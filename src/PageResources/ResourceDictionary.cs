@@ -1,36 +1,36 @@
-namespace PropertyCaching
+namespace PageResources
 {
 	/// <summary>
 	/// Typed view over a resource dictionary whose named sub-dictionaries (ExtGState, ColorSpace,
 	/// Pattern, Shading, XObject, Font, Properties) and ProcSet name array are read, written and
 	/// cleared through paired Get, Set and Clear methods.
 	/// </summary>
-	internal class PropertyCache : DictionaryBases.DictionaryBase
+	internal class ResourceDictionary : DictionaryBases.DictionaryBase
 	{
 		/// <summary>
 		/// The wrapper is cached as the node's annotation, so repeated calls on the same node
 		/// always return the same instance and never build a second one.
 		/// </summary>
-		internal static PropertyCache CreateFromPOS(ObjectTree.TreeNode dict)
+		internal static ResourceDictionary CreateFromPOS(ObjectTree.TreeNode dict)
 		{
 			if (dict.GetAnnotation() == null)
 			{
-				dict.SetAnnotation(new PropertyCache(dict));
+				dict.SetAnnotation(new ResourceDictionary(dict));
 			}
-			return (PropertyCache)(object)dict.GetAnnotation();
+			return (ResourceDictionary)(object)dict.GetAnnotation();
 		}
 
 		/// <summary>
 		/// Builds a fresh empty node and wraps it through the caching factory so the new node
 		/// carries its annotation too.
 		/// </summary>
-		public static PropertyCache CreateEmpty()
+		public static ResourceDictionary CreateEmpty()
 		{
 			ObjectTree.TreeNode internalDict = new ObjectTree.TreeNode();
 			return CreateFromPOS(internalDict);
 		}
 
-		private PropertyCache(ObjectTree.TreeNode dict)
+		private ResourceDictionary(ObjectTree.TreeNode dict)
 		{
 			Runtime.StartupController.Initialize();
 			SetDictionary(dict);
