@@ -61,7 +61,7 @@ namespace PdfPageTree
 			set
 			{
 				// There is no null check here, so a null value throws.
-				this.GetPageContent().Resources = value.GetDocument();
+				this.GetPageContent().Resources = value.GetResourceDictionary();
 			}
 		}
 

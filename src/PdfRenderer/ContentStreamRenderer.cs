@@ -199,7 +199,7 @@ namespace PdfRenderer
                     var font = new PdfName(
                         $"{"Fo"}{count++}");
                     fontResources.Add(orgFont, font);
-                    resources.SetPage(font.Symbol, orgFont);
+                    resources.SetFont(font.Symbol, orgFont);
                 }
             }
 
@@ -210,7 +210,7 @@ namespace PdfRenderer
                 var resource = new PdfName(
                     $"{"Cs"}{count++}");
                 colorSpaceResources.Add((PdfObjectBase)colorSpace, resource);
-                resources.SetField(resource.Symbol, colorSpace);
+                resources.SetXObject(resource.Symbol, colorSpace);
             }
 
             count = 0;
@@ -219,7 +219,7 @@ namespace PdfRenderer
                 var resource = new PdfName(
                     $"{"PF"}{count++}");
                 colorSpaceResources.Add((PdfObjectBase)pattern, resource);
-                resources.SetField(resource.Symbol, pattern);
+                resources.SetXObject(resource.Symbol, pattern);
             }
 
             count = 0;
@@ -228,7 +228,7 @@ namespace PdfRenderer
                 var resource = new PdfName(
                     $"{"gs"}{count++}");
                 colorSpaceResources.Add((PdfObjectBase)gs, resource);
-                resources.SetField(resource.Symbol, gs);
+                resources.SetXObject(resource.Symbol, gs);
             }
 
             count = 0;
@@ -238,27 +238,27 @@ namespace PdfRenderer
                 var resource = new PdfName(
                     $"{"Sh"}{count++}");
                 shadingResource.Add(shading, resource);
-                resources.SetResource(resource.Symbol, shading);
+                resources.SetShading(resource.Symbol, shading);
             }
 
             foreach (var item in extGStateResources)
             {
-                resources.SetFont(item.Value.Symbol, item.Key);
+                resources.SetExtGState(item.Value.Symbol, item.Key);
             }
 
             foreach (var item in shadingPatternResources)
             {
-                resources.SetLink(item.Value.Symbol, item.Key);
+                resources.SetPattern(item.Value.Symbol, item.Key);
             }
 
             foreach (var item in colorSpaceBaseResources)
             {
-                resources.SetAnnotation(item.Value.Symbol, item.Key);
+                resources.SetColorSpace(item.Value.Symbol, item.Key);
             }
 
             foreach (var item in markedContentResource)
             {
-                resources.SetStructure(item.Value.Symbol, item.Key);
+                resources.SetProperties(item.Value.Symbol, item.Key);
             }
 
             page.Resources = resources;
@@ -745,7 +745,7 @@ namespace PdfRenderer
                     new StructureElement(
                         StructAttributes.CreateFromPOS(
                             (ObjectTree.TreeNode)props.DeepCopy()));
-                page.Resources.SetStructure(name.Symbol, resourceObject);
+                page.Resources.SetProperties(name.Symbol, resourceObject);
                 markedContentResource.Add(resourceObject, name);
                 content.SetNamedObject(bmc.MarkedContent.Tag,
                     name);
@@ -2111,7 +2111,7 @@ namespace PdfRenderer
                 new PdfName(
                     $"{"gs"}{extGStateCount++}");
 
-            page.Resources.SetFont(extended.Symbol,
+            page.Resources.SetExtGState(extended.Symbol,
                 egst);
 
             content.SetRenderingIntent(extended);
@@ -2204,7 +2204,7 @@ namespace PdfRenderer
                         colorSpaceBaseResources.Add(curColorSpace.ColorSpace,
                             resource);
 
-                        page.Resources.SetAnnotation(resource.Symbol,
+                        page.Resources.SetColorSpace(resource.Symbol,
                             ColorSpaceBase.FromSource(
                                 (ColorSpaceObject)curColorSpace.ColorSpace.GetSource()
                                     .GetNext()));
@@ -2245,7 +2245,7 @@ namespace PdfRenderer
                                             $"{"Sp"}{patternCount++}");
 
                                 shadingPatternResources.Add(sp, soft);
-                                page.Resources.SetLink(soft.Symbol, sp);
+                                page.Resources.SetPattern(soft.Symbol, sp);
                             }
 
                             if (isStroke)

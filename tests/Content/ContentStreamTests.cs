@@ -116,7 +116,7 @@ public class ContentStreamTests
     public void TextShownInATextBlockIsExtracted()
     {
         var resources = new ObjectCache();
-        resources.SetPage(App.Caching2.CacheKey.FromName("F1"),
+        resources.SetFont(App.Caching2.CacheKey.FromName("F1"),
             Pdf.Fonts.Encoded.Type1FontFactory.CreateFromBounds(App.Caching2.CacheKey.Helvetica, App.Caching2.CacheKey.WinAnsiEncoding));
         var builder = new ContentTreeBuilder(resources, null);
         OperatorInterpreter.GetInstance().Process(Parse(

@@ -16,110 +16,110 @@ using PdfStructureBase;
 using PageResources;
 using ShapeBounds;
 using Wrappers;
-using SectionState = Pdf.GraphicsState.ExtGStateDictionary;
+using ExtGStateDictionary = Pdf.GraphicsState.ExtGStateDictionary;
 
 namespace App.Document
 {
     /// <summary>
-    /// Caches typed wrappers over the entries of a property cache, one dictionary per entry kind,
-    /// so repeated lookups of one key return the same wrapper object.
+    /// Caches typed wrappers over the entries of a resource dictionary, one dictionary per resource
+    /// category, so repeated lookups of one key return the same wrapper object.
     /// </summary>
     internal class ObjectCache
     {
-        private readonly Dictionary<CacheKey, FontBase> _pageDictionary;
-        private readonly Dictionary<CacheKey, PdfObjectBase> _fieldDictionary;
-        private readonly Dictionary<CacheKey, ColorSpaceBase> _annotationDictionary;
-        private readonly Dictionary<CacheKey, StructureElement> _structureDictionary;
-        private readonly Dictionary<CacheKey, ExtGState> _fontDictionary;
-        private readonly ResourceDictionary _document;
+        private readonly Dictionary<CacheKey, FontBase> _fontCache;
+        private readonly Dictionary<CacheKey, PdfObjectBase> _xObjectCache;
+        private readonly Dictionary<CacheKey, ColorSpaceBase> _colorSpaceCache;
+        private readonly Dictionary<CacheKey, StructureElement> _propertiesCache;
+        private readonly Dictionary<CacheKey, ExtGState> _extGStateCache;
+        private readonly ResourceDictionary _resourceDictionary;
 
         /// <summary>
-        /// The cache is stored in the property cache's tag, so every caller wrapping the same
-        /// property cache shares one instance and one set of dictionaries; a tag already holding
+        /// The cache is stored in the resource dictionary's tag, so every caller wrapping the same
+        /// resource dictionary shares one instance and one set of dictionaries; a tag already holding
         /// another type makes the cast fail.
         /// </summary>
-        public static ObjectCache Wrap(ResourceDictionary document)
+        public static ObjectCache Wrap(ResourceDictionary resourceDictionary)
         {
-            if (document.GetTag() == null)
+            if (resourceDictionary.GetTag() == null)
             {
-                document.SetTag(new ObjectCache(document));
+                resourceDictionary.SetTag(new ObjectCache(resourceDictionary));
             }
 
-            return (ObjectCache)document.GetTag();
+            return (ObjectCache)resourceDictionary.GetTag();
         }
 
-        private ObjectCache(ResourceDictionary document)
+        private ObjectCache(ResourceDictionary resourceDictionary)
         {
-            _pageDictionary = new Dictionary<CacheKey, FontBase>();
-            _fieldDictionary = new Dictionary<CacheKey, PdfObjectBase>();
-            _annotationDictionary = new Dictionary<CacheKey, ColorSpaceBase>();
-            _structureDictionary = new Dictionary<CacheKey, StructureElement>();
-            _fontDictionary = new Dictionary<CacheKey, ExtGState>();
-            _document = document;
+            _fontCache = new Dictionary<CacheKey, FontBase>();
+            _xObjectCache = new Dictionary<CacheKey, PdfObjectBase>();
+            _colorSpaceCache = new Dictionary<CacheKey, ColorSpaceBase>();
+            _propertiesCache = new Dictionary<CacheKey, StructureElement>();
+            _extGStateCache = new Dictionary<CacheKey, ExtGState>();
+            _resourceDictionary = resourceDictionary;
         }
 
         /// <summary>
-        /// Builds an empty property cache and seeds it with five default items.
+        /// Builds an empty resource dictionary and seeds its ProcSet array with five default names.
         /// </summary>
         public ObjectCache()
         {
-            _pageDictionary = new Dictionary<CacheKey, FontBase>();
-            _fieldDictionary = new Dictionary<CacheKey, PdfObjectBase>();
-            _annotationDictionary = new Dictionary<CacheKey, ColorSpaceBase>();
-            _structureDictionary = new Dictionary<CacheKey, StructureElement>();
-            _fontDictionary = new Dictionary<CacheKey, ExtGState>();
-            _document = ResourceDictionary.CreateEmpty();
-            GetDocument().AddProcSet(NameWrapper.FromKey(CacheKey.PDF));
-            GetDocument().AddProcSet(NameWrapper.FromKey(CacheKey.Text));
-            GetDocument().AddProcSet(NameWrapper.FromKey(CacheKey.ImageB));
-            GetDocument().AddProcSet(NameWrapper.FromKey(CacheKey.ImageC));
-            GetDocument().AddProcSet(NameWrapper.FromKey(CacheKey.ImageI));
+            _fontCache = new Dictionary<CacheKey, FontBase>();
+            _xObjectCache = new Dictionary<CacheKey, PdfObjectBase>();
+            _colorSpaceCache = new Dictionary<CacheKey, ColorSpaceBase>();
+            _propertiesCache = new Dictionary<CacheKey, StructureElement>();
+            _extGStateCache = new Dictionary<CacheKey, ExtGState>();
+            _resourceDictionary = ResourceDictionary.CreateEmpty();
+            GetResourceDictionary().AddProcSet(NameWrapper.FromKey(CacheKey.PDF));
+            GetResourceDictionary().AddProcSet(NameWrapper.FromKey(CacheKey.Text));
+            GetResourceDictionary().AddProcSet(NameWrapper.FromKey(CacheKey.ImageB));
+            GetResourceDictionary().AddProcSet(NameWrapper.FromKey(CacheKey.ImageC));
+            GetResourceDictionary().AddProcSet(NameWrapper.FromKey(CacheKey.ImageI));
         }
 
-        public ResourceDictionary GetDocument()
+        public ResourceDictionary GetResourceDictionary()
         {
-            return _document;
+            return _resourceDictionary;
         }
 
         /// <summary>
-        /// Misses that the property cache cannot resolve return null and are not recorded, so a
+        /// Misses that the resource dictionary cannot resolve return null and are not recorded, so a
         /// later lookup of the same key tries again.
         /// </summary>
-        public FontBase GetPage(CacheKey key)
+        public FontBase GetFont(CacheKey key)
         {
-            if (_pageDictionary.ContainsKey(key))
+            if (_fontCache.ContainsKey(key))
             {
-                return _pageDictionary[key];
+                return _fontCache[key];
             }
             else
             {
-                PdfFontBase margin = GetDocument().GetFont(key);
-                if (margin == null)
+                PdfFontBase fontDictionary = GetResourceDictionary().GetFont(key);
+                if (fontDictionary == null)
                 {
                     return null;
                 }
-                FontBase page = FontBase.FromDescriptor(margin);
-                _pageDictionary.Add(key, page);
-                return page;
+                FontBase font = FontBase.FromDescriptor(fontDictionary);
+                _fontCache.Add(key, font);
+                return font;
             }
         }
 
-        public ExtGState GetFont(CacheKey key)
+        public ExtGState GetExtGState(CacheKey key)
         {
-            if (_fontDictionary.ContainsKey(key))
+            if (_extGStateCache.ContainsKey(key))
             {
-                return _fontDictionary[key];
+                return _extGStateCache[key];
             }
             else
             {
-                SectionState section = GetDocument().GetExtGState(key);
-                if (section == null)
+                ExtGStateDictionary extGStateDictionary = GetResourceDictionary().GetExtGState(key);
+                if (extGStateDictionary == null)
                 {
                     return null;
                 }
-                ExtGState font = new ExtGState(section);
-                _fontDictionary.Add(key, font);
-                return font;
+                ExtGState extGState = new ExtGState(extGStateDictionary);
+                _extGStateCache.Add(key, extGState);
+                return extGState;
             }
         }
 
@@ -128,7 +128,7 @@ namespace App.Document
         /// </summary>
         public CacheKey[] GetObjectIds()
         {
-            TreeNode root = GetDocument().GetRootRecord();
+            TreeNode root = GetResourceDictionary().GetRootRecord();
             TreeNode node = root.GetNode(CacheKey.ObjectIds);
             if (node == null)
             {
@@ -143,149 +143,149 @@ namespace App.Document
         }
 
         /// <summary>
-        /// Setters write to the property cache first and then to the dictionary; Add throws on a
-        /// key already cached, and by then the property cache has already been overwritten.
+        /// Setters write to the resource dictionary first and then to the cache; Add throws on a
+        /// key already cached, and by then the resource dictionary has already been overwritten.
         /// </summary>
-        public void SetFont(CacheKey key, ExtGState font)
+        public void SetExtGState(CacheKey key, ExtGState extGState)
         {
-            GetDocument().SetExtGState(key, font.GetDictionary());
-            _fontDictionary.Add(key, font);
+            GetResourceDictionary().SetExtGState(key, extGState.GetDictionary());
+            _extGStateCache.Add(key, extGState);
         }
 
-        public ColorSpaceBase GetAnnotation(CacheKey key)
+        public ColorSpaceBase GetColorSpace(CacheKey key)
         {
-            if (_annotationDictionary.ContainsKey(key))
+            if (_colorSpaceCache.ContainsKey(key))
             {
-                return _annotationDictionary[key];
+                return _colorSpaceCache[key];
             }
             else
             {
-                ColorSpaceObject style = GetDocument().GetColorSpace(key);
-                if (style == null)
+                ColorSpaceObject colorSpaceObject = GetResourceDictionary().GetColorSpace(key);
+                if (colorSpaceObject == null)
                 {
                     return null;
                 }
-                ColorSpaceBase annotation = ColorSpaceBase.FromSource(style);
-                _annotationDictionary.Add(key, annotation);
-                return annotation;
+                ColorSpaceBase colorSpace = ColorSpaceBase.FromSource(colorSpaceObject);
+                _colorSpaceCache.Add(key, colorSpace);
+                return colorSpace;
             }
         }
 
-        public void SetAnnotation(CacheKey key, ColorSpaceBase annotation)
+        public void SetColorSpace(CacheKey key, ColorSpaceBase colorSpace)
         {
-            GetDocument().SetColorSpace(key, annotation.GetSource());
-            _annotationDictionary.Add(key, annotation);
+            GetResourceDictionary().SetColorSpace(key, colorSpace.GetSource());
+            _colorSpaceCache.Add(key, colorSpace);
         }
 
-        public StructureElement GetStructure(CacheKey key)
+        public StructureElement GetProperties(CacheKey key)
         {
-            if (_structureDictionary.ContainsKey(key))
+            if (_propertiesCache.ContainsKey(key))
             {
-                return _structureDictionary[key];
+                return _propertiesCache[key];
             }
             else
             {
-                StructAttributes tag = GetDocument().GetProperties(key);
-                if (tag == null)
+                StructAttributes attributes = GetResourceDictionary().GetProperties(key);
+                if (attributes == null)
                 {
                     return null;
                 }
-                StructureElement structure = new StructureElement(tag);
-                _structureDictionary.Add(key, structure);
-                return structure;
+                StructureElement properties = new StructureElement(attributes);
+                _propertiesCache.Add(key, properties);
+                return properties;
             }
         }
 
-        public void SetStructure(CacheKey key, StructureElement structure)
+        public void SetProperties(CacheKey key, StructureElement properties)
         {
-            GetDocument().SetProperties(key, structure.GetElement());
-            _structureDictionary.Add(key, structure);
+            GetResourceDictionary().SetProperties(key, properties.GetElement());
+            _propertiesCache.Add(key, properties);
         }
 
-        public void SetPage(CacheKey key, FontBase page)
+        public void SetFont(CacheKey key, FontBase font)
         {
-            GetDocument().SetFont(key, page.Descriptor);
-            _pageDictionary.Add(key, page);
+            GetResourceDictionary().SetFont(key, font.Descriptor);
+            _fontCache.Add(key, font);
         }
 
-        public PdfObjectBase GetField(CacheKey key)
+        public PdfObjectBase GetXObject(CacheKey key)
         {
-            if (_fieldDictionary.ContainsKey(key))
+            if (_xObjectCache.ContainsKey(key))
             {
-                return _fieldDictionary[key];
+                return _xObjectCache[key];
             }
             else
             {
-                DomNode border = GetDocument().GetXObject(key);
-                if (border == null)
+                DomNode xObject = GetResourceDictionary().GetXObject(key);
+                if (xObject == null)
                 {
                     return null;
                 }
-                PdfObjectBase field = PdfObjectBase.Create(border);
-                _fieldDictionary.Add(key, field);
-                return field;
+                PdfObjectBase wrapper = PdfObjectBase.Create(xObject);
+                _xObjectCache.Add(key, wrapper);
+                return wrapper;
             }
         }
 
-        public void SetField(CacheKey key, PdfObjectBase field)
+        public void SetXObject(CacheKey key, PdfObjectBase xObject)
         {
-            GetDocument().SetXObject(key, field.GetUnderlying());
-            _fieldDictionary.Add(key, field);
+            GetResourceDictionary().SetXObject(key, xObject.GetUnderlying());
+            _xObjectCache.Add(key, xObject);
         }
 
         /// <summary>
-        /// Links and resources are not cached, so each call builds a new wrapper.
+        /// Patterns and shadings are not cached, so each call builds a new wrapper.
         /// </summary>
-        public ParentScope GetLink(CacheKey key)
+        public ParentScope GetPattern(CacheKey key)
         {
-            StructItemBase brush = GetDocument().GetPattern(key);
-            if (brush == null)
+            StructItemBase patternItem = GetResourceDictionary().GetPattern(key);
+            if (patternItem == null)
             {
                 return null;
             }
-            ParentScope link = ParentScope.GetInstance(brush);
-            return link;
+            ParentScope pattern = ParentScope.GetInstance(patternItem);
+            return pattern;
         }
 
-        public void SetLink(CacheKey key, ParentScope link)
+        public void SetPattern(CacheKey key, ParentScope pattern)
         {
-            GetDocument().SetPattern(key, link.Parent());
+            GetResourceDictionary().SetPattern(key, pattern.Parent());
         }
 
-        public BoundsAdapter GetResource(CacheKey key)
+        public BoundsAdapter GetShading(CacheKey key)
         {
-            // The font entry is looked up twice; the second read is the one that gets wrapped.
-            if (GetDocument().GetShading(key) != null)
+            // The shading entry is looked up twice; the second read is the one that gets wrapped.
+            if (GetResourceDictionary().GetShading(key) != null)
             {
-                return BoundsAdapter.Wrap(GetDocument().GetShading(key));
+                return BoundsAdapter.Wrap(GetResourceDictionary().GetShading(key));
             }
             return null;
         }
 
-        public void SetResource(CacheKey key, BoundsAdapter resource)
+        public void SetShading(CacheKey key, BoundsAdapter shading)
         {
-            GetDocument().SetShading(key, resource.GetSource());
+            GetResourceDictionary().SetShading(key, shading.GetSource());
         }
 
         /// <summary>
-        /// Clears the property cache entries and then the dictionaries, so no wrapper can outlive
+        /// Clears the resource dictionary's entries and then the caches, so no wrapper can outlive
         /// the data it wraps.
         /// </summary>
         public void ResetAll()
         {
-            GetDocument().ClearFont();
-            GetDocument().ClearXObject();
-            GetDocument().ClearColorSpace();
-            GetDocument().ClearProperties();
-            GetDocument().ClearExtGState();
-            GetDocument().ClearPattern();
-            GetDocument().ClearProcSets();
-            GetDocument().ClearShading();
-            _pageDictionary.Clear();
-            _fieldDictionary.Clear();
-            _annotationDictionary.Clear();
-            _structureDictionary.Clear();
-            _fontDictionary.Clear();
+            GetResourceDictionary().ClearFont();
+            GetResourceDictionary().ClearXObject();
+            GetResourceDictionary().ClearColorSpace();
+            GetResourceDictionary().ClearProperties();
+            GetResourceDictionary().ClearExtGState();
+            GetResourceDictionary().ClearPattern();
+            GetResourceDictionary().ClearProcSets();
+            GetResourceDictionary().ClearShading();
+            _fontCache.Clear();
+            _xObjectCache.Clear();
+            _colorSpaceCache.Clear();
+            _propertiesCache.Clear();
+            _extGStateCache.Clear();
         }
     }
 }

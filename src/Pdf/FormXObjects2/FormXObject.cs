@@ -78,7 +78,7 @@ namespace Pdf.FormXObjects2
             }
             set
             {
-                this.GetRawObject().Resources = value?.GetDocument();
+                this.GetRawObject().Resources = value?.GetResourceDictionary();
             }
         }
         public Crypto.Core.ChunkedByteArray GetObjectId()

@@ -155,7 +155,7 @@ namespace Pdf.Rendering
                 Renderer.SetStrokeColorSpace(ColorSpaceBase.FromSource(ColorSpaceObject.CreateFromPOS(name)).CreateBlank());
                 return;
             }
-            ColorSpaceBase colorSpace = Resources.GetAnnotation(name.Symbol);
+            ColorSpaceBase colorSpace = Resources.GetColorSpace(name.Symbol);
             if (colorSpace == null)
             {
                 string prefix = ResourceKeyProvider.StringLookup.GetMessage(-1529062407 + 1460119988 ^ -68897861);
@@ -184,7 +184,7 @@ namespace Pdf.Rendering
                 Renderer.SetFillColorSpace(ColorSpaceBase.FromSource(ColorSpaceObject.CreateFromPOS(name)).CreateBlank());
                 return;
             }
-            ColorSpaceBase colorSpace = Resources.GetAnnotation(name.Symbol);
+            ColorSpaceBase colorSpace = Resources.GetColorSpace(name.Symbol);
             if (colorSpace == null)
             {
                 string prefix = ResourceKeyProvider.StringLookup.GetMessage(-1299182049 ^ -1299138551);
@@ -235,7 +235,7 @@ namespace Pdf.Rendering
         /// </summary>
         public virtual void SetLineJoin(PdfName name)
         {
-            PdfObjectBase resource = Resources.GetField(name.Symbol);
+            PdfObjectBase resource = Resources.GetXObject(name.Symbol);
             if (resource.IsDictionary())
             {
                 EndMarkedContentSequence();
@@ -296,7 +296,7 @@ namespace Pdf.Rendering
         /// </summary>
         public virtual void SetRenderingIntent(PdfName name)
         {
-            ExtGState state = Resources.GetFont(name.Symbol);
+            ExtGState state = Resources.GetExtGState(name.Symbol);
             if (state.GetAlphaIsShape().HasValue)
             {
                 Renderer.SetOverprintStroke(state.GetAlphaIsShape().Value);
@@ -506,7 +506,7 @@ namespace Pdf.Rendering
             {
                 values[index] = components[index].GetDoubleValue();
             }
-            pattern = Resources.GetLink(name.Symbol);
+            pattern = Resources.GetPattern(name.Symbol);
             if (pattern == null)
             {
                 throw new Exception(string.Concat(ResourceKeyProvider.StringLookup.GetMessage(381242472 ^ 381287192), name.Name, ResourceKeyProvider.StringLookup.GetMessage(945563804 + 679940945 ^ 1625525721)));
@@ -542,7 +542,7 @@ namespace Pdf.Rendering
             {
                 values[index] = components[index].GetDoubleValue();
             }
-            pattern = Resources.GetLink(name.Symbol);
+            pattern = Resources.GetPattern(name.Symbol);
             if (pattern == null)
             {
                 throw new Exception(string.Concat(ResourceKeyProvider.StringLookup.GetMessage(1989808755 ^ 1989846275), name.Name, ResourceKeyProvider.StringLookup.GetMessage(-620508039 ^ -98062408 ^ 556062197)));
@@ -555,7 +555,7 @@ namespace Pdf.Rendering
         /// </summary>
         public void SetTextRenderMode(PdfName name)
         {
-            BoundsAdapter shading = Resources.GetResource(name.Symbol);
+            BoundsAdapter shading = Resources.GetShading(name.Symbol);
             if (shading == null)
             {
                 throw new Exception(string.Concat(ResourceKeyProvider.StringLookup.GetMessage(-751518312 ^ -371811986 ^ 987929822), name.Name, ResourceKeyProvider.StringLookup.GetMessage(819413927 ^ 819459475)));
@@ -621,7 +621,7 @@ namespace Pdf.Rendering
         }
         public virtual void SetTextFontSize(PdfName name, NumericNode size)
         {
-            FontBase font = Resources.GetPage(name.Symbol);
+            FontBase font = Resources.GetFont(name.Symbol);
             if (font == null)
             {
                 throw new Exception(string.Concat(ResourceKeyProvider.StringLookup.GetMessage(471406048 + -275397487 ^ 195977741), name.Symbol.Name, ResourceKeyProvider.StringLookup.GetMessage(-706963785 - 10735150 ^ -717717827)));
@@ -1034,7 +1034,7 @@ namespace Pdf.Rendering
             // result is replaced by the resolved source object, and an unknown name throws.
             if (colorSpace != null && colorSpace.IsIndexed() && colorSpace.AsIndexed().Symbol != CacheKey.DeviceGray && colorSpace.AsIndexed().Symbol != CacheKey.DeviceRGB && colorSpace.AsIndexed().Symbol != CacheKey.DeviceCMYK)
             {
-                ColorSpaceBase resolved = Resources.GetAnnotation(colorSpace.AsIndexed().Symbol);
+                ColorSpaceBase resolved = Resources.GetColorSpace(colorSpace.AsIndexed().Symbol);
                 if (resolved == null)
                 {
                     string prefix = ResourceKeyProvider.StringLookup.GetMessage(-2126818246 >> 2 ^ -531733736);

@@ -57,7 +57,7 @@ namespace App.Rendering.Tree
 		{
 			// The properties are looked up by resource name. A missing entry, or a structure with
 			// no root record, throws PageException instead of pushing an empty section.
-			TaggedElement structure = Resources.GetStructure(propertiesName.Symbol);
+			TaggedElement structure = Resources.GetProperties(propertiesName.Symbol);
 			if (structure == null)
 			{
 				throw new PageException(SingletonHolder126.IqHOmc6U8O5(ResourceKeyProvider.StringLookup.GetMessage(~1372938299 ^ -1372968180), propertiesName.Name, ResourceKeyProvider.StringLookup.GetMessage(1675660870 >> 3 ^ 209495242), SingletonHolder126.Instance2));
