@@ -5,6 +5,6 @@ namespace PageResources
     /// </summary>
     internal interface IResourceHolder
     {
-        App.Document.ObjectCache Resources { get; set; }
+        App.Document.ResourceCache Resources { get; set; }
     }
 }

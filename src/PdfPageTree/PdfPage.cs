@@ -48,13 +48,13 @@ namespace PdfPageTree
 			}
 			return value;
 		}
-		public global::App.Document.ObjectCache Resources {
+		public global::App.Document.ResourceCache Resources {
 			get
 			{
 				global::PageResources.ResourceDictionary resources = this.FindInherited<global::PageResources.ResourceDictionary>(this.GetPageContent().Resources, (global::PdfPageTree2.PageTreeNode node) => node.Resources);
 				if (resources != null)
 				{
-					return global::App.Document.ObjectCache.Wrap(resources);
+					return global::App.Document.ResourceCache.Wrap(resources);
 				}
 				return null;
 			}

@@ -188,8 +188,8 @@ namespace PdfRenderer
         /// </summary>
         private void FillResources()
         {
-            ObjectCache resources =
-                new ObjectCache();
+            ResourceCache resources =
+                new ResourceCache();
 
             int count = 0;
             foreach (FontBase orgFont in fontSet)

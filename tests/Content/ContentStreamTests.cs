@@ -52,7 +52,7 @@ public class ContentStreamTests
     [Fact]
     public void PathsArePaintedWithTheMatrixThatQAndQLeaveInForce()
     {
-        var builder = new ContentTreeBuilder(new ObjectCache(), null);
+        var builder = new ContentTreeBuilder(new ResourceCache(), null);
         OperatorInterpreter.GetInstance().Process(Parse(
             $"{SaveState} 2 0 0 2 10 20 {Concat} 0 0 5 5 {Rectangle} {Fill} {RestoreState} " +
             $"0 0 5 5 {Rectangle} {Fill}"), builder);
@@ -84,7 +84,7 @@ public class ContentStreamTests
     {
         foreach (var paint in new[] { Fill, Op(962029236 >> 1 ^ 480964162), Op(2057200209 ^ 2057250643), Op(unchecked(-985358134 + 179921555) ^ -805347337) })
         {
-            var builder = new ContentTreeBuilder(new ObjectCache(), null);
+            var builder = new ContentTreeBuilder(new ResourceCache(), null);
             OperatorInterpreter.GetInstance().Process(Parse($"0 0 5 5 {Rectangle} {paint}"), builder);
 
             var written = new PdfRenderer.ContentStreamRenderer().RenderPage(builder.Document(), Pdf.FormXObjects2.FormXObject.Create());
@@ -97,7 +97,7 @@ public class ContentStreamTests
     [Fact]
     public void FillColoursSetByGrayRgbAndCmykOperatorsConvertToRgb()
     {
-        var builder = new ContentTreeBuilder(new ObjectCache(), null);
+        var builder = new ContentTreeBuilder(new ResourceCache(), null);
         OperatorInterpreter.GetInstance().Process(Parse(
             $"0.5 {Op(118547707 ^ 118595907)} 0 0 5 5 {Rectangle} {Fill} " +
             $"1 0 0 {Op(unchecked(-(478528086)) ^ -478453614)} 0 0 5 5 {Rectangle} {Fill} " +
@@ -115,7 +115,7 @@ public class ContentStreamTests
     [Fact]
     public void TextShownInATextBlockIsExtracted()
     {
-        var resources = new ObjectCache();
+        var resources = new ResourceCache();
         resources.SetFont(App.Caching2.CacheKey.FromName("F1"),
             Pdf.Fonts.Encoded.Type1FontFactory.CreateFromBounds(App.Caching2.CacheKey.Helvetica, App.Caching2.CacheKey.WinAnsiEncoding));
         var builder = new ContentTreeBuilder(resources, null);

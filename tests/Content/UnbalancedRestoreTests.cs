@@ -23,7 +23,7 @@ public class UnbalancedRestoreTests
         string save = Op(-144739191 << 6 ^ -673421394), restore = Op(693332092 ^ 693264676);
         string content = $"{save} 2 0 0 2 10 20 {Op(-1699491323 ^ -358834610 ^ 1882067093)} {restore} {restore} " +
             $"0 0 5 5 {Op(1064995256 ^ 1065079944)} {Op(1675660870 >> 3 ^ 209534972)}";
-        var builder = new ContentTreeBuilder(new ObjectCache(), null);
+        var builder = new ContentTreeBuilder(new ResourceCache(), null);
         OperatorInterpreter.GetInstance().Process(
             ContentStreamParser.ReadOperations(new MemoryStream(Encoding.ASCII.GetBytes(content))), builder);
 

@@ -66,13 +66,13 @@ namespace Pdf.FormXObjects2
         /// <summary>
         /// Null when the raw object has no resources; setting null clears them.
         /// </summary>
-        public App.Document.ObjectCache Resources
+        public App.Document.ResourceCache Resources
         {
             get
             {
                 if (this.GetRawObject().Resources is not null)
                 {
-                    return App.Document.ObjectCache.Wrap(this.GetRawObject().Resources);
+                    return App.Document.ResourceCache.Wrap(this.GetRawObject().Resources);
                 }
                 return default;
             }

@@ -57,7 +57,7 @@ namespace Pdf.Rendering
     {
         protected GraphicsStateStack Renderer;
         protected Matrix CurrentMatrix;
-        protected ObjectCache Resources;
+        protected ResourceCache Resources;
         protected PathBuilder Path;
         protected bool IsStarted;
         private ClipMode pendingClip;
@@ -88,7 +88,7 @@ namespace Pdf.Rendering
         /// The text position starts at identity and no text state is active until FillPath sets
         /// IsStarted.
         /// </summary>
-        protected ContentStreamProcessor(ObjectCache resources, int? structureId)
+        protected ContentStreamProcessor(ResourceCache resources, int? structureId)
         {
             textClipElements = new ElementList();
             Resources = resources;
@@ -101,7 +101,7 @@ namespace Pdf.Rendering
         /// Same as the first constructor, except that the state stack is seeded from the given
         /// initial state.
         /// </summary>
-        protected ContentStreamProcessor(ObjectCache resources, int? structureId, SignalModel initialState)
+        protected ContentStreamProcessor(ResourceCache resources, int? structureId, SignalModel initialState)
         {
             textClipElements = new ElementList();
             Resources = resources;

@@ -32,7 +32,7 @@ namespace App.Rendering.Tree
 	{
 		private readonly Stack<ContentContainer> containers;
 
-		public ContentTreeBuilder(ObjectCache cache, int? pageIndex)
+		public ContentTreeBuilder(ResourceCache cache, int? pageIndex)
 			: base(cache, pageIndex)
 		{
 			containers = new Stack<ContentContainer>();
@@ -41,7 +41,7 @@ namespace App.Rendering.Tree
 			containers.Push(Structure.GetOwnerTree());
 		}
 
-		public ContentTreeBuilder(ObjectCache cache, int? pageIndex, SignalModel initialState)
+		public ContentTreeBuilder(ResourceCache cache, int? pageIndex, SignalModel initialState)
 			: base(cache, pageIndex, initialState)
 		{
 			containers = new Stack<ContentContainer>();

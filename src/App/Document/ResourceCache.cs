@@ -24,7 +24,7 @@ namespace App.Document
     /// Caches typed wrappers over the entries of a resource dictionary, one dictionary per resource
     /// category, so repeated lookups of one key return the same wrapper object.
     /// </summary>
-    internal class ObjectCache
+    internal class ResourceCache
     {
         private readonly Dictionary<CacheKey, FontBase> _fontCache;
         private readonly Dictionary<CacheKey, PdfObjectBase> _xObjectCache;
@@ -38,17 +38,17 @@ namespace App.Document
         /// resource dictionary shares one instance and one set of dictionaries; a tag already holding
         /// another type makes the cast fail.
         /// </summary>
-        public static ObjectCache Wrap(ResourceDictionary resourceDictionary)
+        public static ResourceCache Wrap(ResourceDictionary resourceDictionary)
         {
             if (resourceDictionary.GetTag() == null)
             {
-                resourceDictionary.SetTag(new ObjectCache(resourceDictionary));
+                resourceDictionary.SetTag(new ResourceCache(resourceDictionary));
             }
 
-            return (ObjectCache)resourceDictionary.GetTag();
+            return (ResourceCache)resourceDictionary.GetTag();
         }
 
-        private ObjectCache(ResourceDictionary resourceDictionary)
+        private ResourceCache(ResourceDictionary resourceDictionary)
         {
             _fontCache = new Dictionary<CacheKey, FontBase>();
             _xObjectCache = new Dictionary<CacheKey, PdfObjectBase>();
@@ -61,7 +61,7 @@ namespace App.Document
         /// <summary>
         /// Builds an empty resource dictionary and seeds its ProcSet array with five default names.
         /// </summary>
-        public ObjectCache()
+        public ResourceCache()
         {
             _fontCache = new Dictionary<CacheKey, FontBase>();
             _xObjectCache = new Dictionary<CacheKey, PdfObjectBase>();
