@@ -66,7 +66,7 @@ namespace ImageEncoding
 			dictionary.AddChild(App.Caching2.CacheKey.Length, new PdfIntegers.PdfInteger((int)data.Length));
 			PdfEncodedStreams.PdfEncodedStream stream = new PdfEncodedStreams.PdfEncodedStream(data, dictionary);
 			stream.FlushDecodedData();
-			return PdfWrappers.ObjectWrapper.Wrap(Pdf.DirectObjects.DirectObject.CreateFromPOS(stream));
+			return PdfWrappers.ObjectWrapper.Wrap(Pdf.XObjects.ImageXObject.CreateFromPOS(stream));
 		}
 
 		private System.Drawing.Imaging.ImageCodecInfo GetEncoder(System.Drawing.Imaging.ImageFormat format)

@@ -197,7 +197,7 @@ namespace PageResources
 			}
 		}
 
-		public Dom.Nodes.DomNode GetXObject(App.Caching2.CacheKey key)
+		public Pdf.XObjects.XObject GetXObject(App.Caching2.CacheKey key)
 		{
 			ObjectTree.TreeNode dict = GetRootRecord().GetNode(App.Caching2.CacheKey.XObject);
 			if (dict == null)
@@ -209,12 +209,12 @@ namespace PageResources
 			PdfEncodedStreams.PdfEncodedStream o = dict.GetStream(key);
 			if (o != null)
 			{
-				return Dom.Nodes.DomNode.CreateFromPOS(o);
+				return Pdf.XObjects.XObject.CreateFromPOS(o);
 			}
 			return null;
 		}
 
-		public void SetXObject(App.Caching2.CacheKey key, Dom.Nodes.DomNode value)
+		public void SetXObject(App.Caching2.CacheKey key, Pdf.XObjects.XObject value)
 		{
 			ObjectTree.TreeNode dict = GetRootRecord().GetNode(App.Caching2.CacheKey.XObject);
 			if (dict == null)

@@ -1,7 +1,5 @@
 using System;
-using Dom.Nodes;
-using Pdf.Annotations;
-using Pdf.DirectObjects;
+using Pdf.XObjects;
 using PdfWrappers;
 
 namespace PdfObjectBases;
@@ -12,7 +10,7 @@ internal class PdfObjectBase : Pdf.Wrappers.DictionaryWrapper
 	/// Checks run in a fixed order, and the first matching capability decides the wrapper type. A
 	/// node matching none of them throws.
 	/// </summary>
-	internal static PdfObjectBase Create(DomNode node)
+	internal static PdfObjectBase Create(XObject node)
 	{
 		if (node.CanRender())
 		{
@@ -20,23 +18,23 @@ internal class PdfObjectBase : Pdf.Wrappers.DictionaryWrapper
 		}
 		if (node.CanEdit())
 		{
-			return ObjectWrapper.Wrap((DirectObject)(object)node);
+			return ObjectWrapper.Wrap((ImageXObject)(object)node);
 		}
 		if (node.IsEmpty())
 		{
-			return Pdf.Dictionaries.DictionaryWrapper.Wrap((Annotation)(object)node);
+			return Pdf.Dictionaries.DictionaryWrapper.Wrap((PostScriptXObject)(object)node);
 		}
 		throw new Exception(ResourceKeyProvider.StringLookup.GetMessage(60350));
 	}
 
-	protected PdfObjectBase(DomNode node)
+	protected PdfObjectBase(XObject node)
 		: base(node)
 	{
 	}
 
-	public DomNode GetUnderlying()
+	public XObject GetUnderlying()
 	{
-		return (DomNode)(object)wrappedDictionary;
+		return (XObject)(object)wrappedDictionary;
 	}
 
 	public virtual bool IsDictionary()

@@ -6,7 +6,7 @@ namespace PdfWrappers
     /// </summary>
     internal class ObjectWrapper : PdfObjectBases.PdfObjectBase
     {
-        public static ObjectWrapper Wrap(Pdf.DirectObjects.DirectObject directObject)
+        public static ObjectWrapper Wrap(Pdf.XObjects.ImageXObject directObject)
         {
             if (directObject.GetTag() == default)
             {
@@ -14,13 +14,13 @@ namespace PdfWrappers
             }
             return (ObjectWrapper)directObject.GetTag();
         }
-        private ObjectWrapper(Pdf.DirectObjects.DirectObject directObject)
+        private ObjectWrapper(Pdf.XObjects.ImageXObject directObject)
             : base(directObject)
         {
         }
-        public Pdf.DirectObjects.DirectObject GetDirectObject()
+        public Pdf.XObjects.ImageXObject GetDirectObject()
         {
-            return (Pdf.DirectObjects.DirectObject)this.wrappedDictionary;
+            return (Pdf.XObjects.ImageXObject)this.wrappedDictionary;
         }
         public override System.Boolean IsArray()
         {

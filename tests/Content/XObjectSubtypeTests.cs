@@ -24,6 +24,6 @@ public class XObjectSubtypeTests
 
         var image = PageResources.ResourceDictionary.CreateFromPOS(resources).GetXObject(CacheKey.FromName("Im1"));
 
-        Assert.IsType<Pdf.DirectObjects.DirectObject>(image);
+        Assert.IsType<Pdf.XObjects.ImageXObject>(image);
     }
 }

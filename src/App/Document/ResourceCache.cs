@@ -5,7 +5,7 @@ using App.Pdf.Graphics;
 using App.Tagging;
 using ColorSpaces;
 using ColorSpaceObjects;
-using Dom.Nodes;
+using Pdf.XObjects;
 using FontModels;
 using Naming;
 using ObjectTree;
@@ -216,7 +216,7 @@ namespace App.Document
             }
             else
             {
-                DomNode xObject = GetResourceDictionary().GetXObject(key);
+                XObject xObject = GetResourceDictionary().GetXObject(key);
                 if (xObject == null)
                 {
                     return null;

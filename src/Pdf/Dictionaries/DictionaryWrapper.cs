@@ -8,7 +8,7 @@ namespace Pdf.Dictionaries
         /// Caches the wrapper in the annotation's tag, so every call for one annotation returns the
         /// same instance.
         /// </summary>
-        public static DictionaryWrapper Wrap(Pdf.Annotations.Annotation annotation)
+        public static DictionaryWrapper Wrap(Pdf.XObjects.PostScriptXObject annotation)
         {
             if (annotation.GetTag() == default)
             {
@@ -16,13 +16,13 @@ namespace Pdf.Dictionaries
             }
             return (DictionaryWrapper)annotation.GetTag();
         }
-        private DictionaryWrapper(Pdf.Annotations.Annotation annotation)
+        private DictionaryWrapper(Pdf.XObjects.PostScriptXObject annotation)
             : base(annotation)
         {
         }
-        public Pdf.Annotations.Annotation GetUnderlying2()
+        public Pdf.XObjects.PostScriptXObject GetUnderlying2()
         {
-            return (Pdf.Annotations.Annotation)this.wrappedDictionary;
+            return (Pdf.XObjects.PostScriptXObject)this.wrappedDictionary;
         }
         /// <summary>
         /// Read once and cached; SetDictionary does not update the cache, so after a set this still

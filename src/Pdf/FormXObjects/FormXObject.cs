@@ -1,7 +1,7 @@
 using System.Collections.Generic;
 using App.Caching2;
 using Crypto.Core;
-using Dom.Nodes;
+using Pdf.XObjects;
 using PdfIntegers;
 using PdfIntegerNumbers;
 using PdfEncodedStreams;
@@ -9,7 +9,7 @@ using PageResources;
 
 namespace Pdf.FormXObjects
 {
-    internal class FormXObject : DomNode
+    internal class FormXObject : XObject
     {
         /// <summary>
         /// The wrapper is cached on the stream, so repeated calls return the same instance and only

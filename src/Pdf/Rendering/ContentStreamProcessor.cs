@@ -18,7 +18,7 @@ using ContentOperators;
 using Crypto.Cipher;
 using Crypto.Core;
 using DataSources;
-using Dom.Nodes;
+using Pdf.XObjects;
 using Elements2;
 using FontModels;
 using Geometry.Matrices;
@@ -1101,7 +1101,7 @@ namespace Pdf.Rendering
             ChunkedByteArray buffer = new ChunkedByteArray(data.GetData().Length);
             ChunkedByteArray.CopyFrom(data.GetData(), 0, buffer, 0L, data.GetData().Length);
             PdfEncodedStream stream = new PdfEncodedStream(dictionary, buffer, null);
-            PdfWrappers.ObjectWrapper wrapper = PdfWrappers.ObjectWrapper.Wrap(DomNode.CreateFromPOS(stream).AsTextNode());
+            PdfWrappers.ObjectWrapper wrapper = PdfWrappers.ObjectWrapper.Wrap(XObject.CreateFromPOS(stream).AsTextNode());
             PaintPattern(new StructureElementWrapper(Structure, Renderer.CurrentState().GetOrigin(), Renderer.CurrentState().GetPalette(), Renderer.CurrentState().CreateBaseLayout(), wrapper));
         }
     }

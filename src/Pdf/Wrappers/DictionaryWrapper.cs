@@ -1,7 +1,7 @@
 using System;
 using App.Streams;
 using Crypto.Core;
-using Dom.Nodes;
+using Pdf.XObjects;
 using PdfObjectBases;
 
 namespace Pdf.Wrappers
@@ -12,13 +12,13 @@ namespace Pdf.Wrappers
 
 		/// <summary>
 		/// The wrapper is cached in the node's tag, so every call for the same node returns the
-		/// same instance; DomNode nodes get a PdfObjectBase wrapper instead of a plain one.
+		/// same instance; XObject nodes get a PdfObjectBase wrapper instead of a plain one.
 		/// </summary>
 		public static DictionaryWrapper Wrap(StreamNode node)
 		{
 		    if (node.GetTag() == null) {
-		        if (node is DomNode) {
-		            node.SetTag(PdfObjectBase.Create((DomNode)node));
+		        if (node is XObject) {
+		            node.SetTag(PdfObjectBase.Create((XObject)node));
 		        } else {
 		            node.SetTag(new DictionaryWrapper(node));
 		        }

@@ -4,7 +4,7 @@ using Html.Table;
 using Storage.Stream;
 using Dom.Reference;
 using Viewer.Window;
-using Dom.Nodes;
+using Pdf.XObjects;
 
 namespace Storage.Stream
 {

@@ -1,21 +1,20 @@
 using Crypto.Core;
-using Dom.Nodes;
 using PdfEncodedStreams;
 
-namespace Pdf.Annotations
+namespace Pdf.XObjects
 {
-    internal class Annotation : DomNode
+    internal class PostScriptXObject : XObject
     {
-        internal static Annotation CreateFromPOS(PdfEncodedStream stream)
+        internal static PostScriptXObject CreateFromPOS(PdfEncodedStream stream)
         {
             if (stream.GetAnnotation() is null)
             {
-                stream.SetAnnotation(new Annotation(stream));
+                stream.SetAnnotation(new PostScriptXObject(stream));
             }
-            return (Annotation)stream.GetAnnotation();
+            return (PostScriptXObject)stream.GetAnnotation();
         }
 
-        private Annotation(PdfEncodedStream a) => InitializeStream(a);
+        private PostScriptXObject(PdfEncodedStream a) => InitializeStream(a);
 
 		/// <summary>
 		/// Returns a copy of the decoded data, so edits to the result leave the stream unchanged.

@@ -1,23 +1,22 @@
-using Dom.Nodes;
 using PdfEncodedStreams;
 
-namespace Pdf.DirectObjects
+namespace Pdf.XObjects
 {
-    internal class DirectObject : DomNode
+    internal class ImageXObject : XObject
     {
         /// <summary>
         /// Same caching rule as the other wrappers: one instance per stream, reused on later calls.
         /// </summary>
-        public static DirectObject CreateFromPOS(PdfEncodedStream stream)
+        public static ImageXObject CreateFromPOS(PdfEncodedStream stream)
         {
             if (stream.GetAnnotation() is null)
             {
-                stream.SetAnnotation(new DirectObject(stream));
+                stream.SetAnnotation(new ImageXObject(stream));
             }
-            return (DirectObject)stream.GetAnnotation();
+            return (ImageXObject)stream.GetAnnotation();
         }
 
-        private DirectObject(PdfEncodedStream a) => InitializeStream(a);
+        private ImageXObject(PdfEncodedStream a) => InitializeStream(a);
 
         public override bool CanEdit()
         {

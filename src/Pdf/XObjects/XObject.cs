@@ -4,22 +4,22 @@ using Html.Table;
 using Storage.Stream;
 using Dom.Reference;
 using Viewer.Window;
-using Dom.Nodes;
+using Pdf.XObjects;
 
-namespace Dom.Nodes
+namespace Pdf.XObjects
 {
-	internal abstract class DomNode : App.Streams.StreamNode
+	internal abstract class XObject : App.Streams.StreamNode
 	{
 		/// <summary>
 		/// Picks the concrete wrapper from the stream dictionary's Subtype. Only the three known
 		/// subtypes are accepted; any other value ends in an exception naming that subtype.
 		/// </summary>
-		internal static DomNode CreateFromPOS(PdfEncodedStreams.PdfEncodedStream stream)
+		internal static XObject CreateFromPOS(PdfEncodedStreams.PdfEncodedStream stream)
 		{
 			PdfNames.PdfName a = stream.GetStreamDictionary().GetName(App.Caching2.CacheKey.Subtype);
 			if (a.Symbol == App.Caching2.CacheKey.Image)
 			{
-				return Pdf.DirectObjects.DirectObject.CreateFromPOS(stream);
+				return Pdf.XObjects.ImageXObject.CreateFromPOS(stream);
 			}
 
 			if (a.Symbol == App.Caching2.CacheKey.Form)
@@ -29,7 +29,7 @@ namespace Dom.Nodes
 
 			if (a.Symbol == App.Caching2.CacheKey.PS)
 			{
-				return Pdf.Annotations.Annotation.CreateFromPOS(stream);
+				return Pdf.XObjects.PostScriptXObject.CreateFromPOS(stream);
 			}
 
 			string a1 = ResourceKeyProvider.StringLookup.GetMessage(424695170 ^ 424768194);
@@ -67,13 +67,13 @@ namespace Dom.Nodes
 		public Pdf.FormXObjects.FormXObject AsFormXObject()
 			=> (Pdf.FormXObjects.FormXObject)this;
 
-		public Pdf.DirectObjects.DirectObject AsTextNode()
-			=> (Pdf.DirectObjects.DirectObject)this;
+		public Pdf.XObjects.ImageXObject AsTextNode()
+			=> (Pdf.XObjects.ImageXObject)this;
 
-		public Pdf.Annotations.Annotation AsTableNode()
-			=> (Pdf.Annotations.Annotation)this;
+		public Pdf.XObjects.PostScriptXObject AsTableNode()
+			=> (Pdf.XObjects.PostScriptXObject)this;
 
-		protected DomNode()
+		protected XObject()
 		{
 		}
 	}
