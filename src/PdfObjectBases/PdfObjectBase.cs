@@ -7,20 +7,20 @@ namespace PdfObjectBases;
 internal class PdfObjectBase : Pdf.Wrappers.DictionaryWrapper
 {
 	/// <summary>
-	/// Checks run in a fixed order, and the first matching capability decides the wrapper type. A
+	/// Checks run in a fixed order, and the first matching subtype test decides the wrapper type. A
 	/// node matching none of them throws.
 	/// </summary>
 	internal static PdfObjectBase Create(XObject node)
 	{
-		if (node.CanRender())
+		if (node.IsForm())
 		{
 			return Pdf.FormXObjects2.FormXObject.Wrap((Pdf.FormXObjects.FormXObject)(object)node);
 		}
-		if (node.CanEdit())
+		if (node.IsImage())
 		{
 			return ObjectWrapper.Wrap((ImageXObject)(object)node);
 		}
-		if (node.IsEmpty())
+		if (node.IsPostScript())
 		{
 			return Pdf.Dictionaries.DictionaryWrapper.Wrap((PostScriptXObject)(object)node);
 		}

@@ -32,13 +32,13 @@ namespace Pdf.Dictionaries
         {
             if (this.dictionary is null)
             {
-                this.dictionary = this.GetUnderlying2().GetRect();
+                this.dictionary = this.GetUnderlying2().GetDecodedData();
             }
             return this.dictionary;
         }
         public void SetDictionary(Crypto.Core.ChunkedByteArray value)
         {
-            this.GetUnderlying2().SetRect(value ?? throw new NullReferenceException());
+            this.GetUnderlying2().SetDecodedData(value ?? throw new NullReferenceException());
         }
     }
 }

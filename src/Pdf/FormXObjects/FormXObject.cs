@@ -146,7 +146,7 @@ namespace Pdf.FormXObjects
 			}
         }
 
-        public override bool CanRender()
+        public override bool IsForm()
         {
             return true;
         }

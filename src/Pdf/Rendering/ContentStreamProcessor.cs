@@ -1101,7 +1101,7 @@ namespace Pdf.Rendering
             ChunkedByteArray buffer = new ChunkedByteArray(data.GetData().Length);
             ChunkedByteArray.CopyFrom(data.GetData(), 0, buffer, 0L, data.GetData().Length);
             PdfEncodedStream stream = new PdfEncodedStream(dictionary, buffer, null);
-            PdfWrappers.ObjectWrapper wrapper = PdfWrappers.ObjectWrapper.Wrap(XObject.CreateFromPOS(stream).AsTextNode());
+            PdfWrappers.ObjectWrapper wrapper = PdfWrappers.ObjectWrapper.Wrap(XObject.CreateFromPOS(stream).AsImageXObject());
             PaintPattern(new StructureElementWrapper(Structure, Renderer.CurrentState().GetOrigin(), Renderer.CurrentState().GetPalette(), Renderer.CurrentState().CreateBaseLayout(), wrapper));
         }
     }

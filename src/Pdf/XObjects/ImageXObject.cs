@@ -18,7 +18,7 @@ namespace Pdf.XObjects
 
         private ImageXObject(PdfEncodedStream a) => InitializeStream(a);
 
-        public override bool CanEdit()
+        public override bool IsImage()
         {
             return true;
         }

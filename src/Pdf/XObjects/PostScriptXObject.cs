@@ -19,21 +19,21 @@ namespace Pdf.XObjects
 		/// <summary>
 		/// Returns a copy of the decoded data, so edits to the result leave the stream unchanged.
 		/// </summary>
-		public ChunkedByteArray GetRect()
+		public ChunkedByteArray GetDecodedData()
 		{
 			return new ChunkedByteArray(Stream().GetDecodedData());
 		}
 
-		public void SetRect(ChunkedByteArray a)
+		public void SetDecodedData(ChunkedByteArray a)
 		{
 			// Stores a copy of the input rather than the caller's array.
 			Stream().SetDecodedData(new ChunkedByteArray(a));
 		}
 
 		/// <summary>
-		/// Always reports empty, whatever the stream holds.
+		/// Always reports PostScript, whatever the stream holds.
 		/// </summary>
-		public override bool IsEmpty()
+		public override bool IsPostScript()
         {
             return true;
         }

@@ -51,13 +51,13 @@ namespace Pdf.XObjects
 		/// <summary>
 		/// Defaults are false; subclasses opt in by overriding.
 		/// </summary>
-		public virtual bool CanRender()
+		public virtual bool IsForm()
 			=> false;
 
-		public virtual bool CanEdit()
+		public virtual bool IsImage()
 			=> false;
 
-		public virtual bool IsEmpty()
+		public virtual bool IsPostScript()
 			=> false;
 
 		/// <summary>
@@ -67,10 +67,10 @@ namespace Pdf.XObjects
 		public Pdf.FormXObjects.FormXObject AsFormXObject()
 			=> (Pdf.FormXObjects.FormXObject)this;
 
-		public Pdf.XObjects.ImageXObject AsTextNode()
+		public Pdf.XObjects.ImageXObject AsImageXObject()
 			=> (Pdf.XObjects.ImageXObject)this;
 
-		public Pdf.XObjects.PostScriptXObject AsTableNode()
+		public Pdf.XObjects.PostScriptXObject AsPostScriptXObject()
 			=> (Pdf.XObjects.PostScriptXObject)this;
 
 		protected XObject()
