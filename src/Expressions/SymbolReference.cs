@@ -1,12 +1,12 @@
 using App.Caching2;
-using App.Settings2;
+using Pdf.GraphicsState;
 using Naming;
 using Model3;
 
 namespace Expressions;
 
 /// <summary>
-/// Holds a PdfObject target, which is either a SettingsDictionary or a NameWrapper.
+/// Holds a PdfObject target, which is either a SoftMaskDictionary or a NameWrapper.
 /// </summary>
 internal class SymbolReference
 {
@@ -36,7 +36,7 @@ internal class SymbolReference
 	/// Keeps one SymbolReference per dictionary in its tag, so repeated calls return the same
 	/// instance.
 	/// </summary>
-	public static SymbolReference Wrap(SettingsDictionary dictionary)
+	public static SymbolReference Wrap(SoftMaskDictionary dictionary)
 	{
 		if (dictionary.GetTag() is null)
 		{
@@ -45,7 +45,7 @@ internal class SymbolReference
 		return (SymbolReference)dictionary.GetTag();
 	}
 
-	internal SymbolReference(SettingsDictionary dictionary)
+	internal SymbolReference(SoftMaskDictionary dictionary)
 	{
 		SetTarget(dictionary);
 	}
@@ -61,9 +61,9 @@ internal class SymbolReference
 	/// </summary>
 	public SymbolReference Clone()
 	{
-		if (GetTarget() is SettingsDictionary)
+		if (GetTarget() is SoftMaskDictionary)
 		{
-			return new SymbolReference((SettingsDictionary)GetTarget().GetNext());
+			return new SymbolReference((SoftMaskDictionary)GetTarget().GetNext());
 		}
 		return new SymbolReference((NameWrapper)GetTarget().GetNext());
 	}

@@ -507,7 +507,7 @@ namespace Pdf.GraphicsState
                 {
                     // Any node that is not the None name is passed through AsGroup, so a name
                     // other than None reaches AsGroup as well.
-                    return App.Settings2.SettingsDictionary.CreateFromPOS(node.AsGroup());
+                    return SoftMaskDictionary.CreateFromPOS(node.AsGroup());
                 }
             }
 

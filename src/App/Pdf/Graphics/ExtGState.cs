@@ -1,7 +1,7 @@
 using System;
 using App.Caching2;
 using App.GraphicStates;
-using App.Settings2;
+using Pdf.GraphicsState;
 using Expressions;
 using FunctionDictionaries;
 using FunctionHolders;
@@ -551,9 +551,9 @@ namespace App.Pdf.Graphics
 			{
 				return null;
 			}
-			// A settings dictionary is wrapped as a mask object, and any other entry is treated as
+			// A soft-mask dictionary is wrapped as a mask object, and any other entry is treated as
 			// a name.
-			return softMask ?? (softMask = ((!((object)GetDictionary().SMask is SettingsDictionary)) ? new SymbolReference((NameWrapper)(object)GetDictionary().SMask) : new SymbolReference((SettingsDictionary)(object)GetDictionary().SMask)));
+			return softMask ?? (softMask = ((!((object)GetDictionary().SMask is SoftMaskDictionary)) ? new SymbolReference((NameWrapper)(object)GetDictionary().SMask) : new SymbolReference((SoftMaskDictionary)(object)GetDictionary().SMask)));
 		}
 
 		public void SetSoftMask(SymbolReference value)

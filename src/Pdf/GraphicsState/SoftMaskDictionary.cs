@@ -7,31 +7,31 @@ using Model3;
 using Tree.Core;
 using PdfFunctions;
 
-namespace App.Settings2
+namespace Pdf.GraphicsState
 {
     /// <summary>
     /// A soft-mask dictionary (the SMask entry of a graphics state parameter dictionary).
     /// </summary>
-    internal class SettingsDictionary : DictionaryBase
+    internal class SoftMaskDictionary : DictionaryBase
     {
         /// <summary>
-        /// Creates a <see cref="SettingsDictionary"/> instance from the specified dictionary node.
+        /// Creates a <see cref="SoftMaskDictionary"/> instance from the specified dictionary node.
         /// </summary>
         /// <param name="dict">The dictionary from which the instance is to be created.</param>
-        /// <returns>An instance of the <see cref="SettingsDictionary"/> class.</returns>
+        /// <returns>An instance of the <see cref="SoftMaskDictionary"/> class.</returns>
 
-        public static SettingsDictionary CreateFromPOS(ObjectTree.TreeNode dict)
+        public static SoftMaskDictionary CreateFromPOS(ObjectTree.TreeNode dict)
         {
             // Wrappers are cached in the node's annotation; a node that already carries a wrapper
             // of another type makes the cast below throw.
             if (dict.GetAnnotation() == null)
             {
-                dict.SetAnnotation(new SettingsDictionary(dict));
+                dict.SetAnnotation(new SoftMaskDictionary(dict));
             }
-            return (SettingsDictionary)dict.GetAnnotation();
+            return (SoftMaskDictionary)dict.GetAnnotation();
         }
 
-        private SettingsDictionary(ObjectTree.TreeNode a)
+        private SoftMaskDictionary(ObjectTree.TreeNode a)
         {
             StartupController.Initialize();
             SetDictionary(a);
@@ -40,7 +40,7 @@ namespace App.Settings2
         /// <summary>
         /// Gets or sets the soft mask's subtype (S).
         /// </summary>
-        public NameWrapper Settings
+        public NameWrapper Subtype
         {
             get
             {
@@ -59,7 +59,7 @@ namespace App.Settings2
             }
         }
 
-        public PdfObject Target
+        public PdfObject TransferFunction
         {
             get
             {
