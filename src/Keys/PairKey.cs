@@ -5,11 +5,11 @@ namespace Keys
 {
     internal class PairKey
     {
-        public Expressions.SymbolReference Location;
+        public App.Pdf.Graphics.SoftMask Location;
         public Matrix Label;
 
         public PairKey(
-                               Expressions.SymbolReference a,
+                               App.Pdf.Graphics.SoftMask a,
                                Matrix b)
         {
             Location = a; Label = b;
@@ -23,7 +23,7 @@ namespace Keys
             if ((object)a == (object)b) return true;
             if (a == null || b == null) return false;
             // Both the reference and the matrix must match; only then are the keys equal.
-            if (Expressions.SymbolReference.AreEquivalent(a.Location, b.Location) &&
+            if (App.Pdf.Graphics.SoftMask.AreEquivalent(a.Location, b.Location) &&
                 a.Label.IsEqualTo(b.Label)) return true;
             return false;
         }

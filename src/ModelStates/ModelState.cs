@@ -1,7 +1,7 @@
 using System;
 using App.Caching2;
 using Colors.DeviceGray;
-using Expressions;
+using App.Pdf.Graphics;
 using Geometry.Matrices;
 using Geometry3;
 using Grids;
@@ -84,9 +84,9 @@ namespace ModelStates
 			SetBuffer(new LinkWrapper(NameWrapper.FromKey(CacheKey.Default)));
 			SetLabel(new ResourceWrapper(NameWrapper.FromKey(CacheKey.Default)));
 			SetTag(new FunctionObjectWrapper(NameWrapper.FromKey(CacheKey.Default)));
-			// The owner key pairs a symbol reference with a default Matrix, unlike the other
+			// The owner key pairs a soft mask with a default Matrix, unlike the other
 			// linked resources, which only wrap a name.
-			SetOwner(new PairKey(new SymbolReference(NameWrapper.FromKey(CacheKey.None)), new Matrix()));
+			SetOwner(new PairKey(new SoftMask(NameWrapper.FromKey(CacheKey.None)), new Matrix()));
 			SetHandle(new PdfArray(default(BlendModeName)));
 			SetMinimum(1.0);
 			SetThreshold(0.0);

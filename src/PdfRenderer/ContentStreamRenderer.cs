@@ -17,7 +17,6 @@ using ColorSpaceObjects;
 using DataSources;
 using Elements;
 using Elements2;
-using Expressions;
 using FontModels;
 using Geometry.Matrices;
 using Geometry4;
@@ -1662,7 +1661,7 @@ namespace PdfRenderer
                 return true;
             }
 
-            if (!SymbolReference.AreEquivalent(
+            if (!SoftMask.AreEquivalent(
                     egst.GetOwner().Location,
                     st.GetSampler().Location))
             {
@@ -1914,7 +1913,7 @@ namespace PdfRenderer
                 return true;
             }
 
-            if (!SymbolReference.AreEquivalent(
+            if (!SoftMask.AreEquivalent(
                     egst.GetOwner().Location,
                     st.GetSampler().Location))
             {
@@ -2042,7 +2041,7 @@ namespace PdfRenderer
                 st.SetNoise(a.GetTag());
             }
 
-            if (!SymbolReference.AreEquivalent(
+            if (!SoftMask.AreEquivalent(
                     a.GetOwner().Location,
                     st.GetSampler().Location))
             {
@@ -2050,7 +2049,7 @@ namespace PdfRenderer
                     .Clone());
 
                 st.SetSampler(a.GetOwner());
-                PdfName soft = a.GetOwner().Location.GetTarget()
+                PdfName soft = a.GetOwner().Location.GetValue()
                     .GetDictionary() as PdfName;
                 // A soft mask other than the named special value is defined in the current
                 // coordinate space. Its stored matrix is applied before the dictionary is
@@ -2366,7 +2365,7 @@ namespace PdfRenderer
             }
 
             if (!
-                SymbolReference.AreEquivalent(a.GetSoftMask(),
+                SoftMask.AreEquivalent(a.GetSoftMask(),
                     b.GetSoftMask()))
             {
                 return false;

@@ -87,7 +87,7 @@ internal class SignalModel
         SetNoise(new PdfObjectWrappers.FunctionObjectWrapper(Naming.NameWrapper.FromKey(App.Caching2.CacheKey.Default)));
         // The sampler (the soft mask) default alone is built from CacheKey.None and pairs it with
         // a new matrix made by the parameterless constructor, not CreateIdentity.
-        SetSampler(new Keys.PairKey(new Expressions.SymbolReference(Naming.NameWrapper.FromKey(App.Caching2.CacheKey.None)), new Geometry.Matrices.Matrix()));
+        SetSampler(new Keys.PairKey(new App.Pdf.Graphics.SoftMask(Naming.NameWrapper.FromKey(App.Caching2.CacheKey.None)), new Geometry.Matrices.Matrix()));
         SetGradient(new Objects.Arrays.PdfArray(default(Sizes.BlendModeName)));
         SetTolerance(1d);
         SetBandwidth(0d);

@@ -1,6 +1,5 @@
 using App.Caching2;
 using App.Pdf.Graphics;
-using Expressions;
 using Objects.Arrays;
 using PdfIntegers;
 using PdfNames;
@@ -29,6 +28,6 @@ public class GraphicsStateParameterTests
 
         Assert.Equal(3.0, state.GetLineWidth());
         Assert.True(PdfArray.ArraysEqual(new PdfArray(default(BlendModeName)), state.GetBlendMode()));
-        Assert.True(SymbolReference.AreEquivalent(new SymbolReference(), state.GetSoftMask()));
+        Assert.True(SoftMask.AreEquivalent(new SoftMask(), state.GetSoftMask()));
     }
 }

@@ -2,7 +2,6 @@ using System;
 using App.Caching2;
 using App.GraphicStates;
 using Pdf.GraphicsState;
-using Expressions;
 using FunctionDictionaries;
 using FunctionHolders;
 using LinkWrappers;
@@ -33,7 +32,7 @@ namespace App.Pdf.Graphics
 
 		private FunctionObjectWrapper halftone;
 
-		private SymbolReference softMask;
+		private SoftMask softMask;
 
 		private ObjectWrapper blackGeneration;
 
@@ -545,7 +544,7 @@ namespace App.Pdf.Graphics
 			GetDictionary().BlendMode = value?.ArrayValue();
 		}
 
-		public SymbolReference GetSoftMask()
+		public SoftMask GetSoftMask()
 		{
 			if (GetDictionary().SMask == null)
 			{
@@ -553,13 +552,13 @@ namespace App.Pdf.Graphics
 			}
 			// A soft-mask dictionary is wrapped as a mask object, and any other entry is treated as
 			// a name.
-			return softMask ?? (softMask = ((!((object)GetDictionary().SMask is SoftMaskDictionary)) ? new SymbolReference((NameWrapper)(object)GetDictionary().SMask) : new SymbolReference((SoftMaskDictionary)(object)GetDictionary().SMask)));
+			return softMask ?? (softMask = ((!((object)GetDictionary().SMask is SoftMaskDictionary)) ? new SoftMask((NameWrapper)(object)GetDictionary().SMask) : new SoftMask((SoftMaskDictionary)(object)GetDictionary().SMask)));
 		}
 
-		public void SetSoftMask(SymbolReference value)
+		public void SetSoftMask(SoftMask value)
 		{
 			softMask = value;
-			GetDictionary().SMask = value?.GetTarget();
+			GetDictionary().SMask = value?.GetValue();
 		}
 
 		public double? GetStrokeAlpha()

@@ -1,6 +1,6 @@
 using System.Collections.Generic;
 using Colors.Models;
-using Expressions;
+using App.Pdf.Graphics;
 using FontModels;
 using Geometry.Matrices;
 using Grids;
@@ -215,7 +215,7 @@ namespace App.Rendering.State
 			stateStack.Peek().SetNoise(intent);
 		}
 
-		public void SetFillColor(SymbolReference color)
+		public void SetFillColor(SoftMask color)
 		{
 			// The current origin matrix is cloned, so the key keeps the transform in effect at
 			// this moment even if the matrix changes later.
