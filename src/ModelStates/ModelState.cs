@@ -10,18 +10,16 @@ using Levels;
 using LinkWrappers;
 using Modes;
 using Naming;
-using Objects.Arrays;
 using Objects.Wrappers;
 using PdfObjectWrappers;
 using ResourceWrappers;
-using Sizes;
 using Spans;
 
 namespace ModelStates
 {
 	internal class ModelState
 	{
-		private PdfArray handle;
+		private BlendMode handle;
 		private ResourceWrapper label;
 		private LinkWrapper buffer;
 		private ObjectWrapper extent;
@@ -87,17 +85,17 @@ namespace ModelStates
 			// The owner key pairs a soft mask with a default Matrix, unlike the other
 			// linked resources, which only wrap a name.
 			SetOwner(new PairKey(new SoftMask(NameWrapper.FromKey(CacheKey.None)), new Matrix()));
-			SetHandle(new PdfArray(default(BlendModeName)));
+			SetHandle(new BlendMode(default(BlendModeName)));
 			SetMinimum(1.0);
 			SetThreshold(0.0);
 		}
 
-		public PdfArray GetHandle()
+		public BlendMode GetHandle()
 		{
 			return handle;
 		}
 
-		public void SetHandle(PdfArray value)
+		public void SetHandle(BlendMode value)
 		{
 			handle = value;
 		}

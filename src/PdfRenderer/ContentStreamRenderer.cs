@@ -31,7 +31,6 @@ using NodeEntries;
 using NodeEntryLists;
 using Nodes;
 using NodeSets;
-using Objects.Arrays;
 using CubicBezierSegments;
 using PageResources;
 using PatternColors;
@@ -1674,7 +1673,7 @@ namespace PdfRenderer
                 return true;
             }
 
-            if (!PdfArray.ArraysEqual(
+            if (!BlendMode.AreEquivalent(
                     egst.GetHandle(),
                     st.GetGradient()))
             {
@@ -1926,7 +1925,7 @@ namespace PdfRenderer
                 return true;
             }
 
-            if (!PdfArray.ArraysEqual(
+            if (!BlendMode.AreEquivalent(
                     egst.GetHandle(),
                     st.GetGradient()))
             {
@@ -2061,7 +2060,7 @@ namespace PdfRenderer
                 }
             }
 
-            if (!PdfArray.ArraysEqual(
+            if (!BlendMode.AreEquivalent(
                     a.GetHandle(),
                     st.GetGradient()))
             {
@@ -2372,7 +2371,7 @@ namespace PdfRenderer
             }
 
             if (!
-                PdfArray.ArraysEqual(a.GetBlendMode(),
+                BlendMode.AreEquivalent(a.GetBlendMode(),
                     b.GetBlendMode()))
             {
                 return false;

@@ -27,7 +27,7 @@ internal class SignalModel
     private PdfObjectWrappers.FunctionObjectWrapper noise;
     private double bandwidth;
     private bool isInverted;
-    private Objects.Arrays.PdfArray gradient;
+    private App.Pdf.Graphics.BlendMode gradient;
     private Keys.PairKey sampler;
     private double damping;
     private double step;
@@ -88,7 +88,7 @@ internal class SignalModel
         // The sampler (the soft mask) default alone is built from CacheKey.None and pairs it with
         // a new matrix made by the parameterless constructor, not CreateIdentity.
         SetSampler(new Keys.PairKey(new App.Pdf.Graphics.SoftMask(Naming.NameWrapper.FromKey(App.Caching2.CacheKey.None)), new Geometry.Matrices.Matrix()));
-        SetGradient(new Objects.Arrays.PdfArray(default(Sizes.BlendModeName)));
+        SetGradient(new App.Pdf.Graphics.BlendMode(default(App.Pdf.Graphics.BlendModeName)));
         SetTolerance(1d);
         SetBandwidth(0d);
         SetAnchor(Geometry.Matrices.Matrix.CreateIdentity());
@@ -259,9 +259,9 @@ internal class SignalModel
     [System.Runtime.CompilerServices.SpecialName]
     public void SetIsInverted(bool value) => isInverted = value;
     [System.Runtime.CompilerServices.SpecialName]
-    public Objects.Arrays.PdfArray GetGradient() => gradient;
+    public App.Pdf.Graphics.BlendMode GetGradient() => gradient;
     [System.Runtime.CompilerServices.SpecialName]
-    public void SetGradient(Objects.Arrays.PdfArray value) => gradient = value;
+    public void SetGradient(App.Pdf.Graphics.BlendMode value) => gradient = value;
     [System.Runtime.CompilerServices.SpecialName]
     public Keys.PairKey GetSampler() => sampler;
     [System.Runtime.CompilerServices.SpecialName]

@@ -1,10 +1,8 @@
 using App.Caching2;
 using App.Pdf.Graphics;
-using Objects.Arrays;
 using PdfIntegers;
 using PdfNames;
 using Pdf.GraphicsState;
-using Sizes;
 using Xunit;
 using Dictionary = ObjectTree.TreeNode;
 
@@ -27,7 +25,7 @@ public class GraphicsStateParameterTests
         var state = new ExtGState(ExtGStateDictionary.CreateFromPOS(dictionary));
 
         Assert.Equal(3.0, state.GetLineWidth());
-        Assert.True(PdfArray.ArraysEqual(new PdfArray(default(BlendModeName)), state.GetBlendMode()));
+        Assert.True(BlendMode.AreEquivalent(new BlendMode(default(BlendModeName)), state.GetBlendMode()));
         Assert.True(SoftMask.AreEquivalent(new SoftMask(), state.GetSoftMask()));
     }
 }

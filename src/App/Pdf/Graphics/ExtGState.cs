@@ -7,7 +7,6 @@ using FunctionHolders;
 using LinkWrappers;
 using Naming;
 using Numbers;
-using Objects.Arrays;
 using Objects.Wrappers;
 using PdfBooleans;
 using PdfFunctions;
@@ -38,7 +37,7 @@ namespace App.Pdf.Graphics
 
 		private LinkWrapper undercolorRemoval;
 
-		private PdfArray blendMode;
+		private BlendMode blendMode;
 
 		private ResourceWrapper transferFunction;
 
@@ -526,22 +525,22 @@ namespace App.Pdf.Graphics
 			}
 		}
 
-		public PdfArray GetBlendMode()
+		public BlendMode GetBlendMode()
 		{
 			if (GetDictionary().BlendMode == null)
 			{
 				return null;
 			}
-			blendMode ??= new PdfArray(GetDictionary().BlendMode);
+			blendMode ??= new BlendMode(GetDictionary().BlendMode);
 			return blendMode;
 		}
 
-		public void SetBlendMode(PdfArray value)
+		public void SetBlendMode(BlendMode value)
 		{
 			// The cached array is replaced before the entry is written, keeping the cache and the
 			// dictionary in step.
 			blendMode = value;
-			GetDictionary().BlendMode = value?.ArrayValue();
+			GetDictionary().BlendMode = value?.GetValue();
 		}
 
 		public SoftMask GetSoftMask()

@@ -9,7 +9,6 @@ using Levels;
 using LinkWrappers;
 using Modes;
 using NodeEntries;
-using Objects.Arrays;
 using Objects.Wrappers;
 using PdfObjectWrappers;
 using ResourceWrappers;
@@ -223,7 +222,7 @@ namespace App.Rendering.State
 			stateStack.Peek().SetSampler(key);
 		}
 
-		public void SetShading(PdfArray shading)
+		public void SetShading(BlendMode shading)
 		{
 			stateStack.Peek().SetGradient(shading);
 		}

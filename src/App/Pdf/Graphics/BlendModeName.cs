@@ -1,7 +1,7 @@
-namespace Sizes
+namespace App.Pdf.Graphics
 {
     /// <summary>
-    /// The blend modes (a graphics state's BM) that Objects.Arrays.PdfArray maps each code to;
+    /// The blend modes (a graphics state's BM) that App.Pdf.Graphics.BlendMode maps each code to;
     /// the default value is the first, Normal.
     /// </summary>
     internal enum BlendModeName

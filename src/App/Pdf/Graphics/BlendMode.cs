@@ -3,53 +3,52 @@ using App.Caching2;
 using NodeModel;
 using PdfDictionaryObjects;
 using PdfNames;
-using Sizes;
 
-namespace Objects.Arrays
+namespace App.Pdf.Graphics
 {
-	internal class PdfArray
+	internal class BlendMode
 	{
-		private PdfDictionaryObject arrayValue;
+		private PdfDictionaryObject value;
 
-		internal PdfArray(PdfDictionaryObject a)
+		internal BlendMode(PdfDictionaryObject a)
 		{
-			SetArrayValue(a);
+			SetValue(a);
 		}
 
-		public PdfArray(BlendModeName a)
+		public BlendMode(BlendModeName a)
 		{
-			SetArrayValue(PdfDictionaryObject.CreateFromPOS(new PdfName(GetKey(a))));
+			SetValue(PdfDictionaryObject.CreateFromPOS(new PdfName(GetKey(a))));
 		}
 
 		/// <summary>
 		/// An empty array gives an empty sequence rather than null.
 		/// </summary>
-		public PdfArray(BlendModeName[] a)
+		public BlendMode(BlendModeName[] a)
 		{
 			var sequence = new SequenceNode();
 			foreach (var code in a)
 			{
 				sequence.Add(new PdfName(GetKey(code)));
 			}
-			SetArrayValue(PdfDictionaryObject.CreateFromPOS(sequence));
+			SetValue(PdfDictionaryObject.CreateFromPOS(sequence));
 		}
 
-		public PdfDictionaryObject ArrayValue() => arrayValue;
+		public PdfDictionaryObject GetValue() => value;
 
-		private void SetArrayValue(PdfDictionaryObject a)
+		private void SetValue(PdfDictionaryObject a)
 		{
-			arrayValue = a;
+			value = a;
 		}
-		public PdfArray Clone()
+		public BlendMode Clone()
 		{
-			return new PdfArray((PdfDictionaryObject) (object) ArrayValue().GetNext());
+			return new BlendMode((PdfDictionaryObject) (object) GetValue().GetNext());
 		}
 
 		/// <summary>
 		/// Single names compare by Symbol, and sequences compare element by element in order, so
 		/// the same names in a different order are unequal.
 		/// </summary>
-		public static bool ArraysEqual(PdfArray a, PdfArray b)
+		public static bool AreEquivalent(BlendMode a, BlendMode b)
 		{
 			if (null == a && null == b)
 			{
@@ -61,14 +60,14 @@ namespace Objects.Arrays
 			}
 			// A name on one side and a sequence on the other matches neither branch and falls
 			// through to the final == comparison.
-			if (a.ArrayValue().GetDictionary() is PdfName && b.ArrayValue().GetDictionary() is PdfName)
+			if (a.GetValue().GetDictionary() is PdfName && b.GetValue().GetDictionary() is PdfName)
 			{
-				return (a.ArrayValue().GetDictionary() as PdfName).Symbol == (b.ArrayValue().GetDictionary() as PdfName).Symbol;
+				return (a.GetValue().GetDictionary() as PdfName).Symbol == (b.GetValue().GetDictionary() as PdfName).Symbol;
 			}
-			if (a.ArrayValue().GetDictionary() is SequenceNode && b.ArrayValue().GetDictionary() is SequenceNode)
+			if (a.GetValue().GetDictionary() is SequenceNode && b.GetValue().GetDictionary() is SequenceNode)
 			{
-				var first = (a.ArrayValue().GetDictionary() as SequenceNode);
-				var second = (b.ArrayValue().GetDictionary() as SequenceNode);
+				var first = (a.GetValue().GetDictionary() as SequenceNode);
+				var second = (b.GetValue().GetDictionary() as SequenceNode);
 				// Different lengths fail early, before any elements are indexed.
 				if (first.Count != second.Count)
 				{
