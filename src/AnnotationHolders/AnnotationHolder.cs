@@ -3,7 +3,6 @@ using App.Caching2;
 using Document.Holders;
 using DocumentAccess;
 using Documents;
-using Pdf.Annotations3;
 using PdfPageTree;
 using KidKinds;
 using Tagging;
@@ -17,15 +16,15 @@ namespace AnnotationHolders
     /// </summary>
     internal class AnnotationHolder : DocumentHolder, StructureKid
     {
-        private readonly PdfAnnotation reference;
+        private readonly ObjectReferenceDictionary reference;
         private IDocumentHolder parent;
 
-        public static AnnotationHolder CreateWrapper(TaggedElement parent, PdfAnnotation reference, IDocumentAccess document)
+        public static AnnotationHolder CreateWrapper(TaggedElement parent, ObjectReferenceDictionary reference, IDocumentAccess document)
         {
             return new AnnotationHolder(parent, reference, document);
         }
 
-        private AnnotationHolder(TaggedElement parent, PdfAnnotation reference, IDocumentAccess document)
+        private AnnotationHolder(TaggedElement parent, ObjectReferenceDictionary reference, IDocumentAccess document)
             : base(document)
         {
             this.parent = parent;

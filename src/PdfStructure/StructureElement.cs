@@ -161,7 +161,7 @@ namespace PdfStructure
 				}
 				if ( p.Symbol == App.Caching2.CacheKey.OBJR  )
 				{
-					return Pdf.Annotations3.PdfAnnotation.CreateFromPOS(o);
+					return StructureKids.ObjectReferenceDictionary.CreateFromPOS(o);
 				}
 				throw new System.Exception( ResourceKeyProvider.StringLookup.GetMessage(0x125F2));
 			}

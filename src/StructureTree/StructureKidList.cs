@@ -9,7 +9,6 @@ using Document.Holders;
 using StructureKidCollections;
 using MarkedContentRefs;
 using AnnotationHolders;
-using Pdf.Annotations3;
 using Pdf.Primitives;
 using PdfPageTree;
 using PdfPages;
@@ -334,9 +333,9 @@ namespace StructureTree
                 if (Parent is Pdf.StructureTree.StructureElement && entry == null)
                     throw new PageException(ResourceKeyProvider.StringLookup.GetMessage(59504));
 
-                if (item is PdfAnnotation)
+                if (item is ObjectReferenceDictionary)
                 {
-                    entry = AnnotationHolder.CreateWrapper((TaggedElement)Parent, (PdfAnnotation)item, Parent.Document);
+                    entry = AnnotationHolder.CreateWrapper((TaggedElement)Parent, (ObjectReferenceDictionary)item, Parent.Document);
                 }
 
                 if (item is PdfIntegerObject)

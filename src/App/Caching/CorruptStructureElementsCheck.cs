@@ -12,7 +12,6 @@ using Document.Holders;
 using AnnotationHolders;
 using MarkedContentRefs;
 using PdfStructureElements;
-using Pdf.Annotations3;
 
 namespace App.Caching
 {
@@ -67,16 +66,16 @@ namespace App.Caching
             {
                 if (kid is AnnotationHolder annotationHolder)
                 {
-                    PdfAnnotation annotation = annotationHolder.GetNativeElement() as PdfAnnotation;
-                    // An annotation that cannot be resolved is skipped rather than reported.
-                    if (annotation == null)
+                    ObjectReferenceDictionary objectReference = annotationHolder.GetNativeElement() as ObjectReferenceDictionary;
+                    // An object reference that cannot be resolved is skipped rather than reported.
+                    if (objectReference == null)
                     {
                         continue;
                     }
-                    TreeNode annotationDictionary = annotation.GetRootRecord();
-                    if (annotationDictionary != null)
+                    TreeNode objectReferenceNode = objectReference.GetRootRecord();
+                    if (objectReferenceNode != null)
                     {
-                        CheckObjectReference(structureElement, annotationDictionary);
+                        CheckObjectReference(structureElement, objectReferenceNode);
                     }
                 }
                 else

@@ -7,40 +7,41 @@ using PdfPages;
 using KidKinds;
 using Model3;
 
-namespace Pdf.Annotations3
+namespace StructureKids
 {
     /// <summary>
-    /// Typed view over an annotation dictionary node. Each node carries at most one wrapper, stored
-    /// as the node's annotation, so repeated lookups return the same instance.
+    /// Typed view over an object reference (OBJR) dictionary node, a structure element's kid.
+    /// Each node carries at most one wrapper, stored as the node's annotation, so repeated lookups
+    /// return the same instance.
     /// </summary>
-    internal class PdfAnnotation : DictionaryBase, IPdfFlags
+    internal class ObjectReferenceDictionary : DictionaryBase, IPdfFlags
     {
         /// <summary>
         /// Reuses the wrapper already attached to the node; a new one is created and attached only
-        /// on first access. The cast assumes any existing annotation on this node is a
-        /// PdfAnnotation.
+        /// on first access. The cast assumes any existing annotation on this node is an
+        /// ObjectReferenceDictionary.
         /// </summary>
-        internal static PdfAnnotation CreateFromPOS(ObjectTree.TreeNode dict)
+        internal static ObjectReferenceDictionary CreateFromPOS(ObjectTree.TreeNode dict)
         {
             if (dict.GetAnnotation() == null)
             {
-                dict.SetAnnotation(new PdfAnnotation(dict));
+                dict.SetAnnotation(new ObjectReferenceDictionary(dict));
             }
 
-            return (PdfAnnotation) dict.GetAnnotation();
+            return (ObjectReferenceDictionary) dict.GetAnnotation();
         }
 
-        public static PdfAnnotation CreateDefault()
+        public static ObjectReferenceDictionary CreateDefault()
         {
             // Starts from an empty dictionary and stamps the Type entry as Annot, so a new
             // annotation is recognizable without further setup.
-            PdfAnnotation created = CreateFromPOS(new ObjectTree.TreeNode());
-            PdfAnnotation popdfField = created;
+            ObjectReferenceDictionary created = CreateFromPOS(new ObjectTree.TreeNode());
+            ObjectReferenceDictionary popdfField = created;
             popdfField.Type = NameWrapper.FromKey(CacheKey.Annot);
             return popdfField;
         }
 
-        private PdfAnnotation(ObjectTree.TreeNode dict)
+        private ObjectReferenceDictionary(ObjectTree.TreeNode dict)
         {
             SetDictionary(dict);
         }
