@@ -4,9 +4,7 @@ using Colors.DeviceGray;
 using App.Pdf.Graphics;
 using Geometry.Matrices;
 using Geometry3;
-using Grids;
 using Keys;
-using Levels;
 using LinkWrappers;
 using Modes;
 using Naming;
@@ -28,8 +26,8 @@ namespace ModelStates
 		private Coordinate secondaryCurve;
 		private double rate;
 		private double[] weights;
-		private GridKind grid;
-		private BoundaryMode level;
+		private LineCapStyle grid;
+		private LineJoinStyle level;
 		private double spread;
 		private bool enabled;
 		private bool active;
@@ -64,8 +62,8 @@ namespace ModelStates
 			SetCurve(new Coordinate(new DeviceGrayColor(0.0)));
 			SetSecondaryCurve(new Coordinate(new DeviceGrayColor(0.0)));
 			SetRate(1.0);
-			SetGrid(default(GridKind));
-			SetLevel(default(BoundaryMode));
+			SetGrid(default(LineCapStyle));
+			SetLevel(default(LineJoinStyle));
 			SetOffset(10.0);
 			// Starts with an empty array rather than null so Clone can copy weights without a null
 			// check.
@@ -180,22 +178,22 @@ namespace ModelStates
 			weights = value;
 		}
 
-		public GridKind GetGrid()
+		public LineCapStyle GetGrid()
 		{
 			return grid;
 		}
 
-		public void SetGrid(GridKind value)
+		public void SetGrid(LineCapStyle value)
 		{
 			grid = value;
 		}
 
-		public BoundaryMode GetLevel()
+		public LineJoinStyle GetLevel()
 		{
 			return level;
 		}
 
-		public void SetLevel(BoundaryMode value)
+		public void SetLevel(LineJoinStyle value)
 		{
 			level = value;
 		}

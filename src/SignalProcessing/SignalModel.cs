@@ -11,8 +11,8 @@ namespace SignalProcessing;
 internal class SignalModel
 {
     private double gain;
-    private Grids.GridKind interpolation;
-    private Levels.BoundaryMode boundary;
+    private App.Pdf.Graphics.LineCapStyle interpolation;
+    private App.Pdf.Graphics.LineJoinStyle boundary;
     private double period;
     private double[] coefficients;
     private double threshold;
@@ -66,8 +66,8 @@ internal class SignalModel
         SetOffset(0d);
         SetGain(1d);
         // Enum settings start at the member whose value is 0.
-        SetInterpolation(default(Grids.GridKind));
-        SetBoundary(default(Levels.BoundaryMode));
+        SetInterpolation(default(App.Pdf.Graphics.LineCapStyle));
+        SetBoundary(default(App.Pdf.Graphics.LineJoinStyle));
         SetPeriod(10d);
         // Starts as an empty array, not null, so Clone can always read its length.
         SetCoefficients(System.Array.Empty<double>());
@@ -194,13 +194,13 @@ internal class SignalModel
     [System.Runtime.CompilerServices.SpecialName]
     public void SetGain(double value) => gain = value;
     [System.Runtime.CompilerServices.SpecialName]
-    public Grids.GridKind GetInterpolation() => interpolation;
+    public App.Pdf.Graphics.LineCapStyle GetInterpolation() => interpolation;
     [System.Runtime.CompilerServices.SpecialName]
-    public void SetInterpolation(Grids.GridKind value) => interpolation = value;
+    public void SetInterpolation(App.Pdf.Graphics.LineCapStyle value) => interpolation = value;
     [System.Runtime.CompilerServices.SpecialName]
-    public Levels.BoundaryMode GetBoundary() => boundary;
+    public App.Pdf.Graphics.LineJoinStyle GetBoundary() => boundary;
     [System.Runtime.CompilerServices.SpecialName]
-    public void SetBoundary(Levels.BoundaryMode value) => boundary = value;
+    public void SetBoundary(App.Pdf.Graphics.LineJoinStyle value) => boundary = value;
     [System.Runtime.CompilerServices.SpecialName]
     public double GetPeriod() => period;
     [System.Runtime.CompilerServices.SpecialName]

@@ -178,14 +178,14 @@ namespace App.Rendering
             Output().Add(new ContentOperation(ResourceKeyProvider.StringLookup.GetMessage(-2069951267 << 6 ^ 667054724), new global::Tree.Core.TreeNode[]{new PdfReal(width)}));
         }
 
-        public void SetLineCap(Levels.BoundaryMode mode) 
+        public void SetLineCap(App.Pdf.Graphics.LineJoinStyle mode) 
         {
             // The enum's numeric value is written directly as the operand, so its members must
             // keep their current numbers.
             Output().Add(new ContentOperation(ResourceKeyProvider.StringLookup.GetMessage(856053595 ^ 856101521), new global::Tree.Core.TreeNode[]{new PdfInteger((int)mode)}));
         }
 
-        public void SetLineJoin(Grids.GridKind kind) 
+        public void SetLineJoin(App.Pdf.Graphics.LineCapStyle kind) 
         {
             // As with the line cap, the enum member's integer value is written as the operand.
             Output().Add(new ContentOperation(ResourceKeyProvider.StringLookup.GetMessage(-942206744 ^ -942254624), new global::Tree.Core.TreeNode[]{new PdfInteger((int)kind)}));

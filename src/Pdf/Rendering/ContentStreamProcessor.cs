@@ -22,8 +22,6 @@ using Pdf.XObjects;
 using Elements2;
 using FontModels;
 using Geometry.Matrices;
-using Grids;
-using Levels;
 using Modes;
 using NodeEntries;
 using NodeModel;
@@ -410,11 +408,11 @@ namespace Pdf.Rendering
         }
         public virtual void ShowTextItems(PdfInteger value)
         {
-            Renderer.SetRenderingIntentValue((BoundaryMode)value.GetIntValue());
+            Renderer.SetRenderingIntentValue((LineJoinStyle)value.GetIntValue());
         }
         public virtual void ShowTextValues(PdfInteger value)
         {
-            Renderer.SetStrokeColor((GridKind)value.GetIntValue());
+            Renderer.SetStrokeColor((LineCapStyle)value.GetIntValue());
         }
         public virtual void DrawBezierV(NumericNode cyan, NumericNode magenta, NumericNode yellow, NumericNode black)
         {

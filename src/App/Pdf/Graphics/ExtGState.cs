@@ -107,18 +107,18 @@ namespace App.Pdf.Graphics
 			}
 		}
 
-		public Grids.GridKind? GetLineCap()
+		public LineCapStyle? GetLineCap()
 		{
 			if (GetDictionary().LineCap != null)
 			{
 				// The stored integer is cast to the enum without a range check, so a number
 				// outside the enum's members comes back as an unnamed value.
-				return (Grids.GridKind?)GetDictionary().LineCap.GetInteger().GetIntValue();
+				return (LineCapStyle?)GetDictionary().LineCap.GetInteger().GetIntValue();
 			}
 			return null;
 		}
 
-		public void SetLineCap(Grids.GridKind? value)
+		public void SetLineCap(LineCapStyle? value)
 		{
 			if (!value.HasValue)
 			{
@@ -136,17 +136,17 @@ namespace App.Pdf.Graphics
 			}
 		}
 
-		public Levels.BoundaryMode? GetLineJoin()
+		public LineJoinStyle? GetLineJoin()
 		{
 			if (GetDictionary().LineJoin != null)
 			{
 				// The integer is cast unchecked, exactly as for the line cap.
-				return (Levels.BoundaryMode?)GetDictionary().LineJoin.GetInteger().GetIntValue();
+				return (LineJoinStyle?)GetDictionary().LineJoin.GetInteger().GetIntValue();
 			}
 			return null;
 		}
 
-		public void SetLineJoin(Levels.BoundaryMode? value)
+		public void SetLineJoin(LineJoinStyle? value)
 		{
 			if (!value.HasValue)
 			{

@@ -3,9 +3,7 @@ using Colors.Models;
 using App.Pdf.Graphics;
 using FontModels;
 using Geometry.Matrices;
-using Grids;
 using Keys;
-using Levels;
 using LinkWrappers;
 using Modes;
 using NodeEntries;
@@ -79,12 +77,12 @@ namespace App.Rendering.State
 			stateStack.Peek().SetTolerance(limit);
 		}
 
-		public void SetRenderingIntentValue(BoundaryMode mode)
+		public void SetRenderingIntentValue(LineJoinStyle mode)
 		{
 			stateStack.Peek().SetBoundary(mode);
 		}
 
-		public void SetStrokeColor(GridKind kind)
+		public void SetStrokeColor(LineCapStyle kind)
 		{
 			stateStack.Peek().SetInterpolation(kind);
 		}
