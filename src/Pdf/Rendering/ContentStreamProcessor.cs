@@ -325,7 +325,7 @@ namespace Pdf.Rendering
             }
             if (state.GetDashPattern() != null)
             {
-                Renderer.SetLineDash(state.GetDashPattern().GetValues(), state.GetDashPattern().GetValue());
+                Renderer.SetLineDash(state.GetDashPattern().GetDashArray(), state.GetDashPattern().GetPhase());
             }
             if (state.GetLineJoin().HasValue)
             {

@@ -3,7 +3,6 @@ using App.Caching2;
 using App.GraphicStates;
 using Pdf.GraphicsState;
 using FunctionDictionaries;
-using FunctionHolders;
 using LinkWrappers;
 using Naming;
 using Numbers;
@@ -25,7 +24,7 @@ namespace App.Pdf.Graphics
 	/// </summary>
 	internal class ExtGState
 	{
-		private FunctionHolder dashPattern;
+		private LineDashPattern dashPattern;
 
 		private FontSettingWrapper font;
 
@@ -195,7 +194,7 @@ namespace App.Pdf.Graphics
 			}
 		}
 
-		public FunctionHolder GetDashPattern()
+		public LineDashPattern GetDashPattern()
 		{
 			if (GetDictionary().DashPattern == null)
 			{
@@ -203,16 +202,16 @@ namespace App.Pdf.Graphics
 			}
 			// The wrapper is built once and reused, so later calls return the same instance and
 			// edits made through it land in the same dictionary entry.
-			dashPattern ??= new FunctionHolder(GetDictionary().DashPattern);
+			dashPattern ??= new LineDashPattern(GetDictionary().DashPattern);
 			return dashPattern;
 		}
 
-		public void SetDashPattern(FunctionHolder value)
+		public void SetDashPattern(LineDashPattern value)
 		{
 			// The cache takes the caller's object as is, so the next getter call returns this very
 			// instance rather than a fresh wrapper.
 			dashPattern = value;
-			GetDictionary().DashPattern = value?.GetFunction();
+			GetDictionary().DashPattern = value?.GetPairArray();
 		}
 
 		public Modes.ModeKind? GetRenderingIntent()

@@ -1,66 +1,66 @@
-namespace FunctionHolders
+namespace App.Pdf.Graphics
 {
-    internal class FunctionHolder
+    internal class LineDashPattern
     {
-        private PdfPairArrays.PdfPairArray function;
+        private PdfPairArrays.PdfPairArray pairArray;
 
-        public FunctionHolder(double value, double[] values)
+        public LineDashPattern(double phase, double[] dashArray)
         {
             NodeModel.SequenceNode
                 pair = new NodeModel.SequenceNode();
             NodeModel.SequenceNode
                 items = new NodeModel.SequenceNode();
-            foreach (double item in values)
+            foreach (double item in dashArray)
             {
                 items.Add(new PdfNumeric.PdfReal(item));
             }
 
             pair.Add(items);
-            pair.Add(new PdfNumeric.PdfReal(value));
-            SetFunction(PdfPairArrays.PdfPairArray.CreateFromPOS(pair));
+            pair.Add(new PdfNumeric.PdfReal(phase));
+            SetPairArray(PdfPairArrays.PdfPairArray.CreateFromPOS(pair));
         }
 
-        internal FunctionHolder(PdfPairArrays.PdfPairArray pairArray)
+        internal LineDashPattern(PdfPairArrays.PdfPairArray pairArray)
         {
-            SetFunction(pairArray);
-        }
-
-        [System.Runtime.CompilerServices.SpecialName]
-        public PdfPairArrays.PdfPairArray GetFunction()
-        {
-            return function;
+            SetPairArray(pairArray);
         }
 
         [System.Runtime.CompilerServices.SpecialName]
-        private void SetFunction(PdfPairArrays.PdfPairArray value)
+        public PdfPairArrays.PdfPairArray GetPairArray()
         {
-            function = value;
+            return pairArray;
         }
 
         [System.Runtime.CompilerServices.SpecialName]
-        public double GetValue()
+        private void SetPairArray(PdfPairArrays.PdfPairArray value)
         {
-            return GetFunction().GetSecond().Number
+            pairArray = value;
+        }
+
+        [System.Runtime.CompilerServices.SpecialName]
+        public double GetPhase()
+        {
+            return GetPairArray().GetSecond().Number
                 .GetDoubleValue();
         }
 
         [System.Runtime.CompilerServices.SpecialName]
-        public void SetValue(double value)
+        public void SetPhase(double value)
         {
-            if (GetFunction().GetSecond() == null)
+            if (GetPairArray().GetSecond() == null)
             {
-                GetFunction().SetSecond(Numbers.NumberNode.FromDouble(value));
+                GetPairArray().SetSecond(Numbers.NumberNode.FromDouble(value));
             }
             else
             {
-                GetFunction().GetSecond().Number.SetDoubleValue(value);
+                GetPairArray().GetSecond().Number.SetDoubleValue(value);
             }
         }
 
         [System.Runtime.CompilerServices.SpecialName]
-        public double[] GetValues()
+        public double[] GetDashArray()
         {
-            NodeModel.SequenceNode items = GetFunction().GetFirst().GetArray();
+            NodeModel.SequenceNode items = GetPairArray().GetFirst().GetArray();
             double[] array = new double[items.Count];
             for (int i = 0; i < items.Count; i++)
             {
@@ -71,24 +71,24 @@ namespace FunctionHolders
         }
 
         [System.Runtime.CompilerServices.SpecialName]
-        public void SetValues(double[] values)
+        public void SetDashArray(double[] values)
         {
-            GetFunction().SetFirst(Arrays.NumberArray.FromDoubles(values));
+            GetPairArray().SetFirst(Arrays.NumberArray.FromDoubles(values));
         }
 
         public override bool Equals(object obj)
         {
-            FunctionHolder other = obj as FunctionHolder;
+            LineDashPattern other = obj as LineDashPattern;
             if (other != null)
             {
-                if (GetValue() != other.GetValue())
+                if (GetPhase() != other.GetPhase())
                 {
                     return false;
                 }
 
                 return MathHelpers.MathHelper.ArrayEquals(
-                    GetValues(),
-                    other.GetValues());
+                    GetDashArray(),
+                    other.GetDashArray());
             }
 
             return false;
@@ -96,7 +96,7 @@ namespace FunctionHolders
 
         public override int GetHashCode()
         {
-            return GetValue().GetHashCode();
+            return GetPhase().GetHashCode();
         }
     }
 }
