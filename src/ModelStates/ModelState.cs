@@ -8,7 +8,6 @@ using Keys;
 using LinkWrappers;
 using Modes;
 using Naming;
-using Objects.Wrappers;
 using PdfObjectWrappers;
 using ResourceWrappers;
 using Spans;
@@ -20,7 +19,7 @@ namespace ModelStates
 		private BlendMode handle;
 		private ResourceWrapper label;
 		private LinkWrapper buffer;
-		private ObjectWrapper extent;
+		private BlackGeneration extent;
 		private ModeKind mode;
 		private Coordinate curve;
 		private Coordinate secondaryCurve;
@@ -76,7 +75,7 @@ namespace ModelStates
 			SetLocked(false);
 			SetEnabled(false);
 			SetSpan(default(OverprintMode));
-			SetExtent(new ObjectWrapper(NameWrapper.FromKey(CacheKey.Default)));
+			SetExtent(new BlackGeneration(NameWrapper.FromKey(CacheKey.Default)));
 			SetBuffer(new LinkWrapper(NameWrapper.FromKey(CacheKey.Default)));
 			SetLabel(new ResourceWrapper(NameWrapper.FromKey(CacheKey.Default)));
 			SetTag(new FunctionObjectWrapper(NameWrapper.FromKey(CacheKey.Default)));
@@ -118,12 +117,12 @@ namespace ModelStates
 			buffer = value;
 		}
 
-		public ObjectWrapper GetExtent()
+		public BlackGeneration GetExtent()
 		{
 			return extent;
 		}
 
-		public void SetExtent(ObjectWrapper value)
+		public void SetExtent(BlackGeneration value)
 		{
 			extent = value;
 		}

@@ -1680,7 +1680,7 @@ namespace PdfRenderer
                 return true;
             }
 
-            if (!Objects.Wrappers.ObjectWrapper.AreEqual(egst.GetExtent(),
+            if (!BlackGeneration.AreEqual(egst.GetExtent(),
                     st.GetShape()))
             {
                 return true;
@@ -1932,7 +1932,7 @@ namespace PdfRenderer
                 return true;
             }
 
-            if (!Objects.Wrappers.ObjectWrapper.AreEqual(egst.GetExtent(),
+            if (!BlackGeneration.AreEqual(egst.GetExtent(),
                     st.GetShape()))
             {
                 return true;
@@ -2069,7 +2069,7 @@ namespace PdfRenderer
                 st.SetGradient(a.GetHandle());
             }
 
-            if (!Objects.Wrappers.ObjectWrapper.AreEqual(a.GetExtent(),
+            if (!BlackGeneration.AreEqual(a.GetExtent(),
                     st.GetShape()))
             {
                 egst.SetBlackGeneration(a.GetExtent().Copy());
@@ -2377,7 +2377,7 @@ namespace PdfRenderer
                 return false;
             }
 
-            if (!Objects.Wrappers.ObjectWrapper.AreEqual(a.GetBlackGeneration(),
+            if (!BlackGeneration.AreEqual(a.GetBlackGeneration(),
                     b.GetBlackGeneration()))
             {
                 return false;

@@ -21,7 +21,7 @@ internal class SignalModel
     private bool isEnabled;
     private bool isLocked;
     private Spans.OverprintMode level;
-    private Objects.Wrappers.ObjectWrapper shape;
+    private App.Pdf.Graphics.BlackGeneration shape;
     private LinkWrappers.LinkWrapper window;
     private ResourceWrappers.ResourceWrapper transferFunction;
     private PdfObjectWrappers.FunctionObjectWrapper noise;
@@ -81,7 +81,7 @@ internal class SignalModel
         SetLevel(default(Spans.OverprintMode));
         // Each wrapper default is built around the name Default, as a new ModelState's are, so
         // a shape in the initial state writes no graphics-state dictionary.
-        SetShape(new Objects.Wrappers.ObjectWrapper(Naming.NameWrapper.FromKey(App.Caching2.CacheKey.Default)));
+        SetShape(new App.Pdf.Graphics.BlackGeneration(Naming.NameWrapper.FromKey(App.Caching2.CacheKey.Default)));
         SetWindow(new LinkWrappers.LinkWrapper(Naming.NameWrapper.FromKey(App.Caching2.CacheKey.Default)));
         TransferFunction = new ResourceWrappers.ResourceWrapper(Naming.NameWrapper.FromKey(App.Caching2.CacheKey.Default));
         SetNoise(new PdfObjectWrappers.FunctionObjectWrapper(Naming.NameWrapper.FromKey(App.Caching2.CacheKey.Default)));
@@ -234,9 +234,9 @@ internal class SignalModel
     [System.Runtime.CompilerServices.SpecialName]
     public void SetLevel(Spans.OverprintMode value) => level = value;
     [System.Runtime.CompilerServices.SpecialName]
-    public Objects.Wrappers.ObjectWrapper GetShape() => shape;
+    public App.Pdf.Graphics.BlackGeneration GetShape() => shape;
     [System.Runtime.CompilerServices.SpecialName]
-    public void SetShape(Objects.Wrappers.ObjectWrapper value) => shape = value;
+    public void SetShape(App.Pdf.Graphics.BlackGeneration value) => shape = value;
     [System.Runtime.CompilerServices.SpecialName]
     public LinkWrappers.LinkWrapper GetWindow() => window;
     [System.Runtime.CompilerServices.SpecialName]

@@ -6,7 +6,6 @@ using FunctionDictionaries;
 using LinkWrappers;
 using Naming;
 using Numbers;
-using Objects.Wrappers;
 using PdfBooleans;
 using PdfFunctions;
 using PdfIntegerNumbers;
@@ -32,7 +31,7 @@ namespace App.Pdf.Graphics
 
 		private SoftMask softMask;
 
-		private ObjectWrapper blackGeneration;
+		private BlackGeneration blackGeneration;
 
 		private LinkWrapper undercolorRemoval;
 
@@ -367,7 +366,7 @@ namespace App.Pdf.Graphics
 			}
 		}
 
-		public ObjectWrapper GetBlackGeneration()
+		public BlackGeneration GetBlackGeneration()
 		{
 			if (GetDictionary().BlackGeneration == null)
 			{
@@ -375,13 +374,13 @@ namespace App.Pdf.Graphics
 			}
 			// The entry holds either a function or a name; anything that is not a function is cast
 			// to a name, so some other object type here throws an invalid cast.
-			return blackGeneration ?? (blackGeneration = ((!((object)GetDictionary().BlackGeneration is PdfFunction)) ? new ObjectWrapper((NameWrapper)(object)GetDictionary().BlackGeneration) : new ObjectWrapper((PdfFunction)(object)GetDictionary().BlackGeneration)));
+			return blackGeneration ?? (blackGeneration = ((!((object)GetDictionary().BlackGeneration is PdfFunction)) ? new BlackGeneration((NameWrapper)(object)GetDictionary().BlackGeneration) : new BlackGeneration((PdfFunction)(object)GetDictionary().BlackGeneration)));
 		}
 
-		public void SetBlackGeneration(ObjectWrapper value)
+		public void SetBlackGeneration(BlackGeneration value)
 		{
 			blackGeneration = value;
-			GetDictionary().BlackGeneration = value?.WrappedObject();
+			GetDictionary().BlackGeneration = value?.GetValue();
 		}
 
 		public LinkWrapper GetUndercolorRemoval()

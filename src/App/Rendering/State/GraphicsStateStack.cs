@@ -7,7 +7,6 @@ using Keys;
 using LinkWrappers;
 using Modes;
 using NodeEntries;
-using Objects.Wrappers;
 using PdfObjectWrappers;
 using ResourceWrappers;
 using SignalProcessing;
@@ -167,7 +166,7 @@ namespace App.Rendering.State
 			stateStack.Peek().SetBandwidth(opacity);
 		}
 
-		public void SetSoftMask(ObjectWrapper mask)
+		public void SetSoftMask(BlackGeneration mask)
 		{
 			stateStack.Peek().SetShape(mask);
 		}
