@@ -5,7 +5,6 @@ using App.Pdf.Graphics;
 using Geometry.Matrices;
 using Geometry3;
 using Keys;
-using LinkWrappers;
 using Modes;
 using Naming;
 using PdfObjectWrappers;
@@ -18,7 +17,7 @@ namespace ModelStates
 	{
 		private BlendMode handle;
 		private ResourceWrapper label;
-		private LinkWrapper buffer;
+		private UndercolorRemoval buffer;
 		private BlackGeneration extent;
 		private ModeKind mode;
 		private Coordinate curve;
@@ -76,7 +75,7 @@ namespace ModelStates
 			SetEnabled(false);
 			SetSpan(default(OverprintMode));
 			SetExtent(new BlackGeneration(NameWrapper.FromKey(CacheKey.Default)));
-			SetBuffer(new LinkWrapper(NameWrapper.FromKey(CacheKey.Default)));
+			SetBuffer(new UndercolorRemoval(NameWrapper.FromKey(CacheKey.Default)));
 			SetLabel(new ResourceWrapper(NameWrapper.FromKey(CacheKey.Default)));
 			SetTag(new FunctionObjectWrapper(NameWrapper.FromKey(CacheKey.Default)));
 			// The owner key pairs a soft mask with a default Matrix, unlike the other
@@ -107,12 +106,12 @@ namespace ModelStates
 			label = value;
 		}
 
-		public LinkWrapper GetBuffer()
+		public UndercolorRemoval GetBuffer()
 		{
 			return buffer;
 		}
 
-		public void SetBuffer(LinkWrapper value)
+		public void SetBuffer(UndercolorRemoval value)
 		{
 			buffer = value;
 		}

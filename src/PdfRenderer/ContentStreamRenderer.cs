@@ -23,7 +23,6 @@ using Geometry4;
 using Geometry6;
 using TextRendering;
 using PathElements;
-using LinkWrappers;
 using MathHelpers;
 using Model;
 using ModelStates;
@@ -1693,7 +1692,7 @@ namespace PdfRenderer
                 return true;
             }
 
-            if (!LinkWrapper.AreSameDestination(
+            if (!UndercolorRemoval.AreEqual(
                     egst.GetBuffer(),
                     st.GetWindow()))
             {
@@ -1945,7 +1944,7 @@ namespace PdfRenderer
                 return true;
             }
 
-            if (!LinkWrapper.AreSameDestination(
+            if (!UndercolorRemoval.AreEqual(
                     egst.GetBuffer(),
                     st.GetWindow()))
             {
@@ -2084,7 +2083,7 @@ namespace PdfRenderer
                 st.TransferFunction = a.GetLabel();
             }
 
-            if (!LinkWrapper.AreSameDestination(
+            if (!UndercolorRemoval.AreEqual(
                     a.GetBuffer(),
                     st.GetWindow()))
             {
@@ -2390,7 +2389,7 @@ namespace PdfRenderer
                 return false;
             }
 
-            if (!LinkWrapper.AreSameDestination(
+            if (!UndercolorRemoval.AreEqual(
                     a.GetUndercolorRemoval(),
                     b.GetUndercolorRemoval()))
             {

@@ -22,7 +22,7 @@ internal class SignalModel
     private bool isLocked;
     private Spans.OverprintMode level;
     private App.Pdf.Graphics.BlackGeneration shape;
-    private LinkWrappers.LinkWrapper window;
+    private App.Pdf.Graphics.UndercolorRemoval window;
     private ResourceWrappers.ResourceWrapper transferFunction;
     private PdfObjectWrappers.FunctionObjectWrapper noise;
     private double bandwidth;
@@ -82,7 +82,7 @@ internal class SignalModel
         // Each wrapper default is built around the name Default, as a new ModelState's are, so
         // a shape in the initial state writes no graphics-state dictionary.
         SetShape(new App.Pdf.Graphics.BlackGeneration(Naming.NameWrapper.FromKey(App.Caching2.CacheKey.Default)));
-        SetWindow(new LinkWrappers.LinkWrapper(Naming.NameWrapper.FromKey(App.Caching2.CacheKey.Default)));
+        SetWindow(new App.Pdf.Graphics.UndercolorRemoval(Naming.NameWrapper.FromKey(App.Caching2.CacheKey.Default)));
         TransferFunction = new ResourceWrappers.ResourceWrapper(Naming.NameWrapper.FromKey(App.Caching2.CacheKey.Default));
         SetNoise(new PdfObjectWrappers.FunctionObjectWrapper(Naming.NameWrapper.FromKey(App.Caching2.CacheKey.Default)));
         // The sampler (the soft mask) default alone is built from CacheKey.None and pairs it with
@@ -238,9 +238,9 @@ internal class SignalModel
     [System.Runtime.CompilerServices.SpecialName]
     public void SetShape(App.Pdf.Graphics.BlackGeneration value) => shape = value;
     [System.Runtime.CompilerServices.SpecialName]
-    public LinkWrappers.LinkWrapper GetWindow() => window;
+    public App.Pdf.Graphics.UndercolorRemoval GetWindow() => window;
     [System.Runtime.CompilerServices.SpecialName]
-    public void SetWindow(LinkWrappers.LinkWrapper value) => window = value;
+    public void SetWindow(App.Pdf.Graphics.UndercolorRemoval value) => window = value;
     public ResourceWrappers.ResourceWrapper TransferFunction
     {
         get => transferFunction;

@@ -3,7 +3,6 @@ using App.Caching2;
 using App.GraphicStates;
 using Pdf.GraphicsState;
 using FunctionDictionaries;
-using LinkWrappers;
 using Naming;
 using Numbers;
 using PdfBooleans;
@@ -33,7 +32,7 @@ namespace App.Pdf.Graphics
 
 		private BlackGeneration blackGeneration;
 
-		private LinkWrapper undercolorRemoval;
+		private UndercolorRemoval undercolorRemoval;
 
 		private BlendMode blendMode;
 
@@ -383,7 +382,7 @@ namespace App.Pdf.Graphics
 			GetDictionary().BlackGeneration = value?.GetValue();
 		}
 
-		public LinkWrapper GetUndercolorRemoval()
+		public UndercolorRemoval GetUndercolorRemoval()
 		{
 			if (GetDictionary().UndercolorRemoval == null)
 			{
@@ -391,13 +390,13 @@ namespace App.Pdf.Graphics
 			}
 			// Same two-way split as black generation: a function is wrapped as one, and everything
 			// else is treated as a name.
-			return undercolorRemoval ?? (undercolorRemoval = ((!((object)GetDictionary().UndercolorRemoval is PdfFunction)) ? new LinkWrapper((NameWrapper)(object)GetDictionary().UndercolorRemoval) : new LinkWrapper((PdfFunction)(object)GetDictionary().UndercolorRemoval)));
+			return undercolorRemoval ?? (undercolorRemoval = ((!((object)GetDictionary().UndercolorRemoval is PdfFunction)) ? new UndercolorRemoval((NameWrapper)(object)GetDictionary().UndercolorRemoval) : new UndercolorRemoval((PdfFunction)(object)GetDictionary().UndercolorRemoval)));
 		}
 
-		public void SetUndercolorRemoval(LinkWrapper value)
+		public void SetUndercolorRemoval(UndercolorRemoval value)
 		{
 			undercolorRemoval = value;
-			GetDictionary().UndercolorRemoval = value?.Target();
+			GetDictionary().UndercolorRemoval = value?.GetValue();
 		}
 
 		public ResourceWrapper TransferFunction

@@ -4,7 +4,6 @@ using App.Pdf.Graphics;
 using FontModels;
 using Geometry.Matrices;
 using Keys;
-using LinkWrappers;
 using Modes;
 using NodeEntries;
 using PdfObjectWrappers;
@@ -171,7 +170,7 @@ namespace App.Rendering.State
 			stateStack.Peek().SetShape(mask);
 		}
 
-		public void SetPattern(LinkWrapper pattern)
+		public void SetPattern(UndercolorRemoval pattern)
 		{
 			stateStack.Peek().SetWindow(pattern);
 		}
