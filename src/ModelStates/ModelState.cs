@@ -8,7 +8,6 @@ using Keys;
 using Modes;
 using Naming;
 using PdfObjectWrappers;
-using ResourceWrappers;
 using Spans;
 
 namespace ModelStates
@@ -16,7 +15,7 @@ namespace ModelStates
 	internal class ModelState
 	{
 		private BlendMode handle;
-		private ResourceWrapper label;
+		private TransferFunction label;
 		private UndercolorRemoval buffer;
 		private BlackGeneration extent;
 		private ModeKind mode;
@@ -76,7 +75,7 @@ namespace ModelStates
 			SetSpan(default(OverprintMode));
 			SetExtent(new BlackGeneration(NameWrapper.FromKey(CacheKey.Default)));
 			SetBuffer(new UndercolorRemoval(NameWrapper.FromKey(CacheKey.Default)));
-			SetLabel(new ResourceWrapper(NameWrapper.FromKey(CacheKey.Default)));
+			SetLabel(new TransferFunction(NameWrapper.FromKey(CacheKey.Default)));
 			SetTag(new FunctionObjectWrapper(NameWrapper.FromKey(CacheKey.Default)));
 			// The owner key pairs a soft mask with a default Matrix, unlike the other
 			// linked resources, which only wrap a name.
@@ -96,12 +95,12 @@ namespace ModelStates
 			handle = value;
 		}
 
-		public ResourceWrapper GetLabel()
+		public TransferFunction GetLabel()
 		{
 			return label;
 		}
 
-		public void SetLabel(ResourceWrapper value)
+		public void SetLabel(TransferFunction value)
 		{
 			label = value;
 		}

@@ -46,7 +46,6 @@ using PdfTextLayout;
 using Primitives;
 using ParentTrees;
 using Rendering.Text;
-using ResourceWrappers;
 using DeviceRgbColors;
 using ShapeBounds;
 using Shapes;
@@ -1685,7 +1684,7 @@ namespace PdfRenderer
                 return true;
             }
 
-            if (!ResourceWrapper.IsSameResource(
+            if (!TransferFunction.AreEqual(
                     egst.GetLabel(),
                     st.TransferFunction))
             {
@@ -1937,7 +1936,7 @@ namespace PdfRenderer
                 return true;
             }
 
-            if (!ResourceWrapper.IsSameResource(
+            if (!TransferFunction.AreEqual(
                     egst.GetLabel(),
                     st.TransferFunction))
             {
@@ -2075,7 +2074,7 @@ namespace PdfRenderer
                 st.SetShape(a.GetExtent());
             }
 
-            if (!ResourceWrapper.IsSameResource(
+            if (!TransferFunction.AreEqual(
                     a.GetLabel(),
                     st.TransferFunction))
             {
@@ -2382,7 +2381,7 @@ namespace PdfRenderer
                 return false;
             }
 
-            if (!ResourceWrapper.IsSameResource(
+            if (!TransferFunction.AreEqual(
                     a.TransferFunction,
                     b.TransferFunction))
             {

@@ -23,7 +23,7 @@ internal class SignalModel
     private Spans.OverprintMode level;
     private App.Pdf.Graphics.BlackGeneration shape;
     private App.Pdf.Graphics.UndercolorRemoval window;
-    private ResourceWrappers.ResourceWrapper transferFunction;
+    private App.Pdf.Graphics.TransferFunction transferFunction;
     private PdfObjectWrappers.FunctionObjectWrapper noise;
     private double bandwidth;
     private bool isInverted;
@@ -83,7 +83,7 @@ internal class SignalModel
         // a shape in the initial state writes no graphics-state dictionary.
         SetShape(new App.Pdf.Graphics.BlackGeneration(Naming.NameWrapper.FromKey(App.Caching2.CacheKey.Default)));
         SetWindow(new App.Pdf.Graphics.UndercolorRemoval(Naming.NameWrapper.FromKey(App.Caching2.CacheKey.Default)));
-        TransferFunction = new ResourceWrappers.ResourceWrapper(Naming.NameWrapper.FromKey(App.Caching2.CacheKey.Default));
+        TransferFunction = new App.Pdf.Graphics.TransferFunction(Naming.NameWrapper.FromKey(App.Caching2.CacheKey.Default));
         SetNoise(new PdfObjectWrappers.FunctionObjectWrapper(Naming.NameWrapper.FromKey(App.Caching2.CacheKey.Default)));
         // The sampler (the soft mask) default alone is built from CacheKey.None and pairs it with
         // a new matrix made by the parameterless constructor, not CreateIdentity.
@@ -241,7 +241,7 @@ internal class SignalModel
     public App.Pdf.Graphics.UndercolorRemoval GetWindow() => window;
     [System.Runtime.CompilerServices.SpecialName]
     public void SetWindow(App.Pdf.Graphics.UndercolorRemoval value) => window = value;
-    public ResourceWrappers.ResourceWrapper TransferFunction
+    public App.Pdf.Graphics.TransferFunction TransferFunction
     {
         get => transferFunction;
         set => transferFunction = value;

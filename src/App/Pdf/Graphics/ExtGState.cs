@@ -10,7 +10,6 @@ using PdfFunctions;
 using PdfIntegerNumbers;
 using PdfObjectWrappers;
 using FontSettingWrappers;
-using ResourceWrappers;
 using Values;
 
 namespace App.Pdf.Graphics
@@ -36,7 +35,7 @@ namespace App.Pdf.Graphics
 
 		private BlendMode blendMode;
 
-		private ResourceWrapper transferFunction;
+		private TransferFunction transferFunction;
 
 		private global::Pdf.GraphicsState.ExtGStateDictionary dictionary;
 
@@ -399,7 +398,7 @@ namespace App.Pdf.Graphics
 			GetDictionary().UndercolorRemoval = value?.GetValue();
 		}
 
-		public ResourceWrapper TransferFunction
+		public TransferFunction TransferFunction
 		{
 			get
 			{
@@ -409,12 +408,12 @@ namespace App.Pdf.Graphics
 				}
 				// Here the split is on a function dictionary, not on a function; anything else is
 				// cast to a name.
-				return transferFunction ?? (transferFunction = ((!((object)GetDictionary().TransferFunction is FunctionDictionary)) ? new ResourceWrapper((NameWrapper)(object)GetDictionary().TransferFunction) : new ResourceWrapper((FunctionDictionary)(object)GetDictionary().TransferFunction)));
+				return transferFunction ?? (transferFunction = ((!((object)GetDictionary().TransferFunction is FunctionDictionary)) ? new TransferFunction((NameWrapper)(object)GetDictionary().TransferFunction) : new TransferFunction((FunctionDictionary)(object)GetDictionary().TransferFunction)));
 			}
 			set
 			{
 				transferFunction = value;
-				GetDictionary().TransferFunction = value?.GetResource();
+				GetDictionary().TransferFunction = value?.GetValue();
 			}
 		}
 

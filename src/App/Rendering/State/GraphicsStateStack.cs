@@ -7,7 +7,6 @@ using Keys;
 using Modes;
 using NodeEntries;
 using PdfObjectWrappers;
-using ResourceWrappers;
 using SignalProcessing;
 using Spans;
 
@@ -175,7 +174,7 @@ namespace App.Rendering.State
 			stateStack.Peek().SetWindow(pattern);
 		}
 
-		public void SetTransferFunction(ResourceWrapper transfer)
+		public void SetTransferFunction(TransferFunction transfer)
 		{
 			stateStack.Peek().TransferFunction = transfer;
 		}
