@@ -7,7 +7,6 @@ using Geometry3;
 using Keys;
 using Modes;
 using Naming;
-using PdfObjectWrappers;
 using Spans;
 
 namespace ModelStates
@@ -36,7 +35,7 @@ namespace ModelStates
 		private double threshold;
 		private bool visible;
 		private double offset;
-		private FunctionObjectWrapper tag;
+		private Halftone tag;
 		private PairKey owner;
 
 		public ModelState()
@@ -76,7 +75,7 @@ namespace ModelStates
 			SetExtent(new BlackGeneration(NameWrapper.FromKey(CacheKey.Default)));
 			SetBuffer(new UndercolorRemoval(NameWrapper.FromKey(CacheKey.Default)));
 			SetLabel(new TransferFunction(NameWrapper.FromKey(CacheKey.Default)));
-			SetTag(new FunctionObjectWrapper(NameWrapper.FromKey(CacheKey.Default)));
+			SetTag(new Halftone(NameWrapper.FromKey(CacheKey.Default)));
 			// The owner key pairs a soft mask with a default Matrix, unlike the other
 			// linked resources, which only wrap a name.
 			SetOwner(new PairKey(new SoftMask(NameWrapper.FromKey(CacheKey.None)), new Matrix()));
@@ -305,12 +304,12 @@ namespace ModelStates
 			offset = value;
 		}
 
-		public FunctionObjectWrapper GetTag()
+		public Halftone GetTag()
 		{
 			return tag;
 		}
 
-		public void SetTag(FunctionObjectWrapper value)
+		public void SetTag(Halftone value)
 		{
 			tag = value;
 		}

@@ -40,7 +40,6 @@ using PdfGraphicsStates;
 using PdfMarkedContent;
 using PdfNames;
 using PdfObjectBases;
-using PdfObjectWrappers;
 using PdfStructureAttributes;
 using PdfTextLayout;
 using Primitives;
@@ -1652,7 +1651,7 @@ namespace PdfRenderer
                 return true;
             }
 
-            if (!FunctionObjectWrapper.HasSameSymbol(egst.GetTag(),
+            if (!Halftone.HasSameSymbol(egst.GetTag(),
                     st.GetNoise()))
             {
                 return true;
@@ -1904,7 +1903,7 @@ namespace PdfRenderer
                 return true;
             }
 
-            if (!FunctionObjectWrapper.HasSameSymbol(egst.GetTag(),
+            if (!Halftone.HasSameSymbol(egst.GetTag(),
                     st.GetNoise()))
             {
                 return true;
@@ -2031,7 +2030,7 @@ namespace PdfRenderer
                 st.SetIsInverted(a.GetVisible());
             }
 
-            if (!FunctionObjectWrapper.HasSameSymbol(a.GetTag(),
+            if (!Halftone.HasSameSymbol(a.GetTag(),
                     st.GetNoise()))
             {
                 egst.SetHalftone(a.GetTag().Clone());
@@ -2355,7 +2354,7 @@ namespace PdfRenderer
             }
 
             if (!
-                FunctionObjectWrapper.HasSameSymbol(a.GetHalftone(),
+                Halftone.HasSameSymbol(a.GetHalftone(),
                     b.GetHalftone()))
             {
                 return false;

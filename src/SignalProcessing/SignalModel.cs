@@ -24,7 +24,7 @@ internal class SignalModel
     private App.Pdf.Graphics.BlackGeneration shape;
     private App.Pdf.Graphics.UndercolorRemoval window;
     private App.Pdf.Graphics.TransferFunction transferFunction;
-    private PdfObjectWrappers.FunctionObjectWrapper noise;
+    private App.Pdf.Graphics.Halftone noise;
     private double bandwidth;
     private bool isInverted;
     private App.Pdf.Graphics.BlendMode gradient;
@@ -84,7 +84,7 @@ internal class SignalModel
         SetShape(new App.Pdf.Graphics.BlackGeneration(Naming.NameWrapper.FromKey(App.Caching2.CacheKey.Default)));
         SetWindow(new App.Pdf.Graphics.UndercolorRemoval(Naming.NameWrapper.FromKey(App.Caching2.CacheKey.Default)));
         TransferFunction = new App.Pdf.Graphics.TransferFunction(Naming.NameWrapper.FromKey(App.Caching2.CacheKey.Default));
-        SetNoise(new PdfObjectWrappers.FunctionObjectWrapper(Naming.NameWrapper.FromKey(App.Caching2.CacheKey.Default)));
+        SetNoise(new App.Pdf.Graphics.Halftone(Naming.NameWrapper.FromKey(App.Caching2.CacheKey.Default)));
         // The sampler (the soft mask) default alone is built from CacheKey.None and pairs it with
         // a new matrix made by the parameterless constructor, not CreateIdentity.
         SetSampler(new Keys.PairKey(new App.Pdf.Graphics.SoftMask(Naming.NameWrapper.FromKey(App.Caching2.CacheKey.None)), new Geometry.Matrices.Matrix()));
@@ -247,9 +247,9 @@ internal class SignalModel
         set => transferFunction = value;
     }
     [System.Runtime.CompilerServices.SpecialName]
-    public PdfObjectWrappers.FunctionObjectWrapper GetNoise() => noise;
+    public App.Pdf.Graphics.Halftone GetNoise() => noise;
     [System.Runtime.CompilerServices.SpecialName]
-    public void SetNoise(PdfObjectWrappers.FunctionObjectWrapper value) => noise = value;
+    public void SetNoise(App.Pdf.Graphics.Halftone value) => noise = value;
     [System.Runtime.CompilerServices.SpecialName]
     public double GetBandwidth() => bandwidth;
     [System.Runtime.CompilerServices.SpecialName]

@@ -8,7 +8,6 @@ using Numbers;
 using PdfBooleans;
 using PdfFunctions;
 using PdfIntegerNumbers;
-using PdfObjectWrappers;
 using FontSettingWrappers;
 using Values;
 
@@ -25,7 +24,7 @@ namespace App.Pdf.Graphics
 
 		private FontSettingWrapper font;
 
-		private FunctionObjectWrapper halftone;
+		private Halftone halftone;
 
 		private SoftMask softMask;
 
@@ -417,7 +416,7 @@ namespace App.Pdf.Graphics
 			}
 		}
 
-		public FunctionObjectWrapper GetHalftone()
+		public Halftone GetHalftone()
 		{
 			if (GetDictionary().Halftone == null)
 			{
@@ -425,10 +424,10 @@ namespace App.Pdf.Graphics
 			}
 			// A graphics-state-based object is wrapped directly, and any other entry is taken as a
 			// name.
-			return halftone ?? (halftone = ((!((object)GetDictionary().Halftone is GraphicStateBase)) ? new FunctionObjectWrapper((NameWrapper)(object)GetDictionary().Halftone) : new FunctionObjectWrapper((GraphicStateBase)(object)GetDictionary().Halftone)));
+			return halftone ?? (halftone = ((!((object)GetDictionary().Halftone is GraphicStateBase)) ? new Halftone((NameWrapper)(object)GetDictionary().Halftone) : new Halftone((GraphicStateBase)(object)GetDictionary().Halftone)));
 		}
 
-		public void SetHalftone(FunctionObjectWrapper value)
+		public void SetHalftone(Halftone value)
 		{
 			halftone = value;
 			GetDictionary().Halftone = value?.GetPdfObject();

@@ -6,7 +6,6 @@ using Geometry.Matrices;
 using Keys;
 using Modes;
 using NodeEntries;
-using PdfObjectWrappers;
 using SignalProcessing;
 using Spans;
 
@@ -204,7 +203,7 @@ namespace App.Rendering.State
 			stateStack.Peek().SetIsSmoothed(overprint);
 		}
 
-		public void SetRenderingIntent(FunctionObjectWrapper intent)
+		public void SetRenderingIntent(Halftone intent)
 		{
 			stateStack.Peek().SetNoise(intent);
 		}

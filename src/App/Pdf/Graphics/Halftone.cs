@@ -1,15 +1,15 @@
-namespace PdfObjectWrappers
+namespace App.Pdf.Graphics
 {
-    internal class FunctionObjectWrapper
+    internal class Halftone
     {
         private Model3.PdfObject pdfObject;
 
-        internal FunctionObjectWrapper(App.GraphicStates.GraphicStateBase graphicState)
+        internal Halftone(App.GraphicStates.GraphicStateBase graphicState)
         {
             SetPdfObject(graphicState);
         }
 
-        internal FunctionObjectWrapper(Naming.NameWrapper name)
+        internal Halftone(Naming.NameWrapper name)
         {
             SetPdfObject(name);
         }
@@ -26,18 +26,18 @@ namespace PdfObjectWrappers
             pdfObject = value;
         }
 
-        public FunctionObjectWrapper Clone()
+        public Halftone Clone()
         {
             if (GetPdfObject() is App.GraphicStates.GraphicStateBase)
             {
-                return new FunctionObjectWrapper((App.GraphicStates.GraphicStateBase)GetPdfObject().GetNext());
+                return new Halftone((App.GraphicStates.GraphicStateBase)GetPdfObject().GetNext());
             }
 
-            return new FunctionObjectWrapper((Naming.NameWrapper)GetPdfObject()
+            return new Halftone((Naming.NameWrapper)GetPdfObject()
                 .GetNext());
         }
 
-        public static bool HasSameSymbol(FunctionObjectWrapper first, FunctionObjectWrapper second)
+        public static bool HasSameSymbol(Halftone first, Halftone second)
         {
             if (first == null && second == null)
             {
