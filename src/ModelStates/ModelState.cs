@@ -7,7 +7,6 @@ using Geometry3;
 using Keys;
 using Modes;
 using Naming;
-using Spans;
 
 namespace ModelStates
 {

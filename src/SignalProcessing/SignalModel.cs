@@ -20,7 +20,7 @@ internal class SignalModel
     private double tolerance;
     private bool isEnabled;
     private bool isLocked;
-    private Spans.OverprintMode level;
+    private App.Pdf.Graphics.OverprintMode level;
     private App.Pdf.Graphics.BlackGeneration shape;
     private App.Pdf.Graphics.UndercolorRemoval window;
     private App.Pdf.Graphics.TransferFunction transferFunction;
@@ -78,7 +78,7 @@ internal class SignalModel
         SetDamping(1d);
         SetIsReversed(false);
         SetIsEnabled(false);
-        SetLevel(default(Spans.OverprintMode));
+        SetLevel(default(App.Pdf.Graphics.OverprintMode));
         // Each wrapper default is built around the name Default, as a new ModelState's are, so
         // a shape in the initial state writes no graphics-state dictionary.
         SetShape(new App.Pdf.Graphics.BlackGeneration(Naming.NameWrapper.FromKey(App.Caching2.CacheKey.Default)));
@@ -230,9 +230,9 @@ internal class SignalModel
     [System.Runtime.CompilerServices.SpecialName]
     public void SetIsLocked(bool value) => isLocked = value;
     [System.Runtime.CompilerServices.SpecialName]
-    public Spans.OverprintMode GetLevel() => level;
+    public App.Pdf.Graphics.OverprintMode GetLevel() => level;
     [System.Runtime.CompilerServices.SpecialName]
-    public void SetLevel(Spans.OverprintMode value) => level = value;
+    public void SetLevel(App.Pdf.Graphics.OverprintMode value) => level = value;
     [System.Runtime.CompilerServices.SpecialName]
     public App.Pdf.Graphics.BlackGeneration GetShape() => shape;
     [System.Runtime.CompilerServices.SpecialName]

@@ -315,18 +315,18 @@ namespace App.Pdf.Graphics
 			}
 		}
 
-		public Spans.OverprintMode? GetOverprintMode()
+		public OverprintMode? GetOverprintMode()
 		{
 			if (GetDictionary().OverprintMode != null)
 			{
 				// The stored integer is cast to the enum unchecked, so any number in the file is
 				// passed through.
-				return (Spans.OverprintMode?)GetDictionary().OverprintMode.GetInteger().GetIntValue();
+				return (OverprintMode?)GetDictionary().OverprintMode.GetInteger().GetIntValue();
 			}
 			return null;
 		}
 
-		public void SetOverprintMode(Spans.OverprintMode? value)
+		public void SetOverprintMode(OverprintMode? value)
 		{
 			if (!value.HasValue)
 			{

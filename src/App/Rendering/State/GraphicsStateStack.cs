@@ -7,7 +7,6 @@ using Keys;
 using Modes;
 using NodeEntries;
 using SignalProcessing;
-using Spans;
 
 namespace App.Rendering.State
 {

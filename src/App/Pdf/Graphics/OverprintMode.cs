@@ -1,4 +1,4 @@
-namespace Spans
+namespace App.Pdf.Graphics
 {
     /// <summary>
     /// The overprint mode of a graphics state. Its numeric value is the integer that the graphics
