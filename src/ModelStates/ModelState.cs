@@ -5,7 +5,6 @@ using App.Pdf.Graphics;
 using Geometry.Matrices;
 using Geometry3;
 using Keys;
-using Modes;
 using Naming;
 
 namespace ModelStates
@@ -16,7 +15,7 @@ namespace ModelStates
 		private TransferFunction label;
 		private UndercolorRemoval buffer;
 		private BlackGeneration extent;
-		private ModeKind mode;
+		private RenderingIntentKind mode;
 		private Coordinate curve;
 		private Coordinate secondaryCurve;
 		private double rate;
@@ -64,7 +63,7 @@ namespace ModelStates
 			// check.
 			SetWeights(Array.Empty<double>());
 			SetSpread(0.0);
-			SetMode(default(ModeKind));
+			SetMode(default(RenderingIntentKind));
 			SetVisible(false);
 			SetStep(1.0);
 			SetMaximum(1.0);
@@ -123,12 +122,12 @@ namespace ModelStates
 			extent = value;
 		}
 
-		public ModeKind GetMode()
+		public RenderingIntentKind GetMode()
 		{
 			return mode;
 		}
 
-		public void SetMode(ModeKind value)
+		public void SetMode(RenderingIntentKind value)
 		{
 			mode = value;
 		}

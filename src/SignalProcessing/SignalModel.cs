@@ -16,7 +16,7 @@ internal class SignalModel
     private double period;
     private double[] coefficients;
     private double threshold;
-    private Modes.ModeKind kind;
+    private App.Pdf.Graphics.RenderingIntentKind kind;
     private double tolerance;
     private bool isEnabled;
     private bool isLocked;
@@ -72,7 +72,7 @@ internal class SignalModel
         // Starts as an empty array, not null, so Clone can always read its length.
         SetCoefficients(System.Array.Empty<double>());
         SetThreshold(0d);
-        SetKind(default(Modes.ModeKind));
+        SetKind(default(App.Pdf.Graphics.RenderingIntentKind));
         SetIsInverted(false);
         SetStep(1d);
         SetDamping(1d);
@@ -214,9 +214,9 @@ internal class SignalModel
     [System.Runtime.CompilerServices.SpecialName]
     public void SetThreshold(double value) => threshold = value;
     [System.Runtime.CompilerServices.SpecialName]
-    public Modes.ModeKind GetKind() => kind;
+    public App.Pdf.Graphics.RenderingIntentKind GetKind() => kind;
     [System.Runtime.CompilerServices.SpecialName]
-    public void SetKind(Modes.ModeKind value) => kind = value;
+    public void SetKind(App.Pdf.Graphics.RenderingIntentKind value) => kind = value;
     [System.Runtime.CompilerServices.SpecialName]
     public double GetTolerance() => tolerance;
     [System.Runtime.CompilerServices.SpecialName]

@@ -22,7 +22,6 @@ using Pdf.XObjects;
 using Elements2;
 using FontModels;
 using Geometry.Matrices;
-using Modes;
 using NodeEntries;
 using NodeModel;
 using NodeTags;
@@ -460,7 +459,7 @@ namespace Pdf.Rendering
         }
         public virtual void ApplyRenderingIntent(RenderingIntent intent)
         {
-            Renderer.SetRenderingMode((ModeKind)intent);
+            Renderer.SetRenderingMode((RenderingIntentKind)intent);
         }
         public virtual void ShowNextLineText()
         {

@@ -210,7 +210,7 @@ namespace App.Pdf.Graphics
 			GetDictionary().DashPattern = value?.GetPairArray();
 		}
 
-		public Modes.ModeKind? GetRenderingIntent()
+		public RenderingIntentKind? GetRenderingIntent()
 		{
 			if (GetDictionary().RenderingIntent == null)
 			{
@@ -220,44 +220,44 @@ namespace App.Pdf.Graphics
 			// this getter throw instead of returning null.
 			if (GetDictionary().RenderingIntent.Value.Symbol == CacheKey.RelativeColorimetric)
 			{
-				return Modes.ModeKind.Relative;
+				return RenderingIntentKind.Relative;
 			}
 			if (GetDictionary().RenderingIntent.Value.Symbol == CacheKey.AbsoluteColorimetric)
 			{
-				return Modes.ModeKind.Absolute;
+				return RenderingIntentKind.Absolute;
 			}
 			if (GetDictionary().RenderingIntent.Value.Symbol == CacheKey.Saturation)
 			{
-				return Modes.ModeKind.Saturation;
+				return RenderingIntentKind.Saturation;
 			}
 			if (GetDictionary().RenderingIntent.Value.Symbol == CacheKey.Perceptual)
 			{
-				return Modes.ModeKind.Perceptual;
+				return RenderingIntentKind.Perceptual;
 			}
 			// Reached when the entry exists but holds an unrecognised name, which is different
 			// from an absent entry.
 			throw new Exception(ResourceKeyProvider.StringLookup.GetMessage(51534));
 		}
 
-		public void SetRenderingIntent(Modes.ModeKind? value)
+		public void SetRenderingIntent(RenderingIntentKind? value)
 		{
 			if (!value.HasValue)
 			{
 				GetDictionary().RenderingIntent = null;
 			}
-			else if (value == Modes.ModeKind.Relative)
+			else if (value == RenderingIntentKind.Relative)
 			{
 				GetDictionary().RenderingIntent = NameWrapper.FromKey(CacheKey.RelativeColorimetric);
 			}
-			else if (value == Modes.ModeKind.Absolute)
+			else if (value == RenderingIntentKind.Absolute)
 			{
 				GetDictionary().RenderingIntent = NameWrapper.FromKey(CacheKey.AbsoluteColorimetric);
 			}
-			else if (value == Modes.ModeKind.Saturation)
+			else if (value == RenderingIntentKind.Saturation)
 			{
 				GetDictionary().RenderingIntent = NameWrapper.FromKey(CacheKey.Saturation);
 			}
-			else if (value == Modes.ModeKind.Perceptual)
+			else if (value == RenderingIntentKind.Perceptual)
 			{
 				GetDictionary().RenderingIntent = NameWrapper.FromKey(CacheKey.Perceptual);
 			}

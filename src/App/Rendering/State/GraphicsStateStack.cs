@@ -4,7 +4,6 @@ using App.Pdf.Graphics;
 using FontModels;
 using Geometry.Matrices;
 using Keys;
-using Modes;
 using NodeEntries;
 using SignalProcessing;
 
@@ -102,7 +101,7 @@ namespace App.Rendering.State
 			stateStack.Peek().SetPeriod(rise);
 		}
 
-		public void SetRenderingMode(ModeKind kind)
+		public void SetRenderingMode(RenderingIntentKind kind)
 		{
 			stateStack.Peek().SetKind(kind);
 		}

@@ -1,10 +1,10 @@
-namespace Modes
+namespace App.Pdf.Graphics
 {
     /// <summary>
     /// A rendering intent. The values follow ColorRendering.RenderingIntent one to one, so the
     /// two are cast into each other.
     /// </summary>
-    internal enum ModeKind
+    internal enum RenderingIntentKind
     {
         Relative = 0,
         Absolute = 1,
