@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
-using System.Text;
 using System.Threading;
 using System.Threading.Tasks;
 using FENREZA.CheckerLib.Tests.Complex;
@@ -30,21 +29,7 @@ public class ReferenceXObjectTests
             $"<< /Type /StructElem /S /Document /P 5 0 {r} >>",
             "<< >>",
         };
-        var pdf = new StringBuilder("%PDF-1.7\n");
-        pdf.Append(string.Concat(Objects("R", "true", "stream").Select((o, i) => $"{i + 1} 0 obj\n{o}\nendobj\n")));
-        pdf.Append("trailer\n<< /Root 1 0 R >>\n");
-        List<string> objects = Objects(Word(-1046580420 ^ -1046567618), Word(75780), Word(unchecked(-1349093218 << 1) ^ 1596843126));
-        var offsets = new List<int>();
-        for (int i = 0; i < objects.Count; i++)
-        {
-            offsets.Add(pdf.Length);
-            pdf.Append($"{i + 1} 0 {Word(unchecked(-(1902922417)) ^ -1902992997)}\n{objects[i]}\n{Word(unchecked(1534115374 << 3) ^ -612047774)}\n");
-        }
-        int xref = pdf.Length;
-        pdf.Append($"{Word(253858594 ^ -2024833641 ^ -2005940777)}\n0 {objects.Count + 1}\n0000000000 65535 {Word(1410695589 ^ 1410641809)} \n");
-        pdf.Append(string.Concat(offsets.Select(offset => $"{offset:D10} 00000 {Word(2039380640 >> 4 ^ 127519108)} \n")));
-        pdf.Append($"{Word(-682392722 ^ -682448734)}\n<< /Size {objects.Count + 1} /Root 1 0 {Word(-1046580420 ^ -1046567618)} /Info {objects.Count} 0 {Word(-1046580420 ^ -1046567618)} >>\nstartxref\n{xref}\n%%EOF\n");
-        return new MemoryStream(Encoding.ASCII.GetBytes(pdf.ToString()));
+        return TestPdf.Build(Objects);
     }
 
     // A form XObject with a Ref entry is a reference XObject, which PDF/UA forbids; a plain form

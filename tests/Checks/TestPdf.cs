@@ -1,5 +1,7 @@
+using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Linq;
 using System.Text;
 
 namespace Tests.Checks;
@@ -48,6 +50,30 @@ internal static class TestPdf
         foreach (int offset in offsets)
             pdf.Append($"{offset:D10} 00000 {InUse}\n");
         pdf.Append($"{Trailer}\n<< /Size {Objects.Length + 1} /Root 1 0 {Reference} >>\nstartxref\n{xref}\n%%EOF\n");
+        return new MemoryStream(Encoding.ASCII.GetBytes(pdf.ToString()));
+    }
+
+    /// <summary>
+    /// Writes the objects that <paramref name="objects"/> gives for a reference word, a true
+    /// keyword and a stream keyword: first in plain syntax, then with the reader's placeholders,
+    /// which the cross-reference table points at. The last object is the Info dictionary.
+    /// </summary>
+    public static Stream Build(Func<string, string, string, List<string>> objects)
+    {
+        var pdf = new StringBuilder("%PDF-1.7\n");
+        pdf.Append(string.Concat(objects("R", "true", "stream").Select((o, i) => $"{i + 1} 0 obj\n{o}\nendobj\n")));
+        pdf.Append("trailer\n<< /Root 1 0 R >>\n");
+        List<string> hidden = objects(Reference, Word(75780), Word(unchecked(-1349093218 << 1) ^ 1596843126));
+        var offsets = new List<int>();
+        for (int i = 0; i < hidden.Count; i++)
+        {
+            offsets.Add(pdf.Length);
+            pdf.Append($"{i + 1} 0 {Obj}\n{hidden[i]}\n{EndObj}\n");
+        }
+        int xref = pdf.Length;
+        pdf.Append($"{Xref}\n0 {hidden.Count + 1}\n0000000000 65535 {Free} \n");
+        pdf.Append(string.Concat(offsets.Select(offset => $"{offset:D10} 00000 {InUse} \n")));
+        pdf.Append($"{Trailer}\n<< /Size {hidden.Count + 1} /Root 1 0 {Reference} /Info {hidden.Count} 0 {Reference} >>\nstartxref\n{xref}\n%%EOF\n");
         return new MemoryStream(Encoding.ASCII.GetBytes(pdf.ToString()));
     }
 }
