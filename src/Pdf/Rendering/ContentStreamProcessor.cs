@@ -149,7 +149,7 @@ namespace Pdf.Rendering
             // exist in the resources, or this throws with the name in the message.
             if (name.Symbol == CacheKey.DeviceGray || name.Symbol == CacheKey.DeviceRGB || name.Symbol == CacheKey.DeviceCMYK || name.Symbol == CacheKey.Pattern)
             {
-                Renderer.SetStrokeColorSpace(ColorSpaceBase.FromSource(ColorSpaceObject.CreateFromPOS(name)).CreateBlank());
+                Renderer.SetStrokeColor(ColorSpaceBase.FromSource(ColorSpaceObject.CreateFromPOS(name)).CreateBlank());
                 return;
             }
             ColorSpaceBase colorSpace = Resources.GetColorSpace(name.Symbol);
@@ -168,7 +168,7 @@ namespace Pdf.Rendering
                 }
                 throw new Exception(string.Concat(prefix, symbolText, ResourceKeyProvider.StringLookup.GetMessage(-1102317166 ^ -1102360666)));
             }
-            Renderer.SetStrokeColorSpace(colorSpace.CreateBlank());
+            Renderer.SetStrokeColor(colorSpace.CreateBlank());
         }
         /// <summary>
         /// Same lookup rules as SetFillColorSpace. Built-in names are made directly, and others
@@ -178,7 +178,7 @@ namespace Pdf.Rendering
         {
             if (name.Symbol == CacheKey.DeviceGray || name.Symbol == CacheKey.DeviceRGB || name.Symbol == CacheKey.DeviceCMYK || name.Symbol == CacheKey.Pattern)
             {
-                Renderer.SetFillColorSpace(ColorSpaceBase.FromSource(ColorSpaceObject.CreateFromPOS(name)).CreateBlank());
+                Renderer.SetFillColor(ColorSpaceBase.FromSource(ColorSpaceObject.CreateFromPOS(name)).CreateBlank());
                 return;
             }
             ColorSpaceBase colorSpace = Resources.GetColorSpace(name.Symbol);
@@ -197,7 +197,7 @@ namespace Pdf.Rendering
                 }
                 throw new Exception(string.Concat(prefix, symbolText, ResourceKeyProvider.StringLookup.GetMessage(-434567681 + -1416440918 ^ -1851035747)));
             }
-            Renderer.SetFillColorSpace(colorSpace.CreateBlank());
+            Renderer.SetFillColor(colorSpace.CreateBlank());
         }
         public virtual void ShowTextWithPositioning(SequenceNode array, NumericNode phase)
         {
@@ -267,7 +267,7 @@ namespace Pdf.Rendering
             if (textClipElements.Count > 0)
             {
                 NodeEntry clip = new NodeEntry(textClipElements.Clone(), NodeTag.NonZero);
-                Renderer.SetTextState(clip);
+                Renderer.AddClip(clip);
                 textClipElements.Clear();
             }
         }
@@ -281,11 +281,11 @@ namespace Pdf.Rendering
         }
         public virtual void SetMiterLimit(NumericNode value)
         {
-            Renderer.SetStrokeColorSpace(new DeviceGrayColor(value.GetDoubleValue()));
+            Renderer.SetStrokeColor(new DeviceGrayColor(value.GetDoubleValue()));
         }
         public virtual void SetDashPattern(NumericNode value)
         {
-            Renderer.SetFillColorSpace(new DeviceGrayColor(value.GetDoubleValue()));
+            Renderer.SetFillColor(new DeviceGrayColor(value.GetDoubleValue()));
         }
         /// <summary>
         /// Copies only the entries the state object actually holds. Entries without a value leave
@@ -296,19 +296,19 @@ namespace Pdf.Rendering
             ExtGState state = Resources.GetExtGState(name.Symbol);
             if (state.GetAlphaIsShape().HasValue)
             {
-                Renderer.SetOverprintStroke(state.GetAlphaIsShape().Value);
+                Renderer.SetAlphaIsShape(state.GetAlphaIsShape().Value);
             }
             if (state.GetBlackGeneration() != null)
             {
-                Renderer.SetSoftMask(state.GetBlackGeneration());
+                Renderer.SetBlackGeneration(state.GetBlackGeneration());
             }
             if (state.GetBlendMode() != null)
             {
-                Renderer.SetShading(state.GetBlendMode());
+                Renderer.SetBlendMode(state.GetBlendMode());
             }
             if (state.GetFlatness().HasValue)
             {
-                Renderer.SetMiterLimit(state.GetFlatness().Value);
+                Renderer.SetFlatness(state.GetFlatness().Value);
             }
             if (state.Font != null)
             {
@@ -316,11 +316,11 @@ namespace Pdf.Rendering
             }
             if (state.GetHalftone() != null)
             {
-                Renderer.SetRenderingIntent(state.GetHalftone());
+                Renderer.SetHalftone(state.GetHalftone());
             }
             if (state.GetLineCap().HasValue)
             {
-                Renderer.SetStrokeColor(state.GetLineCap().Value);
+                Renderer.SetLineCap(state.GetLineCap().Value);
             }
             if (state.GetDashPattern() != null)
             {
@@ -328,7 +328,7 @@ namespace Pdf.Rendering
             }
             if (state.GetLineJoin().HasValue)
             {
-                Renderer.SetRenderingIntentValue(state.GetLineJoin().Value);
+                Renderer.SetLineJoin(state.GetLineJoin().Value);
             }
             if (state.GetLineWidth().HasValue)
             {
@@ -336,7 +336,7 @@ namespace Pdf.Rendering
             }
             if (state.GetMiterLimit().HasValue)
             {
-                Renderer.SetTextRise(state.GetMiterLimit().Value);
+                Renderer.SetMiterLimit(state.GetMiterLimit().Value);
             }
             if (state.GetFillAlpha().HasValue)
             {
@@ -344,49 +344,49 @@ namespace Pdf.Rendering
             }
             if (state.GetFillOverprint().HasValue)
             {
-                Renderer.SetStrokeAdjust(state.GetFillOverprint().Value);
+                Renderer.SetFillOverprint(state.GetFillOverprint().Value);
             }
             if (state.GetOverprintMode().HasValue)
             {
-                Renderer.SetLineStyle(state.GetOverprintMode().Value);
+                Renderer.SetOverprintMode(state.GetOverprintMode().Value);
             }
             if (state.GetRenderingIntent().HasValue)
             {
-                Renderer.SetRenderingMode(state.GetRenderingIntent().Value);
+                Renderer.SetRenderingIntent(state.GetRenderingIntent().Value);
             }
             if (state.GetSmoothness().HasValue)
             {
-                Renderer.SetOpacity(state.GetSmoothness().Value);
+                Renderer.SetSmoothness(state.GetSmoothness().Value);
             }
             if (state.GetSoftMask() != null)
             {
-                Renderer.SetFillColor(state.GetSoftMask());
+                Renderer.SetSoftMask(state.GetSoftMask());
             }
             if (state.GetStrokeAdjustment().HasValue)
             {
-                Renderer.SetAutoStrokeAdjust(state.GetStrokeAdjustment().Value);
+                Renderer.SetStrokeAdjustment(state.GetStrokeAdjustment().Value);
             }
             if (state.GetStrokeAlpha().HasValue)
             {
-                Renderer.SetFlatness(state.GetStrokeAlpha().Value);
+                Renderer.SetStrokeAlpha(state.GetStrokeAlpha().Value);
             }
             // When the fill value is absent, the stroke value is also written through
-            // SetStrokeAdjust. When the fill value is present, that earlier setting is kept.
+            // SetFillOverprint. When the fill value is present, that earlier setting is kept.
             if (state.GetStrokeOverprint().HasValue)
             {
                 if (state.GetFillOverprint().HasValue)
                 {
-                    Renderer.SetKnockout(state.GetStrokeOverprint().Value);
+                    Renderer.SetStrokeOverprint(state.GetStrokeOverprint().Value);
                 }
                 else
                 {
-                    Renderer.SetKnockout(state.GetStrokeOverprint().Value);
-                    Renderer.SetStrokeAdjust(state.GetStrokeOverprint().Value);
+                    Renderer.SetStrokeOverprint(state.GetStrokeOverprint().Value);
+                    Renderer.SetFillOverprint(state.GetStrokeOverprint().Value);
                 }
             }
             if (state.GetTextKnockout().HasValue)
             {
-                Renderer.SetOverprintFill(state.GetTextKnockout().Value);
+                Renderer.SetTextKnockout(state.GetTextKnockout().Value);
             }
             if (state.TransferFunction != null)
             {
@@ -394,7 +394,7 @@ namespace Pdf.Rendering
             }
             if (state.GetUndercolorRemoval() != null)
             {
-                Renderer.SetPattern(state.GetUndercolorRemoval());
+                Renderer.SetUndercolorRemoval(state.GetUndercolorRemoval());
             }
         }
         public virtual void NextLine()
@@ -403,23 +403,23 @@ namespace Pdf.Rendering
         }
         public virtual void SetFlatness(NumericNode value)
         {
-            Renderer.SetMiterLimit(value.GetDoubleValue());
+            Renderer.SetFlatness(value.GetDoubleValue());
         }
         public virtual void ShowTextItems(PdfInteger value)
         {
-            Renderer.SetRenderingIntentValue((LineJoinStyle)value.GetIntValue());
+            Renderer.SetLineJoin((LineJoinStyle)value.GetIntValue());
         }
         public virtual void ShowTextValues(PdfInteger value)
         {
-            Renderer.SetStrokeColor((LineCapStyle)value.GetIntValue());
+            Renderer.SetLineCap((LineCapStyle)value.GetIntValue());
         }
         public virtual void DrawBezierV(NumericNode cyan, NumericNode magenta, NumericNode yellow, NumericNode black)
         {
-            Renderer.SetStrokeColorSpace(new CmykColor(cyan.GetDoubleValue(), magenta.GetDoubleValue(), yellow.GetDoubleValue(), black.GetDoubleValue()));
+            Renderer.SetStrokeColor(new CmykColor(cyan.GetDoubleValue(), magenta.GetDoubleValue(), yellow.GetDoubleValue(), black.GetDoubleValue()));
         }
         public virtual void DrawBezierY(NumericNode cyan, NumericNode magenta, NumericNode yellow, NumericNode black)
         {
-            Renderer.SetFillColorSpace(new CmykColor(cyan.GetDoubleValue(), magenta.GetDoubleValue(), yellow.GetDoubleValue(), black.GetDoubleValue()));
+            Renderer.SetFillColor(new CmykColor(cyan.GetDoubleValue(), magenta.GetDoubleValue(), yellow.GetDoubleValue(), black.GetDoubleValue()));
         }
         public virtual void LineTo(NumericNode x, NumericNode y)
         {
@@ -431,7 +431,7 @@ namespace Pdf.Rendering
         }
         public virtual void SetCharacterSpacing(NumericNode value)
         {
-            Renderer.SetTextRise(value.GetDoubleValue());
+            Renderer.SetMiterLimit(value.GetDoubleValue());
         }
         public virtual void BeginMarkedContentSequence()
         {
@@ -451,15 +451,15 @@ namespace Pdf.Rendering
         }
         public virtual void SetRgbFillColor(NumericNode red, NumericNode green, NumericNode blue)
         {
-            Renderer.SetStrokeColorSpace(new DeviceRgbColor(red.GetDoubleValue(), green.GetDoubleValue(), blue.GetDoubleValue()));
+            Renderer.SetStrokeColor(new DeviceRgbColor(red.GetDoubleValue(), green.GetDoubleValue(), blue.GetDoubleValue()));
         }
         public virtual void SetGrayFillColor(NumericNode red, NumericNode green, NumericNode blue)
         {
-            Renderer.SetFillColorSpace(new DeviceRgbColor(red.GetDoubleValue(), green.GetDoubleValue(), blue.GetDoubleValue()));
+            Renderer.SetFillColor(new DeviceRgbColor(red.GetDoubleValue(), green.GetDoubleValue(), blue.GetDoubleValue()));
         }
         public virtual void ApplyRenderingIntent(RenderingIntent intent)
         {
-            Renderer.SetRenderingMode((RenderingIntentKind)intent);
+            Renderer.SetRenderingIntent((RenderingIntentKind)intent);
         }
         public virtual void ShowNextLineText()
         {
@@ -481,7 +481,7 @@ namespace Pdf.Rendering
             {
                 values[index] = components[index].GetDoubleValue();
             }
-            Renderer.SetStrokeColorSpace(Renderer.CurrentState().GetInput().ColorSpace.CreateFromComponents(values));
+            Renderer.SetStrokeColor(Renderer.CurrentState().GetInput().ColorSpace.CreateFromComponents(values));
         }
         public void DrawGlyphPositions(NumericNode[] components)
         {
@@ -508,7 +508,7 @@ namespace Pdf.Rendering
             {
                 throw new Exception(string.Concat(ResourceKeyProvider.StringLookup.GetMessage(381242472 ^ 381287192), name.Name, ResourceKeyProvider.StringLookup.GetMessage(945563804 + 679940945 ^ 1625525721)));
             }
-            Renderer.SetStrokeColorSpace(Renderer.CurrentState().GetInput().ColorSpace.AsPatternConversion().CreateWithParameters(values, pattern));
+            Renderer.SetStrokeColor(Renderer.CurrentState().GetInput().ColorSpace.AsPatternConversion().CreateWithParameters(values, pattern));
         }
         public virtual void SetTextRise(NumericNode[] components)
         {
@@ -517,7 +517,7 @@ namespace Pdf.Rendering
             {
                 values[index] = components[index].GetDoubleValue();
             }
-            Renderer.SetFillColorSpace(Renderer.CurrentState().GetOutput().ColorSpace.CreateFromComponents(values));
+            Renderer.SetFillColor(Renderer.CurrentState().GetOutput().ColorSpace.CreateFromComponents(values));
         }
         public void SetWordSpacingArray(NumericNode[] components)
         {
@@ -544,7 +544,7 @@ namespace Pdf.Rendering
             {
                 throw new Exception(string.Concat(ResourceKeyProvider.StringLookup.GetMessage(1989808755 ^ 1989846275), name.Name, ResourceKeyProvider.StringLookup.GetMessage(-620508039 ^ -98062408 ^ 556062197)));
             }
-            Renderer.SetFillColorSpace(Renderer.CurrentState().GetOutput().ColorSpace.AsPatternConversion().CreateWithParameters(values, pattern));
+            Renderer.SetFillColor(Renderer.CurrentState().GetOutput().ColorSpace.AsPatternConversion().CreateWithParameters(values, pattern));
         }
         /// <summary>
         /// An unknown name throws. Otherwise the shape is built with the current origin, clip and
@@ -581,7 +581,7 @@ namespace Pdf.Rendering
         }
         public virtual void SetHorizontalScale(NumericNode value)
         {
-            Renderer.SetTextLeading(value.GetDoubleValue());
+            Renderer.SetCharacterSpacing(value.GetDoubleValue());
         }
         public virtual void SetTextLeading(NumericNode x, NumericNode y)
         {
@@ -604,7 +604,7 @@ namespace Pdf.Rendering
             Renderer.SetTextMatrix(translated);
         }
         /// <summary>
-        /// The negated y offset is stored through SetHorizontalScale before the translation.
+        /// The negated y offset is stored through SetTextLeading before the translation.
         /// Example: an offset of (0, -14) stores 14.
         /// </summary>
         public virtual void SetTextOffset(NumericNode x, NumericNode y)
@@ -613,7 +613,7 @@ namespace Pdf.Rendering
             {
                 throw new Exception(ResourceKeyProvider.StringLookup.GetMessage(unchecked(2059030064 - -1138841798) ^ -1097130296));
             }
-            Renderer.SetHorizontalScale(-y.GetDoubleValue());
+            Renderer.SetTextLeading(-y.GetDoubleValue());
             TranslateText(x.GetDoubleValue(), y.GetDoubleValue());
         }
         public virtual void SetTextFontSize(PdfName name, NumericNode size)
@@ -708,7 +708,7 @@ namespace Pdf.Rendering
                 // The clip uses the shape's geometry with its fill rule. This is installed even
                 // when the shape itself is not painted below.
                 NodeEntry clip = new NodeEntry((ShapeBase)shape, pendingClip == ClipMode.EvenOdd ? NodeTag.EvenOdd : NodeTag.NonZero);
-                Renderer.SetTextState(clip);
+                Renderer.AddClip(clip);
                 pendingClip = ClipMode.None;
             }
             // The shape goes to ShowTextRun only when HasFont is true. Otherwise the geometry is
@@ -789,7 +789,7 @@ namespace Pdf.Rendering
         }
         public virtual void SetLineWidth(NumericNode value)
         {
-            Renderer.SetHorizontalScale(value.GetDoubleValue());
+            Renderer.SetTextLeading(value.GetDoubleValue());
         }
         /// <summary>
         /// Replaces CurrentMatrix outright instead of concatenating, so later relative moves start
@@ -813,7 +813,7 @@ namespace Pdf.Rendering
         {
             if (mode.GetIntValue() >= 0 && mode.GetIntValue() <= 7)
             {
-                Renderer.SetRenderMode(mode.GetIntValue());
+                Renderer.SetTextRenderingMode(mode.GetIntValue());
                 return;
             }
             string message = ResourceKeyProvider.StringLookup.GetMessage(945563804 + 679940945 ^ 1625522957);
@@ -822,15 +822,15 @@ namespace Pdf.Rendering
         }
         public virtual void SetStrokeGray(NumericNode value)
         {
-            Renderer.SetWordSpacing(value.GetDoubleValue());
+            Renderer.SetTextRise(value.GetDoubleValue());
         }
         public virtual void SetFillGray(NumericNode value)
         {
-            Renderer.SetFontSize(value.GetDoubleValue());
+            Renderer.SetWordSpacing(value.GetDoubleValue());
         }
         public virtual void SetLineCapStyle(NumericNode value)
         {
-            Renderer.SetCharacterSpacing(value.GetDoubleValue());
+            Renderer.SetHorizontalScaling(value.GetDoubleValue());
         }
         public virtual void SetCmykStrokeColor(NumericNode x1, NumericNode y1, NumericNode x2, NumericNode y2)
         {
@@ -874,8 +874,8 @@ namespace Pdf.Rendering
             {
                 throw new Exception(ResourceKeyProvider.StringLookup.GetMessage(unchecked(2049894217 - 1188222874) ^ 861714321));
             }
-            Renderer.SetFontSize(wordSpacing.GetDoubleValue());
-            Renderer.SetTextLeading(leading.GetDoubleValue());
+            Renderer.SetWordSpacing(wordSpacing.GetDoubleValue());
+            Renderer.SetCharacterSpacing(leading.GetDoubleValue());
             AdvanceLine();
             ShowBytes(data.GetData());
         }

@@ -66,19 +66,19 @@ namespace App.Rendering.State
 			stateStack.Peek().SetThreshold(dashPhase);
 		}
 
-		public void SetMiterLimit(double limit)
+		public void SetFlatness(double flatness)
 		{
-			stateStack.Peek().SetTolerance(limit);
+			stateStack.Peek().SetTolerance(flatness);
 		}
 
-		public void SetRenderingIntentValue(LineJoinStyle mode)
+		public void SetLineJoin(LineJoinStyle lineJoin)
 		{
-			stateStack.Peek().SetBoundary(mode);
+			stateStack.Peek().SetBoundary(lineJoin);
 		}
 
-		public void SetStrokeColor(LineCapStyle kind)
+		public void SetLineCap(LineCapStyle lineCap)
 		{
-			stateStack.Peek().SetInterpolation(kind);
+			stateStack.Peek().SetInterpolation(lineCap);
 		}
 
 		public void SaveState()
@@ -96,19 +96,19 @@ namespace App.Rendering.State
 			}
 		}
 
-		public void SetTextRise(double rise)
+		public void SetMiterLimit(double limit)
 		{
-			stateStack.Peek().SetPeriod(rise);
+			stateStack.Peek().SetPeriod(limit);
 		}
 
-		public void SetRenderingMode(RenderingIntentKind kind)
+		public void SetRenderingIntent(RenderingIntentKind intent)
 		{
-			stateStack.Peek().SetKind(kind);
+			stateStack.Peek().SetKind(intent);
 		}
 
-		public void SetTextLeading(double leading)
+		public void SetCharacterSpacing(double spacing)
 		{
-			stateStack.Peek().SetScale(leading);
+			stateStack.Peek().SetScale(spacing);
 		}
 
 		public void SetTextMatrix(Matrix matrix)
@@ -116,59 +116,59 @@ namespace App.Rendering.State
 			stateStack.Peek().SetAnchor(matrix);
 		}
 
-		public void SetCharacterSpacing(double spacing)
+		public void SetHorizontalScaling(double scaling)
 		{
-			stateStack.Peek().SetLength(spacing);
+			stateStack.Peek().SetLength(scaling);
+		}
+
+		public void SetTextRise(double rise)
+		{
+			stateStack.Peek().SetOffset(rise);
+		}
+
+		public void SetTextLeading(double leading)
+		{
+			stateStack.Peek().SetSlope(leading);
 		}
 
 		public void SetWordSpacing(double spacing)
 		{
-			stateStack.Peek().SetOffset(spacing);
+			stateStack.Peek().SetMargin(spacing);
 		}
 
-		public void SetHorizontalScale(double scale)
-		{
-			stateStack.Peek().SetSlope(scale);
-		}
-
-		public void SetFontSize(double size)
-		{
-			stateStack.Peek().SetMargin(size);
-		}
-
-		public void SetRenderMode(int mode)
+		public void SetTextRenderingMode(int mode)
 		{
 			stateStack.Peek().SetOrder(mode);
 		}
 
-		public void SetKnockout(bool knockout)
+		public void SetStrokeOverprint(bool overprint)
 		{
-			stateStack.Peek().SetIsEnabled(knockout);
+			stateStack.Peek().SetIsEnabled(overprint);
 		}
 
-		public void SetStrokeAdjust(bool adjust)
+		public void SetFillOverprint(bool overprint)
 		{
-			stateStack.Peek().SetIsLocked(adjust);
+			stateStack.Peek().SetIsLocked(overprint);
 		}
 
-		public void SetLineStyle(OverprintMode mode)
+		public void SetOverprintMode(OverprintMode mode)
 		{
 			stateStack.Peek().SetLevel(mode);
 		}
 
-		public void SetOpacity(double opacity)
+		public void SetSmoothness(double smoothness)
 		{
-			stateStack.Peek().SetBandwidth(opacity);
+			stateStack.Peek().SetBandwidth(smoothness);
 		}
 
-		public void SetSoftMask(BlackGeneration mask)
+		public void SetBlackGeneration(BlackGeneration blackGeneration)
 		{
-			stateStack.Peek().SetShape(mask);
+			stateStack.Peek().SetShape(blackGeneration);
 		}
 
-		public void SetPattern(UndercolorRemoval pattern)
+		public void SetUndercolorRemoval(UndercolorRemoval undercolorRemoval)
 		{
-			stateStack.Peek().SetWindow(pattern);
+			stateStack.Peek().SetWindow(undercolorRemoval);
 		}
 
 		public void SetTransferFunction(TransferFunction transfer)
@@ -176,47 +176,47 @@ namespace App.Rendering.State
 			stateStack.Peek().TransferFunction = transfer;
 		}
 
-		public void SetAutoStrokeAdjust(bool adjust)
+		public void SetStrokeAdjustment(bool adjust)
 		{
 			stateStack.Peek().SetIsInverted(adjust);
 		}
 
-		public void SetFlatness(double flatness)
+		public void SetStrokeAlpha(double alpha)
 		{
-			stateStack.Peek().SetDamping(flatness);
+			stateStack.Peek().SetDamping(alpha);
 		}
 
-		public void SetFillAlpha(double smoothness)
+		public void SetFillAlpha(double alpha)
 		{
-			stateStack.Peek().SetStep(smoothness);
+			stateStack.Peek().SetStep(alpha);
 		}
 
-		public void SetOverprintStroke(bool overprint)
+		public void SetAlphaIsShape(bool alphaIsShape)
 		{
-			stateStack.Peek().SetIsReversed(overprint);
+			stateStack.Peek().SetIsReversed(alphaIsShape);
 		}
 
-		public void SetOverprintFill(bool overprint)
+		public void SetTextKnockout(bool knockout)
 		{
-			stateStack.Peek().SetIsSmoothed(overprint);
+			stateStack.Peek().SetIsSmoothed(knockout);
 		}
 
-		public void SetRenderingIntent(Halftone intent)
+		public void SetHalftone(Halftone halftone)
 		{
-			stateStack.Peek().SetNoise(intent);
+			stateStack.Peek().SetNoise(halftone);
 		}
 
-		public void SetFillColor(SoftMask color)
+		public void SetSoftMask(SoftMask softMask)
 		{
 			// The current origin matrix is cloned, so the key keeps the transform in effect at
 			// this moment even if the matrix changes later.
-			PairKey key = new PairKey(color, stateStack.Peek().GetOrigin().Clone());
+			PairKey key = new PairKey(softMask, stateStack.Peek().GetOrigin().Clone());
 			stateStack.Peek().SetSampler(key);
 		}
 
-		public void SetShading(BlendMode shading)
+		public void SetBlendMode(BlendMode blendMode)
 		{
-			stateStack.Peek().SetGradient(shading);
+			stateStack.Peek().SetGradient(blendMode);
 		}
 
 		public void SetFont(FontBase font, double fontSize)
@@ -225,12 +225,12 @@ namespace App.Rendering.State
 			stateStack.Peek().SetIntensity(fontSize);
 		}
 
-		public void SetTextState(NodeEntry entry)
+		public void AddClip(NodeEntry clip)
 		{
 			// The palette is set before the entry is added to the inner object, and both calls go
 			// through the same top state.
 			stateStack.Peek().SetPalette(stateStack.Peek().GetPalette().CloneShallow());
-			stateStack.Peek().GetPalette().Entries().Add(entry);
+			stateStack.Peek().GetPalette().Entries().Add(clip);
 		}
 
 		public SignalModel InitialState
@@ -241,14 +241,14 @@ namespace App.Rendering.State
 			}
 		}
 
-		public void SetFillColorSpace(ColorModel colorSpace)
+		public void SetFillColor(ColorModel color)
 		{
-			stateStack.Peek().SetOutput(colorSpace);
+			stateStack.Peek().SetOutput(color);
 		}
 
-		public void SetStrokeColorSpace(ColorModel colorSpace)
+		public void SetStrokeColor(ColorModel color)
 		{
-			stateStack.Peek().SetInput(colorSpace);
+			stateStack.Peek().SetInput(color);
 		}
 	}
 }
