@@ -148,13 +148,13 @@ namespace PdfRenderer
             double e,
             double f)
         {
-            gfxStack.Peek().SetOrigin(new Matrix(a,
+            gfxStack.Peek().SetCtm(new Matrix(a,
                                           b,
                                           c,
                                           d,
                                           e,
                                           f)
-                                      * gfxStack.Peek().GetOrigin());
+                                      * gfxStack.Peek().GetCtm());
         }
 
         /// <summary>
@@ -1053,7 +1053,7 @@ namespace PdfRenderer
             Matrix down =
                 Matrix.CreateIdentity();
             Matrix graph =
-                gfxStack.Peek().GetOrigin();
+                gfxStack.Peek().GetCtm();
 
             // If the first piece's matrix differs from the current CTM by more than a translation,
             // the CTM is changed to the piece's matrix first. After that, each piece is measured
@@ -1163,7 +1163,7 @@ namespace PdfRenderer
                                     0);
 
                         double graphicsDrawingAreaStartY =
-                            gfxStack.Peek().GetSlope();
+                            gfxStack.Peek().GetTextLeading();
                         bool sumToMatch =
                             MathHelper.
                                 AreApproxEqual(
@@ -1193,7 +1193,7 @@ namespace PdfRenderer
                         }
                         else if (diffE && fontSize == 0)
                         {
-                            gfxStack.Peek().SetSlope(
+                            gfxStack.Peek().SetTextLeading(
                                 -concatTotalMatrices.OffsetY);
 
                             content.AppendRectangle(
@@ -1464,10 +1464,10 @@ namespace PdfRenderer
         private void SetTextRenderMode(int intent)
         {
             SignalModel a = gfxStack.Peek();
-            if (intent != a.GetOrder())
+            if (intent != a.GetTextRenderingMode())
             {
                 content.SetRenderMode(intent);
-                a.SetOrder(intent);
+                a.SetTextRenderingMode(intent);
             }
         }
 
@@ -1480,15 +1480,15 @@ namespace PdfRenderer
             Matrix ctm)
         {
             SignalModel opStack = gfxStack.Peek();
-            if (opStack.GetOrigin() == ctm)
+            if (opStack.GetCtm() == ctm)
             {
                 return;
             }
 
             Matrix antMatrix =
-                ctm * opStack.GetOrigin().Invert();
+                ctm * opStack.GetCtm().Invert();
             content.SetCmykColor(antMatrix);
-            opStack.SetOrigin(antMatrix * opStack.GetOrigin());
+            opStack.SetCtm(antMatrix * opStack.GetCtm());
         }
 
         /// <summary>
@@ -1499,33 +1499,33 @@ namespace PdfRenderer
             PathPaintMode eventType)
         {
             SignalModel st = gfxStack.Peek();
-            if (a.GetSpaceAfter() != st.GetScale())
+            if (a.GetSpaceAfter() != st.GetCharacterSpacing())
             {
                 return true;
             }
 
             if (!ReferenceEquals(a.Font, st.Font) ||
-                a.GetScale() != st.GetIntensity())
+                a.GetScale() != st.GetFontSize())
             {
                 return true;
             }
 
-            if (a.GetMagnification() != st.GetLength())
+            if (a.GetMagnification() != st.GetHorizontalScaling())
             {
                 return true;
             }
 
-            if (a.IsUnderlined() != st.GetIsSmoothed())
+            if (a.IsUnderlined() != st.GetTextKnockout())
             {
                 return true;
             }
 
-            if (a.GetOffset2() != st.GetOffset())
+            if (a.GetOffset2() != st.GetTextRise())
             {
                 return true;
             }
 
-            if (a.GetSpaceBefore() != st.GetMargin())
+            if (a.GetSpaceBefore() != st.GetWordSpacing())
             {
                 return true;
             }
@@ -1546,7 +1546,7 @@ namespace PdfRenderer
                 value = 7;
             }
 
-            if (value != st.GetOrder())
+            if (value != st.GetTextRenderingMode())
             {
                 return true;
             }
@@ -1561,124 +1561,124 @@ namespace PdfRenderer
         private bool HasExtGState(ModelState egst)
         {
             SignalModel st = gfxStack.Peek();
-            if (egst.GetLocked() != st.GetIsReversed())
+            if (egst.GetLocked() != st.GetAlphaIsShape())
             {
                 return true;
             }
 
-            if (egst.GetMinimum() != st.GetTolerance())
+            if (egst.GetMinimum() != st.GetFlatness())
             {
                 return true;
             }
 
-            if (egst.GetGrid() != st.GetInterpolation())
+            if (egst.GetGrid() != st.GetLineCap())
             {
                 return true;
             }
 
-            if (egst.GetLevel() != st.GetBoundary())
+            if (egst.GetLevel() != st.GetLineJoin())
             {
                 return true;
             }
 
             if (!MathHelper.
                     ArrayEquals(egst.GetWeights(),
-                        st.GetCoefficients()) ||
-                egst.GetSpread() != st.GetThreshold())
+                        st.GetDashArray()) ||
+                egst.GetSpread() != st.GetDashPhase())
             {
                 return true;
             }
 
-            if (egst.GetRate() != st.GetGain())
+            if (egst.GetRate() != st.GetLineWidth())
             {
                 return true;
             }
 
-            if (egst.GetOffset() != st.GetPeriod())
+            if (egst.GetOffset() != st.GetMiterLimit())
             {
                 return true;
             }
 
             if (egst.GetSecondaryCurve().PDF !=
-                st.GetOutput())
+                st.GetFillColor())
             {
                 return true;
             }
 
-            if (egst.GetStep() != st.GetStep())
+            if (egst.GetStep() != st.GetFillAlpha())
             {
                 return true;
             }
 
-            if (egst.GetActive() != st.GetIsLocked())
+            if (egst.GetActive() != st.GetFillOverprint())
             {
                 return true;
             }
 
-            if (egst.GetMaximum() != st.GetDamping())
+            if (egst.GetMaximum() != st.GetStrokeAlpha())
             {
                 return true;
             }
 
             if (egst.GetCurve().PDF !=
-                st.GetInput())
+                st.GetStrokeColor())
             {
                 return true;
             }
 
-            if (egst.GetEnabled() != st.GetIsEnabled())
+            if (egst.GetEnabled() != st.GetStrokeOverprint())
             {
                 return true;
             }
 
-            if (egst.GetSpan() != st.GetLevel())
+            if (egst.GetSpan() != st.GetOverprintMode())
             {
                 return true;
             }
 
-            if (egst.GetMode() != st.GetKind())
+            if (egst.GetMode() != st.GetRenderingIntent())
             {
                 return true;
             }
 
-            if (egst.GetThreshold() != st.GetBandwidth())
+            if (egst.GetThreshold() != st.GetSmoothness())
             {
                 return true;
             }
 
-            if (egst.GetVisible() != st.GetIsInverted())
+            if (egst.GetVisible() != st.GetStrokeAdjustment())
             {
                 return true;
             }
 
             if (!Halftone.HasSameSymbol(egst.GetTag(),
-                    st.GetNoise()))
+                    st.GetHalftone()))
             {
                 return true;
             }
 
             if (!SoftMask.AreEquivalent(
                     egst.GetOwner().Location,
-                    st.GetSampler().Location))
+                    st.GetSoftMask().Location))
             {
                 return true;
             }
 
             if (!egst.GetOwner().Label.IsEqualTo(
-                    st.GetSampler().Label))
+                    st.GetSoftMask().Label))
             {
                 return true;
             }
 
             if (!BlendMode.AreEquivalent(
                     egst.GetHandle(),
-                    st.GetGradient()))
+                    st.GetBlendMode()))
             {
                 return true;
             }
 
             if (!BlackGeneration.AreEqual(egst.GetExtent(),
-                    st.GetShape()))
+                    st.GetBlackGeneration()))
             {
                 return true;
             }
@@ -1692,7 +1692,7 @@ namespace PdfRenderer
 
             if (!UndercolorRemoval.AreEqual(
                     egst.GetBuffer(),
-                    st.GetWindow()))
+                    st.GetUndercolorRemoval()))
             {
                 return true;
             }
@@ -1713,14 +1713,14 @@ namespace PdfRenderer
 
             ApplyState(a, false);
             SignalModel st = gfxStack.Peek();
-            if (a.GetSpaceAfter() != st.GetScale())
+            if (a.GetSpaceAfter() != st.GetCharacterSpacing())
             {
                 content.SetFlatness(a.GetSpaceAfter());
-                st.SetScale(a.GetSpaceAfter());
+                st.SetCharacterSpacing(a.GetSpaceAfter());
             }
 
             if (!ReferenceEquals(a.Font, st.Font) ||
-                a.GetScale() != st.GetIntensity())
+                a.GetScale() != st.GetFontSize())
             {
                 // A null font leaves the tracked font unchanged, so the check fires again on the
                 // next call.
@@ -1731,26 +1731,26 @@ namespace PdfRenderer
                         a.GetScale());
 
                     st.Font = a.Font;
-                    st.SetIntensity(a.GetScale());
+                    st.SetFontSize(a.GetScale());
                 }
             }
 
-            if (a.GetMagnification() != st.GetLength())
+            if (a.GetMagnification() != st.GetHorizontalScaling())
             {
                 content.SetHorizontalScale(a.GetMagnification());
-                st.SetLength(a.GetMagnification());
+                st.SetHorizontalScaling(a.GetMagnification());
             }
 
-            if (a.GetOffset2() != st.GetOffset())
+            if (a.GetOffset2() != st.GetTextRise())
             {
                 content.SetCharSpacing(a.GetOffset2());
-                st.SetOffset(a.GetOffset2());
+                st.SetTextRise(a.GetOffset2());
             }
 
-            if (a.GetSpaceBefore() != st.GetMargin())
+            if (a.GetSpaceBefore() != st.GetWordSpacing())
             {
                 content.SetWordSpacing(a.GetSpaceBefore());
-                st.SetMargin(a.GetSpaceBefore());
+                st.SetWordSpacing(a.GetSpaceBefore());
             }
 
             // This parameter is written only for fill and stroke text modes.
@@ -1760,10 +1760,10 @@ namespace PdfRenderer
                 Alignment
                     .Stroke)
             {
-                if (a.GetRate() != st.GetGain())
+                if (a.GetRate() != st.GetLineWidth())
                 {
                     content.SetLeading(a.GetRate());
-                    st.SetGain(a.GetRate());
+                    st.SetLineWidth(a.GetRate());
                 }
             }
         }
@@ -1788,46 +1788,46 @@ namespace PdfRenderer
             }
 
             SignalModel st = gfxStack.Peek();
-            if (a.GetMinimum() != st.GetTolerance())
+            if (a.GetMinimum() != st.GetFlatness())
             {
                 content.SetLineWidth(a.GetMinimum());
-                st.SetTolerance(a.GetMinimum());
+                st.SetFlatness(a.GetMinimum());
             }
 
-            if (a.GetGrid() != st.GetInterpolation())
+            if (a.GetGrid() != st.GetLineCap())
             {
                 content.SetLineJoin(a.GetGrid());
-                st.SetInterpolation(a.GetGrid());
+                st.SetLineCap(a.GetGrid());
             }
 
-            if (a.GetLevel() != st.GetBoundary())
+            if (a.GetLevel() != st.GetLineJoin())
             {
                 content.SetLineCap(a.GetLevel());
-                st.SetBoundary(a.GetLevel());
+                st.SetLineJoin(a.GetLevel());
             }
 
             if (!MathHelper.
                     ArrayEquals(a.GetWeights(),
-                        st.GetCoefficients()) ||
-                a.GetSpread() != st.GetThreshold())
+                        st.GetDashArray()) ||
+                a.GetSpread() != st.GetDashPhase())
             {
                 content.AddPolyline(a.GetWeights(),
                     a.GetSpread());
 
-                st.SetCoefficients(a.GetWeights());
-                st.SetThreshold(a.GetSpread());
+                st.SetDashArray(a.GetWeights());
+                st.SetDashPhase(a.GetSpread());
             }
 
-            if (a.GetRate() != st.GetGain())
+            if (a.GetRate() != st.GetLineWidth())
             {
                 content.SetLeading(a.GetRate());
-                st.SetGain(a.GetRate());
+                st.SetLineWidth(a.GetRate());
             }
 
-            if (a.GetOffset() != st.GetPeriod())
+            if (a.GetOffset() != st.GetMiterLimit())
             {
                 content.SetMiterLimit(a.GetOffset());
-                st.SetPeriod(a.GetOffset());
+                st.SetMiterLimit(a.GetOffset());
             }
 
             // The first argument selects stroke or fill inside SetColor. The fill color is set
@@ -1836,10 +1836,10 @@ namespace PdfRenderer
 
             SetColor(a.GetCurve().PDF, true);
 
-            if (a.GetMode() != st.GetKind())
+            if (a.GetMode() != st.GetRenderingIntent())
             {
                 content.SetRenderIntent((RenderingIntent)a.GetMode());
-                st.SetKind(a.GetMode());
+                st.SetRenderingIntent(a.GetMode());
             }
         }
 
@@ -1847,7 +1847,7 @@ namespace PdfRenderer
             a)
         {
             SignalModel st = gfxStack.Peek();
-            if (a.IsUnderlined() != st.GetIsSmoothed())
+            if (a.IsUnderlined() != st.GetTextKnockout())
             {
                 return true;
             }
@@ -1863,74 +1863,74 @@ namespace PdfRenderer
             ModelState egst)
         {
             SignalModel st = gfxStack.Peek();
-            if (egst.GetLocked() != st.GetIsReversed())
+            if (egst.GetLocked() != st.GetAlphaIsShape())
             {
                 return true;
             }
 
-            if (egst.GetStep() != st.GetStep())
+            if (egst.GetStep() != st.GetFillAlpha())
             {
                 return true;
             }
 
-            if (egst.GetMaximum() != st.GetDamping())
+            if (egst.GetMaximum() != st.GetStrokeAlpha())
             {
                 return true;
             }
 
-            if (egst.GetActive() != st.GetIsLocked())
+            if (egst.GetActive() != st.GetFillOverprint())
             {
                 return true;
             }
 
-            if (egst.GetEnabled() != st.GetIsEnabled())
+            if (egst.GetEnabled() != st.GetStrokeOverprint())
             {
                 return true;
             }
 
-            if (egst.GetSpan() != st.GetLevel())
+            if (egst.GetSpan() != st.GetOverprintMode())
             {
                 return true;
             }
 
-            if (egst.GetThreshold() != st.GetBandwidth())
+            if (egst.GetThreshold() != st.GetSmoothness())
             {
                 return true;
             }
 
-            if (egst.GetVisible() != st.GetIsInverted())
+            if (egst.GetVisible() != st.GetStrokeAdjustment())
             {
                 return true;
             }
 
             if (!Halftone.HasSameSymbol(egst.GetTag(),
-                    st.GetNoise()))
+                    st.GetHalftone()))
             {
                 return true;
             }
 
             if (!SoftMask.AreEquivalent(
                     egst.GetOwner().Location,
-                    st.GetSampler().Location))
+                    st.GetSoftMask().Location))
             {
                 return true;
             }
 
             if (!egst.GetOwner().Label.IsEqualTo(
-                    st.GetSampler().Label))
+                    st.GetSoftMask().Label))
             {
                 return true;
             }
 
             if (!BlendMode.AreEquivalent(
                     egst.GetHandle(),
-                    st.GetGradient()))
+                    st.GetBlendMode()))
             {
                 return true;
             }
 
             if (!BlackGeneration.AreEqual(egst.GetExtent(),
-                    st.GetShape()))
+                    st.GetBlackGeneration()))
             {
                 return true;
             }
@@ -1944,7 +1944,7 @@ namespace PdfRenderer
 
             if (!UndercolorRemoval.AreEqual(
                     egst.GetBuffer(),
-                    st.GetWindow()))
+                    st.GetUndercolorRemoval()))
             {
                 return true;
             }
@@ -1956,10 +1956,10 @@ namespace PdfRenderer
             TextStyle a)
         {
             var egst = new ExtGState();
-            if (a.IsUnderlined() != gfxStack.Peek().GetIsSmoothed())
+            if (a.IsUnderlined() != gfxStack.Peek().GetTextKnockout())
             {
                 egst.SetTextKnockout(a.IsUnderlined());
-                gfxStack.Peek().SetIsSmoothed(a.IsUnderlined());
+                gfxStack.Peek().SetTextKnockout(a.IsUnderlined());
             }
 
             SetExtGStateOperationsHelper(egst, a);
@@ -1982,69 +1982,69 @@ namespace PdfRenderer
             ModelState a)
         {
             SignalModel st = gfxStack.Peek();
-            if (a.GetLocked() != st.GetIsReversed())
+            if (a.GetLocked() != st.GetAlphaIsShape())
             {
                 egst.SetAlphaIsShape(a.GetLocked());
-                st.SetIsReversed(a.GetLocked());
+                st.SetAlphaIsShape(a.GetLocked());
             }
 
-            if (a.GetStep() != st.GetStep())
+            if (a.GetStep() != st.GetFillAlpha())
             {
                 egst.SetFillAlpha(a.GetStep());
-                st.SetStep(a.GetStep());
+                st.SetFillAlpha(a.GetStep());
             }
 
-            if (a.GetMaximum() != st.GetDamping())
+            if (a.GetMaximum() != st.GetStrokeAlpha())
             {
                 egst.SetStrokeAlpha(a.GetMaximum());
-                st.SetDamping(a.GetMaximum());
+                st.SetStrokeAlpha(a.GetMaximum());
             }
 
-            if (a.GetActive() != st.GetIsLocked())
+            if (a.GetActive() != st.GetFillOverprint())
             {
                 egst.SetFillOverprint(a.GetActive());
-                st.SetIsLocked(a.GetActive());
+                st.SetFillOverprint(a.GetActive());
             }
 
-            if (a.GetEnabled() != st.GetIsEnabled())
+            if (a.GetEnabled() != st.GetStrokeOverprint())
             {
                 egst.SetStrokeOverprint(a.GetEnabled());
-                st.SetIsEnabled(a.GetEnabled());
+                st.SetStrokeOverprint(a.GetEnabled());
             }
 
-            if (a.GetSpan() != st.GetLevel())
+            if (a.GetSpan() != st.GetOverprintMode())
             {
                 egst.SetOverprintMode(a.GetSpan());
-                st.SetLevel(a.GetSpan());
+                st.SetOverprintMode(a.GetSpan());
             }
 
-            if (a.GetThreshold() != st.GetBandwidth())
+            if (a.GetThreshold() != st.GetSmoothness())
             {
                 egst.SetSmoothness(a.GetThreshold());
-                st.SetBandwidth(a.GetThreshold());
+                st.SetSmoothness(a.GetThreshold());
             }
 
-            if (a.GetVisible() != st.GetIsInverted())
+            if (a.GetVisible() != st.GetStrokeAdjustment())
             {
                 egst.SetStrokeAdjustment(a.GetVisible());
-                st.SetIsInverted(a.GetVisible());
+                st.SetStrokeAdjustment(a.GetVisible());
             }
 
             if (!Halftone.HasSameSymbol(a.GetTag(),
-                    st.GetNoise()))
+                    st.GetHalftone()))
             {
                 egst.SetHalftone(a.GetTag().Clone());
-                st.SetNoise(a.GetTag());
+                st.SetHalftone(a.GetTag());
             }
 
             if (!SoftMask.AreEquivalent(
                     a.GetOwner().Location,
-                    st.GetSampler().Location))
+                    st.GetSoftMask().Location))
             {
                 egst.SetSoftMask(a.GetOwner().Location
                     .Clone());
 
-                st.SetSampler(a.GetOwner());
+                st.SetSoftMask(a.GetOwner());
                 PdfName soft = a.GetOwner().Location.GetValue()
                     .GetDictionary() as PdfName;
                 // A soft mask other than the named special value is defined in the current
@@ -2059,18 +2059,18 @@ namespace PdfRenderer
 
             if (!BlendMode.AreEquivalent(
                     a.GetHandle(),
-                    st.GetGradient()))
+                    st.GetBlendMode()))
             {
                 egst.SetBlendMode(a.GetHandle()
                     .Clone());
-                st.SetGradient(a.GetHandle());
+                st.SetBlendMode(a.GetHandle());
             }
 
             if (!BlackGeneration.AreEqual(a.GetExtent(),
-                    st.GetShape()))
+                    st.GetBlackGeneration()))
             {
                 egst.SetBlackGeneration(a.GetExtent().Copy());
-                st.SetShape(a.GetExtent());
+                st.SetBlackGeneration(a.GetExtent());
             }
 
             if (!TransferFunction.AreEqual(
@@ -2083,10 +2083,10 @@ namespace PdfRenderer
 
             if (!UndercolorRemoval.AreEqual(
                     a.GetBuffer(),
-                    st.GetWindow()))
+                    st.GetUndercolorRemoval()))
             {
                 egst.SetUndercolorRemoval(a.GetBuffer().Duplicate());
-                st.SetWindow(a.GetBuffer());
+                st.SetUndercolorRemoval(a.GetBuffer());
             }
 
             // Linear search with a field-by-field comparison, so equal states share one resource
@@ -2125,8 +2125,8 @@ namespace PdfRenderer
         {
             ColorModel st =
                 isStroke
-                    ? gfxStack.Peek().GetInput()
-                    : gfxStack.Peek().GetOutput();
+                    ? gfxStack.Peek().GetStrokeColor()
+                    : gfxStack.Peek().GetFillColor();
 
             if (curColorSpace == st)
             {
@@ -2282,11 +2282,11 @@ namespace PdfRenderer
 
             if (isStroke)
             {
-                gfxStack.Peek().SetInput(curColorSpace);
+                gfxStack.Peek().SetStrokeColor(curColorSpace);
             }
             else
             {
-                gfxStack.Peek().SetOutput(curColorSpace);
+                gfxStack.Peek().SetFillColor(curColorSpace);
             }
         }
 

@@ -10,92 +10,92 @@ namespace SignalProcessing;
 /// </summary>
 internal class SignalModel
 {
-    private double gain;
-    private App.Pdf.Graphics.LineCapStyle interpolation;
-    private App.Pdf.Graphics.LineJoinStyle boundary;
-    private double period;
-    private double[] coefficients;
-    private double threshold;
-    private App.Pdf.Graphics.RenderingIntentKind kind;
-    private double tolerance;
-    private bool isEnabled;
-    private bool isLocked;
-    private App.Pdf.Graphics.OverprintMode level;
-    private App.Pdf.Graphics.BlackGeneration shape;
-    private App.Pdf.Graphics.UndercolorRemoval window;
+    private double lineWidth;
+    private App.Pdf.Graphics.LineCapStyle lineCap;
+    private App.Pdf.Graphics.LineJoinStyle lineJoin;
+    private double miterLimit;
+    private double[] dashArray;
+    private double dashPhase;
+    private App.Pdf.Graphics.RenderingIntentKind renderingIntent;
+    private double flatness;
+    private bool strokeOverprint;
+    private bool fillOverprint;
+    private App.Pdf.Graphics.OverprintMode overprintMode;
+    private App.Pdf.Graphics.BlackGeneration blackGeneration;
+    private App.Pdf.Graphics.UndercolorRemoval undercolorRemoval;
     private App.Pdf.Graphics.TransferFunction transferFunction;
-    private App.Pdf.Graphics.Halftone noise;
-    private double bandwidth;
-    private bool isInverted;
-    private App.Pdf.Graphics.BlendMode gradient;
-    private Keys.PairKey sampler;
-    private double damping;
-    private double step;
-    private bool isReversed;
-    private bool isSmoothed;
-    private NodeSets.NodeSet palette;
-    private Geometry.Matrices.Matrix origin;
-    private double scale;
-    private double margin;
+    private App.Pdf.Graphics.Halftone halftone;
+    private double smoothness;
+    private bool strokeAdjustment;
+    private App.Pdf.Graphics.BlendMode blendMode;
+    private Keys.PairKey softMask;
+    private double strokeAlpha;
+    private double fillAlpha;
+    private bool alphaIsShape;
+    private bool textKnockout;
+    private NodeSets.NodeSet clippingPath;
+    private Geometry.Matrices.Matrix ctm;
+    private double characterSpacing;
+    private double wordSpacing;
     private FontModels.FontBase font;
-    private Geometry.Matrices.Matrix anchor;
-    private double length;
-    private double offset;
-    private double slope;
-    private double intensity;
-    private int order;
-    private Colors.Models.ColorModel input;
-    private Colors.Models.ColorModel output;
+    private Geometry.Matrices.Matrix textMatrix;
+    private double horizontalScaling;
+    private double textRise;
+    private double textLeading;
+    private double fontSize;
+    private int textRenderingMode;
+    private Colors.Models.ColorModel strokeColor;
+    private Colors.Models.ColorModel fillColor;
     /// <summary>
     /// Defaults are set through the setters, so each field starts from a known value. Font is never
-    /// set here and starts null; intensity and the locked and smoothed flags keep their type
-    /// defaults (0 and false).
+    /// set here and starts null; the font size and the fill-overprint and text-knockout flags keep
+    /// their type defaults (0 and false).
     /// </summary>
     public SignalModel()
     {
-        SetOrigin(Geometry.Matrices.Matrix.CreateIdentity());
-        SetPalette(new NodeSets.NodeSet());
-        SetInput(new Colors.DeviceGray.DeviceGrayColor(0d));
-        SetOutput(new Colors.DeviceGray.DeviceGrayColor(0d));
-        SetScale(0d);
-        SetMargin(0d);
-        // Length starts at 100. ApplyStyle passes it on as the text magnification.
-        SetLength(100d);
-        SetSlope(0d);
-        SetOrder(0);
-        SetOffset(0d);
-        SetGain(1d);
+        SetCtm(Geometry.Matrices.Matrix.CreateIdentity());
+        SetClippingPath(new NodeSets.NodeSet());
+        SetStrokeColor(new Colors.DeviceGray.DeviceGrayColor(0d));
+        SetFillColor(new Colors.DeviceGray.DeviceGrayColor(0d));
+        SetCharacterSpacing(0d);
+        SetWordSpacing(0d);
+        // Horizontal scaling starts at 100. ApplyStyle passes it on as the text magnification.
+        SetHorizontalScaling(100d);
+        SetTextLeading(0d);
+        SetTextRenderingMode(0);
+        SetTextRise(0d);
+        SetLineWidth(1d);
         // Enum settings start at the member whose value is 0.
-        SetInterpolation(default(App.Pdf.Graphics.LineCapStyle));
-        SetBoundary(default(App.Pdf.Graphics.LineJoinStyle));
-        SetPeriod(10d);
+        SetLineCap(default(App.Pdf.Graphics.LineCapStyle));
+        SetLineJoin(default(App.Pdf.Graphics.LineJoinStyle));
+        SetMiterLimit(10d);
         // Starts as an empty array, not null, so Clone can always read its length.
-        SetCoefficients(System.Array.Empty<double>());
-        SetThreshold(0d);
-        SetKind(default(App.Pdf.Graphics.RenderingIntentKind));
-        SetIsInverted(false);
-        SetStep(1d);
-        SetDamping(1d);
-        SetIsReversed(false);
-        SetIsEnabled(false);
-        SetLevel(default(App.Pdf.Graphics.OverprintMode));
+        SetDashArray(System.Array.Empty<double>());
+        SetDashPhase(0d);
+        SetRenderingIntent(default(App.Pdf.Graphics.RenderingIntentKind));
+        SetStrokeAdjustment(false);
+        SetFillAlpha(1d);
+        SetStrokeAlpha(1d);
+        SetAlphaIsShape(false);
+        SetStrokeOverprint(false);
+        SetOverprintMode(default(App.Pdf.Graphics.OverprintMode));
         // Each wrapper default is built around the name Default, as a new ModelState's are, so
         // a shape in the initial state writes no graphics-state dictionary.
-        SetShape(new App.Pdf.Graphics.BlackGeneration(Naming.NameWrapper.FromKey(App.Caching2.CacheKey.Default)));
-        SetWindow(new App.Pdf.Graphics.UndercolorRemoval(Naming.NameWrapper.FromKey(App.Caching2.CacheKey.Default)));
+        SetBlackGeneration(new App.Pdf.Graphics.BlackGeneration(Naming.NameWrapper.FromKey(App.Caching2.CacheKey.Default)));
+        SetUndercolorRemoval(new App.Pdf.Graphics.UndercolorRemoval(Naming.NameWrapper.FromKey(App.Caching2.CacheKey.Default)));
         TransferFunction = new App.Pdf.Graphics.TransferFunction(Naming.NameWrapper.FromKey(App.Caching2.CacheKey.Default));
-        SetNoise(new App.Pdf.Graphics.Halftone(Naming.NameWrapper.FromKey(App.Caching2.CacheKey.Default)));
-        // The sampler (the soft mask) default alone is built from CacheKey.None and pairs it with
+        SetHalftone(new App.Pdf.Graphics.Halftone(Naming.NameWrapper.FromKey(App.Caching2.CacheKey.Default)));
+        // The soft mask default alone is built from CacheKey.None and pairs it with
         // a new matrix made by the parameterless constructor, not CreateIdentity.
-        SetSampler(new Keys.PairKey(new App.Pdf.Graphics.SoftMask(Naming.NameWrapper.FromKey(App.Caching2.CacheKey.None)), new Geometry.Matrices.Matrix()));
-        SetGradient(new App.Pdf.Graphics.BlendMode(default(App.Pdf.Graphics.BlendModeName)));
-        SetTolerance(1d);
-        SetBandwidth(0d);
-        SetAnchor(Geometry.Matrices.Matrix.CreateIdentity());
+        SetSoftMask(new Keys.PairKey(new App.Pdf.Graphics.SoftMask(Naming.NameWrapper.FromKey(App.Caching2.CacheKey.None)), new Geometry.Matrices.Matrix()));
+        SetBlendMode(new App.Pdf.Graphics.BlendMode(default(App.Pdf.Graphics.BlendModeName)));
+        SetFlatness(1d);
+        SetSmoothness(0d);
+        SetTextMatrix(Geometry.Matrices.Matrix.CreateIdentity());
     }
     /// <summary>
     /// Builds a toggle state that holds the shared state values, the text style values and the
-    /// order flag. The flag is set last, after the two Apply calls.
+    /// clip flag. The flag is set last, after the two Apply calls.
     /// </summary>
     public ToggleFlags.ToggleState CreateLayout()
     {
@@ -104,15 +104,15 @@ internal class SignalModel
         // usable as both.
         ApplyState(state);
         ApplyStyle(state);
-        // Order values of 4 and above turn on this flag. ApplyStyle takes order modulo 4 for the
+        // Text rendering modes of 4 and above turn on this flag. ApplyStyle takes the mode modulo 4 for the
         // alignment, so the two share one number. For example, 6 gives alignment value 2 with the
         // flag on, and 2 gives the same alignment with the flag off.
-        state.SetEnabled2((GetOrder() >= 4));
+        state.SetEnabled2((GetTextRenderingMode() >= 4));
         return state;
     }
     /// <summary>
     /// Text style built from the shared state values plus the text-specific ones. CreateLayout does
-    /// the same and also sets the order flag.
+    /// the same and also sets the clip flag.
     /// </summary>
     public Rendering.Text.TextStyle CreateStyle()
     {
@@ -127,16 +127,16 @@ internal class SignalModel
     /// </summary>
     private void ApplyStyle(Rendering.Text.TextStyle style)
     {
-        style.SetSpaceAfter(GetScale());
+        style.SetSpaceAfter(GetCharacterSpacing());
         style.Font = Font;
-        style.SetScale(GetIntensity());
-        style.SetMagnification(GetLength());
-        // C# `%` keeps the sign of the left operand, so a negative order gives a negative
+        style.SetScale(GetFontSize());
+        style.SetMagnification(GetHorizontalScaling());
+        // C# `%` keeps the sign of the left operand, so a negative mode gives a negative
         // alignment value. For example, -1 gives -1 and -5 gives -1, not a value in 0 to 3.
-        style.SetAlignment((Alignment)(GetOrder() % 4));
-        style.SetUnderlined(GetIsSmoothed());
-        style.SetOffset2(GetOffset());
-        style.SetSpaceBefore(GetMargin());
+        style.SetAlignment((Alignment)(GetTextRenderingMode() % 4));
+        style.SetUnderlined(GetTextKnockout());
+        style.SetOffset2(GetTextRise());
+        style.SetSpaceBefore(GetWordSpacing());
     }
     /// <summary>
     /// Copies every shared state value into the target, which also serves ShapeMode and TextStyle.
@@ -144,30 +144,30 @@ internal class SignalModel
     /// </summary>
     private void ApplyState(ModelStates.ModelState state)
     {
-        state.SetLocked(GetIsReversed());
-        state.SetMinimum(GetTolerance());
-        state.SetGrid(GetInterpolation());
-        state.SetWeights(GetCoefficients());
-        state.SetSpread(GetThreshold());
-        state.SetLevel(GetBoundary());
-        state.SetRate(GetGain());
-        state.SetOffset(GetPeriod());
-        state.SetStep(GetStep());
-        // The output and input colours are wrapped in new Coordinate objects on every call.
-        state.SetSecondaryCurve(new Geometry3.Coordinate(GetOutput()));
-        state.SetActive(GetIsLocked());
-        state.SetSpan(GetLevel());
-        state.SetMode(GetKind());
-        state.SetThreshold(GetBandwidth());
-        state.SetVisible(GetIsInverted());
-        state.SetMaximum(GetDamping());
-        state.SetCurve(new Geometry3.Coordinate(GetInput()));
-        state.SetEnabled(GetIsEnabled());
-        state.SetTag(GetNoise());
-        state.SetOwner(GetSampler());
-        state.SetExtent(GetShape());
-        state.SetBuffer(GetWindow());
-        state.SetHandle(GetGradient());
+        state.SetLocked(GetAlphaIsShape());
+        state.SetMinimum(GetFlatness());
+        state.SetGrid(GetLineCap());
+        state.SetWeights(GetDashArray());
+        state.SetSpread(GetDashPhase());
+        state.SetLevel(GetLineJoin());
+        state.SetRate(GetLineWidth());
+        state.SetOffset(GetMiterLimit());
+        state.SetStep(GetFillAlpha());
+        // The fill and stroke colours are wrapped in new Coordinate objects on every call.
+        state.SetSecondaryCurve(new Geometry3.Coordinate(GetFillColor()));
+        state.SetActive(GetFillOverprint());
+        state.SetSpan(GetOverprintMode());
+        state.SetMode(GetRenderingIntent());
+        state.SetThreshold(GetSmoothness());
+        state.SetVisible(GetStrokeAdjustment());
+        state.SetMaximum(GetStrokeAlpha());
+        state.SetCurve(new Geometry3.Coordinate(GetStrokeColor()));
+        state.SetEnabled(GetStrokeOverprint());
+        state.SetTag(GetHalftone());
+        state.SetOwner(GetSoftMask());
+        state.SetExtent(GetBlackGeneration());
+        state.SetBuffer(GetUndercolorRemoval());
+        state.SetHandle(GetBlendMode());
         state.SetLabel(TransferFunction);
     }
     /// <summary>
@@ -190,210 +190,210 @@ internal class SignalModel
         return shapeMode;
     }
     [System.Runtime.CompilerServices.SpecialName]
-    public double GetGain() => gain;
+    public double GetLineWidth() => lineWidth;
     [System.Runtime.CompilerServices.SpecialName]
-    public void SetGain(double value) => gain = value;
+    public void SetLineWidth(double value) => lineWidth = value;
     [System.Runtime.CompilerServices.SpecialName]
-    public App.Pdf.Graphics.LineCapStyle GetInterpolation() => interpolation;
+    public App.Pdf.Graphics.LineCapStyle GetLineCap() => lineCap;
     [System.Runtime.CompilerServices.SpecialName]
-    public void SetInterpolation(App.Pdf.Graphics.LineCapStyle value) => interpolation = value;
+    public void SetLineCap(App.Pdf.Graphics.LineCapStyle value) => lineCap = value;
     [System.Runtime.CompilerServices.SpecialName]
-    public App.Pdf.Graphics.LineJoinStyle GetBoundary() => boundary;
+    public App.Pdf.Graphics.LineJoinStyle GetLineJoin() => lineJoin;
     [System.Runtime.CompilerServices.SpecialName]
-    public void SetBoundary(App.Pdf.Graphics.LineJoinStyle value) => boundary = value;
+    public void SetLineJoin(App.Pdf.Graphics.LineJoinStyle value) => lineJoin = value;
     [System.Runtime.CompilerServices.SpecialName]
-    public double GetPeriod() => period;
+    public double GetMiterLimit() => miterLimit;
     [System.Runtime.CompilerServices.SpecialName]
-    public void SetPeriod(double value) => period = value;
+    public void SetMiterLimit(double value) => miterLimit = value;
     [System.Runtime.CompilerServices.SpecialName]
-    public double[] GetCoefficients() => coefficients;
+    public double[] GetDashArray() => dashArray;
     [System.Runtime.CompilerServices.SpecialName]
-    public void SetCoefficients(double[] value) => coefficients = value;
+    public void SetDashArray(double[] value) => dashArray = value;
     [System.Runtime.CompilerServices.SpecialName]
-    public double GetThreshold() => threshold;
+    public double GetDashPhase() => dashPhase;
     [System.Runtime.CompilerServices.SpecialName]
-    public void SetThreshold(double value) => threshold = value;
+    public void SetDashPhase(double value) => dashPhase = value;
     [System.Runtime.CompilerServices.SpecialName]
-    public App.Pdf.Graphics.RenderingIntentKind GetKind() => kind;
+    public App.Pdf.Graphics.RenderingIntentKind GetRenderingIntent() => renderingIntent;
     [System.Runtime.CompilerServices.SpecialName]
-    public void SetKind(App.Pdf.Graphics.RenderingIntentKind value) => kind = value;
+    public void SetRenderingIntent(App.Pdf.Graphics.RenderingIntentKind value) => renderingIntent = value;
     [System.Runtime.CompilerServices.SpecialName]
-    public double GetTolerance() => tolerance;
+    public double GetFlatness() => flatness;
     [System.Runtime.CompilerServices.SpecialName]
-    public void SetTolerance(double value) => tolerance = value;
+    public void SetFlatness(double value) => flatness = value;
     [System.Runtime.CompilerServices.SpecialName]
-    public bool GetIsEnabled() => isEnabled;
+    public bool GetStrokeOverprint() => strokeOverprint;
     [System.Runtime.CompilerServices.SpecialName]
-    public void SetIsEnabled(bool value) => isEnabled = value;
+    public void SetStrokeOverprint(bool value) => strokeOverprint = value;
     [System.Runtime.CompilerServices.SpecialName]
-    public bool GetIsLocked() => isLocked;
+    public bool GetFillOverprint() => fillOverprint;
     [System.Runtime.CompilerServices.SpecialName]
-    public void SetIsLocked(bool value) => isLocked = value;
+    public void SetFillOverprint(bool value) => fillOverprint = value;
     [System.Runtime.CompilerServices.SpecialName]
-    public App.Pdf.Graphics.OverprintMode GetLevel() => level;
+    public App.Pdf.Graphics.OverprintMode GetOverprintMode() => overprintMode;
     [System.Runtime.CompilerServices.SpecialName]
-    public void SetLevel(App.Pdf.Graphics.OverprintMode value) => level = value;
+    public void SetOverprintMode(App.Pdf.Graphics.OverprintMode value) => overprintMode = value;
     [System.Runtime.CompilerServices.SpecialName]
-    public App.Pdf.Graphics.BlackGeneration GetShape() => shape;
+    public App.Pdf.Graphics.BlackGeneration GetBlackGeneration() => blackGeneration;
     [System.Runtime.CompilerServices.SpecialName]
-    public void SetShape(App.Pdf.Graphics.BlackGeneration value) => shape = value;
+    public void SetBlackGeneration(App.Pdf.Graphics.BlackGeneration value) => blackGeneration = value;
     [System.Runtime.CompilerServices.SpecialName]
-    public App.Pdf.Graphics.UndercolorRemoval GetWindow() => window;
+    public App.Pdf.Graphics.UndercolorRemoval GetUndercolorRemoval() => undercolorRemoval;
     [System.Runtime.CompilerServices.SpecialName]
-    public void SetWindow(App.Pdf.Graphics.UndercolorRemoval value) => window = value;
+    public void SetUndercolorRemoval(App.Pdf.Graphics.UndercolorRemoval value) => undercolorRemoval = value;
     public App.Pdf.Graphics.TransferFunction TransferFunction
     {
         get => transferFunction;
         set => transferFunction = value;
     }
     [System.Runtime.CompilerServices.SpecialName]
-    public App.Pdf.Graphics.Halftone GetNoise() => noise;
+    public App.Pdf.Graphics.Halftone GetHalftone() => halftone;
     [System.Runtime.CompilerServices.SpecialName]
-    public void SetNoise(App.Pdf.Graphics.Halftone value) => noise = value;
+    public void SetHalftone(App.Pdf.Graphics.Halftone value) => halftone = value;
     [System.Runtime.CompilerServices.SpecialName]
-    public double GetBandwidth() => bandwidth;
+    public double GetSmoothness() => smoothness;
     [System.Runtime.CompilerServices.SpecialName]
-    public void SetBandwidth(double value) => bandwidth = value;
+    public void SetSmoothness(double value) => smoothness = value;
     [System.Runtime.CompilerServices.SpecialName]
-    public bool GetIsInverted() => isInverted;
+    public bool GetStrokeAdjustment() => strokeAdjustment;
     [System.Runtime.CompilerServices.SpecialName]
-    public void SetIsInverted(bool value) => isInverted = value;
+    public void SetStrokeAdjustment(bool value) => strokeAdjustment = value;
     [System.Runtime.CompilerServices.SpecialName]
-    public App.Pdf.Graphics.BlendMode GetGradient() => gradient;
+    public App.Pdf.Graphics.BlendMode GetBlendMode() => blendMode;
     [System.Runtime.CompilerServices.SpecialName]
-    public void SetGradient(App.Pdf.Graphics.BlendMode value) => gradient = value;
+    public void SetBlendMode(App.Pdf.Graphics.BlendMode value) => blendMode = value;
     [System.Runtime.CompilerServices.SpecialName]
-    public Keys.PairKey GetSampler() => sampler;
+    public Keys.PairKey GetSoftMask() => softMask;
     [System.Runtime.CompilerServices.SpecialName]
-    public void SetSampler(Keys.PairKey value) => sampler = value;
+    public void SetSoftMask(Keys.PairKey value) => softMask = value;
     [System.Runtime.CompilerServices.SpecialName]
-    public double GetDamping() => damping;
+    public double GetStrokeAlpha() => strokeAlpha;
     [System.Runtime.CompilerServices.SpecialName]
-    public void SetDamping(double value) => damping = value;
+    public void SetStrokeAlpha(double value) => strokeAlpha = value;
     [System.Runtime.CompilerServices.SpecialName]
-    public double GetStep() => step;
+    public double GetFillAlpha() => fillAlpha;
     [System.Runtime.CompilerServices.SpecialName]
-    public void SetStep(double value) => step = value;
+    public void SetFillAlpha(double value) => fillAlpha = value;
     [System.Runtime.CompilerServices.SpecialName]
-    public bool GetIsReversed() => isReversed;
+    public bool GetAlphaIsShape() => alphaIsShape;
     [System.Runtime.CompilerServices.SpecialName]
-    public void SetIsReversed(bool value) => isReversed = value;
+    public void SetAlphaIsShape(bool value) => alphaIsShape = value;
     [System.Runtime.CompilerServices.SpecialName]
-    public bool GetIsSmoothed() => isSmoothed;
+    public bool GetTextKnockout() => textKnockout;
     [System.Runtime.CompilerServices.SpecialName]
-    public void SetIsSmoothed(bool value) => isSmoothed = value;
+    public void SetTextKnockout(bool value) => textKnockout = value;
     [System.Runtime.CompilerServices.SpecialName]
-    public NodeSets.NodeSet GetPalette() => palette;
+    public NodeSets.NodeSet GetClippingPath() => clippingPath;
     [System.Runtime.CompilerServices.SpecialName]
-    public void SetPalette(NodeSets.NodeSet value) => palette = value;
+    public void SetClippingPath(NodeSets.NodeSet value) => clippingPath = value;
     [System.Runtime.CompilerServices.SpecialName]
-    public Geometry.Matrices.Matrix GetOrigin() => origin;
+    public Geometry.Matrices.Matrix GetCtm() => ctm;
     [System.Runtime.CompilerServices.SpecialName]
-    public void SetOrigin(Geometry.Matrices.Matrix value) => origin = value;
+    public void SetCtm(Geometry.Matrices.Matrix value) => ctm = value;
     [System.Runtime.CompilerServices.SpecialName]
-    public double GetScale() => scale;
+    public double GetCharacterSpacing() => characterSpacing;
     [System.Runtime.CompilerServices.SpecialName]
-    public void SetScale(double value) => scale = value;
+    public void SetCharacterSpacing(double value) => characterSpacing = value;
     [System.Runtime.CompilerServices.SpecialName]
-    public double GetMargin() => margin;
+    public double GetWordSpacing() => wordSpacing;
     [System.Runtime.CompilerServices.SpecialName]
-    public void SetMargin(double value) => margin = value;
+    public void SetWordSpacing(double value) => wordSpacing = value;
     public FontModels.FontBase Font
     {
         get => font;
         set => font = value;
     }
     [System.Runtime.CompilerServices.SpecialName]
-    public Geometry.Matrices.Matrix GetAnchor() => anchor;
+    public Geometry.Matrices.Matrix GetTextMatrix() => textMatrix;
     [System.Runtime.CompilerServices.SpecialName]
-    public void SetAnchor(Geometry.Matrices.Matrix value) => anchor = value;
+    public void SetTextMatrix(Geometry.Matrices.Matrix value) => textMatrix = value;
     [System.Runtime.CompilerServices.SpecialName]
-    public double GetLength() => length;
+    public double GetHorizontalScaling() => horizontalScaling;
     [System.Runtime.CompilerServices.SpecialName]
-    public void SetLength(double value) => length = value;
+    public void SetHorizontalScaling(double value) => horizontalScaling = value;
     [System.Runtime.CompilerServices.SpecialName]
-    public double GetOffset() => offset;
+    public double GetTextRise() => textRise;
     [System.Runtime.CompilerServices.SpecialName]
-    public void SetOffset(double value) => offset = value;
+    public void SetTextRise(double value) => textRise = value;
     [System.Runtime.CompilerServices.SpecialName]
-    public double GetSlope() => slope;
+    public double GetTextLeading() => textLeading;
     [System.Runtime.CompilerServices.SpecialName]
-    public void SetSlope(double value) => slope = value;
+    public void SetTextLeading(double value) => textLeading = value;
     [System.Runtime.CompilerServices.SpecialName]
-    public double GetIntensity() => intensity;
+    public double GetFontSize() => fontSize;
     [System.Runtime.CompilerServices.SpecialName]
-    public void SetIntensity(double value) => intensity = value;
+    public void SetFontSize(double value) => fontSize = value;
     [System.Runtime.CompilerServices.SpecialName]
-    public int GetOrder() => order;
+    public int GetTextRenderingMode() => textRenderingMode;
     [System.Runtime.CompilerServices.SpecialName]
-    public void SetOrder(int value) => order = value;
+    public void SetTextRenderingMode(int value) => textRenderingMode = value;
     [System.Runtime.CompilerServices.SpecialName]
-    public Colors.Models.ColorModel GetInput() => input;
+    public Colors.Models.ColorModel GetStrokeColor() => strokeColor;
     [System.Runtime.CompilerServices.SpecialName]
-    public void SetInput(Colors.Models.ColorModel value) => input = value;
+    public void SetStrokeColor(Colors.Models.ColorModel value) => strokeColor = value;
     [System.Runtime.CompilerServices.SpecialName]
-    public Colors.Models.ColorModel GetOutput() => output;
+    public Colors.Models.ColorModel GetFillColor() => fillColor;
     [System.Runtime.CompilerServices.SpecialName]
-    public void SetOutput(Colors.Models.ColorModel value) => output = value;
+    public void SetFillColor(Colors.Models.ColorModel value) => fillColor = value;
     public SignalModel Clone()
     {
         SignalModel result;
         // A new model already has all the constructor defaults. The calls below overwrite every
         // field except the font, which is copied separately.
         SignalModel copy = new SignalModel();
-        copy.SetIsReversed(GetIsReversed());
-        // Shape, gradient, noise, sampler, window, the transfer function, the font and both colour
-        // models are copied by reference, so the clone shares those objects with this model.
+        copy.SetAlphaIsShape(GetAlphaIsShape());
+        // Black generation, blend mode, halftone, soft mask, undercolor removal, the transfer
+        // function, the font and both colours are copied by reference, so the clone shares those objects with this model.
         // Changing their contents shows up in both models; replacing them through a setter affects
         // only one.
-        copy.SetShape(GetShape());
-        copy.SetGradient(GetGradient());
-        copy.SetScale(GetScale());
-        // The palette gets a shallow copy: the clone has its own set, but both sets still refer to
-        // the same entries. The origin and anchor matrices are cloned in full.
-        copy.SetPalette(GetPalette().CloneShallow());
-        copy.SetOrigin(GetOrigin().Clone());
-        copy.SetTolerance(GetTolerance());
+        copy.SetBlackGeneration(GetBlackGeneration());
+        copy.SetBlendMode(GetBlendMode());
+        copy.SetCharacterSpacing(GetCharacterSpacing());
+        // The clipping path gets a shallow copy: the clone has its own set, but both sets still refer to
+        // the same entries. The CTM and the text matrix are cloned in full.
+        copy.SetClippingPath(GetClippingPath().CloneShallow());
+        copy.SetCtm(GetCtm().Clone());
+        copy.SetFlatness(GetFlatness());
         copy.Font = Font;
-        copy.SetIntensity(GetIntensity());
-        copy.SetNoise(GetNoise());
-        copy.SetLength(GetLength());
-        copy.SetInterpolation(GetInterpolation());
-        // The coefficient array gets a new buffer with values copied element by element, so
-        // editing one model's coefficients never affects the other. An empty source array gives an
+        copy.SetFontSize(GetFontSize());
+        copy.SetHalftone(GetHalftone());
+        copy.SetHorizontalScaling(GetHorizontalScaling());
+        copy.SetLineCap(GetLineCap());
+        // The dash array gets a new buffer with values copied element by element, so
+        // editing one model's dash array never affects the other. An empty source array gives an
         // empty copy. A null array throws here.
-        copy.SetCoefficients(new double[GetCoefficients().Length]);
+        copy.SetDashArray(new double[GetDashArray().Length]);
         // From here on `result` and `copy` are the same object. The split has no effect on what is
         // copied.
         result = copy;
-        for (int i = 0; i < GetCoefficients().Length; i++)
+        for (int i = 0; i < GetDashArray().Length; i++)
         {
-            result.GetCoefficients()[i] = GetCoefficients()[i];
+            result.GetDashArray()[i] = GetDashArray()[i];
         }
-        result.SetThreshold(GetThreshold());
-        result.SetBoundary(GetBoundary());
-        result.SetGain(GetGain());
-        result.SetPeriod(GetPeriod());
-        result.SetStep(GetStep());
-        result.SetIsLocked(GetIsLocked());
-        result.SetIsEnabled(GetIsEnabled());
-        result.SetLevel(GetLevel());
-        result.SetKind(GetKind());
-        result.SetBandwidth(GetBandwidth());
-        result.SetSampler(GetSampler());
-        result.SetIsInverted(GetIsInverted());
-        result.SetDamping(GetDamping());
-        result.SetIsSmoothed(GetIsSmoothed());
-        // Slope is copied into the clone but is not passed on by ApplyState or ApplyStyle.
-        result.SetSlope(GetSlope());
-        result.SetAnchor(GetAnchor().Clone());
-        result.SetOrder(GetOrder());
-        result.SetOffset(GetOffset());
+        result.SetDashPhase(GetDashPhase());
+        result.SetLineJoin(GetLineJoin());
+        result.SetLineWidth(GetLineWidth());
+        result.SetMiterLimit(GetMiterLimit());
+        result.SetFillAlpha(GetFillAlpha());
+        result.SetFillOverprint(GetFillOverprint());
+        result.SetStrokeOverprint(GetStrokeOverprint());
+        result.SetOverprintMode(GetOverprintMode());
+        result.SetRenderingIntent(GetRenderingIntent());
+        result.SetSmoothness(GetSmoothness());
+        result.SetSoftMask(GetSoftMask());
+        result.SetStrokeAdjustment(GetStrokeAdjustment());
+        result.SetStrokeAlpha(GetStrokeAlpha());
+        result.SetTextKnockout(GetTextKnockout());
+        // The text leading is copied into the clone but is not passed on by ApplyState or ApplyStyle.
+        result.SetTextLeading(GetTextLeading());
+        result.SetTextMatrix(GetTextMatrix().Clone());
+        result.SetTextRenderingMode(GetTextRenderingMode());
+        result.SetTextRise(GetTextRise());
         result.TransferFunction = TransferFunction;
-        result.SetWindow(GetWindow());
-        result.SetMargin(GetMargin());
-        result.SetOutput(GetOutput());
-        result.SetInput(GetInput());
+        result.SetUndercolorRemoval(GetUndercolorRemoval());
+        result.SetWordSpacing(GetWordSpacing());
+        result.SetFillColor(GetFillColor());
+        result.SetStrokeColor(GetStrokeColor());
         return result;
     }
 }

@@ -236,18 +236,18 @@ namespace Pdf.Rendering
             if (resource.IsDictionary())
             {
                 EndMarkedContentSequence();
-                PaintOutlineGlyph(new ShapeElement(Structure, Renderer.CurrentState().GetOrigin(), Renderer.CurrentState().GetPalette(), Renderer.CurrentState().CreateLayout(), resource.AsDictionary()));
+                PaintOutlineGlyph(new ShapeElement(Structure, Renderer.CurrentState().GetCtm(), Renderer.CurrentState().GetClippingPath(), Renderer.CurrentState().CreateLayout(), resource.AsDictionary()));
                 ClosePathOnly();
                 return;
             }
             if (resource.IsArray())
             {
-                PaintPattern(new StructureElementWrapper(Structure, Renderer.CurrentState().GetOrigin(), Renderer.CurrentState().GetPalette(), Renderer.CurrentState().CreateBaseLayout(), resource.AsArray()));
+                PaintPattern(new StructureElementWrapper(Structure, Renderer.CurrentState().GetCtm(), Renderer.CurrentState().GetClippingPath(), Renderer.CurrentState().CreateBaseLayout(), resource.AsArray()));
                 return;
             }
             if (resource.IsStream())
             {
-                PaintShading(new Annotation(Structure, Renderer.CurrentState().GetOrigin(), Renderer.CurrentState().GetPalette(), Renderer.CurrentState().CreateBaseLayout(), resource.AsStream()));
+                PaintShading(new Annotation(Structure, Renderer.CurrentState().GetCtm(), Renderer.CurrentState().GetClippingPath(), Renderer.CurrentState().CreateBaseLayout(), resource.AsStream()));
                 return;
             }
             throw new Exception(ResourceKeyProvider.StringLookup.GetMessage(-1169230428 ^ -1169276140));
@@ -481,7 +481,7 @@ namespace Pdf.Rendering
             {
                 values[index] = components[index].GetDoubleValue();
             }
-            Renderer.SetStrokeColor(Renderer.CurrentState().GetInput().ColorSpace.CreateFromComponents(values));
+            Renderer.SetStrokeColor(Renderer.CurrentState().GetStrokeColor().ColorSpace.CreateFromComponents(values));
         }
         public void DrawGlyphPositions(NumericNode[] components)
         {
@@ -493,7 +493,7 @@ namespace Pdf.Rendering
         /// </summary>
         public virtual void DrawGlyphPositionsWithFont(NumericNode[] components, PdfName name)
         {
-            if (!Renderer.CurrentState().GetInput().ColorSpace.IsPatternConversion())
+            if (!Renderer.CurrentState().GetStrokeColor().ColorSpace.IsPatternConversion())
             {
                 throw new Exception(ResourceKeyProvider.StringLookup.GetMessage(-413872768 ^ -413893804));
             }
@@ -508,7 +508,7 @@ namespace Pdf.Rendering
             {
                 throw new Exception(string.Concat(ResourceKeyProvider.StringLookup.GetMessage(381242472 ^ 381287192), name.Name, ResourceKeyProvider.StringLookup.GetMessage(945563804 + 679940945 ^ 1625525721)));
             }
-            Renderer.SetStrokeColor(Renderer.CurrentState().GetInput().ColorSpace.AsPatternConversion().CreateWithParameters(values, pattern));
+            Renderer.SetStrokeColor(Renderer.CurrentState().GetStrokeColor().ColorSpace.AsPatternConversion().CreateWithParameters(values, pattern));
         }
         public virtual void SetTextRise(NumericNode[] components)
         {
@@ -517,7 +517,7 @@ namespace Pdf.Rendering
             {
                 values[index] = components[index].GetDoubleValue();
             }
-            Renderer.SetFillColor(Renderer.CurrentState().GetOutput().ColorSpace.CreateFromComponents(values));
+            Renderer.SetFillColor(Renderer.CurrentState().GetFillColor().ColorSpace.CreateFromComponents(values));
         }
         public void SetWordSpacingArray(NumericNode[] components)
         {
@@ -529,7 +529,7 @@ namespace Pdf.Rendering
         /// </summary>
         public virtual void SetWordSpacingArrayWithFont(NumericNode[] components, PdfName name)
         {
-            if (!Renderer.CurrentState().GetOutput().ColorSpace.IsPatternConversion())
+            if (!Renderer.CurrentState().GetFillColor().ColorSpace.IsPatternConversion())
             {
                 throw new Exception(ResourceKeyProvider.StringLookup.GetMessage(unchecked(2093916543 - -1831421628) ^ -369664067));
             }
@@ -544,7 +544,7 @@ namespace Pdf.Rendering
             {
                 throw new Exception(string.Concat(ResourceKeyProvider.StringLookup.GetMessage(1989808755 ^ 1989846275), name.Name, ResourceKeyProvider.StringLookup.GetMessage(-620508039 ^ -98062408 ^ 556062197)));
             }
-            Renderer.SetFillColor(Renderer.CurrentState().GetOutput().ColorSpace.AsPatternConversion().CreateWithParameters(values, pattern));
+            Renderer.SetFillColor(Renderer.CurrentState().GetFillColor().ColorSpace.AsPatternConversion().CreateWithParameters(values, pattern));
         }
         /// <summary>
         /// An unknown name throws. Otherwise the shape is built with the current origin, clip and
@@ -557,7 +557,7 @@ namespace Pdf.Rendering
             {
                 throw new Exception(string.Concat(ResourceKeyProvider.StringLookup.GetMessage(-751518312 ^ -371811986 ^ 987929822), name.Name, ResourceKeyProvider.StringLookup.GetMessage(819413927 ^ 819459475)));
             }
-            ShadedShape shape = new ShadedShape(Structure, Renderer.CurrentState().GetOrigin(), Renderer.CurrentState().GetPalette(), Renderer.CurrentState().CreateBaseLayout(), shading);
+            ShadedShape shape = new ShadedShape(Structure, Renderer.CurrentState().GetCtm(), Renderer.CurrentState().GetClippingPath(), Renderer.CurrentState().CreateBaseLayout(), shading);
             PaintType3Glyph(shape);
         }
         /// <summary>
@@ -572,12 +572,12 @@ namespace Pdf.Rendering
             AdvanceLine();
         }
         /// <summary>
-        /// Moves down by the value from GetSlope, translating by (0, -value) relative to
+        /// Moves down by the value from GetTextLeading, translating by (0, -value) relative to
         /// CurrentMatrix and not relative to the anchor moved by shown text.
         /// </summary>
         private void AdvanceLine()
         {
-            TranslateText(0, -Renderer.CurrentState().GetSlope());
+            TranslateText(0, -Renderer.CurrentState().GetTextLeading());
         }
         public virtual void SetHorizontalScale(NumericNode value)
         {
@@ -661,21 +661,21 @@ namespace Pdf.Rendering
                 {
                     return;
                 }
-                double advance = TextMetrics.MeasureLineWidth(font, Array.Empty<ByteNumber>(), adjustment, state.GetScale(), state.GetMargin(), state.GetIntensity(), state.GetLength());
+                double advance = TextMetrics.MeasureLineWidth(font, Array.Empty<ByteNumber>(), adjustment, state.GetCharacterSpacing(), state.GetWordSpacing(), state.GetFontSize(), state.GetHorizontalScaling());
                 // The advance is a pure x translation pre-multiplied onto the current anchor, so
                 // it moves along the text baseline in text space rather than in page space.
                 Matrix offset = new Matrix(1.0, 0, 0, 1.0, advance, 0);
-                Renderer.SetTextMatrix(offset * Renderer.CurrentState().GetAnchor());
+                Renderer.SetTextMatrix(offset * Renderer.CurrentState().GetTextMatrix());
                 return;
             }
-            // Order values of 4 and above keep a copy of each text element. ClipNonZero later
+            // Text rendering modes of 4 and above keep a copy of each text element. ClipNonZero later
             // turns the collected elements into a single non-zero clip.
-            bool clipsText = Renderer.CurrentState().GetOrder() >= 4;
+            bool clipsText = Renderer.CurrentState().GetTextRenderingMode() >= 4;
             // The result of TryBytesToGlyphs is not checked. Whatever the out array holds is what
             // gets painted and measured.
             font.TryBytesToGlyphs(bytes, out ByteNumber[] glyphs);
             TextRunSet run = new TextRunSet(glyphs);
-            FormattedText text = new FormattedText((ConstraintHost)Structure, new Matrix(Renderer.CurrentState().GetOrigin()), Renderer.CurrentState().GetPalette(), run, new Matrix(Renderer.CurrentState().GetAnchor()), Renderer.CurrentState().CreateStyle());
+            FormattedText text = new FormattedText((ConstraintHost)Structure, new Matrix(Renderer.CurrentState().GetCtm()), Renderer.CurrentState().GetClippingPath(), run, new Matrix(Renderer.CurrentState().GetTextMatrix()), Renderer.CurrentState().CreateStyle());
             // The element is recorded for clipping before it is painted. Both operations use the
             // same instance.
             if (clipsText)
@@ -686,9 +686,9 @@ namespace Pdf.Rendering
             // The advance is measured with the state captured before painting. The new matrix is
             // applied afterwards, so the element painted above keeps the position it had before
             // the move.
-            double width = TextMetrics.MeasureLineWidth(font, glyphs, adjustment, state.GetScale(), state.GetMargin(), state.GetIntensity(), state.GetLength());
+            double width = TextMetrics.MeasureLineWidth(font, glyphs, adjustment, state.GetCharacterSpacing(), state.GetWordSpacing(), state.GetFontSize(), state.GetHorizontalScaling());
             Matrix move = new Matrix(1.0, 0, 0, 1.0, width, 0);
-            Renderer.SetTextMatrix(move * Renderer.CurrentState().GetAnchor());
+            Renderer.SetTextMatrix(move * Renderer.CurrentState().GetTextMatrix());
         }
         /// <summary>
         /// Flushes the path builder into a shape for the given paint operation. ExtractGeometry is
@@ -702,7 +702,7 @@ namespace Pdf.Rendering
             // pendingClip until the next path flush. It is then installed from that same shape and
             // reset to None, so it applies once only.
             bool hasClip = pendingClip != ClipMode.None;
-            PathShape shape = new PathShape(Structure, Renderer.CurrentState().GetOrigin(), Renderer.CurrentState().GetPalette(), Renderer.CurrentState().CreateWithData(operation), geometry);
+            PathShape shape = new PathShape(Structure, Renderer.CurrentState().GetCtm(), Renderer.CurrentState().GetClippingPath(), Renderer.CurrentState().CreateWithData(operation), geometry);
             if (hasClip)
             {
                 // The clip uses the shape's geometry with its fill rule. This is installed even
@@ -1099,7 +1099,7 @@ namespace Pdf.Rendering
             ChunkedByteArray.CopyFrom(data.GetData(), 0, buffer, 0L, data.GetData().Length);
             PdfEncodedStream stream = new PdfEncodedStream(dictionary, buffer, null);
             PdfWrappers.ObjectWrapper wrapper = PdfWrappers.ObjectWrapper.Wrap(XObject.CreateFromPOS(stream).AsImageXObject());
-            PaintPattern(new StructureElementWrapper(Structure, Renderer.CurrentState().GetOrigin(), Renderer.CurrentState().GetPalette(), Renderer.CurrentState().CreateBaseLayout(), wrapper));
+            PaintPattern(new StructureElementWrapper(Structure, Renderer.CurrentState().GetCtm(), Renderer.CurrentState().GetClippingPath(), Renderer.CurrentState().CreateBaseLayout(), wrapper));
         }
     }
 }

@@ -49,7 +49,7 @@ namespace App.Rendering.State
 
 		public void SetLineWidth(double width)
 		{
-			stateStack.Peek().SetGain(width);
+			stateStack.Peek().SetLineWidth(width);
 		}
 
 		public void ConcatenateMatrix(double a, double b, double c, double d, double e, double f)
@@ -57,28 +57,28 @@ namespace App.Rendering.State
 			// The new matrix is multiplied in on the left of the current one, so it acts first on
 			// coordinates. For example, a translate of (10, 0) followed by a scale of 2 moves
 			// points by 20 in device space.
-			stateStack.Peek().SetOrigin(new Matrix(a, b, c, d, e, f) * stateStack.Peek().GetOrigin());
+			stateStack.Peek().SetCtm(new Matrix(a, b, c, d, e, f) * stateStack.Peek().GetCtm());
 		}
 
 		public void SetLineDash(double[] dashArray, double dashPhase)
 		{
-			stateStack.Peek().SetCoefficients(dashArray);
-			stateStack.Peek().SetThreshold(dashPhase);
+			stateStack.Peek().SetDashArray(dashArray);
+			stateStack.Peek().SetDashPhase(dashPhase);
 		}
 
 		public void SetFlatness(double flatness)
 		{
-			stateStack.Peek().SetTolerance(flatness);
+			stateStack.Peek().SetFlatness(flatness);
 		}
 
 		public void SetLineJoin(LineJoinStyle lineJoin)
 		{
-			stateStack.Peek().SetBoundary(lineJoin);
+			stateStack.Peek().SetLineJoin(lineJoin);
 		}
 
 		public void SetLineCap(LineCapStyle lineCap)
 		{
-			stateStack.Peek().SetInterpolation(lineCap);
+			stateStack.Peek().SetLineCap(lineCap);
 		}
 
 		public void SaveState()
@@ -98,77 +98,77 @@ namespace App.Rendering.State
 
 		public void SetMiterLimit(double limit)
 		{
-			stateStack.Peek().SetPeriod(limit);
+			stateStack.Peek().SetMiterLimit(limit);
 		}
 
 		public void SetRenderingIntent(RenderingIntentKind intent)
 		{
-			stateStack.Peek().SetKind(intent);
+			stateStack.Peek().SetRenderingIntent(intent);
 		}
 
 		public void SetCharacterSpacing(double spacing)
 		{
-			stateStack.Peek().SetScale(spacing);
+			stateStack.Peek().SetCharacterSpacing(spacing);
 		}
 
 		public void SetTextMatrix(Matrix matrix)
 		{
-			stateStack.Peek().SetAnchor(matrix);
+			stateStack.Peek().SetTextMatrix(matrix);
 		}
 
 		public void SetHorizontalScaling(double scaling)
 		{
-			stateStack.Peek().SetLength(scaling);
+			stateStack.Peek().SetHorizontalScaling(scaling);
 		}
 
 		public void SetTextRise(double rise)
 		{
-			stateStack.Peek().SetOffset(rise);
+			stateStack.Peek().SetTextRise(rise);
 		}
 
 		public void SetTextLeading(double leading)
 		{
-			stateStack.Peek().SetSlope(leading);
+			stateStack.Peek().SetTextLeading(leading);
 		}
 
 		public void SetWordSpacing(double spacing)
 		{
-			stateStack.Peek().SetMargin(spacing);
+			stateStack.Peek().SetWordSpacing(spacing);
 		}
 
 		public void SetTextRenderingMode(int mode)
 		{
-			stateStack.Peek().SetOrder(mode);
+			stateStack.Peek().SetTextRenderingMode(mode);
 		}
 
 		public void SetStrokeOverprint(bool overprint)
 		{
-			stateStack.Peek().SetIsEnabled(overprint);
+			stateStack.Peek().SetStrokeOverprint(overprint);
 		}
 
 		public void SetFillOverprint(bool overprint)
 		{
-			stateStack.Peek().SetIsLocked(overprint);
+			stateStack.Peek().SetFillOverprint(overprint);
 		}
 
 		public void SetOverprintMode(OverprintMode mode)
 		{
-			stateStack.Peek().SetLevel(mode);
+			stateStack.Peek().SetOverprintMode(mode);
 		}
 
 		public void SetSmoothness(double smoothness)
 		{
-			stateStack.Peek().SetBandwidth(smoothness);
+			stateStack.Peek().SetSmoothness(smoothness);
 		}
 
 		public void SetBlackGeneration(BlackGeneration blackGeneration)
 		{
-			stateStack.Peek().SetShape(blackGeneration);
+			stateStack.Peek().SetBlackGeneration(blackGeneration);
 		}
 
 		public void SetUndercolorRemoval(UndercolorRemoval undercolorRemoval)
 		{
-			stateStack.Peek().SetWindow(undercolorRemoval);
+			stateStack.Peek().SetUndercolorRemoval(undercolorRemoval);
 		}
 
 		public void SetTransferFunction(TransferFunction transfer)
@@ -178,59 +178,59 @@ namespace App.Rendering.State
 
 		public void SetStrokeAdjustment(bool adjust)
 		{
-			stateStack.Peek().SetIsInverted(adjust);
+			stateStack.Peek().SetStrokeAdjustment(adjust);
 		}
 
 		public void SetStrokeAlpha(double alpha)
 		{
-			stateStack.Peek().SetDamping(alpha);
+			stateStack.Peek().SetStrokeAlpha(alpha);
 		}
 
 		public void SetFillAlpha(double alpha)
 		{
-			stateStack.Peek().SetStep(alpha);
+			stateStack.Peek().SetFillAlpha(alpha);
 		}
 
 		public void SetAlphaIsShape(bool alphaIsShape)
 		{
-			stateStack.Peek().SetIsReversed(alphaIsShape);
+			stateStack.Peek().SetAlphaIsShape(alphaIsShape);
 		}
 
 		public void SetTextKnockout(bool knockout)
 		{
-			stateStack.Peek().SetIsSmoothed(knockout);
+			stateStack.Peek().SetTextKnockout(knockout);
 		}
 
 		public void SetHalftone(Halftone halftone)
 		{
-			stateStack.Peek().SetNoise(halftone);
+			stateStack.Peek().SetHalftone(halftone);
 		}
 
 		public void SetSoftMask(SoftMask softMask)
 		{
-			// The current origin matrix is cloned, so the key keeps the transform in effect at
+			// The current CTM is cloned, so the key keeps the transform in effect at
 			// this moment even if the matrix changes later.
-			PairKey key = new PairKey(softMask, stateStack.Peek().GetOrigin().Clone());
-			stateStack.Peek().SetSampler(key);
+			PairKey key = new PairKey(softMask, stateStack.Peek().GetCtm().Clone());
+			stateStack.Peek().SetSoftMask(key);
 		}
 
 		public void SetBlendMode(BlendMode blendMode)
 		{
-			stateStack.Peek().SetGradient(blendMode);
+			stateStack.Peek().SetBlendMode(blendMode);
 		}
 
 		public void SetFont(FontBase font, double fontSize)
 		{
 			stateStack.Peek().Font = font;
-			stateStack.Peek().SetIntensity(fontSize);
+			stateStack.Peek().SetFontSize(fontSize);
 		}
 
 		public void AddClip(NodeEntry clip)
 		{
-			// The palette is set before the entry is added to the inner object, and both calls go
+			// The clipping path is set before the entry is added to the inner object, and both calls go
 			// through the same top state.
-			stateStack.Peek().SetPalette(stateStack.Peek().GetPalette().CloneShallow());
-			stateStack.Peek().GetPalette().Entries().Add(clip);
+			stateStack.Peek().SetClippingPath(stateStack.Peek().GetClippingPath().CloneShallow());
+			stateStack.Peek().GetClippingPath().Entries().Add(clip);
 		}
 
 		public SignalModel InitialState
@@ -243,12 +243,12 @@ namespace App.Rendering.State
 
 		public void SetFillColor(ColorModel color)
 		{
-			stateStack.Peek().SetOutput(color);
+			stateStack.Peek().SetFillColor(color);
 		}
 
 		public void SetStrokeColor(ColorModel color)
 		{
-			stateStack.Peek().SetInput(color);
+			stateStack.Peek().SetStrokeColor(color);
 		}
 	}
 }
