@@ -11,30 +11,30 @@ namespace ModelStates
 {
 	internal class ModelState
 	{
-		private BlendMode handle;
-		private TransferFunction label;
-		private UndercolorRemoval buffer;
-		private BlackGeneration extent;
-		private RenderingIntentKind mode;
-		private Coordinate curve;
-		private Coordinate secondaryCurve;
-		private double rate;
-		private double[] weights;
-		private LineCapStyle grid;
-		private LineJoinStyle level;
-		private double spread;
-		private bool enabled;
-		private bool active;
-		private OverprintMode span;
-		private double minimum;
-		private double maximum;
-		private double step;
-		private bool locked;
-		private double threshold;
-		private bool visible;
-		private double offset;
-		private Halftone tag;
-		private PairKey owner;
+		private BlendMode blendMode;
+		private TransferFunction transferFunction;
+		private UndercolorRemoval undercolorRemoval;
+		private BlackGeneration blackGeneration;
+		private RenderingIntentKind renderingIntent;
+		private Coordinate strokingColor;
+		private Coordinate nonStrokingColor;
+		private double lineWidth;
+		private double[] dashArray;
+		private LineCapStyle lineCap;
+		private LineJoinStyle lineJoin;
+		private double dashPhase;
+		private bool strokeOverprint;
+		private bool fillOverprint;
+		private OverprintMode overprintMode;
+		private double flatness;
+		private double strokeAlpha;
+		private double fillAlpha;
+		private bool alphaIsShape;
+		private double smoothness;
+		private bool strokeAdjustment;
+		private double miterLimit;
+		private Halftone halftone;
+		private PairKey softMask;
 
 		public ModelState()
 			: this(false)
@@ -53,279 +53,279 @@ namespace ModelStates
 				return;
 			}
 
-			SetCurve(new Coordinate(new DeviceGrayColor(0.0)));
-			SetSecondaryCurve(new Coordinate(new DeviceGrayColor(0.0)));
-			SetRate(1.0);
-			SetGrid(default(LineCapStyle));
-			SetLevel(default(LineJoinStyle));
-			SetOffset(10.0);
-			// Starts with an empty array rather than null so Clone can copy weights without a null
+			SetStrokingColor(new Coordinate(new DeviceGrayColor(0.0)));
+			SetNonStrokingColor(new Coordinate(new DeviceGrayColor(0.0)));
+			SetLineWidth(1.0);
+			SetLineCap(default(LineCapStyle));
+			SetLineJoin(default(LineJoinStyle));
+			SetMiterLimit(10.0);
+			// Starts with an empty array rather than null so Clone can copy the dash array without a null
 			// check.
-			SetWeights(Array.Empty<double>());
-			SetSpread(0.0);
-			SetMode(default(RenderingIntentKind));
-			SetVisible(false);
-			SetStep(1.0);
-			SetMaximum(1.0);
-			SetLocked(false);
-			SetEnabled(false);
-			SetSpan(default(OverprintMode));
-			SetExtent(new BlackGeneration(NameWrapper.FromKey(CacheKey.Default)));
-			SetBuffer(new UndercolorRemoval(NameWrapper.FromKey(CacheKey.Default)));
-			SetLabel(new TransferFunction(NameWrapper.FromKey(CacheKey.Default)));
-			SetTag(new Halftone(NameWrapper.FromKey(CacheKey.Default)));
-			// The owner key pairs a soft mask with a default Matrix, unlike the other
+			SetDashArray(Array.Empty<double>());
+			SetDashPhase(0.0);
+			SetRenderingIntent(default(RenderingIntentKind));
+			SetStrokeAdjustment(false);
+			SetFillAlpha(1.0);
+			SetStrokeAlpha(1.0);
+			SetAlphaIsShape(false);
+			SetStrokeOverprint(false);
+			SetOverprintMode(default(OverprintMode));
+			SetBlackGeneration(new BlackGeneration(NameWrapper.FromKey(CacheKey.Default)));
+			SetUndercolorRemoval(new UndercolorRemoval(NameWrapper.FromKey(CacheKey.Default)));
+			SetTransferFunction(new TransferFunction(NameWrapper.FromKey(CacheKey.Default)));
+			SetHalftone(new Halftone(NameWrapper.FromKey(CacheKey.Default)));
+			// The soft mask key pairs a soft mask with a default Matrix, unlike the other
 			// linked resources, which only wrap a name.
-			SetOwner(new PairKey(new SoftMask(NameWrapper.FromKey(CacheKey.None)), new Matrix()));
-			SetHandle(new BlendMode(default(BlendModeName)));
-			SetMinimum(1.0);
-			SetThreshold(0.0);
+			SetSoftMask(new PairKey(new SoftMask(NameWrapper.FromKey(CacheKey.None)), new Matrix()));
+			SetBlendMode(new BlendMode(default(BlendModeName)));
+			SetFlatness(1.0);
+			SetSmoothness(0.0);
 		}
 
-		public BlendMode GetHandle()
+		public BlendMode GetBlendMode()
 		{
-			return handle;
+			return blendMode;
 		}
 
-		public void SetHandle(BlendMode value)
+		public void SetBlendMode(BlendMode value)
 		{
-			handle = value;
+			blendMode = value;
 		}
 
-		public TransferFunction GetLabel()
+		public TransferFunction GetTransferFunction()
 		{
-			return label;
+			return transferFunction;
 		}
 
-		public void SetLabel(TransferFunction value)
+		public void SetTransferFunction(TransferFunction value)
 		{
-			label = value;
+			transferFunction = value;
 		}
 
-		public UndercolorRemoval GetBuffer()
+		public UndercolorRemoval GetUndercolorRemoval()
 		{
-			return buffer;
+			return undercolorRemoval;
 		}
 
-		public void SetBuffer(UndercolorRemoval value)
+		public void SetUndercolorRemoval(UndercolorRemoval value)
 		{
-			buffer = value;
+			undercolorRemoval = value;
 		}
 
-		public BlackGeneration GetExtent()
+		public BlackGeneration GetBlackGeneration()
 		{
-			return extent;
+			return blackGeneration;
 		}
 
-		public void SetExtent(BlackGeneration value)
+		public void SetBlackGeneration(BlackGeneration value)
 		{
-			extent = value;
+			blackGeneration = value;
 		}
 
-		public RenderingIntentKind GetMode()
+		public RenderingIntentKind GetRenderingIntent()
 		{
-			return mode;
+			return renderingIntent;
 		}
 
-		public void SetMode(RenderingIntentKind value)
+		public void SetRenderingIntent(RenderingIntentKind value)
 		{
-			mode = value;
+			renderingIntent = value;
 		}
 
-		public Coordinate GetCurve()
+		public Coordinate GetStrokingColor()
 		{
-			return curve;
+			return strokingColor;
 		}
 
-		public void SetCurve(Coordinate value)
+		public void SetStrokingColor(Coordinate value)
 		{
-			curve = value;
+			strokingColor = value;
 		}
 
-		public Coordinate GetSecondaryCurve()
+		public Coordinate GetNonStrokingColor()
 		{
-			return secondaryCurve;
+			return nonStrokingColor;
 		}
 
-		public void SetSecondaryCurve(Coordinate value)
+		public void SetNonStrokingColor(Coordinate value)
 		{
-			secondaryCurve = value;
+			nonStrokingColor = value;
 		}
 
-		public double GetRate()
+		public double GetLineWidth()
 		{
-			return rate;
+			return lineWidth;
 		}
 
-		public void SetRate(double value)
+		public void SetLineWidth(double value)
 		{
-			rate = value;
+			lineWidth = value;
 		}
 
-		public double[] GetWeights()
+		public double[] GetDashArray()
 		{
-			return weights;
+			return dashArray;
 		}
 
-		public void SetWeights(double[] value)
+		public void SetDashArray(double[] value)
 		{
-			weights = value;
+			dashArray = value;
 		}
 
-		public LineCapStyle GetGrid()
+		public LineCapStyle GetLineCap()
 		{
-			return grid;
+			return lineCap;
 		}
 
-		public void SetGrid(LineCapStyle value)
+		public void SetLineCap(LineCapStyle value)
 		{
-			grid = value;
+			lineCap = value;
 		}
 
-		public LineJoinStyle GetLevel()
+		public LineJoinStyle GetLineJoin()
 		{
-			return level;
+			return lineJoin;
 		}
 
-		public void SetLevel(LineJoinStyle value)
+		public void SetLineJoin(LineJoinStyle value)
 		{
-			level = value;
+			lineJoin = value;
 		}
 
-		public double GetSpread()
+		public double GetDashPhase()
 		{
-			return spread;
+			return dashPhase;
 		}
 
-		public void SetSpread(double value)
+		public void SetDashPhase(double value)
 		{
-			spread = value;
+			dashPhase = value;
 		}
 
-		public bool GetEnabled()
+		public bool GetStrokeOverprint()
 		{
-			return enabled;
+			return strokeOverprint;
 		}
 
-		public void SetEnabled(bool value)
+		public void SetStrokeOverprint(bool value)
 		{
-			enabled = value;
+			strokeOverprint = value;
 		}
 
-		public bool GetActive()
+		public bool GetFillOverprint()
 		{
-			return active;
+			return fillOverprint;
 		}
 
-		public void SetActive(bool value)
+		public void SetFillOverprint(bool value)
 		{
-			active = value;
+			fillOverprint = value;
 		}
 
-		public OverprintMode GetSpan()
+		public OverprintMode GetOverprintMode()
 		{
-			return span;
+			return overprintMode;
 		}
 
-		public void SetSpan(OverprintMode value)
+		public void SetOverprintMode(OverprintMode value)
 		{
-			span = value;
+			overprintMode = value;
 		}
 
-		public double GetMinimum()
+		public double GetFlatness()
 		{
-			return minimum;
+			return flatness;
 		}
 
-		public void SetMinimum(double value)
+		public void SetFlatness(double value)
 		{
-			minimum = value;
+			flatness = value;
 		}
 
-		public double GetMaximum()
+		public double GetStrokeAlpha()
 		{
-			return maximum;
+			return strokeAlpha;
 		}
 
-		public void SetMaximum(double value)
+		public void SetStrokeAlpha(double value)
 		{
-			maximum = value;
+			strokeAlpha = value;
 		}
 
-		public double GetStep()
+		public double GetFillAlpha()
 		{
-			return step;
+			return fillAlpha;
 		}
 
-		public void SetStep(double value)
+		public void SetFillAlpha(double value)
 		{
-			step = value;
+			fillAlpha = value;
 		}
 
-		public bool GetLocked()
+		public bool GetAlphaIsShape()
 		{
-			return locked;
+			return alphaIsShape;
 		}
 
-		public void SetLocked(bool value)
+		public void SetAlphaIsShape(bool value)
 		{
-			locked = value;
+			alphaIsShape = value;
 		}
 
-		public double GetThreshold()
+		public double GetSmoothness()
 		{
-			return threshold;
+			return smoothness;
 		}
 
-		public void SetThreshold(double value)
+		public void SetSmoothness(double value)
 		{
-			threshold = value;
+			smoothness = value;
 		}
 
-		public bool GetVisible()
+		public bool GetStrokeAdjustment()
 		{
-			return visible;
+			return strokeAdjustment;
 		}
 
-		public void SetVisible(bool value)
+		public void SetStrokeAdjustment(bool value)
 		{
-			visible = value;
+			strokeAdjustment = value;
 		}
 
-		public double GetOffset()
+		public double GetMiterLimit()
 		{
-			return offset;
+			return miterLimit;
 		}
 
-		public void SetOffset(double value)
+		public void SetMiterLimit(double value)
 		{
-			offset = value;
+			miterLimit = value;
 		}
 
-		public Halftone GetTag()
+		public Halftone GetHalftone()
 		{
-			return tag;
+			return halftone;
 		}
 
-		public void SetTag(Halftone value)
+		public void SetHalftone(Halftone value)
 		{
-			tag = value;
+			halftone = value;
 		}
 
-		public PairKey GetOwner()
+		public PairKey GetSoftMask()
 		{
-			return owner;
+			return softMask;
 		}
 
-		public void SetOwner(PairKey value)
+		public void SetSoftMask(PairKey value)
 		{
-			owner = value;
+			softMask = value;
 		}
 
 		/// <summary>
-		/// Compares every field and stops at the first difference. Curves and the linked PDF
+		/// Compares every field and stops at the first difference. Colours and the linked PDF
 		/// wrappers use object.Equals, so null on both sides counts as equal. Numbers and enums use
-		/// ==, and the weight arrays are compared by reference, so two separate arrays with the
+		/// ==, and the dash arrays are compared by reference, so two separate arrays with the
 		/// same contents count as different.
 		/// </summary>
 		public bool IsEqualTo(ModelState other)
@@ -342,122 +342,122 @@ namespace ModelStates
 				return true;
 			}
 
-			if (!object.Equals(other.GetCurve(), GetCurve()))
+			if (!object.Equals(other.GetStrokingColor(), GetStrokingColor()))
 			{
 				return false;
 			}
 
-			if (!object.Equals(other.GetSecondaryCurve(), GetSecondaryCurve()))
+			if (!object.Equals(other.GetNonStrokingColor(), GetNonStrokingColor()))
 			{
 				return false;
 			}
 
-			if (!(other.GetRate() == GetRate()))
+			if (!(other.GetLineWidth() == GetLineWidth()))
 			{
 				return false;
 			}
 
-			if (!(other.GetWeights() == GetWeights()))
+			if (!(other.GetDashArray() == GetDashArray()))
 			{
 				return false;
 			}
 
-			if (!(other.GetSpread() == GetSpread()))
+			if (!(other.GetDashPhase() == GetDashPhase()))
 			{
 				return false;
 			}
 
-			if (!(other.GetGrid() == GetGrid()))
+			if (!(other.GetLineCap() == GetLineCap()))
 			{
 				return false;
 			}
 
-			if (!(other.GetLevel() == GetLevel()))
+			if (!(other.GetLineJoin() == GetLineJoin()))
 			{
 				return false;
 			}
 
-			if (!(other.GetEnabled() == GetEnabled()))
+			if (!(other.GetStrokeOverprint() == GetStrokeOverprint()))
 			{
 				return false;
 			}
 
-			if (!(other.GetActive() == GetActive()))
+			if (!(other.GetFillOverprint() == GetFillOverprint()))
 			{
 				return false;
 			}
 
-			if (!(other.GetSpan() == GetSpan()))
+			if (!(other.GetOverprintMode() == GetOverprintMode()))
 			{
 				return false;
 			}
 
-			if (!(other.GetMinimum() == GetMinimum()))
+			if (!(other.GetFlatness() == GetFlatness()))
 			{
 				return false;
 			}
 
-			if (!(other.GetMaximum() == GetMaximum()))
+			if (!(other.GetStrokeAlpha() == GetStrokeAlpha()))
 			{
 				return false;
 			}
 
-			if (!(other.GetStep() == GetStep()))
+			if (!(other.GetFillAlpha() == GetFillAlpha()))
 			{
 				return false;
 			}
 
-			if (!(other.GetLocked() == GetLocked()))
+			if (!(other.GetAlphaIsShape() == GetAlphaIsShape()))
 			{
 				return false;
 			}
 
-			if (!(other.GetThreshold() == GetThreshold()))
+			if (!(other.GetSmoothness() == GetSmoothness()))
 			{
 				return false;
 			}
 
-			if (!(other.GetVisible() == GetVisible()))
+			if (!(other.GetStrokeAdjustment() == GetStrokeAdjustment()))
 			{
 				return false;
 			}
 
-			if (!(other.GetOffset() == GetOffset()))
+			if (!(other.GetMiterLimit() == GetMiterLimit()))
 			{
 				return false;
 			}
 
-			if (!(other.GetMode() == GetMode()))
+			if (!(other.GetRenderingIntent() == GetRenderingIntent()))
 			{
 				return false;
 			}
 
-			if (!object.Equals(other.GetTag(), GetTag()))
+			if (!object.Equals(other.GetHalftone(), GetHalftone()))
 			{
 				return false;
 			}
 
-			if (!object.Equals(other.GetOwner(), GetOwner()))
+			if (!object.Equals(other.GetSoftMask(), GetSoftMask()))
 			{
 				return false;
 			}
 
-			if (!object.Equals(other.GetLabel(), GetLabel()))
+			if (!object.Equals(other.GetTransferFunction(), GetTransferFunction()))
 			{
 				return false;
 			}
 
-			if (!object.Equals(other.GetBuffer(), GetBuffer()))
+			if (!object.Equals(other.GetUndercolorRemoval(), GetUndercolorRemoval()))
 			{
 				return false;
 			}
 
-			if (!object.Equals(other.GetHandle(), GetHandle()))
+			if (!object.Equals(other.GetBlendMode(), GetBlendMode()))
 			{
 				return false;
 			}
 
-			return object.Equals(other.GetExtent(), GetExtent());
+			return object.Equals(other.GetBlackGeneration(), GetBlackGeneration());
 		}
 
 		/// <summary>
@@ -491,24 +491,24 @@ namespace ModelStates
 		/// </summary>
 		public override int GetHashCode()
 		{
-			int hashCode = (((GetCurve() != null) ? GetCurve().GetHashCode() : 0) * 397) ^ ((GetSecondaryCurve() != null) ? GetSecondaryCurve().GetHashCode() : 0);
-			double value = GetRate();
-			int hashCode2 = (((hashCode * 397) ^ value.GetHashCode()) * 397) ^ ((GetWeights() != null) ? GetWeights().GetHashCode() : 0);
-			double value2 = GetSpread();
-			int hashCode3 = (((((hashCode2 * 397) ^ value2.GetHashCode()) * 397) ^ GetGrid().GetHashCode()) * 397) ^ GetLevel().GetHashCode();
-			bool flag = GetEnabled();
-			int hashCode4 = (((hashCode3 * 397) ^ flag.GetHashCode()) * 397) ^ GetActive().GetHashCode();
-			value = GetMinimum();
-			int hashCode5 = (((hashCode4 * 397) ^ GetSpan().GetHashCode()) * 397) ^ value.GetHashCode();
-			value2 = GetMaximum();
+			int hashCode = (((GetStrokingColor() != null) ? GetStrokingColor().GetHashCode() : 0) * 397) ^ ((GetNonStrokingColor() != null) ? GetNonStrokingColor().GetHashCode() : 0);
+			double value = GetLineWidth();
+			int hashCode2 = (((hashCode * 397) ^ value.GetHashCode()) * 397) ^ ((GetDashArray() != null) ? GetDashArray().GetHashCode() : 0);
+			double value2 = GetDashPhase();
+			int hashCode3 = (((((hashCode2 * 397) ^ value2.GetHashCode()) * 397) ^ GetLineCap().GetHashCode()) * 397) ^ GetLineJoin().GetHashCode();
+			bool flag = GetStrokeOverprint();
+			int hashCode4 = (((hashCode3 * 397) ^ flag.GetHashCode()) * 397) ^ GetFillOverprint().GetHashCode();
+			value = GetFlatness();
+			int hashCode5 = (((hashCode4 * 397) ^ GetOverprintMode().GetHashCode()) * 397) ^ value.GetHashCode();
+			value2 = GetStrokeAlpha();
 			int hashCode6 = ((hashCode5 * 397) ^ value2.GetHashCode()) * 397;
-			value = GetStep();
-			int hashCode7 = (((((hashCode6 ^ value.GetHashCode()) * 397) ^ GetLocked().GetHashCode()) * 397) ^ GetThreshold().GetHashCode()) * 397;
-			flag = GetVisible();
-			int hashCode8 = (((hashCode7 ^ flag.GetHashCode()) * 397) ^ GetOffset().GetHashCode()) * 397;
-			// The owner contributes 0 whenever its Location is null, whatever its other parts
+			value = GetFillAlpha();
+			int hashCode7 = (((((hashCode6 ^ value.GetHashCode()) * 397) ^ GetAlphaIsShape().GetHashCode()) * 397) ^ GetSmoothness().GetHashCode()) * 397;
+			flag = GetStrokeAdjustment();
+			int hashCode8 = (((hashCode7 ^ flag.GetHashCode()) * 397) ^ GetMiterLimit().GetHashCode()) * 397;
+			// The soft mask contributes 0 whenever its Location is null, whatever its other parts
 			// hold.
-			return ((((((((((((hashCode8 ^ GetMode().GetHashCode()) * 397) ^ ((GetTag() != null) ? GetTag().GetHashCode() : 0)) * 397) ^ ((GetOwner().Location != null) ? GetOwner().GetHashCode() : 0)) * 397) ^ ((GetLabel() != null) ? GetLabel().GetHashCode() : 0)) * 397) ^ ((GetExtent() != null) ? GetExtent().GetHashCode() : 0)) * 397) ^ ((GetHandle() != null) ? GetHandle().GetHashCode() : 0)) * 397) ^ ((GetBuffer() != null) ? GetBuffer().GetHashCode() : 0);
+			return ((((((((((((hashCode8 ^ GetRenderingIntent().GetHashCode()) * 397) ^ ((GetHalftone() != null) ? GetHalftone().GetHashCode() : 0)) * 397) ^ ((GetSoftMask().Location != null) ? GetSoftMask().GetHashCode() : 0)) * 397) ^ ((GetTransferFunction() != null) ? GetTransferFunction().GetHashCode() : 0)) * 397) ^ ((GetBlackGeneration() != null) ? GetBlackGeneration().GetHashCode() : 0)) * 397) ^ ((GetBlendMode() != null) ? GetBlendMode().GetHashCode() : 0)) * 397) ^ ((GetUndercolorRemoval() != null) ? GetUndercolorRemoval().GetHashCode() : 0);
 		}
 
 		/// <summary>
@@ -526,15 +526,15 @@ namespace ModelStates
 		}
 
 		/// <summary>
-		/// Gives the copy its own weight array so changes to one instance's weights never show in
+		/// Gives the copy its own dash array so changes to one instance's dash array never show in
 		/// the other; every other field, including the PDF wrappers, is shared with the original.
-		/// Requires weights to be non-null, which holds after the default constructor but not after
-		/// ModelState(true) unless SetWeights was called.
+		/// Requires the dash array to be non-null, which holds after the default constructor but not after
+		/// ModelState(true) unless SetDashArray was called.
 		/// </summary>
 		public virtual ModelState Clone()
 		{
 			ModelState copy = (ModelState)MemberwiseClone();
-			copy.SetWeights((double[])GetWeights().Clone());
+			copy.SetDashArray((double[])GetDashArray().Clone());
 			return copy;
 		}
 	}

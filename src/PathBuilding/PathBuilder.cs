@@ -354,7 +354,7 @@ namespace PathShapes
 			// top shrinks, which matches a y axis where top is the smaller value.
 			if (GetPathReference().GetMode2() == DataSource.Stroke || GetPathReference().GetMode2() == DataSource.EvenOddFillStroke || GetPathReference().GetMode2() == DataSource.FillStroke)
 			{
-				double halfWidth = GetPathReference().GetMinimum() / 2.0;
+				double halfWidth = GetPathReference().GetFlatness() / 2.0;
 				bounds.SetLeft(bounds.GetLeft() - halfWidth);
 				bounds.SetRight(bounds.GetRight() + halfWidth);
 				bounds.SetBottom(bounds.GetBottom() + halfWidth);

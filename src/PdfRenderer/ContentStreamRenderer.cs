@@ -1561,137 +1561,137 @@ namespace PdfRenderer
         private bool HasExtGState(ModelState egst)
         {
             SignalModel st = gfxStack.Peek();
-            if (egst.GetLocked() != st.GetAlphaIsShape())
+            if (egst.GetAlphaIsShape() != st.GetAlphaIsShape())
             {
                 return true;
             }
 
-            if (egst.GetMinimum() != st.GetFlatness())
+            if (egst.GetFlatness() != st.GetFlatness())
             {
                 return true;
             }
 
-            if (egst.GetGrid() != st.GetLineCap())
+            if (egst.GetLineCap() != st.GetLineCap())
             {
                 return true;
             }
 
-            if (egst.GetLevel() != st.GetLineJoin())
+            if (egst.GetLineJoin() != st.GetLineJoin())
             {
                 return true;
             }
 
             if (!MathHelper.
-                    ArrayEquals(egst.GetWeights(),
+                    ArrayEquals(egst.GetDashArray(),
                         st.GetDashArray()) ||
-                egst.GetSpread() != st.GetDashPhase())
+                egst.GetDashPhase() != st.GetDashPhase())
             {
                 return true;
             }
 
-            if (egst.GetRate() != st.GetLineWidth())
+            if (egst.GetLineWidth() != st.GetLineWidth())
             {
                 return true;
             }
 
-            if (egst.GetOffset() != st.GetMiterLimit())
+            if (egst.GetMiterLimit() != st.GetMiterLimit())
             {
                 return true;
             }
 
-            if (egst.GetSecondaryCurve().PDF !=
+            if (egst.GetNonStrokingColor().PDF !=
                 st.GetFillColor())
             {
                 return true;
             }
 
-            if (egst.GetStep() != st.GetFillAlpha())
+            if (egst.GetFillAlpha() != st.GetFillAlpha())
             {
                 return true;
             }
 
-            if (egst.GetActive() != st.GetFillOverprint())
+            if (egst.GetFillOverprint() != st.GetFillOverprint())
             {
                 return true;
             }
 
-            if (egst.GetMaximum() != st.GetStrokeAlpha())
+            if (egst.GetStrokeAlpha() != st.GetStrokeAlpha())
             {
                 return true;
             }
 
-            if (egst.GetCurve().PDF !=
+            if (egst.GetStrokingColor().PDF !=
                 st.GetStrokeColor())
             {
                 return true;
             }
 
-            if (egst.GetEnabled() != st.GetStrokeOverprint())
+            if (egst.GetStrokeOverprint() != st.GetStrokeOverprint())
             {
                 return true;
             }
 
-            if (egst.GetSpan() != st.GetOverprintMode())
+            if (egst.GetOverprintMode() != st.GetOverprintMode())
             {
                 return true;
             }
 
-            if (egst.GetMode() != st.GetRenderingIntent())
+            if (egst.GetRenderingIntent() != st.GetRenderingIntent())
             {
                 return true;
             }
 
-            if (egst.GetThreshold() != st.GetSmoothness())
+            if (egst.GetSmoothness() != st.GetSmoothness())
             {
                 return true;
             }
 
-            if (egst.GetVisible() != st.GetStrokeAdjustment())
+            if (egst.GetStrokeAdjustment() != st.GetStrokeAdjustment())
             {
                 return true;
             }
 
-            if (!Halftone.HasSameSymbol(egst.GetTag(),
+            if (!Halftone.HasSameSymbol(egst.GetHalftone(),
                     st.GetHalftone()))
             {
                 return true;
             }
 
             if (!SoftMask.AreEquivalent(
-                    egst.GetOwner().Location,
+                    egst.GetSoftMask().Location,
                     st.GetSoftMask().Location))
             {
                 return true;
             }
 
-            if (!egst.GetOwner().Label.IsEqualTo(
+            if (!egst.GetSoftMask().Label.IsEqualTo(
                     st.GetSoftMask().Label))
             {
                 return true;
             }
 
             if (!BlendMode.AreEquivalent(
-                    egst.GetHandle(),
+                    egst.GetBlendMode(),
                     st.GetBlendMode()))
             {
                 return true;
             }
 
-            if (!BlackGeneration.AreEqual(egst.GetExtent(),
+            if (!BlackGeneration.AreEqual(egst.GetBlackGeneration(),
                     st.GetBlackGeneration()))
             {
                 return true;
             }
 
             if (!TransferFunction.AreEqual(
-                    egst.GetLabel(),
+                    egst.GetTransferFunction(),
                     st.TransferFunction))
             {
                 return true;
             }
 
             if (!UndercolorRemoval.AreEqual(
-                    egst.GetBuffer(),
+                    egst.GetUndercolorRemoval(),
                     st.GetUndercolorRemoval()))
             {
                 return true;
@@ -1760,10 +1760,10 @@ namespace PdfRenderer
                 Alignment
                     .Stroke)
             {
-                if (a.GetRate() != st.GetLineWidth())
+                if (a.GetLineWidth() != st.GetLineWidth())
                 {
-                    content.SetLeading(a.GetRate());
-                    st.SetLineWidth(a.GetRate());
+                    content.SetLeading(a.GetLineWidth());
+                    st.SetLineWidth(a.GetLineWidth());
                 }
             }
         }
@@ -1788,58 +1788,58 @@ namespace PdfRenderer
             }
 
             SignalModel st = gfxStack.Peek();
-            if (a.GetMinimum() != st.GetFlatness())
+            if (a.GetFlatness() != st.GetFlatness())
             {
-                content.SetLineWidth(a.GetMinimum());
-                st.SetFlatness(a.GetMinimum());
+                content.SetLineWidth(a.GetFlatness());
+                st.SetFlatness(a.GetFlatness());
             }
 
-            if (a.GetGrid() != st.GetLineCap())
+            if (a.GetLineCap() != st.GetLineCap())
             {
-                content.SetLineJoin(a.GetGrid());
-                st.SetLineCap(a.GetGrid());
+                content.SetLineJoin(a.GetLineCap());
+                st.SetLineCap(a.GetLineCap());
             }
 
-            if (a.GetLevel() != st.GetLineJoin())
+            if (a.GetLineJoin() != st.GetLineJoin())
             {
-                content.SetLineCap(a.GetLevel());
-                st.SetLineJoin(a.GetLevel());
+                content.SetLineCap(a.GetLineJoin());
+                st.SetLineJoin(a.GetLineJoin());
             }
 
             if (!MathHelper.
-                    ArrayEquals(a.GetWeights(),
+                    ArrayEquals(a.GetDashArray(),
                         st.GetDashArray()) ||
-                a.GetSpread() != st.GetDashPhase())
+                a.GetDashPhase() != st.GetDashPhase())
             {
-                content.AddPolyline(a.GetWeights(),
-                    a.GetSpread());
+                content.AddPolyline(a.GetDashArray(),
+                    a.GetDashPhase());
 
-                st.SetDashArray(a.GetWeights());
-                st.SetDashPhase(a.GetSpread());
+                st.SetDashArray(a.GetDashArray());
+                st.SetDashPhase(a.GetDashPhase());
             }
 
-            if (a.GetRate() != st.GetLineWidth())
+            if (a.GetLineWidth() != st.GetLineWidth())
             {
-                content.SetLeading(a.GetRate());
-                st.SetLineWidth(a.GetRate());
+                content.SetLeading(a.GetLineWidth());
+                st.SetLineWidth(a.GetLineWidth());
             }
 
-            if (a.GetOffset() != st.GetMiterLimit())
+            if (a.GetMiterLimit() != st.GetMiterLimit())
             {
-                content.SetMiterLimit(a.GetOffset());
-                st.SetMiterLimit(a.GetOffset());
+                content.SetMiterLimit(a.GetMiterLimit());
+                st.SetMiterLimit(a.GetMiterLimit());
             }
 
             // The first argument selects stroke or fill inside SetColor. The fill color is set
             // first, then the stroke color.
-            SetColor(a.GetSecondaryCurve().PDF, false);
+            SetColor(a.GetNonStrokingColor().PDF, false);
 
-            SetColor(a.GetCurve().PDF, true);
+            SetColor(a.GetStrokingColor().PDF, true);
 
-            if (a.GetMode() != st.GetRenderingIntent())
+            if (a.GetRenderingIntent() != st.GetRenderingIntent())
             {
-                content.SetRenderIntent((RenderingIntent)a.GetMode());
-                st.SetRenderingIntent(a.GetMode());
+                content.SetRenderIntent((RenderingIntent)a.GetRenderingIntent());
+                st.SetRenderingIntent(a.GetRenderingIntent());
             }
         }
 
@@ -1863,87 +1863,87 @@ namespace PdfRenderer
             ModelState egst)
         {
             SignalModel st = gfxStack.Peek();
-            if (egst.GetLocked() != st.GetAlphaIsShape())
+            if (egst.GetAlphaIsShape() != st.GetAlphaIsShape())
             {
                 return true;
             }
 
-            if (egst.GetStep() != st.GetFillAlpha())
+            if (egst.GetFillAlpha() != st.GetFillAlpha())
             {
                 return true;
             }
 
-            if (egst.GetMaximum() != st.GetStrokeAlpha())
+            if (egst.GetStrokeAlpha() != st.GetStrokeAlpha())
             {
                 return true;
             }
 
-            if (egst.GetActive() != st.GetFillOverprint())
+            if (egst.GetFillOverprint() != st.GetFillOverprint())
             {
                 return true;
             }
 
-            if (egst.GetEnabled() != st.GetStrokeOverprint())
+            if (egst.GetStrokeOverprint() != st.GetStrokeOverprint())
             {
                 return true;
             }
 
-            if (egst.GetSpan() != st.GetOverprintMode())
+            if (egst.GetOverprintMode() != st.GetOverprintMode())
             {
                 return true;
             }
 
-            if (egst.GetThreshold() != st.GetSmoothness())
+            if (egst.GetSmoothness() != st.GetSmoothness())
             {
                 return true;
             }
 
-            if (egst.GetVisible() != st.GetStrokeAdjustment())
+            if (egst.GetStrokeAdjustment() != st.GetStrokeAdjustment())
             {
                 return true;
             }
 
-            if (!Halftone.HasSameSymbol(egst.GetTag(),
+            if (!Halftone.HasSameSymbol(egst.GetHalftone(),
                     st.GetHalftone()))
             {
                 return true;
             }
 
             if (!SoftMask.AreEquivalent(
-                    egst.GetOwner().Location,
+                    egst.GetSoftMask().Location,
                     st.GetSoftMask().Location))
             {
                 return true;
             }
 
-            if (!egst.GetOwner().Label.IsEqualTo(
+            if (!egst.GetSoftMask().Label.IsEqualTo(
                     st.GetSoftMask().Label))
             {
                 return true;
             }
 
             if (!BlendMode.AreEquivalent(
-                    egst.GetHandle(),
+                    egst.GetBlendMode(),
                     st.GetBlendMode()))
             {
                 return true;
             }
 
-            if (!BlackGeneration.AreEqual(egst.GetExtent(),
+            if (!BlackGeneration.AreEqual(egst.GetBlackGeneration(),
                     st.GetBlackGeneration()))
             {
                 return true;
             }
 
             if (!TransferFunction.AreEqual(
-                    egst.GetLabel(),
+                    egst.GetTransferFunction(),
                     st.TransferFunction))
             {
                 return true;
             }
 
             if (!UndercolorRemoval.AreEqual(
-                    egst.GetBuffer(),
+                    egst.GetUndercolorRemoval(),
                     st.GetUndercolorRemoval()))
             {
                 return true;
@@ -1982,70 +1982,70 @@ namespace PdfRenderer
             ModelState a)
         {
             SignalModel st = gfxStack.Peek();
-            if (a.GetLocked() != st.GetAlphaIsShape())
+            if (a.GetAlphaIsShape() != st.GetAlphaIsShape())
             {
-                egst.SetAlphaIsShape(a.GetLocked());
-                st.SetAlphaIsShape(a.GetLocked());
+                egst.SetAlphaIsShape(a.GetAlphaIsShape());
+                st.SetAlphaIsShape(a.GetAlphaIsShape());
             }
 
-            if (a.GetStep() != st.GetFillAlpha())
+            if (a.GetFillAlpha() != st.GetFillAlpha())
             {
-                egst.SetFillAlpha(a.GetStep());
-                st.SetFillAlpha(a.GetStep());
+                egst.SetFillAlpha(a.GetFillAlpha());
+                st.SetFillAlpha(a.GetFillAlpha());
             }
 
-            if (a.GetMaximum() != st.GetStrokeAlpha())
+            if (a.GetStrokeAlpha() != st.GetStrokeAlpha())
             {
-                egst.SetStrokeAlpha(a.GetMaximum());
-                st.SetStrokeAlpha(a.GetMaximum());
+                egst.SetStrokeAlpha(a.GetStrokeAlpha());
+                st.SetStrokeAlpha(a.GetStrokeAlpha());
             }
 
-            if (a.GetActive() != st.GetFillOverprint())
+            if (a.GetFillOverprint() != st.GetFillOverprint())
             {
-                egst.SetFillOverprint(a.GetActive());
-                st.SetFillOverprint(a.GetActive());
+                egst.SetFillOverprint(a.GetFillOverprint());
+                st.SetFillOverprint(a.GetFillOverprint());
             }
 
-            if (a.GetEnabled() != st.GetStrokeOverprint())
+            if (a.GetStrokeOverprint() != st.GetStrokeOverprint())
             {
-                egst.SetStrokeOverprint(a.GetEnabled());
-                st.SetStrokeOverprint(a.GetEnabled());
+                egst.SetStrokeOverprint(a.GetStrokeOverprint());
+                st.SetStrokeOverprint(a.GetStrokeOverprint());
             }
 
-            if (a.GetSpan() != st.GetOverprintMode())
+            if (a.GetOverprintMode() != st.GetOverprintMode())
             {
-                egst.SetOverprintMode(a.GetSpan());
-                st.SetOverprintMode(a.GetSpan());
+                egst.SetOverprintMode(a.GetOverprintMode());
+                st.SetOverprintMode(a.GetOverprintMode());
             }
 
-            if (a.GetThreshold() != st.GetSmoothness())
+            if (a.GetSmoothness() != st.GetSmoothness())
             {
-                egst.SetSmoothness(a.GetThreshold());
-                st.SetSmoothness(a.GetThreshold());
+                egst.SetSmoothness(a.GetSmoothness());
+                st.SetSmoothness(a.GetSmoothness());
             }
 
-            if (a.GetVisible() != st.GetStrokeAdjustment())
+            if (a.GetStrokeAdjustment() != st.GetStrokeAdjustment())
             {
-                egst.SetStrokeAdjustment(a.GetVisible());
-                st.SetStrokeAdjustment(a.GetVisible());
+                egst.SetStrokeAdjustment(a.GetStrokeAdjustment());
+                st.SetStrokeAdjustment(a.GetStrokeAdjustment());
             }
 
-            if (!Halftone.HasSameSymbol(a.GetTag(),
+            if (!Halftone.HasSameSymbol(a.GetHalftone(),
                     st.GetHalftone()))
             {
-                egst.SetHalftone(a.GetTag().Clone());
-                st.SetHalftone(a.GetTag());
+                egst.SetHalftone(a.GetHalftone().Clone());
+                st.SetHalftone(a.GetHalftone());
             }
 
             if (!SoftMask.AreEquivalent(
-                    a.GetOwner().Location,
+                    a.GetSoftMask().Location,
                     st.GetSoftMask().Location))
             {
-                egst.SetSoftMask(a.GetOwner().Location
+                egst.SetSoftMask(a.GetSoftMask().Location
                     .Clone());
 
-                st.SetSoftMask(a.GetOwner());
-                PdfName soft = a.GetOwner().Location.GetValue()
+                st.SetSoftMask(a.GetSoftMask());
+                PdfName soft = a.GetSoftMask().Location.GetValue()
                     .GetDictionary() as PdfName;
                 // A soft mask other than the named special value is defined in the current
                 // coordinate space. Its stored matrix is applied before the dictionary is
@@ -2053,40 +2053,40 @@ namespace PdfRenderer
                 if (soft == null
                     || soft.Symbol != CacheKey.None)
                 {
-                    ApplyMatrix(a.GetOwner().Label);
+                    ApplyMatrix(a.GetSoftMask().Label);
                 }
             }
 
             if (!BlendMode.AreEquivalent(
-                    a.GetHandle(),
+                    a.GetBlendMode(),
                     st.GetBlendMode()))
             {
-                egst.SetBlendMode(a.GetHandle()
+                egst.SetBlendMode(a.GetBlendMode()
                     .Clone());
-                st.SetBlendMode(a.GetHandle());
+                st.SetBlendMode(a.GetBlendMode());
             }
 
-            if (!BlackGeneration.AreEqual(a.GetExtent(),
+            if (!BlackGeneration.AreEqual(a.GetBlackGeneration(),
                     st.GetBlackGeneration()))
             {
-                egst.SetBlackGeneration(a.GetExtent().Copy());
-                st.SetBlackGeneration(a.GetExtent());
+                egst.SetBlackGeneration(a.GetBlackGeneration().Copy());
+                st.SetBlackGeneration(a.GetBlackGeneration());
             }
 
             if (!TransferFunction.AreEqual(
-                    a.GetLabel(),
+                    a.GetTransferFunction(),
                     st.TransferFunction))
             {
-                egst.TransferFunction = a.GetLabel().Duplicate();
-                st.TransferFunction = a.GetLabel();
+                egst.TransferFunction = a.GetTransferFunction().Duplicate();
+                st.TransferFunction = a.GetTransferFunction();
             }
 
             if (!UndercolorRemoval.AreEqual(
-                    a.GetBuffer(),
+                    a.GetUndercolorRemoval(),
                     st.GetUndercolorRemoval()))
             {
-                egst.SetUndercolorRemoval(a.GetBuffer().Duplicate());
-                st.SetUndercolorRemoval(a.GetBuffer());
+                egst.SetUndercolorRemoval(a.GetUndercolorRemoval().Duplicate());
+                st.SetUndercolorRemoval(a.GetUndercolorRemoval());
             }
 
             // Linear search with a field-by-field comparison, so equal states share one resource

@@ -336,7 +336,7 @@ namespace PdfReport
                 a.OffsetY = (page.MediaBox.Height - 1022.78641 * a.M11) / 2 + 1;
                 ToggleState graphicsState = new ToggleState();
                 // The watermark is drawn at 10% opacity.
-                graphicsState.SetStep(0.1);
+                graphicsState.SetFillAlpha(0.1);
                 ShapeElement element = new ShapeElement(contents, a, new NodeSet(), graphicsState, watermark);
                 // The watermark is wrapped in a marked-content element and appended after the
                 // existing content.

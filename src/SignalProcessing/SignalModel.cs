@@ -144,31 +144,31 @@ internal class SignalModel
     /// </summary>
     private void ApplyState(ModelStates.ModelState state)
     {
-        state.SetLocked(GetAlphaIsShape());
-        state.SetMinimum(GetFlatness());
-        state.SetGrid(GetLineCap());
-        state.SetWeights(GetDashArray());
-        state.SetSpread(GetDashPhase());
-        state.SetLevel(GetLineJoin());
-        state.SetRate(GetLineWidth());
-        state.SetOffset(GetMiterLimit());
-        state.SetStep(GetFillAlpha());
+        state.SetAlphaIsShape(GetAlphaIsShape());
+        state.SetFlatness(GetFlatness());
+        state.SetLineCap(GetLineCap());
+        state.SetDashArray(GetDashArray());
+        state.SetDashPhase(GetDashPhase());
+        state.SetLineJoin(GetLineJoin());
+        state.SetLineWidth(GetLineWidth());
+        state.SetMiterLimit(GetMiterLimit());
+        state.SetFillAlpha(GetFillAlpha());
         // The fill and stroke colours are wrapped in new Coordinate objects on every call.
-        state.SetSecondaryCurve(new Geometry3.Coordinate(GetFillColor()));
-        state.SetActive(GetFillOverprint());
-        state.SetSpan(GetOverprintMode());
-        state.SetMode(GetRenderingIntent());
-        state.SetThreshold(GetSmoothness());
-        state.SetVisible(GetStrokeAdjustment());
-        state.SetMaximum(GetStrokeAlpha());
-        state.SetCurve(new Geometry3.Coordinate(GetStrokeColor()));
-        state.SetEnabled(GetStrokeOverprint());
-        state.SetTag(GetHalftone());
-        state.SetOwner(GetSoftMask());
-        state.SetExtent(GetBlackGeneration());
-        state.SetBuffer(GetUndercolorRemoval());
-        state.SetHandle(GetBlendMode());
-        state.SetLabel(TransferFunction);
+        state.SetNonStrokingColor(new Geometry3.Coordinate(GetFillColor()));
+        state.SetFillOverprint(GetFillOverprint());
+        state.SetOverprintMode(GetOverprintMode());
+        state.SetRenderingIntent(GetRenderingIntent());
+        state.SetSmoothness(GetSmoothness());
+        state.SetStrokeAdjustment(GetStrokeAdjustment());
+        state.SetStrokeAlpha(GetStrokeAlpha());
+        state.SetStrokingColor(new Geometry3.Coordinate(GetStrokeColor()));
+        state.SetStrokeOverprint(GetStrokeOverprint());
+        state.SetHalftone(GetHalftone());
+        state.SetSoftMask(GetSoftMask());
+        state.SetBlackGeneration(GetBlackGeneration());
+        state.SetUndercolorRemoval(GetUndercolorRemoval());
+        state.SetBlendMode(GetBlendMode());
+        state.SetTransferFunction(TransferFunction);
     }
     /// <summary>
     /// State object that holds only the shared values, with no text settings.

@@ -104,7 +104,7 @@ public class ContentStreamTests
             $"0 0 0 1 {Op(165318450 ^ 165399266)} 0 0 5 5 {Rectangle} {Fill}"), builder);
 
         var fills = builder.Document().GetOwnerTree().Cast<ShapeBase>()
-            .Select(s => s.GetAnnotationState().GetSecondaryCurve().PDF.ToRgb()).ToList();
+            .Select(s => s.GetAnnotationState().GetNonStrokingColor().PDF.ToRgb()).ToList();
         Assert.Equal(new[] { 0.5, 0.5, 0.5 }, fills[0]);
         Assert.Equal(new[] { 1d, 0d, 0d }, fills[1]);
         Assert.Equal(new[] { 0d, 0d, 0d }, fills[2]);

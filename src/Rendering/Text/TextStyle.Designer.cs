@@ -46,30 +46,30 @@ namespace Rendering.Text {
             SetScale(other.GetScale());
             SetOffset2(other.GetOffset2());
             SetMagnification(other.GetMagnification());
-            SetCurve(other.GetCurve());
-            SetSecondaryCurve(other.GetSecondaryCurve());
-            SetRate(other.GetRate());
-            SetWeights((double[])other.GetWeights().Clone());
-            SetSpread(other.GetSpread());
-            SetGrid(other.GetGrid());
-            SetLevel(other.GetLevel());
-            SetEnabled(other.GetEnabled());
-            SetActive(other.GetActive());
-            SetSpan(other.GetSpan());
-            SetMinimum(other.GetMinimum());
-            SetMaximum(other.GetMaximum());
-            SetStep(other.GetStep());
-            SetLocked(other.GetLocked());
-            SetThreshold(other.GetThreshold());
-            SetVisible(other.GetVisible());
-            SetOffset(other.GetOffset());
-            SetMode(other.GetMode());
-            SetTag(other.GetTag());
-            SetOwner(other.GetOwner());
-            SetExtent(other.GetExtent());
-            SetBuffer(other.GetBuffer());
-            SetLabel(other.GetLabel());
-            SetHandle(other.GetHandle());
+            SetStrokingColor(other.GetStrokingColor());
+            SetNonStrokingColor(other.GetNonStrokingColor());
+            SetLineWidth(other.GetLineWidth());
+            SetDashArray((double[])other.GetDashArray().Clone());
+            SetDashPhase(other.GetDashPhase());
+            SetLineCap(other.GetLineCap());
+            SetLineJoin(other.GetLineJoin());
+            SetStrokeOverprint(other.GetStrokeOverprint());
+            SetFillOverprint(other.GetFillOverprint());
+            SetOverprintMode(other.GetOverprintMode());
+            SetFlatness(other.GetFlatness());
+            SetStrokeAlpha(other.GetStrokeAlpha());
+            SetFillAlpha(other.GetFillAlpha());
+            SetAlphaIsShape(other.GetAlphaIsShape());
+            SetSmoothness(other.GetSmoothness());
+            SetStrokeAdjustment(other.GetStrokeAdjustment());
+            SetMiterLimit(other.GetMiterLimit());
+            SetRenderingIntent(other.GetRenderingIntent());
+            SetHalftone(other.GetHalftone());
+            SetSoftMask(other.GetSoftMask());
+            SetBlackGeneration(other.GetBlackGeneration());
+            SetUndercolorRemoval(other.GetUndercolorRemoval());
+            SetTransferFunction(other.GetTransferFunction());
+            SetBlendMode(other.GetBlendMode());
         }
 
         public FontModels.FontBase Font {
@@ -98,18 +98,18 @@ namespace Rendering.Text {
         }
 
         public Geometry3.Coordinate GetFillColor() {
-            return GetSecondaryCurve();
+            return GetNonStrokingColor();
         }
 
         public Geometry3.Coordinate GetStrokeColor() {
-            return GetCurve();
+            return GetStrokingColor();
         }
 
         /// <summary>
         /// Sets the fill colour, the one that text is painted with.
         /// </summary>
         public void SetColor(Geometry3.Coordinate value) {
-            SetSecondaryCurve(value);
+            SetNonStrokingColor(value);
         }
 
         public double GetSpaceBefore() {
@@ -211,7 +211,7 @@ namespace Rendering.Text {
 
         public override ModelStates.ModelState Clone() {
             TextStyle copy = (TextStyle)MemberwiseClone();
-            copy.SetWeights((double[])GetWeights().Clone());
+            copy.SetDashArray((double[])GetDashArray().Clone());
             return copy;
         }
     }
