@@ -5,14 +5,14 @@ namespace Keys
 {
     internal class PairKey
     {
-        public App.Pdf.Graphics.SoftMask Location;
-        public Matrix Label;
+        public App.Pdf.Graphics.SoftMask Mask;
+        public Matrix Ctm;
 
         public PairKey(
-                               App.Pdf.Graphics.SoftMask a,
-                               Matrix b)
+                               App.Pdf.Graphics.SoftMask mask,
+                               Matrix ctm)
         {
-            Location = a; Label = b;
+            Mask = mask; Ctm = ctm;
         }
 
         /// <summary>
@@ -23,8 +23,8 @@ namespace Keys
             if ((object)a == (object)b) return true;
             if (a == null || b == null) return false;
             // Both the reference and the matrix must match; only then are the keys equal.
-            if (App.Pdf.Graphics.SoftMask.AreEquivalent(a.Location, b.Location) &&
-                a.Label.IsEqualTo(b.Label)) return true;
+            if (App.Pdf.Graphics.SoftMask.AreEquivalent(a.Mask, b.Mask) &&
+                a.Ctm.IsEqualTo(b.Ctm)) return true;
             return false;
         }
     }

@@ -506,9 +506,9 @@ namespace ModelStates
 			int hashCode7 = (((((hashCode6 ^ value.GetHashCode()) * 397) ^ GetAlphaIsShape().GetHashCode()) * 397) ^ GetSmoothness().GetHashCode()) * 397;
 			flag = GetStrokeAdjustment();
 			int hashCode8 = (((hashCode7 ^ flag.GetHashCode()) * 397) ^ GetMiterLimit().GetHashCode()) * 397;
-			// The soft mask contributes 0 whenever its Location is null, whatever its other parts
+			// The soft mask contributes 0 whenever its Mask is null, whatever its other parts
 			// hold.
-			return ((((((((((((hashCode8 ^ GetRenderingIntent().GetHashCode()) * 397) ^ ((GetHalftone() != null) ? GetHalftone().GetHashCode() : 0)) * 397) ^ ((GetSoftMask().Location != null) ? GetSoftMask().GetHashCode() : 0)) * 397) ^ ((GetTransferFunction() != null) ? GetTransferFunction().GetHashCode() : 0)) * 397) ^ ((GetBlackGeneration() != null) ? GetBlackGeneration().GetHashCode() : 0)) * 397) ^ ((GetBlendMode() != null) ? GetBlendMode().GetHashCode() : 0)) * 397) ^ ((GetUndercolorRemoval() != null) ? GetUndercolorRemoval().GetHashCode() : 0);
+			return ((((((((((((hashCode8 ^ GetRenderingIntent().GetHashCode()) * 397) ^ ((GetHalftone() != null) ? GetHalftone().GetHashCode() : 0)) * 397) ^ ((GetSoftMask().Mask != null) ? GetSoftMask().GetHashCode() : 0)) * 397) ^ ((GetTransferFunction() != null) ? GetTransferFunction().GetHashCode() : 0)) * 397) ^ ((GetBlackGeneration() != null) ? GetBlackGeneration().GetHashCode() : 0)) * 397) ^ ((GetBlendMode() != null) ? GetBlendMode().GetHashCode() : 0)) * 397) ^ ((GetUndercolorRemoval() != null) ? GetUndercolorRemoval().GetHashCode() : 0);
 		}
 
 		/// <summary>

@@ -1658,14 +1658,14 @@ namespace PdfRenderer
             }
 
             if (!SoftMask.AreEquivalent(
-                    egst.GetSoftMask().Location,
-                    st.GetSoftMask().Location))
+                    egst.GetSoftMask().Mask,
+                    st.GetSoftMask().Mask))
             {
                 return true;
             }
 
-            if (!egst.GetSoftMask().Label.IsEqualTo(
-                    st.GetSoftMask().Label))
+            if (!egst.GetSoftMask().Ctm.IsEqualTo(
+                    st.GetSoftMask().Ctm))
             {
                 return true;
             }
@@ -1910,14 +1910,14 @@ namespace PdfRenderer
             }
 
             if (!SoftMask.AreEquivalent(
-                    egst.GetSoftMask().Location,
-                    st.GetSoftMask().Location))
+                    egst.GetSoftMask().Mask,
+                    st.GetSoftMask().Mask))
             {
                 return true;
             }
 
-            if (!egst.GetSoftMask().Label.IsEqualTo(
-                    st.GetSoftMask().Label))
+            if (!egst.GetSoftMask().Ctm.IsEqualTo(
+                    st.GetSoftMask().Ctm))
             {
                 return true;
             }
@@ -2038,14 +2038,14 @@ namespace PdfRenderer
             }
 
             if (!SoftMask.AreEquivalent(
-                    a.GetSoftMask().Location,
-                    st.GetSoftMask().Location))
+                    a.GetSoftMask().Mask,
+                    st.GetSoftMask().Mask))
             {
-                egst.SetSoftMask(a.GetSoftMask().Location
+                egst.SetSoftMask(a.GetSoftMask().Mask
                     .Clone());
 
                 st.SetSoftMask(a.GetSoftMask());
-                PdfName soft = a.GetSoftMask().Location.GetValue()
+                PdfName soft = a.GetSoftMask().Mask.GetValue()
                     .GetDictionary() as PdfName;
                 // A soft mask other than the named special value is defined in the current
                 // coordinate space. Its stored matrix is applied before the dictionary is
@@ -2053,7 +2053,7 @@ namespace PdfRenderer
                 if (soft == null
                     || soft.Symbol != CacheKey.None)
                 {
-                    ApplyMatrix(a.GetSoftMask().Label);
+                    ApplyMatrix(a.GetSoftMask().Ctm);
                 }
             }
 
