@@ -6,7 +6,7 @@ using Shapes;
 using NodeSets;
 using Pdf.Annotations2;
 using StructureElementWrapper = StructureTreeNodes.StructureElementWrapper;
-using ModelStates;
+using App.Rendering.State;
 using PathShapes;
 using Shapes3;
 namespace ContentState
@@ -40,7 +40,7 @@ namespace ContentState
 
         ConvexPolygon GetFormState();
 
-        ModelState GetAnnotationState();
+        ElementGraphicsState GetAnnotationState();
         /// <summary>
         /// Current clipping area, which SetClipState replaces.
         /// </summary>

@@ -5,7 +5,7 @@ using Pdf.Annotations2;
 using PathShapes;
 using Shapes3;
 using Geometry6;
-using ModelStates;
+using App.Rendering.State;
 using ParentTrees;
 using Shapes;
 using System;
@@ -25,7 +25,7 @@ namespace Elements2
 
 		protected NodeSet fillStyle;
 
-		protected ModelState shading;
+		protected ElementGraphicsState shading;
 
 		public abstract ConvexGeometry.ConvexPolygon GetFormState();
 
@@ -34,7 +34,7 @@ namespace Elements2
 		/// <summary>
 		/// All three states are required; each null throws immediately.
 		/// </summary>
-		protected ShapeBase(ConstraintHost context, Matrix matrix, NodeSet clip, ModelState state) : base(context)
+		protected ShapeBase(ConstraintHost context, Matrix matrix, NodeSet clip, ElementGraphicsState state) : base(context)
 		{
 			scale = (matrix ?? throw new NullReferenceException(ResourceKeyProvider.StringLookup.GetMessage(962029236 >> 1 ^ 480992858)));
 			fillStyle = (clip ?? throw new NullReferenceException(ResourceKeyProvider.StringLookup.GetMessage(311347596 ^ 311305414)));
@@ -93,7 +93,7 @@ namespace Elements2
 			PropagateChange();
 		}
 
-		public virtual ModelState GetAnnotationState()
+		public virtual ElementGraphicsState GetAnnotationState()
 		{
 			return shading;
 		}

@@ -16,7 +16,7 @@ namespace ImageEncoding
 			};
 			NodeSets.NodeSet outline = CreateOutline(host, origin, horizontalCorner, verticalCorner);
 			PdfObjectBases.PdfObjectBase image = CreateImageObject(bitmap);
-			ModelStates.ModelState state = new ModelStates.ModelState();
+			App.Rendering.State.ElementGraphicsState state = new App.Rendering.State.ElementGraphicsState();
 			return new StructureTreeNodes.StructureElementWrapper(host, transform, outline, state, (PdfWrappers.ObjectWrapper)(object)image);
 		}
 

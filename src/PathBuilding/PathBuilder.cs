@@ -37,7 +37,7 @@ using PathElementLists;
 using PathShapes;
 using ShapeInteractions;
 using ShapeModes;
-using ModelStates;
+using App.Rendering.State;
 using StringLookup = ResourceKeyProvider.StringLookup;
 using CubicBezierSegment = CubicBezierSegments.CubicBezierSegment;
 using ConvexRegion = ConvexGeometry.ConvexPolygon;
@@ -495,7 +495,7 @@ namespace ShapeInteractions
 }
 namespace ShapeModes
 {
-	internal class ShapeMode : ModelState
+	internal class ShapeMode : ElementGraphicsState
 	{
 		private DataSource mode;
 

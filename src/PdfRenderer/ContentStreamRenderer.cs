@@ -25,7 +25,7 @@ using TextRendering;
 using PathElements;
 using MathHelpers;
 using Model;
-using ModelStates;
+using App.Rendering.State;
 using NodeEntries;
 using NodeEntryLists;
 using Nodes;
@@ -51,7 +51,6 @@ using Shapes;
 using ShapeFeatures;
 using Shapes3;
 using NodeTags;
-using SignalProcessing;
 using StructureTreeNodes;
 using TextLayout;
 using FormattedTexts;
@@ -94,7 +93,7 @@ namespace PdfRenderer
         private HashSet<PdfWrappers.ObjectWrapper> colorSpaceSet;
         private HashSet<BoundsAdapter> shadingSet;
         private HashSet<DictionaryWrapper> extGStateSet;
-        private Stack<SignalModel> gfxStack;
+        private Stack<GraphicsStateParameters> gfxStack;
         private int markedContentCount;
         private int colorSpaceCount;
         private int patternCount;
@@ -128,8 +127,8 @@ namespace PdfRenderer
             markedContentResource = new Dictionary<StructureElement,
                 PdfName>();
 
-            gfxStack = new Stack<SignalModel>();
-            gfxStack.Push(new SignalModel());
+            gfxStack = new Stack<GraphicsStateParameters>();
+            gfxStack.Push(new GraphicsStateParameters());
             markedContentCount = 0;
             colorSpaceCount = 0;
             patternCount = 0;
@@ -1463,7 +1462,7 @@ namespace PdfRenderer
         /// </summary>
         private void SetTextRenderMode(int intent)
         {
-            SignalModel a = gfxStack.Peek();
+            GraphicsStateParameters a = gfxStack.Peek();
             if (intent != a.GetTextRenderingMode())
             {
                 content.SetRenderMode(intent);
@@ -1479,7 +1478,7 @@ namespace PdfRenderer
         private void ApplyMatrix(
             Matrix ctm)
         {
-            SignalModel opStack = gfxStack.Peek();
+            GraphicsStateParameters opStack = gfxStack.Peek();
             if (opStack.GetCtm() == ctm)
             {
                 return;
@@ -1498,7 +1497,7 @@ namespace PdfRenderer
         private bool HasTextState(TextStyle a,
             PathPaintMode eventType)
         {
-            SignalModel st = gfxStack.Peek();
+            GraphicsStateParameters st = gfxStack.Peek();
             if (a.GetSpaceAfter() != st.GetCharacterSpacing())
             {
                 return true;
@@ -1558,9 +1557,9 @@ namespace PdfRenderer
         /// Tests every tracked graphics-state field against the current state. This must stay in
         /// step with ApplyState and SetExtGStateOperationsHelper.
         /// </summary>
-        private bool HasExtGState(ModelState egst)
+        private bool HasExtGState(ElementGraphicsState egst)
         {
-            SignalModel st = gfxStack.Peek();
+            GraphicsStateParameters st = gfxStack.Peek();
             if (egst.GetAlphaIsShape() != st.GetAlphaIsShape())
             {
                 return true;
@@ -1712,7 +1711,7 @@ namespace PdfRenderer
             }
 
             ApplyState(a, false);
-            SignalModel st = gfxStack.Peek();
+            GraphicsStateParameters st = gfxStack.Peek();
             if (a.GetSpaceAfter() != st.GetCharacterSpacing())
             {
                 content.SetFlatness(a.GetSpaceAfter());
@@ -1779,7 +1778,7 @@ namespace PdfRenderer
         /// but only for non-text callers. Text callers handle that themselves.
         /// </summary>
         private void ApplyState(
-            ModelState a,
+            ElementGraphicsState a,
             bool hasPath)
         {
             if (hasPath && HasExtGStateHelper(a))
@@ -1787,7 +1786,7 @@ namespace PdfRenderer
                 SetExtGStateOperationsHelper(a);
             }
 
-            SignalModel st = gfxStack.Peek();
+            GraphicsStateParameters st = gfxStack.Peek();
             if (a.GetFlatness() != st.GetFlatness())
             {
                 content.SetLineWidth(a.GetFlatness());
@@ -1846,7 +1845,7 @@ namespace PdfRenderer
         private bool HasTextExtGState(TextStyle
             a)
         {
-            SignalModel st = gfxStack.Peek();
+            GraphicsStateParameters st = gfxStack.Peek();
             if (a.IsUnderlined() != st.GetTextKnockout())
             {
                 return true;
@@ -1860,9 +1859,9 @@ namespace PdfRenderer
         /// graphics-state dictionary.
         /// </summary>
         private bool HasExtGStateHelper(
-            ModelState egst)
+            ElementGraphicsState egst)
         {
-            SignalModel st = gfxStack.Peek();
+            GraphicsStateParameters st = gfxStack.Peek();
             if (egst.GetAlphaIsShape() != st.GetAlphaIsShape())
             {
                 return true;
@@ -1966,7 +1965,7 @@ namespace PdfRenderer
         }
 
         private void SetExtGStateOperationsHelper(
-            ModelState a)
+            ElementGraphicsState a)
         {
             var egst = new ExtGState();
             SetExtGStateOperationsHelper(egst, a);
@@ -1979,9 +1978,9 @@ namespace PdfRenderer
         /// </summary>
         private void SetExtGStateOperationsHelper(
             ExtGState egst,
-            ModelState a)
+            ElementGraphicsState a)
         {
-            SignalModel st = gfxStack.Peek();
+            GraphicsStateParameters st = gfxStack.Peek();
             if (a.GetAlphaIsShape() != st.GetAlphaIsShape())
             {
                 egst.SetAlphaIsShape(a.GetAlphaIsShape());

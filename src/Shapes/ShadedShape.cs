@@ -62,7 +62,7 @@ namespace Shapes
 			}
 		}
 
-		public ShadedShape(ParentTrees.ConstraintHost context, Geometry.Matrices.Matrix matrix, NodeSets.NodeSet clip, ModelStates.ModelState state, BoundsAdapter bounds) : base(context, matrix, clip, state)
+		public ShadedShape(ParentTrees.ConstraintHost context, Geometry.Matrices.Matrix matrix, NodeSets.NodeSet clip, App.Rendering.State.ElementGraphicsState state, BoundsAdapter bounds) : base(context, matrix, clip, state)
 		{
 			// The shading source is required; null is rejected during construction.
 			shadingSource = (bounds ?? throw new NullReferenceException(ResourceKeyProvider.StringLookup.GetMessage(-1364795475 ^ -1364845143)));

@@ -20,7 +20,7 @@ namespace StructureTreeNodes
     {
         private PdfWrappers.ObjectWrapper resources;
 
-        public StructureElementWrapper(ParentTrees.ConstraintHost a, Geometry.Matrices.Matrix b, NodeSets.NodeSet c, ModelStates.ModelState d, PdfWrappers.ObjectWrapper e)
+        public StructureElementWrapper(ParentTrees.ConstraintHost a, Geometry.Matrices.Matrix b, NodeSets.NodeSet c, App.Rendering.State.ElementGraphicsState d, PdfWrappers.ObjectWrapper e)
            : base(a, b, c, d)
         {
             // A null resource object is rejected here so GetResources never returns null.

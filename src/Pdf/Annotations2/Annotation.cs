@@ -9,7 +9,7 @@ namespace Pdf.Annotations2
     internal class Annotation : Elements2.ShapeBase, IAnnotationHolder, ContentState.IContentStateSource
     {
         private Pdf.Dictionaries.DictionaryWrapper dictionary;
-        public Annotation(ConstraintHost host, global::Geometry.Matrices.Matrix matrix, NodeSets.NodeSet nodes, ModelStates.ModelState state,
+        public Annotation(ConstraintHost host, global::Geometry.Matrices.Matrix matrix, NodeSets.NodeSet nodes, App.Rendering.State.ElementGraphicsState state,
             Pdf.Dictionaries.DictionaryWrapper dictionary)
             : base(host, matrix, nodes, state)
         {

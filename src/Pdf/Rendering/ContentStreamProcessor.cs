@@ -41,7 +41,6 @@ using DeviceRgbColors;
 using ShapeBounds;
 using Shapes;
 using Shapes3;
-using SignalProcessing;
 using StructureTreeNodes;
 using TextLayout;
 using FormattedTexts;
@@ -98,7 +97,7 @@ namespace Pdf.Rendering
         /// Same as the first constructor, except that the state stack is seeded from the given
         /// initial state.
         /// </summary>
-        protected ContentStreamProcessor(ResourceCache resources, int? structureId, SignalModel initialState)
+        protected ContentStreamProcessor(ResourceCache resources, int? structureId, GraphicsStateParameters initialState)
         {
             textClipElements = new ElementList();
             Resources = resources;
@@ -650,7 +649,7 @@ namespace Pdf.Rendering
             {
                 throw new Exception(ResourceKeyProvider.StringLookup.GetMessage(1092951121 >> 4 ^ 68348233));
             }
-            SignalModel state = Renderer.CurrentState();
+            GraphicsStateParameters state = Renderer.CurrentState();
             FontBase font = state.Font;
             // An empty run paints nothing. With a zero adjustment it does not even move the
             // matrix. With a non-zero adjustment only the advance from the adjustment is applied,

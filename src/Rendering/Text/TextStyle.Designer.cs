@@ -1,5 +1,5 @@
 namespace Rendering.Text {
-    internal class TextStyle : ModelStates.ModelState {
+    internal class TextStyle : App.Rendering.State.ElementGraphicsState {
         private FontModels.FontBase font;
         private TextRendering.Alignment alignment;
         private double spaceBefore;
@@ -209,7 +209,7 @@ namespace Rendering.Text {
             return !object.Equals(left, right);
         }
 
-        public override ModelStates.ModelState Clone() {
+        public override App.Rendering.State.ElementGraphicsState Clone() {
             TextStyle copy = (TextStyle)MemberwiseClone();
             copy.SetDashArray((double[])GetDashArray().Clone());
             return copy;

@@ -3,9 +3,7 @@ using Colors.Models;
 using App.Pdf.Graphics;
 using FontModels;
 using Geometry.Matrices;
-using Keys;
 using NodeEntries;
-using SignalProcessing;
 
 namespace App.Rendering.State
 {
@@ -15,34 +13,34 @@ namespace App.Rendering.State
 	/// </summary>
 	internal class GraphicsStateStack
 	{
-		private readonly Stack<SignalModel> stateStack;
+		private readonly Stack<GraphicsStateParameters> stateStack;
 
-		private readonly SignalModel initialState;
+		private readonly GraphicsStateParameters initialState;
 
 		public GraphicsStateStack()
 		{
-			stateStack = new Stack<SignalModel>();
-			initialState = new SignalModel();
+			stateStack = new Stack<GraphicsStateParameters>();
+			initialState = new GraphicsStateParameters();
 			// Starts with one state already on the stack, so Peek works before any SaveState.
-			stateStack.Push(new SignalModel());
+			stateStack.Push(new GraphicsStateParameters());
 		}
 
-		public GraphicsStateStack(SignalModel state)
+		public GraphicsStateStack(GraphicsStateParameters state)
 		{
-			stateStack = new Stack<SignalModel>();
-			initialState = new SignalModel();
+			stateStack = new Stack<GraphicsStateParameters>();
+			initialState = new GraphicsStateParameters();
 			// The caller's state object is pushed as it is, so changes to the top state also reach
 			// the caller until SaveState pushes a clone. initialState is a fresh default that is
 			// kept separate from the stack.
 			stateStack.Push(state);
 		}
 
-		internal SignalModel CurrentState()
+		internal GraphicsStateParameters CurrentState()
 		{
 			return stateStack.Peek();
 		}
 
-		public SignalModel CloneState()
+		public GraphicsStateParameters CloneState()
 		{
 			return stateStack.Peek().Clone();
 		}
@@ -210,7 +208,7 @@ namespace App.Rendering.State
 		{
 			// The current CTM is cloned, so the key keeps the transform in effect at
 			// this moment even if the matrix changes later.
-			PairKey key = new PairKey(softMask, stateStack.Peek().GetCtm().Clone());
+			PlacedSoftMask key = new PlacedSoftMask(softMask, stateStack.Peek().GetCtm().Clone());
 			stateStack.Peek().SetSoftMask(key);
 		}
 
@@ -233,7 +231,7 @@ namespace App.Rendering.State
 			stateStack.Peek().GetClippingPath().Entries().Add(clip);
 		}
 
-		public SignalModel InitialState
+		public GraphicsStateParameters InitialState
 		{
 			get
 			{

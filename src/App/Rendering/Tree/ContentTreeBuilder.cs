@@ -14,7 +14,7 @@ using PdfTextLayout;
 using Rendering.Errors;
 using Shapes;
 using Shapes3;
-using SignalProcessing;
+using App.Rendering.State;
 using StructureTreeNodes;
 using FormattedTexts;
 using Tree.Numerics;
@@ -41,7 +41,7 @@ namespace App.Rendering.Tree
 			containers.Push(Structure.GetOwnerTree());
 		}
 
-		public ContentTreeBuilder(ResourceCache cache, int? pageIndex, SignalModel initialState)
+		public ContentTreeBuilder(ResourceCache cache, int? pageIndex, GraphicsStateParameters initialState)
 			: base(cache, pageIndex, initialState)
 		{
 			containers = new Stack<ContentContainer>();

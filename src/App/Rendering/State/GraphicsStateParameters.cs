@@ -2,13 +2,13 @@ using DataSources;
 using ShapeModes;
 using TextRendering;
 
-namespace SignalProcessing;
+namespace App.Rendering.State;
 /// <summary>
 /// Drawing-state settings with fixed defaults. Derived state objects copy values out of it one by
 /// one, so later changes to this model are not seen by objects already created from it. Clone gives
 /// an independent copy.
 /// </summary>
-internal class SignalModel
+internal class GraphicsStateParameters
 {
     private double lineWidth;
     private App.Pdf.Graphics.LineCapStyle lineCap;
@@ -28,17 +28,17 @@ internal class SignalModel
     private double smoothness;
     private bool strokeAdjustment;
     private App.Pdf.Graphics.BlendMode blendMode;
-    private Keys.PairKey softMask;
+    private App.Rendering.State.PlacedSoftMask softMask;
     private double strokeAlpha;
     private double fillAlpha;
     private bool alphaIsShape;
     private bool textKnockout;
     private NodeSets.NodeSet clippingPath;
-    private Geometry.Matrices.Matrix ctm;
+    private global::Geometry.Matrices.Matrix ctm;
     private double characterSpacing;
     private double wordSpacing;
     private FontModels.FontBase font;
-    private Geometry.Matrices.Matrix textMatrix;
+    private global::Geometry.Matrices.Matrix textMatrix;
     private double horizontalScaling;
     private double textRise;
     private double textLeading;
@@ -51,9 +51,9 @@ internal class SignalModel
     /// set here and starts null; the font size and the fill-overprint and text-knockout flags keep
     /// their type defaults (0 and false).
     /// </summary>
-    public SignalModel()
+    public GraphicsStateParameters()
     {
-        SetCtm(Geometry.Matrices.Matrix.CreateIdentity());
+        SetCtm(global::Geometry.Matrices.Matrix.CreateIdentity());
         SetClippingPath(new NodeSets.NodeSet());
         SetStrokeColor(new Colors.DeviceGray.DeviceGrayColor(0d));
         SetFillColor(new Colors.DeviceGray.DeviceGrayColor(0d));
@@ -79,7 +79,7 @@ internal class SignalModel
         SetAlphaIsShape(false);
         SetStrokeOverprint(false);
         SetOverprintMode(default(App.Pdf.Graphics.OverprintMode));
-        // Each wrapper default is built around the name Default, as a new ModelState's are, so
+        // Each wrapper default is built around the name Default, as a new ElementGraphicsState's are, so
         // a shape in the initial state writes no graphics-state dictionary.
         SetBlackGeneration(new App.Pdf.Graphics.BlackGeneration(Naming.NameWrapper.FromKey(App.Caching2.CacheKey.Default)));
         SetUndercolorRemoval(new App.Pdf.Graphics.UndercolorRemoval(Naming.NameWrapper.FromKey(App.Caching2.CacheKey.Default)));
@@ -87,11 +87,11 @@ internal class SignalModel
         SetHalftone(new App.Pdf.Graphics.Halftone(Naming.NameWrapper.FromKey(App.Caching2.CacheKey.Default)));
         // The soft mask default alone is built from CacheKey.None and pairs it with
         // a new matrix made by the parameterless constructor, not CreateIdentity.
-        SetSoftMask(new Keys.PairKey(new App.Pdf.Graphics.SoftMask(Naming.NameWrapper.FromKey(App.Caching2.CacheKey.None)), new Geometry.Matrices.Matrix()));
+        SetSoftMask(new App.Rendering.State.PlacedSoftMask(new App.Pdf.Graphics.SoftMask(Naming.NameWrapper.FromKey(App.Caching2.CacheKey.None)), new global::Geometry.Matrices.Matrix()));
         SetBlendMode(new App.Pdf.Graphics.BlendMode(default(App.Pdf.Graphics.BlendModeName)));
         SetFlatness(1d);
         SetSmoothness(0d);
-        SetTextMatrix(Geometry.Matrices.Matrix.CreateIdentity());
+        SetTextMatrix(global::Geometry.Matrices.Matrix.CreateIdentity());
     }
     /// <summary>
     /// Builds a toggle state that holds the shared state values, the text style values and the
@@ -100,7 +100,7 @@ internal class SignalModel
     public ToggleFlags.ToggleState CreateLayout()
     {
         ToggleFlags.ToggleState state = new ToggleFlags.ToggleState(true);
-        // ApplyState takes a ModelState and ApplyStyle takes a TextStyle, so ToggleState must be
+        // ApplyState takes a ElementGraphicsState and ApplyStyle takes a TextStyle, so ToggleState must be
         // usable as both.
         ApplyState(state);
         ApplyStyle(state);
@@ -114,9 +114,9 @@ internal class SignalModel
     /// Text style built from the shared state values plus the text-specific ones. CreateLayout does
     /// the same and also sets the clip flag.
     /// </summary>
-    public Rendering.Text.TextStyle CreateStyle()
+    public global::Rendering.Text.TextStyle CreateStyle()
     {
-        Rendering.Text.TextStyle style = new Rendering.Text.TextStyle(true);
+        global::Rendering.Text.TextStyle style = new global::Rendering.Text.TextStyle(true);
         ApplyState(style);
         ApplyStyle(style);
         return style;
@@ -125,7 +125,7 @@ internal class SignalModel
     /// Writes the text-specific values, including the font reference, which is shared and not
     /// copied.
     /// </summary>
-    private void ApplyStyle(Rendering.Text.TextStyle style)
+    private void ApplyStyle(global::Rendering.Text.TextStyle style)
     {
         style.SetSpaceAfter(GetCharacterSpacing());
         style.Font = Font;
@@ -142,7 +142,7 @@ internal class SignalModel
     /// Copies every shared state value into the target, which also serves ShapeMode and TextStyle.
     /// Reference-typed values are passed as they are, so the target shares them with this model.
     /// </summary>
-    private void ApplyState(ModelStates.ModelState state)
+    private void ApplyState(App.Rendering.State.ElementGraphicsState state)
     {
         state.SetAlphaIsShape(GetAlphaIsShape());
         state.SetFlatness(GetFlatness());
@@ -173,9 +173,9 @@ internal class SignalModel
     /// <summary>
     /// State object that holds only the shared values, with no text settings.
     /// </summary>
-    public ModelStates.ModelState CreateBaseLayout()
+    public App.Rendering.State.ElementGraphicsState CreateBaseLayout()
     {
-        ModelStates.ModelState state = new ModelStates.ModelState(true);
+        App.Rendering.State.ElementGraphicsState state = new App.Rendering.State.ElementGraphicsState(true);
         ApplyState(state);
         return state;
     }
@@ -263,9 +263,9 @@ internal class SignalModel
     [System.Runtime.CompilerServices.SpecialName]
     public void SetBlendMode(App.Pdf.Graphics.BlendMode value) => blendMode = value;
     [System.Runtime.CompilerServices.SpecialName]
-    public Keys.PairKey GetSoftMask() => softMask;
+    public App.Rendering.State.PlacedSoftMask GetSoftMask() => softMask;
     [System.Runtime.CompilerServices.SpecialName]
-    public void SetSoftMask(Keys.PairKey value) => softMask = value;
+    public void SetSoftMask(App.Rendering.State.PlacedSoftMask value) => softMask = value;
     [System.Runtime.CompilerServices.SpecialName]
     public double GetStrokeAlpha() => strokeAlpha;
     [System.Runtime.CompilerServices.SpecialName]
@@ -287,9 +287,9 @@ internal class SignalModel
     [System.Runtime.CompilerServices.SpecialName]
     public void SetClippingPath(NodeSets.NodeSet value) => clippingPath = value;
     [System.Runtime.CompilerServices.SpecialName]
-    public Geometry.Matrices.Matrix GetCtm() => ctm;
+    public global::Geometry.Matrices.Matrix GetCtm() => ctm;
     [System.Runtime.CompilerServices.SpecialName]
-    public void SetCtm(Geometry.Matrices.Matrix value) => ctm = value;
+    public void SetCtm(global::Geometry.Matrices.Matrix value) => ctm = value;
     [System.Runtime.CompilerServices.SpecialName]
     public double GetCharacterSpacing() => characterSpacing;
     [System.Runtime.CompilerServices.SpecialName]
@@ -304,9 +304,9 @@ internal class SignalModel
         set => font = value;
     }
     [System.Runtime.CompilerServices.SpecialName]
-    public Geometry.Matrices.Matrix GetTextMatrix() => textMatrix;
+    public global::Geometry.Matrices.Matrix GetTextMatrix() => textMatrix;
     [System.Runtime.CompilerServices.SpecialName]
-    public void SetTextMatrix(Geometry.Matrices.Matrix value) => textMatrix = value;
+    public void SetTextMatrix(global::Geometry.Matrices.Matrix value) => textMatrix = value;
     [System.Runtime.CompilerServices.SpecialName]
     public double GetHorizontalScaling() => horizontalScaling;
     [System.Runtime.CompilerServices.SpecialName]
@@ -335,12 +335,12 @@ internal class SignalModel
     public Colors.Models.ColorModel GetFillColor() => fillColor;
     [System.Runtime.CompilerServices.SpecialName]
     public void SetFillColor(Colors.Models.ColorModel value) => fillColor = value;
-    public SignalModel Clone()
+    public GraphicsStateParameters Clone()
     {
-        SignalModel result;
+        GraphicsStateParameters result;
         // A new model already has all the constructor defaults. The calls below overwrite every
         // field except the font, which is copied separately.
-        SignalModel copy = new SignalModel();
+        GraphicsStateParameters copy = new GraphicsStateParameters();
         copy.SetAlphaIsShape(GetAlphaIsShape());
         // Black generation, blend mode, halftone, soft mask, undercolor removal, the transfer
         // function, the font and both colours are copied by reference, so the clone shares those objects with this model.

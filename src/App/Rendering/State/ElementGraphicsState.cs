@@ -4,12 +4,11 @@ using Colors.DeviceGray;
 using App.Pdf.Graphics;
 using Geometry.Matrices;
 using Geometry3;
-using Keys;
 using Naming;
 
-namespace ModelStates
+namespace App.Rendering.State
 {
-	internal class ModelState
+	internal class ElementGraphicsState
 	{
 		private BlendMode blendMode;
 		private TransferFunction transferFunction;
@@ -34,9 +33,9 @@ namespace ModelStates
 		private bool strokeAdjustment;
 		private double miterLimit;
 		private Halftone halftone;
-		private PairKey softMask;
+		private PlacedSoftMask softMask;
 
-		public ModelState()
+		public ElementGraphicsState()
 			: this(false)
 		{
 		}
@@ -46,7 +45,7 @@ namespace ModelStates
 		/// Callers must then set each field themselves before using IsEqualTo, GetHashCode or
 		/// Clone.
 		/// </summary>
-		public ModelState(bool skipDefaults)
+		public ElementGraphicsState(bool skipDefaults)
 		{
 			if (skipDefaults)
 			{
@@ -76,7 +75,7 @@ namespace ModelStates
 			SetHalftone(new Halftone(NameWrapper.FromKey(CacheKey.Default)));
 			// The soft mask key pairs a soft mask with a default Matrix, unlike the other
 			// linked resources, which only wrap a name.
-			SetSoftMask(new PairKey(new SoftMask(NameWrapper.FromKey(CacheKey.None)), new Matrix()));
+			SetSoftMask(new PlacedSoftMask(new SoftMask(NameWrapper.FromKey(CacheKey.None)), new Matrix()));
 			SetBlendMode(new BlendMode(default(BlendModeName)));
 			SetFlatness(1.0);
 			SetSmoothness(0.0);
@@ -312,12 +311,12 @@ namespace ModelStates
 			halftone = value;
 		}
 
-		public PairKey GetSoftMask()
+		public PlacedSoftMask GetSoftMask()
 		{
 			return softMask;
 		}
 
-		public void SetSoftMask(PairKey value)
+		public void SetSoftMask(PlacedSoftMask value)
 		{
 			softMask = value;
 		}
@@ -328,7 +327,7 @@ namespace ModelStates
 		/// ==, and the dash arrays are compared by reference, so two separate arrays with the
 		/// same contents count as different.
 		/// </summary>
-		public bool IsEqualTo(ModelState other)
+		public bool IsEqualTo(ElementGraphicsState other)
 		{
 			// The cast to object keeps this null test from calling the overloaded == operator,
 			// which would call Equals and then IsEqualTo again.
@@ -461,7 +460,7 @@ namespace ModelStates
 		}
 
 		/// <summary>
-		/// Matches only objects whose exact runtime type is ModelState, so an instance of a
+		/// Matches only objects whose exact runtime type is ElementGraphicsState, so an instance of a
 		/// subclass never equals a base instance through this method.
 		/// </summary>
 		public override bool Equals(object obj)
@@ -476,12 +475,12 @@ namespace ModelStates
 				return true;
 			}
 
-			if (obj.GetType() != typeof(ModelState))
+			if (obj.GetType() != typeof(ElementGraphicsState))
 			{
 				return false;
 			}
 
-			return IsEqualTo((ModelState)obj);
+			return IsEqualTo((ElementGraphicsState)obj);
 		}
 
 		/// <summary>
@@ -515,12 +514,12 @@ namespace ModelStates
 		/// Uses the static object.Equals, so two null operands are equal and a single null gives
 		/// false before any instance method runs.
 		/// </summary>
-		public static bool operator ==(ModelState left, ModelState right)
+		public static bool operator ==(ElementGraphicsState left, ElementGraphicsState right)
 		{
 			return Equals(left, right);
 		}
 
-		public static bool operator !=(ModelState left, ModelState right)
+		public static bool operator !=(ElementGraphicsState left, ElementGraphicsState right)
 		{
 			return !Equals(left, right);
 		}
@@ -529,11 +528,11 @@ namespace ModelStates
 		/// Gives the copy its own dash array so changes to one instance's dash array never show in
 		/// the other; every other field, including the PDF wrappers, is shared with the original.
 		/// Requires the dash array to be non-null, which holds after the default constructor but not after
-		/// ModelState(true) unless SetDashArray was called.
+		/// ElementGraphicsState(true) unless SetDashArray was called.
 		/// </summary>
-		public virtual ModelState Clone()
+		public virtual ElementGraphicsState Clone()
 		{
-			ModelState copy = (ModelState)MemberwiseClone();
+			ElementGraphicsState copy = (ElementGraphicsState)MemberwiseClone();
 			copy.SetDashArray((double[])GetDashArray().Clone());
 			return copy;
 		}

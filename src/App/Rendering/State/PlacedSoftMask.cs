@@ -1,14 +1,14 @@
 using System;
 using Geometry.Matrices;
 
-namespace Keys
+namespace App.Rendering.State
 {
-    internal class PairKey
+    internal class PlacedSoftMask
     {
         public App.Pdf.Graphics.SoftMask Mask;
         public Matrix Ctm;
 
-        public PairKey(
+        public PlacedSoftMask(
                                App.Pdf.Graphics.SoftMask mask,
                                Matrix ctm)
         {
@@ -18,7 +18,7 @@ namespace Keys
         /// <summary>
         /// Return true if two objects are equal.
         /// </summary>
-        public static Boolean AreEqual(PairKey a, PairKey b)
+        public static Boolean AreEqual(PlacedSoftMask a, PlacedSoftMask b)
         {
             if ((object)a == (object)b) return true;
             if (a == null || b == null) return false;
