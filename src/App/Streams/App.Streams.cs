@@ -57,7 +57,7 @@ namespace App.Streams
         /// <summary>
         /// Gets the decoded data of the stream.
         /// </summary>
-        public ChunkedByteArray GetPosition()
+        public ChunkedByteArray GetDecodedData()
         {
             return this.Stream().GetDecodedData();
         }
@@ -65,7 +65,7 @@ namespace App.Streams
         /// <summary>
         /// Sets the decoded data of the stream.
         /// </summary>
-        public void SetPosition(ChunkedByteArray a)
+        public void SetDecodedData(ChunkedByteArray a)
         {
             this.Stream().SetDecodedData(a);
         }

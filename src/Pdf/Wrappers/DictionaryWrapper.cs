@@ -43,14 +43,14 @@ namespace Pdf.Wrappers
 
         public ChunkedByteArray GetValue()
         {
-            return wrappedDictionary.GetPosition();
+            return wrappedDictionary.GetDecodedData();
         }
 
         public void SetValue(ChunkedByteArray value)
         {
-            // A null value throws NullReferenceException, so the wrapped node never holds a null
-            // position.
-            wrappedDictionary.SetPosition(value != null ? value : throw new System.NullReferenceException());
+            // A null value throws NullReferenceException, so the wrapped node never holds null
+            // decoded data.
+            wrappedDictionary.SetDecodedData(value != null ? value : throw new System.NullReferenceException());
         }
     }
 }
