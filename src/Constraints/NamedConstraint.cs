@@ -10,7 +10,7 @@ namespace Constraints
     		return true;
     	}
 
-    	internal NamedConstraint(PdfStructureTree.StructureElement element, string name, App.Tagging.StructureElement tag) : base(element, name, tag)
+    	internal NamedConstraint(PdfStructureTree.StructureElement element, string name, App.Tagging.PropertyList tag) : base(element, name, tag)
     	{
     	}
 

@@ -15,7 +15,7 @@ namespace MarkedContentElements
     [DebuggerDisplay("({" + nameof(UnicodeText) + "})")]
     internal class MarkedContentElement : ContentContainer, IMarkedContent
     {
-        private readonly App.Tagging.StructureElement properties;
+        private readonly App.Tagging.PropertyList properties;
         private string tag;
 
         /// <summary>
@@ -26,10 +26,10 @@ namespace MarkedContentElements
             : base(a)
         {
             this.Tag = b;
-            this.properties = new App.Tagging.StructureElement(StructAttributes.CreateFromPOS(new ObjectTree.TreeNode()));
+            this.properties = new App.Tagging.PropertyList(StructAttributes.CreateFromPOS(new ObjectTree.TreeNode()));
         }
 
-        public MarkedContentElement(PdfStructureTree.StructureElement a, string b, App.Tagging.StructureElement c)
+        public MarkedContentElement(PdfStructureTree.StructureElement a, string b, App.Tagging.PropertyList c)
             : base(a)
         {
             this.Tag = b;

@@ -84,7 +84,7 @@ namespace PdfRenderer
         private Dictionary<ExtGState,
             PdfName> extGStateResources;
 
-        private Dictionary<StructureElement,
+        private Dictionary<PropertyList,
             PdfName>
             markedContentResource;
 
@@ -124,7 +124,7 @@ namespace PdfRenderer
                 PdfName>();
             extGStateResources = new Dictionary<ExtGState,
                 PdfName>();
-            markedContentResource = new Dictionary<StructureElement,
+            markedContentResource = new Dictionary<PropertyList,
                 PdfName>();
 
             gfxStack = new Stack<GraphicsStateParameters>();
@@ -736,7 +736,7 @@ namespace PdfRenderer
                     CacheKey.FromName($"{"MC"}{markedContentCount++}"));
 
                 var resourceObject =
-                    new StructureElement(
+                    new PropertyList(
                         StructAttributes.CreateFromPOS(
                             (ObjectTree.TreeNode)props.DeepCopy()));
                 page.Resources.SetProperties(name.Symbol, resourceObject);

@@ -65,11 +65,11 @@ namespace TreeBuilding
 			{
 				// Artifact sections become NamedConstraint containers; every other tag becomes a
 				// MarkedContentElement.
-				container = new NamedConstraint(root, a.Name, new App.Tagging.StructureElement(StructAttributes.CreateFromPOS(b)));
+				container = new NamedConstraint(root, a.Name, new App.Tagging.PropertyList(StructAttributes.CreateFromPOS(b)));
 			}
 			else
 			{
-				container = new MarkedContentElement(root, a.Name, new App.Tagging.StructureElement(StructAttributes.CreateFromPOS(b)));
+				container = new MarkedContentElement(root, a.Name, new App.Tagging.PropertyList(StructAttributes.CreateFromPOS(b)));
 			}
 			containers.Push(container);
 		}

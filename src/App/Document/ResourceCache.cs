@@ -29,7 +29,7 @@ namespace App.Document
         private readonly Dictionary<CacheKey, FontBase> _fontCache;
         private readonly Dictionary<CacheKey, PdfObjectBase> _xObjectCache;
         private readonly Dictionary<CacheKey, ColorSpaceBase> _colorSpaceCache;
-        private readonly Dictionary<CacheKey, StructureElement> _propertiesCache;
+        private readonly Dictionary<CacheKey, PropertyList> _propertiesCache;
         private readonly Dictionary<CacheKey, ExtGState> _extGStateCache;
         private readonly ResourceDictionary _resourceDictionary;
 
@@ -53,7 +53,7 @@ namespace App.Document
             _fontCache = new Dictionary<CacheKey, FontBase>();
             _xObjectCache = new Dictionary<CacheKey, PdfObjectBase>();
             _colorSpaceCache = new Dictionary<CacheKey, ColorSpaceBase>();
-            _propertiesCache = new Dictionary<CacheKey, StructureElement>();
+            _propertiesCache = new Dictionary<CacheKey, PropertyList>();
             _extGStateCache = new Dictionary<CacheKey, ExtGState>();
             _resourceDictionary = resourceDictionary;
         }
@@ -66,7 +66,7 @@ namespace App.Document
             _fontCache = new Dictionary<CacheKey, FontBase>();
             _xObjectCache = new Dictionary<CacheKey, PdfObjectBase>();
             _colorSpaceCache = new Dictionary<CacheKey, ColorSpaceBase>();
-            _propertiesCache = new Dictionary<CacheKey, StructureElement>();
+            _propertiesCache = new Dictionary<CacheKey, PropertyList>();
             _extGStateCache = new Dictionary<CacheKey, ExtGState>();
             _resourceDictionary = ResourceDictionary.CreateEmpty();
             GetResourceDictionary().AddProcSet(NameWrapper.FromKey(CacheKey.PDF));
@@ -177,7 +177,7 @@ namespace App.Document
             _colorSpaceCache.Add(key, colorSpace);
         }
 
-        public StructureElement GetProperties(CacheKey key)
+        public PropertyList GetProperties(CacheKey key)
         {
             if (_propertiesCache.ContainsKey(key))
             {
@@ -190,13 +190,13 @@ namespace App.Document
                 {
                     return null;
                 }
-                StructureElement properties = new StructureElement(attributes);
+                PropertyList properties = new PropertyList(attributes);
                 _propertiesCache.Add(key, properties);
                 return properties;
             }
         }
 
-        public void SetProperties(CacheKey key, StructureElement properties)
+        public void SetProperties(CacheKey key, PropertyList properties)
         {
             GetResourceDictionary().SetProperties(key, properties.GetElement());
             _propertiesCache.Add(key, properties);

@@ -19,7 +19,7 @@ using StructureTreeNodes;
 using FormattedTexts;
 using Tree.Numerics;
 using PathShapes;
-using TaggedElement = App.Tagging.StructureElement;
+using PropertyList = App.Tagging.PropertyList;
 using TreeElement = PdfStructureTree.StructureElement;
 
 namespace App.Rendering.Tree
@@ -57,7 +57,7 @@ namespace App.Rendering.Tree
 		{
 			// The properties are looked up by resource name. A missing entry, or a structure with
 			// no root record, throws PageException instead of pushing an empty section.
-			TaggedElement structure = Resources.GetProperties(propertiesName.Symbol);
+			PropertyList structure = Resources.GetProperties(propertiesName.Symbol);
 			if (structure == null)
 			{
 				throw new PageException(SingletonHolder126.IqHOmc6U8O5(ResourceKeyProvider.StringLookup.GetMessage(~1372938299 ^ -1372968180), propertiesName.Name, ResourceKeyProvider.StringLookup.GetMessage(1675660870 >> 3 ^ 209495242), SingletonHolder126.Instance2));
@@ -84,11 +84,11 @@ namespace App.Rendering.Tree
 			// Every other tag becomes a plain MarkedContentElement.
 			if (tag.Symbol == CacheKey.Artifact)
 			{
-				element = new NamedConstraint(Structure, tag.Name, new TaggedElement(StructAttributes.CreateFromPOS(properties)));
+				element = new NamedConstraint(Structure, tag.Name, new PropertyList(StructAttributes.CreateFromPOS(properties)));
 			}
 			else
 			{
-				element = new MarkedContentElement(Structure, tag.Name, new TaggedElement(StructAttributes.CreateFromPOS(properties)));
+				element = new MarkedContentElement(Structure, tag.Name, new PropertyList(StructAttributes.CreateFromPOS(properties)));
 			}
 			// The new element is only pushed, not attached to its parent yet. It joins its parent
 			// when it is popped in ClipEvenOdd.

@@ -6,10 +6,11 @@ using PdfTextValues;
 namespace App.Tagging
 {
     /// <summary>
-    /// Wraps a tagged structure element's attribute record and exposes its entries as plain values;
+    /// Wraps a marked-content property list (an entry of a resource dictionary's Properties) and
+    /// exposes its MCID, ActualText, Alt, Lang and E entries as plain values;
     /// a null from any getter means the entry is absent, and assigning null removes it.
     /// </summary>
-    internal class StructureElement : ElementBase
+    internal class PropertyList : ElementBase
     {
         #region Properties
 
@@ -29,7 +30,7 @@ namespace App.Tagging
 
         #region Constructor
 
-        public StructureElement(StructAttributes attributes)
+        public PropertyList(StructAttributes attributes)
         {
             SetElement(attributes);
         }
