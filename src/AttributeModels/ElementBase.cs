@@ -2,7 +2,7 @@ namespace AttributeModels
 {
 	internal interface ElementBase
 	{
-		PdfStructureAttributes.StructAttributes GetAttributeOwner();
+		App.Tagging.PropertyListDictionary GetAttributeOwner();
 
 		int? MCID { get; set; }
 

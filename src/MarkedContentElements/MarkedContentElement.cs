@@ -6,7 +6,7 @@ using System.Diagnostics;
 using System.Collections.Generic;
 using Model;
 using NodeModel;
-using PdfStructureAttributes;
+using App.Tagging;
 using StructureTrees;
 using AttributeModels;
 
@@ -26,7 +26,7 @@ namespace MarkedContentElements
             : base(a)
         {
             this.Tag = b;
-            this.properties = new App.Tagging.PropertyList(StructAttributes.CreateFromPOS(new ObjectTree.TreeNode()));
+            this.properties = new App.Tagging.PropertyList(PropertyListDictionary.CreateFromPOS(new ObjectTree.TreeNode()));
         }
 
         public MarkedContentElement(PdfStructureTree.StructureElement a, string b, App.Tagging.PropertyList c)

@@ -324,7 +324,7 @@ namespace PageResources
 			return array.Count;
 		}
 
-		public PdfStructureAttributes.StructAttributes GetProperties(App.Caching2.CacheKey key)
+		public App.Tagging.PropertyListDictionary GetProperties(App.Caching2.CacheKey key)
 		{
 			ObjectTree.TreeNode dict = GetRootRecord().GetNode(App.Caching2.CacheKey.Properties);
 			if (dict == null)
@@ -334,12 +334,12 @@ namespace PageResources
 			ObjectTree.TreeNode o = dict.GetNode(key);
 			if (o != null)
 			{
-				return PdfStructureAttributes.StructAttributes.CreateFromPOS(o);
+				return App.Tagging.PropertyListDictionary.CreateFromPOS(o);
 			}
 			return null;
 		}
 
-		public void SetProperties(App.Caching2.CacheKey key, PdfStructureAttributes.StructAttributes value)
+		public void SetProperties(App.Caching2.CacheKey key, App.Tagging.PropertyListDictionary value)
 		{
 			ObjectTree.TreeNode dict = GetRootRecord().GetNode(App.Caching2.CacheKey.Properties);
 			if (dict == null)

@@ -40,7 +40,6 @@ using PdfGraphicsStates;
 using PdfMarkedContent;
 using PdfNames;
 using PdfObjectBases;
-using PdfStructureAttributes;
 using PdfTextLayout;
 using Primitives;
 using ParentTrees;
@@ -737,7 +736,7 @@ namespace PdfRenderer
 
                 var resourceObject =
                     new PropertyList(
-                        StructAttributes.CreateFromPOS(
+                        PropertyListDictionary.CreateFromPOS(
                             (ObjectTree.TreeNode)props.DeepCopy()));
                 page.Resources.SetProperties(name.Symbol, resourceObject);
                 markedContentResource.Add(resourceObject, name);

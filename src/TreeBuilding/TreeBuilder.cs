@@ -9,7 +9,7 @@ using Pdf.Annotations2;
 using Pdf.Rendering;
 using PdfContentOperations;
 using PdfNames;
-using PdfStructureAttributes;
+using App.Tagging;
 using PdfTextLayout;
 using Paths;
 using Rendering.Errors;
@@ -65,11 +65,11 @@ namespace TreeBuilding
 			{
 				// Artifact sections become NamedConstraint containers; every other tag becomes a
 				// MarkedContentElement.
-				container = new NamedConstraint(root, a.Name, new App.Tagging.PropertyList(StructAttributes.CreateFromPOS(b)));
+				container = new NamedConstraint(root, a.Name, new App.Tagging.PropertyList(PropertyListDictionary.CreateFromPOS(b)));
 			}
 			else
 			{
-				container = new MarkedContentElement(root, a.Name, new App.Tagging.PropertyList(StructAttributes.CreateFromPOS(b)));
+				container = new MarkedContentElement(root, a.Name, new App.Tagging.PropertyList(PropertyListDictionary.CreateFromPOS(b)));
 			}
 			containers.Push(container);
 		}

@@ -11,7 +11,6 @@ using Naming;
 using ObjectTree;
 using PdfFontBases;
 using PdfObjectBases;
-using PdfStructureAttributes;
 using PdfStructureBase;
 using PageResources;
 using ShapeBounds;
@@ -185,7 +184,7 @@ namespace App.Document
             }
             else
             {
-                StructAttributes attributes = GetResourceDictionary().GetProperties(key);
+                PropertyListDictionary attributes = GetResourceDictionary().GetProperties(key);
                 if (attributes == null)
                 {
                     return null;

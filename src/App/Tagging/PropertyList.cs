@@ -1,6 +1,5 @@
 using AttributeModels;
 using PdfIntegerNumbers;
-using PdfStructureAttributes;
 using PdfTextValues;
 
 namespace App.Tagging
@@ -14,14 +13,14 @@ namespace App.Tagging
     {
         #region Properties
 
-        private StructAttributes _attributes;
+        private PropertyListDictionary _attributes;
 
-        public StructAttributes GetElement()
+        public PropertyListDictionary GetElement()
         {
             return _attributes;
         }
 
-        private void SetElement(StructAttributes attributes)
+        private void SetElement(PropertyListDictionary attributes)
         {
             _attributes = attributes;
         }
@@ -30,7 +29,7 @@ namespace App.Tagging
 
         #region Constructor
 
-        public PropertyList(StructAttributes attributes)
+        public PropertyList(PropertyListDictionary attributes)
         {
             SetElement(attributes);
         }
@@ -118,7 +117,7 @@ namespace App.Tagging
             }
         } 
 
-        StructAttributes ElementBase.GetAttributeOwner()
+        PropertyListDictionary ElementBase.GetAttributeOwner()
         {
             return GetElement();
         }

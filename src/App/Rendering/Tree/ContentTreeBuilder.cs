@@ -9,7 +9,7 @@ using Pdf.Annotations2;
 using Pdf.Rendering;
 using PdfContentOperations;
 using PdfNames;
-using PdfStructureAttributes;
+using App.Tagging;
 using PdfTextLayout;
 using Rendering.Errors;
 using Shapes;
@@ -84,11 +84,11 @@ namespace App.Rendering.Tree
 			// Every other tag becomes a plain MarkedContentElement.
 			if (tag.Symbol == CacheKey.Artifact)
 			{
-				element = new NamedConstraint(Structure, tag.Name, new PropertyList(StructAttributes.CreateFromPOS(properties)));
+				element = new NamedConstraint(Structure, tag.Name, new PropertyList(PropertyListDictionary.CreateFromPOS(properties)));
 			}
 			else
 			{
-				element = new MarkedContentElement(Structure, tag.Name, new PropertyList(StructAttributes.CreateFromPOS(properties)));
+				element = new MarkedContentElement(Structure, tag.Name, new PropertyList(PropertyListDictionary.CreateFromPOS(properties)));
 			}
 			// The new element is only pushed, not attached to its parent yet. It joins its parent
 			// when it is popped in ClipEvenOdd.

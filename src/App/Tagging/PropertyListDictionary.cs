@@ -1,10 +1,10 @@
-namespace PdfStructureAttributes
+namespace App.Tagging
 {
 	/// <summary>
 	/// View of marked-content properties; every getter returns null when its entry is absent, and
 	/// assigning null to a setter passes null to SetChild for that entry.
 	/// </summary>
-	internal class StructAttributes : DictionaryBases.DictionaryBase
+	internal class PropertyListDictionary : DictionaryBases.DictionaryBase
 	{
 		public PdfIntegerNumbers.PdfIntegerNumber MCID
 		{
@@ -101,17 +101,17 @@ namespace PdfStructureAttributes
 			}
 		}
 
-		public static StructAttributes CreateFromPOS(ObjectTree.TreeNode dict)
+		public static PropertyListDictionary CreateFromPOS(ObjectTree.TreeNode dict)
 		{
 			// Cached on the dictionary, so all callers share one instance.
 			if (dict.GetAnnotation() == null)
 			{
-				dict.SetAnnotation(new StructAttributes(dict));
+				dict.SetAnnotation(new PropertyListDictionary(dict));
 			}
-			return (StructAttributes)(object)dict.GetAnnotation();
+			return (PropertyListDictionary)(object)dict.GetAnnotation();
 		}
 
-		private StructAttributes(ObjectTree.TreeNode dictionary)
+		private PropertyListDictionary(ObjectTree.TreeNode dictionary)
 		{
 			SetDictionary(dictionary);
 		}
