@@ -197,7 +197,7 @@ namespace App.Document
 
         public void SetProperties(CacheKey key, PropertyList properties)
         {
-            GetResourceDictionary().SetProperties(key, properties.GetElement());
+            GetResourceDictionary().SetProperties(key, properties.GetDictionary());
             _propertiesCache.Add(key, properties);
         }
 

@@ -13,25 +13,25 @@ namespace App.Tagging
     {
         #region Properties
 
-        private PropertyListDictionary _attributes;
+        private PropertyListDictionary _dictionary;
 
-        public PropertyListDictionary GetElement()
+        public PropertyListDictionary GetDictionary()
         {
-            return _attributes;
+            return _dictionary;
         }
 
-        private void SetElement(PropertyListDictionary attributes)
+        private void SetDictionary(PropertyListDictionary dictionary)
         {
-            _attributes = attributes;
+            _dictionary = dictionary;
         }
 
         #endregion
 
         #region Constructor
 
-        public PropertyList(PropertyListDictionary attributes)
+        public PropertyList(PropertyListDictionary dictionary)
         {
-            SetElement(attributes);
+            SetDictionary(dictionary);
         }
 
         #endregion
@@ -41,29 +41,29 @@ namespace App.Tagging
         public int? MCID
         {
             get {
-                if (GetElement().MCID == null)
+                if (GetDictionary().MCID == null)
                 {
                     return null;
                 }
-                return (int?)(GetElement().MCID.GetInteger().GetIntValue());
+                return (int?)(GetDictionary().MCID.GetInteger().GetIntValue());
             }
             set
             {
                 if (value == null)
                 {
-                    GetElement().MCID = null;
+                    GetDictionary().MCID = null;
                     return;
                 }
                 
                 // An existing number object is updated in place so other holders of the same
                 // object see the change; a new one is made only when the entry is absent.
-                if (GetElement().MCID != null)
+                if (GetDictionary().MCID != null)
                 {
-                    GetElement().MCID.GetInteger().SetIntValue((int)value);
+                    GetDictionary().MCID.GetInteger().SetIntValue((int)value);
                     return;
                 }
 
-                GetElement().MCID = PdfIntegerNumber.FromInt((int)value);
+                GetDictionary().MCID = PdfIntegerNumber.FromInt((int)value);
             }
              
         }
@@ -73,11 +73,11 @@ namespace App.Tagging
             get { 
                 // Text entries are stored as PDF text string objects, so reads unwrap them and
                 // writes create a fresh object each time.
-                return GetElement().ActualText == null ? null : PdfTextString.Wrap(GetElement().ActualText).GetText(); 
+                return GetDictionary().ActualText == null ? null : PdfTextString.Wrap(GetDictionary().ActualText).GetText(); 
             }
             set 
             {
-                GetElement().ActualText = value == null ? null : PdfTextString.Create(value).GetInnerObject();
+                GetDictionary().ActualText = value == null ? null : PdfTextString.Create(value).GetInnerObject();
             }
         }
 
@@ -85,11 +85,11 @@ namespace App.Tagging
         {
             get
             {
-                return GetElement().Alt == null ? null : PdfTextString.Wrap(GetElement().Alt).GetText();
+                return GetDictionary().Alt == null ? null : PdfTextString.Wrap(GetDictionary().Alt).GetText();
             }
             set
             {
-                GetElement().Alt = value == null ? null : PdfTextString.Create(value).GetInnerObject();
+                GetDictionary().Alt = value == null ? null : PdfTextString.Create(value).GetInnerObject();
             }
         }
 
@@ -97,11 +97,11 @@ namespace App.Tagging
         {
             get
             {
-                return GetElement().Lang == null ? null : PdfTextString.Wrap(GetElement().Lang).GetText();
+                return GetDictionary().Lang == null ? null : PdfTextString.Wrap(GetDictionary().Lang).GetText();
             }
             set
             {
-                GetElement().Lang = value == null ? null : PdfTextString.Create(value).GetInnerObject();
+                GetDictionary().Lang = value == null ? null : PdfTextString.Create(value).GetInnerObject();
             }
         }
 
@@ -109,17 +109,17 @@ namespace App.Tagging
         {
             get
             {
-                return GetElement().Expansion == null ? null : PdfTextString.Wrap(GetElement().Expansion).GetText();
+                return GetDictionary().Expansion == null ? null : PdfTextString.Wrap(GetDictionary().Expansion).GetText();
             }
             set
             {
-                GetElement().Expansion = value == null ? null : PdfTextString.Create(value).GetInnerObject();
+                GetDictionary().Expansion = value == null ? null : PdfTextString.Create(value).GetInnerObject();
             }
         } 
 
         PropertyListDictionary ElementBase.GetAttributeOwner()
         {
-            return GetElement();
+            return GetDictionary();
         }
 
         string ElementBase.Alt

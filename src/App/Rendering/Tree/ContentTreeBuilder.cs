@@ -62,7 +62,7 @@ namespace App.Rendering.Tree
 			{
 				throw new PageException(SingletonHolder126.IqHOmc6U8O5(ResourceKeyProvider.StringLookup.GetMessage(~1372938299 ^ -1372968180), propertiesName.Name, ResourceKeyProvider.StringLookup.GetMessage(1675660870 >> 3 ^ 209495242), SingletonHolder126.Instance2));
 			}
-			TreeNode mapping = structure.GetElement().GetRootRecord();
+			TreeNode mapping = structure.GetDictionary().GetRootRecord();
 			if (mapping == null)
 			{
 				throw new PageException(SingletonHolder126.IqHOmc6U8O5(ResourceKeyProvider.StringLookup.GetMessage(unchecked(2049894217 - 1188222874) ^ 861715303), propertiesName.Name, ResourceKeyProvider.StringLookup.GetMessage(-1036282370 ^ -1036312324), SingletonHolder126.Instance2));
