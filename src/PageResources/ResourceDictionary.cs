@@ -119,7 +119,7 @@ namespace PageResources
 			}
 		}
 
-		public PdfStructureBase.StructItemBase GetPattern(App.Caching2.CacheKey key)
+		public Pdf.Pattern.PatternBase GetPattern(App.Caching2.CacheKey key)
 		{
 			ObjectTree.TreeNode dict = GetRootRecord().GetNode(App.Caching2.CacheKey.Pattern);
 			if (dict == null)
@@ -129,7 +129,7 @@ namespace PageResources
 			Tree.Core.TreeNode o = dict.GetChild(key);
 			if (o != null)
 			{
-				return PdfStructureBase.StructItemBase.CreateFromPOS(o);
+				return Pdf.Pattern.PatternBase.CreateFromPOS(o);
 			}
 			return null;
 		}
@@ -139,7 +139,7 @@ namespace PageResources
 		/// Unlike SetExtGState, the stored child is the result of GetOrCreateContext on the value's
 		/// dictionary, not the dictionary itself.
 		/// </summary>
-		public void SetPattern(App.Caching2.CacheKey key, PdfStructureBase.StructItemBase value)
+		public void SetPattern(App.Caching2.CacheKey key, Pdf.Pattern.PatternBase value)
 		{
 			ObjectTree.TreeNode dict = GetRootRecord().GetNode(App.Caching2.CacheKey.Pattern);
 			if (dict == null)

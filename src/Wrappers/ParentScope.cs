@@ -5,8 +5,8 @@ namespace Wrappers
     /// </summary>
     internal class ParentScope
     {
-        private readonly PdfStructureBase.StructItemBase structItem;
-        public static ParentScope GetInstance(PdfStructureBase.StructItemBase item)
+        private readonly Pdf.Pattern.PatternBase structItem;
+        public static ParentScope GetInstance(Pdf.Pattern.PatternBase item)
         {
             // Created lazily on first request; later calls reuse the tagged instance.
             if (item.GetTag() == null)
@@ -15,12 +15,12 @@ namespace Wrappers
             }
             return (ParentScope)item.GetTag();
         }
-        private ParentScope(PdfStructureBase.StructItemBase item)
+        private ParentScope(Pdf.Pattern.PatternBase item)
         {
             this.structItem = item;
         }
 
-        public PdfStructureBase.StructItemBase Parent() => this.structItem;
+        public Pdf.Pattern.PatternBase Parent() => this.structItem;
 
     }
 }

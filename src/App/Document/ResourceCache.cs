@@ -11,7 +11,7 @@ using Naming;
 using ObjectTree;
 using PdfFontBases;
 using PdfObjectBases;
-using PdfStructureBase;
+using Pdf.Pattern;
 using PageResources;
 using ShapeBounds;
 using Wrappers;
@@ -237,7 +237,7 @@ namespace App.Document
         /// </summary>
         public ParentScope GetPattern(CacheKey key)
         {
-            StructItemBase patternItem = GetResourceDictionary().GetPattern(key);
+            PatternBase patternItem = GetResourceDictionary().GetPattern(key);
             if (patternItem == null)
             {
                 return null;

@@ -3,8 +3,6 @@ using ColorSpaces;
 using Colors.Models;
 using Pdf.Pattern;
 using PatternColors;
-using PdfStructureDict;
-using PdfStructureStream;
 using Runtime;
 using Wrappers;
 
@@ -51,11 +49,11 @@ internal class PatternConversion : ColorSpaceBase
 	{
 		// A dictionary parent, or a stream parent whose paint type is 1, must not be given
 		// components.
-		if ((object)scope.Parent() is StructDictItem && components.Length != 0)
+		if ((object)scope.Parent() is ShadingPattern && components.Length != 0)
 		{
 			throw new Exception(ResourceKeyProvider.StringLookup.GetMessage(1092951121 >> 4 ^ 68327295));
 		}
-		if ((object)scope.Parent() is StructStreamItem && ((object)scope.Parent() as StructStreamItem).PaintType.GetInteger().GetIntValue() == 1 && components.Length != 0)
+		if ((object)scope.Parent() is TilingPattern && ((object)scope.Parent() as TilingPattern).PaintType.GetInteger().GetIntValue() == 1 && components.Length != 0)
 		{
 			throw new Exception(ResourceKeyProvider.StringLookup.GetMessage(1547788197 ^ 1547802801));
 		}

@@ -1,10 +1,10 @@
-namespace PdfStructureStream
+namespace Pdf.Pattern
 {
 	/// <summary>
 	/// View of a pattern whose PatternType is 1, held as a stream; PaintType lives in the stream
 	/// dictionary.
 	/// </summary>
-	internal class StructStreamItem : PdfStructureBase.StructItemBase
+	internal class TilingPattern : PatternBase
 	{
 		[System.Runtime.CompilerServices.SpecialName]
 		public PdfEncodedStreams.PdfEncodedStream GetStream()
@@ -37,17 +37,17 @@ namespace PdfStructureStream
 			SetDictionary(stream);
 		}
 
-		public static StructStreamItem CreateFromPOS(PdfEncodedStreams.PdfEncodedStream o)
+		public static TilingPattern CreateFromPOS(PdfEncodedStreams.PdfEncodedStream o)
 		{
 			// Cached on the stream, so one instance exists per stream.
 			if (o.GetAnnotation() == null)
 			{
-				o.SetAnnotation(new StructStreamItem(o));
+				o.SetAnnotation(new TilingPattern(o));
 			}
-			return (StructStreamItem)(object)o.GetAnnotation();
+			return (TilingPattern)(object)o.GetAnnotation();
 		}
 
-		private StructStreamItem(PdfEncodedStreams.PdfEncodedStream stream)
+		private TilingPattern(PdfEncodedStreams.PdfEncodedStream stream)
 		{
 			SetStream(stream);
 		}

@@ -1,12 +1,12 @@
-namespace PdfStructureBase
+namespace Pdf.Pattern
 {
-	internal abstract class StructItemBase : Model3.PdfObject
+	internal abstract class PatternBase : Model3.PdfObject
 	{
 		/// <summary>
 		/// Picks the wrapper from PatternType: 1 needs a stream node, 2 a dictionary node; any
 		/// other pairing throws.
 		/// </summary>
-		internal static StructItemBase CreateFromPOS(Tree.Core.TreeNode node)
+		internal static PatternBase CreateFromPOS(Tree.Core.TreeNode node)
 		{
 			if (node.GetAnnotation() == null)
 			{
@@ -45,19 +45,19 @@ namespace PdfStructureBase
 				}
 				if (patternType.GetIntValue() == 1 && node.IsKeyed())
 				{
-					return PdfStructureStream.StructStreamItem.CreateFromPOS(node.AsKeyed());
+					return TilingPattern.CreateFromPOS(node.AsKeyed());
 				}
 				if (patternType.GetIntValue() == 2 && node.IsGroup())
 				{
-					return PdfStructureDict.StructDictItem.CreateFromPOS(node.AsGroup());
+					return ShadingPattern.CreateFromPOS(node.AsGroup());
 				}
 				throw new System.Exception(ResourceKeyProvider.StringLookup.GetMessage(947553829 ^ 947626705));
 			}
 			// A cached view is returned without checking PatternType again.
-			return (StructItemBase)(object)node.GetAnnotation();
+			return (PatternBase)(object)node.GetAnnotation();
 		}
 
-		protected StructItemBase()
+		protected PatternBase()
 		{
 		}
 	}

@@ -1,9 +1,9 @@
-namespace PdfStructureDict
+namespace Pdf.Pattern
 {
 	/// <summary>
 	/// View of a pattern whose PatternType is 2, held as a plain dictionary.
 	/// </summary>
-	internal class StructDictItem : PdfStructureBase.StructItemBase
+	internal class ShadingPattern : PatternBase
 	{
 		[System.Runtime.CompilerServices.SpecialName]
 		public ObjectTree.TreeNode ToDictionary()
@@ -17,17 +17,17 @@ namespace PdfStructureDict
 			base.SetDictionary(dictionary);
 		}
 
-		public static StructDictItem CreateFromPOS(ObjectTree.TreeNode o)
+		public static ShadingPattern CreateFromPOS(ObjectTree.TreeNode o)
 		{
 			// Cached on the dictionary, so one instance exists per dictionary.
 			if (o.GetAnnotation() == null)
 			{
-				o.SetAnnotation(new StructDictItem(o));
+				o.SetAnnotation(new ShadingPattern(o));
 			}
-			return (StructDictItem)(object)o.GetAnnotation();
+			return (ShadingPattern)(object)o.GetAnnotation();
 		}
 
-		private StructDictItem(ObjectTree.TreeNode dictionary)
+		private ShadingPattern(ObjectTree.TreeNode dictionary)
 		{
 			SetDictionary(dictionary);
 		}
