@@ -57,7 +57,7 @@ using TreeItems;
 using CubicBezierSegments;
 using PathShapes;
 using ShapeModes;
-using Wrappers;
+using Pdf.Pattern;
 
 namespace PdfRenderer
 {
@@ -74,7 +74,7 @@ namespace PdfRenderer
         private Dictionary<ColorSpaceBase,
             PdfName> colorSpaceBaseResources;
 
-        private Dictionary<ParentScope,
+        private Dictionary<PatternResource,
             PdfName> shadingPatternResources;
 
         private Dictionary<BoundsAdapter,
@@ -119,7 +119,7 @@ namespace PdfRenderer
                 PdfName>();
             colorSpaceBaseResources = new Dictionary<ColorSpaceBase,
                 PdfName>();
-            shadingPatternResources = new Dictionary<ParentScope,
+            shadingPatternResources = new Dictionary<PatternResource,
                 PdfName>();
             extGStateResources = new Dictionary<ExtGState,
                 PdfName>();
@@ -2222,7 +2222,7 @@ namespace PdfRenderer
                 {
                     if (curColorSpace.ColorSpace.IsPatternConversion())
                     {
-                        ParentScope sp =
+                        PatternResource sp =
                             ((PatternColor)curColorSpace)
                             .Pattern;
                         if (sp != null)

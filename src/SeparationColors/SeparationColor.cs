@@ -298,14 +298,14 @@ namespace PatternColors
 {
     internal class PatternColor : Colors.Models.ColorModel
     {
-        private readonly Wrappers.ParentScope pattern;
-        public PatternColor(double[] values, Wrappers.ParentScope patternScope, ColorConversions.Pattern.PatternConversion space)
+        private readonly Pdf.Pattern.PatternResource pattern;
+        public PatternColor(double[] values, Pdf.Pattern.PatternResource patternScope, ColorConversions.Pattern.PatternConversion space)
         : base(space)
         {
             components = values;
             pattern = patternScope;
         }
-        public Wrappers.ParentScope Pattern
+        public Pdf.Pattern.PatternResource Pattern
         {
             get
             {

@@ -14,7 +14,6 @@ using PdfObjectBases;
 using Pdf.Pattern;
 using PageResources;
 using ShapeBounds;
-using Wrappers;
 using ExtGStateDictionary = Pdf.GraphicsState.ExtGStateDictionary;
 
 namespace App.Document
@@ -235,20 +234,20 @@ namespace App.Document
         /// <summary>
         /// Patterns and shadings are not cached, so each call builds a new wrapper.
         /// </summary>
-        public ParentScope GetPattern(CacheKey key)
+        public PatternResource GetPattern(CacheKey key)
         {
             PatternBase patternItem = GetResourceDictionary().GetPattern(key);
             if (patternItem == null)
             {
                 return null;
             }
-            ParentScope pattern = ParentScope.GetInstance(patternItem);
+            PatternResource pattern = PatternResource.GetInstance(patternItem);
             return pattern;
         }
 
-        public void SetPattern(CacheKey key, ParentScope pattern)
+        public void SetPattern(CacheKey key, PatternResource pattern)
         {
-            GetResourceDictionary().SetPattern(key, pattern.Parent());
+            GetResourceDictionary().SetPattern(key, pattern.GetSource());
         }
 
         public BoundsAdapter GetShading(CacheKey key)

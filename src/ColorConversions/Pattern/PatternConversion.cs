@@ -4,7 +4,6 @@ using Colors.Models;
 using Pdf.Pattern;
 using PatternColors;
 using Runtime;
-using Wrappers;
 
 namespace ColorConversions.Pattern;
 
@@ -45,15 +44,15 @@ internal class PatternConversion : ColorSpaceBase
 		return -1;
 	}
 
-	public ColorModel CreateWithParameters(double[] components, ParentScope scope)
+	public ColorModel CreateWithParameters(double[] components, PatternResource scope)
 	{
 		// A dictionary parent, or a stream parent whose paint type is 1, must not be given
 		// components.
-		if ((object)scope.Parent() is ShadingPattern && components.Length != 0)
+		if ((object)scope.GetSource() is ShadingPattern && components.Length != 0)
 		{
 			throw new Exception(ResourceKeyProvider.StringLookup.GetMessage(1092951121 >> 4 ^ 68327295));
 		}
-		if ((object)scope.Parent() is TilingPattern && ((object)scope.Parent() as TilingPattern).PaintType.GetInteger().GetIntValue() == 1 && components.Length != 0)
+		if ((object)scope.GetSource() is TilingPattern && ((object)scope.GetSource() as TilingPattern).PaintType.GetInteger().GetIntValue() == 1 && components.Length != 0)
 		{
 			throw new Exception(ResourceKeyProvider.StringLookup.GetMessage(1547788197 ^ 1547802801));
 		}

@@ -46,7 +46,7 @@ using TextLayout;
 using FormattedTexts;
 using TextRunSets;
 using Tree.Numerics;
-using Wrappers;
+using Pdf.Pattern;
 namespace Pdf.Rendering
 {
     internal abstract partial class ContentStreamProcessor : IContentOperators
@@ -497,7 +497,7 @@ namespace Pdf.Rendering
                 throw new Exception(ResourceKeyProvider.StringLookup.GetMessage(-413872768 ^ -413893804));
             }
             double[] values = new double[components.Length];
-            ParentScope pattern;
+            PatternResource pattern;
             for (int index = 0; index < components.Length; index++)
             {
                 values[index] = components[index].GetDoubleValue();
@@ -533,7 +533,7 @@ namespace Pdf.Rendering
                 throw new Exception(ResourceKeyProvider.StringLookup.GetMessage(unchecked(2093916543 - -1831421628) ^ -369664067));
             }
             double[] values = new double[components.Length];
-            ParentScope pattern;
+            PatternResource pattern;
             for (int index = 0; index < components.Length; index++)
             {
                 values[index] = components[index].GetDoubleValue();
