@@ -3,7 +3,7 @@ namespace ElementBases
     /// <summary>
     /// Shared base for dictionary-based elements; the wrapped node is itself the child store.
     /// </summary>
-    internal abstract class ElementBase : ElementModel.ElementNode
+    internal abstract class ElementBase : Pdf.Shading.ShadingBase
     {
         protected ElementBase(ObjectTree.TreeNode parent)
         {

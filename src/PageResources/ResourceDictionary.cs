@@ -159,7 +159,7 @@ namespace PageResources
 			}
 		}
 
-		public ElementModel.ElementNode GetShading(App.Caching2.CacheKey key)
+		public Pdf.Shading.ShadingBase GetShading(App.Caching2.CacheKey key)
 		{
 			ObjectTree.TreeNode dict = GetRootRecord().GetNode(App.Caching2.CacheKey.Shading);
 			if (dict == null)
@@ -169,12 +169,12 @@ namespace PageResources
 			Tree.Core.TreeNode o = dict.GetChild(key);
 			if (o != null)
 			{
-				return ElementModel.ElementNode.CreateFromPOS(o);
+				return Pdf.Shading.ShadingBase.CreateFromPOS(o);
 			}
 			return null;
 		}
 
-		public void SetShading(App.Caching2.CacheKey key, ElementModel.ElementNode value)
+		public void SetShading(App.Caching2.CacheKey key, Pdf.Shading.ShadingBase value)
 		{
 			ObjectTree.TreeNode dict = GetRootRecord().GetNode(App.Caching2.CacheKey.Shading);
 			if (dict == null)

@@ -45,7 +45,7 @@ using Primitives;
 using ParentTrees;
 using Rendering.Text;
 using DeviceRgbColors;
-using ShapeBounds;
+using Pdf.Shading;
 using Shapes;
 using ShapeFeatures;
 using Shapes3;
@@ -77,7 +77,7 @@ namespace PdfRenderer
         private Dictionary<PatternResource,
             PdfName> shadingPatternResources;
 
-        private Dictionary<BoundsAdapter,
+        private Dictionary<ShadingResource,
             PdfName> shadingResource;
 
         private Dictionary<ExtGState,
@@ -90,7 +90,7 @@ namespace PdfRenderer
         private HashSet<FontBase> fontSet;
         private HashSet<FormXObject> patternFonts;
         private HashSet<PdfWrappers.ObjectWrapper> colorSpaceSet;
-        private HashSet<BoundsAdapter> shadingSet;
+        private HashSet<ShadingResource> shadingSet;
         private HashSet<DictionaryWrapper> extGStateSet;
         private Stack<GraphicsStateParameters> gfxStack;
         private int markedContentCount;
@@ -110,12 +110,12 @@ namespace PdfRenderer
             patternFonts = new HashSet<FormXObject>();
             colorSpaceSet = new HashSet<PdfWrappers.ObjectWrapper>();
             extGStateSet = new HashSet<DictionaryWrapper>();
-            shadingSet = new HashSet<BoundsAdapter>();
+            shadingSet = new HashSet<ShadingResource>();
             fontResources = new Dictionary<FontBase,
                 PdfName>();
             colorSpaceResources = new Dictionary<PdfObjectBase,
                 PdfName>();
-            shadingResource = new Dictionary<BoundsAdapter,
+            shadingResource = new Dictionary<ShadingResource,
                 PdfName>();
             colorSpaceBaseResources = new Dictionary<ColorSpaceBase,
                 PdfName>();
@@ -225,7 +225,7 @@ namespace PdfRenderer
             }
 
             count = 0;
-            foreach (BoundsAdapter shading in
+            foreach (ShadingResource shading in
                      shadingSet)
             {
                 var resource = new PdfName(

@@ -1,5 +1,5 @@
 using System;
-using ShapeBounds;
+using Pdf.Shading;
 
 namespace Shapes
 {
@@ -9,7 +9,7 @@ namespace Shapes
 	/// </summary>
 	internal class ShadedShape : Elements2.ShapeBase
 	{
-		private readonly BoundsAdapter shadingSource;
+		private readonly ShadingResource shadingSource;
 
 		/// <summary>
 		/// Built fresh on each call; ShapeBase caches the result in GetStructure until a change
@@ -28,7 +28,7 @@ namespace Shapes
 			return ConvexGeometry.ConvexPolygon.Unbounded();
 		}
 
-		public BoundsAdapter Shading
+		public ShadingResource Shading
 		{
 			get{return shadingSource;}
 		}
@@ -62,7 +62,7 @@ namespace Shapes
 			}
 		}
 
-		public ShadedShape(ParentTrees.ConstraintHost context, Geometry.Matrices.Matrix matrix, NodeSets.NodeSet clip, App.Rendering.State.ElementGraphicsState state, BoundsAdapter bounds) : base(context, matrix, clip, state)
+		public ShadedShape(ParentTrees.ConstraintHost context, Geometry.Matrices.Matrix matrix, NodeSets.NodeSet clip, App.Rendering.State.ElementGraphicsState state, ShadingResource bounds) : base(context, matrix, clip, state)
 		{
 			// The shading source is required; null is rejected during construction.
 			shadingSource = (bounds ?? throw new NullReferenceException(ResourceKeyProvider.StringLookup.GetMessage(-1364795475 ^ -1364845143)));

@@ -13,7 +13,7 @@ using PdfFontBases;
 using PdfObjectBases;
 using Pdf.Pattern;
 using PageResources;
-using ShapeBounds;
+using Pdf.Shading;
 using ExtGStateDictionary = Pdf.GraphicsState.ExtGStateDictionary;
 
 namespace App.Document
@@ -250,17 +250,17 @@ namespace App.Document
             GetResourceDictionary().SetPattern(key, pattern.GetSource());
         }
 
-        public BoundsAdapter GetShading(CacheKey key)
+        public ShadingResource GetShading(CacheKey key)
         {
             // The shading entry is looked up twice; the second read is the one that gets wrapped.
             if (GetResourceDictionary().GetShading(key) != null)
             {
-                return BoundsAdapter.Wrap(GetResourceDictionary().GetShading(key));
+                return ShadingResource.Wrap(GetResourceDictionary().GetShading(key));
             }
             return null;
         }
 
-        public void SetShading(CacheKey key, BoundsAdapter shading)
+        public void SetShading(CacheKey key, ShadingResource shading)
         {
             GetResourceDictionary().SetShading(key, shading.GetSource());
         }

@@ -1,4 +1,4 @@
-using ElementModel;
+using Pdf.Shading;
 using Runtime;
 using PdfEncodedStreams;
 
@@ -6,7 +6,7 @@ using PdfEncodedStreams;
 // BindableNode
 namespace App.Nodes
 {
-    internal abstract class BindableNode : ElementNode
+    internal abstract class BindableNode : ShadingBase
     {
         protected BindableNode(PdfEncodedStream a)
         {

@@ -38,7 +38,7 @@ using PdfEncodedStreams;
 using PdfStructureTree;
 using Primitives;
 using DeviceRgbColors;
-using ShapeBounds;
+using Pdf.Shading;
 using Shapes;
 using Shapes3;
 using StructureTreeNodes;
@@ -551,7 +551,7 @@ namespace Pdf.Rendering
         /// </summary>
         public void SetTextRenderMode(PdfName name)
         {
-            BoundsAdapter shading = Resources.GetShading(name.Symbol);
+            ShadingResource shading = Resources.GetShading(name.Symbol);
             if (shading == null)
             {
                 throw new Exception(string.Concat(ResourceKeyProvider.StringLookup.GetMessage(-751518312 ^ -371811986 ^ 987929822), name.Name, ResourceKeyProvider.StringLookup.GetMessage(819413927 ^ 819459475)));

@@ -1,9 +1,9 @@
-namespace ElementModel
+namespace Pdf.Shading
 {
 	/// <summary>
-	/// Base of seven element kinds; the ShadingType entry selects the concrete class.
+	/// Base of the seven shading types; the ShadingType entry selects the concrete class.
 	/// </summary>
-	internal abstract class ElementNode : Model3.PdfObject
+	internal abstract class ShadingBase : Model3.PdfObject
 	{
 		/// <summary>
 		/// used to get the dictionary with the children
@@ -16,11 +16,11 @@ namespace ElementModel
 		/// Builds the subclass once per node and caches it as the annotation; later calls skip all
 		/// checks and return the cached object.
 		/// </summary>
-		internal static ElementNode CreateFromPOS(Tree.Core.TreeNode o)
+		internal static ShadingBase CreateFromPOS(Tree.Core.TreeNode o)
 		{
 			if (o.GetAnnotation() == null)
 			{
-				// Only dictionaries and streams can hold an element; anything else throws.
+				// Only dictionaries and streams can hold a shading; anything else throws.
 				if (!o.IsGroup() && !o.IsKeyed())
 				{
 					throw new System.Exception(ResourceKeyProvider.StringLookup.GetMessage(unchecked(-750021935 + 925023051) ^ 175074172));
@@ -57,7 +57,7 @@ namespace ElementModel
 				int name2 = name.GetIntValue();
 				throw new System.Exception(SingletonHolder101.CreateBandTemplate(message, SingletonHolder095.Invoke(ref name2, SingletonHolder095.Instance2), SingletonHolder101.Instance4));
 			}
-			return (ElementNode)(object)o.GetAnnotation();
+			return (ShadingBase)(object)o.GetAnnotation();
 		}
 
 		public PdfGeometry.TransformMatrix BBox
@@ -78,7 +78,7 @@ namespace ElementModel
 			}
 		}
 
-		protected ElementNode()
+		protected ShadingBase()
 		{
 			Runtime.StartupController.Initialize();
 		}
