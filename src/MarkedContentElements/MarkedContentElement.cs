@@ -8,7 +8,6 @@ using Model;
 using NodeModel;
 using App.Tagging;
 using StructureTrees;
-using AttributeModels;
 
 namespace MarkedContentElements
 {
@@ -122,7 +121,7 @@ namespace MarkedContentElements
             return null;
         }
 
-        public virtual ElementBase GetMarkedInfo()
+        public virtual IPropertyList GetMarkedInfo()
         {
             return properties;
         }
@@ -172,7 +171,7 @@ namespace MarkedContentElements
 
         public Constraints.NamedConstraint AsStructureNode() => (Constraints.NamedConstraint)(object)this;
 
-        ElementBase IMarkedContent.GetAttributes() => GetMarkedInfo();
+        IPropertyList IMarkedContent.GetAttributes() => GetMarkedInfo();
 
         ConvexGeometry.ConvexPolygon IMarkedContent.GetBounds() => GetStructure();
 

@@ -16,7 +16,7 @@ namespace MarkedContentModel
 		/// </summary>
 		int? MCID { get; set; }
 
-		AttributeModels.ElementBase GetAttributes();
+		App.Tagging.IPropertyList GetAttributes();
 
 		string UnicodeText { get; }
 

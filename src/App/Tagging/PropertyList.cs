@@ -1,4 +1,3 @@
-using AttributeModels;
 using PdfIntegerNumbers;
 using PdfTextValues;
 
@@ -9,7 +8,7 @@ namespace App.Tagging
     /// exposes its MCID, ActualText, Alt, Lang and E entries as plain values;
     /// a null from any getter means the entry is absent, and assigning null removes it.
     /// </summary>
-    internal class PropertyList : ElementBase
+    internal class PropertyList : IPropertyList
     {
         #region Properties
 
@@ -117,12 +116,12 @@ namespace App.Tagging
             }
         } 
 
-        PropertyListDictionary ElementBase.GetAttributeOwner()
+        PropertyListDictionary IPropertyList.GetAttributeOwner()
         {
             return GetDictionary();
         }
 
-        string ElementBase.Alt
+        string IPropertyList.Alt
         {
             get
             {

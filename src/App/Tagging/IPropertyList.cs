@@ -1,13 +1,13 @@
-namespace AttributeModels
+namespace App.Tagging
 {
-	internal interface ElementBase
+	internal interface IPropertyList
 	{
-		App.Tagging.PropertyListDictionary GetAttributeOwner();
+		PropertyListDictionary GetAttributeOwner();
 
 		int? MCID { get; set; }
 
 		/// <summary>
-		/// String attributes of a structure element; each of them may hold null.
+		/// String entries of a marked-content property list; each of them may hold null.
 		/// </summary>
 		string ActualText { get; set; }
 
