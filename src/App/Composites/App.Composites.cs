@@ -35,9 +35,8 @@ namespace App.Composites
         }
 
         /// <summary>
-        /// Builds a new composite from the reset inner matchers. The CopyTo after the loop
-        /// overwrites the reset results with the current matchers, so the new composite holds the
-        /// same instances.
+        /// Builds a new composite from the reset inner matchers, in their original order, leaving
+        /// this one unchanged.
         /// </summary>
         public global::Filtering.IFilterMatcher Reset()
         {
@@ -48,7 +47,6 @@ namespace App.Composites
                 operations[i] = c.Reset();
                 i++;
             }
-            matchers.CopyTo(operations, 0);
             return new PageComposite(operations);
         }
     }
