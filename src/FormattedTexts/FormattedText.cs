@@ -541,6 +541,7 @@ namespace FormattedTexts
 				throw new NullReferenceException();
 			}
 			baseTransform=value;
+			PropagateChange();
 		}
 		internal override void BuildInto(ContentNodeCollection collection, IFilterMatcher filter, IIntMatcher glyphFilter, bool recursive)
 		{
