@@ -941,15 +941,15 @@ namespace PdfToHtml
                             bitmapWidth, bitmapHeight))
                     {
                         TallComponents.PDF.Rasterizer.Rectangle rect2 = page.CropBox ?? page.MediaBox;
-                        // The translation moves the element's lower-left corner onto the crop or
-                        // media box origin, and the scale is applied before it, inside the page
-                        // transform, so only the element's area lands on the bitmap.
+                        // The scale is applied before the translation, inside the page transform,
+                        // so the translation moves the element's scaled lower-left corner onto the
+                        // crop or media box origin and only the element's area lands on the bitmap.
                         float translateX = (float) (
                                 rect2.Left
-                                - rect.GetLeft());
+                                - rect.GetLeft() * scale);
                         float translateY = (float) (
                                 rect2.Bottom
-                                - rect.GetBottom());
+                                - rect.GetBottom() * scale);
                         SKMatrix m = page.GetTransform(1f, 0f, 0f, PageBoundary.CropBox);
                         m = m.PreConcat(SKMatrix.CreateTranslation(
                                 translateX, translateY));
