@@ -21,6 +21,7 @@ internal class OutlinePresenceCheck : CheckVisitors.PdfCheckBase
     public override void OnDocumentStart()
     {
         this.outlinesExist = CurrentDocument.GetCatalog().Outlines?.First != null;
+        this.headingsExist = false;
     }
 
     public override void OnStructureElementStart( TaggedElement elem )
