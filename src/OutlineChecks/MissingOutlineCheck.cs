@@ -30,7 +30,7 @@ namespace OutlineChecks
                 return;
             }
             var role = TagUtilsWrapper.g2xv50ekltn(a, PdfRoleMap);
-            if (PdfRole.TextRoles().Any(heading => heading.Matches(role)))
+            if (PdfRole.ToRoleList(PdfRole.RoleSlot05, PdfRole.RoleSlot04, PdfRole.RoleSlot03, PdfRole.RoleSlot02, PdfRole.RoleSlot01).Any(heading => heading.Matches(role)))
             {
                 hasHeadings = true;
             }
