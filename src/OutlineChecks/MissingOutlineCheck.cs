@@ -18,6 +18,7 @@ namespace OutlineChecks
             // a missing outline dictionary also counts as none.
             var firstOutline = CurrentDocument.vfFvqXQ4hy1().Outlines?.First;
             hasOutline = firstOutline != null;
+            hasHeadings = false;
         }
 
         /// <summary>
