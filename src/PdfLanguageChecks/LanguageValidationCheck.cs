@@ -10,11 +10,10 @@ namespace PdfLanguageChecks
     internal class LanguageValidationCheck : PdfCheckBase
     {
         /// <summary>
-        /// The pattern admits only three letters, optionally followed by a hyphen and three more,
-        /// so the one- and two-letter branches below are reached only when the tag is shorter than
-        /// the pattern allows, which it rejects first.
+        /// The language-tag syntax of BCP 47: a primary subtag of one to eight letters, then any
+        /// number of hyphen-separated subtags of one to eight letters or digits, e.g. "en-US".
         /// </summary>
-        private static readonly Regex LanguageTagPattern = new Regex(@"^(\p{L}{3})(-(\p{L}{3}))?$");
+        private static readonly Regex LanguageTagPattern = new Regex(@"^([a-zA-Z]{1,8})(-([a-zA-Z0-9]{1,8}))*$");
 
         public override string Id
         {

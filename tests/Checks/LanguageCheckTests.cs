@@ -26,6 +26,25 @@ public class LanguageCheckTests
         Assert.Equal((passed, failed), (check.PassedCount, check.FailedCount));
     }
 
+    // Tags of BCP 47 syntax with a two-letter primary or region subtag, or a digit region,
+    // pass; the singletons i and x reach their own warning and failure.
+    [Theory]
+    [InlineData("en", 1, 0, 0)]
+    [InlineData("de-DE", 1, 0, 0)]
+    [InlineData("es-419", 1, 0, 0)]
+    [InlineData("i-klingon", 0, 1, 0)]
+    [InlineData("x-private", 0, 0, 1)]
+    public async Task StandardLanguageTagSyntaxIsAccepted(string tag, int passed, int warned, int failed)
+    {
+        using var all = CheckFactory.CreateNamed("", CheckFactory.CreateDefault());
+
+        await all.ExecuteChecksAsync(TestPdf.Untagged($" /Lang ({tag})"), CancellationToken.None);
+
+        Assert.Empty(all.Terminations);
+        var check = ValidationRunTests.Leaves(all).OfType<LanguageValidationCheck>().First(leaf => leaf.ShadowCheck == null);
+        Assert.Equal((passed, warned, failed), (check.PassedCount, check.WarnedCount, check.FailedCount));
+    }
+
     // The expansion-text check counts the elements that have an expansion text (E): an element
     // with an actual text alone is neither passed nor failed.
     [Fact]
