@@ -999,7 +999,7 @@ namespace TagTreeLayout {
 							{
 								if (flag && grid[i, j] != null)
 								{
-									if (scope.Value == TableScopeTypes.TableScope.Column || scope.Value == TableScopeTypes.TableScope.Both)
+									if (scope.Value == TableScopeTypes.TableScope.Row || scope.Value == TableScopeTypes.TableScope.Both)
 									{
 										if (i >= num2 && i <= num2 + num3 - 1 && j > num)
 										{
@@ -1007,7 +1007,7 @@ namespace TagTreeLayout {
 										}
 									}
 
-									if (scope.Value == TableScopeTypes.TableScope.Row || scope.Value == TableScopeTypes.TableScope.Both)
+									if (scope.Value == TableScopeTypes.TableScope.Column || scope.Value == TableScopeTypes.TableScope.Both)
 									{
 										if (j >= num && j <= num + num4 - 1 && i > num2)
 										{
