@@ -21,8 +21,8 @@ namespace Colors.CalRgb
 		}
 
 		/// <summary>
-		/// Every channel uses its own gamma and white point entry, then a nine-entry matrix read
-		/// row by row turns them into x, y and z.
+		/// Every channel uses its own gamma and white point entry, then a nine-entry matrix, whose
+		/// entries come in x, y, z threes per channel, turns them into x, y and z.
 		/// </summary>
 		public override double[] GetOutputValues()
 		{
@@ -38,9 +38,9 @@ namespace Colors.CalRgb
 			var green = FolderHolder.Invoke(Green, gamma.GetArray().GetNumberChild(1).GetDoubleValue(), FolderHolder.Slot4) * whitePoint.GetArray().GetNumberChild(1).GetDoubleValue();
 			var blue = FolderHolder.Invoke(Blue, gamma.GetArray().GetNumberChild(2).GetDoubleValue(), FolderHolder.Slot4) * whitePoint.GetArray().GetNumberChild(2).GetDoubleValue();
 
-			var x = red * matrix.GetArray().GetNumberChild(0).GetDoubleValue() + green * matrix.GetArray().GetNumberChild(1).GetDoubleValue() + blue * matrix.GetArray().GetNumberChild(2).GetDoubleValue();
-			var y = red * matrix.GetArray().GetNumberChild(3).GetDoubleValue() + green * matrix.GetArray().GetNumberChild(4).GetDoubleValue() + blue * matrix.GetArray().GetNumberChild(5).GetDoubleValue();
-			var z = red * matrix.GetArray().GetNumberChild(6).GetDoubleValue() + green * matrix.GetArray().GetNumberChild(7).GetDoubleValue() + blue * matrix.GetArray().GetNumberChild(8).GetDoubleValue();
+			var x = red * matrix.GetArray().GetNumberChild(0).GetDoubleValue() + green * matrix.GetArray().GetNumberChild(3).GetDoubleValue() + blue * matrix.GetArray().GetNumberChild(6).GetDoubleValue();
+			var y = red * matrix.GetArray().GetNumberChild(1).GetDoubleValue() + green * matrix.GetArray().GetNumberChild(4).GetDoubleValue() + blue * matrix.GetArray().GetNumberChild(7).GetDoubleValue();
+			var z = red * matrix.GetArray().GetNumberChild(2).GetDoubleValue() + green * matrix.GetArray().GetNumberChild(5).GetDoubleValue() + blue * matrix.GetArray().GetNumberChild(8).GetDoubleValue();
 
 			return new double[] { x, y, z };
 		}
