@@ -194,17 +194,17 @@ namespace Formatting
                     return lObjm87Fe5euEHptyRs.Placement.Inline;
                 }
 
-                if (symbol == PdfKeys.KeyNames.mXY0gAAAVc)
+                if (symbol == PdfKeys.KeyNames.GDLWthD7Nk)
                 {
                     return lObjm87Fe5euEHptyRs.Placement.Before;
                 }
 
-                if (symbol == PdfKeys.KeyNames.spvmLbhsKG)
+                if (symbol == PdfKeys.KeyNames.mXY0gAAAVc)
                 {
                     return lObjm87Fe5euEHptyRs.Placement.Start;
                 }
 
-                if (symbol == PdfKeys.KeyNames.GDLWthD7Nk)
+                if (symbol == PdfKeys.KeyNames.spvmLbhsKG)
                 {
                     return lObjm87Fe5euEHptyRs.Placement.End;
                 }
@@ -237,13 +237,13 @@ namespace Formatting
 
                 if (value.Value == lObjm87Fe5euEHptyRs.Placement.Before)
                 {
-                    this.GetPropertyBag().Placement = RnoylvjjEWCpIwpwd94.FontObject.kWbSPhp9y7(PdfKeys.KeyNames.mXY0gAAAVc);
+                    this.GetPropertyBag().Placement = RnoylvjjEWCpIwpwd94.FontObject.kWbSPhp9y7(PdfKeys.KeyNames.GDLWthD7Nk);
                     return;
                 }
 
                 if (value.Value == lObjm87Fe5euEHptyRs.Placement.Start)
                 {
-                    this.GetPropertyBag().Placement = RnoylvjjEWCpIwpwd94.FontObject.kWbSPhp9y7(PdfKeys.KeyNames.spvmLbhsKG);
+                    this.GetPropertyBag().Placement = RnoylvjjEWCpIwpwd94.FontObject.kWbSPhp9y7(PdfKeys.KeyNames.mXY0gAAAVc);
                     return;
                 }
 
@@ -251,7 +251,7 @@ namespace Formatting
                 {
                     // An enum value matching none of these branches falls through and leaves the
                     // stored value unchanged.
-                    this.GetPropertyBag().Placement = RnoylvjjEWCpIwpwd94.FontObject.kWbSPhp9y7(PdfKeys.KeyNames.GDLWthD7Nk);
+                    this.GetPropertyBag().Placement = RnoylvjjEWCpIwpwd94.FontObject.kWbSPhp9y7(PdfKeys.KeyNames.spvmLbhsKG);
                 }
             }
         }
