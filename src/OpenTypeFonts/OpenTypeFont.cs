@@ -468,8 +468,9 @@ internal partial class OpenTypeFont : CmapSubtable, IDisposable
 			using (FontFile.FontReader reader = new FontFile.FontReader(CffTable.GetData()))
 			{
 				using CffReader cffReader = new CffReader(reader);
-				// The charset is read for the same index as this font within its collection.
-				charset = cffReader.GetCharset(fontIndex);
+				// The CFF table is this font's own, even within a collection, so its charset is
+				// that of the table's first font.
+				charset = cffReader.GetCharset(0);
 				// The names list does not include glyph 0, so glyph a sits at position a - 1.
 				return charset.Names[(int)(a - 1)];
 			}
