@@ -108,8 +108,8 @@ namespace PdfContentSet
             ContentNodeCollection result = new ContentNodeCollection(GetOwner());
             // The union runs both ways; the second pass skips nodes the first already put in the
             // result.
-            CombineInto(this, other, result, IncludeIfOtherMissing, SelectUnion);
-            CombineInto(other, this, result, IncludeIfOtherMissing, SelectUnion);
+            CombineInto(this, other, result, IncludeAlways, SelectUnion);
+            CombineInto(other, this, result, IncludeAlways, SelectUnion);
             return result;
         }
 
@@ -137,8 +137,8 @@ namespace PdfContentSet
         public ContentNodeCollection SymmetricDifference(ContentNodeCollection other)
         {
             ContentNodeCollection result = new ContentNodeCollection(GetOwner());
-            CombineInto(this, other, result, IncludeAlways, SelectSymmetricDifference);
-            CombineInto(other, this, result, IncludeAlways, SelectSymmetricDifference);
+            CombineInto(this, other, result, IncludeIfOtherMissing, SelectSymmetricDifference);
+            CombineInto(other, this, result, IncludeIfOtherMissing, SelectSymmetricDifference);
             return result;
         }
 
@@ -181,20 +181,20 @@ namespace PdfContentSet
         }
 
         /// <summary>
-        /// Named for the set operation it serves, but it returns the symmetric difference of the
-        /// two runs; Merge depends on this pairing.
+        /// Merge combines a shared inline item by the union of the two runs.
         /// </summary>
         protected static TextRun SelectUnion(TextRun selection, TextRun other)
         {
-            return selection.SymmetricDifference(other);
+            return selection.Union(other);
         }
 
         /// <summary>
-        /// Likewise the symmetric difference of collections combines shared inline runs by union.
+        /// Likewise the symmetric difference of collections combines shared inline runs by their
+        /// symmetric difference.
         /// </summary>
         protected static TextRun SelectSymmetricDifference(TextRun selection, TextRun other)
         {
-            return selection.Union(other);
+            return selection.SymmetricDifference(other);
         }
 
         protected static TextRun SelectDifference(TextRun selection, TextRun other)
