@@ -53,4 +53,40 @@ public class SecurityTests
         var plain = cipher.DecryptBytes(Hex("430175c666b298d23093"), 7, 0);
         Assert.Equal("Hello, PDF", Encoding.ASCII.GetString(plain));
     }
+
+    // An AES-256 (V 5, R 6) encryption dictionary as qpdf wrote it for user password "user" and
+    // owner password "owner", with the Info title "Hello, PDF" of object 2 encrypted under the
+    // file key. Either password typed by the user opens the file and decrypts the title.
+    [Theory]
+    [InlineData("user")]
+    [InlineData("owner")]
+    public void Aes256EncryptedStringDecryptsWithTheTypedPassword(string password)
+    {
+        var dictionary = new ObjectTree.TreeNode();
+        dictionary.SetChild(CacheKey.FromName("Filter"), new PdfName(CacheKey.FromName("Standard")));
+        dictionary.SetChild(CacheKey.FromName("V"), new PdfInteger(5));
+        dictionary.SetChild(CacheKey.FromName("R"), new PdfInteger(6));
+        var standard = new ObjectTree.TreeNode();
+        standard.SetChild(CacheKey.FromName("CFM"), new PdfName(CacheKey.FromName("AESV3")));
+        standard.SetChild(CacheKey.FromName("Length"), new PdfInteger(32));
+        var filters = new ObjectTree.TreeNode();
+        filters.SetChild(CacheKey.FromName("StdCF"), standard);
+        dictionary.SetChild(CacheKey.FromName("CF"), filters);
+        dictionary.SetChild(CacheKey.FromName("StmF"), new PdfName(CacheKey.FromName("StdCF")));
+        dictionary.SetChild(CacheKey.FromName("StrF"), new PdfName(CacheKey.FromName("StdCF")));
+        dictionary.SetChild(CacheKey.FromName("Length"), new PdfInteger(256));
+        dictionary.SetChild(CacheKey.FromName("P"), new PdfInteger(-4));
+        dictionary.SetChild(CacheKey.FromName("O"), new PdfString(Hex("06b46f41a208e82669e5c44d41ce307be6af422f5a1515282e23f9b1c6b9b0c1d080825fa244cc5066dc89462c7952bd")));
+        dictionary.SetChild(CacheKey.FromName("OE"), new PdfString(Hex("366a960ab8ab2bd93c7810397616f5d547cef7a4c9eef58c7a40cff26331e06a")));
+        dictionary.SetChild(CacheKey.FromName("U"), new PdfString(Hex("0171e6a4367cf42c8e933ff403a50c14e63355e6899312694950c29cd1820588cb2aa2adc25d299907d057da4fe6129e")));
+        dictionary.SetChild(CacheKey.FromName("UE"), new PdfString(Hex("b994983da661d9d00ff9c8092bded1931023d5b3abffb610eb4c55af118f0964")));
+        dictionary.SetChild(CacheKey.FromName("Perms"), new PdfString(Hex("aa88dce1ba4572ac876847336177d167")));
+        var fileId = Hex("7c5c16912fd791d1eba847cf232d90af");
+
+        using CipherTransform cipher = CipherTransform.CreateWithBuffers(StreamDictionary.CreateFromPOS(dictionary),
+            Encoding.UTF8.GetBytes(password), null, fileId);
+
+        var plain = cipher.DecryptBytes(Hex("0e1c2a38465462707e8c9aa8b6c4d2e044938c67634e318736048463c27f500c"), 2, 0);
+        Assert.Equal("Hello, PDF", Encoding.ASCII.GetString(plain));
+    }
 }

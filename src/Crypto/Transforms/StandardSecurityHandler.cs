@@ -61,7 +61,7 @@ namespace Crypto.Transforms
             NoMetadataSuffix = new byte[] { 0xFF, 0xFF, 0xFF, 0xFF };
         }
 
-        public StandardSecurityHandler(Crypto.Engines.EncryptionDictionary dictionary, byte[] ownerPassword, byte[] userPassword, byte[] documentId)
+        public StandardSecurityHandler(Crypto.Engines.EncryptionDictionary dictionary, byte[] userPassword, byte[] ownerPassword, byte[] documentId)
         {
             md5 = new MD5CryptoServiceProvider();
             if (dictionary == null)
@@ -111,7 +111,7 @@ namespace Crypto.Transforms
                 byte[] userEncryptionKey = dictionary.UserEncryptionKey?.GetData()?.Clone() as byte[];
                 if (userEncryptionKey == null)
                     throw new App.Errors.PageException(ResourceKeyProvider.StringLookup.GetMessage(732137051 ^ 732077189));
-                fileKey = ComputeFileKeyR6(this.userKey, ownerKey, ownerEncryptionKey, userEncryptionKey) ?? throw new ModuleWriteExceptions.ModuleWriteException("Error validating password");
+                fileKey = ComputeFileKeyR6(userPassword, this.userKey, ownerKey, ownerEncryptionKey, userEncryptionKey) ?? throw new ModuleWriteExceptions.ModuleWriteException("Error validating password");
             }
             else
             {
@@ -119,24 +119,27 @@ namespace Crypto.Transforms
                     throw new ModuleWriteExceptions.ModuleWriteException("Error validating password");
             }
         }
-        private static byte[] ComputeFileKeyR6(byte[] userKey, byte[] ownerKey, byte[] ownerEncryptionKey, byte[] userEncryptionKey)
+        private static byte[] ComputeFileKeyR6(byte[] password, byte[] userKey, byte[] ownerKey, byte[] ownerEncryptionKey, byte[] userEncryptionKey)
         {
+            // The typed password, UTF-8, is tried first as the owner password and then as the
+            // user password; it counts for at most 127 bytes.
+            password = (password ?? Array.Empty<byte>()).Take(127).ToArray();
             var key = userKey.Take(32).ToArray();
             var vsalt = userKey.Skip(32).Take(8).ToArray();
             var ksalt = userKey.Skip(40).Take(8).ToArray();
             var keysalt = ownerKey.Skip(32).Take(8).ToArray();
             var keyksalt = ownerKey.Skip(40).Take(8).ToArray();
-            if (!ValidateHash(vsalt, key))
-                return null;
-            var interKey = TryOwnerFileKey(keysalt, userKey, keyksalt, ownerKey, ownerEncryptionKey);
+            var interKey = TryOwnerFileKey(password, keysalt, userKey, keyksalt, ownerKey, ownerEncryptionKey);
             if (interKey != null)
                 return interKey;
-            return (DecryptUserFileKey(ksalt, userEncryptionKey));
+            if (!ValidateHash(password, vsalt, key))
+                return null;
+            return (DecryptUserFileKey(password, ksalt, userEncryptionKey));
         }
 
-        private static bool ValidateHash(byte[] salt, byte[] expected)
+        private static bool ValidateHash(byte[] password, byte[] salt, byte[] expected)
         {
-            var hash = ComputeHashR6(salt, Array.Empty<byte>(), Array.Empty<byte>());
+            var hash = ComputeHashR6(password.Concat(salt).ToArray(), password, Array.Empty<byte>());
             if (expected.Length < 32)
                 return false;
             for (int i = 0; i < hash.Length; i++)
@@ -145,22 +148,22 @@ namespace Crypto.Transforms
             return true;
         }
 
-        private static byte[] TryOwnerFileKey(byte[] validationSalt, byte[] userKey, byte[] keySalt, byte[] ownerKey, byte[] ownerEncryptionKey)
+        private static byte[] TryOwnerFileKey(byte[] password, byte[] validationSalt, byte[] userKey, byte[] keySalt, byte[] ownerKey, byte[] ownerEncryptionKey)
         {
-            var hash = ComputeHashR6(validationSalt.Concat(userKey).ToArray(), Array.Empty<byte>(), userKey);
+            var hash = ComputeHashR6(password.Concat(validationSalt).Concat(userKey).ToArray(), password, userKey);
             for (int i = 0; i < 32; i++)
                 if (hash[i] != ownerKey[i])
                     return null;
-            var tmpKey = ComputeHashR6(keySalt.Concat(userKey).ToArray(), Array.Empty<byte>(), userKey);
+            var tmpKey = ComputeHashR6(password.Concat(keySalt).Concat(userKey).ToArray(), password, userKey);
             using (var aes = KeyAes.CreateDecryptor(tmpKey, Enumerable.Repeat<byte>(0, KeyAes.BlockSize / 8).ToArray()))
             {
                 return aes.TransformFinalBlock(ownerEncryptionKey, 0, ownerEncryptionKey.Length);
             }
         }
 
-        private static byte[] DecryptUserFileKey(byte[] keySalt, byte[] userEncryptionKey)
+        private static byte[] DecryptUserFileKey(byte[] password, byte[] keySalt, byte[] userEncryptionKey)
         {
-            var key = ComputeHashR6(keySalt, Array.Empty<byte>(), Array.Empty<byte>());
+            var key = ComputeHashR6(password.Concat(keySalt).ToArray(), password, Array.Empty<byte>());
             using (var aes = KeyAes.CreateDecryptor(key, Enumerable.Repeat<byte>(0, KeyAes.BlockSize / 8).ToArray()))
             {
                 return aes.TransformFinalBlock(userEncryptionKey, 0, userEncryptionKey.Length);
