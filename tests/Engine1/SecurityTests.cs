@@ -54,18 +54,25 @@ public class SecurityTests
         Assert.Equal("Hello, PDF", Encoding.ASCII.GetString(plain));
     }
 
-    // An AES-256 (V 5, R 6) encryption dictionary as qpdf wrote it for user password "user" and
-    // owner password "owner", with the Info title "Hello, PDF" of object 2 encrypted under the
-    // file key. Either password typed by the user opens the file and decrypts the title.
+    // AES-256 (V 5) encryption dictionaries as qpdf wrote them, R 6 for user password "user" and
+    // owner password "owner", R 6 and R 5 (whose hash is a single SHA-256) for an empty user
+    // password, with the Info title "Hello, PDF" of object 2 encrypted under the file key. The
+    // typed password, or none, opens the file and decrypts the title.
     [Theory]
-    [InlineData("user")]
-    [InlineData("owner")]
-    public void Aes256EncryptedStringDecryptsWithTheTypedPassword(string password)
+    [InlineData(6, "user", "06b46f41a208e82669e5c44d41ce307be6af422f5a1515282e23f9b1c6b9b0c1d080825fa244cc5066dc89462c7952bd", "366a960ab8ab2bd93c7810397616f5d547cef7a4c9eef58c7a40cff26331e06a",
+        "0171e6a4367cf42c8e933ff403a50c14e63355e6899312694950c29cd1820588cb2aa2adc25d299907d057da4fe6129e", "b994983da661d9d00ff9c8092bded1931023d5b3abffb610eb4c55af118f0964", "44938c67634e318736048463c27f500c")]
+    [InlineData(6, "owner", "06b46f41a208e82669e5c44d41ce307be6af422f5a1515282e23f9b1c6b9b0c1d080825fa244cc5066dc89462c7952bd", "366a960ab8ab2bd93c7810397616f5d547cef7a4c9eef58c7a40cff26331e06a",
+        "0171e6a4367cf42c8e933ff403a50c14e63355e6899312694950c29cd1820588cb2aa2adc25d299907d057da4fe6129e", "b994983da661d9d00ff9c8092bded1931023d5b3abffb610eb4c55af118f0964", "44938c67634e318736048463c27f500c")]
+    [InlineData(6, null, "4873fd64a147e6139a9f1827c55ed607064e04b92f7bbb107b486d138b86546424ed0b192b9c07930c41647592f2ea81", "02965d4d8716e006c7bd9ee0265c6c37b03285929abf0ec8abe66e776aeeb04d",
+        "dac4a65115450c359261d2b72e0f5b0ff37f9abe4e19dacda9727109be8567ce94d6a7bcea012c81ae1c8aa44a796bd9", "f61d0682c6100131e2413e58049558680154507b3c11201a1b79f38e31ccde1a", "9215f0e1feeaf540d5fc874f42fe83d6")]
+    [InlineData(5, null, "beab94a46c6df496610444b0866ca384c5562abce2011cb236df97083d538fafe6945ca014c056aeff9e65b81740227e", "8871140554330d950dd40223d5664f3e774256cb94abdff3a7f5560df324ffd2",
+        "7a9e0419b2e36284f36b70d9f5f0fafcc6088bb8fa9758f1449c39805988a018bd5440483be14387d067c45ada7d1a8b", "236931139d31bc6b57eb8e58ff6efc6033d2a97e3e865f0d0f2c1890f8479b3c", "df2d1298a76468d7a7394812b5583db8")]
+    public void Aes256EncryptedStringDecryptsWithTheTypedPassword(int revision, string password, string o, string oe, string u, string ue, string title)
     {
         var dictionary = new ObjectTree.TreeNode();
         dictionary.SetChild(CacheKey.FromName("Filter"), new PdfName(CacheKey.FromName("Standard")));
         dictionary.SetChild(CacheKey.FromName("V"), new PdfInteger(5));
-        dictionary.SetChild(CacheKey.FromName("R"), new PdfInteger(6));
+        dictionary.SetChild(CacheKey.FromName("R"), new PdfInteger(revision));
         var standard = new ObjectTree.TreeNode();
         standard.SetChild(CacheKey.FromName("CFM"), new PdfName(CacheKey.FromName("AESV3")));
         standard.SetChild(CacheKey.FromName("Length"), new PdfInteger(32));
@@ -76,17 +83,17 @@ public class SecurityTests
         dictionary.SetChild(CacheKey.FromName("StrF"), new PdfName(CacheKey.FromName("StdCF")));
         dictionary.SetChild(CacheKey.FromName("Length"), new PdfInteger(256));
         dictionary.SetChild(CacheKey.FromName("P"), new PdfInteger(-4));
-        dictionary.SetChild(CacheKey.FromName("O"), new PdfString(Hex("06b46f41a208e82669e5c44d41ce307be6af422f5a1515282e23f9b1c6b9b0c1d080825fa244cc5066dc89462c7952bd")));
-        dictionary.SetChild(CacheKey.FromName("OE"), new PdfString(Hex("366a960ab8ab2bd93c7810397616f5d547cef7a4c9eef58c7a40cff26331e06a")));
-        dictionary.SetChild(CacheKey.FromName("U"), new PdfString(Hex("0171e6a4367cf42c8e933ff403a50c14e63355e6899312694950c29cd1820588cb2aa2adc25d299907d057da4fe6129e")));
-        dictionary.SetChild(CacheKey.FromName("UE"), new PdfString(Hex("b994983da661d9d00ff9c8092bded1931023d5b3abffb610eb4c55af118f0964")));
-        dictionary.SetChild(CacheKey.FromName("Perms"), new PdfString(Hex("aa88dce1ba4572ac876847336177d167")));
+        dictionary.SetChild(CacheKey.FromName("O"), new PdfString(Hex(o)));
+        dictionary.SetChild(CacheKey.FromName("OE"), new PdfString(Hex(oe)));
+        dictionary.SetChild(CacheKey.FromName("U"), new PdfString(Hex(u)));
+        dictionary.SetChild(CacheKey.FromName("UE"), new PdfString(Hex(ue)));
         var fileId = Hex("7c5c16912fd791d1eba847cf232d90af");
 
         using CipherTransform cipher = CipherTransform.CreateWithBuffers(StreamDictionary.CreateFromPOS(dictionary),
-            Encoding.UTF8.GetBytes(password), null, fileId);
+            password == null ? null : Encoding.UTF8.GetBytes(password), null, fileId);
 
-        var plain = cipher.DecryptBytes(Hex("0e1c2a38465462707e8c9aa8b6c4d2e044938c67634e318736048463c27f500c"), 2, 0);
+        // The first 16 bytes are the AES IV, the same in each file.
+        var plain = cipher.DecryptBytes(Hex("0e1c2a38465462707e8c9aa8b6c4d2e0" + title), 2, 0);
         Assert.Equal("Hello, PDF", Encoding.ASCII.GetString(plain));
     }
 }

@@ -119,7 +119,7 @@ namespace Crypto.Transforms
                     throw new ModuleWriteExceptions.ModuleWriteException("Error validating password");
             }
         }
-        private static byte[] ComputeFileKeyR6(byte[] password, byte[] userKey, byte[] ownerKey, byte[] ownerEncryptionKey, byte[] userEncryptionKey)
+        private byte[] ComputeFileKeyR6(byte[] password, byte[] userKey, byte[] ownerKey, byte[] ownerEncryptionKey, byte[] userEncryptionKey)
         {
             // The typed password, UTF-8, is tried first as the owner password and then as the
             // user password; it counts for at most 127 bytes.
@@ -137,7 +137,7 @@ namespace Crypto.Transforms
             return (DecryptUserFileKey(password, ksalt, userEncryptionKey));
         }
 
-        private static bool ValidateHash(byte[] password, byte[] salt, byte[] expected)
+        private bool ValidateHash(byte[] password, byte[] salt, byte[] expected)
         {
             var hash = ComputeHashR6(password.Concat(salt).ToArray(), password, Array.Empty<byte>());
             if (expected.Length < 32)
@@ -148,7 +148,7 @@ namespace Crypto.Transforms
             return true;
         }
 
-        private static byte[] TryOwnerFileKey(byte[] password, byte[] validationSalt, byte[] userKey, byte[] keySalt, byte[] ownerKey, byte[] ownerEncryptionKey)
+        private byte[] TryOwnerFileKey(byte[] password, byte[] validationSalt, byte[] userKey, byte[] keySalt, byte[] ownerKey, byte[] ownerEncryptionKey)
         {
             var hash = ComputeHashR6(password.Concat(validationSalt).Concat(userKey).ToArray(), password, userKey);
             for (int i = 0; i < 32; i++)
@@ -161,7 +161,7 @@ namespace Crypto.Transforms
             }
         }
 
-        private static byte[] DecryptUserFileKey(byte[] password, byte[] keySalt, byte[] userEncryptionKey)
+        private byte[] DecryptUserFileKey(byte[] password, byte[] keySalt, byte[] userEncryptionKey)
         {
             var key = ComputeHashR6(password.Concat(keySalt).ToArray(), password, Array.Empty<byte>());
             using (var aes = KeyAes.CreateDecryptor(key, Enumerable.Repeat<byte>(0, KeyAes.BlockSize / 8).ToArray()))
@@ -183,9 +183,12 @@ namespace Crypto.Transforms
             return true;
         }
 
-        public static byte[] ComputeHashR6(byte[] input, byte[] key, byte[] eValue)
+        public byte[] ComputeHashR6(byte[] input, byte[] key, byte[] eValue)
         {
             byte[] K = Sha256.ComputeHash(input);
+            // Revision 5 takes the single SHA-256 of the input.
+            if (revision == 5)
+                return K;
             byte[] E = Array.Empty<byte>();
             for (int i = 0; i < 64 || (E[E.Length - 1] > i - 32); i++)
             {
