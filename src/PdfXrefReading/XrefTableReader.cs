@@ -180,7 +180,7 @@ namespace PdfXrefReading {
                 BaseStream.Position =
                     trailer.GetInteger(
                             CacheKey.XRefStm)
-                        .GetIntValue();
+                        .GetIntValue() + headerOffset;
                 section.XRefStm = ReadXrefStream(true);
             }
 
@@ -190,7 +190,7 @@ namespace PdfXrefReading {
                 long prevOffset =
                     trailer.GetInteger(
                             CacheKey.Prev)
-                        .GetIntValue();
+                        .GetIntValue() + headerOffset;
                 if (visitedSections.Add(prevOffset)) {
                     BaseStream.Position = prevOffset;
                     section.Prev = ReadXrefSection();
@@ -337,7 +337,7 @@ namespace PdfXrefReading {
                 long prevOffset =
                     dictionary.GetInteger(
                             CacheKey.Prev)
-                        .GetIntValue();
+                        .GetIntValue() + headerOffset;
                 if (visitedSections.Add(prevOffset)) {
                     BaseStream.Position = prevOffset;
                     trailer.Prev = ReadXrefStream(false);
