@@ -25,8 +25,8 @@ namespace Pdf.Dictionaries
             return (Pdf.XObjects.PostScriptXObject)this.wrappedDictionary;
         }
         /// <summary>
-        /// Read once and cached; SetDictionary does not update the cache, so after a set this still
-        /// returns the first value read.
+        /// Read once and cached; SetDictionary drops the cache, so after a set this reads the new
+        /// value.
         /// </summary>
         public Crypto.Core.ChunkedByteArray GetDictionary5()
         {
@@ -39,6 +39,7 @@ namespace Pdf.Dictionaries
         public void SetDictionary(Crypto.Core.ChunkedByteArray value)
         {
             this.GetUnderlying2().SetDecodedData(value ?? throw new NullReferenceException());
+            this.dictionary = null;
         }
     }
 }
