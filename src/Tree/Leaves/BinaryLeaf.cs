@@ -3,11 +3,12 @@ using Tree.Core;
 namespace Tree.Leaves;
 
 /// <summary>
-/// Leaf node that holds raw bytes and writes them to a sink unchanged.
+/// Leaf node of the null object: it holds the bytes of the keyword null and writes them to a
+/// sink unchanged.
 /// </summary>
 internal class BinaryLeaf : TreeNode
 {
-    private readonly byte[] data;
+    private readonly byte[] data = { (byte)'n', (byte)'u', (byte)'l', (byte)'l' };
 
     [System.Runtime.CompilerServices.SpecialName]
     public override bool IsLeafNode()
