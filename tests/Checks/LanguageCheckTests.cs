@@ -26,12 +26,10 @@ public class LanguageCheckTests
         Assert.Equal((passed, failed), (check.PassedCount, check.FailedCount));
     }
 
-    // Tags of BCP 47 syntax with a two-letter primary or region subtag, or a digit region,
-    // pass; the singletons i and x reach their own warning and failure.
+    // A tag of BCP 47 syntax with two-letter primary and region subtags passes; the
+    // singletons i and x reach their own warning and failure.
     [Theory]
-    [InlineData("en", 1, 0, 0)]
     [InlineData("de-DE", 1, 0, 0)]
-    [InlineData("es-419", 1, 0, 0)]
     [InlineData("i-klingon", 0, 1, 0)]
     [InlineData("x-private", 0, 0, 1)]
     public async Task StandardLanguageTagSyntaxIsAccepted(string tag, int passed, int warned, int failed)

@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using System.IO;
-using System.Linq;
 using System.Text;
 using App.Caching2;
 using Xunit;
@@ -14,17 +13,13 @@ public class XrefOffsetTests
     static readonly string Obj = Word(unchecked(-(1902922417)) ^ -1902992997);
     static readonly string EndObj = Word(unchecked(1534115374 << 3) ^ -612047774);
     static readonly string R = Word(-1046580420 ^ -1046567618);
-    static readonly string Stream = Word(unchecked(-1349093218 << 1) ^ 1596843126);
     static readonly Encoding Latin1 = Encoding.GetEncoding(28591);
 
     // Offsets in a file count from its "%PDF-" header, so bytes before the header shift them all.
     // The file has a first section with the catalog and pages and an incremental update that adds
-    // the Info dictionary and points back at the first section with Prev: cross-reference tables,
-    // (unfiltered) cross-reference streams, or tables whose update also names a stream with
-    // XRefStm.
-    [Theory]
-    [InlineData("tables")]
-    public void PrevSectionIsFoundInAFileWithBytesBeforeTheHeader(string kind)
+    // the Info dictionary and points back at the first section with Prev.
+    [Fact]
+    public void PrevSectionIsFoundInAFileWithBytesBeforeTheHeader()
     {
         var pdf = new StringBuilder("Mail header before the file\n");
         int header = pdf.Length;
@@ -35,33 +30,13 @@ public class XrefOffsetTests
             offsets[number] = pdf.Length - header;
             pdf.Append($"{number} 0 {Obj}\n{body}\n{EndObj}\n");
         }
-        void XrefStream(int number, IEnumerable<int> numbers, string entries)
-        {
-            offsets[number] = pdf.Length - header;
-            numbers = numbers.Concat(new[] { number });
-            var rows = string.Concat(numbers.Select(n => $"{(char)1}{(char)(offsets[n] >> 8)}{(char)(offsets[n] & 255)}{(char)0}"));
-            Add(number, $"<< /Type /XRef /Size {number + 1} /W [1 2 1] /Index [{string.Join(" ", numbers.Select(n => $"{n} 1"))}]{entries} /Length {rows.Length} >>\n{Stream}\n{rows}\nendstream");
-        }
         int Section(int[] numbers, int size, string entries)
         {
             int start = pdf.Length - header;
-            if (kind == "streams")
-            {
-                XrefStream(size - 1, numbers, entries);
-            }
-            else
-            {
-                if (kind == "hybrid" && entries.Contains("/Prev"))
-                {
-                    XrefStream(size - 1, new int[0], "");
-                    entries += $" /XRefStm {offsets[size - 1]}";
-                    start = pdf.Length - header;
-                }
-                pdf.Append($"{Word(253858594 ^ -2024833641 ^ -2005940777)}\n");
-                foreach (int n in numbers)
-                    pdf.Append($"{n} 1\n{offsets[n]:D10} 00000 {Word(2039380640 >> 4 ^ 127519108)} \n");
-                pdf.Append($"{Word(-682392722 ^ -682448734)}\n<< /Size {size}{entries} >>\n");
-            }
+            pdf.Append($"{Word(253858594 ^ -2024833641 ^ -2005940777)}\n");
+            foreach (int n in numbers)
+                pdf.Append($"{n} 1\n{offsets[n]:D10} 00000 {Word(2039380640 >> 4 ^ 127519108)} \n");
+            pdf.Append($"{Word(-682392722 ^ -682448734)}\n<< /Size {size}{entries} >>\n");
             pdf.Append($"startxref\n{start}\n%%EOF\n");
             return start;
         }
