@@ -16,6 +16,19 @@ public class SecurityTests
     private static byte[] Hex(string hex) =>
         Enumerable.Range(0, hex.Length / 2).Select(i => Convert.ToByte(hex.Substring(i * 2, 2), 16)).ToArray();
 
+    // The crypt filter StdCF of the given method and key length, used for streams and strings.
+    static void AddStdCF(ObjectTree.TreeNode dictionary, string method, int length)
+    {
+        var standard = new ObjectTree.TreeNode();
+        standard.SetChild(CacheKey.FromName("CFM"), new PdfName(CacheKey.FromName(method)));
+        standard.SetChild(CacheKey.FromName("Length"), new PdfInteger(length));
+        var filters = new ObjectTree.TreeNode();
+        filters.SetChild(CacheKey.FromName("StdCF"), standard);
+        dictionary.SetChild(CacheKey.FromName("CF"), filters);
+        dictionary.SetChild(CacheKey.FromName("StmF"), new PdfName(CacheKey.FromName("StdCF")));
+        dictionary.SetChild(CacheKey.FromName("StrF"), new PdfName(CacheKey.FromName("StdCF")));
+    }
+
     // An RC4 128-bit (V 2, R 3) encryption dictionary written with the PDF key names, as the
     // reader finds it in a file: the security handler checks the empty user password against U
     // and decrypts a string of object 7 with that object's key. The values were computed with
@@ -32,16 +45,7 @@ public class SecurityTests
         dictionary.SetChild(CacheKey.FromName("V"), new PdfInteger(cryptFilter ? 4 : 2));
         dictionary.SetChild(CacheKey.FromName("R"), new PdfInteger(cryptFilter ? 4 : 3));
         if (cryptFilter)
-        {
-            var standard = new ObjectTree.TreeNode();
-            standard.SetChild(CacheKey.FromName("CFM"), new PdfName(CacheKey.FromName("V2")));
-            standard.SetChild(CacheKey.FromName("Length"), new PdfInteger(16));
-            var filters = new ObjectTree.TreeNode();
-            filters.SetChild(CacheKey.FromName("StdCF"), standard);
-            dictionary.SetChild(CacheKey.FromName("CF"), filters);
-            dictionary.SetChild(CacheKey.FromName("StmF"), new PdfName(CacheKey.FromName("StdCF")));
-            dictionary.SetChild(CacheKey.FromName("StrF"), new PdfName(CacheKey.FromName("StdCF")));
-        }
+            AddStdCF(dictionary, "V2", 16);
         dictionary.SetChild(CacheKey.FromName("Length"), new PdfInteger(128));
         dictionary.SetChild(CacheKey.FromName("P"), new PdfInteger(-1028));
         dictionary.SetChild(CacheKey.FromName("O"), new PdfString(Hex("566fa873ee33c797cd3b904fdadf814afa34df9a38f6ed41b984e2c6da2aa6f5")));
@@ -73,14 +77,7 @@ public class SecurityTests
         dictionary.SetChild(CacheKey.FromName("Filter"), new PdfName(CacheKey.FromName("Standard")));
         dictionary.SetChild(CacheKey.FromName("V"), new PdfInteger(5));
         dictionary.SetChild(CacheKey.FromName("R"), new PdfInteger(revision));
-        var standard = new ObjectTree.TreeNode();
-        standard.SetChild(CacheKey.FromName("CFM"), new PdfName(CacheKey.FromName("AESV3")));
-        standard.SetChild(CacheKey.FromName("Length"), new PdfInteger(32));
-        var filters = new ObjectTree.TreeNode();
-        filters.SetChild(CacheKey.FromName("StdCF"), standard);
-        dictionary.SetChild(CacheKey.FromName("CF"), filters);
-        dictionary.SetChild(CacheKey.FromName("StmF"), new PdfName(CacheKey.FromName("StdCF")));
-        dictionary.SetChild(CacheKey.FromName("StrF"), new PdfName(CacheKey.FromName("StdCF")));
+        AddStdCF(dictionary, "AESV3", 32);
         dictionary.SetChild(CacheKey.FromName("Length"), new PdfInteger(256));
         dictionary.SetChild(CacheKey.FromName("P"), new PdfInteger(-4));
         dictionary.SetChild(CacheKey.FromName("O"), new PdfString(Hex(o)));
