@@ -528,6 +528,7 @@ namespace FormattedTexts
 		public void SetHost(TextStyle host)
 		{
 			shading=host;
+			PropagateChange();
 		}
 
 		public Matrix GetBaseTransform()

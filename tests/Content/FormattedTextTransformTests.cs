@@ -27,4 +27,17 @@ public class FormattedTextTransformTests
         Assert.Equal(glyphX + 100, text.ComputeGlyphTransform(1).OffsetX, 6);
         Assert.Equal(110d, text.GetGlyphTransform(0).OffsetX);
     }
+
+    // A new text style with twice the font scale widens the text's box, also after the box
+    // was asked for with the old style.
+    [Fact]
+    public void NewTextStyleRescalesGeometryAskedForBefore()
+    {
+        var text = ReadText();
+        double width = text.GetFormState().Bounds().Width;
+        var style = new Rendering.Text.TextStyle(text.GetHost());
+        style.SetScale(text.GetHost().GetScale() * 2);
+        text.SetHost(style);
+        Assert.Equal(width * 2, text.GetFormState().Bounds().Width, 6);
+    }
 }
