@@ -1,4 +1,6 @@
+using System;
 using System.IO;
+using System.Linq;
 using System.Reflection;
 using System.Threading.Tasks;
 using System.Windows.Forms;
@@ -27,10 +29,7 @@ public class MainWindowTests
         try
         {
             form.Show();
-            var load = (Task)typeof(MainForm).GetMethod("LoadDocumentAsync", BindingFlags.NonPublic | BindingFlags.Instance)
-                .Invoke(form, new object[] { path, false });
-            while (!load.IsCompleted)
-                Application.DoEvents();
+            Load(form, path);
             Assert.Equal(Path.GetFileName(path), Field<TextEdit>(form, "noteEdit").Text);
             Assert.Equal("de-CH", Field<TextEdit>(form, "amountEdit").Text);
             Assert.Equal("1", Field<TextEdit>(form, "countEdit").Text);
@@ -39,6 +38,40 @@ public class MainWindowTests
         }
         finally
         {
+            form.Close();
+            File.Delete(path);
+        }
+    }
+
+    private static Task Load(MainForm form, string path)
+    {
+        var load = (Task)typeof(MainForm).GetMethod("LoadDocumentAsync", BindingFlags.NonPublic | BindingFlags.Instance)
+            .Invoke(form, new object[] { path, false });
+        while (!load.IsCompleted)
+            Application.DoEvents();
+        return load;
+    }
+
+    // A file that another program holds locked is not opened: a message says why (closed
+    // here as it shows), and the error does not escape the open to end the program.
+    [Fact]
+    public void OpeningALockedFileShowsAMessage()
+    {
+        string path = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName() + ".pdf");
+        var form = new MainForm();
+        EventHandler closeMessages = (s, e) => Application.OpenForms.Cast<Form>().Where(f => f != form).ToList().ForEach(f => f.Close());
+        Application.Idle += closeMessages;
+        try
+        {
+            using (var locked = new FileStream(path, FileMode.Create, FileAccess.ReadWrite, FileShare.None))
+            {
+                form.Show();
+                Assert.False(Load(form, path).IsFaulted);
+            }
+        }
+        finally
+        {
+            Application.Idle -= closeMessages;
             form.Close();
             File.Delete(path);
         }

@@ -177,6 +177,11 @@ namespace App.PdfUaValidation
 					}
 				}
 			}
+			catch (Exception ex) when (ex is IOException || ex is UnauthorizedAccessException)
+			{
+				// The file could not be opened for reading, e.g. another program holds it locked.
+				XtraMessageBox.Show(string.Format(Resources.MainForm_OpenDocument_Unexpected_error___0_, ex.Message), Resources.MainForm_Error);
+			}
 			finally
 			{
 				lock (syncLock)
