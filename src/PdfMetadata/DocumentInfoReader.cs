@@ -347,13 +347,10 @@ namespace PdfMetadata
             string b)
         {
             string c = ReadXmpValue(a, b);
-            if (!string.IsNullOrEmpty(c))
+            if (!string.IsNullOrEmpty(c) && DateTimeOffset.TryParse(c, CultureInfo.InvariantCulture, DateTimeStyles.None, out DateTimeOffset d))
             {
-                // A date string that cannot be parsed throws FormatException from here, because no
-                // catch surrounds this call.
-                return DateTimeOffset.Parse(
-                    c,
-                    CultureInfo.InvariantCulture);
+                // A date string that cannot be parsed gives null, as a missing one does.
+                return d;
             }
             return null;
         }

@@ -1,6 +1,7 @@
 using System;
 using System.Collections;
 using System.Collections.Generic;
+using System.Globalization;
 using System.Xml;
 
 namespace PdfMetadata
@@ -249,8 +250,8 @@ namespace PdfMetadata
       string name)
     {
       string value = PdfMetadataReader.ReadXmpValue(document, name);
-      // Empty or missing text gives null, so PickNewer treats that date as MinValue.
-      if (!InstanceHolder38.Invoke(value, InstanceHolder38.Slot5))
+      // Empty, missing or unparseable text gives null, so PickNewer treats that date as MinValue.
+      if (!InstanceHolder38.Invoke(value, InstanceHolder38.Slot5) && DateTimeOffset.TryParse(value, InstanceHolder24.Invoke(InstanceHolder24.Slot1), DateTimeStyles.None, out _))
         return SingletonHolder012.Invoke(value, InstanceHolder24.Invoke(InstanceHolder24.Slot1), SingletonHolder012.Instance);
       return null;
     }

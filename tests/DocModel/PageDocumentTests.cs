@@ -79,4 +79,21 @@ public class PageDocumentTests
         Assert.Equal("Tests.DocModel", document.Producer);
         Assert.Null(document.CreationDate);
     }
+
+    // An XMP modification date that is no date counts as a missing one: the title still comes
+    // from the Info dictionary.
+    [Fact]
+    public void UnreadableXmpDateCountsAsMissing()
+    {
+        string xmp = $"<{Keyword(48862)}>last Tuesday</{Keyword(48862)}>";
+        using var document = PageDocument.OpenStream(Tests.Checks.TestPdf.Build((r, t, stream) => new List<string>
+        {
+            $"<< /Type /Catalog /Pages 2 0 {r} /Metadata 4 0 {r} >>",
+            $"<< /Type /Pages /Kids [3 0 {r}] /Count 1 >>",
+            $"<< /Type /Page /Parent 2 0 {r} /MediaBox [0 0 612 792] >>",
+            $"<< /Type /Metadata /Subtype /XML /Length {xmp.Length} >>\n{stream}\n{xmp}\nendstream",
+            "<< /Title (Quarterly Report) >>",
+        }));
+        Assert.Equal("Quarterly Report", document.Title);
+    }
 }
