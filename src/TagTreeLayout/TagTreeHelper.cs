@@ -174,7 +174,8 @@ namespace TagTreeLayout {
 			}
 
 			var text = dictionary[element.Lang];
-			while (!IsEmptyValue(text) && dictionary.ContainsKey(text))
+			HashSet<string> visited = new HashSet<string> { element.Lang };
+			while (!IsEmptyValue(text) && dictionary.ContainsKey(text) && visited.Add(text))
 			{
 				text = dictionary[text];
 			}
@@ -805,7 +806,7 @@ namespace TagTreeLayout {
 							{
 								if (markedContent.GetBoundingBox() != null)
 								{
-									bounds = markedContent.GetBoundingBox();
+									bounds = Union(markedContent.GetBoundingBox(), bounds);
 								}
 								else if (markedContent.GetBounds() != null)
 								{
@@ -813,12 +814,12 @@ namespace TagTreeLayout {
 								}
 								else
 								{
-									bounds = null;
+									continue;
 								}
 							}
 							else
 							{
-								bounds = null;
+								continue;
 							}
 						}
 					}
@@ -832,12 +833,12 @@ namespace TagTreeLayout {
 							{
 								if (annotationHolder.GetAnnotation() is AnnotationBase annotation)
 								{
-									bounds = new Rectangle2(annotation.GetRect());
+									bounds = Union(new Rectangle2(annotation.GetRect()), bounds);
 								}
 							}
 							catch (NotImplementedException)
 							{
-								bounds = null;
+								continue;
 							}
 						}
 					}
@@ -978,7 +979,7 @@ namespace TagTreeLayout {
 		public static TaggedElement[] GetRelatedCells(TaggedElement element, SymbolFilter roleMap)
 		{
 			string text = ResolveRoleOrNull(element, roleMap);
-			if (string.Equals("Cell", text))
+			if (string.Equals(StringLookup.GetMessage(unchecked(471406048 + -275397487) ^ 196001921), text))
 			{
 				TableScopeTypes.TableScope? scope = GetTableScope(element);
 				if (scope.HasValue)
@@ -1194,7 +1195,7 @@ namespace TagTreeLayout {
 									{
 										TaggedElement row = (TaggedElement)enumerator2.Current;
 										string text3 = ResolveRoleOrNull(row, roleMap);
-										if (string.Equals("Row", text3))
+										if (string.Equals(StringLookup.GetMessage(~1991359541 ^ -1991354154), text3))
 										{
 											list.Add(row);
 										}

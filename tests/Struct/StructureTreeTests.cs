@@ -113,7 +113,8 @@ public class StructureTreeTests
         Assert.Null(root.GetElement(page, 3));
     }
     // A role map chain that runs into a cycle not passing through the element's own type
-    // (Loop to Round to Twist and back to Round) ends instead of being walked for ever.
+    // (Loop to Round to Twist and back to Round) ends instead of being walked for ever, also in
+    // the role walk of the preview and statistics (TagTreeHelper.ResolveRole).
     [Fact]
     public void RoleChainEndsOnACycle()
     {
@@ -127,6 +128,24 @@ public class StructureTreeTests
         var walk = System.Threading.Tasks.Task.Run(() => TaggedStructure.StructureTreeHelper.GetValidRole(element, element.Root.RoleMap));
         Assert.True(walk.Wait(5000));
         Assert.Null(walk.Result);
+        var tagWalk = System.Threading.Tasks.Task.Run(() => TagTreeLayout.TagTreeHelper.ResolveRole(element, element.Root.RoleMap));
+        Assert.True(tagWalk.Wait(5000));
+    }
+    // TagTreeHelper.CollectBounds: the bounds of an element on its page unite the rects of its
+    // annotations, also past a marked-content reference that finds no content.
+    [Fact]
+    public void TagTreeBoundsUniteKidsOnThePage()
+    {
+        var page = TaggedDocument().Page;
+        Dictionary Link(int at) => Dict(("Type", Name("OBJR")), ("Obj", Dict(("Type", Name("Annot")), ("Subtype", Name("Link")),
+            ("Rect", Array(Integer(at), Integer(at), Integer(at + 10), Integer(at + 10))))));
+        var root = Indirect(Dict(("Type", Name("StructTreeRoot"))));
+        root.SetChild(CacheKey.FromName("K"), Dict(("Type", Name("StructElem")), ("S", Name("Para")), ("P", root), ("Pg", page),
+            ("K", Array(Link(0), Integer(9), Link(100)))));
+        var element = (TaggedElement)Pdf.StructureTree.StructureElement.Wrap(DocumentTree.CreateFromPOS(root), null).Kids[0];
+
+        var bounds = TagTreeLayout.TagTreeHelper.CollectBounds(element, 0);
+        Assert.Equal((0d, 110d), (bounds.GetLeft(), bounds.GetRight()));
     }
     // Layout attributes come from the classes named by C (looked up in the class map) and from
     // the element's own A entry, which wins; the attribute views pick the object of their owner.
