@@ -30,15 +30,11 @@ public class SecurityTests
     }
 
     // An RC4 128-bit (V 2, R 3) encryption dictionary written with the PDF key names, as the
-    // reader finds it in a file: the security handler checks the empty user password against U
-    // and decrypts a string of object 7 with that object's key. The values were computed with
-    // the standard security handler's algorithms (owner password "owner"). With V 4 and R 4 the
-    // same RC4 cipher is named by the crypt filter (CF) that StmF and StrF choose, and the keys
-    // are the same.
-    [Theory]
-    [InlineData(false)]
-    [InlineData(true)]
-    public void Rc4EncryptedStringOfAnObjectDecryptsWithTheEmptyUserPassword(bool cryptFilter)
+    // reader finds it in a file: the security handler checks the empty user password against U.
+    // The values were computed with the standard security handler's algorithms (owner password
+    // "owner"). With V 4 and R 4 the same RC4 cipher is named by the crypt filter (CF) that StmF
+    // and StrF choose, and the keys are the same; Length, which V 4 leaves out, is 128 then.
+    static CipherTransform Rc4(bool cryptFilter)
     {
         var dictionary = new ObjectTree.TreeNode();
         dictionary.SetChild(CacheKey.FromName("Filter"), new PdfName(CacheKey.FromName("Standard")));
@@ -46,13 +42,21 @@ public class SecurityTests
         dictionary.SetChild(CacheKey.FromName("R"), new PdfInteger(cryptFilter ? 4 : 3));
         if (cryptFilter)
             AddStdCF(dictionary, "V2", 16);
-        dictionary.SetChild(CacheKey.FromName("Length"), new PdfInteger(128));
+        else
+            dictionary.SetChild(CacheKey.FromName("Length"), new PdfInteger(128));
         dictionary.SetChild(CacheKey.FromName("P"), new PdfInteger(-1028));
         dictionary.SetChild(CacheKey.FromName("O"), new PdfString(Hex("566fa873ee33c797cd3b904fdadf814afa34df9a38f6ed41b984e2c6da2aa6f5")));
         dictionary.SetChild(CacheKey.FromName("U"), new PdfString(Hex("eb6fe224acaea28cc9798e599041d89400000000000000000000000000000000")));
-        var fileId = Hex("101112131415161718191a1b1c1d1e1f");
+        return CipherTransform.Create(StreamDictionary.CreateFromPOS(dictionary), Hex("101112131415161718191a1b1c1d1e1f"));
+    }
 
-        using CipherTransform cipher = CipherTransform.Create(StreamDictionary.CreateFromPOS(dictionary), fileId);
+    // A string of object 7 decrypts with that object's key.
+    [Theory]
+    [InlineData(false)]
+    [InlineData(true)]
+    public void Rc4EncryptedStringOfAnObjectDecryptsWithTheEmptyUserPassword(bool cryptFilter)
+    {
+        using CipherTransform cipher = Rc4(cryptFilter);
 
         var plain = cipher.DecryptBytes(Hex("430175c666b298d23093"), 7, 0);
         Assert.Equal("Hello, PDF", Encoding.ASCII.GetString(plain));

@@ -86,7 +86,7 @@ namespace Crypto.Transforms
                 case 4:
                     cryptFilters = dictionary.CryptFilters;
                     streamFilterName = dictionary.StreamFilter?.Symbol;
-                    keyLength = dictionary.Length.GetInteger().GetIntValue() / 8;
+                    keyLength = dictionary.Length == null ? 16 : dictionary.Length.GetInteger().GetIntValue() / 8;
                     break;
                 case 5:
                     this.cryptFilters = dictionary.CryptFilters;
