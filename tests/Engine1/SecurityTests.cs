@@ -1,12 +1,15 @@
 using System;
+using System.IO;
 using System.Linq;
 using System.Text;
 using App.Caching2;
 using Crypto.Cipher;
 using Crypto.Keys;
+using HexData;
 using PdfIntegers;
 using PdfNames;
 using PdfStrings;
+using Serialization.Decoding;
 using Xunit;
 
 namespace Tests.Engine1;
@@ -60,6 +63,24 @@ public class SecurityTests
 
         var plain = cipher.DecryptBytes(Hex("430175c666b298d23093"), 7, 0);
         Assert.Equal("Hello, PDF", Encoding.ASCII.GetString(plain));
+    }
+
+    // In the signature dictionary that Perms/DocMDP names (object 7, generation 0, here) the key
+    // the reader looks up (a signature's Contents) keeps its hex string as written, while the
+    // other hex strings are decrypted.
+    [Fact]
+    public void SignatureContentsIsReadAsWrittenAndItsOtherStringsDecrypted()
+    {
+        using CipherTransform cipher = Rc4(false);
+        cipher.PrimaryIndex = 7;
+        cipher.SecondaryIndex = 0;
+        var contents = ResourceKeyProvider.StringLookup.GetMessage(-1294655053 ^ -1294647909);
+        var text = "<< /" + contents + " <0102> /Reason <430175c666b298d23093> >>";
+        var decoder = new StreamDecoder(new MemoryStream(Encoding.ASCII.GetBytes(text))) { CryptoContext = cipher };
+
+        var map = decoder.ReadMap(true, 7, 0);
+        Assert.Equal(new byte[] { 1, 2 }, ((HexString)map.GetChild(CacheKey.FromName(contents))).GetData());
+        Assert.Equal("Hello, PDF", ((HexString)map.GetChild(CacheKey.FromName("Reason"))).ASCIIString());
     }
 
     // AES-256 (V 5) encryption dictionaries as qpdf wrote them, R 6 for user password "user" and

@@ -88,18 +88,18 @@ namespace Serialization.Decoding
                     throw new PageException(HeapHolder.Invoke(InstanceHolder24.Invoke(InstanceHolder24.Slot1), ResourceKeyProvider.StringLookup.GetMessage(unchecked(-1231480386) ^ 1104931805 ^ -146546223), (object)InstanceHolder40.Invoke(BaseStream, InstanceHolder40.Slot3), HeapHolder.Instance));
                 }
                 CacheKey key = CacheKey.FromBytes((byte[])token.GetValue());
-                bool decrypt = false;
+                bool decrypt = true;
                 // Decryption of values is chosen per key only when the object and generation
-                // numbers both equal the context's PrimaryIndex. For the key that matches the
-                // looked-up name, decrypt stays false. Every other object keeps the default of
-                // true.
-                if (CryptoContext != null && objectNumber == CryptoContext.PrimaryIndex && generation == CryptoContext.PrimaryIndex)
+                // numbers equal the context's PrimaryIndex and SecondaryIndex. For the key that
+                // matches the looked-up name, decrypt is false. Every other object keeps the
+                // default of true.
+                if (CryptoContext != null && objectNumber == CryptoContext.PrimaryIndex && generation == CryptoContext.SecondaryIndex)
                 {
                     decrypt = !StringEquality.Invoke(key.Name, ResourceKeyProvider.StringLookup.GetMessage(unchecked(-1294655053) ^ -1294647909), StringEquality.Instance);
                 }
-                // The first value is always read with decrypt set to true. The per-key flag
-                // applies only to the reads that follow a marked node.
-                Tree.Core.TreeNode value = ReadElement(null, objectNumber, generation, true);
+                // The value, and any marked nodes read before it, are read with the per-key flag,
+                // so a hex string under the matching key is left as written.
+                Tree.Core.TreeNode value = ReadElement(null, objectNumber, generation, decrypt);
                 // A marked node does not count as a value. Reading continues until an unmarked
                 // element arrives, and that element is stored under the key.
                 while (value.IsMarked())
