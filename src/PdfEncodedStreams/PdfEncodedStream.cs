@@ -232,8 +232,8 @@ internal partial class PdfEncodedStream : Tree.Core.TreeNode
    [System.Runtime.CompilerServices.SpecialName]
    public ChunkedByteArray GetDecodedData()
    {
-      // Decoding runs once and is cached; any failure leaves the result null, so callers must
-      // handle null rather than an exception.
+      // Decoding runs once and is cached; a failure leaves the result null and goes on to the
+      // caller, so the stream is not changed or opened over data it could not decode.
       if (decodedData == null)
       {
          // decompress data
@@ -273,6 +273,7 @@ internal partial class PdfEncodedStream : Tree.Core.TreeNode
          catch (Exception)
          {
             decodedData = null;
+            throw;
          }
       }
 

@@ -55,4 +55,17 @@ public class EncodedStreamTests
         var deepCopy = (PdfEncodedStream)stream.DeepCopy();
         Assert.Equal(new byte[] { 4, 5 }, Chunks.Bytes(deepCopy.GetDecodedData()));
     }
+
+    // A stream read from a file whose filter the reader cannot decode (DCTDecode) stops with the
+    // error when its filters are to be replaced, and keeps the Filter entry of its bytes.
+    [Fact]
+    public void FiltersOfAStreamThatCannotBeDecodedAreNotReplaced()
+    {
+        var dictionary = new ObjectTree.TreeNode();
+        dictionary.SetChild(CacheKey.Filter, new PdfName(CacheKey.FromName("DCTDecode")));
+        var stream = new PdfEncodedStream(dictionary, Chunks.Of(new byte[] { 0xFF, 0xD8 }), null);
+
+        Assert.ThrowsAny<Exception>(() => stream.SetFilters(null));
+        Assert.NotNull(dictionary.GetChild(CacheKey.Filter));
+    }
 }
