@@ -210,13 +210,13 @@ namespace PdfIntegers
     }
 
     /// <summary>
-    /// ++ changes the operand in place and returns a new node with the updated value, so a variable
-    /// holding the same node also sees the change. int.MaxValue + 1 wraps to int.MinValue in
-    /// unchecked code.
+    /// ++ leaves the operand unchanged and returns a new node with the updated value, so x++ yields
+    /// the old value and other holders of the node do not see the change. int.MaxValue + 1 wraps to
+    /// int.MinValue in unchecked code.
     /// </summary>
     public static PdfInteger operator ++(PdfInteger operand)
     {
-      PdfInteger target = operand;
+      PdfInteger target = new PdfInteger(operand.GetIntValue());
       int next = target.GetIntValue() + 1;
       target.SetIntValue(next);
       return new PdfInteger(next);
@@ -224,7 +224,7 @@ namespace PdfIntegers
 
     public static PdfInteger operator --(PdfInteger operand)
     {
-      PdfInteger target = operand;
+      PdfInteger target = new PdfInteger(operand.GetIntValue());
       int next = target.GetIntValue() - 1;
       target.SetIntValue(next);
       return new PdfInteger(next);
