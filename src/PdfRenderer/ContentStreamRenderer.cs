@@ -807,6 +807,12 @@ namespace PdfRenderer
             {
                 EmitResourceElement(opg.GetStructureElementState());
             }
+            else if (opg.HasForm())
+            {
+                ApplyMatrix(opg.GetMatrixState());
+                content.SetGraphicsState(colorSpaceResources[
+                    (PdfObjectBase)opg.GetImageState().GetDictionary()]);
+            }
             else if (opg.HasText())
             {
                 EmitShading(opg.GetShadingState());

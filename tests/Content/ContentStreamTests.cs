@@ -92,6 +92,22 @@ public class ContentStreamTests
         }
     }
 
+    // A PostScript XObject in a page's content tree is written back with Do, under the name
+    // the renderer registers it by. (The tree is built directly: the Do handler does not
+    // take PostScript XObjects yet.)
+    [Fact]
+    public void PostScriptXObjectInTheTreeIsWrittenBackWithDo()
+    {
+        var xObject = Pdf.Dictionaries.DictionaryWrapper.Wrap(Pdf.XObjects.PostScriptXObject.CreateFromPOS(
+            new PdfEncodedStreams.PdfEncodedStream(new ObjectTree.TreeNode(), new Crypto.Core.ChunkedByteArray(0L))));
+        var builder = new ContentTreeBuilder(new ResourceCache(), null);
+        var state = new App.Rendering.State.GraphicsStateParameters();
+        builder.PaintShading(new Pdf.Annotations2.Annotation(builder.Document(), state.GetCtm(), state.GetClippingPath(), state.CreateBaseLayout(), xObject));
+
+        var written = Assert.Single(new PdfRenderer.ContentStreamRenderer().RenderPage(builder.Document(), Pdf.FormXObjects2.FormXObject.Create()));
+        Assert.Equal(Op(-1743864113 ^ -1743789535), written.GetOperator());
+    }
+
     // The fill colour set by g, rg or k travels with the painted path and converts to RGB the
     // way the contrast check reads it.
     [Fact]
