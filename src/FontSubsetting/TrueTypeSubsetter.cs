@@ -1015,7 +1015,11 @@ namespace FontSubsetting
                 GlyphDescription glyph = source.GetGlyph(index);
                 if (glyph != null && glyph.IsComposite())
                 {
-                    // Component references are rewritten in place on the source glyph object.
+                    // Component references are rewritten on a copy read back from the glyph's
+                    // bytes, so the source glyph keeps its ids for later subsets.
+                    MemoryStream copy = new MemoryStream();
+                    glyph.Write(new FontWriter(copy));
+                    glyph = GlyphDescription.Read(new FontFile.FontReader(copy.ToArray()));
                     RemapComponents((CompositeGlyph) glyph);
                 }
                 glyphs.AddGlyph(glyph);

@@ -41,6 +41,35 @@ public class TrueTypeTests
     [Fact]
     public void SubsetKeepsAskedGlyphsAndTheirComponentsRenumbered()
     {
+        var font = CompositeFont();
+        var subsetter = new FontSubsetting.TrueTypeSubsetter(font);
+        var subset = (OpenTypeFont)subsetter.BuildGlyphMap(new SortedSet<uint> { 3 });
+
+        Assert.Equal(new Dictionary<uint, uint> { { 2, 1 }, { 3, 2 } }, subsetter.GetCharacterMap());
+        Assert.Equal(3, subset.Glyphs.GetCount());
+        Assert.Equal(1, ((CompositeGlyph)subset.Glyphs.GetGlyph(2)).GetComponent(0).parentGlyph);
+        Assert.Equal(300, subset.HorizontalMetrics.GetAdvanceWidth(2));
+        Assert.Equal(2u, subset.CharacterMap.GetSubtable(3, 1).GetGlyphIndex('D'));
+        Assert.Equal(0u, subset.CharacterMap.GetSubtable(3, 1).GetGlyphIndex('A'));
+    }
+
+    // The same font subset a second time keeps glyph 2 as the composite's component: the
+    // first subset leaves the source glyph's component id as it was.
+    [Fact]
+    public void SecondSubsetOfTheSameFontKeepsTheCompositesComponent()
+    {
+        var font = CompositeFont();
+        new FontSubsetting.TrueTypeSubsetter(font).BuildGlyphMap(new SortedSet<uint> { 3 });
+        var subsetter = new FontSubsetting.TrueTypeSubsetter(font);
+        subsetter.BuildGlyphMap(new SortedSet<uint> { 3 });
+
+        Assert.Equal(new Dictionary<uint, uint> { { 2, 1 }, { 3, 2 } }, subsetter.GetCharacterMap());
+        Assert.Equal(2, ((CompositeGlyph)font.Glyphs.GetGlyph(3)).GetComponent(0).parentGlyph);
+    }
+
+    // Glyphs 0-2 simple, glyph 3 a composite of glyph 2; 'A'-'D' map to glyphs 0-3.
+    private static OpenTypeFont CompositeFont()
+    {
         var font = new OpenTypeFont();
         var glyphs = new GlyphTables.GlyphCollection(font);
         for (int i = 0; i < 3; i++)
@@ -65,16 +94,7 @@ public class TrueTypeTests
         font.Head = new FontTables.Head.FontHeaderTable(font) { unitsPerEm = 1000 };
         font.HorizontalHeader = new FontTables.Hhea.HorizontalHeaderTable(font);
         font.MaximumProfile = new FontTables.Maxp.MaximumProfileTable(font) { numGlyphs = 4 };
-
-        var subsetter = new FontSubsetting.TrueTypeSubsetter(font);
-        var subset = (OpenTypeFont)subsetter.BuildGlyphMap(new SortedSet<uint> { 3 });
-
-        Assert.Equal(new Dictionary<uint, uint> { { 2, 1 }, { 3, 2 } }, subsetter.GetCharacterMap());
-        Assert.Equal(3, subset.Glyphs.GetCount());
-        Assert.Equal(1, ((CompositeGlyph)subset.Glyphs.GetGlyph(2)).GetComponent(0).parentGlyph);
-        Assert.Equal(300, subset.HorizontalMetrics.GetAdvanceWidth(2));
-        Assert.Equal(2u, subset.CharacterMap.GetSubtable(3, 1).GetGlyphIndex('D'));
-        Assert.Equal(0u, subset.CharacterMap.GetSubtable(3, 1).GetGlyphIndex('A'));
+        return font;
     }
 
     private static GlyphDescription Glyph(params int[] bytes)
